@@ -1,0 +1,11 @@
+using be.cyladex.nbtbase.classes;
+
+namespace be.cyladex.nbtbase.diagnostics.Views
+{
+	/// <summary>
+	/// Raised with the address that was clicked. SliderChanged carries no data.
+	/// </summary>
+	internal delegate void ClickHandler(TTAdres adr);
+
+	internal delegate void SliderChanged();
+}

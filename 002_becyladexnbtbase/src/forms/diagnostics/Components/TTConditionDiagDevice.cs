@@ -1,0 +1,80 @@
+using System;
+using be.cyladex.g3.proto.endpoints;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.diagnostics.Views;
+using be.cyladex.nbtbase.Extensions;
+using Google.Protobuf;
+using Cyladex.Doip.Connection;
+
+namespace be.cyladex.nbtbase.forms.diagnostics.Components
+{
+    /// <summary>
+    /// On/off panel for a condition. Its state is only displayed; a press sends nothing to the
+    /// central unit.
+    /// </summary>
+    public class TTConditionDiagDevice : TTOnOffDevice, IDiagDeviceComponent<ConditionResponse>
+    {
+        private Func<IApiGateway> _connectionProvider;
+        
+        public TTConditionDiagDevice(string name, byte cen, int fnc, short ld, Func<IApiGateway> connectionProvider) : base(name, cen, fnc, ld, null)
+        {
+            _connectionProvider = connectionProvider;
+        }
+
+        private void OnErrorResponse(Errors error)
+        {
+            mIsInError = true;
+            mErrorMessage = "ERROR: " + be.cyladex.nbtbase.classes.InterfaceStatus
+                                .GetErrorString((byte) error);
+            Refresh();
+        }
+        
+        private void OnResetErrorResponse()
+        {
+            mIsInError = false;
+            mErrorMessage = string.Empty;
+
+            Refresh();
+        }
+
+        /// <summary>
+        /// Only State.On shows as on. Every other state shows as off.
+        /// </summary>
+        public void ApplyUpdate(ConditionResponse newModel)
+        {
+            IsInitialized = true;
+            IsOnState = newModel.State == State.On;
+        }
+        
+        /// <summary>
+        /// Every ErrorResponse is read as a single error. Any other message clears the error state.
+        /// </summary>
+        public void ApplyError(IMessage error)
+        {
+            if (error is ErrorResponse errorResponse)
+            {
+                OnErrorResponse(errorResponse.SingleError.ToErrors());
+            }
+            else
+            {
+                OnResetErrorResponse();
+            }
+        }
+
+        protected override async System.Threading.Tasks.Task OnUpdateToParent()
+        {
+        }
+        
+        /// <summary>
+        /// Copies the initialized and error flags, but not the on state or the error text.
+        /// </summary>
+        public override object Clone()
+        {
+            return new TTConditionDiagDevice(Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
+            {
+                IsInitialized = this.IsInitialized,
+                mIsInError = this.mIsInError
+            };
+        }
+    }
+}

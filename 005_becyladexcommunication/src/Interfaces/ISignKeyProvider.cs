@@ -1,0 +1,7 @@
+namespace be.cyladex.communication.Interfaces
+{
+    public interface ISignKeyProvider
+    {
+        string GetSignedKey(string licenceString);
+    }
+}

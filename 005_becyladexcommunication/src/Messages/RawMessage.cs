@@ -1,0 +1,7 @@
+namespace be.cyladex.communication.Messages
+{
+    public class RawMessage
+    {
+        public byte[] OriginalMessage { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.usercontrols;
+
+namespace be.cyladex.nbtbase.usercontrols
+{
+    /// <summary>
+    /// Returns the TTDevice that results from editing the selector's device.
+    /// </summary>
+    public delegate TTDevice FncSelectorEditHandler(FncSelector sender);
+
+    public delegate void FncSelectorHandler(FncSelector sender);
+
+    /// <summary>
+    /// Tells which press variant a FncSelector works on. None means neither.
+    /// </summary>
+    public enum FncSelectorMode
+    {
+        None,
+        Short,
+        Long,
+    }
+
+    /// <summary>
+    /// Returns the TTDevice created from the selector.
+    /// </summary>
+    public delegate TTDevice FncSelectorNewHandler(FncSelector sender);
+}

@@ -1,0 +1,13 @@
+namespace be.cyladex.nbtfile.doip
+{
+    /// <summary>
+    /// None = 0 is the default value.
+    /// </summary>
+    public enum CLCSensorLocation
+    {
+        None,
+        BrightestArea,
+        CentralArea,
+        DarkestArea
+    }
+}

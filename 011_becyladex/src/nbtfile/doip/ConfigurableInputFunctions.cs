@@ -1,0 +1,20 @@
+namespace be.cyladex.nbtfile.doip
+{
+    /// <summary>
+    /// Backed by a byte with implicit values, so BUTTON = 0 and EXTRA = 9. Inserting a member
+    /// shifts every value after it.
+    /// </summary>
+    public enum ConfigurableInputFunctions : byte
+    {
+        BUTTON,
+        HEAT,
+        COOL,
+        HVAC,
+        HUMIDITY,
+        SETTINGS,
+        GALAXY,
+        PULSE,
+        MOTION,
+        EXTRA
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.print.print;
+
+namespace be.cyladex.nbtfile.doip
+{
+    /// <summary>
+    /// A representation of a CylaDex Shared Output
+    /// </summary>
+    public class TTSharedOutput : TTDevice
+    {
+        /// <summary>
+        /// The output of the SharedOutput
+        /// </summary>
+        public TTFncSet Output
+        {
+            get => _output;
+            set => _output = value;
+        }
+        /// <summary>
+        /// The NbtType "a" default marks the output of a shared output.
+        /// </summary>
+        private TTFncSet _output = new TTFncSet() { NbtType = "a" };
+
+        /// <summary>
+        /// Constructs a TTSharedOutput
+        /// </summary>
+        /// <param name="name"></param>
+        /// <param name="centralUnit"></param>
+        /// <param name="nr"></param>
+        public TTSharedOutput(string name, byte centralUnit, short nr) : base(name, new TTAdres(centralUnit, (byte)73, nr))
+        {
+        }
+
+        /// <summary>
+        /// Constructs a new TTSharedOutput
+        /// </summary>
+        /// <param name="name"></param>
+        /// <param name="address"></param>
+        public TTSharedOutput(string name, TTAdres address) : base(name, address)
+        {
+        }
+        /// <summary>
+        /// Creates a duplicate
+        /// </summary>
+        /// <returns></returns>
+        public override object Clone()
+        {
+            // Only the name and address are copied, so the clone starts with a fresh default
+            // Output.
+            return new TTSharedOutput(String.Copy(Name), Address.CentralUnit, Address.mNr);
+        }
+
+        public override int GetHashCode()
+        {
+            // A negative number sign-extends over the function bits.
+            return this.Address.mFnc << 16 | this.Address.mNr;
+        }
+    }
+}

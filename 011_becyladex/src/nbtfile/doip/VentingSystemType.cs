@@ -1,0 +1,45 @@
+using System.Xml.Serialization;
+using be.cyladex.nbtbase.doip;
+using be.cyladex.nbtbase.interfaces;
+
+namespace be.cyladex.nbtfile.doip
+{
+    /// <summary>
+    /// Venting system type, read from XML configuration data.
+    /// </summary>
+    public sealed class VentingSystemType : IResourceItem
+    {
+        [XmlAttribute("id")]
+        public int Id { get; set; }
+
+        [XmlAttribute("value")]
+        public int Value { get; set; }
+
+        [XmlAttribute("alias")]
+        public string Alias { get; set; }
+
+        [XmlAttribute("prosoftTranslationId")]
+        public string TranslationId { get; set; }
+
+        [XmlAttribute("resourceLocation")]
+        public string ResourceLocation { get; set; }
+
+        [XmlAttribute("order")]
+        public int Order { get; set; }
+
+        [XmlAttribute("isDefault")]
+        public bool IsDefault { get; set; }
+
+        [XmlAttribute("systemType")]
+        public string SystemType { get; set; }
+
+        [XmlElement("PwmConifguration")]
+        public PwmSystemConfiguration PwmSystemConfiguration { get; set; }
+
+        /// <summary>
+        /// Whether the desktop should be able to select the venting system type.
+        /// </summary>
+        [XmlAttribute("isSelectable")]
+        public bool IsSelectable { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace be.cyladex.nbtfile.exceptions
+{
+    public class IconRoomNotNeededException : Exception
+    {
+        public IconRoomNotNeededException()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace be.cyladex.nbtbase.albenor.albenor.interfaces
+{
+    public interface IConfigurationComponent
+    {
+        String SelectedConfigString { get; }
+    }
+}

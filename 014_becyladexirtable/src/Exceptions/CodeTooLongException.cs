@@ -1,0 +1,11 @@
+using System;
+
+namespace be.cyladex.irtable.Exceptions
+{
+    /// <summary>
+    /// Thrown when a code is too long.
+    /// </summary>
+    public class CodeTooLongException : Exception
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System.Timers;
+using System.Windows.Forms;
+using System.Media;
+
+using be.cyladex.irtable.irtable.convertors;
+using be.cyladex.irtable.irtable.serialtype;
+using Resources;
+
+namespace be.cyladex.irtable.irtable
+{
+    /// <summary>
+    /// Values 1 to 5 match CarrierType member for member, so keep both enums in step when adding
+    /// one.
+    /// </summary>
+    public enum SerialOutputType
+    {
+        IR_OLD_INTERFACE_36 = 1,
+        IR_OLD_INTERFACE_455 = 2,
+        RS232 = 3,
+        IP = 4,
+        IR = 5
+    }
+
+    /// <summary>
+    /// Reports the brand and type of an entry that failed to import.
+    /// </summary>
+    public delegate void ImportIrdbError_Handler(string brand, string type);
+    public delegate void SaveIRDB_Completed_Handler();
+}

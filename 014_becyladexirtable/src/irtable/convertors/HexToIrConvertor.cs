@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using be.cyladex.irtable.Exceptions;
+
+namespace be.cyladex.irtable.irtable.convertors
+{
+    internal abstract class HexToIrConvertor
+    {
+        private readonly int mMaxCodeLength;
+
+        protected HexToIrConvertor(int maxCodeLength)
+        {
+            mMaxCodeLength = maxCodeLength;
+        }
+
+        internal abstract void AddBytesFromHexSequence(List<byte> bytes, List<int> sequence);
+
+        public List<byte> GetIRCodeFromHexString(string text)
+        {
+            var bytes = new List<byte>();
+            try
+            {
+                var hc = new HexCode(text);
+                if (hc.OnceSequenceLength > 0) AddBytesFromHexSequence(bytes, hc.OnceSequence);
+                // The repeat sequence is added up to four times, but only while it still fits in
+                // the space left.
+                for (var i = 0; i < 4; i++)
+                    if (hc.RepeatSequenceLength > 0 &&
+                        mMaxCodeLength - bytes.Count > hc.RepeatSequenceLength*2)
+                        AddBytesFromHexSequence(bytes, hc.RepeatSequence);
+                if (bytes.Count < 3)
+                    throw new InvalidClipBoardDataException("Code to short");
+                // The last byte, which is the final pause, is dropped.
+                bytes.RemoveAt(bytes.Count - 1);
+            }
+            catch (InvalidClipBoardDataException)
+            {
+                throw;
+            }
+            catch (Exception)
+            {
+                throw new InvalidClipBoardDataException("Failed to paste code from the clipboard");
+            }
+
+
+            return bytes;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace be.cyladex.irtable.irtable.serialtype
+{
+    public enum CarrierType
+    {
+        IR_36_TDS14042 = 1,
+        IR_455_TDS14042 = 2,
+        RS232 = 3,
+        IP = 4,
+        IR = 5
+    }
+
+    /// <summary>
+    /// No member is zero, so a default-initialised field holds no named kind.
+    /// </summary>
+    public enum SerialFunctionType
+    {
+        AV = 1,
+        HVAC = 2,
+        CP = 3,
+
+        INVERTER = 4,
+        INVERTER_BATTERY = 5,
+
+        VENTILATION = 6
+    }
+
+    /// <summary>
+    /// UNCONTROLLED_SOURCE sits at 255, away from the sequential values, so new drivers can take 8
+    /// onward.
+    /// </summary>
+    public enum DedicatedDriver
+    {
+        UNDIFINED = 0,
+        NUVO_PX = 1,
+        DENON_HEOS = 2,
+        SONOS = 3,
+        BOSE = 4,
+        CP = 5,
+        ARTSOUND = 6,
+        CYLADEX = 7,
+        UNCONTROLLED_SOURCE = 255,
+    }
+}

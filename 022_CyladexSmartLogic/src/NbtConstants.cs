@@ -1,0 +1,9 @@
+namespace Cyladex.SmartLogic
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class NbtConstants{
+        public NbtConstants(){}
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace be.cyladex.nbtbase.Attributes
+{
+    /// <summary>
+    /// *** Components may not be part of a group
+    /// ***
+    /// *** An implementation of ConstraintsAttribute to define a required constraints for a component
+    /// *** to be accepted as a component that should be addded to a group
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
+    public class NotPartOfGroupConstraintAttribute : ConstraintsAttribute
+    {
+    }
+}

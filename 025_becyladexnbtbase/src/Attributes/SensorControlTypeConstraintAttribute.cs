@@ -1,0 +1,19 @@
+using System;
+using be.cyladex.nbtbase.constants;
+
+namespace be.cyladex.nbtbase.Attributes
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false, Inherited = true)]
+    public class SensorControlTypeConstraintAttribute : ConstraintsAttribute
+    {
+        /// <summary>
+        /// Sensor control types required for the field.
+        /// </summary>
+        public SensorControlType[] RequiredTypes { get; private set; }
+
+        public SensorControlTypeConstraintAttribute(SensorControlType[] requiredSensorControlTypes)
+        {
+            RequiredTypes = requiredSensorControlTypes;
+        }
+    }
+}

@@ -1,0 +1,1401 @@
+using System.ComponentModel;
+
+using be.cyladex.nbtbase.Attributes;
+namespace be.cyladex.nbtbase.constants
+{
+    /// <summary>
+    /// Many members share one numeric value, and the value alone does not say which member was
+    /// meant. Casting a stored number back to Actions, or calling ToString or Enum.GetName on it,
+    /// returns whichever name the runtime picks for that value, not a chosen one. The attributes
+    /// are read from the named field, so code that must tell same-valued members apart has to keep
+    /// the member name (or the field) rather than the number.
+    /// </summary>
+    public enum Actions
+    {
+
+        /// <summary>
+        /// OFF is 0 and ON is 255, so neither collides with the small command codes below. OFF
+        /// carries only a STEP function constraint and a resource label, with no Description.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Set_LVL_OFF")]
+        [FunctionConstraint(Functions.STEP)]
+        OFF = 0,
+
+        [System.ComponentModel.Description("Binding to output on")]
+        ON = 255,
+
+        /// <summary>
+        /// UP to RESET (1..10) reuse values that TOGGLE_LAST (2), TOGGLE (3), TOGGLE_PRESET (4) and
+        /// the other low-numbered actions also use. MTR_UP and MTR_DOWN below repeat 1 and 2 once
+        /// more.
+        /// </summary>
+        UP = 0x1,
+        DOWN = 0x2,
+        MENU = 0x3,
+        ONOFF = 0x4,
+        MODE = 0x5,
+        SPEED = 0x6,
+        DAY = 0x7,
+        NIGHT = 0x8,
+        STANDBY = 0x9,
+        RESET = 0xa,
+        /// <summary>
+        /// MENU_Struct is 11, the same value as TOGGLE_MOTOR_AUTO_FUNCTION.
+        /// </summary>
+        MENU_Struct = 11,
+
+        MTR_UP = 0x1,
+        MTR_DOWN = 0x2,
+
+        /// <summary>
+        /// 0x37 is 55, which MOTOR_UP_DOWN shares with AUDIOVOL_UPSTOP, SENS_SPEED_DOWN and
+        /// SET_DISPLAY_TIMEOUT_OFF.
+        /// </summary>
+        MOTOR_UP_DOWN = 0x37,
+
+        /// <summary>
+        /// 12 and 13 are also used by AUD_SRC_UP and AUD_SRC_DOWN, and 12 by
+        /// TOGGLE_AUDIO_LINK_ZONE.
+        /// </summary>
+        ACTIONS_SPEED_NEXT = 12,
+        ACTIONS_SPEED_SET = 13,
+
+        /// <summary>
+        /// AUD_ZONE_UP is 16, the same value as START and the continuous start actions.
+        /// </summary>
+        AUD_SRC_UP = 12,
+        AUD_SRC_DOWN = 13,
+        AUD_ZONE_UP = 16,
+        AUD_ZONE_DOWN = 17,
+
+        AUD_NEXT = 0x58,
+        AUD_PREV = 0x59,
+
+        AUDIOUP = 32,
+        AUDIODOWN = 33,
+
+        /// <summary>
+        /// This value is computed from AUDIOSRC1_FM: 38 + 0xF = 53. Changing AUDIOSRC1_FM moves it
+        /// too. At 53 it shares a value with SENS_ZONE_UP and SET_AUTO_REGIME.
+        /// </summary>
+        AUDIOSRC_PLAY = (int)(AUDIOSRC1_FM + 0xF),
+        /// <summary>
+        /// These are the volume start/stop pairs and the stop code, 54..58 in order. They overlap
+        /// the sensor range (SENS_ZONE_DOWN 54, SENS_SPEED_DOWN 55) and the display and motor
+        /// action codes in the 54..58 range.
+        /// </summary>
+        AUDIOVOL_UPSTART = 0x36,
+        AUDIOVOL_UPSTOP = 0x37,
+        AUDIOVOL_DOWNSTART = 0x38,
+        AUDIOVOL_DOWNSTOP = 0x39,
+        AUDIOSRC_STOP = 0x3A,
+
+        /// <summary>
+        /// This block runs 0x3D..0x42, which is 61..66, and so covers the same numbers as
+        /// SET_LAST_FULL, DIMCOLOR, the play previous/next actions, SENS_PRESET_UP/SENS_LVLTARGET
+        /// and TEMPWINDOWOPEN.
+        /// </summary>
+        AUDIO_REPEAT_ON = 0x3D,
+        AUDIO_REPEAT_OFF = 0x3E,
+        AUDIO_REPEAT_TOGGLE = 0x3F,
+        AUDIO_SHUFFLE_ON = 0x40,
+        AUDIO_SHUFFLE_OFF = 0x41,
+        AUDIO_SHUFFLE_TOGGLE = 0x42,
+        AUDIOMUTE = 0x4d,
+        /// <summary>
+        /// The ten digit keys run contiguously from 0x4E to 0x57, so key n is 0x4E + n. For
+        /// example, AUDIOKEY9 = 0x4E + 9 = 0x57 = 87, which is also the value of the TARGET_*
+        /// actions.
+        /// </summary>
+        AUDIOKEY0 = 0x4E,
+        AUDIOKEY1 = 0x4F,
+        AUDIOKEY2 = 0x50,
+        AUDIOKEY3 = 0x51,
+        AUDIOKEY4 = 0x52,
+        AUDIOKEY5 = 0x53,
+        AUDIOKEY6 = 0x54,
+        AUDIOKEY7 = 0x55,
+        AUDIOKEY8 = 0x56,
+        AUDIOKEY9 = 0x57,
+
+        /// <summary>
+        /// AUD_EXTRA1..10 span 18..27. That range overlaps START_UP/START_DOWN (18, 19) and
+        /// TEMPUP..TEMPSETNACHT (21..27).
+        /// </summary>
+        AUD_EXTRA1 = 18,
+        AUD_EXTRA2 = 19,
+        AUD_EXTRA3 = 20,
+        AUD_EXTRA4 = 21,
+        AUD_EXTRA5 = 22,
+        AUD_EXTRA6 = 23,
+        AUD_EXTRA7 = 24,
+        AUD_EXTRA8 = 25,
+        AUD_EXTRA9 = 26,
+        AUD_EXTRA10 = 27,
+
+        /// <summary>
+        /// TEMPUP, TEMPDOWN and TEMPONOFF are the only temperature members here that carry
+        /// attributes. They bind an LCD function and offer a sensor address list as an extra
+        /// property.
+        /// </summary>
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.SensorAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Binding for active heating output")]
+        TEMPUP = 21,    //Temp+ (active heating output)
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Binding for active cooling output")]
+        TEMPDOWN = 22,  //Temp- (active cooling output)
+        /// <summary>
+        /// TEMPDAYNIGHT through TEMPSETDAG (23..29) share their values with AUD_EXTRA6..10.
+        /// </summary>
+        TEMPDAYNIGHT = 23, //Temp Day/Night
+        TEMPFROST = 24,    //Temp Frost protect
+
+        TEMPNACHT = 25,
+        TEMPDAG = 26,
+        TEMPSETNACHT = 27,
+        SENS_LEVEL = 28,    //Temp Level
+        TEMPSETDAG = 29,
+        
+        SENS_MODE_UP = 30,  //Temp Mode +
+        SENS_SPEED_UP = 31, //Temp Speed +
+
+        /// <summary>
+        /// 32 and 33 are also AUDIOUP and AUDIODOWN.
+        /// </summary>
+        TEMP_HEAT_REQUESTED = 32,
+        TEMP_COOL_REQUESTED = 33,
+
+        SENS_PRESET_DOWN = 50,
+
+        SENS_MODE_DOWN = 52,
+        SENS_ZONE_UP = 53,
+        SENS_ZONE_DOWN = 54,
+        SENS_SPEED_DOWN = 55,
+        
+        SENS_PRESET_UP = 64,
+        SENS_LVLTARGET = 65,
+
+        /// <summary>
+        /// TEMPSETSTANDBY (88) and TEMPSPAUTO (89) share values with AUD_NEXT and AUD_PREV (0x58,
+        /// 0x59).
+        /// </summary>
+        TEMPSETSTANDBY = 88,
+
+        TEMPSPAUTO = 89,
+        TEMPDAYSTANDBY = 90,
+        TEMPSTANDBYNIGHT = 91,
+
+        /// <summary>
+        /// 91..97 are also the values produced by the computed AUDIOSRC*_PLAY members further down:
+        /// 91 = CD, 92 = HDD, 93 = MP3, 94 = DVD, 95 = VID, 96 = SAT, 97 = AUX.
+        /// </summary>
+        TEMPSTANDBY = 93,           //Temp set standby
+        TEMPAUTO = 94,
+        TEMPHEAT = 95,              //Temp set heating
+        TEMPCOOL = 96,              //Temp set cooling
+        TEMPSPLOW = 97,
+        TEMPSPMED = 98,
+        TEMPSPHIGH = 99,
+        
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Binding to active sensor zone state")]
+        TEMPONOFF = 104,            //Temp On/Off
+        TEMPVENT = 105,             //Temp Ventilation
+        TEMPSTOP = 106,             //Temp Stop
+        TEMPHEATP = 107,            //Temp Heat Pump
+        TEMPDRY = 108,              //Temp Dry
+
+        /// <summary>
+        /// TEMPMODE is declared after TEMPDRY but sits at 100, below TEMPONOFF (104). Declaration
+        /// order therefore does not follow numeric order.
+        /// </summary>
+        TEMPMODE = 100,
+
+        SENS_SETTINGS = 120,
+
+        /// <summary>
+        /// TS_POWER and TS_SCREENSAVER (102, 103) share values with GOTO_MENU and the TS_ range.
+        /// URL..CAM (110..113) are also MENU_CLEAR..MENU_UP just below.
+        /// </summary>
+        TS_POWER = 102,
+        TS_SCREENSAVER = 103,
+        IP_VIDEO_DOORPHONE = 218,
+        URL = 110,
+        EXT_PROGRAM = 111,
+        GRAFIEK = 112,
+        CAM = 113,
+
+        MENU_CLEAR = 110,
+        MENU_SNOOZE = 111,
+        MENU_DOWN = 112,
+        MENU_UP = 113,
+        MENU2_DOWN = 114,
+        MENU2_UP = 115,
+        MENU3_DOWN = 116,
+        MENU3_UP = 117,
+        MENU_LEFT = 118,
+        MENU_RIGHT = 119,
+
+        /// <summary>
+        /// AUDIOSWITCH is the only member of the 34..49 audio block that carries attributes. It
+        /// offers an audio address list for an LCD function.
+        /// </summary>
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Binding to active audio zone state")]
+        AUDIOSWITCH = 34,
+        AUDIOLAUX = 35,
+
+        AUDIOON = 36,
+        AUDIOOFF = 37,
+
+        /// <summary>
+        /// AUDIOSRC1_FM (38) is the base for the computed *_PLAY values. Editing it shifts
+        /// AUDIOSRC_PLAY and every AUDIOSRC*_PLAY member.
+        /// </summary>
+        AUDIOSRC1_FM = 38,
+        AUDIOSRC2_CD = 39,
+        AUDIOSRC3_HDD = 40,
+        AUDIOSRC4_MP3 = 41,
+        AUDIOSRC5_DVD = 42,
+        /// <summary>
+        /// Sources 6..8 continue from 0x47: 71, 72, 73. These coincide with MOTOR_CALIBRATE,
+        /// SET_COLOR and SET_MOTOR_POWER.
+        /// </summary>
+        AUDIOSRC6_VID = (0x47),
+        AUDIOSRC7_SAT = (AUDIOSRC6_VID + 1),
+        AUDIOSRC8_AUX = (AUDIOSRC7_SAT + 1),
+
+        AUDIOLVIDEO = 43,
+        AUDIOKEY = 44,
+
+        AUDIOLON = 45,
+        AUDIOLOFF = 46,
+
+        AUDIOLFM = 47,
+        AUDIOLCD = 48,
+        AUDIOLTAPE = 49,
+
+        /// <summary>
+        /// 0x4A starts the next triple: 74, 75, 76.
+        /// </summary>
+        AUDIOLSRC6 = (0x4A),
+        AUDIOLSRC7 = (AUDIOLSRC6 + 1),
+        AUDIOLSRC8 = (AUDIOLSRC7 + 1),
+
+        /// <summary>
+        /// 38 + 0x35 = 91, and each following entry adds one more, up to 94 for DVD.
+        /// </summary>
+        AUDIOSRC2_CD_PLAY = (int)(AUDIOSRC1_FM + 0x35),
+        AUDIOSRC3_HDD_PLAY = (int)(AUDIOSRC1_FM + 0x36),
+        AUDIOSRC4_MP3_PLAY = (int)(AUDIOSRC1_FM + 0x37),
+        AUDIOSRC5_DVD_PLAY = (int)(AUDIOSRC1_FM + 0x38),
+        /// <summary>
+        /// VID is CD_PLAY + 4 = 95, then 96 and 97 follow. This keeps the eight play codes
+        /// contiguous from 91 to 97.
+        /// </summary>
+        AUDIOSRC6_VID_PLAY = (AUDIOSRC2_CD_PLAY + 0x4),
+        AUDIOSRC7_SAT_PLAY = (AUDIOSRC6_VID_PLAY + 1),
+        AUDIOSRC8_AUX_PLAY = (AUDIOSRC7_SAT_PLAY + 1),
+
+        CALCULATION_RESULT = 237,
+
+        /// <summary>
+        /// Only TOGGLE_LAST among the toggle members uses Default with Priority = 1. The others use
+        /// a plain Default, or an int form such as Default(1) further down.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleONOFF")]
+        [Default(Priority = 1)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.FAN)]
+        [Description("Toggle between: LAST level / OFF")]
+        TOGGLE_LAST = 2,
+        
+        
+        /// <summary>
+        /// All light actions with fades default FadeInSpeed to Fade2 and FadeOutSpeed to Fade4.
+        /// These entries must stay in step with the flags listed in AdditionalPropertieForAction.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleONOFF")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [Default]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        [Description("Toggle between: LAST level / OFF")]
+        TOGGLE_LAST_DIM = 2,
+        
+        /// <summary>
+        /// Tunable white adds TemperatureColor and HumanCentralicLight to the fade properties that
+        /// the plain dimmer offers.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleONOFF")]
+        [Default]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed | AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.TW,Functions.TWGROUP)]
+        [Description("Toggle between: LAST level / OFF")]
+        TOGGLE_LAST_TW_DIM = 2,
+
+        /// <summary>
+        /// Every member from TOGGLE through TOGGLE_STATE_VENTILATION_STATE is value 3. They differ
+        /// only in attributes, chiefly the function constraint, so the target function decides
+        /// which one applies.
+        /// </summary>
+        TOGGLE = 3,
+        /// <summary>
+        /// The input side is limited to interfaces, touch-panel keys, digital inputs, access
+        /// control and card software. The device must also support toggling and be a controlled
+        /// sensor type.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Toggle")]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT, Functions.ACCESS_CONTROL, Functions.CARDSOFT)]
+        [FunctionConstraint(Functions.REL, Functions.ALARM, Functions.FLAG, Functions.IFELSE, Functions.PROCES, Functions.TIMED, Functions.TLM, Functions.CLC,Functions.LMD,Functions.EXHAUST,Functions.VENTILATION)]
+        [Description("Toggle state: ON / OFF")]
+        [Default]
+        TOGGLE_STATE = 3,
+        /// <summary>
+        /// This entry duplicates TOGGLE_STATE for a SERVICE function. It is limited to the address
+        /// "ActionTimerService".
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Toggle")]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT, Functions.ACCESS_CONTROL, Functions.CARDSOFT)]
+        [AdressConstraint("ActionTimerService")]
+        [FunctionConstraint(Functions.SERVICE)]
+        [Description("Toggle state: ON / OFF")]
+        [Default]
+        TOGGLE_STATE_SYSTEM = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TogglePower")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE, Functions.SENSOR)]
+        [Description("Toggle power: ON / OFF")]
+        [Default]
+        TOGGLE_POWER = 3,
+        /// <summary>
+        /// The fan toggle defaults to FanSpeed.OFF, while the dimmer toggle below defaults to the
+        /// byte 100.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleLVLOFF")]
+        [DefaultValue(FanSpeed.OFF)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.FAN)]
+        [Description("Toggle between: SET level / OFF")]
+        TOGGLE_FAN = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleLVLOFF")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [DefaultValue((byte)100)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        [Description("Toggle between: SET level / OFF")]
+        TOGGLE_DIM = 3,
+        /// <summary>
+        /// The default colour is three bytes, all 0x7f.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetColorOFF")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed )]
+        [DefaultValue(new byte[] {0x7f,0x7f,0x7f})]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        [Description("Toggle between: Set color / OFF")]
+        [Default]
+        TOGGLE_RGB_COLOR = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimToggleLVLOFF")]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed | AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.TW, Functions.TWGROUP)]
+        [Description("Toggle between: SET level / OFF")]
+        TOGGLE_TW_DIM = 3,
+        /// <summary>
+        /// TOGGLE_MOTOR_START_STOP is the only value-3 motor member that allows the START_STOP
+        /// motor type.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "START_STOP")]
+        [Default]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.START_STOP, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        TOGGLE_MOTOR_START_STOP = 3,
+        /// <summary>
+        /// TOGGLE_REGIME_STATE applies only to regimes outside a group. TOGGLE_REGIME below
+        /// requires group membership, so between them the two cover both cases.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Toggle")]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [NotPartOfGroupConstraint]
+        [FunctionConstraint(Functions.REGIME)]
+        [Description("Toggle state: ON / OFF")]
+        [Default]
+        TOGGLE_REGIME_STATE = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleMode")]
+        [DefaultValue(ToggleVentilationMode.SLEEP_PILOT)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        [Description("Toggle mode")]
+        TOGGLE_MODE_ENGINE = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Toggle")]
+        [DefaultValue(ToggleVentilationState.AWAY_AUTO)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [FunctionConstraint(Functions.VENTILATION)]
+        [Description("Toggle state: ON / OFF")]
+        TOGGLE_STATE_VENTILATION_STATE = 3,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TogglePreset")]
+        [DefaultValue(TogglePresets.DAY_NIGHT)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [Description("Toggle preset")]
+        TOGGLE_PRESET = 4,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleMode")]
+        [DefaultValue(ToggleClimateControlMode.HEAT_COOL)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [Description("Toggle climate control mode")]
+        TOGGLE_MODE = 5,
+        /// <summary>
+        /// The default value here is the address string "AutoRegime", not a level. SET_REGIME and
+        /// SET_AUTO_REGIME further down split on that same address.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleRegime")]
+        [Default]
+        [FunctionConstraint(Functions.REGIME)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DefaultValue("AutoRegime")]
+        [PartOfGroupConstraint]
+        [Description("Toggle between 2 regimes")]
+        TOGGLE_REGIME = 6,
+        /// <summary>
+        /// The "active sensor/audio zone" LCD actions select their target through an address-list
+        /// property rather than a direct binding. Each one is limited to the listed display
+        /// interfaces.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleSensor")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Toggle power sensor zone")]
+        TOGGLE_SENSOR_ZONE = 7,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleAudio")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Toggle power audio zone")]
+        TOGGLE_AUDIO_ZONE = 8,
+        /// <summary>
+        /// Both value-9 members toggle mute. The AUDZONE variant binds the zone directly, while the
+        /// LCD variant goes through the audio address list.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleMute")]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Toggle audio mute on or off")]
+        TOGGLE_AUDIO_VOLUME_MODE=9,
+         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_ToggleAudioVolume")]
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.AudioAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("OLED Display Toggle audio mute on or off")]
+        TOGGLE_ACTIVE_AUDIO_ZONE_VOLUME_MODE=9,
+        /// <summary>
+        /// The motor position toggle excludes START_STOP motors and defaults to the byte 100.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TOGGLE_MOTOR_POSITION")]
+        [DefaultValue((byte)100)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [Description("Toggle motor positions")]
+        TOGGLE_MOTOR_POSITION = 10,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TOGGLE_MOTOR_SUN_FUNCTION")]
+        [DefaultValue(Level.TOGGLE_STATE)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [Description("Toggle motor auto protection ON/OFF")]
+        TOGGLE_MOTOR_AUTO_FUNCTION=11,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TOGGLE_AUDIO_LINK")]
+        [DefaultFromPossibleValues]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Toggle Link with audio zone")]
+        TOGGLE_AUDIO_LINK_ZONE=12,
+        /// <summary>
+        /// From SET through SET_DISPLAY, every member is value 40. Each default value's type (byte,
+        /// enum, string, byte[]) has to match what the bound function expects.
+        /// </summary>
+        SET = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetPowerLimit")]
+        [FunctionConstraint(Functions.CP_CONNECTOR,Functions.SOLAR_PANEL)]
+        [Description("Set Power Limit")]
+        SET_POWER_LIMIT=40,
+        /// <summary>
+        /// The battery limit defaults to the byte 0, while SET_MAX_CHARGE_DISCHARGE_POWER defaults
+        /// to the short 0, so the two differ in type.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetLowDischargeLimit")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        [DefaultValue((byte)0)]
+        [Description("Set low discharge Limit")]
+        SET_LOW_DISCHARGE_LIMIT = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [FunctionConstraint(Functions.REL, Functions.ALARM, Functions.FLAG, Functions.IFELSE, Functions.PROCES, Functions.TIMED, Functions.TLM, Functions.CLC, Functions.STEP,Functions.LMD,Functions.GMD, Functions.EXHAUST,Functions.MOTION)]
+        [DefaultValue(Level.ON)]
+        [Description("Set level")]
+        SET_STATE = 40,
+        /// <summary>
+        /// SET_MODE_ENGINE lists logic and mood functions as parents next to the input functions,
+        /// so it can be driven by more than key presses.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetMode")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT,Functions.REL,Functions.ALARM,Functions.FLAG,Functions.IFELSE,Functions.PROCES,Functions.TIMED,Functions.TLM,Functions.CLC,  Functions.STEP,Functions.LMD,Functions.GMD, Functions.EXHAUST)]
+        [DefaultValue(VentilationEngineMode.PILOT)]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        [Description("Set mode")]
+        SET_MODE_ENGINE = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [FunctionConstraint(Functions.VENTILATION)]
+        [Default]
+        [DefaultValue(VentilationState.AUTO)]
+        [Description("Set level")]
+        SET_STATE_VENTILATION = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [AdressConstraint("ActionTimerService")]
+        [FunctionConstraint(Functions.SERVICE)]
+        [DefaultValue(Level.ON)]
+        [Description("Set level")]
+        SET_STATE_SYSTEM = 40,
+        /// <summary>
+        /// This attribute form also restricts the parent by the address "CustomRegime", alongside
+        /// the three input functions.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [ParentFunctionConstraint(new Functions[] { Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT }, new string[] { "CustomRegime" })]
+        [FunctionConstraint(Functions.REGIME,Functions.CLOCK_TABLE)]
+        [DefaultValue(Level.ON)]
+        [Description("Set level")]
+        SET_STATE_REGIME = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [FunctionConstraint(Functions.FAN)]
+        [DefaultValue(FanSpeed.OFF)]
+        [Description("Set level")]
+        FANLVL = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        [DefaultValue((byte)100)]
+        [Description("Set level")]
+        DIMLVL = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TuneWhite")]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed | AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
+        [FunctionConstraint(Functions.TW, Functions.TWGROUP)]
+        [DefaultValue((byte)100)]
+        [Description("Tune white")]
+        TWDIMLVL = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetColor")]
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        [DefaultValue(new byte[] { 0x7f, 0x7f, 0x7f })]
+        [Description("Set color")]
+        SET_RGB_COLOR = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetPower")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR,Functions.AUDZONE)]
+        [DefaultValue(Level.ON)]
+        [Default]
+        [Description("Set power")]
+        SET_POWER = 40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_POSITION")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.UP_DOWN_STOP, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.POWER_AND_DIRECTION)]
+        [DefaultValue((byte)100)]
+        [Description("Set motor position")]
+        SET_MOTOR_POSITION=40,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TS_DISPLAY")]
+        [FunctionConstraint(Functions.TOUCHSCREEN_FUNCTIONS,Functions.LCD)]
+        [DefaultValue(Level.ON)]
+        [Description("Set display")]
+        [Default]
+        SET_DISPLAY=40,
+        /// <summary>
+        /// At 41, the sensor, audio and battery meanings are distinguished only by function
+        /// constraint.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetPreset")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [DefaultValue(Presets.DAY)]
+        [Description("Set preset")]
+        SET_PRESET_SENSOR = 41,
+        /// <summary>
+        /// The description says this is ignored when the zone is off. It has no default value.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_PlayAudioPreset")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Play preset (ignored when the zone is off)")]
+        SET_PRESET_AUDIO = 41,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetChargeDischargeMode")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        [DefaultValue(SmartBatteryChargeDischargeMode.INVERTER_CONTROLLED)]
+        [Description("Set charge/discharge mode")]
+        SET_CHARGE_DISCHARGE_MODE = 41,
+        
+        /// <summary>
+        /// 42 is both the sensor climate mode and the battery power limit.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetMode")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [SensorTypeConstraint(Sensors.AIRZ, Sensors.IPSensor, Sensors.TEMP, Sensors.UnderFloor, Sensors.Modbus, Sensors.IR_COOKIE,Sensors.PT100)]
+        [DefaultValue(ClimateControlMode.HEAT)]
+        [Description("Set mode")]
+        SET_MODE = 42,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetMaxChargeDischargePower")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        [DefaultValue((short)0)]
+        [Description("Set maximum charge/discharge power")]
+        SET_MAX_CHARGE_DISCHARGE_POWER = 42,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetFanSpeed")]
+        [FanSupportedSpeedConstraint(FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [DefaultValue(FanSpeedControl.MAX)]
+        [Description("Set fan speed level")]
+        SET_FAN_SPEED = 43,
+        /// <summary>
+        /// Fan direction is limited to the IPSensor sensor type, unlike SET_FAN_SPEED.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetFanDirection")]
+        [FanSupportedSpeedConstraint(FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
+        [SensorTypeConstraint(Sensors.IPSensor)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [DefaultValue(FanDirection.TEMPDIR0)]
+        [Description("Set fan direction")]
+        SET_FAN_DIRECTION = 44,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "AUDIO_VOL_SET")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [DefaultValue((byte)100)]
+        [Description("Set volume")]
+        SET_VOLUME = 45,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SRC_PLAY")]
+        [DefaultFromPossibleValues]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Play")]
+        PLAY_SOURCE = 46,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetVolumeMode")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [DefaultValue(Level.MUTE)]
+        [Description("Set volume mode MUTE/UNMUTE")]
+        SET_VOLUME_MODE = 47,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetAudioPreset")]
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.AudioAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [DefaultValue((byte)0)]
+        [Description("Play preset on the active audio zone (ignored when the zone is off)")]
+        SET_ACTIVE_AUDIO_ZONE_AUDIO_PRESET = 48,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_SET_SLAT_POSITION")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR)]
+        [DefaultValue((byte)100)]
+        [Description("Set slat position")]
+        SET_SLAT_POSITION = 49,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SET_MOTOR_SUN_FUNCTION")]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [DefaultValue(Level.ON)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [Description("Set auto function")]
+        SET_AUTO_FUNCTION_STATE = 50,
+        /// <summary>
+        /// SET_REGIME excludes the "AutoRegime" address and requires a grouped regime.
+        /// SET_AUTO_REGIME is limited to that address, so each regime maps to exactly one of the
+        /// two.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [PartOfGroupConstraint]
+        [ParentFunctionConstraint(Functions.LMD, Functions.TLM, Functions.GMD, Functions.PROCES, Functions.ASTRO_CLOCK)]
+        [AdressNotConstraint("AutoRegime")]    
+        [FunctionConstraint(Functions.REGIME)]
+        [Description("Set Regime")]
+        SET_REGIME= 52,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLevel")]
+        [ParentFunctionConstraint(Functions.LMD, Functions.TLM, Functions.GMD, Functions.PROCES, Functions.ASTRO_CLOCK)]
+        [AdressConstraint("AutoRegime")]
+        [FunctionConstraint(Functions.REGIME)]
+        [DefaultValue(Level.ON)]
+        [Description("Set auto regime ON")]
+        SET_AUTO_REGIME = 53,
+        /// <summary>
+        /// 101 is also GOTO_PAGE_PRESET and GOTO_STEP, and the constraints route each one to LCD,
+        /// PRESET_MENU or STEP.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TS_GOTO")]
+        [FunctionConstraint(Functions.LCD)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [Description("Go to page")]
+        GOTO_PAGE = 101,
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.TargetAdress)]
+        [FunctionConstraint(Functions.PRESET_MENU)]
+        GOTO_PAGE_PRESET = 101,
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.PageNumber)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        SET_DISPLAY_TIMEOUT_GOTO_PAGE=54,
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.PageNumber)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_4_TEMP, Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.LCD)]
+        SET_DISPLAY_TIMEOUT_OFF = 55,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "AUDIO_LINK")]
+        [DefaultFromPossibleValues]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Set Link with audio zone")]
+        SET_AUDIO_LINK_ZONE = 56,
+        /// <summary>
+        /// SET_MOTOR_STATE carries no attributes, so attribute-driven selection never offers it.
+        /// </summary>
+        [Description("Only the toggle start/stop is available, this is used for the binding with the toggle start/stop")]
+        SET_MOTOR_STATE = 57,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetExtra")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [InterfaceConstraint(Interfaces.IR_COOKIE_AV)]
+        [DefaultValue((byte)1)]
+        [Description("Set audio extra code")]
+        SET_AUDIO_EXTRA_CODE = 58,
+        /// <summary>
+        /// SET_LAST (60) and SET_LAST_FULL (61) carry no attributes. The dimmer and tunable-white
+        /// variants that follow reuse their values.
+        /// </summary>
+        SET_LAST = 60,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLastLvl")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        [Description("SET Last level")]
+        DIMLVLLAST = 60,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLastLvl")]
+        [DefaultValue((byte)100)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed | AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.TW, Functions.TWGROUP)]
+        [Description("SET Last level")]
+        TWDIMLVLLAST = 60,
+        SET_LAST_FULL = 61,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLastLvl100")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        [Description("SET Last level / 100%")]
+        DIMLVLLAST100 = 61,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimSetLastLvl100")]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed | AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.TW, Functions.TWGROUP)]
+        [Description("SET Last level / 100%")]
+        TWDIMLVLLAST100 = 61,
+        /// <summary>
+        /// An empty parent list is passed here. What that admits depends on how
+        /// ParentFunctionConstraint treats an empty array.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimColor")]
+        [ParentFunctionConstraint(new Functions[] { })]
+        [DefaultValue((byte)100)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.FadeInSpeed | AdditionalProperties.FadeOutSpeed)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeInSpeed, FadeSpeed.Fade2)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.FadeOutSpeed, FadeSpeed.Fade4)]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        [Description("Dim color")]
+        DIMCOLOR = 62,
+        /// <summary>
+        /// The step actions default StepSize to the byte 1.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AUDIOSRC_PLAYPREVIOUS")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [DefaultFromPossibleValues]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Play source / preset -")]
+        AUDIOSRC_PLAYPREVIOUS = 63,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AUDIOSRC_PLAYNEXT")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [DefaultFromPossibleValues]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Play source / preset +")]
+        AUDIOSRC_PLAYNEXT = 64,
+        /// <summary>
+        /// TEMPWINDOWOPEN can be driven only from a digital input.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TEMPWINDOWOPEN")]
+        [ParentFunctionConstraint(Functions.DIGITAL_INPUT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [Description("Window open: set frost protection")]
+        TEMPWINDOWOPEN = 66,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_GO_TOWARDS")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_UP_STOP = 67,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_GO_TOWARDS")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_DOWN_STOP = 68,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_OLD_SLAT_CONTROL")]
+        [DefaultValue((byte)100)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_OLD_SLAT_CONTROL = 69,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LIMIT_SWITCH")]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.START_STOP, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [ParentFunctionConstraint(Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_LIMIT_SWITCH = 70,
+        /// <summary>
+        /// Calibration requires InputSource.Undifined and applies only to bus motor types.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_MOTOR_CALIBRATE")]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        [InputSourceConstraint(InputSource.Undifined)]
+        MOTOR_CALIBRATE = 71,
+        SET_COLOR = 72,
+        SET_MOTOR_POWER = 73,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Goto_Step")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.STEP)]
+        [DefaultValue((byte)1)]
+        GOTO_STEP = 101,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Goto_Menu")]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [DefaultValue((byte)5)]
+        GOTO_MENU = 102,
+        /// <summary>
+        /// SENS_VALUE accepts CALCULATION as a parent, and 237 (CALCULATION_RESULT) sits outside
+        /// it.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SENS_Value")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.CALCULATION)]
+        [InterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.SENSOR)]
+        SENS_VALUE = 109,
+        [Description("Used in the oled table")]
+        REGIME_NEXT = 121,
+
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TS_CAMERA")]
+        [FunctionConstraint(Functions.TOUCHSCREEN_FUNCTIONS, Functions.LCD)]
+        [DisplayInterfaceConstraint(Interfaces.TDS12070, Interfaces.AURUS_TFT)]
+        [Description("Show camera on Display")]
+        SHOW_CAMERA = 122,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TS_CAMERA_RECORD")]
+        [FunctionConstraint(Functions.TOUCHSCREEN_FUNCTIONS, Functions.LCD)]
+        [DisplayInterfaceConstraint(Interfaces.TDS12070)]
+        [Description("Show camera on Display and send email of snapshot")]
+        SHOW_CAMERA_AND_RECORD = 123,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TS_CAMERA_MAIL")]
+        [FunctionConstraint(Functions.TOUCHSCREEN_FUNCTIONS, Functions.LCD)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_TFT)]
+        [Description("Show camera on Display and start recording")]
+        SHOW_CAMERA_AND_EMAIL = 124,
+        /// <summary>
+        /// The 210..213 step actions share values within each number. For example, 212 covers the
+        /// interface, preset-menu and active-sensor variants.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LVL_STEP")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [FunctionConstraint(Functions.FAN)]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [Description("Step down/up")]
+        STEP = 210,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LVL_STEP_VOLUME")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [Description("Step volume")]
+        STEP_VOLUME = 211,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_StepAudioZoneVolume")]
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.StepSize | AdditionalProperties.AudioAddressList)]
+        [FunctionConstraint(Functions.LCD)]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [Description("Step volume")]
+        STEP_ACTIVE_AUDIO_ZONE_VOLUME = 211,
+        /// <summary>
+        /// STEP_TARGET_ON (212) is for input functions, while STEP_TARGET (213) is for mood and
+        /// logic parents. Both target the same sensor functions.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LVL_STEP_TARGET")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.SENSOR, Functions.SENSOR_CONTROL)]
+        [Description("Step target for interfaces")]
+        STEP_TARGET_ON = 212,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LVL_STEP_TARGET")]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize | AdditionalProperties.RequiredMode)]
+        [FunctionConstraint(Functions.PRESET_MENU)]
+        [Description("Step target for preset menu (not visible in PROSOFT)")]
+        STEP_PRESET_TARGET = 212,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_StepSensorTarget")]
+        [DefaultValue(Level.UP)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize | AdditionalProperties.SensorAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.LCD)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [Description("Step target")]
+        STEP_ACTIVE_SENSOR_TARGET = 212,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LVL_STEP_TARGET")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [DefaultValue(Level.UP)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.StepSize, (byte)1)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.StepSize)]
+        [ParentFunctionConstraint(Functions.LMD, Functions.TLM, Functions.GMD, Functions.PROCES, Functions.ASTRO_CLOCK)]
+        [FunctionConstraint(Functions.SENSOR, Functions.SENSOR_CONTROL)]
+        [Description("Step target for moods")]
+        STEP_TARGET = 213,
+        /// <summary>
+        /// Value 220 is shared by six cycle actions, all defaulting to Level.NEXT, and the function
+        /// constraint picks which one applies.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Regime_Cycle")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.REGIME_GROUP)]
+        REGIME_CYCLE = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Cycle")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.FAN)]
+        CYCLE = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Cycle")]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [DefaultValue(Level.NEXT)]
+        [Description("Cycle page")]
+        CYCLE_PAGE = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_Cycle")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [FunctionConstraint(Functions.STEP)]
+        CYCLE_STEP = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleMode")]
+        [DefaultValue(Level.NEXT)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        [Default]
+        CYCLE_VENTILATION_MODE = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleAudioSource")]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Default]
+        [Description("Cycle over the audio sources")]
+        CYCLE_AUDIO_SOURCE = 220,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CyclePreset")]
+        [DefaultValue(Level.NEXT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.SENSOR,Functions.AUDZONE,Functions.PRESET_MENU)]
+        [Default]
+        [Description("Cycle over the presets")]
+        CYCLE_PRESET = 221,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleTrack")]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Cycle over the tracks. In case end or beginning has reached it wil jump to the next or previous preset")]
+        CYCLE_TRACK = 222,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AudioCycleTrack")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over the tracks. In case end or beginning has reached it wil jump to the next or previous preset")]
+        CYCLE_ACTIVE_AUDIO_ZONE_TRACK = 222,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleMode")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [SensorTypeConstraint(Sensors.AIRZ, Sensors.IPSensor, Sensors.TEMP, Sensors.UnderFloor, Sensors.Modbus, Sensors.IR_COOKIE, Sensors.PT100)]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.SENSOR, Functions.SENSOR_CONTROL)]
+        [Description("Cycle over the climate control modes")]
+        CYCLE_MODE = 223,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSensorMode")]
+        [DefaultValue(Level.NEXT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over the climate control modes")]
+        CYCLE_ACTIVE_CLIMATE_CONTROL_MODE = 223,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSensorSpeedMode")]
+        [DefaultValue(Level.NEXT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over the climate control speed modes")]
+        CYCLE_ACTIVE_CLIMATE_CONTROL_SPEED_CONTROL_TYPE = 224,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSpeedMode")]
+        [DefaultValue(Level.NEXT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FanSupportedSpeedConstraint(FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [Description("Cycle over the climate control speed modes")]
+        CYCLE_SPEED_CONTROL_TYPE = 224,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSensorZone")]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over sensor zones")]
+        CYCLE_SENSOR_ZONE = 225,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSensorZone")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.TargetAdress)]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.PRESET_MENU)]
+        [Description("Cycle over sensor zones")]
+        CYCLE_SENSOR_ZONE_ON_PRESET_MENU = 225,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleAudioZone")]
+        [DefaultValue(Level.NEXT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED,Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over audio zones")]
+        CYCLE_AUDIO_ZONE = 226,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleSensorPreset")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.SensorAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS, Interfaces.AURUS_4_TEMP, Interfaces.AURUS_6_TEMP)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle sensor preset")]
+        CYCLE_ACTIVE_SENSOR_PRESET = 227,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleAudioZoneSource")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over the sources of the active audio zone")]
+        CYCLE_ACTIVE_AUDIO_ZONE_SOURCE = 228,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CycleAudioPreset")]
+        [Default]
+        [DefaultValue(Level.NEXT)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Cycle over the presets of the active audio zone")]
+        CYCLE_ACTIVE_AUDIO_ZONE_AUDIO_PRESET = 229,
+        /// <summary>
+        /// Every 234 member requires InputSource.Release. It pairs with a value-16, 18 or 19 member
+        /// that requires InputSource.Start, so press and release map to different actions.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "STOP")]
+        [InputSourceConstraint(InputSource.Release)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [FunctionConstraint(Functions.TRANS, Functions.SENSOR)]
+        STOP = 234,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimStop")]
+        [InputSourceConstraint(InputSource.Release)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Dimmable)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP, Functions.RGB, Functions.RGBGROUP, Functions.TW, Functions.TWGROUP, Functions.LMD)]
+        DIMSTOP = 234,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_VolumeStop")]
+        [InputSourceConstraint(InputSource.Release)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        AUDIOSTOP = 234,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_VolumeStop")]
+        [InputSourceConstraint(InputSource.Release)]
+        [AdditionalPropertieForAction(AdditionalProperties=AdditionalProperties.AudioAddressList)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        AUDIOSTOP_ACTIVE_AUDIO_ZONE = 234,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_MotionStop")]
+        [InputSourceConstraint(InputSource.Release)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.CLC, Functions.MOTION)]
+        STOP_MOTION = 234,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_MotionStop")]
+        [InputSourceConstraint(InputSource.Release)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.MOTOR,Functions.MOTORGROUP)]
+        STOP_MOTOR=234,
+        /// <summary>
+        /// 16 is the start of continuous movement. For motors and volume, 18 and 19 are the up and
+        /// down directions of it.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "START")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.TRANS)]
+        START = 16,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_MotionStart")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.CLC, Functions.MOTION)]
+        [Description("Start motion detected")]
+        START_MOTION = 16,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimUpDown")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Dimmable)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP, Functions.RGB, Functions.RGBGROUP, Functions.TW, Functions.TWGROUP, Functions.LMD)]
+        [Description("Continuous Dimming")]
+        DIMUPDOWN=16,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_VolumeUpDown")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Continuous volume")]
+        AUDIO_VOLUME_CONTINUES_UPDOWN = 16,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AudioZoneVolumeUpDown")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("Continuous volume")]
+        AUDIO_VOLUME_CONTINUES_UPDOWN_ACTIVE_AUDIO_ZONE = 16,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "CONT_START_STOP")]
+        [InputSourceConstraint(InputSource.Start)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.MotorRunType)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.MotorRunType,MotorRunType.Normal)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.START_STOP, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_CONTINUOUS_START_STOP=16,
+        /// <summary>
+        /// This parent list uses Functions.IINTERFACES, not IINTERF as in every other member.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_SetBoost")]
+        [DefaultValue(VentilationState.HIGH)]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.MOTION,Functions.IINTERFACES,Functions.DIGITAL_INPUT,Functions.TPKEY)]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        [Description("Boost")]
+        BOOST_MODE_ENGINE = 16,
+        START_UP = 18,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimUp")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Dimmable)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP, Functions.RGB, Functions.RGBGROUP, Functions.TW, Functions.TWGROUP, Functions.LMD)]
+        [Description("Continuous Dimming up")]
+        DIMUP =18,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_VolumeUp")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Continuous Changing volume up")]
+        AUDIO_VOLUME_CONTINUES_UP=18,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AudioZoneVolumeUp")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("OLED Display Continuous Changing volume up")]
+        AUDIO_VOLUME_CONTINUES_UP_ACTIVE_AUDIO_ZONE = 18,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_GO_TOWARDS_CONT")]
+        [InputSourceConstraint(InputSource.Start)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.MotorRunType)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.MotorRunType,MotorRunType.Normal)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_CONTINUOUS_UP_STOP=18,
+        START_DOWN = 19,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_DimDown")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [SupportedOperations(DeviceSupportedOperationsType.Dimmable)]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP, Functions.RGB, Functions.RGBGROUP, Functions.TW, Functions.TWGROUP, Functions.LMD)]
+        [Description("Continuous Dimming down")]
+        DIMDOWN =19,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_VolumeDown")]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        [Description("Continuous Changing volume down")]
+        AUDIO_VOLUME_CONTINUES_DOWN=19,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_AudioZoneVolumeDown")]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.AudioAddressList)]
+        [InputSourceConstraint(InputSource.Start)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [DisplayInterfaceConstraint(Interfaces.AURUS_OLED, Interfaces.AURUS_OLED_PLUS)]
+        [FunctionConstraint(Functions.LCD)]
+        [Description("OLED Continuous Changing volume down")]
+        AUDIO_VOLUME_CONTINUES_DOWN_ACTIVE_AUDIO_ZONE=19,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MOTOR_GO_TOWARDS_CONT")]
+        [InputSourceConstraint(InputSource.Start)]
+        [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.MotorRunType)]
+        [DefaultAdditionalPropertieValue(AdditionalProperties.MotorRunType, MotorRunType.Normal)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT)]
+        [MotorTypeConstraint(MotorFunctionTypes.SLET_BUS_MOTOR, MotorFunctionTypes.BUS_MOTOR, MotorFunctionTypes.POWER_AND_DIRECTION, MotorFunctionTypes.UP_DOWN, MotorFunctionTypes.UP_DOWN_STOP)]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        MOTOR_CONTINUOUS_DOWN_STOP = 19,
+        /// <summary>
+        /// Value 51 means "details" on the AURUS_TFT interface for each function type.
+        /// REGIME_SHOWCLOCK is additionally limited to "CustomRegime".
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TW_Details")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY)]
+        [InterfaceConstraint(Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.TW, Functions.TWGROUP)]
+        TW_DETAILS=51,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGB_Details")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY)]
+        [InterfaceConstraint(Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        RGB_DETAILS=51,
+
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "R_SHOW_CLOCK")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY)]
+        [InterfaceConstraint(Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.REGIME)]
+        [AdressConstraint("CustomRegime")]
+        REGIME_SHOWCLOCK=51,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SENS_Details")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY)]
+        [InterfaceConstraint(Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.SENSOR)]
+        SENS_DETAILS = 51,
+
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "AUDIO_Details")]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY)]
+        [InterfaceConstraint(Interfaces.AURUS_TFT)]
+        [FunctionConstraint(Functions.AUDZONE)]
+        AUDIO_DETAILS=51,
+
+        /// <summary>
+        /// Value 87 carries float defaults: 293.0f for sensors and 58.57f for CLC, whose
+        /// description gives its unit as lux. Any stored default must therefore be a float.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TEMPMANUAL_TARGET")]
+        [SensorControlTypeConstraint(SensorControlType.CONTROLLED)]
+        [SensorTypeConstraint(Sensors.AIRZ, Sensors.IPSensor, Sensors.TEMP, Sensors.UnderFloor, Sensors.Modbus, Sensors.IR_COOKIE, Sensors.PT100)]
+        [FunctionConstraint(Functions.SENSOR)]
+        [DefaultValue(293.0f)]
+        [Description("Set target and activate manual preset")]
+        TARGET_MANUAL_TEMPERATURE = 87,
+
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_CLCTarget")] 
+        [FunctionConstraint(Functions.CLC)]
+        [DefaultValue(58.57f)]
+        [Description("Set target for clc (lux)")]
+        TARGET_CLC_LIGHT = 87,
+
+        /// <summary>
+        /// Value 242 covers the triggers. Motion, ventilation and CLC triggers accept only Pulse or
+        /// Undifined input.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TRIGGER")]
+        [Default]
+        [FunctionConstraint(Functions.MESSAGE, Functions.EMAIL)]
+        TRIGGER = 242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TriggerVentilation")]
+        [DefaultValue(VentilationState.HIGH)]
+        [InputSourceConstraint(InputSource.Pulse,InputSource.Undifined)]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        TRIGGER_VENTILATION = 242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TriggerMotion")]
+        [Default(1)]
+        [InputSourceConstraint(InputSource.Pulse,InputSource.Undifined)]
+        [FunctionConstraint(Functions.MOTION)]
+        TRIGGER_MOTION=242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TriggerMotion")]
+        [InputSourceConstraint(InputSource.Pulse, InputSource.Undifined)]
+        [FunctionConstraint(Functions.CLC)]
+        TRIGGER_CLC_MOTION = 242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_TriggerBuzzer")]
+        [Default(1)]
+        [FunctionConstraint(Functions.TPBEEP)]
+        TRIGGER_BUZZER=242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RESETTIMER")]
+        [Default(1)]
+        [AdressConstraint("ActionTimerService")]
+        [FunctionConstraint(Functions.SERVICE)]
+        TRIGGER_RESET_ACTION_TIMER=242,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_EmailPorta")]
+        [AdressConstraint("PortaEmailService")]
+        [FunctionConstraint(Functions.SERVICE)]
+        TRIGGER_EMAIL_PORTA_LOG = 243,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SHUFFLE")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        SHUFFLE = 244,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_MockAccessControl")]
+        [Default(1)]
+        [ParentFunctionConstraint(Functions.IINTERF, Functions.TPKEY, Functions.DIGITAL_INPUT, Functions.LMD,Functions.PROCES,Functions.IFELSE,Functions.TLM,Functions.GMD)]
+        [FunctionConstraint(Functions.ACCESS_CONTROL)]
+        MOCK_ACCESS_CONTROL = 247,
+        /// <summary>
+        /// Values 248..254 and 131..132 carry no attributes, so attribute-driven lists never show
+        /// them.
+        /// </summary>
+        AUTO_DISPLAY_ON = 248,
+        INTERFACE_OUTPUT = 249,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_PowerOff")]
+        [FunctionConstraint(Functions.EXHAUST)]
+        [ParentFunctionConstraint(Functions.GMD)]
+        POWER_OFF = 250,
+        [FunctionConstraint(Functions.SENSOR, Functions.CHARTS)]
+        TRIM_DATA = 251,
+        CRON_OUTPUT = 252,
+        ANY = 253,
+        UNCOUPLED = 254,
+        SEND_MESSAGE_TO_ADDRESSABLE_DISPLAY = 131,
+        SEND_EMAIL_TO_SECURE_SERVER = 132
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace be.cyladex.nbtbase.constants
+{
+    /// <summary>
+    /// Flags enum: values combine bitwise, so a device that is both toggleable and dimmable holds
+    /// 3. Default is 0, meaning no operation is supported.
+    /// </summary>
+    [Flags]
+    public enum DeviceSupportedOperationsType {
+        Default = 0,
+        Toggleable = 1,
+        Dimmable = 2
+    }
+}

@@ -1,0 +1,790 @@
+using be.cyladex.nbtbase.Attributes;
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+
+namespace be.cyladex.nbtbase.constants
+{
+    /// <summary>
+    /// Each member's ResourceLocation supplies its display-name resource key. UICategorie gives an
+    /// ordering slot from 0 to 11, and DefaultIcon gives a fallback picture. Members without
+    /// UICategorie, such as NONE, MTRPWR, MTRDIR, MISC, HEAT and MESSAGE, carry no category slot.
+    /// </summary>
+    public enum Icons
+    {
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_None")]
+        [DefaultIcon(DefaultIcon.NONE)]
+        NONE,
+        /// <summary>
+        /// Members are not numbered explicitly, so their values follow declaration order. Inserting
+        /// or reordering a member shifts every later value, and any stored or transmitted icon
+        /// number would then point at a different member.
+        /// </summary>
+        [UICategorie(1)]
+        [DefaultIcon(DefaultIcon.DEVICES)] 
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Device")]
+        DEVICE,
+        [UICategorie(0)]
+        [DefaultIcon(DefaultIcon.LIGHT_03)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Light")]
+        LIGHT,
+        [UICategorie(6)]
+        [DefaultIcon(DefaultIcon.SENSORS)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_SENSOR")]
+        SENSOR,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_MotorP")]
+        MTRPWR,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_MotorD")]
+        MTRDIR,
+        [UICategorie(3)]
+        [DefaultIcon(DefaultIcon.BLIND_01)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Motor")]
+        MOTOR,
+        [UICategorie(2)]
+        [DefaultIcon( DefaultIcon.MOOD_01)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Mood")]
+        MOOD,
+        [UICategorie(10)]
+        [DefaultIcon(DefaultIcon.CONTROL)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Control")]
+        CONTROL,
+        [UICategorie(5)]
+        [DefaultIcon(DefaultIcon.AUDIO)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_AUDIO")]
+        AUDIO,
+        [DefaultIcon(DefaultIcon.ON_OFF_01)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "Miscellaneous")]
+        MISC,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Heat")]
+        HEAT,
+        [UICategorie(7)]
+        [DefaultIcon(DefaultIcon.CAMERAS)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_CAMERA")]
+        CAMERA,
+        [UICategorie(8)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_CLOCK")] 
+        CLOCK,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Message")]
+        MESSAGE,
+        [UICategorie(4)] 
+        [DefaultIcon(DefaultIcon.TEMP_01)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_THERMOSTAT")] 
+        THERMOSTAT,
+        [UICategorie(9)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_ENERGY")]
+        ENERGIE,
+        [UICategorie(11)]
+        [DefaultIcon(DefaultIcon.FAN_03)]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_VENTILATION")]
+        VENTILATION
+
+    };
+
+    public enum InputSource
+    {
+        Undifined = 0,
+        Pulse,
+        Start,
+        Release,
+        Motion
+    };
+
+    /// <summary>
+    /// IR_TEST takes the value 2 implicitly because it follows IR_RECORD = 1.
+    /// </summary>
+    public enum InterfaceCommands
+    {
+        IR_RECORD = 1,
+        IR_TEST, // TEST or RECORD --> bool Record
+        /// <summary>
+        /// A value of 255 is the largest a single byte can hold, so it stays clear of the small
+        /// command numbers.
+        /// </summary>
+        PROCESSING_DATA_PACKET = 255
+    }
+
+    /// <summary>
+    /// Values are assigned out of order and with gaps. Because several entries are implicit, moving
+    /// a line can change its number.
+    /// </summary>
+    public enum Interfaces
+    {
+        Undifined = 0,
+        REMOTE = 1,
+        TP2B = 2,
+        TP4B = 4,
+        TPLCD = 69, //'E' iPhone
+        TDS12006 = 88, // ver X 
+        TP8B = 127,
+        DIGINP = 9,
+        DIGINP_I = 10,
+        ANAINP = 11,
+        ANAINP_I = 12,
+        TELTO = 13, // Telto GSM
+        AUDIO_ACCESS = 14,
+        RC5ESI = 15, // ESI MEDIA PROTOCOL, introduced in FW 3.12 <== !!! Work around because it somehow was started at 15
+        TDS12005 = 16, // ver V & Z 
+        INPUTS1 = 17, // 16 Inputs
+        INPUTS2 = 18, // 16 Inputs
+        INPUTS3 = 19, // 16 Inputs
+        INPUTS4 = 20, // 48 Inputs
+        INPUTSA = 21, // 4 Inputs
+        BEO = 22,
+        BEOEXT = 23,
+        GALAXY = 24,
+        CARDREADER = 25,
+        TPITVFD = 26,
+        BOSE = 27,
+        BOSEEXT = 28,
+        SERVUS = 29,
+        DIGINP_16A = 30,
+        DIGINP_16B = 31,
+        ILLUS = 32,
+        TVINT = 33,
+        DIGINPFB = 34,
+        PROXIMITY = 35, //'B' X-AX
+        LEARNABLE = 36, // Learnable receiver
+        XANTECH = 37,
+        LATUS1 = 38,
+        LATUS2 = 39,
+        LIFESTYLE = 40,
+        LIFESTYLE2 = 41,
+        AIRZONE = 42,
+        LATUSLCD1 = 43,
+        LATUSLCD2 = 44,
+        DAIKIN = 45,
+        RS232 = 46,
+        /// <summary>
+        /// AURUS_4_XL through AURUS_4_TEMP take their values implicitly from RS232 = 46, giving 47
+        /// to 54. Adding a member between RS232 and AURUS_4_TEMP renumbers all of them.
+        /// </summary>
+        AURUS_4_XL,     //::= 47
+        AURUS_OLED,     //::= 48
+        MITSUBISHI,     //::= 49
+        AURUS_2,        //::= 50
+        AURUS_TFT,      //::= 51
+        AURUS_SENSE,    //::= 52
+        AURUS_4_S,      //::= 53
+        AURUS_4_TEMP,   //::= 54
+        /// <summary>
+        /// AURUS_6 and the two entries after it sit above the 70-99 range reserved below, so they
+        /// do not collide with TP-MEC numbers.
+        /// </summary>
+        AURUS_6 = 81,  // FW 3.09
+        AURUS_6_TEMP = 82,  // 'AX'
+        TDS12045 = 83,  // 'AY' ---> Just like AURUS_6_TEMP, but reversed PCB layout (IDF update required for LCD, ... )
+        /// <summary>
+        /// PICOS_IN2 is 64, not 56, so nothing in this enum takes the value 56.
+        /// </summary>
+        PICOS_IN1 = 55,
+        PICOS_IN2 = 64,
+        PICOS_IN3 = 57,
+        PICOS_ANA = 58,
+        IR_COOKIE_HVAC = 59,
+        IR_COOKIE_AV = 60,
+        AURUS_1 = 61,
+        AURUS_OLED_PLUS = 62,
+        TDS12117 = 63, // AURUS4 slim
+        TDS12340 = 66, // ANTENNA AND MC332 DECODER 
+        CEILING_SENSOR = 67,
+        RADIUS = 65,
+        TDS15301 = 68,
+
+
+        MICOUT1 = 101,
+        MICOUT2 = 102,
+        MICOUT3 = 103,
+        PICOS_OUT1 = 104,
+        PICOS_OUT2 = 105,
+        PICOS_DIM = 106,
+
+        OUT08R = 111,
+        OUT08RCO = 112,
+        OUT08SSR = 113,
+        OUT08SSRD = 114,
+        DIMMOD = 131, // X,Y,Z combined
+        D_TO_R = 140,
+
+        TDS12266 = 160,  // Master 12 Channel RGB WW ANA Board
+        TDS12263 = 161,  // Soft CIT   (RGB/WW)                 ONLY FW 3.22 version X
+        TDS12265 = 162,  // Soft CIT   (RGB/WW)                 Integrated ARM Controller, No serial connection. 32V supported
+
+
+        /// <summary>
+        /// TDS13611 and the other members above 255 cannot be stored in a single byte. Any
+        /// byte-sized storage of an interface id only holds members up to 255.
+        /// </summary>
+        TDS13611 = 259,  //DUO --> MIC1 4 CHANNEL RGB WW DMX   
+
+        TDS13500 = 151,  // 6 CHANNEL CIT  RGB WW              ONLY FW 3.22 version X
+        TDS13504 = 159,  // 6 CHANNEL RGB        1.8 A
+
+
+        TDS13510 = 152,  // 8 CHANNEL IMMERSIVE W/DALI      2.0 A      ONLY FW 3.22 version X
+        TDS13511 = 153,  // 8 CHANNEL IMMERSIVE W/DALI      2.0 A      ONLY FW 3.22 version X
+        TDS13512 = 154,  // 8 CHANNEL IMMERSIVE DMX512      2.0 A      ONLY FW 3.22 version X
+
+        TDS13634 = 155,
+        TDS13644 = 156,
+
+        TDS13632 = 157,
+        TDS13642 = 158,
+
+        MOTORMOD = 201,
+        MOTORDC = 202,
+        CEILING_FAN = 203,
+        TDS13609 = 204,
+        FAN_COIL = 205,
+        TDS13526 = 206,
+
+        AUDIO_IP = 240,
+        TDS14061 = 241,
+        TDS13620 = 242,
+        TDS13621 = 239,
+        TDS13502 = 243,
+
+        //COOKIE Interfaces--------------------------
+        Cookie = 244,
+        Cookie2 = 220,
+        Cookie_FB = 245,
+        Cookie_FB2 = 221,
+        Cookie_AD = 207,
+
+        TDS12310 = 246,
+        TDS12311 = 258,
+        TDS12309 = 247,
+        TDS13501 = 248,
+        TLREL = 249,
+        TLDIM = 250,
+        BUSDIM8 = 251,
+        DMX8 = 253,
+        ETHERNET = 254,
+        TDS15200 = 256,
+        TDS12070 = 260,
+        TDS16120 = 261,
+
+        TDS15132 = 262,
+        TDS15101 = 263,
+        TDS15102 = 265,
+        TDS15011 = 264,
+        TDS15105 = 266,
+
+
+        // From here on there is a reserved area for TP-MEC interfaces going from 70-99
+        TPMEC_1 = 71,
+        TPMEC_2 = 72,
+        TPMEC_3 = 73,
+
+        GUI = 257
+    };
+
+    /// <summary>
+    /// The ON_ values are top-nibble steps: 0x00 is the maximum and 0xF0 the minimum, so a larger
+    /// number means dimmer. The NIGHT_ values are small codes whose real brightness byte comes from
+    /// UnderlayingValue, for example NIGHT_MEDIUM = 0x7 carries 0x46.
+    /// </summary>
+    public enum LedStates
+    {
+        ON_MAX = 0x0,
+        ON_75 = 0x40,
+        ON_50 = 0x80,
+        ON_25 = 0xC0,
+        ON_MIN = 0xF0,
+        [UnderlayingValue((byte)0x64)]
+        NIGHT_MAX = 0xe,
+        [UnderlayingValue((byte)0x46)]
+        NIGHT_MEDIUM = 0x7,
+        /// <summary>
+        /// NIGHT_MIN and ON_MAX are both 0, so Enum.GetName or ToString on 0 cannot tell them
+        /// apart. Callers need the context or the attribute to decide which one is meant.
+        /// </summary>
+        [UnderlayingValue((byte)0x1e)]
+        NIGHT_MIN = 0x00,
+        [UnderlayingValue((byte)0x00)]
+        NIGHT_OFF = 0xf
+    };
+
+    /// <summary>
+    /// Many names share a value: OFF, OPEN and OFF_REGIME are all 0, and ON and CLOSED are both
+    /// 0xFF. Converting a number back to a name returns only one of them. The Action, Function and
+    /// NotPartOfGroup constraints are what pick the intended alias and its resource text.
+    /// </summary>
+    public enum Level
+    {
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OFF")]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        OFF = 0x00,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OPEN")]
+        [ActionConstraint(Actions.MOTOR_LIMIT_SWITCH)]
+        OPEN = 0x00,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OFF")]
+        [SupportedOperations(DeviceSupportedOperationsType.Toggleable)]
+        [NotPartOfGroupConstraint]
+        [FunctionConstraint(Functions.REGIME)]
+        OFF_REGIME = 0x00,
+        LEVEL100 = 100,
+        [Description("Toggle of the state like relay between ON OFF. Used as a dummy to be able to display something in the level box")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON_OFF")]
+        TOGGLE_STATE = 103,
+        [Description("Toggle between Unmute and mute")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MUTE_UNMUTE")]
+        [ActionConstraint(Actions.STANDBY)]
+        TOGGLE_VOLUME_MODE = 103,
+        /// <summary>
+        /// The value 104 is shared by four toggle meanings. Each has its own ActionConstraint,
+        /// except TOGGLE_MOTOR.
+        /// </summary>
+        TOGGLE_MOTOR = 104,
+        [Description("Toggle between start and stop. Used as a dummy to be able to display something in the level box")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "START_STOP")]
+        [ActionConstraint(Actions.MENU, Actions.AUD_ZONE_UP)]
+        TOGGLE_STATE_MOTOR_START_STOP = 104,
+        [Description("Toggle between up and stop. Used as a dummy to be able to display something in the level box")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "UP_STOP")]
+        [ActionConstraint(Actions.MOTOR_UP_STOP, Actions.AUD_EXTRA1)]
+        TOGGLE_STATE_MOTOR_UP_STOP = 104,
+        [Description("Toggle between down and stop. Used as a dummy to be able to display something in the level box")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DOWN_STOP")]
+        [ActionConstraint(Actions.MOTOR_DOWN_STOP, Actions.AUD_EXTRA2)]
+        TOGGLE_STATE_MOTOR_DOWN_STOP = 104,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SRC_NEXT")]
+        NEXT = 110,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SRC_PREV")]
+        [FunctionConstraint(Functions.REGIME_GROUP, Functions.FAN, Functions.AUDZONE, Functions.LCD, Functions.SENSOR, Functions.SENSOR_CONTROL, Functions.VENTILATION_CONTROL)]
+        PREVIOUS = 111,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "UP")]
+        UP = 112,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DOWN")]
+        DOWN = 113,
+        /// <summary>
+        /// MOTOR_DOWN_DOWN = 200 and MOTOR_UP_DOWN = 201 equal TRUE = 0xC8 and FALSE = 0xC9. A raw
+        /// level of 200 or 201 is therefore ambiguous without context.
+        /// </summary>
+        MOTOR_DOWN_DOWN = 200,
+        MOTOR_UP_DOWN = 201,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "UNMUTE")]
+        UNMUTE = 130,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MUTE")]
+        MUTE = 131,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TRUE")]
+        TRUE = 0xC8,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FALSE")]
+        FALSE = 0xC9,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TRIGGER")]
+        TRIGGER = 0xFB,
+        [Description("the level needs to be swapped out during transmit because the required level for the target is unstable")]
+        UNDETERMINED = 0xFC,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "UNLINK")]
+        UNLINK = 0xFD,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "UNCOUPLED")]
+        UNCOUPLED = 0xFE,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "-")]
+        [ActionConstraint(Actions.ANY)]
+        UNCOUPLED_TOGGLE = 0xFE,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON")]
+        ON = 0xFF,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "CLOSED")]
+        [ActionConstraint(Actions.MOTOR_LIMIT_SWITCH)]
+        CLOSED = 0xFF
+    };
+
+    /// <summary>
+    /// Flags enum. NO_OFF can be combined with future bits, and None (0) means no filtering.
+    /// </summary>
+    [Flags]
+    public enum LevelFilters
+    {
+        None = 0x00,
+        NO_OFF = 0x01
+    };
+
+    public enum MathOperators
+    {
+        Set = 0,
+        Sum = 1,
+        Subtract = 2
+    };
+
+    /// <summary>
+    /// Members are upper limits on object counts per system.
+    /// </summary>
+    public enum Micros {
+        max_nc = 251,
+
+        max_audiozones = 50,
+        max_transfncs = 250,
+        max_timedfncs = 250,
+        max_ifelsefncs = 500,
+        max_fanfncs = 250,
+        max_motorfncs = 250,
+        max_ventfncs = 250,
+        max_localmoods = 500,
+        max_tunablewhite = 500,
+        max_rgb = 500,
+        max_timedlmoods = 50,
+        max_generalmoods = 50,
+        /// <summary>
+        /// max_relais and max_dimmers are derived from max_nc: 251 + 253 = 504, the same as
+        /// max_busmotors. Changing max_nc also changes both of these limits.
+        /// </summary>
+        max_relais = max_nc + 253,
+        max_dimmers = max_nc + 253,
+        max_sensors = 50,
+        max_conditions = 500,
+        max_messages = 500,
+        max_busmotors = 504,
+        max_procesfncs = 250,
+        max_flags = 500,
+        max_seczones = 511,
+        max_clocks = 500,
+    };
+
+    public enum MotorFunctionTypes
+    {
+        POWER_AND_DIRECTION = 1,
+        UP_DOWN = 2,
+        UP_DOWN_STOP = 3,
+        START_STOP = 4,
+        BUS_MOTOR = 5,
+        SLET_BUS_MOTOR = 0x06
+    };
+
+    public enum MotorLevelIndicationTypes
+    {
+        NONE = 0,
+        ALL = 1,
+        ONLY_0_AND_100 = 2
+    };
+
+    public enum MotorRunType
+    {
+        Normal = 0x00,
+        Pulsed = 0x01
+    }
+
+    public enum PowerPhase
+    {
+        SINGLE_PHASE = 0x00,
+        THREE_PHASE = 0x01
+    }
+
+    public enum PowerSensorCategory
+    {
+        CONSUMER = 0x00,
+        PRODUCER = 0x01
+    }
+    public enum Presets
+    {
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DAY")]
+        DAY = 1,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "STANDBY")]
+        [SensorTypeConstraint(Sensors.AIRZ, Sensors.IPSensor, Sensors.TEMP, Sensors.UnderFloor, Sensors.Modbus, Sensors.IR_COOKIE, Sensors.PT100)]
+        STANDY = 2,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "NIGHT")]
+        NIGHT = 3
+    }
+
+    public enum RegimeType
+    {
+        AUTO = 0, //No longer supported
+        WORKDAYS = 1,
+        WEEKEND = 2,
+        PRESENCESIM = 3,
+        NONE = 4,
+        /// <summary>
+        /// A CUSTOM regime and its custom period must share the same index, so adding or removing a
+        /// regime requires adjusting the periods too.
+        /// </summary>
+        CUSTOM = 5 //A custom period. In this case, the according custom period should have the same index as the CUSTOM regime
+    }
+
+    public enum RelayTypes
+    {
+        DEFAULT = 0x0,
+        /// <summary>
+        /// A value of 500 lies far above DEFAULT so that it cannot be mistaken for an ordinary
+        /// relay type.
+        /// </summary>
+        CEILING_FAN_RELAY = 500
+    }
+
+    public enum SensorControlType
+    {
+        NONE = 0,
+        CONTROLLED = 1
+    }
+
+    public enum SensorSpeeds
+    {
+        SPEED_NOCONTROL = 1,
+        SPEED_LOWMAX = 2,
+        SPEED_LOWMEDMAX = 3
+    };
+
+    /// <summary>
+    /// This enum mixes unrelated value sets: sensor types, limits, error codes, time bases, modes
+    /// and Modbus brands. Values overlap between groups, for example MODE_HEAT = NO = 0 and
+    /// TIMEBASE_SEC = TEMP = 1, so the meaning depends on which field a value is read from.
+    /// </summary>
+    public enum Sensors
+    {
+        NO = 0,
+        TEMP = 1,
+        PT100 = 12,
+        VOCHT = 2,
+        DARK = 3,
+        DIM = 4,
+        SUN = 5,
+        AIRZ = 6,
+        ANALOG = 7,
+        PULSE_REALTIME = 8,
+        POWER_REALTIME = 9,
+        POWER_TOTAL = 21,
+        POWER_QUARTERLY = 23, // These sensors have a quarterly (15min) period which auto syncs with NBT Server clock
+        POWER_MONTHLY_PEAK = 24,
+        VOC_PENTUS = 13, // VocHt sensor for pentus, can be calibrated during installation + should be positioned middle class
+        GAS_REALTIME = 25,
+        GAS_TOTAL = 26,
+        WATER_REALTIME = 27,
+        WATER_TOTAL = 28,
+        PULSE_TOTAL = 29,
+        CURRENT_L1_REALTIME = 30,
+        CURRENT_L2_REALTIME = 31,
+        CURRENT_L3_REALTIME = 32,
+        /// <summary>
+        /// Type codes from 40 to 50 form the range of available sensors, bounded by CO2 and
+        /// AIR_QUALITY_INDICATOR.
+        /// </summary>
+        CO2 = 40, //First available sensor
+        PMU_SENSOR = 41,
+        PMF_SENSOR = 42,
+        PMG_SENSOR = 43,
+        BARO_SENSOR = 44,
+        AIR_QUALITY_INDICATOR = 50, //Last available sensor
+        SUNANALOG = 11,
+        IPSensor = 101,
+        WIND = 102,
+        TEMP_Farenheit = 103,
+        Modbus = 104,
+        UnderFloor = 105,
+        IR_COOKIE = 106,
+        VOC_Sensor = 107,
+
+        /// <summary>
+        /// MAX_TEMP is 16127 and MAX_SENSANA is 1023, one below 16128 and 1024, the top of their
+        /// raw ranges.
+        /// </summary>
+        MAX_TEMP = 16128 - 1,
+        MAX_SENSANA = 1024 - 1,
+        /// <summary>
+        /// Readings above MAX_SENS are error codes counting down from MAX_SENS + 255 = 32767, the
+        /// largest signed 16-bit value. For example NODATA is 32767, NOSENS is 32766, and VERSION
+        /// is 32767 - 15 = 32752. Valid readings must stay at or below 32512.
+        /// </summary>
+        MAX_SENS = 32512,
+        MAX_PULSE = 18000,
+        MAX_LIGHT = 200,
+        MAX_HUM = 100,
+
+        ERROR_SENS_NODATA = (MAX_SENS + 255) - 0,
+        ERROR_SENS_NOSENS = (MAX_SENS + 255) - 1,
+        ERROR_SENS_ERROR = (MAX_SENS + 255) - 2, // ERROR CODE ON SENSOR e.g.: loopback sensor in AIRZONE
+
+        ERROR_SENS_NOPOWER = (MAX_SENS + 255) - 3,
+        ERROR_SENS_NOMESS = (MAX_SENS + 255) - 4,
+        ERROR_SENS_NOLOOP = (MAX_SENS + 255) - 5,
+        ERROR_SENS_NOSLAVE = (MAX_SENS + 255) - 6,
+
+        ERROR_SENS_VERSION = (MAX_SENS + 255) - 15,
+
+        TIMEBASE_SEC = 0x01,
+        TIMEBASE_MIN = 0x02,
+        TIMEBASE_UUR = 0x03,
+        TIMEBASE_DAG = 0x04,
+        TIMEBASE_24H = 0x05,
+
+        MODE_HEAT = 0x00,
+        MODE_COOL = 0x01,
+        MODE_VENT = 0x02,
+        MODE_DRY = 0x03,
+
+        MODBUS_UNDEFINED = 0x00,
+        MODBUS_DAIKIN = 0x01,
+        MODBUS_SANYO = 0x02,
+        MODBUS_Toshiba = 0x03,
+        MODBUS_Fujitsu = 0x04,
+        MODBUS_MitsuElectric = 0x05,
+        MODBUS_MitsuHeavy = 0x06,
+        MODBUS_LG = 0x07,
+        MODBUS_Hitachi = 0x08,
+        MODBUS_Panasonic = 0x09,
+        MODBUS_GREE = 0x0A,
+        MODBUS_Samsung = 0x0B
+    };
+
+    public enum ServiceSubscriptions
+    {
+        undifined = 0,
+        remote_prosoft_connection = 4,
+        secure_mail = 5,
+    }
+
+    public enum Services
+    {
+        STATE_KEEPER = 1,
+        SSDP= 2,
+        SYNCHRONIZE_CLOCK = 3,
+        GUI_MANAGER = 4,
+        INTERFACE_SEARCH = 5,
+        CRON = 6,
+        START_UP = 7,
+        ACTION_TIMER = 8,
+        SERVICE_CARDSOFT_LOG = 9,
+        USER_TABLE = 100,
+        PERMISSION_TABLE = 101,
+    };
+
+    public enum ServusConst
+    {
+        NOTVIS = 1,
+        PASSWD = 2,
+        READONLY = 4
+    };
+
+    public enum ServusReg
+    {
+        CAPTUREDELAY = 1,
+        RINGVOLUME = 2,
+        MINRINGS = 3,
+        RINGSOUND = 4,
+        TUNERSOUND = 5,
+        /// <summary>
+        /// Registers 256 to 511 form one block for menu names. MENUNAMES_LASTREG is the last
+        /// register in that block.
+        /// </summary>
+        MENUNAMES = 256,
+        MENUNAMES_LASTREG = 511
+    };
+
+    public enum Signals
+    {
+        /// <summary>
+        /// V0_5 is 0 and V0_10 is 1. The order of declaration does not match the numeric order.
+        /// </summary>
+        V0_10 = 1,
+        V0_5 = 0,
+        mA0_20 = 2,
+        mA4_20 = 3,
+        Pulse_UP = 4,
+        Pulse_DOWN = 5
+    };
+
+    public enum SmartBatteryChargeDischargeMode
+    {
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "INVERTER_CONTROLLED")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        INVERTER_CONTROLLED = 0,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FORCE_CHARGE")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        FORCE_CHARGE = 1,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FORCE_DISCHARGE")]
+        [FunctionConstraint(Functions.SMART_BATTERY)]
+        FORCE_DISCHARGE = 2
+    };
+
+    public enum SystemType
+    {
+        OLDPROJECT = 0,
+        OLDCOMPACT = 1,
+        OLDEDUCATIONAL = 2,
+        OLDMICROS = 3,
+        OLDSENIOR = 4,
+        NANOS = 5,
+        PICOS = 6,
+        PALAS = 7,
+        DOMUS = 17
+    };
+    /// <summary>
+    /// Each member lists the two modes it cycles between, in order, through repeated
+    /// ClimateControlModePart attributes. The first attribute is the starting mode, so HEAT_COOL
+    /// and COOL_HEAT differ only in their start.
+    /// </summary>
+    public enum ToggleClimateControlMode
+    {
+        [ClimateControlModePart(ClimateControlMode.HEAT)]
+        [ClimateControlModePart(ClimateControlMode.COOL)]
+        HEAT_COOL = 0x01,
+        [ClimateControlModePart(ClimateControlMode.HEAT)]
+        [ClimateControlModePart(ClimateControlMode.AUTO)]
+        HEAT_AUTO = 0x02,
+        [ClimateControlModePart(ClimateControlMode.COOL)]
+        [ClimateControlModePart(ClimateControlMode.HEAT)]
+        COOL_HEAT = 0x03,
+        [ClimateControlModePart(ClimateControlMode.COOL)]
+        [ClimateControlModePart(ClimateControlMode.AUTO)]
+        COOL_AUTO = 0x04,
+        [ClimateControlModePart(ClimateControlMode.AUTO)]
+        [ClimateControlModePart(ClimateControlMode.HEAT)]
+        AUTO_HEAT = 0x05,
+        [ClimateControlModePart(ClimateControlMode.AUTO)]
+        [ClimateControlModePart(ClimateControlMode.COOL)]
+        AUTO_COOL = 0x06,
+        [ClimateControlModePart(ClimateControlMode.VENT)]
+        [ClimateControlModePart(ClimateControlMode.NONE)]
+        VENT_NONE = 0x07,
+        [ClimateControlModePart(ClimateControlMode.DRY)]
+        [ClimateControlModePart(ClimateControlMode.NONE)]
+        DRY_NONE = 0x08,
+        [ClimateControlModePart(ClimateControlMode.HEAT)]
+        [ClimateControlModePart(ClimateControlMode.NONE)]
+        HEAT_NONE = 0x09,
+        [ClimateControlModePart(ClimateControlMode.COOL)]
+        [ClimateControlModePart(ClimateControlMode.NONE)]
+        COOL_NONE = 0x0a
+    }
+    /// <summary>
+    /// Each member lists the two speeds it toggles between, one attribute per part. AUTO_AUTO names
+    /// AUTO twice, so toggling it keeps the speed at AUTO.
+    /// </summary>
+    public enum ToggleFanSpeedControl
+    {
+        [FanControlSpeedPart(FanSpeedControl.LOW)]
+        [FanControlSpeedPart(FanSpeedControl.AUTO)]
+        LOW_AUTO = 0x00,
+        [FanControlSpeedPart(FanSpeedControl.MED)]
+        [FanControlSpeedPart(FanSpeedControl.AUTO)]
+        MED_AUTO = 0x01,
+        [FanControlSpeedPart(FanSpeedControl.MAX)]
+        [FanControlSpeedPart(FanSpeedControl.AUTO)]
+        MAX_AUTO = 0x02,
+        [FanControlSpeedPart(FanSpeedControl.AUTO)]
+        [FanControlSpeedPart(FanSpeedControl.AUTO)]
+        AUTO_AUTO = 0x03
+    }
+    /// <summary>
+    /// The two PresetPart attributes give the pair of presets to alternate between, first one
+    /// first. Values 1 to 6 cover every ordered pair of the three presets.
+    /// </summary>
+    public enum TogglePresets
+    {
+        [PresetPart(Presets.DAY)]
+        [PresetPart(Presets.NIGHT)]
+        DAY_NIGHT = 0x01,
+        [PresetPart(Presets.DAY)]
+        [PresetPart(Presets.STANDY)]
+        DAY_STANDBY = 0x02,
+        [PresetPart(Presets.NIGHT)]
+        [PresetPart(Presets.DAY)]
+        NIGHT_DAY = 0x03,
+        [PresetPart(Presets.NIGHT)]
+        [PresetPart(Presets.STANDY)]
+        NIGHT_STANDBY = 0x04,
+        [PresetPart(Presets.STANDY)]
+        [PresetPart(Presets.DAY)]
+        STANDBY_DAY = 0x05,
+        [PresetPart(Presets.STANDY)]
+        [PresetPart(Presets.NIGHT)]
+        STANDBY_NIGHT = 0x06
+    }
+}

@@ -1,0 +1,15 @@
+using be.cyladex.resources.Project;
+using be.cyladex.resources.Resource.TranslationProvider;
+
+namespace be.cyladex.nbtbase.interfaces
+{
+    public interface IResourceItem
+    {
+        /// <summary>
+        /// Resource path and key used together to find a translated label.
+        /// </summary>
+        string ResourceLocation { get; }
+
+        string TranslationId { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using be.cyladex.nbtbase.classes.File.ProjectFile;
+
+namespace be.cyladex.nbtbase.interfaces
+{
+    public interface ITableArtifactGeneratorT<out T, U, in I>
+    {
+        T GetArtifact(U table, I inputInterface, ArtifactMode mode);
+    }
+
+}

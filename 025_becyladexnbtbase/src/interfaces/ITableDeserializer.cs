@@ -1,0 +1,12 @@
+using be.cyladex.nbtbase.classes.File.ProjectFile;
+
+namespace be.cyladex.nbtbase.interfaces
+{
+    public interface ITableDeserializer<T, U>
+    {
+        /// <summary>
+        /// Builds a T from a serialized table U.
+        /// </summary>
+        T GetTable(U table);
+    }
+}
