@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using be.cyladex.nbtbase.Interfaces;
+using be.cyladex.prosoft.Interfaces;
 using be.cyladex.nbtfile.doip.Extensions;
 
 namespace be.cyladex.nbtbase;

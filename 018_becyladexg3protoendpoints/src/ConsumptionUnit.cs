@@ -26,7 +26,7 @@ namespace be.cyladex.g3.proto.endpoints {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::SharedMessagesReflection.Descriptor.MessageTypes[12]; }
+      get { return global::be.cyladex.g3.proto.endpoints.SharedMessagesReflection.Descriptor.MessageTypes[12]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]

@@ -488,7 +488,6 @@ namespace be.cyladex.g3.proto.endpoints {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static class Types {
-      [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
       [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
       public enum CpState {

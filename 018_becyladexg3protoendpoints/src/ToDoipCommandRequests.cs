@@ -358,24 +358,19 @@ namespace be.cyladex.g3.proto.endpoints {
   {
     static readonly string __ServiceName = "be.cyladex.g3.endpoints.services.ConnectionService";
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::be.cyladex.g3.proto.endpoints.ConfigurationRequest> __Marshaller_be_cyladex_g3_endpoints_services_ConfigurationRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::be.cyladex.g3.proto.endpoints.ConfigurationRequest.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::Google.Protobuf.WellKnownTypes.Empty> __Marshaller_google_protobuf_Empty = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::Google.Protobuf.WellKnownTypes.Empty.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::be.cyladex.g3.proto.endpoints.ToDoipCommandRequests> __Marshaller_be_cyladex_g3_endpoints_services_ToDoipCommandRequests = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::be.cyladex.g3.proto.endpoints.ToDoipCommandRequests.Parser));
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Marshaller<global::be.cyladex.g3.proto.endpoints.FromDoipCommandRequest> __Marshaller_be_cyladex_g3_endpoints_services_FromDoipCommandRequest = grpc::Marshallers.Create(__Helper_SerializeMessage, context => __Helper_DeserializeMessage(context, global::be.cyladex.g3.proto.endpoints.FromDoipCommandRequest.Parser));
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::be.cyladex.g3.proto.endpoints.ConfigurationRequest, global::Google.Protobuf.WellKnownTypes.Empty> __Method_Configure = new grpc::Method<global::be.cyladex.g3.proto.endpoints.ConfigurationRequest, global::Google.Protobuf.WellKnownTypes.Empty>(
@@ -385,7 +380,6 @@ namespace be.cyladex.g3.proto.endpoints {
         __Marshaller_be_cyladex_g3_endpoints_services_ConfigurationRequest,
         __Marshaller_google_protobuf_Empty);
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("grpc_csharp_plugin", null)]
     static readonly grpc::Method<global::be.cyladex.g3.proto.endpoints.ToDoipCommandRequests, global::be.cyladex.g3.proto.endpoints.FromDoipCommandRequest> __Method_Connection = new grpc::Method<global::be.cyladex.g3.proto.endpoints.ToDoipCommandRequests, global::be.cyladex.g3.proto.endpoints.FromDoipCommandRequest>(

@@ -13,8 +13,6 @@ using be.cyladex.communication.connection;
 using be.cyladex.communication.Extensions;
 using be.cyladex.communication.Interfaces;
 using be.cyladex.connection.Exceptions;
-using be.cyladex.connection.Exceptions.SystemDenied;
-using be.cyladex.connection.Extensions;
 using be.cyladex.connection.Interfaces;
 using be.cyladex.connection.Message;
 using be.cyladex.connection.Query;

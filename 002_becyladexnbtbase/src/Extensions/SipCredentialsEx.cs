@@ -1,5 +1,6 @@
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtbase.usercontrols;
+using OpusTable;
 
 namespace be.cyladex.nbtbase.Extensions
 {

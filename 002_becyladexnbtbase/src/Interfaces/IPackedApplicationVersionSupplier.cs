@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace be.cyladex.nbtbase.Interfaces
+namespace be.cyladex.prosoft.Interfaces
 {
 	/// <summary>
 	/// Supplies the version and file of the application packed for a tds number. type is optional.

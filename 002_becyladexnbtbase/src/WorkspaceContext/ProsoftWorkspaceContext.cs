@@ -21,9 +21,9 @@ namespace be.cyladex.nbtbase.WorkspaceContext
     using System.Text;
     using ICSharpCode.SharpZipLib.Zip;
     using Cyladex.Doip.Connection;
-    using be.cyladex.cloud.Exceptions;
     using be.cyladex.cloud.Interfaces;
     using be.cyladex.cloud.Models;
+    using be.cyladex.cloud;
     using be.cyladex.communication;
     using be.cyladex.communication.connection;
     using be.cyladex.communication.Extensions;
@@ -31,27 +31,22 @@ namespace be.cyladex.nbtbase.WorkspaceContext
     using be.cyladex.communication.Interfaces.Projectparts;
     using be.cyladex.connection;
     using be.cyladex.connection.Interfaces;
-    using be.cyladex.connection.Platform;
     using be.cyladex.connection.Query;
     using be.cyladex.connection.Message;
     using be.cyladex.nbtbase.Classes;
-    using be.cyladex.nbtbase.Interfaces;
     
     using be.cyladex.nbtbase.Exceptions;
     using be.cyladex.nbtbase.Extensions;
     using be.cyladex.nbtbase.MetaData;
     using be.cyladex.nbtbase.interfaces;
-    using be.cyladex.nbtbase.WorkspaceContext.Query;
     using be.cyladex.nbtfile.doip;
     using be.cyladex.connection.NbtReader;
-    using be.cyladex.nbtfile.OldSchemaData.portaconceptV1;
     using be.cyladex.nbtfile.users;
     using be.cyladex.NbtSerializers;
     using be.cyladex.NbtSerializers.Reader;
     using be.cyladex.NbtSerializers.Reader.V1;
     using be.cyladex.nbtbase.classes;
     using be.cyladex.prosoft.Interfaces;
-    using be.cyladex.prosoft.WorkspaceContext.Message;
     using be.cyladex.prosoft.Classes;
     using be.cyladex.prosoft.Classes.Extensions;
 
@@ -672,8 +667,8 @@ namespace be.cyladex.nbtbase.WorkspaceContext
               .Where(x => ActiveCentralUnit.Nr == x.Item1.Nr)
               .Buffer(2, 1)
               .Where(x => x.Count > 1)
-              .Where(x => x[1].Item2 == ConnectionStatus.Connecting &&
-              x[0].Item2 != ConnectionStatus.Connected)
+              .Where(x => x[1].Item2 == ConnectionStatus.CONNECTING &&
+              x[0].Item2 != ConnectionStatus.CONNECTED)
               .FirstAsync()
               .Subscribe(x => OnConnectionStatusConnected(_centraleConnections.Where(y => y.CentralUnit.Nr == ActiveCentralUnit.Nr).First())));
         }
@@ -830,7 +825,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
             //stop the current connection when connected;
 
-            if (connection.ConnectionStatus == ConnectionStatus.Connected)
+            if (connection.ConnectionStatus == ConnectionStatus.CONNECTED)
             {
                 await connection.StopAsync().ConfigureAwait(false);
             }
@@ -979,7 +974,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             _connectCancelationTokenSourceMap[connection].Cancel();
             _connectCancelationTokenSourceMap[connection].Dispose();
 
-            if (connection.ConnectionStatus != ConnectionStatus.NotConnected)
+            if (connection.ConnectionStatus != ConnectionStatus.NOT_CONNECTED)
             {
                 await connection.StopAsync().ConfigureAwait(false);
             }
@@ -993,7 +988,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
         public async Task Disconnect()
         {
             var connectionToStop = _centraleConnections
-              .Where(x => x.ConnectionStatus != ConnectionStatus.NotConnected &&
+              .Where(x => x.ConnectionStatus != ConnectionStatus.NOT_CONNECTED &&
               x.ConnectionStatus != ConnectionStatus.RequiresForcantoThirdPartyCentralUnitState &&
               x.ConnectionStatus != ConnectionStatus.TransmitFailedRequiresReconnect).ToList();
 
@@ -1345,7 +1340,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             if (connection == null)
                 throw new ArgumentNullException(nameof(connection));
 
-            if (connection.ConnectionStatus < ConnectionStatus.Connecting && connection.ConnectionStatus > ConnectionStatus.Connected)
+            if (connection.ConnectionStatus < ConnectionStatus.CONNECTING && connection.ConnectionStatus > ConnectionStatus.CONNECTED)
                 throw new InvalidDataException("Connection is in incorrect state");
 
             var readPipeLine = NbtCentralUnitBuilder.CreateNbtReader(connection.CentralUnitService, 
@@ -1427,14 +1422,14 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             if (connection == null)
                 throw new ArgumentNullException(nameof(connection));
 
-            if (connection.ConnectionStatus < ConnectionStatus.Connecting && connection.ConnectionStatus > ConnectionStatus.Connected)
+            if (connection.ConnectionStatus < ConnectionStatus.CONNECTING && connection.ConnectionStatus > ConnectionStatus.CONNECTED)
                 throw new InvalidDataException("Connection is in incorrect state");
 
             var expectError = DoipTableManager.DoipTable.Centrales.Count > 1 && DoipTableManager.DoipTable.Centrales.Values.Any(x => x.PublicKey == null);
 
             // A unit that is not fully Connected when the transmit starts is rebooted at the end,
             // if the transmit gets that far. A successful M4 upgrade sets this as well.
-            var requireForceReboot = connection.ConnectionStatus != ConnectionStatus.Connected;
+            var requireForceReboot = connection.ConnectionStatus != ConnectionStatus.CONNECTED;
             var watchdog = Disposable.Empty;
 
             WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", "Start transmitting to cu " + connection.CentralUnit.Nr + " required reboot = " + requireForceReboot, LogLevel.Information));
@@ -2273,7 +2268,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             .Select(x => x.Where(y => y.State == CentralConnectionStatus.Disconnected))
             .TakeWhile(x => x.Count() > 0)
             .Where(x => x.Any() && _centraleConnections.Where(y => y.State == CentralConnectionStatus.ConnectionRestablished)
-            .All(y => y.ConnectionStatus == ConnectionStatus.Connected || y.ConnectionStatus == ConnectionStatus.RequiresForcantoThirdPartyCentralUnitState))
+            .All(y => y.ConnectionStatus == ConnectionStatus.CONNECTED || y.ConnectionStatus == ConnectionStatus.RequiresForcantoThirdPartyCentralUnitState))
             .Select(x => x.OrderByDescending(y => _validCentralUnits.Any(z => z == y.CentralUnit.Nr)).ThenBy(y => y.CentralUnit.Nr).First())
         .Subscribe(x => Connect(x.CentralUnit.Nr, new Progress<CommunicationState>()));
         }

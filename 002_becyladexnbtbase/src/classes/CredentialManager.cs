@@ -1,6 +1,5 @@
 using be.cyladex.cloud.Interfaces;
 using be.cyladex.cloud.Models;
-using be.cyladex.cloud.ServiceApi.Client.Common;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
 using System;

@@ -7,6 +7,7 @@ using System.Device.Location;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.devices;
 using be.cyladex.prosoft.forms.IInterfaces;
 
 using Microsoft.Win32;

@@ -12,7 +12,6 @@ using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.Classes;
-using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms
 {

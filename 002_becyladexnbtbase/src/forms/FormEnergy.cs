@@ -1,7 +1,5 @@
 namespace be.cyladex.nbtbase.forms {
-    using be.cyladex.nbtbase.builders;
-    using be.cyladex.nbtbase.controller;
-    using be.cyladex.nbtbase.energy;
+using be.cyladex.nbtbase.energy;
     using be.cyladex.nbtbase.WorkspaceContext;
     using be.cyladex.nbtbase.usercontrols;
     using be.cyladex.nbtfile.doip;
@@ -9,7 +7,6 @@ namespace be.cyladex.nbtbase.forms {
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using be.cyladex.resources.Resources;
     using System.Resources;
     using System.Drawing;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Gui.Localization;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.Extensions;

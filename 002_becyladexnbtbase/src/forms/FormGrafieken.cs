@@ -1,9 +1,6 @@
 namespace be.cyladex.nbtbase.forms {
-    using be.cyladex.nbtbase.builders;
     using be.cyladex.nbtbase.classes;
-    using be.cyladex.nbtbase.controller;
     using be.cyladex.nbtbase.usercontrols;
-    using be.cyladex.nbtbase.utils;
     using be.cyladex.nbtbase.WorkspaceContext;
     using be.cyladex.nbtfile.doip;
     using be.cyladex.nbtfile.doip.Extensions;

@@ -6,32 +6,17 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.communication;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtbase.Utils;
 using be.cyladex.nbtfile.classes;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.json;
-using be.cyladex.nbtfile.json.foundation;
-using be.cyladex.nbtfile.json.interfaces;
-using be.cyladex.nbtfile.json.interfaces.container;
 using be.cyladex.nbtbase.Classes;
-using be.cyladex.nbtbase.DataAccess;
-using be.cyladex.nbtbase.GoogleAnalytics;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.nbtbase.Workspace;
-using be.cyladex.nbtfile.FileWatcher;
-using be.cyladex.nbtfile.utils;
-using be.cyladex.nbtbase.Misc;
 using OpusTable;
 using be.cyladex.nbtbase.userControls;
-using TTDynamicPopupLib;
 using be.cyladex.pentus;
-using be.cyladex.nbtfile.doip.trunkContent.execution.iface;
-using static be.cyladex.nbtfile.doip.trunkContent.HvacPropertyStruct;
 
 #endregion
 

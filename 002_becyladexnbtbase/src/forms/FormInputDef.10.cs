@@ -11,7 +11,6 @@ using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
-using be.cyladex.nbtforms;
 
 #endregion
 

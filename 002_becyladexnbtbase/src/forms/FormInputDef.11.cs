@@ -1,34 +1,24 @@
 #if !EXTERNALREPONLY
 
-using Be.Windows.Forms;
-using be.cyladex.doip.generated.nbtfile.def;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.controls;
 using be.cyladex.nbtbase.extensions;
 using be.cyladex.nbtbase.forms;
-using be.cyladex.nbtbase.misc;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.doip.SafetyReaction;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.interfaces;
-using Communication;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using OpusTable.generator.interfaces.definitions;
-using OpusTable.generator.s3Model;
-using Pentus;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using Zone = be.cyladex.nbtfile.doip.Zone;
 
 namespace be.cyladex.nbtbase.forms
 {

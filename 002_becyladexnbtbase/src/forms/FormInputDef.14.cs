@@ -1,7 +1,6 @@
 #nullable disable
 namespace be.cyladex.nbtbase.forms
 {
-  using Be.Windows.Forms;
   using System;
   using System.Collections;
   using System.Collections.Generic;
@@ -9,19 +8,14 @@ namespace be.cyladex.nbtbase.forms
   using System.Resources;
   using System.Text;
   using System.Windows.Forms;
-  using global::nbtbase.Properties;
   using be.cyladex.nbtbase.classes;
   using be.cyladex.nbtbase.constants;
-  using be.cyladex.nbtbase.menu;
   using be.cyladex.nbtbase.usercontrols;
-  using be.cyladex.nbtfile.busCommand;
   using be.cyladex.nbtfile.doip;
   using be.cyladex.nbtfile.doip.Definitions;
   using be.cyladex.nbtfile.doip.interfaces;
-  using be.cyladex.nbtfile.doip.sensorZones;
   using be.cyladex.nbtfile.interfaces;
   using be.cyladex.prosoft.forms;
-  using be.cyladex.prosoft.helper;
   using DoipTableEx = be.cyladex.nbtfile.doip.Extensions.DoipTableEx;
 
   public partial class FormInputDef : Form

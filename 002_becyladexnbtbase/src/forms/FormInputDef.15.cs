@@ -1,4 +1,3 @@
-using be.cyladex.common;
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.WorkspaceContext;

@@ -15,10 +15,7 @@ namespace be.cyladex.nbtbase.forms
     using System.Text;
     using System.Windows.Forms;
     using System.Resources;
-    using Global;
     using System.Drawing;
-    using Log;
-    using DB;
    
 
 

@@ -9,23 +9,12 @@ namespace be.cyladex.nbtbase.forms
     using be.cyladex.nbtfile.doip.Extensions;
     using be.cyladex.nbtfile.doip.interfaces;
     using be.cyladex.nbtfile.interfaces;
-    using BeHexEditor;
-    using Cloud.Services.Messaging.Commissioning.ConfigurationParser;
-    using ExternalTableHandler;
-    using ExternLanguagesTableHandler;
     using ICSharpCode.SharpZipLib.Zip;
-    using Irtable.Extensions;
-    using LogDataHandler;
-    using Prosoft.VideoImageProvider.Interface;
-    using PROSOFTCommunication;
-    using PROSOFTConnection;
-    using PROSOFTCore;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
     using System.Windows.Forms;
-    using TablesLibrary;
 
     public partial class FormInputDef : Form
     {

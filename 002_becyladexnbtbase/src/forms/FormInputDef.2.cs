@@ -7,55 +7,25 @@ using System.Net.Sockets;
 using System.Threading;
 
 using be.cyladex.oledtable;
-using be.cyladex.oledtable.oled;
 using be.cyladex.oledtable.oledtable;
 using be.cyladex.irtable;
-using be.cyladex.doip.Device;
-using be.cyladex.doip.Interface;
 using be.cyladex.nbtfile;
 using be.cyladex.nbtfile.doip;
-using OpusTable = be.cyladex.opustable.opustable.OpusTable;
 using be.cyladex.nbtbase.WorkspaceContext;
 
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtbase.ir.dialogs;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using System.Text;
 using System.Windows.Forms.VisualStyles;
-using be.cyladex.nbtbase.setup;
 using be.cyladex.nbtbase.userControls;
-using be.cyladex.nbtbase.userControls.output;
-using be.cyladex.nbtbase.voice.classes;
-using be.cyladex.nbtfile.doip.enumerations.DeviceLibby_0x680;
-using be.cyladex.nbtfile.doip.enumerations.device_libby;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.doip.network.status;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.oledtable.oled.tftsettings;
-using be.cyladex.oledtable.oledtable.aurus.common;
-using be.cyladex.oledtable.oledtable.aurus6.aurus6oled;
-using be.cyladex.oledtable.oledtable.aurus6.aurus6tft;
-using be.cyladex.rootnbt;
-using be.cyladex.nbtfile.doip.PimSensor;
-using be.cyladex.nbtfile.doip.nbtConstants;
-using be.cyladex.nbtfile.doip.network.converters;
-using be.cyladex.nbtfile.doip.network.enums;
-using be.cyladex.nbtfile.doip.network.enums.device_libby;
-using be.cyladex.nbtfile.doip.network.enums.DeviceLibby_0x680;
-using be.cyladex.nbtfile.doip.network.enums.HVAC;
-using be.cyladex.nbtfile.doip.network.helper;
-using be.cyladex.nbtfile.doip.thermostat;
 using be.cyladex.nbtfile.Extensions;
-using be.cyladex.nbtfile.interfaces.devices;
-using be.cyladex.nbtfile.nbt;
-using be.cyladex.nbtfile.utils;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtfile.doip.Definitions;
-using be.cyladex.nbtfile.interfaces.doip;
-using OBDIIHelper;
  
 namespace be.cyladex.nbtbase.forms
 {

@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Be.Windows.Forms;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.controls;
-using be.cyladex.nbtbase.forms.designer;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.interfaces;
 using OpusTable;
-using Pentus;
 using Room = OpusTable.Room;
 
 namespace be.cyladex.nbtbase.forms

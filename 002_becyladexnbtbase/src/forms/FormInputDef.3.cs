@@ -3,26 +3,16 @@ namespace be.cyladex.nbtbase.forms
     using be.cyladex.nbtbase.classes;
     using be.cyladex.nbtbase.constants;
     using be.cyladex.nbtbase.Extensions;
-    using be.cyladex.nbtbase.InterfaceConfigurationContext;
-    using be.cyladex.nbtbase.isv4.forms;
-    using be.cyladex.nbtbase.isv4.usercontrols;
-    using be.cyladex.nbtbase.oled;
     using be.cyladex.nbtbase.usercontrols;
     using be.cyladex.nbtbase.WorkspaceContext;
-    using be.cyladex.nbtbase.Zigbee;
     using be.cyladex.nbtfile.doip;
-    using be.cyladex.nbtfile.doip.container;
     using be.cyladex.nbtfile.doip.Extensions;
     using be.cyladex.nbtfile.doip.interfaces;
-    using be.cyladex.nbtfile.doip.messages;
-    using be.cyladex.nbtfile.doip.serialization;
-    using Log;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using static be.cyladex.nbtbase.forms.FormAuxdiagConfig;
 
     /// <summary>
     /// Summary description for FormInputDef.

@@ -3,14 +3,8 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using be.cyladex.NbtBase.Db;
 using be.cyladex.communication;
-using be.cyladex.communication.Session.V2.serializers;
-using be.cyladex.IR;
-using be.cyladex.Drive;
 using System.Resources;
-using be.cyladex.NbtBase.func;
-using be.cyladex.NbtBase.Op;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -7,14 +7,11 @@ using System.Windows.Forms;
 using System.Data;
  
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.helpers;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.communication;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.nbtfile.enums;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 

@@ -4,7 +4,6 @@ namespace be.cyladex.nbtbase.forms
     using System.Linq;
     using System.Windows.Forms;
     using System.Drawing.Imaging;
-    using Global;
     using be.cyladex.nbtbase.constants;
     using be.cyladex.nbtbase.WorkspaceContext;
     using be.cyladex.nbtfile.interfaces;
@@ -12,7 +11,6 @@ namespace be.cyladex.nbtbase.forms
     using be.cyladex.nbtfile.doip.Definitions;
     using be.cyladex.nbtfile.doip.interfaces;
     using be.cyladex.nbtfile.doip.Extensions;
-    using be.cyladex.Global.Extensions;
 
     public partial class FormInputDef
     {

@@ -5,14 +5,9 @@ using System.Windows.Forms;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.forms.gui;
-using be.cyladex.nbtbase.globals;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.Screentable;
 using be.cyladex.nbtbase.screentables;
-using be.cyladex.nbtbase.WorkspaceContext.Import;
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.cyladexCommon.globals;
-using be.cyladex.cyladexCommon.classes;
 using be.cyladex.nbtbase.WorkspaceContext;
 
 

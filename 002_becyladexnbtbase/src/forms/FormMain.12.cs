@@ -5,20 +5,13 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.Contract;
-using be.cyladex.nbtbase.controls;
-using be.cyladex.nbtbase.field;
-using be.cyladex.nbtbase.properties;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtfile.dali;
 using be.cyladex.nbtfile.extensions;
-using be.cyladex.nbtfile.models.doip.Icons;
 using System.Drawing;
-using be.cyladex.nbtfile.models.doip.CCD;
 
 namespace be.cyladex.nbtbase.forms
 {

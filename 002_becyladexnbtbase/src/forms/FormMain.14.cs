@@ -19,12 +19,7 @@ using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.connection.Interfaces;
 using be.cyladex.nbtbase.forms.diagnostics;
-using Cloud.Shared;
-using Communication.Diagnostics;
-using be.cyladex.protocol.ip;
 using be.cyladex.nbtbase.constants;
-using static be.cyladex.nbtfile.doip.fileconversion.TTDoipTable;
-using static be.cyladex.nbtbase.doip.DoipBusManager;
 using be.cyladex.nbtbase.classes;
 
 namespace be.cyladex.nbtbase.forms
@@ -33,7 +28,6 @@ namespace be.cyladex.nbtbase.forms
 	{
 		System.Reactive.Disposables.CompositeDisposable _activeInterfaceSubscription = new System.Reactive.Disposables.CompositeDisposable();
 		System.Reactive.Disposables.CompositeDisposable _passiveInterfaceSubscription = new System.Reactive.Disposables.CompositeDisposable();
-		System.IDisposable _upgradeStreamSubscription = System.Reactive.Disposables.Disposable.Empty;
 		TTLogDevice logDevice = new TTLogDevice(TTLogDevice.LogType.REAL_TIME);
 
 		private SortedList<BusAdres, InterfaceStatus> mStatusList = new SortedList<BusAdres, InterfaceStatus>();

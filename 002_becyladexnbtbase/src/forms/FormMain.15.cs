@@ -13,76 +13,24 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using be.nbt.nbtcentrale;
-using be.nbt.nbtfile.ir;
-using be.cyladex.aursoft;
 using be.cyladex.communication;
 using be.cyladex.connection;
 using be.cyladex.connection.Interfaces;
-using be.cyladex.doip.verification.models.request;
-using be.cyladex.doip.verification.models.response;
-using be.cyladex.doip.verification.serialization;
-using be.cyladex.g3.grpc.DUPC_APprovalRequest;
-using be.cyladex.g3.grpc.StateService;
 using be.cyladex.guitable.guilibrary;
 using be.cyladex.guitable.guitable;
-using be.cyladex.guitable.guitable.GuiProperties;
-using be.cyladex.irtable.irgenerator;
 using be.cyladex.irtable.irtable;
-using be.cyladex.irtable.irtable.maps;
 using be.cyladex.nbtbase.albenor;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.Communication;
-using be.cyladex.nbtbase.communication;
-using be.cyladex.nbtbase.control;
-using be.cyladex.nbtbase.Devices.Device_Management;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.doip.Concepts;
-using be.cyladex.nbtbase.doip.Concepts.Base;
-using be.cyladex.nbtbase.doip.concepts.v04;
-using be.cyladex.nbtbase.doip.SetupCentralUnit;
 using be.cyladex.nbtbase.EventArg;
-using be.cyladex.nbtbase.forms.approval;
-using be.cyladex.nbtbase.forms.communication;
 using be.cyladex.nbtbase.forms.diagnostics;
 using be.cyladex.nbtbase.forms.gui;
-using be.cyladex.nbtbase.GuiToolkit;
-using be.cyladex.nbtbase.GuiToolkit.Comparison;
-using be.cyladex.nbtbase.GuiToolkit.Environment_Tfts_Particle_Parameters;
-using be.cyladex.nbtbase.GuiToolkit.Environment_Tfts_Particle_Parameters.IPPanelSchematic;
-using be.cyladex.nbtbase.Helpers;
-using be.cyladex.nbtbase.Helpers.File_Management;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.interfaces.tds14.fileView;
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtbase.Utilities;
-using be.cyladex.nbtbase.Views;
-using be.cyladex.nbtbase.Views.GUIView;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.nbtbase.WorkspaceContext.Centrale_Container;
-using be.cyladex.nbtbase.WorkspaceContext.GUIItems;
-using be.cyladex.nbtbase.WorkspaceContext.GUIItems.CH4._3D;
-using be.cyladex.nbtbase.WorkspaceContext.IconPacks;
-using be.cyladex.nbtbase.WorkspaceContext.Localization;
-using be.cyladex.nbtbase.WorkspaceContext.Security;
-using be.cyladex.nbtbase.WorkspaceContext.Security.Rules_Algorithm;
-using be.cyladex.nbtbase.WorkspaceContext.StartScreenVisits;
-using be.cyladex.nbtbase.WorkspaceContext.Strategy_Context;
-using be.cyladex.nbtbase.WorkspaceContext.UI;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.oledtable.oledtable;
 using be.cyladex.prosoft;
-using be.cyladex.prosoft.AutoClustering;
-using be.cyladex.prosoft.AutoClustering.AutoGenRule;
-using be.cyladex.prosoft.AutoClustering.AutoGenRule.Engine;
-using be.cyladex.prosoft.resources;
-using be.cyladex.resources.Resources;
-using be.cyladex.timesoft;
-using be.cyladex.voicetable;
-using be.cyladex.voicetable.generator;
-using be.cyladex.voicetable.generator.models;
-using be.cyladex.voicetable.generator.services;
-using be.cyladex.voicetable.generator.services.communication;
 
 namespace be.cyladex.nbtbase.forms
 {
@@ -90,9 +38,6 @@ namespace be.cyladex.nbtbase.forms
 
 	public partial class FormMain : Form
     {
-        private readonly CompositeDisposable _activeInterfaceSubscription = new CompositeDisposable();
-        private readonly CompositeDisposable _passiveInterfaceSubscription = new CompositeDisposable();
-
         /// <summary>
         /// Starts as an empty disposable so disposing it before a real subscription is assigned
         /// does nothing.

@@ -8,16 +8,11 @@ using System.Windows.Forms;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.Enums;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtserializers.doip;
-using IrTable;
-using ITI;
-using be.cyladex.nbtbase.Funcs;
 using be.cyladex.nbtbase;
 
 namespace be.cyladex.nbtbase.forms

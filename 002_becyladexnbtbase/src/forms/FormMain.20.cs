@@ -5,19 +5,10 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.av_soft;
-using be.cyladex.config;
-using be.cyladex.connection.util;
-using be.cyladex.log;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.cloud;
-using be.cyladex.nbtbase.connection;
-using be.cyladex.nbtbase.doiptable.NbtObjects;
-using be.cyladex.nbtbase.util;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.tftpserver;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.forms.Names;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 

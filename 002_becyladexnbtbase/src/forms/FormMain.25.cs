@@ -22,7 +22,6 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.NbtSerializers.Exceptions;
 using be.cyladex.oledtable.oledtable;
-using be.cyladex.resources.Resources;
 using Task = System.Threading.Tasks.Task;
 using Form = System.Windows.Forms.Form;
 using Color = System.Drawing.Color;

@@ -15,25 +15,14 @@ using be.cyladex.connection;
 using be.cyladex.connection.Message;
 using be.cyladex.connection.Query;
 using be.cyladex.connection.Interfaces;
-using be.cyladex.doip.communication.Query;
-using be.cyladex.guitable.communication.Query;
 using be.cyladex.guitable.guilibrary;
 using be.cyladex.nbtbase.albenor;
-using be.cyladex.nbtbase.Classes.Eventing;
 using be.cyladex.nbtbase.Classes.ToolstripBuilder;
 using be.cyladex.nbtbase.diagnostics.Views;
-using be.cyladex.nbtbase.enumerate;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.forms.Query;
-using be.cyladex.nbtbase.FrameDemoApp;
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtbase.WorkspaceContext.Message;
-using be.cyladex.nbtbase.WorkspaceContext.Query;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.Classes;
 using be.cyladex.NbtSerializers.NbtReader.Query;
-using be.cyladex.NbtSerializers.NbtWriter.Message;
-using be.cyladex.prosoft.WorkspaceContext.Message;
 
 namespace be.cyladex.nbtbase.forms
 {

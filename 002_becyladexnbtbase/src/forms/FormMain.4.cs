@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml;
 using be.cyladex.connection.Interfaces;
 using be.cyladex.g3.proto.endpoints;
-using be.cyladex.prosoft.forms.diagnostics.Components;
 using be.cyladex.nbtbase.forms.diagnostics.Components;
 using be.cyladex.nbtbase.constants;
 

@@ -16,7 +16,6 @@ using be.cyladex.nbtbase.forms.diagnostics;
 using be.cyladex.nbtbase.diagnostics;
 using be.cyladex.nbtbase.diagnostics.Views;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.prosoft.forms.diagnostics.Views;
 using be.cyladex.nbtbase.doip;
 using g3ProtoEndpoints = be.cyladex.g3.proto.endpoints;
 

@@ -9,30 +9,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
-using be.cyladex.g3.grpc.artifacts;
-using be.cyladex.g3.proto.archive;
-using be.cyladex.g3.proto.content;
 using be.cyladex.g3.proto.endpoints;
-using be.cyladex.g3.proto.settings;
-using be.cyladex.g3.proto.topology;
-using be.cyladex.g3.proto.upgrade;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.diagnostics.Views;
-using be.cyladex.nbtbase.diagnostics.Views.Components;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.forms.diagnostics;
 using be.cyladex.nbtbase.forms.diagnostics.Components;
-using be.cyladex.nbtbase.forms.scada;
-using be.cyladex.nbtbase.services.connection;
-using be.cyladex.nbtbase.thread;
-using be.cyladex.nbtbase.utility;
 using be.cyladex.nbtbase.WorkspaceContext;
-using Cloud;
-using Cyladex.Doip.Connection.Framework;
 using Encoding = System.Text.Encoding;
-using ResourceKey = be.cyladex.nbtbase.constants.ResourceKey;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -4,17 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using be.cyladex.nbtbase.classes;
 using System;
-using be.cyladex.nbtbase.forms.presentation;
 using be.cyladex.nbtbase.screentables;
 using System.Drawing.Imaging;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.exceptions;
-using be.cyladex.nbtbase.screentables.presentation;
 using be.cyladex.guitable.guitable;
 using be.cyladex.guitable.guilibrary;
-using be.cyladex.nbtbase.screentables.builderinputs;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.nbtbase.screentables.mutations.bulkmutation;
 using System.Resources;
 using be.cyladex.nbtbase.interfaces;
 
@@ -22,52 +17,6 @@ namespace be.cyladex.nbtbase.forms
 {
     public partial class FormMain : Form
     {
-        private bool mIconChanging = false;
-        private Cursor mRotateCursor;
-
-        public ResourceManager RsmPic;
-        public ResourceManager RsmPro;
-
-        public SortedList<int, GuiRoom> guirooms;
-        public RasteredImagePanel pnlGUI;
-        private ToolStripButton Rooms;
-        private ToolTip toolTip1;
-        private SplitContainer spcGuisoft;
-        private ToolStripButton GuiPropertiestoolStripButton;
-        private ComboBox cmbRooms;
-        private RadioButton rdbLight;
-        private RadioButton rdbAll;
-        private RadioButton rdbCamera;
-        private RadioButton rdbAudio;
-        private RadioButton rdbSensors;
-        private RadioButton rdbMood;
-        private RadioButton rdbMotor;
-        private RadioButton rdbDevice;
-        private RadioButton rdbControl;
-        private RadioButton rdbThermostats;
-        private RadioButton rdbVentilation;
-
-        public ToolStripComboBox ListGuitoolStripComboBox;
-        private ToolStripButton DeleteGuitoolStripButton;
-        private ListView lsvGuiRoomItems;
-        private TabControl tbcGUIItemTabs;
-        private TabPage tabControls;
-        private ListView lsvGuiIcons;
-        private ContextMenuStrip cmsGuiItem;
-        private ToolStripMenuItem tsmEditGuiItem;
-        private ToolStripMenuItem tsmDeleteGuiItem;
-        private Button btnRight;
-        private Button btnLeft;
-        private ToolStripMenuItem copyGuiItemToolStripMenuItem;
-        private ComboBox cmbIcons;
-        private ComboBox cmbIconsLib;
-        private ToolStripMenuItem changeImageToolStripMenuItem;
-        private ToolStripButton CopytoolStripButton2;
-        private ToolStripMenuItem transmitToolStripMenuItem;
-
-        private GuiIcon[] imgDefaultIcons;
-        public SortedList<string, GuiIcon> mGuiIcons;
-
         private void InitGui()
         {
             this.toolTip1.ShowAlways = true;

@@ -2,17 +2,12 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.extra;
-using be.cyladex.nbtbase.globvar;
 using Google.Protobuf;
-using TT.Databank.Proxy.Dotnet.Extensions;
-using TT.Gateway.Proxy.Dotnet.Extensions;
 using System.Reactive.Linq;
 using System.Reactive.Disposables;
 using be.cyladex.g3.proto.endpoints;
 using be.cyladex.nbtbase.forms.diagnostics.Components;
 using be.cyladex.nbtbase.diagnostics.Views;
-using be.cyladex.prosoft.forms.diagnostics.Components;
 
 namespace be.cyladex.nbtbase.forms
 {

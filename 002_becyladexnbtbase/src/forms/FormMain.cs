@@ -3,16 +3,8 @@ using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.diagnostics.Views;
 using be.cyladex.nbtbase.forms.gui;
-using be.cyladex.nbtbase.helpers;
-using be.cyladex.nbtbase.others;
-using be.cyladex.nbtbase.properties;
 using be.cyladex.nbtbase.screentables;
-using be.cyladex.nbtbase.serial;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.gui;
-using be.cyladex.upgrade;
-using Com.Cyladex.Lib;
-using Cores;
 using Google.Protobuf;
 using Renci.SshNet;
 using System;
@@ -24,10 +16,6 @@ using System.Reactive.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Cyladex.Doip.Connection;
-using Cyladex.Doip.Connection.Framework;
-using Cyladex.G3.Endpoints.Auth;
-using Cyladex.G3.Endpoints.Regulated;
-using Cyladex.G3.Endpoints.Regulated.Regulator;
 
 namespace be.cyladex.nbtbase.forms
 {

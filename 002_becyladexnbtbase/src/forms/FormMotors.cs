@@ -10,7 +10,6 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.prosoft.forms.IInterfaces;
-using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms
 {

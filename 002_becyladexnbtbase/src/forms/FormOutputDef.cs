@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using be.cyladex.dalitable.dalitable;
 using be.cyladex.dalitable.exceptions;
 using be.cyladex.nbtbase.Classes;
-using be.cyladex.nbtbase.Classes.Resources;
+using static be.cyladex.nbtbase.Classes.Resources;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
@@ -23,7 +23,6 @@ using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -11,8 +11,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.forms.IInterfaces;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.nbtfile.classext;
-using be.cyladex.nbtfile.constants;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 

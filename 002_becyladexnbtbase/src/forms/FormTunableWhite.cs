@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase.forms.IInterfaces;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.devices;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;

@@ -1,14 +1,11 @@
 namespace be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.IO;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.prosoft.forms;
 using be.cyladex.prosoft.forms.IInterfaces;
-using be.cyladex.resources.NBTRes;
-using be.cyladex.resources.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Web;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.EventArg;
-using be.cyladex.teletcast.connection.remote.transport;
 using be.cyladex.communication;
 using be.cyladex.cloud.Models;
 using be.cyladex.nbtbase.forms.cloud;

@@ -7,9 +7,7 @@ using be.cyladex.nbtbase.forms;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.logging;
 using be.cyladex.nbtbase.WorkspaceContext;
-using Resources;
 
 namespace be.cyladex.nbtbase.usercontrols
 {

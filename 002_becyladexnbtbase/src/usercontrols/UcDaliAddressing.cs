@@ -10,7 +10,6 @@ using System.Resources;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Be.Windows.Forms;
 using be.cyladex.communication.Interfaces;
 using be.cyladex.connection;
 using be.cyladex.connection.Interfaces;
@@ -27,7 +26,6 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using Cyladex.Doip.Connection;
-using Cyladex.Doip.Connection.Framework;
 
 namespace be.cyladex.nbtbase.usercontrols
 {

@@ -1,6 +1,5 @@
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip;
-using OpusTable.Generator.Model;
 using System;
 
 namespace OpusTable.Generator.Extensions

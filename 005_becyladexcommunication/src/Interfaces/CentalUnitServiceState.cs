@@ -6,6 +6,8 @@ namespace be.cyladex.communication.Interfaces
     public enum CentalUnitServiceState
     {
         Unavailable,
-        Available
+        Available,
+        Busy,
+        Idle
     }
 }

@@ -94,12 +94,12 @@ namespace be.cyladex.communication.MessageConverters
             {
                 // Multi-byte integers are written big-endian; for example the short value 258
                 // becomes the bytes 01 02.
-                return BitConverter.GetBytes((short)((propertyType.GetValue(message, null)))).Reverse().ToArray();
+                return BitConverter.GetBytes((short)((propertyType.GetValue(message, null)))).AsEnumerable().Reverse().ToArray();
             }
 
             if (propertyType.PropertyType == typeof(int))
             {
-                return BitConverter.GetBytes((int)((propertyType.GetValue(message, null)))).Reverse().ToArray();
+                return BitConverter.GetBytes((int)((propertyType.GetValue(message, null)))).AsEnumerable().Reverse().ToArray();
             }
 
             if (propertyType.PropertyType == typeof(byte))
@@ -133,7 +133,7 @@ namespace be.cyladex.communication.MessageConverters
         {
             if (propertyType == typeof(short))
             {
-                var reversedBytes = bytes.Reverse().ToArray();
+                var reversedBytes = bytes.AsEnumerable().Reverse().ToArray();
                 return BitConverter.ToInt16(reversedBytes,0);
             }
 
@@ -146,14 +146,14 @@ namespace be.cyladex.communication.MessageConverters
                 // it will copy all the received parts to a new array of length 4.
                 if (bytes.Length == Marshal.SizeOf(typeof(Int32)))
                 {
-                    return BitConverter.ToInt32(bytes.Reverse().ToArray(), 0);
+                    return BitConverter.ToInt32(bytes.AsEnumerable().Reverse().ToArray(), 0);
                 } else
                 {
                     // A shorter big-endian field is reversed and zero-padded high; for example the
                     // bytes FD E8 become E8 FD 00 00, which reads as 65000.
                     byte[] acceptableBytes = new byte[Marshal.SizeOf(typeof(Int32))];
                     // reverse bytes because network byte order is big endian
-                    byte[] asdf = bytes.Reverse().ToArray();
+                    byte[] asdf = bytes.AsEnumerable().Reverse().ToArray();
                     Array.Copy(asdf, acceptableBytes, asdf.Length);
                     return BitConverter.ToInt32(acceptableBytes, 0);
                 }

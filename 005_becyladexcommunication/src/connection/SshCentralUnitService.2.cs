@@ -508,15 +508,6 @@ namespace be.cyladex.communication.connection
                 .Replace("\n", "")).ToString("000000000");
         }
 
-        public async Task<string> GetSerialNumberAsync()
-        {
-            // A cold task is started explicitly so that the blocking SSH call runs on the thread
-            // pool rather than on the caller's thread.
-            var task = new Task<string>(() => GetSerialNumber());
-            task.Start();
-            return await task;
-        }
-
         public async Task<int> GetTdsTypeAsync()
         {
             var task = new Task<int>(() => GetTdsType());

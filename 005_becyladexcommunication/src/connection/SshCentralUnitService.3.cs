@@ -523,11 +523,6 @@ namespace be.cyladex.communication.connection
             return SshClientProvider.Invoke().CreateCommand("ifconfig | grep ether | cut -c 15-31").Execute().Replace("\n", "");
         }
 
-        public async Task<string> GetMacAddressAsync()
-        {
-            return await Task.Run(() => SshClientProvider.Invoke().CreateCommand("ifconfig | grep ether | cut -c 15-31").Execute().Replace("\n", ""));
-        }
-
         public async Task<int> GetBuildNumberAsync()
         {
             return await Task.Run(() =>

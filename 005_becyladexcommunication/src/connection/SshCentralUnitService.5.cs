@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using be.cyladex.communication.Exceptions;
 using be.cyladex.communication.Extensions;
 using be.cyladex.communication.Interfaces;
-using be.cyladex.communication.model.locations;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
 using Renci.SshNet;

@@ -11,7 +11,6 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Linq;
 using be.cyladex.communication.Interfaces;
-using be.cyladex.communication.Communication.ssh.connection;
 using System.Windows.Forms;
 using be.cyladex.communication.Exceptions;
 
@@ -250,26 +249,5 @@ namespace be.cyladex.communication.connection
                 throw new Exception($"Failed to set log level. {cmd_loglevel.Error}");
         }
 
-        private async Task PrepareRpmUploadDirectoryAsync(SshClient sshClient)
-        {
-            // The steps are chained with &&, so a failing mkdir or chown stops the chain and
-            // surfaces as a non-zero exit status.
-            var cmd_prepareUploadDirectory = sshClient.CreateCommand($"sudo mkdir -p /var/lib/prosoft/upload/ && sudo chown $(id -un) /var/lib/prosoft/upload/ && sudo rm -f /var/lib/prosoft/upload/*.rpm");
-            await Task.Factory.FromAsync(cmd_prepareUploadDirectory.BeginExecute, cmd_prepareUploadDirectory.EndExecute, null).ConfigureAwait(false);
-
-            if (cmd_prepareUploadDirectory.ExitStatus != 0)
-                throw new Exception("Unable to prepare upload directory /var/lib/prosoft/upload/. " + cmd_prepareUploadDirectory.Error);
-        }
-
-        /// <summary>
-        /// Wraps the value in single quotes for the remote shell and writes each embedded quote as
-        /// '\'', e.g. O'x becomes 'O'\''x'. A null or empty value is returned unchanged.
-        /// </summary>
-        private static string QuoteShellArgument(string value)
-        {
-            if (string.IsNullOrEmpty(value))
-                return value;
-            return "'" + value.Replace("'", "'\\''") + "'";
-        }
     }
 }

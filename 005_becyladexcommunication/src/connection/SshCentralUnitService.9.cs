@@ -124,13 +124,6 @@ namespace be.cyladex.communication.connection
             await Task.Factory.FromAsync(command2.BeginExecute, command2.EndExecute, null).ConfigureAwait(false);
         }
 
-        public async Task StopDoip()
-        {
-            var ssh = SshClientProvider();
-            var command = ssh.CreateCommand("/cyladex/scripts/stop_doip.sh");
-            await Task.Factory.FromAsync(command.BeginExecute, command.EndExecute, null).ConfigureAwait(false);
-        }
-
         public async Task RefreshLicenseExpiryTimer()
         {
             var ssh = SshClientProvider();

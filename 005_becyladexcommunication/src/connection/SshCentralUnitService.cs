@@ -10,7 +10,6 @@ using System.ComponentModel;
 using be.cyladex.communication.Exceptions;
 using be.cyladex.communication.Extensions;
 using be.cyladex.communication.Interfaces;
-using be.cyladex.communication.Interfaces.OledTypes;
 using be.cyladex.communication.Interfaces.Projectparts;
 using be.cyladex.communication.Interfaces.Projectparts.Attributes;
 using be.cyladex.nbtbase.Extensions;
@@ -180,7 +179,7 @@ namespace be.cyladex.communication.connection
             // checked, so a progress message that scrolls past within one second is not reported.
             while (!asyncResult.IsCompleted)
             {
-                var output = $"{command.Output}{command.Error}".GetLatestLine();
+                var output = $"{command.Result}{command.Error}".GetLatestLine();
                 
                 const string additonnalFilesPattern = @"Additional files were copied to new path (.+)!";
                 var additionalFilesMatch = System.Text.RegularExpressions.Regex.Match(output, additonnalFilesPattern);
@@ -291,7 +290,7 @@ namespace be.cyladex.communication.connection
             {
                 // The whole accumulated output is matched on each pass, so a message seen once
                 // keeps being reported every second until the command ends.
-                var output = $"{command.Output}{command.Error}";
+                var output = $"{command.Result}{command.Error}";
                 var pattern = @"Verifying firmware signature(.*)...";
                 var match = System.Text.RegularExpressions.Regex.Match(output, pattern);
                 if (match.Success)
@@ -359,7 +358,7 @@ namespace be.cyladex.communication.connection
             var asyncResult = command.BeginExecute();
             while (!asyncResult.IsCompleted)
             {
-                var output = $"{command.Output}{command.Error}";
+                var output = $"{command.Result}{command.Error}";
                 var pattern = @"Verifying tunnel signature (.*)...";
                 var match = System.Text.RegularExpressions.Regex.Match(output, pattern);
                 if (match.Success)
@@ -417,111 +416,6 @@ namespace be.cyladex.communication.connection
             await client.ExecuteAsync("pkill -9 hexReader");
         }
 
-        public async Task<Version> UpgradeM4Async(IProgress<TransmitReport> progress)
-        {
-            // Waits one second before starting the upgrade.
-            await Task.Delay(TimeSpan.FromSeconds(1)).ConfigureAwait(false);
-            var client = SshClientProvider();
-            using (var scp = ScpClientProvider())
-            {
-                var firmwareService = new FirmwareService(_logStream)
-                {
-                    SshClientProvider = SshClientProvider,
-                    ScpClientProvider = ScpClientProvider
-                };
-                var firmwareBundle = await firmwareService.DownloadFirmwareAsync("latest", progress.Report).ConfigureAwait(false);
-                progress.Report(new TransmitReport("Copying firmware", firmwareBundle.Item2.Name));
-                SshCommand command;
-                using (var tempStream = new MemoryStream(firmwareBundle.Item2.ToArray()))
-                {
-                    var archive = new CPioFile(tempStream);
-                    byte[] upgradeTelBytes = null;
-                    // Only the first archive entry named "hex/upgrade.tel" is used.
-                    foreach (var cPioEntry in archive.Entries.Where(x => x.Filename == "hex/upgrade.tel"))
-                    {
-                        using (var stream = new MemoryStream())
-                        {
-                            cPioEntry.ExtractToStream(stream);
-                            upgradeTelBytes = stream.ToArray();
-                            break;
-                        }
-                    }
-
-                    if (upgradeTelBytes == null)
-                    {
-                        throw new Exception("'upgrade.tel' not found in firmware file.");
-                    }
-
-                    string old_upgradeTelText;
-                    // The current file is downloaded only so it can be logged next to the new one
-                    // for comparison.
-                    using (var stream = new MemoryStream(await scp.DownloadAsync("/cyladex/firmware/hex/upgrade.tel").ConfigureAwait(false)))
-                    using (var reader = new StreamReader(stream))
-                    {
-                        old_upgradeTelText = await reader.ReadToEndAsync().ConfigureAwait(false);
-                    }
-
-                    _logStream.OnNext(new LogEntry(Origin.CUCommunication, "upgrade-tel", nameof(UpgradeM4Async), @"Old M4.upgrade.tel:
-{
-
-" + old_upgradeTelText + @"
-}", LogLevel.Debug));
-
-                    progress.Report(new TransmitReport("Temporarily closing M4 file", firmwareBundle.Item2.Name));
-                    // The current file is moved aside to a backup path while the new one is
-                    // uploaded, then moved back; the new file is uploaded to /tmp and does not
-                    // replace it in this method.
-                    command = client.CreateCommand("mv -f /cyladex/firmware/hex/upgrade.tel /cyladex/firmware/upgrade.backup");
-                    command.CommandTimeout = TimeSpan.FromSeconds(20);
-                    command.Execute();
-
-                    progress.Report(new TransmitReport("Copying firmware", firmwareBundle.Item2.Name));
-                    await scp.UploadAsync(new MemoryStream(upgradeTelBytes), "/tmp/upgrade.tel").ConfigureAwait(false);
-
-                    _logStream.OnNext(new LogEntry(Origin.CUCommunication, "upgrade-tel", nameof(UpgradeM4Async), @"New M4.upgrade.tel:
-{
-
-" + System.Text.Encoding.UTF8.GetString(upgradeTelBytes) + @"
-}", LogLevel.Debug));
-
-                    progress.Report(new TransmitReport("Reopening M4 file", firmwareBundle.Item2.Name));
-                    command = client.CreateCommand("mv -f /cyladex/firmware/upgrade.backup /cyladex/firmware/hex/upgrade.tel");
-                    command.CommandTimeout = TimeSpan.FromSeconds(20);
-                    command.Execute();
-
-                    progress.Report(new TransmitReport("Upgrading M4 firmware", firmwareBundle.Item2.Name));
-                    command = client.CreateCommand("/cyladex/m4_upgrade.sh");
-                    // The coprocessor upgrade script can run long, so it gets a fifteen-minute
-                    // timeout instead of the twenty seconds used for the file moves.
-                    command.CommandTimeout = TimeSpan.FromMinutes(15);
-                    var asyncResult = command.BeginExecute();
-                    while (!asyncResult.IsCompleted)
-                    {
-                        await Task.Delay(TimeSpan.FromMilliseconds(1000)).ConfigureAwait(false);
-                        var output = $"{command.Result}{command.Error}";
-                        var lines = output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim());
-                        var last_line = lines.LastOrDefault();
-                        // Only a last line with a two-digit percentage, such as "Transferring 42%
-                        // ", is forwarded as progress, so single-digit and 100% lines are not
-                        // reported.
-                        const string pattern = @"Transferring \d\d\% ";
-                        var match = System.Text.RegularExpressions.Regex.Match(last_line ?? "", pattern);
-                        if (match.Success)
-                        {
-                            progress.Report(new TransmitReport(last_line, firmwareBundle.Item2.Name));
-                        }
-                    }
-                    command.EndExecute(asyncResult);
-                }
-                _logStream.OnNext(new LogEntry(Origin.CUCommunication, "upgrade-m4", nameof(UpgradeM4Async), $@"M4 Firmware Upgrade results are:
-
-{command.Result}
-", LogLevel.Debug));
-
-                // Returns the first of the two coprocessor versions parsed from version.inf.
-                return (await GetM4VersionNumbersAsync().ConfigureAwait(false)).Item1;
-            }
-        }
         #endregion
         #region Software Version Numbers
 
@@ -760,7 +654,7 @@ namespace be.cyladex.communication.connection
         {
             // A separate SFTP connection is opened with the SSH client's connection details; the
             // modification time of /cyladex stands in for the OS version date.
-            using (var unix = new Renci.SshNet.Sftp.SftpClient(SshClientProvider().ConnectionInfo))
+            using (var unix = new Renci.SshNet.SftpClient(SshClientProvider().ConnectionInfo))
             {
                 await Task.Factory.FromAsync(unix.BeginConnect(null, null), unix.EndConnect);
                 var info = unix.Get("/cyladex");

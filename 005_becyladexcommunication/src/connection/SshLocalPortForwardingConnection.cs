@@ -52,7 +52,7 @@ namespace be.cyladex.communication.connection
         /// Replays entries from the last 30 seconds to late subscribers, so a view attached after
         /// the constructor still sees the connect message.
         /// </summary>
-        ReplaySubject<LogEntry> _relayLogStream = new ReplaySubject<LogEntry>(windowSize: TimeSpan.FromSeconds(30));
+        ReplaySubject<LogEntry> _relayLogStream = new ReplaySubject<LogEntry>(window: TimeSpan.FromSeconds(30));
 
 
         public IObservable<LogEntry> LogStream { get { return _relayLogStream; } }

@@ -1,6 +1,4 @@
 using be.cyladex.nbtfile.doip;
-using Table.Generator.Clips;
-using Table.Generator.Constants.Types;
 namespace VoiceTable.Generator.Extensions
 {
     public static class TTVoiceDeviceEx

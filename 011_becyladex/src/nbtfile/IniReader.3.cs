@@ -22,6 +22,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using be.cyladex.nbtfile.devices;
 namespace be.cyladex.nbtfile
 {
 	public partial class IniReader : IPassWordRequester, ILogProvider, IDisposable

@@ -1,6 +1,5 @@
 using be.cyladex.guitable.guitable;
 using be.cyladex.irtable.irtable;
-using be.cyladex.irtable.irtable.interfaces;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
@@ -10,7 +9,6 @@ using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.extensions;
 using be.cyladex.oledtable.oledtable;
-using be.cyladex.oledtable.oledtable.interfaces;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

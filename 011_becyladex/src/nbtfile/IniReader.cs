@@ -1,28 +1,14 @@
 namespace be.cyladex.nbtfile
 {
     using be.cyladex.nbtbase.classes;
-    using be.cyladex.nbtbase.classes.Drawable.Shapes.Advanced;
     using be.cyladex.nbtbase.constants;
     using be.cyladex.nbtbase.doip;
     using be.cyladex.nbtbase.interfaces;
     using be.cyladex.nbtbase.usercontrols;
-    using be.cyladex.nbtfile.constants;
     using be.cyladex.nbtfile.doip;
-    using be.cyladex.nbtfile.doip.doiptable.functions.LegrandVdi;
-    using be.cyladex.nbtfile.doip.doiptable.functions.LegrandVdi.json;
-    using be.cyladex.nbtfile.doip.doiptable.functions.LegrandVdi.json.Layout;
-    using be.cyladex.nbtfile.doip.doiptable.functions.LegrandVdi.json.Navigation;
-    using be.cyladex.nbtfile.doip.doiptable.functions.LegrandVdi.json.Theme;
-    using be.cyladex.nbtfile.doip.doiptable.output;
-    using be.cyladex.nbtfile.doip.doiptable.output.AurusTFT;
-    using be.cyladex.nbtfile.doip.doiptable.output.GUI;
-    using be.cyladex.nbtfile.doip.doiptable.output.OLED.ImportModels;
-    using be.cyladex.nbtfile.doip.doiptable.output.VerticalDropTable;
     using be.cyladex.nbtfile.doip.interfaces;
     using ICSharpCode.SharpZipLib.Checksum;
     using ICSharpCode.SharpZipLib.Zip;
-    using Irtable;
-    using OledTable;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -1,7 +1,6 @@
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.datastorage;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using System;

@@ -1,7 +1,6 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.hvac.dataobjects;
 using System;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using System;
-using be.cyladex.nbtbase.basic;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip;
 

@@ -41,7 +41,7 @@ namespace be.cyladex.NbtSerializers.NbtReader
             byte[] content;
             using(var fs = toApply.OpenRead())
             {
-                progress?.Report(new ProgressInfo(ProgressInfo.ExecutingTask.READ_BYTES, "Reading bytes of "+ toApply.Name));
+                progress?.Report(new ProgressInfo(ProgressInfo.ExecutingTask.ReadingFile, "Reading bytes of "+ toApply.Name));
                 _innerstream.OnNext(new LogEntry(Origin.InApp, "NbtReader", "NbtFileReader", "Reading nbt file " + toApply.Name, LogLevel.INFO));
                 // The buffer is sized from the FileInfo length taken before the read, so a file
                 // larger than int range makes this throw.

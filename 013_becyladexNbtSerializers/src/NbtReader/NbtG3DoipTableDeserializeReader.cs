@@ -10,7 +10,6 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtbase.interfaces.Fix;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.serialized;
 
 namespace be.cyladex.NbtSerializers.NbtReader
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtfile.serialized;
 
 namespace be.cyladex.NbtSerializers.NbtReader
 {

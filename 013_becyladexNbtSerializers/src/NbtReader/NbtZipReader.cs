@@ -3,7 +3,6 @@ using be.cyladex.NbtSerializers.Extensions;
 using be.cyladex.NbtSerializers.NbtReader.Query;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.pentustable;
 using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using System;

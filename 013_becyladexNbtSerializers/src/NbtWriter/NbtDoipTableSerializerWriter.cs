@@ -10,7 +10,6 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.NbtSerializers.Writer.V1;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.NbtSerializers.Writer.V2;
-using be.cyladex.resources;
 using be.cyladex.nbtfile.doip;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;

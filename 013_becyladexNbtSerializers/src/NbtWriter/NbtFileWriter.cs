@@ -6,16 +6,13 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 
-using be.cyladex.nbtbase.algorithms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.NbtSerializers.Registery;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using Pentus.Generator;
 
 namespace be.cyladex.NbtSerializers.NbtWriter
 {

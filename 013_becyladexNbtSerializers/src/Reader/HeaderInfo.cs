@@ -1,10 +1,7 @@
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.heating;
-using be.cyladex.nbtfile.file.tds.config;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.message;
 using System;
 using System.Security.Cryptography;
 

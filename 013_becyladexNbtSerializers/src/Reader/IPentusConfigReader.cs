@@ -4,6 +4,8 @@ using be.cyladex.pentus;
 
 namespace be.cyladex.NbtSerializers.Reader
 {
+    using PentusTable = be.cyladex.pentus.PentusTable;
+
     /// <summary>
     /// Reads a Pentus table from its configuration text.
     /// </summary>

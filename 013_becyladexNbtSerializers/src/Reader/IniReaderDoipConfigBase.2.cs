@@ -11,17 +11,15 @@ using be.cyladex.nbtbase.constants;
 
 using be.cyladex.nbtbase.interfaces;
 
-using be.cyladex.nbtbase.Logger;
 
-using be.cyladex.nbtfile.concurrent;
 
-using be.cyladex.nbtfile.constants;
 
 using be.cyladex.nbtfile.doip;
 
 using be.cyladex.nbtfile.doip.motors;
 
 using be.cyladex.nbtfile.interfaces;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Reader
 

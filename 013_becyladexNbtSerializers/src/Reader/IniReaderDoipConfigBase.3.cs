@@ -7,13 +7,7 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;
-using ini_net;
-using NbtFile.adapters.motion;
-using NbtSerializers.Adapter;
-using NbtSerializers.Exceptions;
-using NbtSerializers.Helper;
-using Tablet = be.cyladex.nbtfile.doip.Tablet;
-using Thermostat = be.cyladex.nbtfile.doip.Thermostat;
+using be.cyladex.NbtSerializers.Exceptions;
 
 namespace be.cyladex.NbtSerializers.Reader
 {

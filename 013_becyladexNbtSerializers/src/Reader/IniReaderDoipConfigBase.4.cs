@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.NbtSerializers.Extensions;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Reader
 {

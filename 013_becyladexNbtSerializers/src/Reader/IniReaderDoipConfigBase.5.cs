@@ -6,7 +6,6 @@ using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.utils;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Definitions;
@@ -19,12 +18,7 @@ using be.cyladex.NbtSerializers.Extensions;
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using Table.Generator;
-using be.cyladex.oledtable.oled;
-using be.cyladex.guitable.guitable.analoginput;
-using be.cyladex.opustable;
-using be.cyladex.nbtbase.classes.DoipConfig;
-using be.cyladex.nbtbase.doip.Lines.Definitions;
-using be.cyladex.nbtbase.enums;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Reader
 {

@@ -67,7 +67,7 @@ namespace be.cyladex.NbtSerializers.Reader
         }
 
         private TTCPConnector CreateCPConnector(string name, byte centralNr, short load, string brandType,
-            string serialType, int connectorIndex, PowerPhase powerPhase = PowerPhase.L1)
+            string serialType, int connectorIndex, PowerPhase powerPhase = PowerPhase.SINGLE_PHASE)
         {
             var tTCPConnector = new TTCPConnector(name, load, centralNr, brandType, serialType, connectorIndex, powerPhase);
             return tTCPConnector;

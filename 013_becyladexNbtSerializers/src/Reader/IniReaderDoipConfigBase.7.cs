@@ -6,31 +6,16 @@ using System.Reactive.Subjects;
 
 namespace be.cyladex.NbtSerializers.Reader
 {
-    using be.cyladex.NbtSerializers.Extensions.Structures;
 
     using nbtbase.extensions;
     using nbtbase.interfaces;
 
     using nbtfile.doip;
-    using nbtfile.net;
-    using nbtfile.doip.auxiliary;
     using nbtfile.doip.buttons;
-    using nbtfile.doip.conditionals;
-    using nbtfile.doip.dimmers;
-    using nbtfile.doip.functionsets;
-    using nbtfile.doip.displays;
     using nbtfile.doip.motors;
     using nbtfile.doip.interfaces;
-    using nbtfile.doip.interfaces.audio;
-    using nbtfile.doip.interfaces.input;
-    using nbtfile.doip.interfaces.output;
-    using nbtfile.doip.Devices.Cooling.CentralUnits;
-    using nbtfile.doip.Devices.Services;
-    using nbtfile.doip.Devices.Cooling.CentralUnits.Cpe3;
-    using EnumExtensions = nbtbase.extensions.EnumExtensions;
 
     using ttmotorgroup = nbtfile.doip.TTMotorGroup;
-    using ttproperties = nbtbase.properties.Resources;
 
     public abstract partial class IniReaderDoipConfigBase<T> : IDoipConfigReader<T>, ILogProvider where T : class
     {

@@ -6,15 +6,10 @@ using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.classes.UI;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.doip.interfaces.accessories;
-using be.cyladex.nbtfile.doip.interfaces.accessories.fronts;
-using be.cyladex.nbtfile.doip.iPassAgent;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.nbtFncSetConfManager;
 using be.cyladex.NbtSerializers.Extensions;
 
 namespace be.cyladex.NbtSerializers.Reader

@@ -31,6 +31,8 @@ using TTStartUpService = be.cyladex.nbtfile.doip.TTStartUpService;
 
 namespace be.cyladex.NbtSerializers.Reader
 {
+    using PentusTable = be.cyladex.pentus.PentusTable;
+
     /// <summary>
     /// Builds one installation table from an exported G3 project. The parts are parsed in parallel.
     /// Each failure is logged and collected, and the read then throws with the partial table

@@ -5,6 +5,7 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.users;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Writer
 {

@@ -1143,7 +1143,7 @@ namespace Cyladex.Doip.Connection.Core
             _logStream.OnNext(new InternalLogEntry("Creating reconnection stream", be.cyladex.g3.proto.endpoints.LogLevel.Info));
             IObservable<long> timeoutHandler = null;
             if (timeout > 0)
-                timeoutHandler = Observable.Amb(Observable.Interval(TimeSpan.FromSeconds(timeout)), _notificationStream.Where(x => x.Item1 == SsdpNotificationType.AliveNotification)
+                timeoutHandler = Observable.Amb(Observable.Interval(TimeSpan.FromSeconds(timeout)), _notificationStream.Where(x => x.Item1 == SsdpNotificationType.Alive)
                 .Select(y => (long)y.Item1));
             else timeoutHandler = Observable.Return(100L);
             await timeoutHandler.FirstAsync();
@@ -1303,7 +1303,7 @@ namespace Cyladex.Doip.Connection.Core
                     EncodingType = args.BasicProperties.ContentEncoding,
                     RoutingKey = args.RoutingKey,
                     ExchangeOrigin = args.Exchange,
-                    Body = args.Body,
+                    Body = args.Body.ToArray(),
                     Original = args
                 };
 

@@ -20,7 +20,6 @@ using Cyladex.Doip.Connection.Core.Logging;
 using Cyladex.Doip.Connection.Core.Services.Grpc;
 using Cyladex.Doip.Connection.CurrentEnvironment;
 using Cyladex.Doip.Connection.Extensions;
-using Cyladex.Doip.Connection.Infrastructure.Authentication;
 using Cyladex.Doip.Connection.Ssdp;
 using be.cyladex.g3.proto.endpoints;
 
@@ -668,7 +667,7 @@ namespace Cyladex.Doip.Connection.Core
                         await OnDisconnect(x).ConfigureAwait(false);
                     }, async () =>
                     {
-                        _logStream.OnNext(new InternalLogEntry($"Ping pong stream completed. Due to shutdown (reboot or reload) of {ConnectedAddress}", LogLevel.DebugError));
+                        _logStream.OnNext(new InternalLogEntry($"Ping pong stream completed. Due to shutdown (reboot or reload) of {ConnectedAddress}", LogLevel.Debug));
                         _retryInterval = 8;
                         await OnDisconnect(new Exception($"Ping pong stream completed from {ConnectedAddress}")).ConfigureAwait(false);
                     });

@@ -3,11 +3,11 @@ using be.cyladex.g3.proto.endpoints;
 namespace Cyladex.Doip.Connection.Extensions {
     public static class LevelDirectionEx {
         public static int GetIncrementValue(this LevelDirection direction) {
-            return direction == LevelDirection.Up ? 1 : -1;
+            return direction == LevelDirection.Increase ? 1 : -1;
         }
 
         public static bool IsValueValid(this LevelDirection direction, int value, int target) {
-            if (direction == LevelDirection.Down) {
+            if (direction == LevelDirection.Decrease) {
                 return value >= target;
             }
 

@@ -1,4 +1,3 @@
-using be.cyladex.communication.CSharpSsh;
 using be.cyladex.communication.Extensions;
 using be.cyladex.communication.Interfaces;
 using be.cyladex.communication.Interfaces.Projectparts;

@@ -1,4 +1,3 @@
-using be.cyladex.communication.shared.upload;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

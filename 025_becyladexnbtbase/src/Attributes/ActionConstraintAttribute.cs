@@ -15,7 +15,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public Actions[] Actions { get; private set; }
 
-        public ActionConstraintAttribute(Actions[] actions)
+        public ActionConstraintAttribute(params Actions[] actions)
         {
             Actions = actions;
         }

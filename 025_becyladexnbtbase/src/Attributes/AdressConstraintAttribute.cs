@@ -24,7 +24,7 @@ namespace be.cyladex.nbtbase.Attributes
         public TTAdres[] Adressess { get { return AdressessAsString.Select(x => x.ToAdres()).ToArray(); } }
 
         // This is a positional argument
-        public AdressConstraintAttribute(string[] adresess)
+        public AdressConstraintAttribute(params string[] adresess)
         {
             AdressessAsString = adresess;
         }

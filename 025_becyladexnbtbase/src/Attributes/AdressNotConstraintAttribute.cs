@@ -25,7 +25,7 @@ namespace be.cyladex.nbtbase.Attributes
         public TTAdres[] Adressess { get { return AdressessAsString.Select(x => x.ToAdres()).ToArray(); } }
 
         // This is a positional argument
-        public AdressNotConstraintAttribute(string[] adresess)
+        public AdressNotConstraintAttribute(params string[] adresess)
         {
             AdressessAsString = adresess;
         }

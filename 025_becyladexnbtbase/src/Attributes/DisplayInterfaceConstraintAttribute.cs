@@ -9,9 +9,9 @@ namespace be.cyladex.nbtbase.Attributes
         /// <summary>
         /// Interfaces on which the field may be displayed; kept as passed, null included.
         /// </summary>
-        public Interfaces[] AllowedOnInterfase { get; private set; }
+        public constants.Interfaces[] AllowedOnInterfase { get; private set; }
 
-        public DisplayInterfaceConstraintAttribute(Interfaces[] _allowedOnInterfase)
+        public DisplayInterfaceConstraintAttribute(params constants.Interfaces[] _allowedOnInterfase)
         {
             AllowedOnInterfase = _allowedOnInterfase;
         }

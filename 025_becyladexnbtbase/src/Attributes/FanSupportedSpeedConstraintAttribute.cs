@@ -11,7 +11,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public FanSupportedSpeeds[] RequiredTypes { get; private set; }
 
-        public FanSupportedSpeedConstraintAttribute(FanSupportedSpeeds[] requiredFanSupportedSpeeds)
+        public FanSupportedSpeedConstraintAttribute(params FanSupportedSpeeds[] requiredFanSupportedSpeeds)
         {
             RequiredTypes = requiredFanSupportedSpeeds;
         }

@@ -19,7 +19,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public string[] FlowAttachedToState { get; private set; }
 
-         public FlowsAttachedToStateAttribute(string[] flowAttachedToState)
+         public FlowsAttachedToStateAttribute(params string[] flowAttachedToState)
         {
             FlowAttachedToState = flowAttachedToState;
         }

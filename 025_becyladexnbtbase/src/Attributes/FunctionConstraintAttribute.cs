@@ -18,7 +18,7 @@ namespace be.cyladex.nbtbase.Attributes
         public Functions[] Functions { get; private set; }
 
         // This is a positional argument
-        public FunctionConstraintAttribute(Functions[] functions)
+        public FunctionConstraintAttribute(params Functions[] functions)
         {
             Functions = functions;
         }

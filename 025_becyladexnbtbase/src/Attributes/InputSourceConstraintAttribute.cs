@@ -17,7 +17,7 @@ namespace be.cyladex.nbtbase.Attributes
         public InputSource[] SourceConstraints { get; private set; }
 
         // This is a positional argument
-        public InputSourceConstraintAttribute(InputSource[] sourceConstraints)
+        public InputSourceConstraintAttribute(params InputSource[] sourceConstraints)
         {
             SourceConstraints = sourceConstraints;
         }

@@ -12,9 +12,9 @@ namespace be.cyladex.nbtbase.Attributes
         /// Interfaces on which the field is allowed; same shape as the display constraint but a
         /// distinct attribute type.
         /// </summary>
-        public Interfaces[] AllowedOnInterfase { get; private set; }
+        public constants.Interfaces[] AllowedOnInterfase { get; private set; }
 
-        public InterfaceConstraintAttribute(Interfaces[] _allowedOnInterfase)
+        public InterfaceConstraintAttribute(params constants.Interfaces[] _allowedOnInterfase)
         {
             AllowedOnInterfase = _allowedOnInterfase;
         }

@@ -11,7 +11,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public MotorFunctionTypes[] RequiredTypes { get; private set; }
 
-        public MotorTypeConstraintAttribute(MotorFunctionTypes[] requiredMotorTypes)
+        public MotorTypeConstraintAttribute(params MotorFunctionTypes[] requiredMotorTypes)
         {
             RequiredTypes = requiredMotorTypes;
         }

@@ -24,7 +24,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public TTAdres[] ExceptFor { get { return _exceptFor .Select(x => x.ToAdres()).ToArray(); } }
 
-        public ParentFunctionConstraintAttribute(Functions[] allowedParentFunctions)
+        public ParentFunctionConstraintAttribute(params Functions[] allowedParentFunctions)
         {
             AllowedParentFunctions = allowedParentFunctions;
             // Empty, never null, so ExceptFor can be read without a null check.

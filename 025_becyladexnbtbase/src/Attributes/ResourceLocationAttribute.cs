@@ -14,11 +14,11 @@ namespace be.cyladex.nbtbase.Attributes
         public string ResourceBaseName { get; private set; }
         public string ResourcePropertyName { get; private set; }
 
-        public ResourceLocationAttribute(string assamblyName, string resourceBaseName, string resourcePropertyName)
+        public ResourceLocationAttribute(string ResourceBundle, string ResourceFile, string ResourceName)
         {
-            AssamblyName = assamblyName;
-            ResourceBaseName = resourceBaseName;
-            ResourcePropertyName = resourcePropertyName;
+            AssamblyName = ResourceBundle;
+            ResourceBaseName = ResourceFile;
+            ResourcePropertyName = ResourceName;
         }
     }
 }

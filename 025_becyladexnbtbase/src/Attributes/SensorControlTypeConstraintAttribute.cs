@@ -11,7 +11,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public SensorControlType[] RequiredTypes { get; private set; }
 
-        public SensorControlTypeConstraintAttribute(SensorControlType[] requiredSensorControlTypes)
+        public SensorControlTypeConstraintAttribute(params SensorControlType[] requiredSensorControlTypes)
         {
             RequiredTypes = requiredSensorControlTypes;
         }

@@ -11,7 +11,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public Sensors[] RequiredTypes { get; private set; }
 
-        public SensorTypeConstraintAttribute(Sensors[] requredSensorTypes)
+        public SensorTypeConstraintAttribute(params Sensors[] requredSensorTypes)
         {
             RequiredTypes = requredSensorTypes;
         }

@@ -12,7 +12,7 @@ namespace be.cyladex.nbtbase.Attributes
         /// </summary>
         public DeviceSupportedOperationsType[] RequiredTypes { get; private set; }
 
-        public SupportedOperationsAttribute(DeviceSupportedOperationsType[] requiredLocalMoodTypes)
+        public SupportedOperationsAttribute(params DeviceSupportedOperationsType[] requiredLocalMoodTypes)
         {
             RequiredTypes = requiredLocalMoodTypes;
         }

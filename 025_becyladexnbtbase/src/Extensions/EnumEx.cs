@@ -1,5 +1,6 @@
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
 using System;
 using System.Collections.Generic;

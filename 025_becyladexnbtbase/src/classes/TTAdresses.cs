@@ -1,6 +1,5 @@
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.constants;
-using nbtbase.Properties;
 
 namespace be.cyladex.nbtbase.classes
 {

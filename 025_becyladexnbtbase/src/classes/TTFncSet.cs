@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.classes.parsers;
 using be.cyladex.nbtbase.constants;
 
 namespace be.cyladex.nbtbase.classes

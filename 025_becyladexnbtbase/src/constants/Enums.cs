@@ -87,7 +87,13 @@ namespace be.cyladex.nbtbase.constants
         Pulse,
         Start,
         Release,
-        Motion
+        Motion,
+        Generictype,
+        Monostable,
+        Bistable,
+        BistableLong,
+        Digital,
+        Display
     };
 
     /// <summary>

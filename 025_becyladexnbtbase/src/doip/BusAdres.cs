@@ -3,7 +3,6 @@ using System;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.doip
 {

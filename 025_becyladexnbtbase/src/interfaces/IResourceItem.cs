@@ -1,5 +1,3 @@
-using be.cyladex.resources.Project;
-using be.cyladex.resources.Resource.TranslationProvider;
 
 namespace be.cyladex.nbtbase.interfaces
 {

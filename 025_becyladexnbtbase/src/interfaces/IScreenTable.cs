@@ -5,11 +5,9 @@ using System.Linq;
 namespace be.cyladex.nbtbase.interfaces {
     using System;
 
-    using be.cyladex.nbtbase.util;
     using be.cyladex.nbtbase.classes;
     using be.cyladex.nbtbase.constants;
 
-    using be.cyladex.nbtbase.enums;
     
     /// <summary>
     /// Interface for creating various screentables (normal, regime specific, ...)

@@ -1,3 +1,5 @@
+using OpusTable;
+
 namespace be.cyladex.nbtbase.interfaces
 {
     public interface ISipCredentials

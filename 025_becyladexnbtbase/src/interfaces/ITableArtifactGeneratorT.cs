@@ -1,4 +1,3 @@
-using be.cyladex.nbtbase.classes.File.ProjectFile;
 
 namespace be.cyladex.nbtbase.interfaces
 {

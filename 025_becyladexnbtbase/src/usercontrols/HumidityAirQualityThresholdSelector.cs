@@ -1,4 +1,3 @@
-using be.cyladex.nbtbase.interfaces.validationrules;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -13,7 +13,7 @@ namespace be.cyladex.nbtbase.Classes.Extensions
 {
     public static class PentusTableEx
     {
-        public static IList<ItemSelectionRoomItemViewModel> ToRoomsSelectionItem(this PentusTable opusTable, IDoipTableManager doipTableManager, ShortNames shortNames, ITranslationResourceService translation)
+        public static IList<ItemSelectionRoomItemViewModel> ToRoomsSelectionItem(this be.cyladex.pentus.PentusTable opusTable, IDoipTableManager doipTableManager, ShortNames shortNames, ITranslationResourceService translation)
         {
             // Rooms keep the DoIP table order; a room with no Pentus room whose Id equals its
             // address number is dropped.

@@ -25,7 +25,7 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         {
             // Only Connected counts as enabled here. Connecting is shown grey, unlike on the local
             // IP label.
-            return connection.ConnectionStatus == ConnectionStatus.Connected ? _enabledColor : _disabledColor;
+            return connection.ConnectionStatus == ConnectionStatus.CONNECTED ? _enabledColor : _disabledColor;
         }
 
         public ToolStripStatusLabel GetConnectionStatusToolStrip(ICentraleConnectionManager connection)

@@ -48,7 +48,7 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         private Color GetConnectionStatusColor(ICentraleConnectionManager connection)
         {
             // Connecting is drawn black as well as Connected. Every other state is grey.
-            if (connection.ConnectionStatus == ConnectionStatus.Connecting || connection.ConnectionStatus == ConnectionStatus.Connected)
+            if (connection.ConnectionStatus == ConnectionStatus.CONNECTING || connection.ConnectionStatus == ConnectionStatus.CONNECTED)
             {
                 return _enabledColor;
             }
@@ -61,9 +61,9 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         /// </summary>
         private string GetConnectionStatusStringForIp(ICentraleConnectionManager connection)
         {
-            if (connection.ConnectionStatus == ConnectionStatus.Connected)
+            if (connection.ConnectionStatus == ConnectionStatus.CONNECTED)
             {
-                return string.Format("{0} | {1}", string.IsNullOrEmpty(connection.CentralUnit.IpAdres) ? "???" : connection.CentralUnit.IpAdres, _connectionStatusLabels[ConnectionStatus.Connected]);
+                return string.Format("{0} | {1}", string.IsNullOrEmpty(connection.CentralUnit.IpAdres) ? "???" : connection.CentralUnit.IpAdres, _connectionStatusLabels[ConnectionStatus.CONNECTED]);
             }
 
             return string.Format("{0} | {1}", string.IsNullOrEmpty(connection.CentralUnit.IpAdres) ? "???" : connection.CentralUnit.IpAdres, _connectionStatusLabels[connection.ConnectionStatus]);
@@ -90,14 +90,14 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         /// </summary>
         private Image GetConnectionImageForIp(ICentraleConnectionManager connection)
         {
-            if (connection.ConnectionStatus == ConnectionStatus.Standby)
+            if (connection.ConnectionStatus == ConnectionStatus.NOT_YET_CONNECTED)
             {
                 Image standbyImage = (Image)Resources.PicturesRsm.GetObject("IP");
                 standbyImage.Tag = "IP-Standby";
                 return (Image)standbyImage.Clone();
             }
 
-            if (connection.ConnectionStatus == ConnectionStatus.Reconnecting || connection.ConnectionStatus == ConnectionStatus.Searching)
+            if (connection.ConnectionStatus == ConnectionStatus.SEARCHING_IP || connection.ConnectionStatus == ConnectionStatus.SEARCHING)
             {
                 Image searchingImage = (Image)Resources.PicturesRsm.GetObject("IP");
                 searchingImage.Tag = "IP-Searching-Connecting";

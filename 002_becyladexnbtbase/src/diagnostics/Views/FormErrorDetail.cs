@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.dalitable.dalitable;
-using be.cyladex.dalitable.dalidevices;
-using be.cyladex.irtable.communication;
 
 namespace be.cyladex.nbtbase.diagnostics.Views
 {

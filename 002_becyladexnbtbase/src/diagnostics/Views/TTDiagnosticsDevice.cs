@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.connection;
-using be.cyladex.nbtbase.log;
 
 namespace be.cyladex.nbtbase.diagnostics.Views
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtbase.configuration;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.doip.Messages;
 using be.cyladex.communication.Messages;
 using be.cyladex.communication.MessageConverters;
 using be.cyladex.nbtbase.doip;

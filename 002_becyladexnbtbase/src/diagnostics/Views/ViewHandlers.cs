@@ -8,4 +8,9 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 	internal delegate void ClickHandler(TTAdres adr);
 
 	internal delegate void SliderChanged();
+
+	/// <summary>
+	/// Tells the parent view which device address was clicked.
+	/// </summary>
+	public delegate void UpdateCallback(TTAdres adr);
 }

@@ -16,7 +16,6 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.devices;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms.gui {
   public partial class FormGuiItem : Form {

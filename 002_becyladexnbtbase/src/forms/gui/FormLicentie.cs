@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
 
-using be.cyladex.resources.Resources;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.WorkspaceContext;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.editor;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtfile.doip;

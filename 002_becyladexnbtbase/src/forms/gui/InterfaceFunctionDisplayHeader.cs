@@ -12,8 +12,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.Classes;
-using be.cyladex.nbtfile.file;
-using be.cyladex.nbtfile.configuration;
 
 namespace be.cyladex.nbtbase.forms.gui
 {

@@ -41,7 +41,7 @@ namespace be.cyladex.nbtbase.classes {
             WriteText(new String[] { text1, text2 });
         }
 
-        internal void WriteData(IEnumerable<Object> objects) {
+        internal void WriteData(params IEnumerable<Object> objects) {
 
             try {
                 String line = "";

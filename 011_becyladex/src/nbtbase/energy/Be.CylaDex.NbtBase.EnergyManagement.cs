@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using Be.CylaDex.NbtBase.Classes;
-using Be.CylaDex.NbtFile.DOiP;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtfile.doip;
 using System.Runtime.CompilerServices;
-using Be.CylaDex.NbtFile.interfaces;
+using be.cyladex.nbtfile.interfaces;
 
-namespace Be.CylaDex.NbtBase.energy
+namespace be.cyladex.nbtbase.energy
 {
     /// <summary>
     /// Energy-balance settings: currency and its placement, production and consumption prices,
@@ -182,12 +182,12 @@ namespace Be.CylaDex.NbtBase.energy
         /// Returns one row for each sensor whose GetSensType() is 9. Addresses without a sensor are
         /// first removed from both lists, so this call also changes the stored settings.
         /// </summary>
-        public BindingList<EnergySensorDescription> GetProducerConsumerList(TTDeviceList<int, Be.CylaDex.NbtFile.DOiP.TTSensor> allSensors)
+        public BindingList<EnergySensorDescription> GetProducerConsumerList(TTDeviceList<int, be.cyladex.nbtfile.doip.TTSensor> allSensors)
         {
             BindingList<EnergySensorDescription> bindingList = new BindingList<EnergySensorDescription>();
             this.RemoveInvalidSensors(allSensors, this.mProducers);
             this.RemoveInvalidSensors(allSensors, this.mConsumers);
-            foreach (Be.CylaDex.NbtFile.DOiP.TTSensor ttsensor in allSensors.Values)
+            foreach (be.cyladex.nbtfile.doip.TTSensor ttsensor in allSensors.Values)
             {
                 if (ttsensor.GetSensType() == 9)
                 {
@@ -233,7 +233,7 @@ namespace Be.CylaDex.NbtBase.energy
         /// Matching goes through addresses[i].GetHashCode(), so it relies on the sensor list being
         /// keyed by that same hash.
         /// </summary>
-        private void RemoveInvalidSensors(TTSortedList<int, Be.CylaDex.NbtFile.DOiP.TTSensor> allSensors, List<TTAdres> addresses)
+        private void RemoveInvalidSensors(TTSortedList<int, be.cyladex.nbtfile.doip.TTSensor> allSensors, List<TTAdres> addresses)
         {
             for (int i = 0; i < addresses.Count; i++)
             {

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Be.CylaDex.NbtBase.Classes;
-using Be.CylaDex.NbtFile.DOiP;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtfile.doip;
 
-namespace Be.CylaDex.NbtBase.energy
+namespace be.cyladex.nbtbase.energy
 {
     /// <summary>
     /// One energy meter as a grid row. Producer and consumer are mutually exclusive: setting one to

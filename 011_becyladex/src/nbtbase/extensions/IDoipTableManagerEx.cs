@@ -1,5 +1,6 @@
 using System;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtbase.extensions
 {

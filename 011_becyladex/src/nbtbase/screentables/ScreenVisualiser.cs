@@ -1,8 +1,6 @@
-using be.cyladex.aurustft.forms;
 using be.cyladex.aurustft.table;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.enums;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
@@ -12,7 +10,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Net.Mail;
 using be.cyladex.nbtbase.Properties;
-using be.cyladex.nbtbase.helpers;
 using System.Resources;
 
 namespace be.cyladex.nbtbase.screentables

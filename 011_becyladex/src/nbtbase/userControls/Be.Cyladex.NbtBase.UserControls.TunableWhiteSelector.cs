@@ -1,4 +1,4 @@
-using Be.CylaDex.NbtBase.Classes;
+using be.cyladex.nbtbase.classes;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
 
 #pragma warning disable CS1591
 
-namespace Be.Cyladex.NbtBase.UserControls
+namespace be.cyladex.nbtbase.usercontrols
 {
     /// <summary>
     /// Picks a colour temperature, optionally tied to a daylight curve, and a brightness level from
@@ -303,7 +303,7 @@ namespace Be.Cyladex.NbtBase.UserControls
             this.chkEnableLevel = new System.Windows.Forms.CheckBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
-            this.ctColorTemperatureSelector = new Be.Cyladex.NbtBase.UserControls.ColorTemperatureSelector();
+            this.ctColorTemperatureSelector = new ColorTemperatureSelector();
             this.panel1 = new System.Windows.Forms.Panel();
             this.chkDayLightCurveChecked = new System.Windows.Forms.CheckBox();
             this.chkEnableTc = new System.Windows.Forms.CheckBox();
@@ -491,7 +491,7 @@ namespace Be.Cyladex.NbtBase.UserControls
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InfoTextBox));
-            this.internalInfoTextBox1 = new Be.Cyladex.NbtBase.UserControls.InternalInfoTextBox();
+            this.internalInfoTextBox1 = new InternalInfoTextBox();
             this.SuspendLayout();
             // 
             // internalInfoTextBox1

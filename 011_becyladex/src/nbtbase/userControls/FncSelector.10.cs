@@ -15,11 +15,8 @@ using System.Diagnostics;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 #if OPUS
-using be.cyladex.nbtbase.opus;
 #endif
-using be.cyladex.nbtbase.usercontrols.usercontroldesigner;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.constants.supportingtypes;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtfile.doip.Extensions;

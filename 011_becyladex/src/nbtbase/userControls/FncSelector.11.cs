@@ -16,6 +16,7 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.resources.Resources;
 using ListBox = System.Windows.Forms.ListBox;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtbase.usercontrols
 {

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 
 using System.Linq;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.controllers;
-using be.cyladex.nbtbase.doip.Constants;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtfile.doip.Extensions;

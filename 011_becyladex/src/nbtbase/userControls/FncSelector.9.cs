@@ -1,4 +1,3 @@
-using be.cyladex.irtable.irtable.extensions;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
@@ -6,7 +5,6 @@ using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.ActionProvider;
-using be.cyladex.nbtfile.doip.ActionProvider.Cache;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;

@@ -3,37 +3,15 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.code.linq;
-using be.cyladex.nbtbase.code.other;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.enumtype;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtfile.cache;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.code.devices;
-using be.cyladex.nbtfile.code.functions;
-using be.cyladex.nbtfile.code.generalenum;
-using be.cyladex.nbtbase.extensions.String;
-using be.cyladex.CompFnc;
-using be.cyladex.nbtfile.doip.Validators;
 using System.Diagnostics;
 
 namespace be.cyladex.nbtbase.usercontrols
 {
-    /// <summary>
-    /// Raised for plain change notifications carrying no extra data.
-    /// </summary>
-    public delegate void FncSelectorHandler(object sender, EventArgs e);
-    /// <summary>
-    /// Carries the data a host needs to create a new load when the New button is clicked.
-    /// </summary>
-    public delegate void FncSelectorNewHandler(object sender, FncSelectorNewEventArgs e);
-    /// <summary>
-    /// Carries the data a host needs to edit the selected load when the Edit button is clicked.
-    /// </summary>
-    public delegate void FncSelectorEditHandler(object sender, FncSelectorEditEventArgs e);
     public partial class FncSelector : UserControl
     {
         /// <summary>

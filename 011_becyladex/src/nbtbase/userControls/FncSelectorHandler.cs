@@ -1,5 +1,4 @@
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.usercontrols;
 
 namespace be.cyladex.nbtbase.usercontrols
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.interfaces;
+using be.cyladex.nbtfile.doip;
 
 namespace be.cyladex.nbtfile.devices
 {

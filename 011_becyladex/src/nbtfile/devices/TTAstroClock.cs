@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 
 using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtfile.doip;
 
 namespace be.cyladex.nbtfile.devices
 {

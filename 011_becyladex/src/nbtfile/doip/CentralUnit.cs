@@ -6,7 +6,6 @@ using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.util;
 using be.cyladex.print.print;
 using System.Security.Cryptography;
 

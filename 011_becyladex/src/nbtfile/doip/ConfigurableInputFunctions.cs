@@ -2,7 +2,7 @@ namespace be.cyladex.nbtfile.doip
 {
     /// <summary>
     /// Backed by a byte with implicit values, so BUTTON = 0 and EXTRA = 9. Inserting a member
-    /// shifts every value after it.
+    /// shifts every value after it. The choices the interfaces offer per input follow EXTRA.
     /// </summary>
     public enum ConfigurableInputFunctions : byte
     {
@@ -15,6 +15,22 @@ namespace be.cyladex.nbtfile.doip
         GALAXY,
         PULSE,
         MOTION,
-        EXTRA
+        EXTRA,
+        None,
+        PIR,
+        IR,
+        AURUS_SENSE,
+        ButtonFunction,
+        HEATING,
+        COOLING,
+        VENTILATION,
+        Galaxy,
+        PULSE_COUNTERS,
+        PulseCounter,
+        Output,
+        CuOutput,
+        Disabled,
+        NoFunctionAssigned,
+        AllowStartingLight
     }
 }

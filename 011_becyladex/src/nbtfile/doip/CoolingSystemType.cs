@@ -6,7 +6,6 @@ using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.general;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 

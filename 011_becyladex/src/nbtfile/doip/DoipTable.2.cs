@@ -7,7 +7,6 @@ using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip.interfaces.audio;
-using be.cyladex.nbtbase.protocolsettings;
 using be.cyladex.nbtfile.interfaces;
 using System.Resources;
 using Resources;

@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.devices;
 namespace be.cyladex.nbtfile.doip;
 
 using be.cyladex.nbtbase;

@@ -9,26 +9,21 @@ using System.Text;
 using System.Threading;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.classes.kmdobjets;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.metadata;
 using be.cyladex.nbtbase.Mitsubishi;
 using be.cyladex.nbtbase.energy;
-using be.cyladex.nbtbase.filemanager;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.objets;
-using be.cyladex.nbtbase.obj;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.objets;
 using be.cyladex.nbtfile.users;
 using be.cyladex.resources.NBTRes;
 using be.cyladex.resources.Resources;
-using be.cyladex.nbtfile.helpers;
 using System.Collections.Concurrent;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.guitable.guitable;
+using be.cyladex.nbtfile.devices;
 
 
 namespace be.cyladex.nbtfile.doip

@@ -8,16 +8,9 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtfile.doip.Serialization;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
-using be.cyladex.netserver.Extensions;
-using Aurus.Tft;
-using Dali;
 using Google.Protobuf;
-using Guitable;
-using Irtable;
-using Opus;
 
 namespace be.cyladex.nbtfile.doip
 {

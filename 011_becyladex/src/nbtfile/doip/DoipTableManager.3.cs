@@ -13,6 +13,7 @@ using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip
 {

@@ -6,11 +6,9 @@ using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtfile.doip.ventilation;
-using be.cyladex.nbtfile.helper;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.dalitable.dalitable;
-using be.cyladex.doiptable.dynamicdoiptable;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip
 {

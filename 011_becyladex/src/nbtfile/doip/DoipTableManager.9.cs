@@ -1,21 +1,13 @@
-using iRTablePC.audio;
-using iRTablePC.Helpers;
 using System.Collections.Generic;
 using System.Linq;
-using be.cyladex.nbtbase.commands;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.function;
-using be.cyladex.nbtfile.HtmlFile;
-using be.cyladex.nbtfile.HtmlFile.XML.Manager;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
-using be.cyladex.nbtfile.weather;
 using be.cyladex.irtable.irtable;
-using be.cyladex.irtable.irtable.errorcodes;
 using be.cyladex.irtable.irtable.serialtype;
 
 namespace be.cyladex.nbtfile.doip

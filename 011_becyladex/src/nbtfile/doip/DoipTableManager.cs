@@ -9,19 +9,14 @@ using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.csharp;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtbase.doip.interfaces.audio;
-using be.cyladex.nbtfile.doip.edges;
-using be.cyladex.nbtfile.doip.InputInterfaces;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtfile.ems;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
-using be.cyladex.nbtfile.ems.SECU3m;
-using be.cyladex.nbtfile.logger;
 using be.cyladex.nbtfile.doip.Extensions;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip
 {

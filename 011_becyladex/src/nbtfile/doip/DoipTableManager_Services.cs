@@ -7,7 +7,6 @@ using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.classes.timedfunction;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.interfaces;
@@ -16,9 +15,9 @@ using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtfile;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.nbtfile.doip.filetable;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip;
 

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using be.cyladex.nbtfile.doip.presets;
 
 namespace be.cyladex.nbtfile.doip
 {

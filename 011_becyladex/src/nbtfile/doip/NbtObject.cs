@@ -2,10 +2,7 @@ using System;
 using be.cyladex.nbtbase.csv.annotations;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtdoip;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.nbtfile.doip.oled;
-using be.cyladex.nbtfile.doip.oled.extensions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.resources.Resources;
 

@@ -1,5 +1,5 @@
 using System;
-using static be.cyladex.nbtfile.doip.CurveConfiguration;
+using be.cyladex.nbtfile.doip.CurveConfiguration;
 
 namespace be.cyladex.nbtfile.doip
 {

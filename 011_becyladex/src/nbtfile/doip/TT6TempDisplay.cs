@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtfile.constants;
 using be.cyladex.nbtfile.interfaces;
 
 using static be.cyladex.nbtfile.doip.TTCentralUnit;

@@ -4,7 +4,6 @@ using System.Resources;
 using System.Text;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.tools;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.print;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.enums;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.print.print;
 using be.cyladex.resources.Resources;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.enums;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.print.print;
 using System.Resources;

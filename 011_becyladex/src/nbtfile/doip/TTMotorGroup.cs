@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.nbt;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.nbtfile.interfaces;
 

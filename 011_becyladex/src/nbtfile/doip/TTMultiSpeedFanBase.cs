@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Resources;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtfile.constants;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.print.print;

@@ -1,7 +1,5 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.doipManager;
-using be.cyladex.nbtbase.exceptions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.resources.NBTRes;
 using be.cyladex.resources.Resources;

@@ -1,7 +1,6 @@
 using System.Resources;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.doipManager;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.print.print;
 using be.cyladex.resources.NBTRes;

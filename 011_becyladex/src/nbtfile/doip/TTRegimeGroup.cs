@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Resources;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.nbt;
 using be.cyladex.resources.NBTRes;
 using be.cyladex.resources.Resources;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.nbt;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.interfaces;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtfile.constants;
 using be.cyladex.nbtfile.interfaces;
 
 namespace be.cyladex.nbtfile.doip

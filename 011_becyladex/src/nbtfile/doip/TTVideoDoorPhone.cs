@@ -626,6 +626,53 @@ namespace be.cyladex.nbtfile.doip
 			writer.WriteEndElement();
 		}
 
+		/// <summary>
+		/// Reads back what WriteToXml writes. Attributes missing in older files keep their current
+		/// values; the function set keeps its action and level, only its address is read.
+		/// </summary>
+		public void ReadFromXml(XmlNode xmlNode)
+		{
+			string Attr(string name) => xmlNode.Attributes[name]?.Value;
+			Address.mNr = short.Parse(Attr("key"));
+			mCallID = Attr("call_id");
+			Url = Attr("url") ?? Url;
+			Name = Attr("name") ?? Name;
+			if (Attr("fnc") != null)
+			{
+				mFncSet.Centrale = byte.Parse(Attr("cen"));
+				mFncSet.mFnc = byte.Parse(Attr("fnc"));
+				mFncSet.Load = short.Parse(Attr("ld"));
+			}
+			DTMFDoor = Attr("dtmf") ?? DTMFDoor;
+			DTMFTalk = Attr("dtmfTalk") ?? DTMFTalk;
+			DTMFStop = Attr("dtmfStop") ?? DTMFStop;
+			UserName = Attr("username") ?? UserName;
+			PassWord = Attr("password") ?? PassWord;
+			if (Attr("videocodec") != null)
+				mCodec = byte.Parse(Attr("videocodec"));
+			if (Attr("cloudport") != null)
+				CloudPort = Attr("cloudport");
+			CheckUrl();
+		}
+
+		/// <summary>
+		/// Reads the lines WriteToNbt writes after the "v" line: the "o" line with the rooms and the
+		/// "-" line with the function set. Other lines are ignored.
+		/// </summary>
+		public object ProcesLineFromNbt(DoipTable doipTabel, string line, int version, bool fixAudioZoneLoad = false)
+		{
+			string[] sets = line.Split(';');
+			if (sets[0] == "o")
+			{
+				SetOptionsString(sets);
+			}
+			else if (sets[0] == "-")
+			{
+				mFncSet = new TTFncSet(sets, true);
+			}
+			return null;
+		}
+
 		private void OnCodecPropertyChanged()
 		{
 			OnPropertyChanged("IsJpegStream");

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.filters;
 
 namespace be.cyladex.nbtfile.exceptions
 {

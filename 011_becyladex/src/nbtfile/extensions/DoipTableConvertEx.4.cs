@@ -8,8 +8,6 @@ using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
-using be.cyladex.nbtfile.doip.scs;
-using be.cyladex.nbtfile.doip.video;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.users;
 using be.cyladex.nbtfile.users.cloud;

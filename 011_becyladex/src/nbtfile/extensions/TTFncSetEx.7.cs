@@ -4,7 +4,6 @@ using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.exceptions;
-using be.cyladex.nbtfile.doip.glb;
 
 namespace be.cyladex.nbtfile.extensions
 {

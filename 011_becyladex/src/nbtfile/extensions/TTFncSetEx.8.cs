@@ -1,7 +1,7 @@
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.extensions;
 using be.cyladex.nbtfile.doip;
-using static be.cyladex.nbtfile.doip.ActionProvider;
+using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtbase.classes;
 namespace be.cyladex.nbtfile.extensions
 {

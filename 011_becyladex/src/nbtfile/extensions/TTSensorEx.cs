@@ -1,9 +1,7 @@
 using System;
 using be.cyladex.nbtbase.extensions;
-using be.cyladex.nbtfile.fileparser;
 using be.cyladex.nbtbase.constants;
-using Guitable;
-using static be.cyladex.nbtfile.doip.ActionProvider;
+using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;
 namespace be.cyladex.nbtfile.extensions

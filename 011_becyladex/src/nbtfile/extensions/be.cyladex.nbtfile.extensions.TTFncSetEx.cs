@@ -1,16 +1,9 @@
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.comparer;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.converter;
-using be.cyladex.nbtbase.temperature;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
-using Irtable;
-using Irtable.constants;
-using be.cyladex.nbtfile.domain.classes;
-using be.cyladex.nbtfile.old.utilities;
 using Hr = be.cyladex.nbtfile.old.TTHelpers;
 using ReaderNbtDetector = be.cyladex.nbtfile.old.TTNbtMonitor;
 using ReaderNbtFile = be.cyladex.nbtfile.old.TTNbtFile;

@@ -4,19 +4,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using be.cyladex.irtable.irtable;
-using be.cyladex.nbtbase.interfaces.audio;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtbase.interfaces.application;
-using be.cyladex.nbtbase.interfaces.Uniquireable;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.users;
 using DoipTable = be.cyladex.nbtfile.doip.DoipTable;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.interfaces
 {

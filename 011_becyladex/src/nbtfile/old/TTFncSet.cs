@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtfile.old.constants;
 using be.cyladex.nbtfile.old.Extensions;
 using System.ComponentModel;
 

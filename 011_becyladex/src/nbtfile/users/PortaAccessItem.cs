@@ -1,5 +1,4 @@
 using System;
-using be.cyladex.nbtbase.csv;
 using be.cyladex.nbtbase.csv.annotations;
 using be.cyladex.nbtbase.usercontrols;
 

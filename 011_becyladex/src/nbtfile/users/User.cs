@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Collections;
 using be.cyladex.nbtbase.csv.annotations;
-using be.cyladex.nbtbase.csv;
 using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;

@@ -1,6 +1,6 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.TTAccessControl;
+using static be.cyladex.nbtfile.doip.TTAccessControl;
 using be.cyladex.nbtbase.Extensions;
 using System;
 using System.ComponentModel;

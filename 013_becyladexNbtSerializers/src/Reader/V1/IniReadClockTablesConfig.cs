@@ -8,7 +8,6 @@ using System.Reactive.Subjects;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.NbtSerializers.DOIPTables;
 
 namespace be.cyladex.NbtSerializers.Reader.V1
 {

@@ -184,9 +184,9 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                 type = 20;
             }
 
-            // Only the exact text "allow" gives ALLOW; anything else gives DISMISS.
+            // Only the exact text "allow" gives Allow; anything else gives Denied.
             return new PermissionRule(new TTAdres(groupId, moduleId, number),
-                parts[6] == "allow" ? PermissionRule.Type.ALLOW : PermissionRule.Type.DISMISS,
+                parts[6] == "allow" ? PermissionRule.Type.Allow : PermissionRule.Type.Denied,
                 new TTAdres(destGroupId, type, destModuleId));
         }
 

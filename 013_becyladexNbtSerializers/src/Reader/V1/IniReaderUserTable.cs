@@ -6,7 +6,6 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.nbtfile.users.cloud;
 using be.cyladex.NbtSerializers.Extensions;
-using be.cyladex.NbtSerializers.Mapping;
 
 namespace be.cyladex.NbtSerializers.Reader.V1
 {

@@ -11,6 +11,8 @@ using Table.Generator.Deserializer;
 
 namespace be.cyladex.NbtSerializers.Reader.V1
 {
+    using PentusTable = be.cyladex.pentus.PentusTable;
+
     /// <summary>
     /// Reads a Pentus table from its JSON text; all parsing is done by the shared table
     /// deserializer.

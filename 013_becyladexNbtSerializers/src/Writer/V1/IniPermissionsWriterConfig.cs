@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip.metadata;
-using be.cyladex.nbtbase.doip.metadata.extensions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.NbtSerialization.Writer.V1;

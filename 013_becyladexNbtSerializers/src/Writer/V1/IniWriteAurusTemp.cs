@@ -4,7 +4,6 @@ using System.Reactive.Subjects;
 using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtfile.buttons;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Extensions;

@@ -2,16 +2,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 {
     using System;
     using nbtbase;
-    using nbtbase.collection;
-    using nbtbase.enums;
-    using nbtbase.generics.functionexecutor;
-    using nbtbase.helpers;
     using nbtbase.interfaces;
-    using nbtbase.models;
-    using nbtbase.models.general;
-    using nbtbase.sdk.log.model;
     using System.IO.Compression;
-    using nbtbase.interfaces.log;
     using System.Runtime.CompilerServices;
 
     public sealed partial class IniWriterDevices : ILogProvider, IDisposable

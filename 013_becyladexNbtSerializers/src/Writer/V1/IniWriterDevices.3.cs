@@ -3,8 +3,6 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 	using be.cyladex.nbtbase.classes;
 	using be.cyladex.nbtbase.interfaces;
 	using be.cyladex.nbtfile.doip;
-	using be.cyladex.nbtfile.main;
-	using be.cyladex.nbtfile.cyladex;
 	using be.cyladex.NbtSerializers.Extensions;
 	using System;
 	using System.Collections.Generic;

@@ -10,6 +10,7 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.CurveConfiguration;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.NbtSerializers.Extensions;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Writer.V1
 {

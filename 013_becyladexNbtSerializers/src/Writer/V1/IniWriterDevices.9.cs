@@ -7,14 +7,12 @@ using System.Reactive.Subjects;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.IO;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.oledtable.oledtable;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.NbtSerializers.Extensions;
-using be.cyladex.nbtbase.classes.EventArgs;
 using System.Runtime.CompilerServices;
 
 namespace be.cyladex.NbtSerializers.Writer.V1
@@ -23,10 +21,6 @@ namespace be.cyladex.NbtSerializers.Writer.V1
     {
         #region ---------- Helpers ----------
 
-        /// <summary>
-        /// Can be used to add a bit of information to a class, without actually modifying the class itself, so that the writer can acces it and use it
-        /// </summary>
-        public static readonly ConditionalWeakTable<Object, Object> OtherClassTable = new ConditionalWeakTable<Object, Object>();
 
         private void WriteClimateControlStandardHeatCoolOutput(TTSensor sensor, StringBuilder stringBuilder, string heatOrCoolmode, TTSensorEx.OutputType outputType, Func<TTFncSet, TTDevice> getTragetFunction, bool writeDelata = false)
         {

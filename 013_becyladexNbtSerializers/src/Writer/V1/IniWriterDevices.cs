@@ -4,11 +4,9 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Text;
-using be.cyladex.nbtbase.@abstract;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtfile.base_;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.interfaces;
 

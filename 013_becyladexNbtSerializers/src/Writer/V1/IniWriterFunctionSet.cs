@@ -7,11 +7,11 @@ using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.serializers;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.NbtSerializers.Writer.V1
 {

@@ -5,7 +5,6 @@ using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using System.Reactive.Subjects;
-using be.cyladex.nbtfile.doip.speed;
 
 namespace be.cyladex.NbtSerializers.Writer.V1
 {

@@ -8,8 +8,6 @@ using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.nbtfile.doip.Writer.Email;
-using be.cyladex.nbtfile.doip.Writer.V1;
 using be.cyladex.irtable.irtable.serialtype;
 
 namespace be.cyladex.NbtSerializers.Writer.V1

@@ -15,9 +15,9 @@ namespace be.cyladex.NbtSerializers.Writer.V1
     /// Builds one serialized config per Opus interface in a project and reports progress and
     /// failures on LogStream, which completes when the writer is disposed.
     /// </summary>
-    public class JsonWriterOpusConfig : be.cyladex.NbtSerializers.Writer.V1.IOpusConfigWriter, ILogProvider, IDisposable
+    public class JsonWriterOpusConfig : be.cyladex.NbtSerializers.Writer.IOpusConfigWriter, ILogProvider, IDisposable
     {
-        private be.cyladex.NbtSerializers.Writer.V1.IYamlMetadataWriter _yamlMetadataWriter;
+        private be.cyladex.NbtSerializers.Writer.IYamlMetadataWriter _yamlMetadataWriter;
         private readonly Subject<LogEntry> innerLogStream = new Subject<LogEntry>();
         public IObservable<LogEntry> LogStream => innerLogStream;
         public JsonWriterOpusConfig(YamlMetadataWriter yamlMetadataWriter)
@@ -25,7 +25,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             _yamlMetadataWriter = yamlMetadataWriter;
         }
 
-        public IList<be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult> GetConfig(DoipTable table, ArtifactMode mode, Action<LogEntry> writeLog)
+        public IList<be.cyladex.NbtSerializers.SerializedOpusConfigResult> GetConfig(DoipTable table, ArtifactMode mode, Action<LogEntry> writeLog)
         {
             // Only input interfaces of type OpusInterface<OpusTable.OpusTable> are taken; other
             // interface kinds are ignored here.
@@ -37,7 +37,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 throw new Exception("No opus interfaces configured in project");
             }
 
-            IList<be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult> configResults = new List<be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult>();
+            IList<be.cyladex.NbtSerializers.SerializedOpusConfigResult> configResults = new List<be.cyladex.NbtSerializers.SerializedOpusConfigResult>();
             foreach (var opusInterface in opusInterfaces)
             {
                 innerLogStream.OnNext(new LogEntry(Origin.Export, "Write Opus Config", GetType().Name, "Start writing Opus table for interface " + opusInterface.Name, LogLevel.INFO));
@@ -55,7 +55,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             return configResults;
         }
 
-        private be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult GetOpusConfig(DoipTable table, OpusInterface<OpusTable.OpusTable> opusInterface, ArtifactMode mode, Action<LogEntry> writeLog)
+        private be.cyladex.NbtSerializers.SerializedOpusConfigResult GetOpusConfig(DoipTable table, OpusInterface<OpusTable.OpusTable> opusInterface, ArtifactMode mode, Action<LogEntry> writeLog)
         {
             // The metadata always names a .zip file, in both modes.
             var metadata = _yamlMetadataWriter.GetMetadata(opusInterface.Name, opusInterface.BusAddress, opusInterface.GetTDS(), opusInterface.Name + ".zip", null);
@@ -63,11 +63,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // other mode also builds the binary artifact.
             if (mode == ArtifactMode.file)
             {
-                return new be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult(opusInterface.BusAddress, opusInterface.Name, metadata) { ConfigAsString = ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(opusInterface.Table, opusInterface, mode) };
+                return new be.cyladex.NbtSerializers.SerializedOpusConfigResult(opusInterface.BusAddress, opusInterface.Name, metadata) { ConfigAsString = ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(opusInterface.Table, opusInterface, mode) };
             }
             // The text form is generated again here, so callers get both ConfigAsBytes and
             // ConfigAsString outside file mode.
-            return new be.cyladex.NbtSerializers.Writer.V1.SerializedOpusConfigResult(opusInterface.BusAddress, opusInterface.Name, metadata) { ConfigAsBytes = ArtifactGeneratorFactory.CreateTableArtifactGenerator(opusInterface.Name, table, writeLog).GetArtifact(opusInterface.Table, opusInterface, mode), ConfigAsString = ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(opusInterface.Table, opusInterface, mode) };
+            return new be.cyladex.NbtSerializers.SerializedOpusConfigResult(opusInterface.BusAddress, opusInterface.Name, metadata) { ConfigAsBytes = ArtifactGeneratorFactory.CreateTableArtifactGenerator(opusInterface.Name, table, writeLog).GetArtifact(opusInterface.Table, opusInterface, mode), ConfigAsString = ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(opusInterface.Table, opusInterface, mode) };
         }
 
         public void Dispose()

@@ -16,6 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Reactive.Subjects;
 using System.Xml;
+using be.cyladex.nbtfile.devices;
 namespace be.cyladex.NbtSerializers.Writer.V1
 {
     /// <summary>

@@ -7,24 +7,20 @@ using System.Linq;
 using System.Reactive.Subjects;
 using System.Xml;
 using be.cyladex.NbtSerialization.Writer.V1;
-using be.cyladex.NbtSerializers.Writer.V1.Helpers;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.Serialization.Helpers;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
-using be.cyladex.nbtfile.v2.Writer;
 using be.cyladex.guitable.guitable;
 using ICSharpCode.SharpZipLib.GZip;
-using Resources;
-using Constants = be.cyladex.NbtSerializers.Writer.v1.Constants;
+using Constants = be.cyladex.NbtSerializers.Writer.V1.Constants;
 
 namespace be.cyladex.NbtSerializers.Writer.V1
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using be.cyladex.communication.Interfaces;
 using be.cyladex.nbtbase.classes;
 
 namespace be.cyladex.dalitable.prototcol.Communication

@@ -1,7 +1,6 @@
 using be.cyladex.communication.Interfaces;
 using be.cyladex.dalitable.prototcol.Discoverer;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.helpers;
 using Microsoft.Win32.SafeHandles;
 using System;
 using System.IO;

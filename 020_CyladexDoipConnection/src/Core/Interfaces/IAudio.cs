@@ -28,9 +28,9 @@ namespace Cyladex.Doip.Connection.Core.Interfaces
                                     byte position);
 
     /// <summary>
-    /// The preset type defaults to Default when it is omitted.
+    /// The preset type is left Undefined when it is omitted.
     /// </summary>
-    Task CycleAudioAsync(DeviceAddress audioZoneAddress, CycleDirection direction, CycleAudioPresetRequest.Types.Type type = CycleAudioPresetRequest.Types.Type.Default);
+    Task CycleAudioAsync(DeviceAddress audioZoneAddress, CycleDirection direction, CycleAudioPresetRequest.Types.Type type = CycleAudioPresetRequest.Types.Type.Undefined);
 
     Task PlayAsync(DeviceAddress audioZoneAddress);
 

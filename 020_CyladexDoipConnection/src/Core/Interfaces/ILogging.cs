@@ -14,8 +14,8 @@ namespace Cyladex.Doip.Connection.Core.Interfaces
     Task SetLoglevelAsync(LogLevel logLevel);
 
     /// <summary>
-    /// Defaults to Verbose, the broadest level.
+    /// Defaults to Trace, the broadest level.
     /// </summary>
-    Task<IObservable<string>> ListenAsync(LogLevel logLevel = LogLevel.Verbose);
+    Task<IObservable<string>> ListenAsync(LogLevel logLevel = LogLevel.Trace);
   }
 }

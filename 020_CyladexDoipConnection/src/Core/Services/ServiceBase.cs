@@ -6,7 +6,6 @@ using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Extensions;
 using Cyladex.Doip.Connection.Extensions;
 using System;
-using Cyladex.Doip.Connection.Core.Activation.Http;
 
 namespace Cyladex.Doip.Connection.Core.Services
 {

@@ -7,7 +7,6 @@ using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.diagnostics.Views;
-using Equin.ApplicationFramework;
 using Cyladex.Doip.Connection.Extensions;
 using be.cyladex.g3.proto.endpoints;
 using Google.Protobuf;

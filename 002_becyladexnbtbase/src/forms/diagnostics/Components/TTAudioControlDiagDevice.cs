@@ -9,7 +9,6 @@ using be.cyladex.g3.proto.endpoints;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.forms.diagnostics.Views;
 
 namespace be.cyladex.nbtbase.forms.diagnostics.Components
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.forms.gui.Attributes;
 using be.cyladex.nbtbase.forms.IInterfaces;
 using be.cyladex.nbtfile.doip;
 namespace be.cyladex.nbtbase.forms.gui.OutputOptions

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.forms.gui.Attributes;
 using be.cyladex.nbtbase.forms.IInterfaces;
 using be.cyladex.nbtfile.doip;
 namespace be.cyladex.nbtbase.forms.gui.OutputOptions

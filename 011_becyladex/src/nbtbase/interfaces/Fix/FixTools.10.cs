@@ -9,7 +9,6 @@ using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.interfaces.Extensions;
 using System.Linq;
 
 namespace be.cyladex.nbtbase.interfaces.Fix

@@ -5,7 +5,6 @@ using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.nbtfile.users.cloud;
-using be.cyladex.nbtfile.users.interfaces;
 using System.Linq;
 
 namespace be.cyladex.nbtbase.interfaces.Fix

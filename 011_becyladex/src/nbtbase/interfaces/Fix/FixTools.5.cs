@@ -4,7 +4,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.interfaces.Extensions;
 
 namespace be.cyladex.nbtbase.interfaces.Fix
 {

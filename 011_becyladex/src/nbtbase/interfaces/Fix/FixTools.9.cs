@@ -10,7 +10,6 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.users;
 using be.cyladex.nbtfile.users.cloud;
-using be.cyladex.nbtfile.users.interfaces;
 
 namespace be.cyladex.nbtbase.interfaces.Fix
 {

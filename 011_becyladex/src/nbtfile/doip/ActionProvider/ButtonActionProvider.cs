@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using TTSDK;
 using static be.cyladex.nbtbase.Extensions.EnumEx;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.CustomEventArgs;
-using be.cyladex.nbtfile.doip.classes;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtfile.doip.EventArgs;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider

@@ -7,7 +7,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.Attributes;
-using be.cyladex.nbtfile.doip.recodes;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 

@@ -4,7 +4,6 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.models;
 using System.Windows.Forms;
 using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtbase.Attributes;

@@ -8,7 +8,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
     using be.cyladex.nbtbase.Attributes;
     using be.cyladex.nbtbase.classes;
     using be.cyladex.nbtbase.constants;
-    using be.cyladex.nbtbase.constants.KNX;
     using be.cyladex.nbtbase.Extensions;
     using be.cyladex.nbtbase.interfaces;
     using be.cyladex.nbtfile.doip.Extensions;

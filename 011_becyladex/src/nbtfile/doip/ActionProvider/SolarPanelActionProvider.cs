@@ -5,7 +5,6 @@ using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 using be.cyladex.nbtfile.doip.Extensions;
-using Guitable;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,9 +8,6 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.nbtbase.misc;
-using be.cyladex.nbtbase.misc.Caching;
-using be.cyladex.nbtbase.log;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider
 {

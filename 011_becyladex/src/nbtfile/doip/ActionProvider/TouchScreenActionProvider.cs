@@ -7,7 +7,6 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.Extensions;
-using be.cyladex.nbtfile.doip.doip;
 using be.cyladex.nbtbase.Extensions;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider

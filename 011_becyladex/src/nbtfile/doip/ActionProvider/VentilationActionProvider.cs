@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using be.cyladex.Properties;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.ValueConverter;
-using be.cyladex.nbtfile.Helpers;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider
 {

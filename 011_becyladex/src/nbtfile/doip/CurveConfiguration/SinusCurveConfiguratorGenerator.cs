@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using be.cyladex.nbtfile.doip.GlobalVariable;
 
 namespace be.cyladex.nbtfile.doip.CurveConfiguration
 {

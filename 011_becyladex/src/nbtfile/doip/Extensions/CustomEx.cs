@@ -6,7 +6,6 @@ using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Extensions;
-using be.cyladex.nbtbase.Logging;
 using be.cyladex.nbtfile.doip.ActionProvider;
 using be.cyladex.nbtfile.doip.motors;
 

@@ -7,6 +7,7 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtbase.doip.interfaces.audio;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

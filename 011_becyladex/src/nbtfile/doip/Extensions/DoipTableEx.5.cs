@@ -1,17 +1,12 @@
 using be.cyladex.guitable;
 using be.cyladex.guitable.guitable;
-using be.cyladex.nbtfile.doip.audio;
-using be.cyladex.nbtfile.doip.fancoil;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.doip.motors;
 using Google.Protobuf.WellKnownTypes;
-using Irtable;
-using OledTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Policy;
-using TTSMidiHandler;
 using static be.cyladex.nbtfile.doip.Extensions.IEnumerableEx;
 using static be.cyladex.nbtfile.doip.Extensions.IEnumerableEx2;
 using static OledTable.Modes;

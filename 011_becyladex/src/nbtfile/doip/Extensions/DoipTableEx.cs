@@ -4,7 +4,6 @@ using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtfile.doip.devices;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
@@ -108,7 +107,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         /// This function gets the FunctionSet that should be used if a button is pressed for a device (or interface).
         /// This should be either the first fs that has a source address, prefer the kort fs if both have them.
         /// </summary>
-        public static Tuple<be.cyladex.nbtbase.classes.TTFncSet, be.cyladex.nbtfile.doip.devices.TTDevice> GetMainFunctionSetForButton(this DoipTable doipTable, TTButton button)
+        public static Tuple<be.cyladex.nbtbase.classes.TTFncSet, be.cyladex.nbtfile.doip.TTDevice> GetMainFunctionSetForButton(this DoipTable doipTable, TTButton button)
         {
             // The short-press set (Kort) is tried before the long-press set (Lang), so when both
             // resolve to a device the Kort pair always wins.

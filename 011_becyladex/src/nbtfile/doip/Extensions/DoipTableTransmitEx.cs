@@ -13,7 +13,7 @@ using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtcompiler.oled.classes;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

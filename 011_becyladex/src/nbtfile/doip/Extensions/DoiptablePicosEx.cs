@@ -1,7 +1,5 @@
 using System.Linq;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtfile.config;
-using be.cyladex.nbtfile.config.extra.picotables;
 using be.cyladex.nbtfile.doip.interfaces;
 
 namespace be.cyladex.nbtfile.doip.Extensions

@@ -10,7 +10,6 @@ namespace be.cyladex.nbtfile.doip.Extensions
     using be.cyladex.nbtfile.interfaces;
     using be.cyladex.oledtable.oledtable;
 
-    using Guitable;
 
     public static class GeneratorEx
     {

@@ -5,9 +5,7 @@ using System.Linq;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.doip.actionset;
 using be.cyladex.nbtfile.doip.interfaces;
-using NbtInterfaces;
 
 
 namespace be.cyladex.nbtfile.doip.Extensions

@@ -7,7 +7,6 @@ using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtbase.doip.interfaces.audio;
-using NbtInterfaces;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

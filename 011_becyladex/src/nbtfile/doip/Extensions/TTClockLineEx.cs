@@ -1,13 +1,10 @@
 using System;
 
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.classes.data;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtfile.doip.interfaces;
-using be.cyladex.nbtfile.doip.Domain;
 using be.cyladex.nbtfile.exceptions;
-using NbtInterfaces;
 namespace be.cyladex.nbtfile.doip.Extensions
 {
     public static class TTClockLineEx

@@ -1,7 +1,5 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.validators;
-using be.cyladex.nbtfile.doip.Server;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

@@ -1,7 +1,6 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip;
-using NewLibrary.Constants;
 using System;
 using System.Linq;
 

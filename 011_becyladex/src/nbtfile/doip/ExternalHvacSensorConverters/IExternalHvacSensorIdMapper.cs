@@ -1,5 +1,6 @@
 using System;
 using be.cyladex.nbtfile.doip.ExternalHvacSensorConverters.Attributes;
+using be.cyladex.nbtfile.interfaces;
 
 namespace be.cyladex.nbtfile.doip.ExternalHvacSensorConverters
 {
@@ -26,7 +27,7 @@ namespace be.cyladex.nbtfile.doip.ExternalHvacSensorConverters
     /// to three digits, e.g. link 2, unit 7 gives "L2.007".
     /// </summary>
     [HVACDriver("CoolMasterHUBDriver")]
-    public class CoolMasterHubConverter : interfaces.IExternalHvacSensorIdConverter
+    public class CoolMasterHubConverter : IExternalHvacSensorIdConverter
     {
         public string GetExternalSensorId(TTSensor sensor)
         {
@@ -101,7 +102,7 @@ namespace be.cyladex.nbtfile.doip.ExternalHvacSensorConverters
     /// Uses the same id format and rules as CoolMasterHubConverter.
     /// </summary>
     [HVACDriver("CoolMasterNetDriver")]
-    public class CoolMasterConverter : interfaces.IExternalHvacSensorIdConverter
+    public class CoolMasterConverter : IExternalHvacSensorIdConverter
     {
         public string GetExternalSensorId(TTSensor sensor)
         {
@@ -158,7 +159,7 @@ namespace be.cyladex.nbtfile.doip.ExternalHvacSensorConverters
     /// line and 16 addresses per unit.
     /// </summary>
     [HVACDriver("DaikinDriver")]
-    public class DaikinConverter : interfaces.IExternalHvacSensorIdConverter
+    public class DaikinConverter : IExternalHvacSensorIdConverter
     {
         /// <summary>
         /// Example: ld 83 is on line 2 (83-64=19), unit 19/16+1=2, address 19%16=3, giving
@@ -257,7 +258,7 @@ namespace be.cyladex.nbtfile.doip.ExternalHvacSensorConverters
     /// The external id is just the zone number in decimal.
     /// </summary>
     [HVACDriver("MitsubishiDriver")]
-    public class MitsubishiConverter : interfaces.IExternalHvacSensorIdConverter
+    public class MitsubishiConverter : IExternalHvacSensorIdConverter
     {
         public string GetExternalSensorId(TTSensor sensor)
         {

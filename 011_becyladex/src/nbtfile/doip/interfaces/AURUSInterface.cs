@@ -9,7 +9,6 @@ using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.print.print;
-using TDS=be.cyladex.nbtfile.doip.TDS;
 namespace be.cyladex.nbtfile.doip.interfaces
 {
 	/// <summary>
@@ -295,14 +294,14 @@ namespace be.cyladex.nbtfile.doip.interfaces
         /// <summary>
         /// Only real keys get the base choices; every other input type offers None.
         /// </summary>
-        public override List<TDS.ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
+        public override List<ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
         {
             if (inputType==DefForm.Real_Key)
                 return base.ConfigurableFunctionsForInput(inputNr, inputType);
 
-            return new List<TDS.ConfigurableInputFunctions>()
+            return new List<ConfigurableInputFunctions>()
             {
-                TDS.ConfigurableInputFunctions.None
+                ConfigurableInputFunctions.None
             };
         }
 

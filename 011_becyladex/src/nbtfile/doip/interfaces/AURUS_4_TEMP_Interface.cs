@@ -11,6 +11,7 @@ using System.Linq;
 using System.Resources;
 using static be.cyladex.nbtbase.constants.Actions;
 using static be.cyladex.nbtbase.constants.Functions;
+using be.cyladex.nbtfile.devices;
 
 namespace be.cyladex.nbtfile.doip.interfaces
 {

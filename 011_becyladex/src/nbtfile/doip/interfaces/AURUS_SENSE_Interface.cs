@@ -119,21 +119,21 @@ namespace be.cyladex.nbtfile.doip.interfaces
 	        table.MotionDetectors.Values.Where(x => table.GetOwnerInterface<Interface>(x.Address) != null).ToList().ForEach(x => { table.MotionDetectors.Remove(x.Load); });
 	    }
 
-	    public override List<TDS.ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
+	    public override List<ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
 	    {
 	        // Only the motion input (index 8) may be set to PIR or IR; every other input offers
 	        // None.
 	        if (inputNr == 8)
 	        {
-	            return new List<TDS.ConfigurableInputFunctions>()
+	            return new List<ConfigurableInputFunctions>()
 	            {
-	                TDS.ConfigurableInputFunctions.PIR,
-	                TDS.ConfigurableInputFunctions.IR
+	                ConfigurableInputFunctions.PIR,
+	                ConfigurableInputFunctions.IR
 	            };
 	        }
-	        return new List<TDS.ConfigurableInputFunctions>()
+	        return new List<ConfigurableInputFunctions>()
 	        {
-	            TDS.ConfigurableInputFunctions.None,
+	            ConfigurableInputFunctions.None,
 	        };
 	    }
 

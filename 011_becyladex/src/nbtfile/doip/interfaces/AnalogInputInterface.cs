@@ -6,7 +6,6 @@ using System.Resources;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.doip.constants;
 using be.cyladex.print.print;
 
 using be.cyladex.resources.Resources;

@@ -88,11 +88,11 @@ namespace be.cyladex.nbtfile.doip.interfaces
 			PrintButton(element, index, (index + 1).ToString() + "", kort, lang, remote, button, inverted, edge, tabel, tkort, tlang, knop);
 		}
 
-        public override List<TDS.ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
+        public override List<ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
         {
-            return new List<TDS.ConfigurableInputFunctions>()
+            return new List<ConfigurableInputFunctions>()
             {
-                TDS.ConfigurableInputFunctions.None,
+                ConfigurableInputFunctions.None,
 
 
             };

@@ -1,7 +1,6 @@
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.doip.commands.Interface;
 using be.cyladex.print.print;
 using System;
 using System.Collections.Generic;

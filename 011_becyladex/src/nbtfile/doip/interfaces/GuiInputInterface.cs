@@ -1,6 +1,5 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.guitable;
 using be.cyladex.nbtfile.Attributes;
 using System.Drawing;
 using System.Resources;

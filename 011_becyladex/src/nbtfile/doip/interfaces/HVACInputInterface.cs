@@ -1,6 +1,5 @@
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.threed;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.print.print;
 using System;

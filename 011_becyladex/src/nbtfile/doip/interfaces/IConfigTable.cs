@@ -1,7 +1,5 @@
-using be.cyladex.nbtbase.csv.interfaces;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.userdefinition;
 
 namespace be.cyladex.nbtfile.doip.interfaces
 {

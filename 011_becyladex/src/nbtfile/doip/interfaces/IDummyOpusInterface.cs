@@ -1,5 +1,4 @@
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.dali;
 
 namespace be.cyladex.nbtfile.doip.interfaces
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.runner.doip.enums;
 using be.cyladex.irtable.irtable;
 using be.cyladex.nbtfile.doip;
 

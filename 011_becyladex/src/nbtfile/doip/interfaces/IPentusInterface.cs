@@ -1,8 +1,6 @@
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.runner.doip.enums;
-using be.cyladex.voicetable.voicetable;
 
 namespace be.cyladex.nbtfile.doip.interfaces
 {

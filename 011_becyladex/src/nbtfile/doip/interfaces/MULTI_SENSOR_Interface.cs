@@ -2,7 +2,6 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.doip.sensors;
 using be.cyladex.nbtfile.interfaces;
 
 using System.Resources;

@@ -5,7 +5,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.Attributes;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.sensors;
 using be.cyladex.nbtfile.doip.buttons;
 using System.Resources;
 using be.cyladex.nbtbase.doip.interfaces;

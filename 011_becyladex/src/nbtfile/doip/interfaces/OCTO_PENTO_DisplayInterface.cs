@@ -3,9 +3,7 @@ using System.Drawing;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.functions;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.doip.fncsets.input;
 using be.cyladex.print.print;
 
 namespace be.cyladex.nbtfile.doip.interfaces

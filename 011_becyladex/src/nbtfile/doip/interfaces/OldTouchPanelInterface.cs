@@ -1,9 +1,7 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.functions;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.doip.fncsets.input;
 using be.cyladex.print.print;
 using System;
 using System.Drawing;

@@ -648,6 +648,17 @@ namespace be.cyladex.nbtfile.doip.interfaces
             return i;
         }
 
+        /// <summary>
+        /// Writes the "I" line the reader turns back into this interface: kind, name, bus address,
+        /// relay, dimmer and motor starts, five -1 fields that only input interfaces fill, then the
+        /// fan, RGB and tunable-white starts and the dimmer count.
+        /// </summary>
+        public override void WriteToNbt(NbtStreamWriter stwr, DoipTable table)
+        {
+            stwr.WriteData("I", GetKind(), Name, BusAddress.CentralUnit, BusAddress.Autobus, BusAddress.AutobusAddress,
+                           RelStart, DimStart, MotStart, -1, -1, -1, -1, -1, FanStart, RgbStart, TcStart, DimCount);
+        }
+
         public override object Clone()
         {
             // The constructor builds fresh default devices. The loops below overwrite them with

@@ -2,14 +2,11 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.doip.interfaces;
 using be.cyladex.nbtfile.doip.buttons;
-using be.cyladex.nbtfile.doip.sensors;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtfile.sequences;
 using be.cyladex.guitable.guitable;
 using System;
 using System.Drawing;
 using System.Resources;
-using be.cyladex.nbtbase.guitable;
 
 namespace be.cyladex.nbtfile.doip.interfaces {
     public class ProsoftInterface : InputInterface, IConfigTable<DoipGuiTable>, IDummyOpusInterface<DoipGuiTable> {

@@ -28,5 +28,8 @@ namespace be.cyladex.dalitable.prototcol.Discoverer.Usb
                                                        int dwCreationDisposition,
                                                        int dwFlagsAndAttributes,
                                                        int hTemplateFile);
+
+        [DllImport("hid.dll", SetLastError = true)]
+        internal static extern bool HidD_FlushQueue(SafeFileHandle hidDeviceObject);
     }
 }

@@ -7,8 +7,6 @@ using Google.Protobuf;
 using RabbitMQ.Client;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
-using AudioSourcesCollection = be.cyladex.g3.proto.collections.AudioSourcesCollection;
-using AudioZonesCollection = be.cyladex.g3.proto.collections.AudioZonesCollection;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {
@@ -424,9 +422,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         }
 
         /// <summary>
-        /// When no type is passed, the cycle type defaults to Partial.
+        /// When no type is passed, the cycle type is left Undefined.
         /// </summary>
-        public Task CycleAudioAsync(DeviceAddress audioZoneAddress, CycleDirection direction, CycleAudioPresetRequest.Types.Type type = CycleAudioPresetRequest.Types.Type.Partial)
+        public Task CycleAudioAsync(DeviceAddress audioZoneAddress, CycleDirection direction, CycleAudioPresetRequest.Types.Type type = CycleAudioPresetRequest.Types.Type.Undefined)
         {
        
 
@@ -443,7 +441,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             var request = new CycleAudioPresetRequest
             {
                 DeviceAddress = audioZoneAddress,
-                Direction =  direction == CycleDirection.Ascending ? CycleAudioPresetRequest.Types.Direction.Forward : CycleAudioPresetRequest.Types.Direction.Backward,
+                Direction =  direction == CycleDirection.Next ? CycleAudioPresetRequest.Types.Direction.Next : CycleAudioPresetRequest.Types.Direction.Previous,
                 CycleType = type
             };
             return SendMessageAsync(request, "AudioService", "CycleAudioAsync",

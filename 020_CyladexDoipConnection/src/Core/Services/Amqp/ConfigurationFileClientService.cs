@@ -13,6 +13,7 @@ using Google.Protobuf;
 using Cyladex.Doip.Connection.Core.Extensions;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Extensions;
+using FileInfo = Cyladex.Doip.Connection.Core.Interfaces.FileInfo;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {

@@ -12,6 +12,7 @@ using Google.Protobuf.WellKnownTypes;
 using System.Reactive.Disposables;
 using System.Linq;
 using be.cyladex.g3.proto.endpoints;
+using IConnection = Cyladex.Doip.Connection.Core.Interfaces.IConnection;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {

@@ -41,7 +41,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// <param name="level">The new level.</param>
         /// <param name="fade">The fade speed.</param>
         /// <returns></returns>
-        public Task SetLevelAsync(DeviceAddress dimmerAddress, int level, FadeSpeed fade = FadeSpeed.Instant)
+        public Task SetLevelAsync(DeviceAddress dimmerAddress, int level, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (dimmerAddress == null)
                 throw new ArgumentNullException(nameof(dimmerAddress));
@@ -75,7 +75,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// <param name="dimmerAddress">The dimmer address.</param>
         /// <param name="fade">The fade speed.</param>
         /// <returns></returns>
-        public Task OffAsync(DeviceAddress dimmerAddress, FadeSpeed fade = FadeSpeed.Delayed)
+        public Task OffAsync(DeviceAddress dimmerAddress, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (dimmerAddress == null)
                 throw new ArgumentNullException(nameof(dimmerAddress));
@@ -99,7 +99,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// <param name="onMode"></param>
         /// <param name="fade">The fade speed.</param>
         /// <returns></returns>
-        public Task OnAsync(DeviceAddress dimmerAddress, DimOnRequest.Types.OnMode onMode = DimOnRequest.Types.OnMode.DimLast, FadeSpeed fade = FadeSpeed.Delayed)
+        public Task OnAsync(DeviceAddress dimmerAddress, DimOnRequest.Types.OnMode onMode = DimOnRequest.Types.OnMode.DimLast, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (dimmerAddress == null)
                 throw new ArgumentNullException(nameof(dimmerAddress));
@@ -124,7 +124,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// <param name="fade">The fade speed.</param>
         /// <param name="onMode"></param>
         /// <returns></returns>
-        public Task ToggleAsync(DeviceAddress dimmerAddress, DimToggleRequest.Types.OnMode onMode = DimToggleRequest.Types.OnMode.DimLast, FadeSpeed fade = FadeSpeed.Delayed)
+        public Task ToggleAsync(DeviceAddress dimmerAddress, DimToggleRequest.Types.OnMode onMode = DimToggleRequest.Types.OnMode.DimLast, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (dimmerAddress == null)
                 throw new ArgumentNullException(nameof(dimmerAddress));

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Google.Protobuf;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
-using Cyladex.Doip.Connection.Core.Streams;
 using static be.cyladex.g3.proto.endpoints.DimOnRequest.Types;
 using static be.cyladex.g3.proto.endpoints.DimToggleRequest.Types;
 using static be.cyladex.g3.proto.endpoints.SirenRequest.Types;

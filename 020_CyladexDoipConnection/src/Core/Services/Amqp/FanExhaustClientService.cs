@@ -41,7 +41,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     if (fanExhaustAddress is null) throw new ArgumentNullException(nameof(fanExhaustAddress));
                     // A wrong type fails here, synchronously, so nothing is put on the queue for a
                     // mismatched device.
-                    if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
+                    if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
                     // The service and method names are sent via nameof, so renaming
                     // FanExhaustService or this method changes what is sent.
                     return SendMessageAsync(fanExhaustAddress, nameof(FanExhaustService), nameof(OnAsync), address: fanExhaustAddress);
@@ -50,14 +50,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task OffAsync(DeviceAddress fanExhaustAddress)
                 {
                     if (fanExhaustAddress is null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-                    if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
+                    if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
                     return SendMessageAsync(fanExhaustAddress, nameof(FanExhaustService), nameof(OffAsync), address: fanExhaustAddress);
                 }
 
                 public Task ToggleAsync(DeviceAddress fanExhaustAddress)
                 {
                     if (fanExhaustAddress is null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-                    if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
+                    if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
                     return SendMessageAsync(fanExhaustAddress, nameof(FanExhaustService), nameof(ToggleAsync), address: fanExhaustAddress);
                 }
 
@@ -68,7 +68,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task PowerOffAsync(DeviceAddress fanExhaustAddress)
                 {
                     if (fanExhaustAddress is null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-                    if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
+                    if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, "Invalid device component type. Type needs to be " + ComponentType.FanExhaust.ToString());
                     return SendMessageAsync(fanExhaustAddress, nameof(FanExhaustService), nameof(PowerOffAsync), address: fanExhaustAddress);
                 }
         }

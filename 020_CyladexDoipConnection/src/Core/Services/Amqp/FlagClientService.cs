@@ -34,7 +34,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     if (flagAddress is null) throw new ArgumentNullException(nameof(flagAddress));
                     // The type check throws before any send, so callers get
                     // InvalidDeviceAddressException and not a remote failure.
-                    if (flagAddress.ComponentType != ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
+                    if (flagAddress.ComponentType != (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
                     // nameof(FlagService) ties the target service name to that type's identifier.
                     return SendMessageAsync(flagAddress, nameof(FlagService), nameof(OnAsync), address: flagAddress);
                 }
@@ -42,7 +42,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task OffAsync(DeviceAddress flagAddress)
                 {
                     if (flagAddress is null) throw new ArgumentNullException(nameof(flagAddress));
-                    if (flagAddress.ComponentType != ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
+                    if (flagAddress.ComponentType != (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
                     return SendMessageAsync(flagAddress, nameof(FlagService), nameof(OffAsync), address: flagAddress);
                 }
 
@@ -53,7 +53,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task ToggleAsync(DeviceAddress flagAddress)
                 {
                     if (flagAddress is null) throw new ArgumentNullException(nameof(flagAddress));
-                    if (flagAddress.ComponentType != ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
+                    if (flagAddress.ComponentType != (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag.ToString());
                     return SendMessageAsync(flagAddress, nameof(FlagService), nameof(ToggleAsync), address: flagAddress);
                 }
         }

@@ -32,7 +32,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task OnAsync(DeviceAddress generalMoodAddress)
                 {
                     if (generalMoodAddress is null) throw new ArgumentNullException(nameof(generalMoodAddress));
-                    if (generalMoodAddress.ComponentType != ComponentType.GeneralMood) throw new InvalidDeviceAddressException(generalMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.GeneralMood.ToString());
+                    if (generalMoodAddress.ComponentType != (int)ComponentType.GeneralMood) throw new InvalidDeviceAddressException(generalMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.GeneralMood.ToString());
                     // The address is the whole payload, because OnAsync carries no other
                     // parameters.
                     return SendMessageAsync(generalMoodAddress, nameof(GeneralMoodService), nameof(OnAsync), address: generalMoodAddress);

@@ -34,7 +34,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     if (messageAddress is null) throw new ArgumentNullException(nameof(messageAddress));
                     // The check throws synchronously before SendMessageAsync, so no request goes
                     // out for a wrong type.
-                    if (messageAddress.ComponentType != ComponentType.Message) throw new InvalidDeviceAddressException(messageAddress, "Invalid device component type. Type needs to be " + ComponentType.Message.ToString());
+                    if (messageAddress.ComponentType != (int)ComponentType.Message) throw new InvalidDeviceAddressException(messageAddress, "Invalid device component type. Type needs to be " + ComponentType.Message.ToString());
                     return SendMessageAsync(messageAddress, nameof(MessageService), nameof(ShowMessageAsync), address: messageAddress);
                 }
         }

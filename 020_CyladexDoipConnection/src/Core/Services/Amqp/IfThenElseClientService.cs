@@ -35,14 +35,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     if (ifThenElseAddress is null) throw new ArgumentNullException(nameof(ifThenElseAddress));
                     // The null check must stay first, because this line reads ComponentType from
                     // the address.
-                    if (ifThenElseAddress.ComponentType != ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
+                    if (ifThenElseAddress.ComponentType != (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
                     return SendMessageAsync(ifThenElseAddress, nameof(IfThenElseService), nameof(OnAsync), address: ifThenElseAddress);
                 }
 
                 public Task OffAsync(DeviceAddress ifThenElseAddress)
                 {
                     if (ifThenElseAddress is null) throw new ArgumentNullException(nameof(ifThenElseAddress));
-                    if (ifThenElseAddress.ComponentType != ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
+                    if (ifThenElseAddress.ComponentType != (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
                     return SendMessageAsync(ifThenElseAddress, nameof(IfThenElseService), nameof(OffAsync), address: ifThenElseAddress);
                 }
 
@@ -53,7 +53,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task ToggleAsync(DeviceAddress ifThenElseAddress)
                 {
                     if (ifThenElseAddress is null) throw new ArgumentNullException(nameof(ifThenElseAddress));
-                    if (ifThenElseAddress.ComponentType != ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
+                    if (ifThenElseAddress.ComponentType != (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse.ToString());
                     return SendMessageAsync(ifThenElseAddress, nameof(IfThenElseService), nameof(ToggleAsync), address: ifThenElseAddress);
                 }
         }

@@ -31,21 +31,21 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task OnAsync(DeviceAddress localMoodAddress)
                 {
                     if (localMoodAddress is null) throw new ArgumentNullException(nameof(localMoodAddress));
-                    if (localMoodAddress.ComponentType != ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
+                    if (localMoodAddress.ComponentType != (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
                     return SendMessageAsync(localMoodAddress, nameof(LocalMoodService), nameof(OnAsync), address: localMoodAddress);
                 }
 
                 public Task OffAsync(DeviceAddress localMoodAddress)
                 {
                     if (localMoodAddress is null) throw new ArgumentNullException(nameof(localMoodAddress));
-                    if (localMoodAddress.ComponentType != ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
+                    if (localMoodAddress.ComponentType != (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
                     return SendMessageAsync(localMoodAddress, nameof(LocalMoodService), nameof(OffAsync), address: localMoodAddress);
                 }
 
                 public Task ToggleAsync(DeviceAddress localMoodAddress)
                 {
                     if (localMoodAddress is null) throw new ArgumentNullException(nameof(localMoodAddress));
-                    if (localMoodAddress.ComponentType != ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
+                    if (localMoodAddress.ComponentType != (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
                     return SendMessageAsync(localMoodAddress, nameof(LocalMoodService), nameof(ToggleAsync), address: localMoodAddress);
                 }
 
@@ -56,16 +56,16 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task StepAsync(DeviceAddress localMoodAddress, StepDirection direction, byte stepSize)
                 {
                     if (localMoodAddress is null) throw new ArgumentNullException(nameof(localMoodAddress));
-                    if (localMoodAddress.ComponentType != ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
-                    // Both fade speeds are fixed to Infinity; callers cannot choose a fade for a
+                    if (localMoodAddress.ComponentType != (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood.ToString());
+                    // Both fade speeds are fixed to Fade1; callers cannot choose a fade for a
                     // step.
                     var message = new StepRequest
                     {
                             Address = localMoodAddress,
                             Direction = direction,
                             IncrementValue = stepSize,
-                            FadeInSpeed = FadeSpeed.Infinity,
-                            FadeOutSpeed = FadeSpeed.Infinity
+                            FadeInSpeed = FadeSpeed.Fade1,
+                            FadeOutSpeed = FadeSpeed.Fade1
                     };
 
                     // A StepRequest body is sent instead of the bare address, because direction

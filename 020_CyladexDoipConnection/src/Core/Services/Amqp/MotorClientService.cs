@@ -33,7 +33,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
                         // Both Motor and MotorGroup pass; any other type throws before sending.
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         if (position < 0 && position > 100) throw new ArgumentOutOfRangeException("Motor position can only be between 0% and 100%");
 
                         var request = new GoToRequest
@@ -51,7 +51,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task GoToAsync(DeviceAddress motorAddress, MotorDirection direction)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
 
                         var request = new GoToRequest
                         {
@@ -68,7 +68,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task ToggleAsync(DeviceAddress motorAddress, ToggleRequest.Types.ToggleBehaviour behaviour)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         var request = new ToggleRequest
                         {
                                 Address = motorAddress,
@@ -83,7 +83,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task StopAsync(DeviceAddress motorAddress)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         return SendMessageAsync(motorAddress, nameof(MotorService), nameof(StopAsync), address: motorAddress);
                 }
 
@@ -93,7 +93,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task SetAutoFunctionAsync(DeviceAddress motorAddress, bool enable)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         var message = new SetAutoFunctionRequest
                         {
                                 Address = motorAddress,
@@ -109,7 +109,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task ToggleAutoFunctionAsync(DeviceAddress motorAddress)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         return SendMessageAsync(motorAddress, nameof(MotorService), nameof(ToggleAutoFunctionAsync), address: motorAddress);
                 }
 
@@ -119,7 +119,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 public Task CalibrateAsync(DeviceAddress motorAddress)
                 {
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
-                        if (motorAddress.ComponentType != ComponentType.Motor && motorAddress.ComponentType != ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
+                        if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
                         return SendMessageAsync(motorAddress, nameof(MotorService), nameof(CalibrateAsync), address: motorAddress);
                 }
         }

@@ -70,11 +70,11 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (presetControlAddress == null) throw new ArgumentNullException(nameof(presetControlAddress));
             // Manual is the mode a device enters when its target is changed by hand, so it cannot
             // be chosen directly.
-            if (presetMode == PresetMode.PresetMan)
-                throw new InvalidPresetModeException(PresetMode.PresetMan,
+            if (presetMode == PresetMode.Manual)
+                throw new InvalidPresetModeException(PresetMode.Manual,
                     $"Cannot change the preset mode to manual. Preset reserved when manually changing the target");
-            if (presetMode == PresetMode.PresetEco)
-                throw new InvalidPresetModeException(PresetMode.PresetEco,
+            if (presetMode == PresetMode.Eco)
+                throw new InvalidPresetModeException(PresetMode.Eco,
                     $"Cannot change the preset mode to eco. Unsupported preset");
             // The mode checks run before the address type check, so a bad mode is reported even
             // when the address is also wrong.
@@ -94,11 +94,11 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         public Task SetPresetValueAsync(DeviceAddress deviceAddress, PresetMode presetMode, float value)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (presetMode == PresetMode.PresetMan)
-                throw new InvalidPresetModeException(PresetMode.PresetMan,
+            if (presetMode == PresetMode.Manual)
+                throw new InvalidPresetModeException(PresetMode.Manual,
                     $"Cannot change the preset mode to manual. Preset reserved when manually changing the target");
-            if (presetMode == PresetMode.PresetEco)
-                throw new InvalidPresetModeException(PresetMode.PresetEco,
+            if (presetMode == PresetMode.Eco)
+                throw new InvalidPresetModeException(PresetMode.Eco,
                     $"Cannot change the preset mode to eco. Unsupported preset");
             if (deviceAddress.ComponentType != (int)ComponentType.SenorControl)
                 throw new InvalidDeviceAddressException(deviceAddress,

@@ -4,7 +4,6 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     using global::RabbitMQ.Client;
     using Cyladex.Doip.Connection.Core.Exceptions;
     using Cyladex.Doip.Connection.Core.Interfaces;
-    using Cyladex.Doip.Connection.Core.RabbitMq;
     using System;
     using System.Threading;
     using System.Threading.Tasks;
@@ -20,10 +19,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         }
 
         /// <summary>
-        /// The default fade here is FadeSpeed.Default, while on, off and toggle default to
-        /// FadeSpeed.Slow.
+        /// The default fade here is FadeSpeed.Fade1, while on, off and toggle default to
+        /// FadeSpeed.Fade4.
         /// </summary>
-        public Task GoToLevelAsync(DeviceAddress rgbAddress, int brightness, FadeSpeed fade = FadeSpeed.Default)
+        public Task GoToLevelAsync(DeviceAddress rgbAddress, int brightness, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (rgbAddress is null)
             {
@@ -55,7 +54,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             return this.SendMessageAsync(request, "RgbService", nameof(this.GoToLevelAsync), rgbAddress);
         }
 
-        public Task OffAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow)
+        public Task OffAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (rgbAddress is null)
             {
@@ -76,7 +75,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             return this.SendMessageAsync(request, "RgbService", nameof(this.OffAsync), rgbAddress);
         }
 
-        public Task OnAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow)
+        public Task OnAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (rgbAddress is null)
             {
@@ -97,7 +96,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             return this.SendMessageAsync(request, "RgbService", nameof(this.OnAsync), rgbAddress);
         }
 
-        public Task ToggleAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow)
+        public Task ToggleAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4)
         {
             if (rgbAddress is null)
             {

@@ -4,7 +4,6 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     using global::RabbitMQ.Client;
     using Cyladex.Doip.Connection.Core.Exceptions;
     using Cyladex.Doip.Connection.Core.Interfaces;
-    using Cyladex.Doip.Connection.Core.RabbitMq;
     using System;
     using System.Threading;
     using System.Threading.Tasks;

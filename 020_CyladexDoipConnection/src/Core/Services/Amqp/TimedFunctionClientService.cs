@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Services.Amqp;
-using Cyladex.Doip.Connection.Core.Utils;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {
@@ -38,7 +37,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // Only TimedFunction addresses are accepted. Any other component type fails here, so
             // nothing is published for it.
-            if (timedFunctionAddress.ComponentType != ComponentType.TimedFunction)
+            if (timedFunctionAddress.ComponentType != (int)ComponentType.TimedFunction)
                 throw new InvalidDeviceAddressException(timedFunctionAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedFunction.ToString()}");
 
             // The service and method names are taken with nameof, so renaming TimedFunctionService
@@ -51,7 +50,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (timedFunctionAddress is null)
                 throw new ArgumentNullException(nameof(timedFunctionAddress));
 
-            if (timedFunctionAddress.ComponentType != ComponentType.TimedFunction)
+            if (timedFunctionAddress.ComponentType != (int)ComponentType.TimedFunction)
                 throw new InvalidDeviceAddressException(timedFunctionAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedFunction.ToString()}");
 
             // This carries the same payload as OnAsync. Only the method name tells the receiver
@@ -64,7 +63,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (timedFunctionAddress is null)
                 throw new ArgumentNullException(nameof(timedFunctionAddress));
 
-            if (timedFunctionAddress.ComponentType != ComponentType.TimedFunction)
+            if (timedFunctionAddress.ComponentType != (int)ComponentType.TimedFunction)
                 throw new InvalidDeviceAddressException(timedFunctionAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedFunction.ToString()}");
 
             // This also carries the same payload as OnAsync. Only the method name marks it as a

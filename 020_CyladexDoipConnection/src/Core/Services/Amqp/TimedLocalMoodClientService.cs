@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Services.Amqp;
-using Cyladex.Doip.Connection.Core.Utils;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {
@@ -38,7 +37,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // TimedLocalMood is the only accepted component type. Timed function addresses are
             // rejected here even though the commands are named the same.
-            if (timedLocalMoodAddress.ComponentType != ComponentType.TimedLocalMood)
+            if (timedLocalMoodAddress.ComponentType != (int)ComponentType.TimedLocalMood)
                 throw new InvalidDeviceAddressException(timedLocalMoodAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedLocalMood.ToString()}");
 
             // The payload is the bare address. Because nameof is used, the method name sent over
@@ -51,7 +50,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (timedLocalMoodAddress is null)
                 throw new ArgumentNullException(nameof(timedLocalMoodAddress));
 
-            if (timedLocalMoodAddress.ComponentType != ComponentType.TimedLocalMood)
+            if (timedLocalMoodAddress.ComponentType != (int)ComponentType.TimedLocalMood)
                 throw new InvalidDeviceAddressException(timedLocalMoodAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedLocalMood.ToString()}");
 
             // This carries the same payload as OnAsync. The receiver can tell on, off and toggle
@@ -64,7 +63,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (timedLocalMoodAddress is null)
                 throw new ArgumentNullException(nameof(timedLocalMoodAddress));
 
-            if (timedLocalMoodAddress.ComponentType != ComponentType.TimedLocalMood)
+            if (timedLocalMoodAddress.ComponentType != (int)ComponentType.TimedLocalMood)
                 throw new InvalidDeviceAddressException(timedLocalMoodAddress, $"Invalid device component type. Type needs to be {ComponentType.TimedLocalMood.ToString()}");
 
             // Only the method name separates this toggle from OnAsync and OffAsync.

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Services.Amqp;
-using Cyladex.Doip.Connection.Core.Utils;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {
@@ -31,14 +30,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// The default fade is Medium for off, on and toggle. The Set and TuneWhite commands
         /// default to Instant.
         /// </summary>
-        public Task OffAsync(DeviceAddress tunableWhiteAddress, FadeSpeed fade = FadeSpeed.Medium)
+        public Task OffAsync(DeviceAddress tunableWhiteAddress, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
             // Both a single light and a group pass this check. Any other component type throws
             // before a message is built.
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteOffRequest whiteBroadcastOffRequest = new TunableWhiteOffRequest()
@@ -56,12 +55,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// </summary>
         public Task OnAsync(DeviceAddress tunableWhiteAddress,
                             TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Normal,
-                            FadeSpeed fade = FadeSpeed.Medium)
+                            FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteOnRequest whiteBroadcastOffRequest = new TunableWhiteOnRequest()
@@ -80,12 +79,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// The colour is passed through as ColorInKelvin without any range check. For example, 2700
         /// is sent as 2700.
         /// </summary>
-        public Task OnAsync(DeviceAddress tunableWhiteAddress, int color, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Medium)
+        public Task OnAsync(DeviceAddress tunableWhiteAddress, int color, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteOnRequest whiteBroadcastOffRequest = new TunableWhiteOnRequest()
@@ -103,17 +102,17 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// Sets HumanCentricLight instead of ColorInKelvin. The second address must be of component
         /// type HumanCentricLight.
         /// </summary>
-        public Task OnAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Medium)
+        public Task OnAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             // A component type mismatch on the second address is reported against
             // tunableWhiteAddress, so the exception carries the first address.
-            if (humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
+            if (humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight.ToString()}");
 
             TunableWhiteOnRequest whiteBroadcastOffRequest = new TunableWhiteOnRequest()
@@ -131,12 +130,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// Unlike OnAsync, the default fade here is Instant. Callers who omit it get an immediate
         /// colour change.
         /// </summary>
-        public Task SetColorAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, FadeSpeed fade = FadeSpeed.Instant)
+        public Task SetColorAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteSetColorRequest whiteBroadcastSetColorRequest = new TunableWhiteSetColorRequest()
@@ -158,10 +157,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
-            if (humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
+            if (humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight.ToString()}");
 
             // Only HumanCentricLight is set, so ColorInKelvin keeps its protobuf default of zero.
@@ -183,7 +182,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteContinuesDimmingRequest continuesDimmingRequest = new TunableWhiteContinuesDimmingRequest()
@@ -206,7 +205,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             return SendMessageAsync(tunableWhiteAddress, nameof(TunableWhiteService), nameof(StopContinuousBrightnessAsync), tunableWhiteAddress);
@@ -216,12 +215,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// This toggle uses TunableWhiteToggleRequest.Types.OnMode, which is a different enum type
         /// from TunableWhiteOnRequest.Types.OnMode. The two cannot be passed interchangeably.
         /// </summary>
-        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Medium)
+        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteToggleRequest toogleWhiteRequest = new TunableWhiteToggleRequest()
@@ -239,12 +238,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// <summary>
         /// Sets ColorInKelvin and leaves HumanCentricLight unset. The colour is not range-checked.
         /// </summary>
-        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Medium)
+        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteToggleRequest toggleRequest = new TunableWhiteToggleRequest()
@@ -262,15 +261,15 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// Sets HumanCentricLight and leaves ColorInKelvin unset. The second address must be of
         /// type HumanCentricLight.
         /// </summary>
-        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Medium)
+        public Task ToggleAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Normal, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
-            if (humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
+            if (humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight.ToString()}");
 
             TunableWhiteToggleRequest toggleRequest = new TunableWhiteToggleRequest()
@@ -288,12 +287,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// Level and colour are sent together in a single TunableWhiteSetRequest, with no range
         /// checks on either. For example, level 50 and colour 3000 are sent as given.
         /// </summary>
-        public Task TuneWhiteAsync(DeviceAddress tunableWhiteAddress, int level, int color, FadeSpeed fade = FadeSpeed.Instant)
+        public Task TuneWhiteAsync(DeviceAddress tunableWhiteAddress, int level, int color, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteSetRequest tunableWhiteSetRequest = new TunableWhiteSetRequest()
@@ -311,17 +310,17 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// This uses the same request type as the colour overload but sets HumanCentricLight
         /// instead of ColorInKelvin.
         /// </summary>
-        public Task TuneWhiteAsync(DeviceAddress tunableWhiteAddress, int level, DeviceAddress humancentricLightAddress, FadeSpeed fade = FadeSpeed.Instant)
+        public Task TuneWhiteAsync(DeviceAddress tunableWhiteAddress, int level, DeviceAddress humancentricLightAddress, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             // As in the other human-centric overloads, a mismatch here is reported against
             // tunableWhiteAddress.
-            if (humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
+            if (humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight.ToString()}");
 
             TunableWhiteSetRequest tunableWhiteSetRequest = new TunableWhiteSetRequest()
@@ -339,12 +338,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         /// Changes the level only. The level is passed through unchecked, and no colour field is
         /// set.
         /// </summary>
-        public Task SetBrightnessAsync(DeviceAddress tunableWhiteAddress, int level, FadeSpeed fade = FadeSpeed.Instant)
+        public Task SetBrightnessAsync(DeviceAddress tunableWhiteAddress, int level, FadeSpeed fade = FadeSpeed.Fade1)
         {
             if (tunableWhiteAddress is null)
                 throw new ArgumentNullException(nameof(tunableWhiteAddress));
 
-            if (tunableWhiteAddress.ComponentType != ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != ComponentType.TunableWhiteGroup)
+            if (tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhite && tunableWhiteAddress.ComponentType != (int)ComponentType.TunableWhiteGroup)
                 throw new InvalidDeviceAddressException(tunableWhiteAddress, $"Invalid device component type. Type needs to be {ComponentType.TunableWhite.ToString()} or {ComponentType.TunableWhiteGroup.ToString()}");
 
             TunableWhiteSetBrightnessRequest setBrightnessRequest = new TunableWhiteSetBrightnessRequest()

@@ -28,12 +28,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// Level is a percentage. Both 0 and 100 are accepted, and anything outside that range is
 		/// rejected before any network traffic.
 		/// </summary>
-		public async Task SetLevelAsync (DeviceAddress dimmerAddress, int level, FadeSpeed fade = FadeSpeed.Immediate) {
+		public async Task SetLevelAsync (DeviceAddress dimmerAddress, int level, FadeSpeed fade = FadeSpeed.Fade1) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
 			// Both single dimmers and dimmer groups are accepted. Any other component type fails
 			// here without contacting the server.
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 			if (level < 0 || level > 100)
 				throw new ArgumentOutOfRangeException ("Dimmer level can only be between 0% and 100%");
@@ -65,10 +65,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// Turning off fades slowly by default, whereas SetLevelAsync defaults to an immediate
 		/// change.
 		/// </summary>
-		public async Task OffAsync (DeviceAddress dimmerAddress, FadeSpeed fade = FadeSpeed.Slow) {
+		public async Task OffAsync (DeviceAddress dimmerAddress, FadeSpeed fade = FadeSpeed.Fade4) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -89,10 +89,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// <summary>
 		/// The on mode defaults to fading back to the last brightness rather than to a fixed level.
 		/// </summary>
-		public async Task OnAsync (DeviceAddress dimmerAddress, DimOnRequest.Types.OnMode onMode = DimOnRequest.Types.OnMode.FadeToLastBrightness, FadeSpeed fade = FadeSpeed.Slow) {
+		public async Task OnAsync (DeviceAddress dimmerAddress, DimOnRequest.Types.OnMode onMode = DimOnRequest.Types.OnMode.FadeToLastBrightness, FadeSpeed fade = FadeSpeed.Fade4) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -111,10 +111,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 			}
 		}
 
-		public async Task ToggleAsync (DeviceAddress dimmerAddress, DimToggleRequest.Types.OnMode onMode = DimToggleRequest.Types.OnMode.FadeToLastBrightness, FadeSpeed fade = FadeSpeed.Slow) {
+		public async Task ToggleAsync (DeviceAddress dimmerAddress, DimToggleRequest.Types.OnMode onMode = DimToggleRequest.Types.OnMode.FadeToLastBrightness, FadeSpeed fade = FadeSpeed.Fade4) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -139,8 +139,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task StartContinuousBrightnessAsync (DeviceAddress dimmerAddress, LevelDirection direction) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -160,8 +160,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 
 		public async Task StopContinuousBrightnessAsync (DeviceAddress dimmerAddress) {
 			if (dimmerAddress == null) throw new ArgumentNullException (nameof (dimmerAddress));
-			if (dimmerAddress.ComponentType != ComponentType.Dimmer &&
-				dimmerAddress.ComponentType != ComponentType.DimmerGroup)
+			if (dimmerAddress.ComponentType != (int)ComponentType.Dimmer &&
+				dimmerAddress.ComponentType != (int)ComponentType.DimmerGroup)
 				throw new InvalidDeviceAddressException (dimmerAddress, "Invalid device component type. Type needs to be " + ComponentType.Dimmer.ToString () + " or " + ComponentType.DimmerGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);

@@ -12,7 +12,6 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
     using System.Runtime.CompilerServices;
     using System.Threading;
     using Core;
-    using be.cyladex.beteleserver.proto;
 
     /// <summary>
     /// Client class with convenience methods to interact with the email service api of the G3. Also deals

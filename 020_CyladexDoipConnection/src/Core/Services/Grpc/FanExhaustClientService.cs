@@ -2,8 +2,7 @@ using be.cyladex.g3.proto.endpoints;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using be.welribex.toolkit.connection.core.Services;
-using be.cyladex.g3.proto.endpoints.FanExhaustService;
+using static be.cyladex.g3.proto.endpoints.FanExhaustService;
 using Grpc.Core;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Exceptions;
@@ -29,7 +28,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task OnAsync(DeviceAddress fanExhaustAddress)
         {
             if (fanExhaustAddress == null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-            if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
+            if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
 
             // The token is fetched per call, so a refreshed token is picked up on the next command
             // without rebuilding the client.
@@ -57,7 +56,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task OffAsync(DeviceAddress fanExhaustAddress)
         {
             if (fanExhaustAddress == null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-            if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
+            if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -78,7 +77,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task ToggleAsync(DeviceAddress fanExhaustAddress)
         {
             if (fanExhaustAddress == null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-            if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
+            if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -103,7 +102,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task PowerOffAsync(DeviceAddress fanExhaustAddress)
         {
             if (fanExhaustAddress == null) throw new ArgumentNullException(nameof(fanExhaustAddress));
-            if (fanExhaustAddress.ComponentType != ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
+            if (fanExhaustAddress.ComponentType != (int)ComponentType.FanExhaust) throw new InvalidDeviceAddressException(fanExhaustAddress, $"Invalid device component type. Type needs to be {ComponentType.FanExhaust.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 

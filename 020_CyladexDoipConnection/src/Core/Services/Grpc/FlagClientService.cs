@@ -52,7 +52,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (flagAddress == null) throw new ArgumentNullException(nameof(flagAddress));
             // Addresses that are not flags are rejected before any network call.
-            if (flagAddress.ComponentType !=  ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
+            if (flagAddress.ComponentType !=  (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
 
             // Token errors raised here are not wrapped.
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
@@ -86,7 +86,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (flagAddress == null) throw new ArgumentNullException(nameof(flagAddress));
             // The same flag-only check.
-            if (flagAddress.ComponentType !=  ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
+            if (flagAddress.ComponentType !=  (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -118,7 +118,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (flagAddress == null) throw new ArgumentNullException(nameof(flagAddress));
             // The same flag-only check for toggle.
-            if (flagAddress.ComponentType !=  ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
+            if (flagAddress.ComponentType !=  (int)ComponentType.Flag) throw new InvalidDeviceAddressException(flagAddress, "Invalid device component type. Type needs to be " + ComponentType.Flag);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 

@@ -1,9 +1,8 @@
 using be.cyladex.g3.proto.endpoints;
 using System;
-using be.cyladex.g3.proto.endpoints.GeneralMoodService;
+using static be.cyladex.g3.proto.endpoints.GeneralMoodService;
 using System.Threading;
 using System.Threading.Tasks;
-using be.welribex.toolkit.connection.core.Services;
 using Grpc.Core;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Exceptions;
@@ -27,7 +26,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task OnAsync(DeviceAddress generalMoodAddress)
         {
             if (generalMoodAddress == null) throw new ArgumentNullException(nameof(generalMoodAddress));
-            if (generalMoodAddress.ComponentType != ComponentType.GeneralMood) throw new InvalidDeviceAddressException(generalMoodAddress, $"Invalid device component type. Type needs to be {ComponentType.GeneralMood.ToString()}");
+            if (generalMoodAddress.ComponentType != (int)ComponentType.GeneralMood) throw new InvalidDeviceAddressException(generalMoodAddress, $"Invalid device component type. Type needs to be {ComponentType.GeneralMood.ToString()}");
 
             // Authorization metadata is built after validation, so an invalid address never
             // triggers a token request.

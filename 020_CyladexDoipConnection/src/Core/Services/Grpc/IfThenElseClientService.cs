@@ -53,7 +53,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (ifThenElseAddress == null) throw new ArgumentNullException(nameof(ifThenElseAddress));
             // Only IfThenElse addresses pass this check; a process or flag address throws before
             // anything is sent.
-            if (ifThenElseAddress.ComponentType !=  ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
+            if (ifThenElseAddress.ComponentType !=  (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
 
             // If fetching the token fails, that exception propagates unchanged because it happens
             // outside the try block.
@@ -90,7 +90,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (ifThenElseAddress == null) throw new ArgumentNullException(nameof(ifThenElseAddress));
             // The same type check as OnAsync.
-            if (ifThenElseAddress.ComponentType !=  ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
+            if (ifThenElseAddress.ComponentType !=  (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -122,7 +122,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (ifThenElseAddress == null) throw new ArgumentNullException(nameof(ifThenElseAddress));
             // The same type check applies to toggle.
-            if (ifThenElseAddress.ComponentType !=  ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
+            if (ifThenElseAddress.ComponentType !=  (int)ComponentType.IfThenElse) throw new InvalidDeviceAddressException(ifThenElseAddress, "Invalid device component type. Type needs to be " + ComponentType.IfThenElse);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 

@@ -52,7 +52,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (localMoodAddress == null) throw new ArgumentNullException(nameof(localMoodAddress));
             // Only LocalMood addresses are accepted; any other address type throws before sending.
-            if (localMoodAddress.ComponentType !=  ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
+            if (localMoodAddress.ComponentType !=  (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
 
             // The token is fetched outside the try block, so its failures are not translated.
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
@@ -86,7 +86,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (localMoodAddress == null) throw new ArgumentNullException(nameof(localMoodAddress));
             // The same LocalMood-only check.
-            if (localMoodAddress.ComponentType !=  ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
+            if (localMoodAddress.ComponentType !=  (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -118,7 +118,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (localMoodAddress == null) throw new ArgumentNullException(nameof(localMoodAddress));
             // The same check for toggle.
-            if (localMoodAddress.ComponentType !=  ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
+            if (localMoodAddress.ComponentType !=  (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -151,19 +151,19 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (localMoodAddress == null) throw new ArgumentNullException(nameof(localMoodAddress));
             // Step has the same type rule as the other commands. The direction and step size are
             // passed on without any range check.
-            if (localMoodAddress.ComponentType !=  ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
+            if (localMoodAddress.ComponentType !=  (int)ComponentType.LocalMood) throw new InvalidDeviceAddressException(localMoodAddress, "Invalid device component type. Type needs to be " + ComponentType.LocalMood);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
-            // The step size is sent as given; both fade speeds are set to NotDefined, so this
+            // The step size is sent as given; both fade speeds are set to Fade1, so this
             // client never chooses a fade.
             var request = new StepRequest
                 {
                     Address = localMoodAddress,
                     Direction = direction,
                     IncrementValue = stepSize,
-                    FadeInSpeed = FadeSpeed.NotDefined,
-                    FadeOutSpeed = FadeSpeed.NotDefined
+                    FadeInSpeed = FadeSpeed.Fade1,
+                    FadeOutSpeed = FadeSpeed.Fade1
                 }
             ;
             

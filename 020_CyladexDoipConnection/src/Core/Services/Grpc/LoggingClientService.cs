@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
-using be.welribex.toolkit.connection.core.Services;
 using be.cyladex.g3.proto.endpoints.logging;
 using Grpc.Core;
 using Cyladex.Doip.Connection.Core.Interfaces;

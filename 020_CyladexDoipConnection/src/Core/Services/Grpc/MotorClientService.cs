@@ -30,8 +30,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task GoToAsync (DeviceAddress motorAddress, int position) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 			// The range is checked only after the address, so a bad address takes precedence over
 			// a bad position.
@@ -62,8 +62,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task GoToAsync (DeviceAddress motorAddress, MotorDirection direction) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -86,8 +86,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task ToggleAsync (DeviceAddress motorAddress, ToggleRequest.Types.ToggleBehaviour behaviour) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -108,8 +108,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 
 		public async Task StopAsync (DeviceAddress motorAddress) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -127,8 +127,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task SetAutoFunctionAsync (DeviceAddress motorAddress, bool enable) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -151,8 +151,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task ToggleAutoFunctionAsync (DeviceAddress motorAddress) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -171,8 +171,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task CalibrateAsync (DeviceAddress motorAddress) {
 			if (motorAddress == null) throw new ArgumentNullException (nameof (motorAddress));
-			if (motorAddress.ComponentType != ComponentType.Motor &&
-				motorAddress.ComponentType != ComponentType.MotorGroup)
+			if (motorAddress.ComponentType != (int)ComponentType.Motor &&
+				motorAddress.ComponentType != (int)ComponentType.MotorGroup)
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);

@@ -2,8 +2,7 @@ using be.cyladex.g3.proto.endpoints;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using be.welribex.toolkit.connection.core.Services;
-using be.cyladex.g3.proto.endpoints.PresetControlService;
+using static be.cyladex.g3.proto.endpoints.PresetControlService;
 using Grpc.Core;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Core.Exceptions;
@@ -29,7 +28,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
             // The type check follows the null check, so a null address reports
             // ArgumentNullException, not InvalidDeviceAddressException.
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -55,7 +54,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task PowerOffAsync(DeviceAddress deviceAddress)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -76,7 +75,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task TogglePowerAsync(DeviceAddress deviceAddress)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -105,7 +104,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             // of the wrong type reports InvalidPresetModeException.
             if (presetMode == PresetMode.Manual) throw new InvalidPresetModeException(PresetMode.Manual, "Cannot change the preset mode to manual. Preset reserved when manually changing the target");
             if (presetMode == PresetMode.Eco) throw new InvalidPresetModeException(PresetMode.Eco, "Cannot change the preset mode to eco. Unsupported preset");
-            if (presetControlAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(presetControlAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (presetControlAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(presetControlAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -134,7 +133,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             // also refer to changing the mode.
             if (presetMode == PresetMode.Manual) throw new InvalidPresetModeException(PresetMode.Manual, "Cannot change the preset mode to manual. Preset reserved when manually changing the target");
             if (presetMode == PresetMode.Eco) throw new InvalidPresetModeException(PresetMode.Eco, "Cannot change the preset mode to eco. Unsupported preset");
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -155,7 +154,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task SetTargetValueAsync(DeviceAddress deviceAddress, float value)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -177,7 +176,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task CyclePresetModeAsync(DeviceAddress deviceAddress, CycleDirection cycleDirection)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -204,7 +203,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task StepTargetValueAsync(DeviceAddress deviceAddress, StepDirection direction, int stepSize = 1)
         {
             if (deviceAddress == null) throw new ArgumentNullException(nameof(deviceAddress));
-            if (deviceAddress.ComponentType != ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
+            if (deviceAddress.ComponentType != (int)ComponentType.SenorControl) throw new InvalidDeviceAddressException(deviceAddress, $"Invalid device component type. Type needs to be {ComponentType.SenorControl.ToString()}");
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 

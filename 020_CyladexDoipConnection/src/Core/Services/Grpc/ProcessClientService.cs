@@ -56,7 +56,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (processAddress == null) throw new ArgumentNullException(nameof(processAddress));
             // The component type is checked on the client, so an address of another kind throws
             // before any token is fetched or any message is sent.
-            if (processAddress.ComponentType !=  ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
+            if (processAddress.ComponentType !=  (int)ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
 
             // The token is fetched before the try block, so a failure inside the token supplier is
             // not turned into an AuthorizationException.
@@ -95,7 +95,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (processAddress == null) throw new ArgumentNullException(nameof(processAddress));
             // Like OnAsync, an address of the wrong type is rejected here, before any round trip
             // to the server.
-            if (processAddress.ComponentType !=  ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
+            if (processAddress.ComponentType !=  (int)ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 
@@ -130,7 +130,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             //Preconditions
             if (processAddress == null) throw new ArgumentNullException(nameof(processAddress));
             // Toggling is also limited to process addresses.
-            if (processAddress.ComponentType !=  ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
+            if (processAddress.ComponentType !=  (int)ComponentType.Process) throw new InvalidDeviceAddressException(processAddress, "Invalid device component type. Type needs to be " + ComponentType.Process);
 
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
 

@@ -28,7 +28,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task OnAsync (DeviceAddress relayAddress) {
 			if (relayAddress == null) throw new ArgumentNullException (nameof (relayAddress));
-			if (relayAddress.ComponentType != ComponentType.Relay)
+			if (relayAddress.ComponentType != (int)ComponentType.Relay)
 				throw new InvalidDeviceAddressException (relayAddress, "Invalid device component type. Type needs to be " + ComponentType.Relay.ToString ());
 
 			// The token is requested only after the address check passes, once per command.
@@ -49,7 +49,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 
 		public async Task OffAsync (DeviceAddress relayAddress) {
 			if (relayAddress == null) throw new ArgumentNullException (nameof (relayAddress));
-			if (relayAddress.ComponentType != ComponentType.Relay)
+			if (relayAddress.ComponentType != (int)ComponentType.Relay)
 				throw new InvalidDeviceAddressException (relayAddress, "Invalid device component type. Type needs to be " + ComponentType.Relay.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
@@ -67,7 +67,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 		/// </summary>
 		public async Task ToggleAsync (DeviceAddress relayAddress) {
 			if (relayAddress == null) throw new ArgumentNullException (nameof (relayAddress));
-			if (relayAddress.ComponentType != ComponentType.Relay)
+			if (relayAddress.ComponentType != (int)ComponentType.Relay)
 				throw new InvalidDeviceAddressException (relayAddress, "Invalid device component type. Type needs to be " + ComponentType.Relay.ToString ());
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);

@@ -32,7 +32,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
         /// Sends the level and the fade speed as given. Fade defaults to Off, so the level applies
         /// without a transition unless a speed is passed.
         /// </summary>
-        public async Task GoToLevelAsync(DeviceAddress rgbAddress, Int32 brightness, FadeSpeed fade = FadeSpeed.Off) {
+        public async Task GoToLevelAsync(DeviceAddress rgbAddress, Int32 brightness, FadeSpeed fade = FadeSpeed.Fade1) {
             if (rgbAddress == null) throw new ArgumentNullException(nameof(rgbAddress));
             // Both Rgb and RgbGroup are allowed. A group address targets every light in the group
             // with one call.
@@ -72,9 +72,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
         }
 
         /// <summary>
-        /// Turns the light off. Unlike GoToLevelAsync, the fade defaults to Slow.
+        /// Turns the light off. Unlike GoToLevelAsync, the fade defaults to Fade4.
         /// </summary>
-        public async Task OffAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow) {
+        public async Task OffAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4) {
             if (rgbAddress == null) throw new ArgumentNullException(nameof(rgbAddress));
             if (rgbAddress.ComponentType != (int)ComponentType.Rgb && rgbAddress.ComponentType != (int)ComponentType.RgbGroup) throw new InvalidDeviceAddressException(rgbAddress, $"Invalid device component type. Type needs to be {ComponentType.Rgb} or{ComponentType.RgbGroup}");
 
@@ -106,9 +106,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
         }
 
         /// <summary>
-        /// Turns the light on. The fade defaults to Slow, as in OffAsync.
+        /// Turns the light on. The fade defaults to Fade4, as in OffAsync.
         /// </summary>
-        public async Task OnAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow) {
+        public async Task OnAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4) {
             if (rgbAddress == null) throw new ArgumentNullException(nameof(rgbAddress));
             if (rgbAddress.ComponentType != (int)ComponentType.Rgb && rgbAddress.ComponentType != (int)ComponentType.RgbGroup) throw new InvalidDeviceAddressException(rgbAddress, $"Invalid device component type. Type needs to be {ComponentType.Rgb} or{ComponentType.RgbGroup}");
 
@@ -139,9 +139,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
         }
 
         /// <summary>
-        /// Flips the light between on and off. The fade defaults to Slow.
+        /// Flips the light between on and off. The fade defaults to Fade4.
         /// </summary>
-        public async Task ToggleAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Slow) {
+        public async Task ToggleAsync(DeviceAddress rgbAddress, FadeSpeed fade = FadeSpeed.Fade4) {
             if (rgbAddress == null) throw new ArgumentNullException(nameof(rgbAddress));
             if (rgbAddress.ComponentType != (int)ComponentType.Rgb && rgbAddress.ComponentType != (int)ComponentType.RgbGroup) throw new InvalidDeviceAddressException(rgbAddress, $"Invalid device component type. Type needs to be {ComponentType.Rgb} or{ComponentType.RgbGroup}");
 

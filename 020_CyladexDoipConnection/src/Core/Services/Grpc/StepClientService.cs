@@ -1,6 +1,5 @@
 namespace Cyladex.Doip.Connection.Core.Services.Grpc
 {
-    using be.cyladex.beteleserver.proto;
     using be.cyladex.g3.proto.endpoints;
     using Core;
     using Exceptions;

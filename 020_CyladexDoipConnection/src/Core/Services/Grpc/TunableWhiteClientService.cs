@@ -35,7 +35,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             _tunableWhiteClient = new TunableWhiteServiceClient(channel());
         }
 
-        public async Task OffAsync(DeviceAddress tunableWhiteAddress, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task OffAsync(DeviceAddress tunableWhiteAddress, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -98,7 +98,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// Switches on without a colour or human-centric source, so those request fields keep their
         /// protobuf defaults. The on mode and fade default to Default and Instantly.
         /// </summary>
-        public async Task OnAsync(DeviceAddress tunableWhiteAddress, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task OnAsync(DeviceAddress tunableWhiteAddress, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -142,7 +142,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// Same as the plain OnAsync, but also sends a colour temperature in kelvin. The value is
         /// passed through unchecked, so any range check happens on the receiving side.
         /// </summary>
-        public async Task OnAsync(DeviceAddress tunableWhiteAddress, int color, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task OnAsync(DeviceAddress tunableWhiteAddress, int color, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -187,7 +187,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// Switches on and ties the colour to a human-centric light. Only that light's component
         /// type is checked here.
         /// </summary>
-        public async Task OnAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task OnAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteOnRequest.Types.OnMode onMode = TunableWhiteOnRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -203,7 +203,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
             // The second address must be of type HumanCentricLight. The exception raised for a
             // wrong type carries tunableWhiteAddress, not the human-centric address.
-            if ((ComponentType)humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
+            if ((ComponentType)humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -298,7 +298,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
                     $"Invalid device component type. Type needs to be {ComponentType.TunableWhite} or {ComponentType.TunableWhiteGroup}");
             }
 
-            if ((ComponentType)humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
+            if ((ComponentType)humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -416,7 +416,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// These use the toggle request's own OnMode type, which is separate from the on request's
         /// OnMode.
         /// </summary>
-        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
             
         {
             if (tunableWhiteAddress is null)
@@ -460,7 +460,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// A toggle that also sends a colour temperature in kelvin. The colour is passed through
         /// unchecked.
         /// </summary>
-        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, int colorInKelvin, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -505,7 +505,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// A toggle that takes its colour from a human-centric light, whose type must be
         /// HumanCentricLight.
         /// </summary>
-        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Instantly)
+        public async Task ToggleAsync(DeviceAddress tunableWhiteAddress, DeviceAddress humanCentricLight, TunableWhiteToggleRequest.Types.OnMode onMode = TunableWhiteToggleRequest.Types.OnMode.Default, FadeSpeed fade = FadeSpeed.Fade2)
         {
             if (tunableWhiteAddress is null)
             {
@@ -520,7 +520,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             }
 
             // Checked after the tunable-white address, so a wrong main address is reported first.
-            if ((ComponentType)humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
+            if ((ComponentType)humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -619,7 +619,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
             // The second address must be a human-centric light, or the call fails before any token
             // is fetched.
-            if ((ComponentType)humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
+            if ((ComponentType)humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");

@@ -7,7 +7,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.forms.IInterfaces;
-using be.cyladex.nbtbase.Interfaces;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;

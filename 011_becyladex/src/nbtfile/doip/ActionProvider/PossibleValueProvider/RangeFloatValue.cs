@@ -5,7 +5,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using be.cyladex.nbtbase.csv;
 
     /// <summary>
     /// Offers the start value, then up to count more values, each one stepSize larger than the

@@ -3,7 +3,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using be.cyladex.nbtbase.csv;
 
     /// <summary>
     /// Offers the values from start to start + count in steps of stepSize, ascending unless reverse

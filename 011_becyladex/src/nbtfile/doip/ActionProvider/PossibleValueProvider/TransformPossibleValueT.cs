@@ -4,7 +4,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using be.cyladex.nbtbase.csv;
 
     /// <summary>
     /// Offers another provider's values, each passed through transformFunc, in the provider's

@@ -4,7 +4,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using be.cyladex.nbtbase.csv;
     using be.cyladex.nbtbase.Extensions;
 
     /// <summary>

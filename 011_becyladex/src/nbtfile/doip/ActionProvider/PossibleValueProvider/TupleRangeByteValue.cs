@@ -4,7 +4,6 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using be.cyladex.nbtbase.csv;
 
     /// <summary>
     /// Pairs each value in the range with the same opposite byte.

@@ -1,7 +1,6 @@
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.users;
 using be.cyladex.nbtfile.users;
 using System;
 using System.ComponentModel;

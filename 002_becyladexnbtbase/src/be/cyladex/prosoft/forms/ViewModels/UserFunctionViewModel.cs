@@ -2,7 +2,6 @@ using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.users;
 
 namespace be.cyladex.prosoft.forms.ViewModels
 {

@@ -1,0 +1,30 @@
+using System;
+using System.Reflection;
+using be.cyladex.nbtbase.classes;
+
+namespace be.cyladex.nbtbase.Extensions
+{
+    public static class StringEx
+    {
+        /// <summary>
+        /// Turns the string form used in attributes into an address: either the name of one of the
+        /// fixed TTAdresses (for example "AutoRegime") or "centrale;function;number" as written by
+        /// TTAdres.GetNbtString. Anything else throws a FormatException.
+        /// </summary>
+        public static TTAdres ToAdres(this string adres)
+        {
+            PropertyInfo known = typeof(TTAdresses).GetProperty(adres, BindingFlags.Public | BindingFlags.Static);
+            if (known != null && known.PropertyType == typeof(TTAdres))
+            {
+                return (TTAdres)known.GetValue(null, null);
+            }
+
+            string[] parts = adres.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 3)
+            {
+                throw new FormatException("Not an address: " + adres);
+            }
+            return new TTAdres(Byte.Parse(parts[0]), Byte.Parse(parts[1]), Int16.Parse(parts[2]));
+        }
+    }
+}

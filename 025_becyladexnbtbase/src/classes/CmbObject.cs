@@ -1,0 +1,44 @@
+namespace be.cyladex.nbtbase.classes
+{
+	/// <summary>
+	/// One entry of a combo box: the key it stands for, the text shown and whether a separator line
+	/// is drawn above it.
+	/// </summary>
+	public class CmbObject
+	{
+		public int Index { get; set; }
+		public string Name { get; set; }
+		public bool AddingSeparator { get; set; }
+
+		public CmbObject(int index, string name)
+			: this(index, name, false)
+		{
+		}
+
+		public CmbObject(int index, string name, bool separator)
+		{
+			Index = index;
+			Name = name;
+			AddingSeparator = separator;
+		}
+
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
+
+	/// <summary>
+	/// A combo box entry that carries the object it was made for.
+	/// </summary>
+	public class CmbObjectT<T> : CmbObject
+	{
+		public T DataObject { get; }
+
+		public CmbObjectT(int index, string name, bool separator, T dataObject)
+			: base(index, name, separator)
+		{
+			DataObject = dataObject;
+		}
+	}
+}
