@@ -3,6 +3,7 @@ namespace be.cyladex.nbtbase.forms
     using be.cyladex.nbtbase.classes;
     using be.cyladex.nbtbase.constants;
     using be.cyladex.nbtbase.Extensions;
+using be.cyladex.nbtbase.oled;
     using be.cyladex.nbtbase.usercontrols;
     using be.cyladex.nbtbase.WorkspaceContext;
     using be.cyladex.nbtfile.doip;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.oled;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile;
 using be.cyladex.nbtfile.doip;

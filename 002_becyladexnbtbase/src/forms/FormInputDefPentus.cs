@@ -24,6 +24,7 @@ using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtbase.interfaces;
+using be.cyladex.nbtbase.oled;
 using ICSharpCode.SharpZipLib.GZip;
 using OpusTable;
 using OpusTable.Generator;

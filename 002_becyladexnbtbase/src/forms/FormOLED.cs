@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.oled;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;

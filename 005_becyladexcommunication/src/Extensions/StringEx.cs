@@ -63,6 +63,20 @@ namespace be.cyladex.communication.Extensions
             return new DateTime(year, month, day);
         }
 
+        public static bool IsNullOrEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>
+        /// The last non-blank line of a command's output so far, trimmed; empty when there is none.
+        /// </summary>
+        public static string GetLatestLine(this string output)
+        {
+            return (output ?? string.Empty).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(x => x.Trim()).LastOrDefault(x => x.Length > 0) ?? string.Empty;
+        }
+
         /// <summary>
         /// A null or empty string gives Version 0.0 instead of throwing; any other text that
         /// Version cannot parse still throws.

@@ -112,6 +112,21 @@ namespace be.cyladex.communication.connection {
       return cmd.Result.Replace("\n", "");
     }
 
+    /// <summary>
+    /// Copies one file of the central unit into the stream over SCP, off the caller's thread.
+    /// </summary>
+    private async Task DownloadFileAsync(string remoteFile, Stream destination) {
+      var scpClient = this.ScpClientProvider();
+      await Task.Run(() => scpClient.Download(remoteFile, destination)).ConfigureAwait(false);
+    }
+
+    private async Task<byte[]> DownloadFileAsync(string remoteFile) {
+      using (var stream = new MemoryStream()) {
+        await this.DownloadFileAsync(remoteFile, stream).ConfigureAwait(false);
+        return stream.ToArray();
+      }
+    }
+
     private static string QuoteShellArgument(string value) {
       // This wraps the value in single quotes and turns each embedded quote into '\''. For
       // example, a'b becomes 'a'\''b'. A null value becomes ''.

@@ -179,7 +179,7 @@ namespace be.cyladex.communication.connection
                     Uploaded = e.Uploaded
                 });
             };
-            var installedVersion = await GetM4FirmwareVersionAsync().ConfigureAwait(false);
+            var installedVersion = (await GetM4VersionNumbersAsync().ConfigureAwait(false)).Item1;
             // Uploading and installing happen only for a strictly newer file; an equal or newer
             // installed version is returned unchanged and nothing is copied or rebooted.
             if (installedVersion >= fileVersion.Item1)
@@ -191,14 +191,15 @@ namespace be.cyladex.communication.connection
             // in the update directory.
             sshClient.CreateCommand("rm -f /home/cyladex/*.tleu").Execute();
             var remoteupdatedir = "/home/cyladex/";
-            sshClient.CreateDirectory(remoteupdatedir);
+            sshClient.CreateCommand("mkdir -p " + remoteupdatedir).Execute();
             sshClient.CreateCommand("sync");
             sshClient.Disconnect();
 
             //Upload
-            _scpClient.Uploaded += uploadedEvent;
-            _scpClient.Upload(fileVersion.Item2, remoteupdatedir + fileVersion.Item2.Name);
-            _scpClient.Uploaded -= uploadedEvent;
+            var scpClient = ScpClientProvider();
+            scpClient.Uploading += uploadedEvent;
+            scpClient.Upload(fileVersion.Item2, remoteupdatedir + fileVersion.Item2.Name);
+            scpClient.Uploading -= uploadedEvent;
 
             // The file path is wrapped in single quotes and each embedded quote becomes '\'' so
             // the remote shell passes a name with spaces or quotes to dnf as one argument.

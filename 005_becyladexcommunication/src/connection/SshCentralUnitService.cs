@@ -36,7 +36,13 @@ namespace be.cyladex.communication.connection
 
         private const String RpmUploadDirectory = @"/var/lib/prosoft/upload/";
 
+        // Environment key of the directory the central unit keeps its logs in.
+        private const string LastUsedLogPath = "LOG_STORE";
+
         private CentalUnitServiceState _centalUnitState;
+
+        // Set once a firmware install asks for the central unit to be rebooted.
+        private bool _reboot;
 
         public Func<EnvironmentType> EnvironmentTypeProvider { get; set; }
 

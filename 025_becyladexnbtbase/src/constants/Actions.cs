@@ -1396,6 +1396,28 @@ namespace be.cyladex.nbtbase.constants
         ANY = 253,
         UNCOUPLED = 254,
         SEND_MESSAGE_TO_ADDRESSABLE_DISPLAY = 131,
-        SEND_EMAIL_TO_SECURE_SERVER = 132
+        SEND_EMAIL_TO_SECURE_SERVER = 132,
+
+        /// <summary>
+        /// Actions that the project readers, the regime provider and TTFncSet name. Each takes a
+        /// number that no other member uses, so a comparison with one of them never matches
+        /// another action.
+        /// </summary>
+        NONE = 133,
+        AUTO = 134,
+        AUTO_ONE_BTN = 135,
+        DAY_REGIME = 136,
+        WEND_REGIME = 137,
+        WEND_REGIME2 = 138,
+        PRESS_REGIME = 139,
+        WASHING_MACHINE_START = 140,
+        DRYING_MACHINE_START = 141,
+        STORE_NORMAL_LEVEL = 142,
+        MIXED_MODE = 143,
+        MISCELLANEOUSS = 144,
+        MISCELLANEOUSS2 = 145,
+        FADE = 146,
+        GUI_SHOW_TABLE_ON_EXTERNAL_UNIT = 147,
+        GUI_SHOW_TABLE_ON_EXTERNAL_UNIT2 = 148
     }
 }

@@ -203,6 +203,16 @@ namespace be.cyladex.nbtbase.constants
         /// 254 marks a condition that has no property set, matching ConditionalOperator.UNCOUPLED
         /// (0xFE).
         /// </summary>
-        UNCOUPLED = 254
+        UNCOUPLED = 254,
+
+        /// <summary>
+        /// The names the project file reader uses: temperature, colour and target conditions are
+        /// the measured value, colour and target value above; a power condition has its own number
+        /// so that the reader can tell it from a temperature condition.
+        /// </summary>
+        TEMPERATURE = MeasuredValue,
+        RGB_COLOR = Color,
+        TARGET = TargetValue,
+        POWER = 16
     }
 }

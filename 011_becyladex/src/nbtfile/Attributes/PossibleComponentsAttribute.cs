@@ -12,7 +12,7 @@ namespace be.cyladex.nbtfile.Attributes
     {
         public Functions[] Functions { get; private set; }
 
-        public PossibleComponentsAttribute(Functions[] functions)
+        public PossibleComponentsAttribute(params Functions[] functions)
         {
             Functions = functions;
         }

@@ -22,8 +22,6 @@ namespace be.cyladex.nbtfile.doip
 {
     public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChanged, IDisposable
     {
-        public DoipTable DoipTable { get; set; }
-
         public TTFanFnc AddFanExhaustFunction(TTFanFnc fanFunction)
         {
             // A load of 0 means "not yet assigned". The pattern repeats in the other Add methods,

@@ -3,7 +3,7 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.interfaces;
 
-using static be.cyladex.nbtfile.doip.TTCentralUnit;
+using static be.cyladex.nbtfile.doip.CentralUnit;
 
 namespace be.cyladex.nbtfile.doip
 {

@@ -19,7 +19,7 @@ namespace be.cyladex.nbtfile.Extensions
     /// This file should contain the necessary conversions logic for doiptable. If we are adding new elements that need to be containted in the doiptable
     /// this needs to be supplied via code rather than the oneditor file because then normal installations won't have issues.
     /// </summary>
-    public static class DoipTableConvertEx
+    public static partial class DoipTableConvertEx
     {
         #region Total sensor
         /// <summary>

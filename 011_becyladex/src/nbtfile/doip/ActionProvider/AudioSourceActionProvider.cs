@@ -15,7 +15,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             // Any device that is not a TTAudioSource gets an empty array rather than null, so
             // callers can always enumerate the result.
-            if(!(device is Classes.TTAudioSource src))
+            if(!(device is TTAudioSource src))
             {
                 return new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>[0];
             }
@@ -114,7 +114,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         /// Returns null when the model has no source code for the action at this device's number,
         /// which is the signal the caller filters on.
         /// </summary>
-        private Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>> CheckAddSrcCodeFor(Actions prosoftaction, Classes.TTAudioSource src, SerialTypeAV at, TTDevice device, Views view, LevelFilters levelFilters, DoipTable doip)
+        private Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>> CheckAddSrcCodeFor(Actions prosoftaction, TTAudioSource src, SerialTypeAV at, TTDevice device, Views view, LevelFilters levelFilters, DoipTable doip)
         {
             // The lookup is keyed by the device's own mNrOnDev, so two sources of the same model
             // can differ in which actions they offer.
@@ -122,7 +122,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             {
                 // The device is cast again with "as" even though src already holds the same
                 // object; the result is the same reference.
-                return new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(prosoftaction, GetPossbleValues(prosoftaction, device as Classes.TTAudioSource, view, levelFilters, doip), GetAdditionalProperties(prosoftaction));
+                return new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(prosoftaction, GetPossbleValues(prosoftaction, device as TTAudioSource, view, levelFilters, doip), GetAdditionalProperties(prosoftaction));
             }
             else
             {
@@ -148,7 +148,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         /// <summary>
         /// Every action falls through to NoPossibleValues, meaning none of them takes a value.
         /// </summary>
-        private IPossibleValues GetPossbleValues(Actions action, Classes.TTAudioSource audioZone, Views view, LevelFilters levelFilters, DoipTable doipTable)
+        private IPossibleValues GetPossbleValues(Actions action, TTAudioSource audioZone, Views view, LevelFilters levelFilters, DoipTable doipTable)
         {
             switch (action)
             {
@@ -161,7 +161,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             // Non-audio-source devices are labelled with the device name instead of an action
             // name.
-            if (!(device is Classes.TTAudioSource src))
+            if (!(device is TTAudioSource src))
             {
                 return device.Name;
             }

@@ -6,6 +6,7 @@ using be.cyladex.nbtbase.CustomEventArgs;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
+using be.cyladex.nbtbase.classes;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider
 {

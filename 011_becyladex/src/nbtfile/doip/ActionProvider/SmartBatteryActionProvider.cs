@@ -8,7 +8,7 @@ using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
-using Tuple_Actions_IPossibleValues__IPossibleValues_AdditionalProperties____= System.Tuple<be.cyladex.nbtbase.constants.Actions, IPossibleValues, System.Collections.Generic.IDictionary<be.cyladex.nbtbase.constants.AdditionalProperties, IPossibleValues>>;
+using Tuple_Actions_IPossibleValues__IPossibleValues_AdditionalProperties____= System.Tuple<be.cyladex.nbtbase.constants.Actions, be.cyladex.nbtfile.doip.ActionProvider.IPossibleValues, System.Collections.Generic.IDictionary<be.cyladex.nbtbase.constants.AdditionalProperties, be.cyladex.nbtfile.doip.ActionProvider.IPossibleValues>>;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider
 {

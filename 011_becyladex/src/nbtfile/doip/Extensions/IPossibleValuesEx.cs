@@ -6,7 +6,6 @@ using ValueTransformDictionary = System.Collections.Generic.IDictionary<byte, Sy
 using ActionSet = be.cyladex.nbtbase.classes.TTFncSet;
 using be.cyladex.nbtfile.doip.interfaces;
 using PossibleValueProvider = be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
-using PossibleValueConverter = be.cyladex.nbtfile.doip.ActionProvider.PossibleValueConverter;
 using be.cyladex.nbtfile.doip.ActionProvider;
 
 

@@ -13,6 +13,8 @@ using System.Linq;
 using System.Resources;
 
 namespace be.cyladex.nbtfile.doip.interfaces {
+    // The root namespace PentusTable (the generator) would hide the message type otherwise.
+    using PentusTable = be.cyladex.pentus.PentusTable;
     public class PentusInterface : InputInterface, INbtOptionsSerializable, INbtWritable, INbtComponentsSerializer, IPentusInterface<PentusTable>, IConfigTable<PentusTable>, IDummyOpusInterface<PentusTable> {
         public bool InvisibleButtonFav1Enabled { get; set; } = true;
 
