@@ -27,7 +27,7 @@ namespace be.cyladex.nbtbase
         public IList<Tuple<ServerType, string>> GetSshFinger(string serverName, string hostKeyName, Category category)
         {
             // These categories get an empty list instead of fingerprints.
-            if (category == Category.IntegratedTool || category == Category.Download)
+            if (category == Category.RelayServers || category == Category.ServerName)
             {
                 return new List<Tuple<ServerType, string>>();
             }

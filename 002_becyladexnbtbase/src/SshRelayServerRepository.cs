@@ -39,17 +39,17 @@ namespace be.cyladex.nbtbase
         }
 
         /// <summary>
-        /// Gx gives an empty list. Blanc gives the named server's single fingerprint, or null if
+        /// Doip gives an empty list. ServerName gives the named server's single fingerprint, or null if
         /// that server is unknown. Every other category gives the distinct fingerprints of all
         /// cached servers.
         /// </summary>
         public IList<Tuple<ServerType, string>> GetSshFinger(string serverName, string hostKeyName, Category category)
         {
-            if (category == Category.Gx)
+            if (category == Category.Doip)
             {
                 return new List<Tuple<ServerType, string>>();
             }
-            if (category == Category.Blanc)
+            if (category == Category.ServerName)
             {
                 var sshRelayServer = this[serverName];
                 if(sshRelayServer is null)
@@ -75,18 +75,18 @@ namespace be.cyladex.nbtbase
                 {
                     return new List<Tuple<ServerType, string>>
                     {
-                        new Tuple<ServerType, string>(ServerType.Communication, foundProp)
+                        new Tuple<ServerType, string>(ServerType.Relay, foundProp)
                     };
                 }
 
             }
             // A server with no matching property adds null, and Distinct reduces repeated nulls to
             // one entry.
-            return _sshRelayServerDictionary.Values.Select(x => getFingerPrint(x, hostKeyName)).Distinct().Select(x => new Tuple<ServerType, string>(ServerType.Communication, x)).ToList();
+            return _sshRelayServerDictionary.Values.Select(x => getFingerPrint(x, hostKeyName)).Distinct().Select(x => new Tuple<ServerType, string>(ServerType.Relay, x)).ToList();
         }
 
         /// <summary>
-        /// Same matching as the Blanc branch, except it returns null instead of throwing.
+        /// Same matching as the ServerName branch, except it returns null instead of throwing.
         /// </summary>
         private string getFingerPrint(SshServerInfo info, string hostKeyName)
         {

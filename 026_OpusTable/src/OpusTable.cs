@@ -232,7 +232,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
         return this;
     }
 
-    public void SetSipCredentials(be.cyladex.nbtbase.interfaces.SipCredentials sipCredentials)
+    public void SetSipCredentials(SipCredentials sipCredentials)
     {
         this.SipCredentials = new SipCredentials
         {
@@ -247,14 +247,14 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
     /// <summary>
     /// Always returns an object; with no credentials set it is a default instance.
     /// </summary>
-    public be.cyladex.nbtbase.interfaces.SipCredentials GetSipCredentials()
+    public SipCredentials GetSipCredentials()
     {
         if (this.SipCredentials == null)
         {
-            return new be.cyladex.nbtbase.interfaces.SipCredentials();
+            return new SipCredentials();
         }
         
-        return new be.cyladex.nbtbase.interfaces.SipCredentials
+        return new SipCredentials
         {
             HostName = this.SipCredentials.HostName,
             Port = this.SipCredentials.Port,

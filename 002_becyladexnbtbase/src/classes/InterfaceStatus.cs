@@ -525,25 +525,25 @@ namespace be.cyladex.nbtbase.classes
             string sError = "ERR";
             switch (error)
             {
-                case be.cyladex.g3.proto.endpoints.Error.None:
+                case be.cyladex.g3.proto.endpoints.Error.NoError:
                     return "";
-                case be.cyladex.g3.proto.endpoints.Error.Connection: return "con?";
-                case be.cyladex.g3.proto.endpoints.Error.BulbError: return "lamp?";
-                case be.cyladex.g3.proto.endpoints.Error.TechnicalError: return "error?";
-                case be.cyladex.g3.proto.endpoints.Error.SupplyError: return "power?";
-                case be.cyladex.g3.proto.endpoints.Error.DriverError: return "driver?";
-                case be.cyladex.g3.proto.endpoints.Error.HardwareError: return "bus?";
-                case be.cyladex.g3.proto.endpoints.Error.OverheatError: return "heat?";
-                case be.cyladex.g3.proto.endpoints.Error.InterfaceOutput: return "bus?";
-                case be.cyladex.g3.proto.endpoints.Error.InterfaceCommunication: return "com?";
-                case be.cyladex.g3.proto.endpoints.Error.InterfaceGeneral: return "intf?";
+                case be.cyladex.g3.proto.endpoints.Error.ConnectionFailure: return "con?";
+                case be.cyladex.g3.proto.endpoints.Error.DaliLamp: return "lamp?";
+                case be.cyladex.g3.proto.endpoints.Error.DaliBallatst: return "error?";
+                case be.cyladex.g3.proto.endpoints.Error.DaliPower: return "power?";
+                case be.cyladex.g3.proto.endpoints.Error.DaliNotfound: return "driver?";
+                case be.cyladex.g3.proto.endpoints.Error.DaliBus: return "bus?";
+                case be.cyladex.g3.proto.endpoints.Error.MotorOverheatedError: return "heat?";
+                case be.cyladex.g3.proto.endpoints.Error.BusErrCommunicationError: return "bus?";
+                case be.cyladex.g3.proto.endpoints.Error.CommunicationError: return "com?";
+                case be.cyladex.g3.proto.endpoints.Error.InterfaceNotFound: return "intf?";
                 //GLOBAL ERRORS
-                case be.cyladex.g3.proto.endpoints.Error.UnknownLoop: return "loop?";
-                case be.cyladex.g3.proto.endpoints.Error.UnknownWait: return "wait?";
-                case be.cyladex.g3.proto.endpoints.Error.UnknownPower: return "power?";
-                case be.cyladex.g3.proto.endpoints.Error.UnknownError: return "error?";
-                case be.cyladex.g3.proto.endpoints.Error.UnknownSensor: return "sens?";
-                case be.cyladex.g3.proto.endpoints.Error.UnknownData: return "data?";
+                case be.cyladex.g3.proto.endpoints.Error.NoLoop: return "loop?";
+                case be.cyladex.g3.proto.endpoints.Error.NoMessage: return "wait?";
+                case be.cyladex.g3.proto.endpoints.Error.PowerFailure: return "power?";
+                case be.cyladex.g3.proto.endpoints.Error.SensorError: return "error?";
+                case be.cyladex.g3.proto.endpoints.Error.NoSensor: return "sens?";
+                case be.cyladex.g3.proto.endpoints.Error.NoData: return "data?";
                 default:
                     return sError;
             }
@@ -1039,7 +1039,7 @@ namespace be.cyladex.nbtbase.classes
                 DataGridViewCell cell = rc as DataGridViewCell;
                 if (cell != null && cell.Tag == _memoryCellTracker)
                 {
-                    if (finishedState == be.cyladex.g3.proto.endpoints.ProgramMemoryCompletedInfo.Types.ProgramMemoryResultType.Succeeded)
+                    if (finishedState == be.cyladex.g3.proto.endpoints.ProgramMemoryCompletedInfo.Types.ProgramMemoryResultType.Ok)
                     {
                         cell.Value = "Ready";
                     }

@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms
             OpusSipSettingsControl.OpusSipSettings opusSipSettings = opusSipSettingsControl.getOpusSipSettings();
             if (obj != null)
             {
-                obj.GetTable().SetSipCredentials(new be.cyladex.nbtbase.interfaces.SipCredentials
+                obj.GetTable().SetSipCredentials(new SipCredentials
                 {
                     HostName = opusSipSettings.SipServer,
                     Port = opusSipSettings.PortId,

@@ -90,5 +90,14 @@ namespace be.cyladex.communication.Extensions
 
             return new Version(verionAsString);
         }
+
+        /// <summary>
+        /// As <see cref="ToVersion(string)"/>; with trimDots a version cut out of a package name
+        /// such as "1.2.3." (the dot before the architecture) loses its leading and trailing dots.
+        /// </summary>
+        public static Version ToVersion(this string verionAsString, bool trimDots)
+        {
+            return (trimDots ? verionAsString?.Trim('.') : verionAsString).ToVersion();
+        }
     }
 }

@@ -662,7 +662,7 @@ namespace be.cyladex.communication.connection
             // modification time of /cyladex stands in for the OS version date.
             using (var unix = new Renci.SshNet.SftpClient(SshClientProvider().ConnectionInfo))
             {
-                await Task.Factory.FromAsync(unix.BeginConnect(null, null), unix.EndConnect);
+                await Task.Run(() => unix.Connect());
                 var info = unix.Get("/cyladex");
                 return info.LastWriteTime;
             }

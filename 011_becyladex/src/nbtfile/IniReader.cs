@@ -7,6 +7,7 @@ namespace be.cyladex.nbtfile
     using be.cyladex.nbtbase.usercontrols;
     using be.cyladex.nbtfile.doip;
     using be.cyladex.nbtfile.doip.interfaces;
+    using be.cyladex.nbtfile.interfaces;
     using ICSharpCode.SharpZipLib.Checksum;
     using ICSharpCode.SharpZipLib.Zip;
     using System;

@@ -4,7 +4,6 @@ using System.Media;
 
 using be.cyladex.irtable.irtable.convertors;
 using be.cyladex.irtable.irtable.serialtype;
-using Resources;
 
 namespace be.cyladex.irtable.irtable
 {

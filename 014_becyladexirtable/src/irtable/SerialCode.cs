@@ -6,7 +6,6 @@ namespace be.cyladex.irtable.irtable
     using System.Net.Sockets;
     using be.cyladex.irtable.irtable.convertors;
     using be.cyladex.irtable.irtable.serialtype;
-    using be.cyladex.irtable.main;
     using be.cyladex.irtable.Exceptions;
 
     public class SerialCode

@@ -6,7 +6,6 @@ namespace be.cyladex.irtable.irtable
     using System.Net.Sockets;
     using be.cyladex.irtable.irtable.convertors;
     using be.cyladex.irtable.irtable.serialtype;
-    using be.cyladex.irtable.main;
 
     /// <summary>
     /// Parts sort by mVolgNr. Any object that is not a part compares as smaller.

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.qscalls;
 using be.cyladex.irtable.irtable.serialtype;
 
 namespace be.cyladex.irtable.irtable

@@ -7,6 +7,15 @@ namespace be.cyladex.nbtbase.Extensions
     public static class StringEx
     {
         /// <summary>
+        /// The UTF-8 bytes of a project part as it is written to the central unit; the receiver
+        /// reads the parts back as UTF-8.
+        /// </summary>
+        public static byte[] ToBytes(this string content)
+        {
+            return System.Text.Encoding.UTF8.GetBytes(content);
+        }
+
+        /// <summary>
         /// Turns the string form used in attributes into an address: either the name of one of the
         /// fixed TTAdresses (for example "AutoRegime") or "centrale;function;number" as written by
         /// TTAdres.GetNbtString. Anything else throws a FormatException.

@@ -9,7 +9,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtfile.interfaces;
 using System.Resources;
-using Resources;
 using be.cyladex.nbtfile.doip.Extensions;
 
 namespace be.cyladex.nbtfile.doip

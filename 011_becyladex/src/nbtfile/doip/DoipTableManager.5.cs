@@ -9,9 +9,6 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
-using be.cyladex.nbtresources;
-using be.cyladex.nbtresources.nbtfileresources;
-using Config = be.cyladex.nbtfile.doip.interfaces.Config;
 
 namespace be.cyladex.nbtfile.doip
 {

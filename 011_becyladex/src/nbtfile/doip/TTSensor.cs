@@ -1,27 +1,393 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.print.print;
 
 namespace be.cyladex.nbtfile.doip
 {
-    public class TTSensor : TTScreenDevice, ICloneable, IPrintable
+    /// <summary>
+    /// A sensor on an input interface (function 20). Its sensor type code (the Sensors values:
+    /// 1 temperature, 2 humidity, 3/4/5/11 light, 8..32 pulse and consumption meters, 40..50 air
+    /// quality, 101..107 external sensors) decides what the value means; the unit, decimals and
+    /// presets are filled in afterwards by SetSensorDefaults. Temperatures are kept in kelvin.
+    /// </summary>
+    public class TTSensor : TTMultiRoomScreenDevice, ICloneable, IPrintable
     {
-        public TTSensor(string name, int cen, short nr) : base(name, new TTAdres((byte)cen, (byte)Functions.SENSOR, nr), 0, 0)
+        public TTSensor(string name, int cen, short nr)
+            : base(name, 0, new List<int>(), (byte)cen, (byte)Functions.SENSOR, nr)
         {
+        }
+
+        #region Type
+
+        public int mSensType;
+
+        public int GetSensType()
+        {
+            return mSensType;
+        }
+
+        public void SetType(int sensType)
+        {
+            mSensType = sensType;
+        }
+
+        /// <summary>
+        /// The key a sensor is stored under in the sensor lists: the hash of its address.
+        /// </summary>
+        public static int GenerateLookUpKey(byte centralUnit, short sensorNumber)
+        {
+            return new TTAdres(centralUnit, (byte)Functions.SENSOR, sensorNumber).GetHashCode();
+        }
+
+        private bool IsType(params Sensors[] types)
+        {
+            return types.Any(x => (int)x == mSensType);
+        }
+
+        public bool IsTemperatureSensor()
+        {
+            return IsType(Sensors.TEMP, Sensors.PT100, Sensors.AIRZ, Sensors.IPSensor, Sensors.Modbus, Sensors.UnderFloor, Sensors.IR_COOKIE);
+        }
+
+        public bool IsCyladexTemperatureSensor()
+        {
+            return IsType(Sensors.TEMP);
+        }
+
+        public bool IsLightSensor()
+        {
+            return IsType(Sensors.DARK, Sensors.DIM, Sensors.SUN, Sensors.SUNANALOG);
+        }
+
+        public bool IsHumiditySensor()
+        {
+            return IsType(Sensors.VOCHT);
+        }
+
+        public bool IsAnalogSensor()
+        {
+            return IsType(Sensors.ANALOG);
+        }
+
+        public bool IsWindSensor()
+        {
+            return IsType(Sensors.WIND);
+        }
+
+        public bool IsRealTimeSensor()
+        {
+            return IsType(Sensors.PULSE_REALTIME, Sensors.POWER_REALTIME, Sensors.GAS_REALTIME, Sensors.WATER_REALTIME,
+                Sensors.CURRENT_L1_REALTIME, Sensors.CURRENT_L2_REALTIME, Sensors.CURRENT_L3_REALTIME);
+        }
+
+        public bool IsTotalSenor()
+        {
+            return IsType(Sensors.POWER_TOTAL, Sensors.GAS_TOTAL, Sensors.WATER_TOTAL, Sensors.PULSE_TOTAL);
+        }
+
+        public bool IsQuarterlyAvearge()
+        {
+            return IsType(Sensors.POWER_QUARTERLY);
+        }
+
+        public bool IsMonthlyPeak()
+        {
+            return IsType(Sensors.POWER_MONTHLY_PEAK);
+        }
+
+        /// <summary>
+        /// Every meter: real time, total, quarterly average and monthly peak.
+        /// </summary>
+        public bool IsConsumptionSensor()
+        {
+            return IsRealTimeSensor() || IsTotalSenor() || IsQuarterlyAvearge() || IsMonthlyPeak();
+        }
+
+        public bool IsPower()
+        {
+            return IsType(Sensors.POWER_REALTIME, Sensors.POWER_TOTAL, Sensors.POWER_QUARTERLY, Sensors.POWER_MONTHLY_PEAK);
+        }
+
+        public bool IsGas()
+        {
+            return IsType(Sensors.GAS_REALTIME, Sensors.GAS_TOTAL);
+        }
+
+        public bool IsWater()
+        {
+            return IsType(Sensors.WATER_REALTIME, Sensors.WATER_TOTAL);
+        }
+
+        public bool IsPulseSensor()
+        {
+            return IsType(Sensors.PULSE_REALTIME, Sensors.PULSE_TOTAL);
+        }
+
+        public bool IsCurrentL1Sensor()
+        {
+            return IsType(Sensors.CURRENT_L1_REALTIME);
+        }
+
+        public bool IsCurrentL2Sensor()
+        {
+            return IsType(Sensors.CURRENT_L2_REALTIME);
+        }
+
+        public bool IsCurrentL3Sensor()
+        {
+            return IsType(Sensors.CURRENT_L3_REALTIME);
+        }
+
+        public bool IsVolatileOrganicCompoundSensor()
+        {
+            return IsType(Sensors.VOC_Sensor);
+        }
+
+        public bool IsCo2Sensor()
+        {
+            return IsType(Sensors.CO2);
+        }
+
+        public bool IsUltraFineDustSensor()
+        {
+            return IsType(Sensors.PMU_SENSOR);
+        }
+
+        public bool IsFineDustSensor()
+        {
+            return IsType(Sensors.PMF_SENSOR);
+        }
+
+        public bool IsGrossFineDustSensor()
+        {
+            return IsType(Sensors.PMG_SENSOR);
+        }
+
+        public bool IsFineDust()
+        {
+            return IsUltraFineDustSensor() || IsFineDustSensor() || IsGrossFineDustSensor();
+        }
+
+        public bool IsBarometricPressure()
+        {
+            return IsType(Sensors.BARO_SENSOR);
+        }
+
+        public bool IsHealthIndicatorSensor()
+        {
+            return IsType(Sensors.AIR_QUALITY_INDICATOR);
+        }
+
+        #endregion
+
+        #region Value and display
+
+        public string mUnit = "";
+        public string mRTUnit = "";
+        public int mDecimals;
+        public int mSignalType;
+        public bool ShowOnDisplay { get; set; }
+        public string PostFix { get; set; }
+        public float Minimum { get; set; }
+        public float Maximum { get; set; }
+        public float SensMinimum { get; set; }
+        public float SensMaximum { get; set; }
+        public float StepSizeResolution { get; set; }
+        public float Compensation { get; set; }
+        public float AnalogDelta { get; set; }
+        public bool HasMeasuredValue { get; set; } = true;
+        public int MasterIndexOnInterface { get; set; }
+        public SensorControlType SensorControlType { get; set; }
+
+        #endregion
+
+        #region Meters
+
+        public int TimeBase { get; set; }
+        public int TotalToDisplayTimeBase { get; set; }
+        public float PulseCountPerTotalUnit { get; set; }
+        public float RTUnitsPerTotalUnit { get; set; }
+        public int ConsumerCategory { get; set; }
+
+        /// <summary>
+        /// Addresses of the sensors that belong with this one, e.g. the total meter of a real-time
+        /// meter.
+        /// </summary>
+        public List<TTAdres> LinkedSensors { get; set; } = new List<TTAdres>();
+
+        #endregion
+
+        #region Climate
+
+        /// <summary>
+        /// Presets in kelvin; Standby is a difference, not an absolute temperature.
+        /// </summary>
+        public float Day { get; set; }
+        public float Night { get; set; }
+        public float Standby { get; set; }
+        public float CoolNight { get; set; }
+        public float FrostProtection { get; set; }
+        public float SensMinTemp { get; set; }
+        public float SensMaxTemp { get; set; }
+        public float DeltaHeatCool { get; set; }
+
+        public Functions HeatingControlMethode { get; set; }
+        public Functions CoolingControlMethode { get; set; }
+        public Functions VentingControlMethode { get; set; }
+        public Functions DryingControlMethode { get; set; }
+
+        public HeatingSystemType HeatingSystemType { get; set; }
+        public CoolingSystemType CoolingSystemType { get; set; }
+        public VentingSystemType VentingSystemType { get; set; }
+        public DryingSystemType DryingSystemType { get; set; }
+
+        /// <summary>
+        /// When set the sensor follows the project's global heating or cooling type.
+        /// </summary>
+        public bool UseDefaultHeatingType { get; set; }
+        public bool UseDeafultCoolingType { get; set; }
+
+        public bool AllowHeating { get; set; }
+        public bool AllowCooling { get; set; }
+        public bool AllowVentilation { get; set; }
+        public bool AllowDry { get; set; }
+        public bool AllowAutoMode { get; set; }
+        public bool UncontrollableMode { get; set; }
+
+        public int SpeedCount { get; set; }
+        public bool HasAutoSpeed { get; set; }
+        public bool HasAutoSpeedController { get; set; }
+        public bool ExternalAutoSpeed { get; set; }
+        public bool ExternalAutoMode { get; set; }
+        public bool HasSwing { get; set; }
+
+        /// <summary>
+        /// Number of the external (HVAC gateway) system and of the zone on it.
+        /// </summary>
+        public int SystemNr { get; set; }
+        public int mExternalZoneNr;
+        public int ExternalZoneNr
+        {
+            get { return mExternalZoneNr; }
+            set { mExternalZoneNr = value; }
+        }
+
+        public TTFncSet HeatingOutput1 { get; set; } = new TTFncSet();
+        public TTFncSet HeatingOutput2 { get; set; } = new TTFncSet();
+        public TTFncSet HeatingOutput3 { get; set; } = new TTFncSet();
+        public TTFncSet CoolingOutput1 { get; set; } = new TTFncSet();
+        public TTFncSet CoolingOutput2 { get; set; } = new TTFncSet();
+        public TTFncSet CoolingOutput3 { get; set; } = new TTFncSet();
+        public TTFncSet PresetOutput1 { get; set; } = new TTFncSet();
+        public TTFncSet RgbOutput { get; set; } = new TTFncSet();
+        public TTFncSet BuzzerOutput { get; set; } = new TTFncSet();
+
+        #endregion
+
+        #region Air quality
+
+        public AirqualitySettings AirqualitySettings { get; set; } = new AirqualitySettings();
+        public SensorUpperLowerBoundThreshold RhSensorThreshold { get; set; } = new SensorUpperLowerBoundThreshold();
+        public SensorThreshold VocSensorThreshold { get; set; } = new SensorThreshold();
+        public SensorThreshold Co2SensorThreshold { get; set; } = new SensorThreshold();
+        public SensorThreshold ParticleSensorThreshold { get; set; } = new SensorThreshold();
+
+        /// <summary>
+        /// The sensors a health indicator combines, one function set per sensor.
+        /// </summary>
+        public List<TTFncSet> RhSensors { get; set; } = new List<TTFncSet>();
+        public List<TTFncSet> VOCSensors { get; set; } = new List<TTFncSet>();
+        public List<TTFncSet> CO2Sensors { get; set; } = new List<TTFncSet>();
+        public List<TTFncSet> ParticleSensors { get; set; } = new List<TTFncSet>();
+
+        #endregion
+
+        public float GetDay()
+        {
+            return Day;
+        }
+
+        public float GetNight()
+        {
+            return Night;
+        }
+
+        public float GetStandby()
+        {
+            return Standby;
+        }
+
+        public float GetCoolingNight()
+        {
+            return CoolNight;
+        }
+
+        /// <summary>
+        /// Sets the range of the value; a step size above 0 also becomes the step resolution, 0
+        /// leaves the resolution as it is.
+        /// </summary>
+        public void SetMinimumAndMaximum(float minimum, float maximum, float stepSize = 0)
+        {
+            Minimum = minimum;
+            Maximum = maximum;
+            if (stepSize > 0)
+            {
+                StepSizeResolution = stepSize;
+            }
+        }
+
+        /// <summary>
+        /// More than one fan speed can be chosen.
+        /// </summary>
+        public bool IsMultiSpeed()
+        {
+            return SpeedCount > 1;
+        }
+
+        /// <summary>
+        /// Every function set the sensor refers to: its outputs and the sensors a health indicator
+        /// combines.
+        /// </summary>
+        public IEnumerable<TTFncSet> GetAllFunctionSets()
+        {
+            var outputs = new[] { HeatingOutput1, HeatingOutput2, HeatingOutput3, CoolingOutput1, CoolingOutput2, CoolingOutput3, PresetOutput1, RgbOutput, BuzzerOutput };
+            return outputs.Concat(RhSensors).Concat(VOCSensors).Concat(CO2Sensors).Concat(ParticleSensors).Where(x => x != null);
         }
 
         public int RequiredPages => 1;
 
+        /// <summary>
+        /// Deep copy: the address, the function sets and the lists are copied as well.
+        /// </summary>
         public override object Clone()
         {
             var clone = (TTSensor)MemberwiseClone();
             clone.Address = new TTAdres(Address.CentralUnit, Address.mFnc, Address.mNr);
+            clone.Room = new List<int>(Room);
+            clone.HeatingOutput1 = HeatingOutput1?.Clone();
+            clone.HeatingOutput2 = HeatingOutput2?.Clone();
+            clone.HeatingOutput3 = HeatingOutput3?.Clone();
+            clone.CoolingOutput1 = CoolingOutput1?.Clone();
+            clone.CoolingOutput2 = CoolingOutput2?.Clone();
+            clone.CoolingOutput3 = CoolingOutput3?.Clone();
+            clone.PresetOutput1 = PresetOutput1?.Clone();
+            clone.RgbOutput = RgbOutput?.Clone();
+            clone.BuzzerOutput = BuzzerOutput?.Clone();
+            clone.LinkedSensors = LinkedSensors?.ToList();
+            clone.RhSensors = RhSensors?.Select(x => x.Clone()).ToList();
+            clone.VOCSensors = VOCSensors?.Select(x => x.Clone()).ToList();
+            clone.CO2Sensors = CO2Sensors?.Select(x => x.Clone()).ToList();
+            clone.ParticleSensors = ParticleSensors?.Select(x => x.Clone()).ToList();
             return clone;
         }
 
         public void Print(PrintElement element, DoipTable tabel, int key, bool extended, int page)
         {
+            element.AddData(GetDisplayString(true, true, tabel), mUnit, 4, 1);
+            element.AddBlankLine(6);
         }
     }
 }

@@ -15,8 +15,6 @@ using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.oledtable.oledtable;
-using Button = be.cyladex.optable.optable.Button;
-using FunctionPair = be.cyladex.nbtfile.Extensions.FunctionPair;
 
 namespace be.cyladex.nbtfile.Extensions
 {

@@ -4,9 +4,6 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
-using Hr = be.cyladex.nbtfile.old.TTHelpers;
-using ReaderNbtDetector = be.cyladex.nbtfile.old.TTNbtMonitor;
-using ReaderNbtFile = be.cyladex.nbtfile.old.TTNbtFile;
 using ReaderFncSet = be.cyladex.nbtfile.old.TTFncSet;
 
 

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Drawing;
-using Resources;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.irtable.irtable.convertors;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using be.cyladex.irtable.irtable.convertors;
-using Resources;
 
 namespace be.cyladex.irtable.irtable.serialtype
 {

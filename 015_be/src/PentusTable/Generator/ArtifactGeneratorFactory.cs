@@ -17,6 +17,9 @@ using Table.Generator.Serializer;
 
 namespace PentusTable.Generator
 {
+    // The root namespace PentusTable (this generator) would hide the message type otherwise.
+    using PentusTable = be.cyladex.pentus.PentusTable;
+
     /// <summary>
     /// Builds the two generators that turn a DoipTable into a PentusTable and a PentusTable into
     /// the binary settings file.

@@ -8,7 +8,7 @@ using be.cyladex.nbtbase.CustomEventArgs;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
-using static be.cyladex.nbtbase.Extensions.TTDeviceEx;
+using static be.cyladex.nbtfile.doip.Extensions.TTDeviceEx;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip.Extensions;
 namespace be.cyladex.nbtfile.doip.ActionProvider

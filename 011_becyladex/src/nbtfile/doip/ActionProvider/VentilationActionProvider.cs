@@ -111,6 +111,25 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             return value.ToString();
         }
 
+        /// <summary>
+        /// Ventilation actions carry no additional properties, so the three members that take one
+        /// are never reached, as in the other providers without them.
+        /// </summary>
+        public string GetTextForValue(TTDevice device, Actions action, object value, AdditionalProperties prop, ITranslationResourceService translation, DoipTable doipTable)
+        {
+            throw new NotImplementedException();
+        }
+
+        public object GetValue(TTFncSet fncSel, AdditionalProperties prop)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SetValue(TTFncSet fncSel, object value, AdditionalProperties prop)
+        {
+            throw new NotImplementedException();
+        }
+
         public object GetValue(TTFncSet fncSel)
         {
             if (fncSel.Act == Actions.VENTIL_TOGGLE) { 

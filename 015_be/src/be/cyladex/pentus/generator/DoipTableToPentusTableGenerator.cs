@@ -1,13 +1,8 @@
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.dataobjects;
-using be.cyladex.nbtfile.doip.generalspecific;
 using be.cyladex.nbtfile.doip.interfaces;
 using Google.Protobuf;
 using be.cyladex.nbtbase.Extensions;
-using Table.Generator.Extensions;
-using be.cyladex.nbtfile.doip.enums;
-using be.cyladex.nbtbase.dataobjects;
 using be.cyladex.pentus.generator.Extensions;
 
 namespace be.cyladex.pentus.generator
