@@ -74,17 +74,17 @@ namespace be.cyladex.oledtable.oledtable
 			}
 
 			// After a transpose, a right neighbour becomes a lower neighbour and the other way
-			// round, so the two coupling kinds swap. COUPLED_DOWN_END and COUPLED_NONE are left as
+			// round, so the two coupling kinds swap. COUPLE_SLAVE and COUPLE_NONE are left as
 			// they are.
 			for (int i = 0; i < 8; i++)
 			{
 				switch (butt[i].IsCoupled)
 				{
-					case OLEDButton.COUPLED_RIGHT:
-						butt[i].IsCoupled = OLEDButton.COUPLED_DOWN;
+					case OLEDButton.COUPLE_RIGHT:
+						butt[i].IsCoupled = OLEDButton.COUPLE_BELOW;
 						break;
-					case OLEDButton.COUPLED_DOWN:
-						butt[i].IsCoupled = OLEDButton.COUPLED_RIGHT;
+					case OLEDButton.COUPLE_BELOW:
+						butt[i].IsCoupled = OLEDButton.COUPLE_RIGHT;
 						break;
 				}
 				butt[i].mVertical = vert;
@@ -96,17 +96,17 @@ namespace be.cyladex.oledtable.oledtable
 
 		/// <summary>
 		/// vertical should match the page's own orientation, because the edge checks below rely on
-		/// it. A button that is already COUPLED_RIGHT reports true.
+		/// it. A button that is already COUPLE_RIGHT reports true.
 		/// </summary>
 		public bool CanCoupleRight(int button, bool vertical)
 		{
 			switch (mButtons[button].IsCoupled)
 			{
-				case OLEDButton.COUPLED_DOWN:
+				case OLEDButton.COUPLE_BELOW:
 					return false;
-				case OLEDButton.COUPLED_DOWN_END:
+				case OLEDButton.COUPLE_SLAVE:
 					return false;
-				case OLEDButton.COUPLED_RIGHT:
+				case OLEDButton.COUPLE_RIGHT:
 					return true;
 				default:
 					// In portrait an odd index is in the right column, so it has no right
@@ -125,7 +125,7 @@ namespace be.cyladex.oledtable.oledtable
 					}
 					// The neighbour must be free. A coupled or end-marked neighbour blocks the
 					// merge.
-					if (mButtons[button + 1].IsCoupled == OLEDButton.COUPLED_NONE) return true;
+					if (mButtons[button + 1].IsCoupled == OLEDButton.COUPLE_NONE) return true;
 					return false;
 			}
 
@@ -135,11 +135,11 @@ namespace be.cyladex.oledtable.oledtable
 		{
 			switch (mButtons[button].IsCoupled)
 			{
-				case OLEDButton.COUPLED_DOWN:
+				case OLEDButton.COUPLE_BELOW:
 					return true;
-				case OLEDButton.COUPLED_DOWN_END:
+				case OLEDButton.COUPLE_SLAVE:
 					return false;
-				case OLEDButton.COUPLED_RIGHT:
+				case OLEDButton.COUPLE_RIGHT:
 					return false;
 				default:
 					if (vertical)
@@ -150,7 +150,7 @@ namespace be.cyladex.oledtable.oledtable
 						{
 							return false;
 						}
-						if (mButtons[button + 2].IsCoupled == OLEDButton.COUPLED_NONE) return true;
+						if (mButtons[button + 2].IsCoupled == OLEDButton.COUPLE_NONE) return true;
 					}
 					else
 					{
@@ -160,7 +160,7 @@ namespace be.cyladex.oledtable.oledtable
 						{
 							return false;
 						}
-						if (mButtons[button + 4].IsCoupled == OLEDButton.COUPLED_NONE) return true;
+						if (mButtons[button + 4].IsCoupled == OLEDButton.COUPLE_NONE) return true;
 					}
 					return false;
 			}
@@ -249,12 +249,12 @@ namespace be.cyladex.oledtable.oledtable
 			{
 			switch (mPages[page].mButtons[index].IsCoupled)
 			{
-				case OLEDButton.COUPLED_NONE:
+				case OLEDButton.COUPLE_NONE:
 					return null;
-				case OLEDButton.COUPLED_RIGHT:
+				case OLEDButton.COUPLE_RIGHT:
 					bInD = index + 1;
 					break;
-				case OLEDButton.COUPLED_DOWN:
+				case OLEDButton.COUPLE_BELOW:
 					if (mVertical)
 					{
 						bInD = index + 2;
@@ -264,7 +264,7 @@ namespace be.cyladex.oledtable.oledtable
 						bInD = index + 4;
 					}
 					break;
-				case OLEDButton.COUPLED_DOWN_END:
+				case OLEDButton.COUPLE_SLAVE:
 					return null;
 			}
 			if (bInD != index)
@@ -334,12 +334,12 @@ namespace be.cyladex.oledtable.oledtable
 				pAlarm.Type = 3;
 				pAlarm.mName = rm.GetString("AlarmPage");
                 pAlarm.mButtons[0].ImageName = "mess_alarm_icon";
-                pAlarm.mButtons[0].IsCoupled = OLEDButton.COUPLED_RIGHT;
-                // A merge start is paired with a COUPLED_DOWN_END on its partner. Right merges use
+                pAlarm.mButtons[0].IsCoupled = OLEDButton.COUPLE_RIGHT;
+                // A merge start is paired with a COUPLE_SLAVE on its partner. Right merges use
                 // the same end marker.
-                pAlarm.mButtons[1].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-                pAlarm.mButtons[2].IsCoupled = OLEDButton.COUPLED_RIGHT;
-				pAlarm.mButtons[3].IsCoupled = OLEDButton.COUPLED_DOWN_END;
+                pAlarm.mButtons[1].IsCoupled = OLEDButton.COUPLE_SLAVE;
+                pAlarm.mButtons[2].IsCoupled = OLEDButton.COUPLE_RIGHT;
+				pAlarm.mButtons[3].IsCoupled = OLEDButton.COUPLE_SLAVE;
 				pAlarm.mButtons[4].ImageName = "sleep01";
 				pAlarm.mButtons[4].mText.Add(rm.GetString("Snooze"));
 				pAlarm.mButtons[5].ImageName = "ok01";
@@ -355,12 +355,12 @@ namespace be.cyladex.oledtable.oledtable
 				pSensSetting.mButtons[3].ArrowName = "UpDown-up";
 				pSensSetting.mButtons[4].ArrowName = "UpDown-down";
 				pSensSetting.mButtons[5].ArrowName = "UpDown-up";
-				pSensSetting.mButtons[0].IsCoupled = OLEDButton.COUPLED_RIGHT;
-				pSensSetting.mButtons[1].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pSensSetting.mButtons[2].IsCoupled = OLEDButton.COUPLED_RIGHT;
-				pSensSetting.mButtons[3].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pSensSetting.mButtons[4].IsCoupled = OLEDButton.COUPLED_RIGHT;
-				pSensSetting.mButtons[5].IsCoupled = OLEDButton.COUPLED_DOWN_END;
+				pSensSetting.mButtons[0].IsCoupled = OLEDButton.COUPLE_RIGHT;
+				pSensSetting.mButtons[1].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pSensSetting.mButtons[2].IsCoupled = OLEDButton.COUPLE_RIGHT;
+				pSensSetting.mButtons[3].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pSensSetting.mButtons[4].IsCoupled = OLEDButton.COUPLE_RIGHT;
+				pSensSetting.mButtons[5].IsCoupled = OLEDButton.COUPLE_SLAVE;
 				pSensSetting.mButtons[6].ImageName = "RoomSelection";
 				pSensSetting.mButtons[6].mText.Add(rm.GetString("Zone"));
 				pSensSetting.mButtons[7].ImageName = "ok01";
@@ -375,15 +375,15 @@ namespace be.cyladex.oledtable.oledtable
 				// way.
 				pAlarm.setVertical(false);
 				pAlarm.Type = 3;
-				pAlarm.mButtons[0].IsCoupled = OLEDButton.COUPLED_DOWN;
+				pAlarm.mButtons[0].IsCoupled = OLEDButton.COUPLE_BELOW;
                 pAlarm.mButtons[0].ImageName = "mess_alarm_icon";
-                pAlarm.mButtons[4].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pAlarm.mButtons[1].IsCoupled = OLEDButton.COUPLED_RIGHT;
+                pAlarm.mButtons[4].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pAlarm.mButtons[1].IsCoupled = OLEDButton.COUPLE_RIGHT;
 				pAlarm.mButtons[1].mParam1 = 113;
-				pAlarm.mButtons[2].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pAlarm.mButtons[5].IsCoupled = OLEDButton.COUPLED_RIGHT;
+				pAlarm.mButtons[2].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pAlarm.mButtons[5].IsCoupled = OLEDButton.COUPLE_RIGHT;
 				pAlarm.mButtons[5].mParam1 = 112;
-				pAlarm.mButtons[6].IsCoupled = OLEDButton.COUPLED_DOWN_END;
+				pAlarm.mButtons[6].IsCoupled = OLEDButton.COUPLE_SLAVE;
 				pAlarm.mButtons[3].ImageName = "sleep01";
 				pAlarm.mButtons[3].mText.Add(rm.GetString("Snooze"));
 				pAlarm.mButtons[7].ImageName = "ok01";
@@ -401,12 +401,12 @@ namespace be.cyladex.oledtable.oledtable
 				pSensSetting.mButtons[4].ArrowName = "UpDown-down";
 				pSensSetting.mButtons[5].ArrowName = "UpDown-down";
 				pSensSetting.mButtons[6].ArrowName = "UpDown-down";
-				pSensSetting.mButtons[0].IsCoupled = OLEDButton.COUPLED_DOWN;
-				pSensSetting.mButtons[1].IsCoupled = OLEDButton.COUPLED_DOWN;
-				pSensSetting.mButtons[2].IsCoupled = OLEDButton.COUPLED_DOWN;
-				pSensSetting.mButtons[4].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pSensSetting.mButtons[5].IsCoupled = OLEDButton.COUPLED_DOWN_END;
-				pSensSetting.mButtons[6].IsCoupled = OLEDButton.COUPLED_DOWN_END;
+				pSensSetting.mButtons[0].IsCoupled = OLEDButton.COUPLE_BELOW;
+				pSensSetting.mButtons[1].IsCoupled = OLEDButton.COUPLE_BELOW;
+				pSensSetting.mButtons[2].IsCoupled = OLEDButton.COUPLE_BELOW;
+				pSensSetting.mButtons[4].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pSensSetting.mButtons[5].IsCoupled = OLEDButton.COUPLE_SLAVE;
+				pSensSetting.mButtons[6].IsCoupled = OLEDButton.COUPLE_SLAVE;
 				pSensSetting.mButtons[3].ImageName = "ok01";
 				pSensSetting.mButtons[3].mText.Add(rm.GetString("OK"));
 				pSensSetting.mButtons[7].ImageName = "RoomSelection";

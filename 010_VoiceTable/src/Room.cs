@@ -74,7 +74,7 @@ namespace VoiceTable {
                 foreach (var function in Funtions.ToList ()) {
                     if (!x.Funtions.Any (y => y.Load == function.Load && y.FunctionType == function.FunctionType && y.Central == function.Central)) {
                         Funtions.Remove (function);
-                        changes.OnNext (new ItemChangedT<Function> (function, Change.Delete));
+                        changes.OnNext (new ItemChangedT<Function> (function, Change.Remove));
                     }
                 }
             }

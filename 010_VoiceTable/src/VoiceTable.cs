@@ -64,7 +64,7 @@ namespace VoiceTable {
             foreach (var room in Rooms.ToList ()) {
                 if (newTable.Rooms.FirstOrDefault (x => x.Index == room.Index) == null) {
                     Rooms.Remove (room);
-                    changes.OnNext (new ItemChangedT<Room> (room, Change.Delete));
+                    changes.OnNext (new ItemChangedT<Room> (room, Change.Remove));
                 }
             }
             foreach (var room in newTable.Rooms) {

@@ -143,10 +143,10 @@ namespace be.cyladex.nbtbase.albenor
         /// </summary>
         public void AddAudInterfaceToList(InputInterface ii)
         {
-            string address = ii.BusAddress.ToString(withCentralNumber: false);
+            string address = ii.BusAddress.ToString(false);
             if (this.DoipTableManager.DoipTable.Centrales.Count > 1)
             {
-                address = ii.BusAddress.ToString(withCentralNumber: true);
+                address = ii.BusAddress.ToString(true);
             }
             string displayText = $"{address} {ii.Name}";
 
@@ -423,7 +423,7 @@ namespace be.cyladex.nbtbase.albenor
         /// </summary>
         public void UpdateSources()
         {
-            var list = DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(global::be.cyladex.nbtbase.constants.Functions.TTAudioSource).CreateGenericTTDeviceList<int, TTAudioSource>();
+            var list = DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(global::be.cyladex.nbtbase.constants.Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
             foreach (Control comp in pnlAudInterface.Controls)
             {
                 try
@@ -565,7 +565,7 @@ namespace be.cyladex.nbtbase.albenor
             }
             // Cached and new controls alike get the current audio source list, so sources added
             // since the control was built show up.
-            createdOutput.FullUpdate(DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.TTAudioSource).CreateGenericTTDeviceList<int, TTAudioSource>());
+            createdOutput.FullUpdate(DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>());
             return createdOutput;
         }
 

@@ -65,11 +65,11 @@ namespace be.cyladex.nbtbase.albenor
             }
             else if (mSerialFunctionType == SerialFunctionType.AV)
             {
-                SetCarrierTypeVisuals(SerialOutputType.TDS14065, true); // IR is default for devices
+                SetCarrierTypeVisuals(SerialOutputType.IR, true); // IR is default for devices
             }
             else
             {
-                SetCarrierTypeVisuals(SerialOutputType.TDS14065, true); // IR is default for devices
+                SetCarrierTypeVisuals(SerialOutputType.IR, true); // IR is default for devices
             }
             if (serialFunctionType == SerialFunctionType.AV)
             {
@@ -184,10 +184,10 @@ namespace be.cyladex.nbtbase.albenor
 
             switch (serialOutputType)
             {
-                case SerialOutputType.Tcp:
+                case SerialOutputType.IP:
                     rdbIP.Checked = true;
                     break;
-                case SerialOutputType.TDS14065:
+                case SerialOutputType.IR:
                     rdbIRforTDS14065.Checked = true;
                     break;
             }
@@ -234,7 +234,7 @@ namespace be.cyladex.nbtbase.albenor
             {
                 if (rdbIRforTDS14065.Checked)
                 {
-                    serType = CreateSerialType(devType, CarrierType.TDS14065_IR);
+                    serType = CreateSerialType(devType, CarrierType.IR);
                 }
                 else if (rdbIP.Checked)
                 {

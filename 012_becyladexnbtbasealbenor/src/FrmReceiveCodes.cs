@@ -10,7 +10,7 @@ using be.cyladex.irtable.irtable;
 namespace be.cyladex.nbtbase.albenor
 {
 
-	public class FrmReceiveCodes : Form
+	public partial class FrmReceiveCodes : Form
 	{
 		#region properties
 

@@ -16,7 +16,6 @@ using System.Text;
 using System.Globalization;
 using Cyladex.Doip.Connection;
 using be.cyladex.nbtbase.albenor.albenor.interfaces;
-using be.cyladex.nbtbase.input;
 using be.cyladex.nbtfile.doip;
 
 namespace be.cyladex.nbtbase.albenor
@@ -517,7 +516,7 @@ namespace be.cyladex.nbtbase.albenor
             {
                 // Only the IP carrier keeps the protocol as a string, so switching ASCII/hex
                 // rewrites it there.
-                if (mSerialDevice.CarrierType == CarrierType.Hex38)
+                if (mSerialDevice.CarrierType == CarrierType.IP)
                 {
                     mSerialDevice.mProtocolAsString = "IPASCII";
                 }
@@ -532,7 +531,7 @@ namespace be.cyladex.nbtbase.albenor
                 // Switching to hex applies CR/LF to the codes first, while the check boxes still
                 // hold their old state, and then clears and disables them.
                 CheckAddCarriageReturnAndLineFeed();
-                if (mSerialDevice.CarrierType == CarrierType.Hex38)
+                if (mSerialDevice.CarrierType == CarrierType.IP)
                 {
                     mSerialDevice.mProtocolAsString = "IPHEX";
                 }
@@ -1172,7 +1171,7 @@ namespace be.cyladex.nbtbase.albenor
 						var scp = sc.GetCodeForNr(volgnr);
 						if (scp.mDirection.Equals("WAIT"))
 						{
-						    byte b = scp.GetWaitByte();
+						    int b = scp.GetWaitByte();
 							AddWaitCellToRow(row, b);
 						}
 						else if (mSerialDevice.UsesHumanEditableCodes)
@@ -1876,7 +1875,7 @@ namespace be.cyladex.nbtbase.albenor
                 this.chbFeedback.Checked = true;
                 this.btnReceiveCodes.Enabled = true;
             }
-            if (mSerialDevice.CarrierType == CarrierType.Hex38)
+            if (mSerialDevice.CarrierType == CarrierType.IP)
             {
                 this.SetIRControlsInVisible();
                 this.SetIPControlsVisible(true);
@@ -1907,7 +1906,7 @@ namespace be.cyladex.nbtbase.albenor
             {
                 this.SetIPControlsVisible(false);
                 this.SetProtocolControlsVisible(false);
-                if (mSerialDevice.SerialOutputType == SerialOutputType.TDS14065)
+                if (mSerialDevice.SerialOutputType == SerialOutputType.IR)
                 {
                     await SetIRControlsTDS14065();
                 }

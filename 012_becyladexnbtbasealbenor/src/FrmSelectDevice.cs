@@ -8,12 +8,10 @@ using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.albenor.albenor.userControls;
 using be.cyladex.nbtbase.constants;
-using be.cyladex.nbtbase.keyandprotocol;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.resources.Resources;
 using Cyladex.Doip.Connection;
-using Cyladex.Doip.Connection.Framework;
 
 namespace be.cyladex.nbtbase.albenor
 {
@@ -30,9 +28,9 @@ namespace be.cyladex.nbtbase.albenor
 		/// not rebuild or refresh the panels again.
 		/// </summary>
 		private          bool                                mCodeEvent;
-		private          SerialOutputType                    mCommProtocol = SerialOutputType.Enelco;
+		private          SerialOutputType                    mCommProtocol = SerialOutputType.RS232;
 		private          SerialOutput                        mOutput;
-		private          SerialFunctionType                  mSerialFunctionType = SerialFunctionType.AudioVideo;
+		private          SerialFunctionType                  mSerialFunctionType = SerialFunctionType.AV;
 		public           ResourceManager                     RmIR;
 		private          IDictionary<byte, IApiGateway>      _connectionInfo;
 		private          int                                 mIndex;
@@ -70,25 +68,25 @@ namespace be.cyladex.nbtbase.albenor
 			// FillLsvBrandType call at the end.
 			mCodeEvent            = true;
 
-			if (type == SerialFunctionType.Hvac)
+			if (type == SerialFunctionType.HVAC)
 			{
 				rdbHvacDevice.Checked = true;
 				rdbAvDevice.Enabled   = false;
 				rdbCPDevice.Enabled   = false;
 				rdbInverter.Enabled   = false;
 				rdbVentilation.Enabled = false;
-				// HVAC and audio/video devices are filtered on the SerialDTx protocol. The other
+				// HVAC and audio/video devices are filtered on the IR protocol. The other
 				// radios are locked to keep the function type fixed.
-				mCommProtocol = SerialOutputType.SerialDTx;
+				mCommProtocol = SerialOutputType.IR;
 			}
-			else if (type == SerialFunctionType.AudioVideo)
+			else if (type == SerialFunctionType.AV)
 			{
 				rdbAvDevice.Checked      = true;
 				rdbHvacDevice.Enabled    = false;
 				rdbCPDevice.Enabled      = false;
 				rdbInverter.Enabled      = false;
 				rdbVentilation.Enabled = false;
-				mCommProtocol            = SerialOutputType.SerialDTx;
+				mCommProtocol            = SerialOutputType.IR;
             }
 			else
 			{
@@ -99,9 +97,9 @@ namespace be.cyladex.nbtbase.albenor
 				rdbVentilation.Enabled = true;
 
 				rdbCPDevice.Checked   = true;
-				// Charge point, inverter and ventilation share the Enelco protocol, and the user
+				// Charge point, inverter and ventilation share the RS232 protocol, and the user
 				// may switch among those three.
-				mCommProtocol         = SerialOutputType.Enelco;
+				mCommProtocol         = SerialOutputType.RS232;
 			}
 
 			mCodeEvent                         = false;
@@ -146,8 +144,8 @@ namespace be.cyladex.nbtbase.albenor
 			else
 			{
 				grbDeviceType.Visible = false;
-				// Enelco outputs cannot get new types created from this dialog.
-				if (output.SerialOutputType == SerialOutputType.Enelco) btnBrandType.Enabled = false;
+				// RS232 outputs cannot get new types created from this dialog.
+				if (output.SerialOutputType == SerialOutputType.RS232) btnBrandType.Enabled = false;
 			}
 		}
 
@@ -193,7 +191,7 @@ namespace be.cyladex.nbtbase.albenor
 			// pick again.
 			if (DialogResult == DialogResult.OK && mOutput != null)
 			{
-				if (mCommProtocol == SerialOutputType.SerialDTx)
+				if (mCommProtocol == SerialOutputType.IR)
 				{
 					if (mAdd)
 					{
@@ -203,7 +201,7 @@ namespace be.cyladex.nbtbase.albenor
 
 						foreach (TTSerialDevice device in mOutput.mDevices)
 						{
-							// On a SerialDTx output, any device with the same brand and type is
+							// On an IR output, any device with the same brand and type is
 							// rejected, whatever its driver.
 							if (device.mBrand == newDevice.mBrand && device.mType == newDevice.mType)
 							{
@@ -232,14 +230,14 @@ namespace be.cyladex.nbtbase.albenor
 						// from the group header.
 						if (SerialLibrary.mSerialBrands.ContainsKey(newDevice.mBrand)) serialBrand = SerialLibrary.mSerialBrands[newDevice.mBrand];
 						// On other protocols only audio/video types are checked for duplicates. A
-						// type whose driver is Generic may appear more than once on the same
+						// type whose driver is UNDIFINED may appear more than once on the same
 						// output.
-						if (((SerialType) lsvBrandType.SelectedItems[0].Tag).SerialFunctionType == SerialFunctionType.AudioVideo)
+						if (((SerialType) lsvBrandType.SelectedItems[0].Tag).SerialFunctionType == SerialFunctionType.AV)
 						{
 							SerialTypeAV serialType = (SerialTypeAV) serialBrand.mTypes[newDevice.mType];
 							foreach (TTSerialDevice device in mOutput.mDevices)
 							{
-								if (device.mBrand == newDevice.mBrand && device.mType == newDevice.mType && serialType.mDriver != DedicatedDriver.Generic)
+								if (device.mBrand == newDevice.mBrand && device.mType == newDevice.mType && serialType.mDriver != DedicatedDriver.UNDIFINED)
 								{
 									TTMessageBox.Show(string.Format(RmIR.GetString("DuplicateDevOnFlasher"), newDevice.mBrand + " - " + newDevice.mType));
 									e.Cancel = true;
@@ -280,9 +278,9 @@ namespace be.cyladex.nbtbase.albenor
 			SerialType type = (SerialType) lsvBrandType.SelectedItems[0].Tag;
 			// Only audio/video and HVAC types come from the editable library. The other function
 			// types show a fixed list.
-			if (mSerialFunctionType == SerialFunctionType.AudioVideo || mSerialFunctionType == SerialFunctionType.Hvac)
+			if (mSerialFunctionType == SerialFunctionType.AV || mSerialFunctionType == SerialFunctionType.HVAC)
 			{
-				if (mOutput != null && mOutput.SerialOutputType == SerialOutputType.Enelco)
+				if (mOutput != null && mOutput.SerialOutputType == SerialOutputType.RS232)
 				{
 					btnBrandType.Enabled = false;
 				}
@@ -513,7 +511,7 @@ namespace be.cyladex.nbtbase.albenor
 			lsvBrandType.Items.Clear();
 			lsvBrandType.Groups.Clear();
 
-			if (mSerialFunctionType == SerialFunctionType.AudioVideo || mSerialFunctionType == SerialFunctionType.Hvac)
+			if (mSerialFunctionType == SerialFunctionType.AV || mSerialFunctionType == SerialFunctionType.HVAC)
 			{
 				btnBrandType.Enabled = true;
 
@@ -571,197 +569,197 @@ namespace be.cyladex.nbtbase.albenor
 				vetongroup.Tag    = veton;
 				lsvBrandType.Groups.Add(vetongroup);
 
-				SerialTypeCP type0  = new SerialTypeCP("AMTRON 4Business 710", CarrierType.Rs422Half, 1);
+				SerialTypeCP type0  = new SerialTypeCP("AMTRON 4Business 710", CarrierType.RS232, 1);
 				ListViewItem  item0  = new ListViewItem(mennekesgroup);
 				item0.Tag  = type0;
 				item0.Text = "AMTRON 4Business 710";
 
-				SerialTypeCP type1  = new SerialTypeCP("AMTRON 4Business 730", CarrierType.Rs422Half, 1);
+				SerialTypeCP type1  = new SerialTypeCP("AMTRON 4Business 730", CarrierType.RS232, 1);
 				ListViewItem  item1  = new ListViewItem(mennekesgroup);
 				item1.Tag  = type1;
 				item1.Text = "AMTRON 4Business 730";
 				
-				SerialTypeCP type2  = new SerialTypeCP("AMTRON 4You 510", CarrierType.Rs422Half, 1);
+				SerialTypeCP type2  = new SerialTypeCP("AMTRON 4You 510", CarrierType.RS232, 1);
 				ListViewItem  item2  = new ListViewItem(mennekesgroup);
 				item2.Tag  = type2;
 				item2.Text = "AMTRON 4You 510";
 
-				SerialTypeCP type31  = new SerialTypeCP("AMTRON 4You 560", CarrierType.Rs422Half, 1);
+				SerialTypeCP type31  = new SerialTypeCP("AMTRON 4You 560", CarrierType.RS232, 1);
 				ListViewItem  item31 = new ListViewItem(mennekesgroup);
 				item31.Tag  = type31;
 				item31.Text = "AMTRON 4You 560";
 
-				SerialTypeCP type3  = new SerialTypeCP("AMTRON Professional", CarrierType.Rs422Half, 1);
+				SerialTypeCP type3  = new SerialTypeCP("AMTRON Professional", CarrierType.RS232, 1);
 				ListViewItem  item3  = new ListViewItem(mennekesgroup);
 				item3.Tag  = type3;
 				item3.Text = "AMTRON Professional";
 
-				SerialTypeCP type32  = new SerialTypeCP("AMTRON Professional TwinCharge", CarrierType.Rs422Half, 2);
+				SerialTypeCP type32  = new SerialTypeCP("AMTRON Professional TwinCharge", CarrierType.RS232, 2);
 				ListViewItem  item32 = new ListViewItem(mennekesgroup);
 				item32.Tag  = type32;
 				item32.Text = "AMTRON Professional TwinCharge";
 
-				SerialTypeCP type4  = new SerialTypeCP("Eve Single Pro-line (NG9xx)", CarrierType.Rs422Half, 1);
+				SerialTypeCP type4  = new SerialTypeCP("Eve Single Pro-line (NG9xx)", CarrierType.RS232, 1);
 				ListViewItem  item4  = new ListViewItem(alfengroup);
 				item4.Tag  = type4;
 				item4.Text = "Eve Single Pro-line (NG9xx)";
 
-				SerialTypeCP type5  = new SerialTypeCP("Eve Double Pro-line (NG9xx)", CarrierType.Rs422Half, 2);
+				SerialTypeCP type5  = new SerialTypeCP("Eve Double Pro-line (NG9xx)", CarrierType.RS232, 2);
 				ListViewItem  item5  = new ListViewItem(alfengroup);
 				item5.Tag  = type5;
 				item5.Text = "Eve Double Pro-line (NG9xx)";
 
-				SerialTypeCP type6  = new SerialTypeCP("Terra AC Wallbox", CarrierType.Rs422Half, 1);
+				SerialTypeCP type6  = new SerialTypeCP("Terra AC Wallbox", CarrierType.RS232, 1);
 				ListViewItem  item6  = new ListViewItem(abbgroup);
 				item6.Tag  = type6;
 				item6.Text = "Terra AC Wallbox";
 
-				SerialTypeCP type7  = new SerialTypeCP("Single", CarrierType.Rs422Half, 1);
+				SerialTypeCP type7  = new SerialTypeCP("Single", CarrierType.RS232, 1);
 				ListViewItem  item7  = new ListViewItem(etrelgroup);
 				item7.Tag  = type7;
 				item7.Text = "Single";
 
-				SerialTypeCP type8  = new SerialTypeCP("Duo", CarrierType.Rs422Half, 2);
+				SerialTypeCP type8  = new SerialTypeCP("Duo", CarrierType.RS232, 2);
 				ListViewItem  item8  = new ListViewItem(etrelgroup);
 				item8.Tag  = type8;
 				item8.Text = "Duo";
 
-				SerialTypeCP type9  = new SerialTypeCP("Two", CarrierType.Rs422Half, 2);
+				SerialTypeCP type9  = new SerialTypeCP("Two", CarrierType.RS232, 2);
 				ListViewItem  item9  = new ListViewItem(vetongroup);
 				item9.Tag  = type9;
 				item9.Text = "Two";
 
-				SerialTypeCP type10  = new SerialTypeCP("One", CarrierType.Rs422Half, 1);
+				SerialTypeCP type10  = new SerialTypeCP("One", CarrierType.RS232, 1);
 				ListViewItem  item10  = new ListViewItem(vetongroup);
 				item10.Tag  = type10;
 				item10.Text = "One";
 
-				SerialTypeCP type11  = new SerialTypeCP("Wall", CarrierType.Rs422Half, 1);
+				SerialTypeCP type11  = new SerialTypeCP("Wall", CarrierType.RS232, 1);
 				ListViewItem  item11  = new ListViewItem(vetongroup);
 				item11.Tag  = type11;
 				item11.Text = "Wall";
 
-				SerialTypeCP type12  = new SerialTypeCP("Wall Plus", CarrierType.Rs422Half, 1);
+				SerialTypeCP type12  = new SerialTypeCP("Wall Plus", CarrierType.RS232, 1);
 				ListViewItem  item12  = new ListViewItem(vetongroup);
 				item12.Tag  = type12;
 				item12.Text = "Wall Plus";
 
-				SerialTypeCP type13  = new SerialTypeCP("Tower", CarrierType.Rs422Half, 1);
+				SerialTypeCP type13  = new SerialTypeCP("Tower", CarrierType.RS232, 1);
 				ListViewItem  item13  = new ListViewItem(blitzgroup);
 				item13.Tag  = type13;
 				item13.Text = "Tower";
 
-				SerialTypeCP type14  = new SerialTypeCP("Tower (dual)", CarrierType.Rs422Half, 2);
+				SerialTypeCP type14  = new SerialTypeCP("Tower (dual)", CarrierType.RS232, 2);
 				ListViewItem  item14  = new ListViewItem(blitzgroup);
 				item14.Tag  = type14;
 				item14.Text = "Tower (dual)";
 
-				SerialTypeCP type15  = new SerialTypeCP("Wall", CarrierType.Rs422Half, 1);
+				SerialTypeCP type15  = new SerialTypeCP("Wall", CarrierType.RS232, 1);
 				ListViewItem  item15  = new ListViewItem(blitzgroup);
 				item15.Tag  = type15;
 				item15.Text = "Wall";
 
-				SerialTypeCP type16  = new SerialTypeCP("Wall (dual)", CarrierType.Rs422Half, 2);
+				SerialTypeCP type16  = new SerialTypeCP("Wall (dual)", CarrierType.RS232, 2);
 				ListViewItem  item16  = new ListViewItem(blitzgroup);
 				item16.Tag  = type16;
 				item16.Text = "Wall (dual)";
 
-				SerialTypeCP type17  = new SerialTypeCP("Push", CarrierType.Rs422Half, 1);
+				SerialTypeCP type17  = new SerialTypeCP("Push", CarrierType.RS232, 1);
 				ListViewItem  item17  = new ListViewItem(blitzgroup);
 				item17.Tag  = type17;
 				item17.Text = "Push";
 
-				SerialTypeCP type18  = new SerialTypeCP("Push (dual)", CarrierType.Rs422Half, 2);
+				SerialTypeCP type18  = new SerialTypeCP("Push (dual)", CarrierType.RS232, 2);
 				ListViewItem  item18  = new ListViewItem(blitzgroup);
 				item18.Tag  = type18;
 				item18.Text = "Push (dual)";
 
-				SerialTypeCP type19  = new SerialTypeCP("Custom 9", CarrierType.Rs422Half, 9);
+				SerialTypeCP type19  = new SerialTypeCP("Custom 9", CarrierType.RS232, 9);
 				ListViewItem  item19  = new ListViewItem(vetongroup);
 				item19.Tag  = type19;
 				item19.Text = "Custom 9";
 
-				SerialTypeCP type20  = new SerialTypeCP("Custom 8", CarrierType.Rs422Half, 8);
+				SerialTypeCP type20  = new SerialTypeCP("Custom 8", CarrierType.RS232, 8);
 				ListViewItem  item20  = new ListViewItem(vetongroup);
 				item20.Tag  = type20;
 				item20.Text = "Custom 8";
 
-				SerialTypeCP type21  = new SerialTypeCP("Custom 7", CarrierType.Rs422Half, 7);
+				SerialTypeCP type21  = new SerialTypeCP("Custom 7", CarrierType.RS232, 7);
 				ListViewItem  item21  = new ListViewItem(vetongroup);
 				item21.Tag  = type21;
 				item21.Text = "Custom 7";
 
-				SerialTypeCP type22  = new SerialTypeCP("Custom 6", CarrierType.Rs422Half, 6);
+				SerialTypeCP type22  = new SerialTypeCP("Custom 6", CarrierType.RS232, 6);
 				ListViewItem  item22  = new ListViewItem(vetongroup);
 				item22.Tag  = type22;
 				item22.Text = "Custom 6";
 
-				SerialTypeCP type23  = new SerialTypeCP("Custom 5", CarrierType.Rs422Half, 5);
+				SerialTypeCP type23  = new SerialTypeCP("Custom 5", CarrierType.RS232, 5);
 				ListViewItem  item23  = new ListViewItem(vetongroup);
 				item23.Tag  = type23;
 				item23.Text = "Custom 5";
 
-				SerialTypeCP type24  = new SerialTypeCP("Custom 4", CarrierType.Rs422Half, 4);
+				SerialTypeCP type24  = new SerialTypeCP("Custom 4", CarrierType.RS232, 4);
 				ListViewItem  item24  = new ListViewItem(vetongroup);
 				item24.Tag  = type24;
 				item24.Text = "Custom 4";
 
-				SerialTypeCP type25  = new SerialTypeCP("Custom 3", CarrierType.Rs422Half, 3);
+				SerialTypeCP type25  = new SerialTypeCP("Custom 3", CarrierType.RS232, 3);
 				ListViewItem  item25  = new ListViewItem(vetongroup);
 				item25.Tag  = type25;
 				item25.Text = "Custom 3";
 
-				SerialTypeCP type26  = new SerialTypeCP("Custom 10", CarrierType.Rs422Half, 10);
+				SerialTypeCP type26  = new SerialTypeCP("Custom 10", CarrierType.RS232, 10);
 				ListViewItem  item26  = new ListViewItem(vetongroup);
 				item26.Tag  = type26;
 				item26.Text = "Custom 10";
 
-                SerialTypeCP type27  = new SerialTypeCP("OCPP Interface 1", CarrierType.Rs422Half, 1);
+                SerialTypeCP type27  = new SerialTypeCP("OCPP Interface 1", CarrierType.RS232, 1);
 				ListViewItem  item27  = new ListViewItem(ossgroup);
 				item27.Tag  = type27;
 				item27.Text = "OCPP Interface 1";
                 
-                var type28 = new SerialTypeCP("OCPP Interface 2", CarrierType.Rs422Half, 2);
+                var type28 = new SerialTypeCP("OCPP Interface 2", CarrierType.RS232, 2);
 				var item28  = new ListViewItem(ossgroup);
 				item28.Tag  = type28;
 				item28.Text = "OCPP Interface 2";
                 
-                var type29 = new SerialTypeCP("OCPP Interface 3", CarrierType.Rs422Half, 3);
+                var type29 = new SerialTypeCP("OCPP Interface 3", CarrierType.RS232, 3);
 				var item29  = new ListViewItem(ossgroup);
 				item29.Tag  = type29;
 				item29.Text = "OCPP Interface 3";
                 
-                var type30 = new SerialTypeCP("OCPP Interface 4", CarrierType.Rs422Half, 4);
+                var type30 = new SerialTypeCP("OCPP Interface 4", CarrierType.RS232, 4);
 				var item30  = new ListViewItem(ossgroup);
 				item30.Tag  = type30;
 				item30.Text = "OCPP Interface 4";
                 
-                var type37 = new SerialTypeCP("OCPP Interface 5", CarrierType.Rs422Half, 5);
+                var type37 = new SerialTypeCP("OCPP Interface 5", CarrierType.RS232, 5);
 				var item37 = new ListViewItem(ossgroup);
 				item37.Tag  = type37;
 				item37.Text = "OCPP Interface 5";
                 
-                var type38 = new SerialTypeCP("OCPP Interface 6", CarrierType.Rs422Half, 6);
+                var type38 = new SerialTypeCP("OCPP Interface 6", CarrierType.RS232, 6);
 				var item38 = new ListViewItem(ossgroup);
 				item38.Tag  = type38;
 				item38.Text = "OCPP Interface 6";
                 
-                var type33 = new SerialTypeCP("OCPP Interface 7", CarrierType.Rs422Half, 7);
+                var type33 = new SerialTypeCP("OCPP Interface 7", CarrierType.RS232, 7);
 				var item33 = new ListViewItem(ossgroup);
 				item33.Tag  = type33;
 				item33.Text = "OCPP Interface 7";
                 
-                var type34 = new SerialTypeCP("OCPP Interface 8", CarrierType.Rs422Half, 8);
+                var type34 = new SerialTypeCP("OCPP Interface 8", CarrierType.RS232, 8);
 				var item34 = new ListViewItem(ossgroup);
 				item34.Tag  = type34;
 				item34.Text = "OCPP Interface 8";
                 
-                var type35 = new SerialTypeCP("OCPP Interface 9", CarrierType.Rs422Half, 9);
+                var type35 = new SerialTypeCP("OCPP Interface 9", CarrierType.RS232, 9);
 				var item35 = new ListViewItem(ossgroup);
 				item35.Tag  = type35;
 				item35.Text = "OCPP Interface 9";
                 
-                var type36 = new SerialTypeCP("OCPP Interface 10", CarrierType.Rs422Half, 10);
+                var type36 = new SerialTypeCP("OCPP Interface 10", CarrierType.RS232, 10);
 				var item36  = new ListViewItem(ossgroup);
 				item36.Tag  = type36;
 				item36.Text = "OCPP Interface 10";
@@ -793,34 +791,34 @@ namespace be.cyladex.nbtbase.albenor
 				// Descending.
 				lsvBrandType.Sorting = SortOrder.None;
 			}
-			else if (mSerialFunctionType == SerialFunctionType.PowerInverter)
+			else if (mSerialFunctionType == SerialFunctionType.INVERTER)
 			{
 				SerialBrand huaweiBrand       = new SerialBrand("Huawei");
 				ListViewGroup huaweiGroup = new ListViewGroup(huaweiBrand.mName);
 				huaweiGroup.Tag    = huaweiBrand;
 				lsvBrandType.Groups.Add(huaweiGroup);
 
-				SerialTypeInverter type0            = new SerialTypeInverter("Smart Energy Controller SUN2000-2/3/3.68/4/4.6/5/6KTL-L1 (Single-Phase)", CarrierType.Rs422Half, PowerPhase.SinglePhase);
+				SerialTypeInverter type0            = new SerialTypeInverter("Smart Energy Controller SUN2000-2/3/3.68/4/4.6/5/6KTL-L1 (Single-Phase)", CarrierType.RS232, PowerPhase.SINGLE_PHASE);
 				ListViewItem  huaweitype0  = new ListViewItem(huaweiGroup);
 				huaweitype0.Tag  = type0;
 				huaweitype0.Text = @"Smart Energy Controller SUN2000-2/3/3.68/4/4.6/5/6KTL-L1 (Single-Phase)";
 
-				SerialTypeInverter type1            = new SerialTypeInverter("Smart Energy Controller SUN2000-3/4/5/6/8/10KTL-M1（Three-Phase)", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+				SerialTypeInverter type1            = new SerialTypeInverter("Smart Energy Controller SUN2000-3/4/5/6/8/10KTL-M1（Three-Phase)", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem  huaweitype1  = new ListViewItem(huaweiGroup);
 				huaweitype1.Tag  = type1;
 				huaweitype1.Text = @"Smart Energy Controller SUN2000-3/4/5/6/8/10KTL-M1（Three-Phase)";
 
-				SerialTypeInverter type2            = new SerialTypeInverter("Smart Energy Controller SUN2000-5/6/8/10/12K-MAP0 (Three-Phase)", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+				SerialTypeInverter type2            = new SerialTypeInverter("Smart Energy Controller SUN2000-5/6/8/10/12K-MAP0 (Three-Phase)", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem  huaweitype2  = new ListViewItem(huaweiGroup);
 				huaweitype2.Tag  = type2;
 				huaweitype2.Text = @"Smart Energy Controller SUN2000-5/6/8/10/12K-MAP0 (Three-Phase)";
 
-                SerialTypeInverter type3            = new SerialTypeInverter("Smart Energy Controller SUN2000-12/15/17/20/25K-MB0 (Three-Phase)", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+                SerialTypeInverter type3            = new SerialTypeInverter("Smart Energy Controller SUN2000-12/15/17/20/25K-MB0 (Three-Phase)", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem  huaweitype3  = new ListViewItem(huaweiGroup);
 				huaweitype3.Tag  = type3;
 				huaweitype3.Text = @"Smart Energy Controller SUN2000-12/15/17/20/25K-MB0 (Three-Phase)";
 
-                SerialTypeInverter type4 = new SerialTypeInverter("Smart Energy Controller SUN2000-20/30/36/40KTL-M3（Three-Phase)", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+                SerialTypeInverter type4 = new SerialTypeInverter("Smart Energy Controller SUN2000-20/30/36/40KTL-M3（Three-Phase)", CarrierType.RS232, PowerPhase.THREE_PHASE);
                 var huaweitype4  = new ListViewItem(huaweiGroup);
                 huaweitype4.Tag  = type4;
                 huaweitype4.Text = @"Smart Energy Controller SUN2000-20/30/36/40KTL-M3（Three-Phase)";
@@ -830,17 +828,17 @@ namespace be.cyladex.nbtbase.albenor
 				smaGroup.Tag = smaBrand;
 				lsvBrandType.Groups.Add(smaGroup);
 
-				SerialTypeInverter type5 = new SerialTypeInverter("Sunny Tripower 8.0/10.0", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+				SerialTypeInverter type5 = new SerialTypeInverter("Sunny Tripower 8.0/10.0", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem smatype0 = new ListViewItem(smaGroup);
 				smatype0.Tag = type5;
 				smatype0.Text = @"Sunny Tripower 8.0/10.0";
 
-				SerialTypeInverter type6 = new SerialTypeInverter("Sunny Tripower 3.0/4.0/5.0/6.0", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+				SerialTypeInverter type6 = new SerialTypeInverter("Sunny Tripower 3.0/4.0/5.0/6.0", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem smatype1 = new ListViewItem(smaGroup);
 				smatype1.Tag = type6;
 				smatype1.Text = @"Sunny Tripower 3.0/4.0/5.0/6.0";
 
-				SerialTypeInverterBattery type7 = new SerialTypeInverterBattery("Sunny Tripower Smart Energy 5.0/6.0/8.0/10.0", CarrierType.Rs422Half, PowerPhase.ThreePhase);
+				SerialTypeInverterBattery type7 = new SerialTypeInverterBattery("Sunny Tripower Smart Energy 5.0/6.0/8.0/10.0", CarrierType.RS232, PowerPhase.THREE_PHASE);
 				ListViewItem smatype2 = new ListViewItem(smaGroup);
 				smatype2.Tag = type7;
 				smatype2.Text = @"Sunny Tripower Smart Energy 5.0/6.0/8.0/10.0";
@@ -855,29 +853,29 @@ namespace be.cyladex.nbtbase.albenor
 				lsvBrandType.Items.Add(smatype2);
 				lsvBrandType.Sorting = SortOrder.None;
 			}
-			else if (mSerialFunctionType == SerialFunctionType.Ventilation)
+			else if (mSerialFunctionType == SerialFunctionType.VENTILATION)
 			{
                 SerialBrand ventilationBrand = new SerialBrand("DUCO");
                 ListViewGroup ventilationGroup = new ListViewGroup(ventilationBrand.mName);
                 ventilationGroup.Tag = ventilationBrand;
                 lsvBrandType.Groups.Add(ventilationGroup);
-                SerialTypeVentilation serialtype0 = new SerialTypeVentilation("DucoBox Focus (C)", CarrierType.Rs422Half);
+                SerialTypeVentilation serialtype0 = new SerialTypeVentilation("DucoBox Focus (C)", CarrierType.RS232);
                 ListViewItem videotype0 = new ListViewItem(ventilationGroup);
                 videotype0.Tag = serialtype0;
                 videotype0.Text = @"DucoBox Focus (C)";
-                SerialTypeVentilation serialtype1 = new SerialTypeVentilation("DucoBox Silent Connect (C)", CarrierType.Rs422Half);
+                SerialTypeVentilation serialtype1 = new SerialTypeVentilation("DucoBox Silent Connect (C)", CarrierType.RS232);
                 ListViewItem videotype1 = new ListViewItem(ventilationGroup);
                 videotype1.Tag = serialtype1;
                 videotype1.Text = @"DucoBox Silent Connect (C)";
-                SerialTypeVentilation serialtype2 = new SerialTypeVentilation("DucoBox Energy Sky (D)", CarrierType.Rs422Half);
+                SerialTypeVentilation serialtype2 = new SerialTypeVentilation("DucoBox Energy Sky (D)", CarrierType.RS232);
                 ListViewItem videotype2 = new ListViewItem(ventilationGroup);
                 videotype2.Tag = serialtype2;
                 videotype2.Text = @"DucoBox Energy Sky (D)";
-                SerialTypeVentilation serialtype3 = new SerialTypeVentilation("DucoBox Energy Comfort (Plus) (D)", CarrierType.Rs422Half);
+                SerialTypeVentilation serialtype3 = new SerialTypeVentilation("DucoBox Energy Comfort (Plus) (D)", CarrierType.RS232);
                 ListViewItem videotype3 = new ListViewItem(ventilationGroup);
                 videotype3.Tag = serialtype3;
                 videotype3.Text = @"DucoBox Energy Comfort (Plus) (D)";
-                SerialTypeVentilation serialtype4 = new SerialTypeVentilation("DucoBox Energy Premium (D)", CarrierType.Rs422Half);
+                SerialTypeVentilation serialtype4 = new SerialTypeVentilation("DucoBox Energy Premium (D)", CarrierType.RS232);
                 ListViewItem videotype4 = new ListViewItem(ventilationGroup);
                 videotype4.Tag = serialtype4;
                 videotype4.Text = @"DucoBox Energy Premium (D)";
@@ -984,7 +982,7 @@ namespace be.cyladex.nbtbase.albenor
 		{
 			if (rdbAvDevice.Checked)
 			{
-				SerialFunctionType = SerialFunctionType.AudioVideo;
+				SerialFunctionType = SerialFunctionType.AV;
 			}
 		}
 
@@ -992,7 +990,7 @@ namespace be.cyladex.nbtbase.albenor
 		{
 			if (rdbHvacDevice.Checked)
 			{
-				SerialFunctionType = SerialFunctionType.Hvac;
+				SerialFunctionType = SerialFunctionType.HVAC;
 			}
 		}
 
@@ -1008,7 +1006,7 @@ namespace be.cyladex.nbtbase.albenor
 		{
 			if (rdbInverter.Checked)
 			{
-				SerialFunctionType = SerialFunctionType.PowerInverter;
+				SerialFunctionType = SerialFunctionType.INVERTER;
 			}
 		}
 
@@ -1016,7 +1014,7 @@ namespace be.cyladex.nbtbase.albenor
 		{
 			if (rdbVentilation.Checked)
 			{
-				SerialFunctionType = SerialFunctionType.Ventilation;
+				SerialFunctionType = SerialFunctionType.VENTILATION;
 			}
 		}
 
@@ -1075,7 +1073,7 @@ namespace be.cyladex.nbtbase.albenor
                 }
 
                 // ThreePhase when the selected type is not an inverter.
-                return PowerPhase.ThreePhase;
+                return PowerPhase.THREE_PHASE;
 			}
 		}
 

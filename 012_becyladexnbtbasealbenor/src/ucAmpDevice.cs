@@ -3,7 +3,6 @@ using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
-using be.cyladex.nbtbase.misc;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using System;
@@ -133,8 +132,8 @@ namespace be.cyladex.nbtbase.albenor
             int inputsCount = audioType.GetInputs().Count;  
 
             // Get the informatio for zone, audio source to devicelist
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
-            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
 
             if(audioType.mCyladex)
             {
@@ -252,8 +251,8 @@ namespace be.cyladex.nbtbase.albenor
             var resourcesPanel = new System.Resources.ResourceManager(typeof(ucAmpDevice));
 
             int inputsCount = audioType.GetInputs().Count;
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
-            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
 
             // For each zone create a row with its name and the input checkboxes
                 for (int i = 0; i < audioType.mZoneCount; i++)
@@ -365,7 +364,7 @@ namespace be.cyladex.nbtbase.albenor
 
         private void AddSourcesPanel(SerialTypeAmplifier audioType)
         {
-            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioSource> audioSources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
 
             if (mOutput.mDevices[mIndex].mSources.Count == 0)
             {
@@ -479,7 +478,7 @@ namespace be.cyladex.nbtbase.albenor
             int selectedIndex = 0;
 
             // Get the zones and the input currently assigned
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
             TTAudZoneInput assignedInput = zones[mOutput.mDevices[mIndex].mZones[0]].mInputs[inputNr];
             for (int i = 0; i < sources.Count; i++)
             {
@@ -565,8 +564,8 @@ namespace be.cyladex.nbtbase.albenor
             {
                 return;
             }
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
-            TTDeviceList<int, TTAudioSource> sources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioSource> sources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
             
             mCodeEvent = true;
             ComboBox cmbSrc = (ComboBox)sender;
@@ -631,7 +630,7 @@ namespace be.cyladex.nbtbase.albenor
                 return;
             }
 
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
 
                 TextBox textBox = (TextBox)sender;
                 int zoneIndex = (int)textBox.Tag;
@@ -653,7 +652,7 @@ namespace be.cyladex.nbtbase.albenor
                 return;
             }
 
-            TTDeviceList<int, TTAudioSource> sources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioSource> sources = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
 
                 TextBox textBox = (TextBox)sender;
                 int sourceIndex = (int)textBox.Tag;
@@ -675,7 +674,7 @@ namespace be.cyladex.nbtbase.albenor
                 return;
             }
 
-            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AmplifierZone).CreateGenericTTDeviceList<TTAudioZone>();
+            TTDeviceList<int, TTAudioZone> zones = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>();
 
             CheckBox chbZone = (CheckBox)sender;
                 int[] location = (int[])chbZone.Tag;

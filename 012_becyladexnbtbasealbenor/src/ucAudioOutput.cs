@@ -66,7 +66,7 @@ namespace be.cyladex.nbtbase.albenor
         /// </summary>
         protected bool CheckCanAddDevice(InputInterface inputInterface, SerialTypeAV type)
         {
-            if (!formAV_Soft.DoipTableManager.DoipTable.AudioFree(formAV_Soft.GetCentrale(), formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AV).CreateGenericTTDeviceList<TTAudioZone>()))
+            if (!formAV_Soft.DoipTableManager.DoipTable.AudioFree(formAV_Soft.GetCentrale(), formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDZONE).CreateGenericTTDeviceList<TTAudioZone>()))
             {
                 TTMessageBox.Show(this.formAV_Soft.RsmText.GetString("msbText49"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 mOutput.mDevices.RemoveAt(mOutput.mDevices.Count - 1);

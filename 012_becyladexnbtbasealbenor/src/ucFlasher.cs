@@ -69,7 +69,7 @@ namespace be.cyladex.nbtbase.albenor
             // Every row is rebuilt from mDevices, one row per shown device.
             tlpZonesSources.Controls.Clear();
             tlpZonesSources.RowCount = 0;
-            var sourceList = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AV_SOURCE).CreateGenericTTDeviceList<TTAudioSource>();
+            var sourceList = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
             for (int i = 0; i < mOutput.mDevices.Count; i++)
             {
                 // Devices with an empty brand or type get no row but stay in mDevices.

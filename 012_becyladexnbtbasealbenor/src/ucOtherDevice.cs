@@ -55,7 +55,7 @@ namespace be.cyladex.nbtbase.albenor
             p.Controls.Add(lName);
             TextBox tName = new TextBox();
             // mOtherDevice is the key of this device in the OTHER_DEV function list.
-            tName.Text = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTOtherDevice>(Functions.OTHER_DEV).CreateGenericTTDeviceList<TTOtherDevice>()[this.mOutput.mDevices[this.mIndex].mOtherDevice].Name;
+            tName.Text = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTOtherDevice>(Functions.OTHERSERIALDEV).CreateGenericTTDeviceList<TTOtherDevice>()[this.mOutput.mDevices[this.mIndex].mOtherDevice].Name;
             tName.Location = new Point(120, 3);
             tName.Size = new Size(163, 20);
             tName.TextChanged += new EventHandler(this.tName_TextChanged);
@@ -76,7 +76,7 @@ namespace be.cyladex.nbtbase.albenor
             // are trimmed.
             if (!tname.Text.Trim().Equals(""))
             {
-                this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTOtherDevice>(Functions.OTHER_DEV).CreateGenericTTDeviceList<TTOtherDevice>()[this.mOutput.mDevices[this.mIndex].mOtherDevice].Name = tname.Text.Trim();
+                this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTOtherDevice>(Functions.OTHERSERIALDEV).CreateGenericTTDeviceList<TTOtherDevice>()[this.mOutput.mDevices[this.mIndex].mOtherDevice].Name = tname.Text.Trim();
                 this.FrmMain.SetSaved(false);
             }
         }
@@ -103,7 +103,7 @@ namespace be.cyladex.nbtbase.albenor
             if (inputInterface.mOtherDevs.Count == 0)
                 inputInterface.OtherDeviceStart = -1;
             else
-                inputInterface.OtherDeviceStart = (int)FrmMain.DoipTableManager.DoipTable.GetNextFunctionAdresses((int)Functions.OTHER_DEV, inputInterface.BusAddress.CentralUnit, 1, true, 1)[0];
+                inputInterface.OtherDeviceStart = (int)FrmMain.DoipTableManager.DoipTable.GetNextFunctionAdresses((int)Functions.OTHERSERIALDEV, inputInterface.BusAddress.CentralUnit, 1, true, 1)[0];
 
             // Removing shifts later devices. The parent rebuild gives every row a fresh index.
             // Parent.Parent assumes this row sits in a layout panel inside a ucAudioOutput.

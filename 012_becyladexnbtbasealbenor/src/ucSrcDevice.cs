@@ -66,7 +66,7 @@ namespace be.cyladex.nbtbase.albenor
 
             // mSources holds keys into this list, so every source id of the device must be present
             // here.
-            var audSources = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(constants.Functions.AUDIO_SOURCE).CreateGenericTTDeviceList();
+            var audSources = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(constants.Functions.AUDSOURCE).CreateGenericTTDeviceList();
             for (int i = 0; i < sourcecount; i++)
             {
                 var p = new Panel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
@@ -206,7 +206,7 @@ namespace be.cyladex.nbtbase.albenor
 
             if (!txtName.Text.Trim().Equals(""))
             {
-                var audSources = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(constants.Functions.AUDIO_SOURCE).CreateGenericTTDeviceList();
+                var audSources = this.FrmMain.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(constants.Functions.AUDSOURCE).CreateGenericTTDeviceList();
 
                 audSources[this.mOutput.mDevices[this.mIndex].mSources[index]].Name = txtName.Text.Trim();
                 this.FrmMain.SetSaved(false);

@@ -50,32 +50,27 @@ namespace be.cyladex.pentus {
     private pb::UnknownFieldSet _unknownFields;
     private int _hasBits0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pb::MessageParser<NanoPBOptions> Parser { get { return _parser; } }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
       get { return global::be.cyladex.pentus.NanopbReflection.Descriptor.MessageTypes[0]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     pbr::MessageDescriptor pb::IMessage.Descriptor {
       get { return Descriptor; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public NanoPBOptions() {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public NanoPBOptions(NanoPBOptions other) : this() {
       _hasBits0 = other._hasBits0;
@@ -113,7 +108,6 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public NanoPBOptions Clone() {
       return new NanoPBOptions(this);
@@ -125,7 +119,6 @@ namespace be.cyladex.pentus {
 
     private int maxSize_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public int MaxSize {
       get { if ((_hasBits0 & 1) != 0) { return maxSize_; } else { return MaxSizeDefaultValue; } }
@@ -136,14 +129,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "max_size" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasMaxSize {
       get { return (_hasBits0 & 1) != 0; }
     }
     /// <summary>Clears the value of the "max_size" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearMaxSize() {
       _hasBits0 &= ~1;
@@ -155,7 +146,6 @@ namespace be.cyladex.pentus {
 
     private int maxLength_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public int MaxLength {
       get { if ((_hasBits0 & 8192) != 0) { return maxLength_; } else { return MaxLengthDefaultValue; } }
@@ -166,14 +156,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "max_length" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasMaxLength {
       get { return (_hasBits0 & 8192) != 0; }
     }
     /// <summary>Clears the value of the "max_length" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearMaxLength() {
       _hasBits0 &= ~8192;
@@ -185,7 +173,6 @@ namespace be.cyladex.pentus {
 
     private int maxCount_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public int MaxCount {
       get { if ((_hasBits0 & 2) != 0) { return maxCount_; } else { return MaxCountDefaultValue; } }
@@ -196,14 +183,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "max_count" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasMaxCount {
       get { return (_hasBits0 & 2) != 0; }
     }
     /// <summary>Clears the value of the "max_count" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearMaxCount() {
       _hasBits0 &= ~2;
@@ -215,7 +200,6 @@ namespace be.cyladex.pentus {
 
     private global::be.cyladex.pentus.IntSize intSize_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::be.cyladex.pentus.IntSize IntSize {
       get { if ((_hasBits0 & 64) != 0) { return intSize_; } else { return IntSizeDefaultValue; } }
@@ -226,14 +210,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "int_size" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasIntSize {
       get { return (_hasBits0 & 64) != 0; }
     }
     /// <summary>Clears the value of the "int_size" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearIntSize() {
       _hasBits0 &= ~64;
@@ -245,7 +227,6 @@ namespace be.cyladex.pentus {
 
     private global::be.cyladex.pentus.FieldType type_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::be.cyladex.pentus.FieldType Type {
       get { if ((_hasBits0 & 4) != 0) { return type_; } else { return TypeDefaultValue; } }
@@ -256,14 +237,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "type" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasType {
       get { return (_hasBits0 & 4) != 0; }
     }
     /// <summary>Clears the value of the "type" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearType() {
       _hasBits0 &= ~4;
@@ -275,7 +254,6 @@ namespace be.cyladex.pentus {
 
     private bool longNames_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool LongNames {
       get { if ((_hasBits0 & 8) != 0) { return longNames_; } else { return LongNamesDefaultValue; } }
@@ -286,14 +264,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "long_names" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasLongNames {
       get { return (_hasBits0 & 8) != 0; }
     }
     /// <summary>Clears the value of the "long_names" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearLongNames() {
       _hasBits0 &= ~8;
@@ -305,7 +281,6 @@ namespace be.cyladex.pentus {
 
     private bool packedStruct_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool PackedStruct {
       get { if ((_hasBits0 & 16) != 0) { return packedStruct_; } else { return PackedStructDefaultValue; } }
@@ -316,14 +291,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "packed_struct" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasPackedStruct {
       get { return (_hasBits0 & 16) != 0; }
     }
     /// <summary>Clears the value of the "packed_struct" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearPackedStruct() {
       _hasBits0 &= ~16;
@@ -335,7 +308,6 @@ namespace be.cyladex.pentus {
 
     private bool packedEnum_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool PackedEnum {
       get { if ((_hasBits0 & 512) != 0) { return packedEnum_; } else { return PackedEnumDefaultValue; } }
@@ -346,14 +318,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "packed_enum" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasPackedEnum {
       get { return (_hasBits0 & 512) != 0; }
     }
     /// <summary>Clears the value of the "packed_enum" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearPackedEnum() {
       _hasBits0 &= ~512;
@@ -365,7 +335,6 @@ namespace be.cyladex.pentus {
 
     private bool skipMessage_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool SkipMessage {
       get { if ((_hasBits0 & 32) != 0) { return skipMessage_; } else { return SkipMessageDefaultValue; } }
@@ -376,14 +345,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "skip_message" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasSkipMessage {
       get { return (_hasBits0 & 32) != 0; }
     }
     /// <summary>Clears the value of the "skip_message" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearSkipMessage() {
       _hasBits0 &= ~32;
@@ -395,7 +362,6 @@ namespace be.cyladex.pentus {
 
     private bool noUnions_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool NoUnions {
       get { if ((_hasBits0 & 128) != 0) { return noUnions_; } else { return NoUnionsDefaultValue; } }
@@ -406,14 +372,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "no_unions" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasNoUnions {
       get { return (_hasBits0 & 128) != 0; }
     }
     /// <summary>Clears the value of the "no_unions" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearNoUnions() {
       _hasBits0 &= ~128;
@@ -425,7 +389,6 @@ namespace be.cyladex.pentus {
 
     private uint msgid_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public uint Msgid {
       get { if ((_hasBits0 & 256) != 0) { return msgid_; } else { return MsgidDefaultValue; } }
@@ -436,14 +399,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "msgid" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasMsgid {
       get { return (_hasBits0 & 256) != 0; }
     }
     /// <summary>Clears the value of the "msgid" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearMsgid() {
       _hasBits0 &= ~256;
@@ -455,7 +416,6 @@ namespace be.cyladex.pentus {
 
     private bool anonymousOneof_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool AnonymousOneof {
       get { if ((_hasBits0 & 1024) != 0) { return anonymousOneof_; } else { return AnonymousOneofDefaultValue; } }
@@ -466,14 +426,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "anonymous_oneof" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasAnonymousOneof {
       get { return (_hasBits0 & 1024) != 0; }
     }
     /// <summary>Clears the value of the "anonymous_oneof" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearAnonymousOneof() {
       _hasBits0 &= ~1024;
@@ -485,7 +443,6 @@ namespace be.cyladex.pentus {
 
     private bool proto3_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool Proto3 {
       get { if ((_hasBits0 & 2048) != 0) { return proto3_; } else { return Proto3DefaultValue; } }
@@ -496,14 +453,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "proto3" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasProto3 {
       get { return (_hasBits0 & 2048) != 0; }
     }
     /// <summary>Clears the value of the "proto3" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearProto3() {
       _hasBits0 &= ~2048;
@@ -515,7 +470,6 @@ namespace be.cyladex.pentus {
 
     private bool proto3SingularMsgs_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool Proto3SingularMsgs {
       get { if ((_hasBits0 & 262144) != 0) { return proto3SingularMsgs_; } else { return Proto3SingularMsgsDefaultValue; } }
@@ -526,14 +480,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "proto3_singular_msgs" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasProto3SingularMsgs {
       get { return (_hasBits0 & 262144) != 0; }
     }
     /// <summary>Clears the value of the "proto3_singular_msgs" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearProto3SingularMsgs() {
       _hasBits0 &= ~262144;
@@ -545,7 +497,6 @@ namespace be.cyladex.pentus {
 
     private bool enumToString_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool EnumToString {
       get { if ((_hasBits0 & 4096) != 0) { return enumToString_; } else { return EnumToStringDefaultValue; } }
@@ -556,14 +507,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "enum_to_string" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasEnumToString {
       get { return (_hasBits0 & 4096) != 0; }
     }
     /// <summary>Clears the value of the "enum_to_string" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearEnumToString() {
       _hasBits0 &= ~4096;
@@ -575,7 +524,6 @@ namespace be.cyladex.pentus {
 
     private bool fixedLength_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool FixedLength {
       get { if ((_hasBits0 & 16384) != 0) { return fixedLength_; } else { return FixedLengthDefaultValue; } }
@@ -586,14 +534,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "fixed_length" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasFixedLength {
       get { return (_hasBits0 & 16384) != 0; }
     }
     /// <summary>Clears the value of the "fixed_length" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearFixedLength() {
       _hasBits0 &= ~16384;
@@ -605,7 +551,6 @@ namespace be.cyladex.pentus {
 
     private bool fixedCount_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool FixedCount {
       get { if ((_hasBits0 & 32768) != 0) { return fixedCount_; } else { return FixedCountDefaultValue; } }
@@ -616,14 +561,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "fixed_count" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasFixedCount {
       get { return (_hasBits0 & 32768) != 0; }
     }
     /// <summary>Clears the value of the "fixed_count" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearFixedCount() {
       _hasBits0 &= ~32768;
@@ -635,7 +578,6 @@ namespace be.cyladex.pentus {
 
     private bool submsgCallback_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool SubmsgCallback {
       get { if ((_hasBits0 & 524288) != 0) { return submsgCallback_; } else { return SubmsgCallbackDefaultValue; } }
@@ -646,14 +588,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "submsg_callback" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasSubmsgCallback {
       get { return (_hasBits0 & 524288) != 0; }
     }
     /// <summary>Clears the value of the "submsg_callback" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearSubmsgCallback() {
       _hasBits0 &= ~524288;
@@ -665,7 +605,6 @@ namespace be.cyladex.pentus {
 
     private global::be.cyladex.pentus.TypenameMangling mangleNames_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::be.cyladex.pentus.TypenameMangling MangleNames {
       get { if ((_hasBits0 & 65536) != 0) { return mangleNames_; } else { return MangleNamesDefaultValue; } }
@@ -676,14 +615,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "mangle_names" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasMangleNames {
       get { return (_hasBits0 & 65536) != 0; }
     }
     /// <summary>Clears the value of the "mangle_names" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearMangleNames() {
       _hasBits0 &= ~65536;
@@ -695,7 +632,6 @@ namespace be.cyladex.pentus {
 
     private string callbackDatatype_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public string CallbackDatatype {
       get { return callbackDatatype_ ?? CallbackDatatypeDefaultValue; }
@@ -705,14 +641,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "callback_datatype" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasCallbackDatatype {
       get { return callbackDatatype_ != null; }
     }
     /// <summary>Clears the value of the "callback_datatype" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearCallbackDatatype() {
       callbackDatatype_ = null;
@@ -724,7 +658,6 @@ namespace be.cyladex.pentus {
 
     private string callbackFunction_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public string CallbackFunction {
       get { return callbackFunction_ ?? CallbackFunctionDefaultValue; }
@@ -734,14 +667,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "callback_function" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasCallbackFunction {
       get { return callbackFunction_ != null; }
     }
     /// <summary>Clears the value of the "callback_function" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearCallbackFunction() {
       callbackFunction_ = null;
@@ -753,7 +684,6 @@ namespace be.cyladex.pentus {
 
     private global::be.cyladex.pentus.DescriptorSize descriptorsize_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::be.cyladex.pentus.DescriptorSize Descriptorsize {
       get { if ((_hasBits0 & 131072) != 0) { return descriptorsize_; } else { return DescriptorsizeDefaultValue; } }
@@ -764,14 +694,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "descriptorsize" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasDescriptorsize {
       get { return (_hasBits0 & 131072) != 0; }
     }
     /// <summary>Clears the value of the "descriptorsize" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearDescriptorsize() {
       _hasBits0 &= ~131072;
@@ -783,7 +711,6 @@ namespace be.cyladex.pentus {
 
     private bool defaultHas_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool DefaultHas {
       get { if ((_hasBits0 & 1048576) != 0) { return defaultHas_; } else { return DefaultHasDefaultValue; } }
@@ -794,14 +721,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "default_has" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasDefaultHas {
       get { return (_hasBits0 & 1048576) != 0; }
     }
     /// <summary>Clears the value of the "default_has" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearDefaultHas() {
       _hasBits0 &= ~1048576;
@@ -813,7 +738,6 @@ namespace be.cyladex.pentus {
         = pb::FieldCodec.ForString(194);
     private readonly pbc::RepeatedField<string> include_ = new pbc::RepeatedField<string>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public pbc::RepeatedField<string> Include {
       get { return include_; }
@@ -825,7 +749,6 @@ namespace be.cyladex.pentus {
         = pb::FieldCodec.ForString(210);
     private readonly pbc::RepeatedField<string> exclude_ = new pbc::RepeatedField<string>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public pbc::RepeatedField<string> Exclude {
       get { return exclude_; }
@@ -837,7 +760,6 @@ namespace be.cyladex.pentus {
 
     private string package_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public string Package {
       get { return package_ ?? PackageDefaultValue; }
@@ -847,14 +769,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "package" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasPackage {
       get { return package_ != null; }
     }
     /// <summary>Clears the value of the "package" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearPackage() {
       package_ = null;
@@ -866,7 +786,6 @@ namespace be.cyladex.pentus {
 
     private global::Google.Protobuf.Reflection.FieldDescriptorProto.Types.Type typeOverride_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::Google.Protobuf.Reflection.FieldDescriptorProto.Types.Type TypeOverride {
       get { if ((_hasBits0 & 2097152) != 0) { return typeOverride_; } else { return TypeOverrideDefaultValue; } }
@@ -877,14 +796,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "type_override" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasTypeOverride {
       get { return (_hasBits0 & 2097152) != 0; }
     }
     /// <summary>Clears the value of the "type_override" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearTypeOverride() {
       _hasBits0 &= ~2097152;
@@ -896,7 +813,6 @@ namespace be.cyladex.pentus {
 
     private bool sortByTag_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool SortByTag {
       get { if ((_hasBits0 & 4194304) != 0) { return sortByTag_; } else { return SortByTagDefaultValue; } }
@@ -907,14 +823,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "sort_by_tag" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasSortByTag {
       get { return (_hasBits0 & 4194304) != 0; }
     }
     /// <summary>Clears the value of the "sort_by_tag" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearSortByTag() {
       _hasBits0 &= ~4194304;
@@ -926,7 +840,6 @@ namespace be.cyladex.pentus {
 
     private global::be.cyladex.pentus.FieldType fallbackType_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public global::be.cyladex.pentus.FieldType FallbackType {
       get { if ((_hasBits0 & 8388608) != 0) { return fallbackType_; } else { return FallbackTypeDefaultValue; } }
@@ -937,14 +850,12 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "fallback_type" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasFallbackType {
       get { return (_hasBits0 & 8388608) != 0; }
     }
     /// <summary>Clears the value of the "fallback_type" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearFallbackType() {
       _hasBits0 &= ~8388608;
@@ -956,7 +867,6 @@ namespace be.cyladex.pentus {
 
     private string initializer_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public string Initializer {
       get { return initializer_ ?? InitializerDefaultValue; }
@@ -966,28 +876,24 @@ namespace be.cyladex.pentus {
     }
     /// <summary>Gets whether the "initializer" field is set</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool HasInitializer {
       get { return initializer_ != null; }
     }
     /// <summary>Clears the value of the "initializer" field</summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void ClearInitializer() {
       initializer_ = null;
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override bool Equals(object other) {
       return Equals(other as NanoPBOptions);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public bool Equals(NanoPBOptions other) {
       if (ReferenceEquals(other, null)) {
@@ -1030,7 +936,6 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override int GetHashCode() {
       int hash = 1;
@@ -1071,21 +976,18 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public override string ToString() {
       return pb::JsonFormatter.ToDiagnosticString(this);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void WriteTo(pb::CodedOutputStream output) {
       output.WriteRawMessage(this);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
       if (HasMaxSize) {
@@ -1208,7 +1110,6 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public int CalculateSize() {
       int size = 0;
@@ -1305,7 +1206,6 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void MergeFrom(NanoPBOptions other) {
       if (other == null) {
@@ -1401,14 +1301,12 @@ namespace be.cyladex.pentus {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public void MergeFrom(pb::CodedInputStream input) {
       input.ReadRawMessage(this);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
       uint tag;

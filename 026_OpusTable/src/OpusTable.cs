@@ -135,7 +135,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (newTable.Rooms.FirstOrDefault(x => x.Index == room.Index) == null)
             {
                 Rooms.Remove(room);
-                changes.OnNext(new ItemChangedT<Room>(room, Change.remove));
+                changes.OnNext(new ItemChangedT<Room>(room, Change.Remove));
             }
         }
 
@@ -146,7 +146,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (localRoom == null)
             {
                 Rooms.Add(room);
-                changes.OnNext(new ItemChangedT<Room>(room, Change.add));
+                changes.OnNext(new ItemChangedT<Room>(room, Change.Add));
             }
             else
             {
@@ -167,7 +167,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (newTable.MiscellaneousFunctions.FirstOrDefault(x => x.Load == function.Load && x.Central == function.Central && x.FunctionType == function.FunctionType) == null)
             {
                 MiscellaneousFunctions.Remove(function);
-                changes.OnNext(new ItemChangedT<Function>(function, Change.remove));
+                changes.OnNext(new ItemChangedT<Function>(function, Change.Remove));
             }
         }
 
@@ -178,7 +178,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (localFunction == null)
             {
                 MiscellaneousFunctions.Add(function);
-                changes.OnNext(new ItemChangedT<Function>(function, Change.add));
+                changes.OnNext(new ItemChangedT<Function>(function, Change.Add));
             }
             else
             {
@@ -197,7 +197,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (newTable.Devices.FirstOrDefault(x => x.Id == device.Id) == null)
             {
                 Devices.Remove(device);
-                changes.OnNext(new ItemChangedT<Device>(device, Change.remove));
+                changes.OnNext(new ItemChangedT<Device>(device, Change.Remove));
             }
         }
 
@@ -208,7 +208,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
             if (localDevice == null)
             {
                 Devices.Add(device);
-                changes.OnNext(new ItemChangedT<Device>(device, Change.add));
+                changes.OnNext(new ItemChangedT<Device>(device, Change.Add));
             }
             else
             {

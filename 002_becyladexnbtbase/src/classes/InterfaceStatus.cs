@@ -453,7 +453,7 @@ namespace be.cyladex.nbtbase.classes
         /// Bus error codes shared by interfaces and devices. Unlisted codes go to a resource lookup
         /// for interfaces and to GetDeviceErrorString for devices.
         /// </summary>
-        public static string GetErrorString(byte error, bool interf)
+        public static string GetErrorString(byte error, bool interf = false)
         {
             string sError = "";
             switch (error)

@@ -299,7 +299,7 @@ namespace be.cyladex.nbtbase.forms
         this.CurrentSensor = this.GetCurrentSensor();
         // Selects the type entry whose Index equals the sensor type. It becomes null when none
         // matches.
-        this.cmbSensorType.SelectedItem = (object) ((IEnumerable) this.cmbSensorType.Items).OfType<CmbObject>().FirstOrDefault<CmbObject>((Func<CmbObject, bool>) (x => this.CurrentSensor.GetSensType() == x.Index));
+        this.cmbSensorType.SelectedItem = ((IEnumerable) this.cmbSensorType.Items).OfType<CmbObject>().FirstOrDefault<CmbObject>((Func<CmbObject, bool>) (x => this.CurrentSensor.GetSensType() == x.Index));
       }
       this.txbSensorName.Enabled = true;
       this.udCompensation.Enabled = false;

@@ -110,7 +110,7 @@ namespace be.cyladex.nbtbase.forms
             // resolution keeps its previous value.
             try
             {
-                CurrentSensor.StepSizeResolution = (double)((CmbObjectT<float>)cmbHVACResolution.SelectedItem).DataObject;
+                CurrentSensor.StepSizeResolution = (float)((CmbObjectT<float>)cmbHVACResolution.SelectedItem).DataObject;
             }
             catch (Exception)
             { }

@@ -53,7 +53,7 @@ namespace be.cyladex.nbtbase.forms
                     if (item != null)
                     {
                         item.Name = ((TTDevice)ventilation).Name;
-                        ((TTDevice)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTSensor>(item.AirQualitySensor.GetSourceAdres(), resetOnlyUnknownAdress: false)).Name = ((TTDevice)ventilation).Name;
+                        ((TTDevice)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTSensor>(item.AirQualitySensor.GetSourceAdres())).Name = ((TTDevice)ventilation).Name;
                     }
                 }
             }
@@ -186,7 +186,7 @@ namespace be.cyladex.nbtbase.forms
                 // the table, against the full sensor list.
                 foreach (AURUS_OLED_Interface item3 in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.OfType<AURUS_OLED_Interface>())
                 {
-                    item3.CheckSensorDisplayInfo(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.SENSOR, resetOnlyUnknownAdress: false).CreateGenericTTDeviceList(), setDefaultQuantities: true);
+                    item3.CheckSensorDisplayInfo(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.SENSOR).CreateGenericTTDeviceList(), setDefaultQuantities: true);
                 }
             }
             IDummyOpusInterface<ISipCredentials> obj = InputInterface as IDummyOpusInterface<ISipCredentials>;

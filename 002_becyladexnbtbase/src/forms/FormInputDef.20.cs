@@ -18,6 +18,10 @@ namespace be.cyladex.nbtbase.forms
 	{
 		private sealed partial class qj
 		{
+			public FormInputDef evx;
+
+			public int index;
+
 			/// <summary>
 			/// Requires CurrentSensor to be a TTDevice, or the cast throws.
 			/// </summary>

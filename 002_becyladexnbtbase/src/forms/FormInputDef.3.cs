@@ -582,10 +582,10 @@ using be.cyladex.nbtbase.oled;
         /// <param name="c">The control (GroupBox) you want to set and make visible and put on front</param>
         /// <param name="column">The control's new column</param>
         /// <param name="row">The control's new row</param>
-        private void SetAdvancedOptionGroupBoxVisible(Control c, int column, int row, int columnSpan = 1, int rowSpan = 1)
+        private void SetAdvancedOptionGroupBoxVisible(Control c, int column = -1, int row = -1, int columnSpan = 1, int rowSpan = 1)
         {
-            // The column and row spans default to 1, so a call without them clears any wider span
-            // set earlier.
+            // A column or row of -1 lets the table place the box. The column and row spans default
+            // to 1, so a call without them clears any wider span set earlier.
             c.Visible = true;
             c.BringToFront();
             tlpInterfaceOptions.SetCellPosition(c, new TableLayoutPanelCellPosition(column, row));

@@ -220,9 +220,9 @@ namespace be.cyladex.nbtbase.forms
 
 							// Falls back to the long function when no short function is set (mFnc
 							// 0).
-							var selectedFunction = InputInterface.GetFncSet(mInputNr, shortFunction: true);
+							var selectedFunction = InputInterface.GetFncSet(mInputNr, isShort: true);
 							if (selectedFunction.mFnc == 0)
-								selectedFunction = InputInterface.GetFncSet(mInputNr, shortFunction: false);
+								selectedFunction = InputInterface.GetFncSet(mInputNr, isShort: false);
 
 							inputDescription.chbCoupleVertical.Enabled = IsTpmecCouplableFunction(selectedFunction.mFnc);
 						}
@@ -254,7 +254,7 @@ namespace be.cyladex.nbtbase.forms
 		{
 			// Read before SetFncSet overwrites it, so the old source address and action can be
 			// compared with the new ones below.
-			var previousFunction = InputInterface.GetFncSet(mInputNr, shortFunction: true);
+			var previousFunction = InputInterface.GetFncSet(mInputNr, isShort: true);
 			InputInterface.SetFncSet(mInputNr, true, (TTFncSet) fsShort.Clone(),
 				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 			if (dualFncSelectorButton.fncSelector1.GetTTFncSet().IsEdgeTriggeredRequired(dualFncSelectorButton.fncSelector1.ParentDevice))

@@ -51,7 +51,7 @@ namespace be.cyladex.nbtbase.forms
             }
         }
 
-        private void SetButtonGroupBoxVisibility(bool kort, bool lang, bool info, bool engraving)
+        private void SetButtonGroupBoxVisibility(bool kort, bool lang = false, bool info = false, bool engraving = false)
         {
             // tab buttons
             dualFncSelectorButton.ShowShort = kort;

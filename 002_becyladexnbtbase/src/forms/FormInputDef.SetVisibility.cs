@@ -95,7 +95,7 @@ namespace be.cyladex.nbtbase.forms
             SetInputPropertiesPanelsVisibility(function, false, sensor, preset, false, false, false, false);
         }
 
-        void SetInputPropertiesPanelsVisibility(bool function, bool input, bool sensor, bool preset, bool albenor, bool audio, bool systemnr, bool cp)
+        void SetInputPropertiesPanelsVisibility(bool function, bool input = false, bool sensor = false, bool preset = false, bool albenor = false, bool audio = false, bool systemnr = false, bool cp = false)
         {
             pnlFunctions.Visible = function;
             pnlInputDescription.Visible = input;
@@ -115,7 +115,7 @@ namespace be.cyladex.nbtbase.forms
             }
         }
 
-        void SetIpAddressVisibility(bool ipVisible, bool portVisible)
+        void SetIpAddressVisibility(bool ipVisible, bool portVisible = false)
         {
             // The bus address fields show exactly when the IP field does not.
             SetIpAddressVisibility(ipVisible, portVisible, !ipVisible);
@@ -141,7 +141,7 @@ namespace be.cyladex.nbtbase.forms
             SetInterfaceOptionsVisibility(IR_Related, IR_Related, IR_Related, false, false, false, false);
         }
 
-        void SetInterfaceOptionsVisibility(bool AudSensRGB, bool EnableIR, bool BeepOnIR, bool AdresCount, bool modbus, bool ircookiehvac, bool chargingPoint)
+        void SetInterfaceOptionsVisibility(bool AudSensRGB, bool EnableIR, bool BeepOnIR = false, bool AdresCount = false, bool modbus = false, bool ircookiehvac = false, bool chargingPoint = false)
         {
             cmbAudioZone.Visible = AudSensRGB;
             cmbSensorZone.Visible = AudSensRGB;

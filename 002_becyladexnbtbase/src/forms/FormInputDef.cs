@@ -559,7 +559,7 @@ namespace be.cyladex.nbtbase.forms
                 opusInterface,
                 ArtifactGeneratorFactory.CreateTableGenerater(x => ProsoftWorkspaceContext.Current.WriteLog(x)),
                 () => opusInterface.Name,
-                ref _item);
+                out _item);
 
                 // ToDictionary emits only once the replay subject completes, giving one entry per
                 // change type that was reported. Room order is restored only if a room change was
@@ -599,7 +599,7 @@ namespace be.cyladex.nbtbase.forms
                 PentusTable.Generator.ArtifactGeneratorFactory.CreateTableGenerater(
                     ProsoftWorkspaceContext.Current.TranslationResourceService, x => ProsoftWorkspaceContext.Current.WriteLog(x)),
                     () => pentusInterface.Name,
-                ref _item);
+                out _item);
             }
 
             itemSelection.SetRoomItems(

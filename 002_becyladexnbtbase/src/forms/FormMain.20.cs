@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.devices;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.buttons;
 
@@ -518,7 +519,7 @@ namespace be.cyladex.nbtbase.forms
                     // RGB devices are searched only for fnc 2.
                     if (fnc == 2)
                     {
-                        var zoekAdress = new TTAdres(cen, fnc, ld);
+                        var zoekAdress = new TTAdres((byte)cen, (byte)fnc, (short)ld);
                         if (lKeyValuePair.Value.GetAllFunctionSets().Any(a => a.AddresEquals(zoekAdress)))
                         {
                             if (cachedResults.ContainsKey(lKeyValuePair.Value.Address))
@@ -547,7 +548,7 @@ namespace be.cyladex.nbtbase.forms
                     // Tunable-white devices are searched only for fnc 2.
                     if (fnc == 2)
                     {
-                        var zoekAdress = new TTAdres(cen, fnc, ld);
+                        var zoekAdress = new TTAdres((byte)cen, (byte)fnc, (short)ld);
                         if (lKeyValuePair.Value.GetAllFunctionSets().Any(a => a.AddresEquals(zoekAdress)))
                         {
                             if (cachedResults.ContainsKey(lKeyValuePair.Value.Address))
@@ -889,7 +890,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // Motion detectors are matched through their function sets and cached like the
                     // other referrers.
-                    var zoekAdress = new TTAdres(cen, fnc, ld);
+                    var zoekAdress = new TTAdres((byte)cen, (byte)fnc, (short)ld);
                     if (lKeyValuePair.Value.GetAllFunctionSets().Any(a => a.AddresEquals(zoekAdress)))
                     {
                         if (cachedResults.ContainsKey(lKeyValuePair.Value.Address))

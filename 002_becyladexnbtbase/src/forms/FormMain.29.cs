@@ -39,6 +39,16 @@ namespace be.cyladex.nbtbase.forms
     {
         private sealed partial class kz
         {
+            public int cen;
+
+            public short ld;
+
+            public byte fnc;
+
+            public System.Func<TTFncSet, bool> searchCriteria;
+
+            private System.Func<TTFncSet, bool> dyq;
+
             internal bool AnyFunctionSetMatches(TTDaylightSinusCurveFunction x)
             {
                 // The delegate is created once and cached in dyq, so repeated calls do not
@@ -420,7 +430,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 if (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable == null)
                 {
-                    this.NewNBT(this.mSystem);
+                    this.NewNBT((SystemType)this.mSystem);
                 }
                 else
                 {
@@ -461,7 +471,7 @@ namespace be.cyladex.nbtbase.forms
                 MessageBox.Show(msblicesheld + "\n" + this.RsmText.GetString("msbText43").Replace("\\n", "\n") + licls, "CYLADEX " + this.RsmPro.GetString("Domotic_System"));
             }
 
-            this.FillCentralUnits();
+            this.FillCentralUnits(-1);
             this.SetTimeSoftOptions();
 
             // Replace changes every ".nbt" in the path, not only the extension, so
@@ -475,7 +485,7 @@ namespace be.cyladex.nbtbase.forms
 
             // Posted to the message loop so the title update and the switch to the Prosoft view
             // run after this method has finished.
-            this.BeginInvoke(new Action(() =>
+            this.BeginInvoke(new System.Action(() =>
             {
                 this.Text = $"{System.Windows.Forms.Application.ProductName} - {this.Filename}";
                 this.tsbProsoft_Click(this, new EventArgs());

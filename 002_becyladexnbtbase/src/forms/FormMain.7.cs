@@ -551,7 +551,7 @@ namespace be.cyladex.nbtbase.forms
 					"FormMainDiagNostics",
 					"Failed to process search result of interface " + response.BusAddress + ". " + ex.GetFullMessage(),
 					ex.GetStackTraceIfUnexpected(),
-					LogLevel.Fatal));
+					be.cyladex.nbtbase.classes.LogLevel.Fatal));
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace be.cyladex.nbtbase.forms
         {
             get; private set;
         }
-        public FormRoom(FormList parent, ResourceManager listFormResourceManager, ResourceManager prosoftResourceManager, TTRoom room)
+        public FormRoom(FormList parent, ResourceManager listFormResourceManager, ResourceManager prosoftResourceManager, TTRoom room = null)
         {
             InitializeComponent();
             _formList = parent;

@@ -31,7 +31,7 @@ public partial class FormVentilation : Form, IInterfaces.INewDeviceScreenT<TTFan
     #region multilanguage
     private static System.Resources.ResourceManager mRsmMan = new System.Resources.ResourceManager("be.cyladex.resources.Resources.ProsoftNames", typeof(be.cyladex.resources.Resources.ProsoftNames).Assembly);
 
-    private static System.Resources.ResourceManager mRsmPSTxt = new System.Resources.ResourceManager("be.cyladex.resources.NBTRes.ProSoftRe", typeof(be.cyladex.resources.NBTRes.ProSoftRes).Assembly);
+    private static System.Resources.ResourceManager mRsmPSTxt = new System.Resources.ResourceManager("be.cyladex.resources.NBTRes.ProSoftRes", typeof(be.cyladex.resources.NBTRes.ProSoftRes).Assembly);
     #endregion
 
     /// <summary>

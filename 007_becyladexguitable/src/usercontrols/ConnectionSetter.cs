@@ -7,10 +7,8 @@ namespace be.cyladex.guitable.usercontrols
     using nbtbase.classes;
     using nbtbase.constants;
     using usercontrols;
-    using nbtbase.mediacastutility;
     using System.Net.Sockets;
     using System.Net;
-    using Logging;
 
     public partial class ConnectionSetter : UserControl
     {

@@ -17,25 +17,9 @@ namespace be.cyladex.nbtfile
     using System.Linq;
     using System.Reactive.Subjects;
     using System.Windows.Forms;
-    using static be.cyladex.nbtbase.classes.DeviceEventArgs;
-    using static be.cyladex.nbtbase.classes.Mood;
-    using static be.cyladex.nbtbase.constants.Common;
     using static be.cyladex.nbtbase.constants.Functions;
-    using static be.cyladex.nbtfile.constants.outputfiles.TdsFileDetails;
-    using static be.cyladex.nbtfile.constants.TDCardSettings;
-    using static be.cyladex.nbtfile.doip.constants.LED_COLOR_OFFSET_CONSTANTS;
-    using static be.cyladex.nbtfile.doip.constants.LED_GROUP_FLASH_CONSTANTS;
-    using static be.cyladex.nbtfile.doip.constants.LED_STATUS_CONSTANT;
-    using static be.cyladex.nbtfile.doip.Extensions.AudioSourceExtension;
     using static be.cyladex.nbtfile.doip.Extensions.DoipTableEx;
-    using static be.cyladex.nbtfile.doip.Extensions.DoipTableFindExtensions;
-    using static be.cyladex.nbtfile.doip.Extensions.DoipTableOutputExtension;
-    using static be.cyladex.nbtfile.doip.LicTable;
-    using static be.cyladex.nbtfile.doip.LicTableEvent;
     using static be.cyladex.nbtfile.doip.TTSensor;
-    using static be.cyladex.nbtfile.doip.TTSensorChangeOver;
-    using static be.cyladex.nbtfile.serializers.binaryfile.BinaryFileDeserializer;
-    using static OpusTable.Entities.Addresses.AbstractBusAddress;
 
 #pragma warning disable CC0015
 

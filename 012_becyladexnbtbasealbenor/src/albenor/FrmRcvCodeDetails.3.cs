@@ -6,14 +6,9 @@ using System.Runtime.CompilerServices;
 
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.albenor.albenor.classes;
-using be.cyladex.nbtbase.albenor.setting.classes;
 using be.cyladex.nbtbase.albenor.exceptions;
 using be.cyladex.irtable.irtable;
-using be.cyladex.nbtbase.albenor.logann;
 using be.cyladex.irtable.irtable.serialtype;
-using be.cyladex.irtable.irtable.serialtype.IO;
-using be.cyladex.nbtbase.albenor.logann.components;
-using be.cyladex.irtable.irtable.data;
 
 namespace be.cyladex.nbtbase.albenor.albenor
 {
@@ -192,7 +187,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         }
                     }
                     else
-                        if (((SerialType)mDevice).CarrierType == CarrierType.Relay)
+                        if (((SerialType)mDevice).CarrierType == CarrierType.IP)
                     {
                         // The position-coded relay layout reads OFF and ON from bytes 0 and 1.
                         txbPwrOFFVal.Text = ShowDataOnForm(mRcvCode.GetPwrCodebytes()[0]);
@@ -403,7 +398,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         SampleArray[i] = SignatArray[i];
                         // Variable cells become 254 for IP ASCII and BYTE_NO_POSSIBILITY for other
                         // protocols. Only relay carriers get these markers.
-                        if (((int)dgvSampleCode.Rows[0].Cells[i].Tag == 1) && ((mDevice as SerialType).CarrierType == CarrierType.Relay))
+                        if (((int)dgvSampleCode.Rows[0].Cells[i].Tag == 1) && ((mDevice as SerialType).CarrierType == CarrierType.IP))
                         {
                             if (((SerialType)mDevice).mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPASCII)
                             {
@@ -447,7 +442,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 ReadTranslationDataFromDatagrid(dgvZoneSignatures, ZoneNrSignat);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.Relay)
+                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
                 {
                     int StartCode = 9;
                     foreach (byte[] dt in ZoneNrSignat)
@@ -553,7 +548,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 ReadTranslationDataFromDatagrid(dgvSrcSignatures, SrcNrSignat);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.Relay)
+                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
                 {
                     int StartCode = 9;
                     foreach (byte[] s in SrcNrSignat)
@@ -660,7 +655,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 txbPwrOFFVal_Leave(txbPwrOFFVal, null);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.Relay)
+                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
                 {
                     if (cmbPwrProtocol.SelectedKey == 3)
                     {
@@ -775,7 +770,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 txbVolDelim_Leave(txbVolDelim, null);
                 txbVolEndDelim_Leave(txbVolEndDelim, null);
 
-                if ((mDevice as SerialType).CarrierType == CarrierType.Relay)
+                if ((mDevice as SerialType).CarrierType == CarrierType.IP)
                 {
                     byte[] byData = GetVolumeBytesIP();
                     //default part     

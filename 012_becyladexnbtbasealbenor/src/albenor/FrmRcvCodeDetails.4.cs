@@ -38,7 +38,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     return null;
                 }
                 ReceiveCodePart rcRet = null;
-                if (mDevice.CarrierType == CarrierType.SERIAL)
+                if (mDevice.CarrierType == CarrierType.RS232)
                 {
                     if (protocol == 2)
                     {

@@ -9,10 +9,8 @@ using System.Reflection;
 
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
-using be.cyladex.nbtbase.util;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.usercontrols;
-using be.cyladex.nbtfile.repository.albenor;
 using be.cyladex.prosoft.albenor.resources;
 
 namespace be.cyladex.nbtbase.albenor.albenor
@@ -57,6 +55,11 @@ namespace be.cyladex.nbtbase.albenor.albenor
         private const string coding_253 = "253";
         private const string CODING_DELIM_RS232     = "254";
         private const string CODING_SINGLE_POSSIBILITY = "255";
+
+        /// <summary>
+        /// A code byte that matches anything, such as a blank end delimiter.
+        /// </summary>
+        private const byte BYTE_NO_POSSIBILITY = 255;
 
         /// <summary>
         /// Values kept in the Tag of each sample grid cell; InitSampleCodeDataGrid tags every cell

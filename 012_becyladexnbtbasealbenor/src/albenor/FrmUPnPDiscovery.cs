@@ -26,7 +26,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
         public FrmUPnPDiscovery()
         {
             InitializeComponent();
-            mSelectedUPnPDevice = new BusAdres(TransportType.Undefined);
+            mSelectedUPnPDevice = new BusAdres(0);
             foundUpnpDevices = new SortedList<string, BusAdres>();
             UpdateDiscoveryStatus(Status_StartDiscovery);
 

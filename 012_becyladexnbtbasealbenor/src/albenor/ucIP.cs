@@ -112,9 +112,9 @@ namespace be.cyladex.nbtbase.albenor.albenor
             // other dedicated drivers go straight to naming.
             if (type.mProtocolAsString.Equals("DEDICATED"))
             {
-                if (type.mDriver == DedicatedDriver.Denon || type.mDriver == DedicatedDriver.Sonos ||
-                    type.mDriver == DedicatedDriver.Bose || type.mDriver == DedicatedDriver.Nuvo ||
-                    type.mDriver == DedicatedDriver.Zidoo || type.mDriver == DedicatedDriver.Cyladex)
+                if (type.mDriver == DedicatedDriver.DENON_HEOS || type.mDriver == DedicatedDriver.SONOS ||
+                    type.mDriver == DedicatedDriver.BOSE || type.mDriver == DedicatedDriver.NUVO_PX ||
+                    type.mDriver == DedicatedDriver.ARTSOUND || type.mDriver == DedicatedDriver.CYLADEX)
                     this.IpDeviceSetup(ref ii, type.mDriver);
             }
 
@@ -126,7 +126,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 albeNorInterface.Name.Length > 44 ? 44 : albeNorInterface.Name.Length);
             albeNorInterface.Name = albeNorInterface.Name + " (" + ii.BusAddress.UUID.Split(':')[0] + ")";
             var devzonelist = (formAV_Soft.DoipTableManager.DoipTable
-                    .GetFunctionList<TTAudioZone>(Functions.NBT_FUNC_AUDIO_ZONE))
+                    .GetFunctionList<TTAudioZone>(Functions.AUDZONE))
                 .CreateGenericTTDeviceList<TTAudioZone>();
             // The zone of the first device's first zone index is renamed to the same UUID prefix
             // as the interface.
@@ -183,27 +183,27 @@ namespace be.cyladex.nbtbase.albenor.albenor
         /// </summary>
         private void IpDeviceSetup(ref InputInterface ii, DedicatedDriver driver)
         {
-            if (driver == DedicatedDriver.Denon)
+            if (driver == DedicatedDriver.DENON_HEOS)
             {
                 var denon = new forms.FrmDenonConfig(ii.BusAddress);
                 denon.ShowDialog();
             }
 
-            else if (driver == DedicatedDriver.Sonos || driver == DedicatedDriver.Nuvo ||
-                     driver == DedicatedDriver.Zidoo || driver == DedicatedDriver.Cyladex)
+            else if (driver == DedicatedDriver.SONOS || driver == DedicatedDriver.NUVO_PX ||
+                     driver == DedicatedDriver.ARTSOUND || driver == DedicatedDriver.CYLADEX)
             {
                 string ipinterfacename;
-                // Zidoo falls to the default branch and so is configured under the name
+                // ARTSOUND falls to the default branch and so is configured under the name
                 // "ARTSOUND".
                 switch (driver)
                 {
-                    case DedicatedDriver.Sonos:
+                    case DedicatedDriver.SONOS:
                         ipinterfacename = "SONOS";
                         break;
-                    case DedicatedDriver.Nuvo:
+                    case DedicatedDriver.NUVO_PX:
                         ipinterfacename = "NUVO";
                         break;
-                    case DedicatedDriver.Cyladex:
+                    case DedicatedDriver.CYLADEX:
                         ipinterfacename = "CYLADEX";
                         break;
                     default:
@@ -214,7 +214,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 var sonos = new forms.FrmSonosConfig(ii.BusAddress, ipinterfacename);
                 sonos.ShowDialog();
             }
-            else if (driver == DedicatedDriver.Bose)
+            else if (driver == DedicatedDriver.BOSE)
             {
                 var bose = new forms.FrmBoseConfig(ii.BusAddress);
                 bose.ShowDialog();
@@ -241,7 +241,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 return;
             }
             
-            TTDeviceList<int, TTAudioSource> sourceList = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.SourceDeviceFeedback).CreateGenericTTDeviceList<TTAudioSource>();
+            TTDeviceList<int, TTAudioSource> sourceList = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
 
             for (int i = 0; i < mOutput.mDevices.Count; i++)
             {
@@ -264,9 +264,9 @@ namespace be.cyladex.nbtbase.albenor.albenor
                                 sp = new ucAmpDevice(mOutput, sourceList,
                                     formAV_Soft, i, true);
                                 sp.SearchBtnClicked += this.UPnPSearchBtnClicked;
-                                if (avType.mDriver == DedicatedDriver.Denon || avType.mDriver == DedicatedDriver.Sonos ||
-                                    avType.mDriver == DedicatedDriver.Bose || avType.mDriver == DedicatedDriver.Nuvo ||
-                                    avType.mDriver == DedicatedDriver.Zidoo || avType.mDriver == DedicatedDriver.Cyladex)
+                                if (avType.mDriver == DedicatedDriver.DENON_HEOS || avType.mDriver == DedicatedDriver.SONOS ||
+                                    avType.mDriver == DedicatedDriver.BOSE || avType.mDriver == DedicatedDriver.NUVO_PX ||
+                                    avType.mDriver == DedicatedDriver.ARTSOUND || avType.mDriver == DedicatedDriver.CYLADEX)
                                 {
                                     var rm = new System.Resources.ResourceManager(
                                         "be.cyladex.prosoft.albenor.resources.albenor",
@@ -323,9 +323,9 @@ namespace be.cyladex.nbtbase.albenor.albenor
             // The interface comes from the item selected in the main form's audio interface list,
             // not from this panel's output.
             InputInterface ii = formAV_Soft.DoipTableManager.DoipTable.InputInterfaces[((CmbObject)formAV_Soft.lsbAudInterfaces.SelectedItem).Index];
-            if (type.mDriver == DedicatedDriver.Denon || type.mDriver == DedicatedDriver.Sonos ||
-                type.mDriver == DedicatedDriver.Bose || type.mDriver == DedicatedDriver.Nuvo ||
-                type.mDriver == DedicatedDriver.Zidoo || type.mDriver == DedicatedDriver.Cyladex)
+            if (type.mDriver == DedicatedDriver.DENON_HEOS || type.mDriver == DedicatedDriver.SONOS ||
+                type.mDriver == DedicatedDriver.BOSE || type.mDriver == DedicatedDriver.NUVO_PX ||
+                type.mDriver == DedicatedDriver.ARTSOUND || type.mDriver == DedicatedDriver.CYLADEX)
                 this.IpDeviceSetup(ref ii, type.mDriver);
             else
                 this.UpnPDiscoverySetup(ref ii, false, type.mDriver);

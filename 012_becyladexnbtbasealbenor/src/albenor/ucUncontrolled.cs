@@ -34,7 +34,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
 			SerialTypeAV serialTypeAV = (SerialTypeAV)serialBrand.mTypes[ttSerialDevice2.mType];
 			if (CheckCanAddDevice(inputInterface, serialTypeAV))
 			{
-				formAV_Soft.DoipTableManager.AddAudioSources(inputInterface as AlbeNorInterface, serialBrand, serialTypeAV, mOutput);
+				formAV_Soft.DoipTableManager.AddAudioSources(inputInterface as AlbeNorInterface, serialBrand, serialTypeAV, mOutput, "IP");
 				ReCalChilds();
 				formAV_Soft.SetSaved(false);
 			}

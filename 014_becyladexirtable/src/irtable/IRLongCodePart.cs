@@ -51,8 +51,8 @@ namespace be.cyladex.irtable.irtable
 			{
 				// For WAIT the second stored byte times five gives the wait value, e.g. a stored
 				// 20 becomes 100 written as a two-byte short.
-				byte[] codeBase = ((short)(this.mCode[1] * 5)).ShortToByteArray().ToArray();
-				result.AddRange(((short)codeBase.Length).ShortToByteArray());
+				byte[] codeBase = NumberHelper.ShortToByteArray((short)(this.mCode[1] * 5)).ToArray();
+				result.AddRange(NumberHelper.ShortToByteArray((short)codeBase.Length));
 				result.Add(0);
 				result.Add(0);
 				result.AddRange(codeBase);
@@ -61,7 +61,7 @@ namespace be.cyladex.irtable.irtable
 			{
 				// Non-wait layout is two-byte length, frequency, a zero byte, then the edge bytes;
 				// SetCodeBytesIncludingLength reads this same layout back.
-				result.AddRange(this.mCodeLength.ShortToByteArray());
+				result.AddRange(NumberHelper.ShortToByteArray(this.mCodeLength));
 				result.Add(this.mFrequency);
 				result.Add(0);
 				result.AddRange(this.mCode);
@@ -117,7 +117,7 @@ namespace be.cyladex.irtable.irtable
 				// short range overflow.
 				short timeDif = (short)Math.Round((time - previousTime) * 100.0, 0);
 				previousTime = time;
-				times.AddRange(timeDif.ShortToByteArray());
+				times.AddRange(NumberHelper.ShortToByteArray(timeDif));
 			}
 			this.mCode = times.ToArray();
 		}

@@ -431,27 +431,27 @@ namespace be.cyladex.irtable.irtable
         {
             Dictionary<Actions, string> dict = new Dictionary<Actions, string>();
 
-            dict.Add(Actions.SYSTEM_OFF,       "SYSTEM OFF");
-            dict.Add(Actions.SYSTEM_ON,        "SYSTEM ON");
+            dict.Add(Actions.OFF,       "SYSTEM OFF");
+            dict.Add(Actions.ON,        "SYSTEM ON");
 
-            dict.Add(Actions.SRC1,             "SELECT SRC1");
-            dict.Add(Actions.SRC2,             "SELECT SRC2");
-            dict.Add(Actions.SRC3,             "SELECT SRC3");
-            dict.Add(Actions.SRC4,             "SELECT SRC4");
-            dict.Add(Actions.SRC5,             "SELECT SRC5");
-            dict.Add(Actions.SRC6,             "SELECT SRC6");
-            dict.Add(Actions.SRC7,             "SELECT SRC7");
-            dict.Add(Actions.SRC8,             "SELECT SRC8");
+            dict.Add(Actions.AUDIOSRC1_FM,             "SELECT SRC1");
+            dict.Add(Actions.AUDIOSRC2_CD,             "SELECT SRC2");
+            dict.Add(Actions.AUDIOSRC3_HDD,             "SELECT SRC3");
+            dict.Add(Actions.AUDIOSRC4_MP3,             "SELECT SRC4");
+            dict.Add(Actions.AUDIOSRC5_DVD,             "SELECT SRC5");
+            dict.Add(Actions.AUDIOSRC6_VID,             "SELECT SRC6");
+            dict.Add(Actions.AUDIOSRC7_SAT,             "SELECT SRC7");
+            dict.Add(Actions.AUDIOSRC8_AUX,             "SELECT SRC8");
             
-            dict.Add(Actions.VOLUME_DOWN_START,"VOLUME DOWN START");
-            dict.Add(Actions.VOLUME_DOWN_STOP, "VOLUME DOWN STOP");
-            dict.Add(Actions.VOLUME_DOWN,      "VOLUME DOWN");
+            dict.Add(Actions.AUDIOVOL_DOWNSTART,"VOLUME DOWN START");
+            dict.Add(Actions.AUDIOVOL_DOWNSTOP, "VOLUME DOWN STOP");
+            dict.Add(Actions.AUDIODOWN,      "VOLUME DOWN");
             
-            dict.Add(Actions.VOLUME_UP_START,  "VOLUME UP START");
-            dict.Add(Actions.VOLUME_UP_STOP,   "VOLUME UP STOP");
-            dict.Add(Actions.VOLUME_UP,        "VOLUME UP");
+            dict.Add(Actions.AUDIOVOL_UPSTART,  "VOLUME UP START");
+            dict.Add(Actions.AUDIOVOL_UPSTOP,   "VOLUME UP STOP");
+            dict.Add(Actions.AUDIOUP,        "VOLUME UP");
             
-            dict.Add(Actions.MUTE,             "MUTE");
+            dict.Add(Actions.AUDIOMUTE,             "MUTE");
 
             // Dictionary.Add throws if a source action key matches an amplifier key, so the two
             // sets must stay disjoint.
@@ -469,31 +469,31 @@ namespace be.cyladex.irtable.irtable
         {
             Dictionary<Actions, string> dict = new Dictionary<Actions, string>();
 
-            dict.Add(Actions.TUNER_BAND,       "PLAY");
-            dict.Add(Actions.PRESET_STOP,      "STOP");
-            dict.Add(Actions.PRESET_UP,        "PRESET +");
-            dict.Add(Actions.PRESET_DOWN,      "PRESET -");
-            dict.Add(Actions.PRESET_NR0,       "PRESET 0");
-            dict.Add(Actions.PRESET_NR1,       "PRESET 1");
-            dict.Add(Actions.PRESET_NR2,       "PRESET 2");
-            dict.Add(Actions.PRESET_NR3,       "PRESET 3");
-            dict.Add(Actions.PRESET_NR4,       "PRESET 4");
-            dict.Add(Actions.PRESET_NR5,       "PRESET 5");
-            dict.Add(Actions.PRESET_NR6,       "PRESET 6");
-            dict.Add(Actions.PRESET_NR7,       "PRESET 7");
-            dict.Add(Actions.PRESET_NR8,       "PRESET 8");
-            dict.Add(Actions.PRESET_NR9,       "PRESET 9");
+            dict.Add(Actions.AUDIOSRC_PLAY,       "PLAY");
+            dict.Add(Actions.AUDIOSRC_STOP,      "STOP");
+            dict.Add(Actions.AUD_NEXT,        "PRESET +");
+            dict.Add(Actions.AUD_PREV,      "PRESET -");
+            dict.Add(Actions.AUDIOKEY0,       "PRESET 0");
+            dict.Add(Actions.AUDIOKEY1,       "PRESET 1");
+            dict.Add(Actions.AUDIOKEY2,       "PRESET 2");
+            dict.Add(Actions.AUDIOKEY3,       "PRESET 3");
+            dict.Add(Actions.AUDIOKEY4,       "PRESET 4");
+            dict.Add(Actions.AUDIOKEY5,       "PRESET 5");
+            dict.Add(Actions.AUDIOKEY6,       "PRESET 6");
+            dict.Add(Actions.AUDIOKEY7,       "PRESET 7");
+            dict.Add(Actions.AUDIOKEY8,       "PRESET 8");
+            dict.Add(Actions.AUDIOKEY9,       "PRESET 9");
 
-            dict.Add(Actions.EXTRA_FUNCTION1,  "EXTRA 1");
-            dict.Add(Actions.EXTRA_FUNCTION2,  "EXTRA 2");
-            dict.Add(Actions.EXTRA_FUNCTION3,  "EXTRA 3");
-            dict.Add(Actions.EXTRA_FUNCTION4,  "EXTRA 4");
-            dict.Add(Actions.EXTRA_FUNCTION5,  "EXTRA 5");
-            dict.Add(Actions.EXTRA_FUNCTION6,  "EXTRA 6");
-            dict.Add(Actions.EXTRA_FUNCTION7,  "EXTRA 7");
-            dict.Add(Actions.EXTRA_FUNCTION8,  "EXTRA 8");
-            dict.Add(Actions.EXTRA_FUNCTION9,  "EXTRA 9");
-            dict.Add(Actions.EXTRA_FUNCTION10, "EXTRA 10");
+            dict.Add(Actions.AUD_EXTRA1,  "EXTRA 1");
+            dict.Add(Actions.AUD_EXTRA2,  "EXTRA 2");
+            dict.Add(Actions.AUD_EXTRA3,  "EXTRA 3");
+            dict.Add(Actions.AUD_EXTRA4,  "EXTRA 4");
+            dict.Add(Actions.AUD_EXTRA5,  "EXTRA 5");
+            dict.Add(Actions.AUD_EXTRA6,  "EXTRA 6");
+            dict.Add(Actions.AUD_EXTRA7,  "EXTRA 7");
+            dict.Add(Actions.AUD_EXTRA8,  "EXTRA 8");
+            dict.Add(Actions.AUD_EXTRA9,  "EXTRA 9");
+            dict.Add(Actions.AUD_EXTRA10, "EXTRA 10");
 
             return dict;
         }

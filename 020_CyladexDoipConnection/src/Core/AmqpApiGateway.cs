@@ -80,7 +80,7 @@ namespace Cyladex.Doip.Connection.Core
         private BehaviorSubject<ApiGatewayStatus> _status = new BehaviorSubject<ApiGatewayStatus>(ApiGatewayStatus.DISCONNECTED);
         public IObservable<ApiGatewayStatus> Status => _status;
 
-        private BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState> _cloudStatus = new BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState>(be.cyladex.g3.proto.endpoints.CloudState.NotLogin);
+        private BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState> _cloudStatus = new BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState>(be.cyladex.g3.proto.endpoints.CloudState.CloudUnavailable);
         public IObservable<be.cyladex.g3.proto.endpoints.CloudState> CloudStatus => _cloudStatus;
 
         private Subject<be.cyladex.g3.proto.endpoints.UpgradeCommand> _upgradeRequestStream = new Subject<be.cyladex.g3.proto.endpoints.UpgradeCommand>();

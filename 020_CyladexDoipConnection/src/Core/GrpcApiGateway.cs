@@ -70,7 +70,7 @@ namespace Cyladex.Doip.Connection.Core
         private IDisposable _pongSubscription = Disposable.Empty;
         private IDisposable _reconnectToStatusStream = Disposable.Empty;
 
-        private BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState> _cloudStatus = new BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState>(CloudState.Unknown);
+        private BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState> _cloudStatus = new BehaviorSubject<be.cyladex.g3.proto.endpoints.CloudState>(CloudState.CloudUnavailable);
 
         private IObservable<Tuple<Infrastructure.Discovery.Ssdp.SsdpNotificationType, ApiGatewayInfo>> _notificationStream;
 

@@ -22,6 +22,14 @@ namespace be.cyladex.nbtbase.classes
 			AddingSeparator = separator;
 		}
 
+		/// <summary>
+		/// A copy of this entry; subclasses that carry more data override it.
+		/// </summary>
+		public virtual object Clone()
+		{
+			return new CmbObject(Index, Name, AddingSeparator);
+		}
+
 		public override string ToString()
 		{
 			return Name;

@@ -450,6 +450,14 @@ namespace be.cyladex.nbtbase.classes
         }
 
         /// <summary>
+        /// Kijkt na of deze TTFncSet het meegeleverde adres betreft (centrale, functie en nummer).
+        /// </summary>
+        public bool AddresEquals(TTAdres adres)
+        {
+            return AddresEquals(adres.CentralUnit, adres.mFnc, adres.mNr);
+        }
+
+        /// <summary>
         /// Kijkt na of deze TTfncset de zelfde is als de meegeleverde.
         /// </summary>
         /// <param name="obj">De meegeleverde TTFncSet waarmee vergeleken wordt.</param>

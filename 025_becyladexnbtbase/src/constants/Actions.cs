@@ -1418,6 +1418,18 @@ namespace be.cyladex.nbtbase.constants
         MISCELLANEOUSS2 = 145,
         FADE = 146,
         GUI_SHOW_TABLE_ON_EXTERNAL_UNIT = 147,
-        GUI_SHOW_TABLE_ON_EXTERNAL_UNIT2 = 148
+        GUI_SHOW_TABLE_ON_EXTERNAL_UNIT2 = 148,
+
+        /// <summary>
+        /// Amplifier zone actions that SerialTypeAmplifier names and no other member stands for,
+        /// each on a number of its own.
+        /// </summary>
+        SELECT_AMP_INPUT = 149,
+        SELECT_AMP_PROGRAM = 150,
+        AMP_WAKEUP = 151,
+        AMP_SELECT_PSL1 = 152,
+        AMP_SELECT_PSL2 = 153,
+        AMP_SELECT_PSL3 = 154,
+        ALL_ZONES_OFF = 155
     }
 }

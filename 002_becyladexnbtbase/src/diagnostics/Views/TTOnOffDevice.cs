@@ -18,7 +18,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         {
         } 
 
-        public TTOnOffDevice(String name, byte cen, Int32 fnc, Int16 ld, UpdateCallback updateToParentMethod)
+        public TTOnOffDevice(String name, byte cen, Int32 fnc, Int16 ld, UpdateCallback updateToParentMethod = null)
           : base(name, new TTAdres(cen, (byte)fnc, ld), 350, 30, updateToParentMethod)
         {
         }

@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
+using be.cyladex.guitable.guitable;
 
 namespace be.cyladex.nbtfile.doip
 {
@@ -17,13 +18,71 @@ namespace be.cyladex.nbtfile.doip
         /// Only audio sources on the given central unit block a number, so the same number can be
         /// reused on another central unit.
         /// </summary>
+        /// <summary>
+        /// Returns countOfAddressesNeeded consecutive free load numbers of a function on a central
+        /// unit, searched from startAddress up; a caller takes [0] as the start of a block. Every
+        /// element is -1 when no run is left. Functions with their own number range use the
+        /// matching search below; any other function takes the first numbers that no device or
+        /// interface of that function on that central unit uses.
+        /// </summary>
+        public short[] GetNextFunctionAdresses(int function, int centralUnitAddress, int countOfAddressesNeeded, bool includeTempFunctions = true, int startAddress = 1)
+        {
+            var cen = (byte)centralUnitAddress;
+            var amount = countOfAddressesNeeded;
+            switch (function)
+            {
+                case 3: return GetNextProcessStart(amount, startAddress);
+                case 4: return GetNextIfThenElseStart(amount, startAddress);
+                case 7: return GetNextFanExhaust(amount, startAddress);
+                case 10: return GetNextGeneralMoodStart(amount, startAddress);
+                case 15: return GetNextFlagStart(amount, startAddress);
+                case 18: return GetNextVentilationEngineStart(amount, cen, startAddress);
+                case 19: return GetNextVentilation(amount, cen, startAddress);
+                case 22: return GetNextFanCoil(amount, cen, startAddress);
+                case 23: return GetNextCalculationStart(amount, startAddress);
+                case 25: return GetNextCLCStart(amount, cen, startAddress);
+                case 26: return GetNextCTCStart(amount, cen, startAddress);
+                case 27: return GetNextAstroClockStart(amount, cen, startAddress);
+                case 55: return GetNextGuiStart(amount, cen, startAddress);
+                case 60: return GetNextConditionStart(amount, startAddress);
+                case 63: return GetNextChartStart(amount, startAddress);
+                case 69: return GetNextClockLineStart(amount, startAddress);
+                case 100: return GetNextInputInterfaceStart(amount, startAddress);
+                case 105: return GetNextOutputInterfaceStart(amount, startAddress);
+            }
+            if (function == (int)Functions.func_Audio_Source)
+            {
+                return GetNextAudioSourceStart(amount, cen, startAddress);
+            }
+            if (function == (int)Functions.func_Other_Serial_Device)
+            {
+                return GetNextOtherSerialDeviceStart(amount, cen, startAddress);
+            }
+            var taken = this.GetFunctionList<object>((Functions)function, includeTempFunctions)
+                .Select(x => x.Value is TTDevice device ? device.Address : (x.Value as Interface)?.Address)
+                .Where(x => x != null && x.CentralUnit == cen)
+                .Select(x => (int)x.mNr)
+                .Distinct()
+                .ToList();
+            return taken.GetNextStart(short.MaxValue - startAddress, amount, startAddress);
+        }
+
+        /// <summary>
+        /// The first free load number of a function on a central unit (by default central unit 1,
+        /// like a new function set), -1 when none is left.
+        /// </summary>
+        public short GetNextFunctionAdress(int function, int centralUnitAddress = 1)
+        {
+            return GetNextFunctionAdresses(function, centralUnitAddress, 1)[0];
+        }
+
         private short[] GetNextAudioSourceStart(int amount, byte cen, int startrange)
         {
             // The bound passed on is max + startrange, the highest usable number moved by the
             // range offset. For example, max 64 with startrange 100 gives 164.
             var max = GetMaxAudioSource();
             var taken = new List<int>();
-            taken.AddRange(this.GetFunctionList<TTAudioSource>(Functions.func_Audio_Source, false).Where(x => x.Value.Centrale == cen).Select(x => x.Value.Load));
+            taken.AddRange(this.GetFunctionList<TTAudioSource>(Functions.func_Audio_Source, false).Where(x => x.Value.Centrale == cen).Select(x => (int)x.Value.Load));
             // The taken list is made distinct but not sorted before GetNextStart, unlike most of
             // the other lookups here.
             return taken.Distinct().ToList().GetNextStart(max + startrange, amount, startrange);
@@ -33,7 +92,7 @@ namespace be.cyladex.nbtfile.doip
         {
             var max = GetMaxOhterDevices();
             var taken = new List<int>();
-            taken.AddRange(this.GetFunctionList<TTOtherDevice>(Functions.func_Other_Serial_Device, false).Where(x => x.Value.Centrale == cen).Select(x => x.Value.Load));
+            taken.AddRange(this.GetFunctionList<TTOtherDevice>(Functions.func_Other_Serial_Device, false).Where(x => x.Value.Centrale == cen).Select(x => (int)x.Value.Load));
             return taken.Distinct().ToList().GetNextStart(max + startrange, amount, startrange);
         }
 
@@ -83,7 +142,7 @@ namespace be.cyladex.nbtfile.doip
 
             // Existing ventilation functions and pending temporary ones with code 19 count as
             // taken only when they sit on the same central unit.
-            var taken = VentFncs.Values.Where(x => x.Centrale == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x => x.Fnc == 19 && x.Centrale == cen).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).ToList();
+            var taken = VentFncs.Values.Where(x => x.Centrale == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x => x.Fnc == 19 && x.Centrale == cen).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).Select(x => (int)x).ToList();
 
             // An interface with FanCount above zero reserves the block FanStart to
             // FanStart+FanCount-1. For example, FanStart 5 and FanCount 3 mark 5, 6 and 7 as
@@ -151,6 +210,19 @@ namespace be.cyladex.nbtfile.doip
             // Ventilation engines are filtered by the central unit of their address and use the
             // address number itself as the taken value.
             return VentilationEngines.Values.Where(x => x.Address.CentralUnit == cen).Select(x => x.Address.mNr).OrderBy(x => x).ToList().GetNextStart(max + startrange,amount,startrange);
+        }
+
+        /// <summary>
+        /// Adds a GUI table under the hash of its address. A new table (load 0) first gets the next
+        /// free GUI number on its central unit.
+        /// </summary>
+        public void AddGUI(DoipGuiTable gui)
+        {
+            if (gui.Address.mNr == 0)
+            {
+                gui.Address.mNr = GetNextGuiStart(1, gui.Address.CentralUnit, 1)[0];
+            }
+            Guis[gui.Address.GetHashCode()] = gui;
         }
 
         private short[] GetNextGuiStart(int amount, byte cen, int startrange)

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Extensions;
 using be.cyladex.print.print;
 
 namespace be.cyladex.nbtfile.doip
@@ -337,6 +339,53 @@ namespace be.cyladex.nbtfile.doip
             {
                 StepSizeResolution = stepSize;
             }
+        }
+
+        /// <summary>
+        /// Heating is controlled by this sensor when a heating control method is chosen.
+        /// </summary>
+        public bool IsHeating()
+        {
+            return HeatingControlMethode != Functions.None;
+        }
+
+        public bool IsCooling()
+        {
+            return CoolingControlMethode != Functions.None;
+        }
+
+        /// <summary>
+        /// A thermostat: the sensor controls heating, cooling or both.
+        /// </summary>
+        public bool IsControlled()
+        {
+            return IsHeating() || IsCooling();
+        }
+
+        /// <summary>
+        /// Both heating and cooling are controlled, so the mode can be switched.
+        /// </summary>
+        public bool IsMultiMode()
+        {
+            return IsHeating() && IsCooling();
+        }
+
+        public bool IsThermostatOnCentralUnit(int centralUnit)
+        {
+            return IsControlled() && Centrale == centralUnit;
+        }
+
+        /// <summary>
+        /// The presets this sensor offers: every preset whose sensor type constraint, if it has
+        /// one, names this sensor's type (standby only exists for temperature sensors).
+        /// </summary>
+        public IEnumerable<Presets> Getpresets()
+        {
+            return Enum.GetValues(typeof(Presets)).Cast<Presets>().Where(preset =>
+            {
+                var constraint = preset.GetEnumAttribute<SensorTypeConstraintAttribute>();
+                return constraint == null || constraint.RequiredTypes.Any(x => (int)x == mSensType);
+            });
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using be.cyladex.resources.Resources;
 using be.cyladex.resources;
 using Timer = System.Windows.Forms.Timer;
 using System.ComponentModel;
-using Resources = be.cyladex.resources.Resources.ActionPictures;
 using be.cyladex.nbtbase.CustomEventArgs;
 using be.cyladex.nbtfile.users.cloud;
 

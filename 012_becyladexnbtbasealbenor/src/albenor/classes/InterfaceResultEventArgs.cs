@@ -23,7 +23,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.classes
         }
 
 
-        internal InterfaceResultEventArgs(InterfaceCommands command, string    message) : this(command, IRCommandResults.errorUnknown, message)
+        internal InterfaceResultEventArgs(InterfaceCommands command, string    message) : this(command, IRCommandResults.DESCRIBED_ERROR, message)
         {
         }
 

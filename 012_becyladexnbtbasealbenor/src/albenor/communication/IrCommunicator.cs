@@ -6,13 +6,13 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using Cyladex.Doip.Connection;
 using Cyladex.Doip.Connection.Core;
-using Cyladex.Doip.Connection.Framework;
 
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
+using be.cyladex.communication.Interfaces;
 
 using E = be.cyladex.g3.proto.endpoints;
 using System.Reactive.Linq;
@@ -60,12 +60,12 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
             }
             foreach(KeyValuePair<byte, IApiGateway> wrapper in this.mConnections)
             {
-                if((wrapper.Value)?.Status.First() == ApiGatewayStatus.Connected)
+                if((wrapper.Value)?.Status.First() == ApiGatewayStatus.CONNECTED)
                 {
                     var observable = await wrapper.Value.TdsInterface.ListenAsync();
                     _subscriptions.Add(observable.OfType<E.IrResponse>().Where(x => CurrentAddress != null).Where(x => x.InterfaceAddress.BusNumber == CurrentAddress.Autobus && x.InterfaceAddress.AddressNumber == CurrentAddress.AutobusAddress && x.InterfaceAddress.CentralUnitNumber == CurrentAddress.CentralUnit).Subscribe(x => { TdsPort_InterfaceMessageReport(x); }, () => {           
                     }));
-                    var projectInterfaceInfos = (await wrapper.Value.Project.GetProjectInterfaceInfosAsync(wrapper.Key, new List<byte>(){(byte)1, (byte)2, (byte)3, (byte)4}, E.InterfaceType.Ir).ConfigureAwait(false)).InterfaceInfoList.Where(x => x.Error == E.Error.Success).Select(x => (new InterfaceInfo() {BusAdres = new BusAdres((byte)x.BusAddress.CentralUnitNumber, (byte)x.BusAddress.BusNumber, (byte)x.BusAddress.AddressNumber), TdsNumber = (short)x.TdsNumber})).Where(x => x.TdsNumber == 14065).ToList();
+                    var projectInterfaceInfos = (await wrapper.Value.Project.GetProjectInterfaceInfosAsync(wrapper.Key, new List<byte>(){(byte)1, (byte)2, (byte)3, (byte)4}, E.InterfaceType.Ir).ConfigureAwait(false)).InterfaceInfoList.Where(x => x.Error == E.Error.NoError).Select(x => (new InterfaceInfo() {BusAdres = new BusAdres((byte)x.BusAddress.CentralUnitNumber, (byte)x.BusAddress.BusNumber, (byte)x.BusAddress.AddressNumber), TdsNumber = (short)x.TdsNumber})).Where(x => x.TdsNumber == 14065).ToList();
                     foreach(var interfaceInfo in projectInterfaceInfos)
                     {
                         IrCookieStatusReceived?.Invoke(this, interfaceInfo.BusAdres);
@@ -79,7 +79,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
             {
                 if(data.ResponseDataCase == E.IrResponse.ResponseDataOneofCase.Progress)
                 {
-                    RaiseProgressReceived(data.Progress.Count, data.Progress.Count);
+                    RaiseProgressReceived(data.Progress.Count, data.Progress.Total);
                 }
                 if(data.ResponseDataCase == E.IrResponse.ResponseDataOneofCase.Recorded)
                 {
@@ -89,7 +89,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
                     }
                     else
                     {                            
-                        RaiseInterfaceReplyReceived(InterfaceCommands.ir_interface_record, ToIRCommandResults(data.Recorded.Result));
+                        RaiseInterfaceReplyReceived(InterfaceCommands.IR_RECORD, ToIRCommandResults(data.Recorded.Result));
                     }
                 }
             }
@@ -107,51 +107,55 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
         }
         public IRCommandResults ToIRCommandResults(E.IrCodeStatus status)
         {
-            if(status == E.IrCodeStatus.CarrierTimeout)
+            if(status == E.IrCodeStatus.Ready)
             {
-                return IRCommandResults.ir_result_carrier_timeout;
+                return IRCommandResults.READY;
             }
-            if(status == E.IrCodeStatus.IdleTimeout)
+            if(status == E.IrCodeStatus.Ok)
             {
-                return IRCommandResults.ir_result_idle_timeout;
+                return IRCommandResults.OK;
             }
-            if(status == E.IrCodeStatus.CarrierTimed)
+            if(status == E.IrCodeStatus.NoCodeRecorded)
             {
-                return IRCommandResults.ir_result_carrier_timed;
+                return IRCommandResults.NO_CODE_RECORDED;
             }
-            if(status == E.IrCodeStatus.EdgeTimed)
+            if(status == E.IrCodeStatus.ComPortError)
             {
-                return IRCommandResults.ir_result_edge_timed;
+                return IRCommandResults.COM_PORT_ERROR;
             }
-            if(status == E.IrCodeStatus.IdleTimed)
+            if(status == E.IrCodeStatus.CommunicationProgress)
             {
-                return IRCommandResults.ir_result_idle_timed;
+                return IRCommandResults.COMMUNICATION_PROGRESS;
             }
-            if(status == E.IrCodeStatus.Fault)
+            if(status == E.IrCodeStatus.CodeTooLong)
             {
-                return IRCommandResults.errorUnknown;
+                return IRCommandResults.CODE_TOO_LONG;
             }
-            if(status == E.IrCodeStatus.CarrierTime)
+            if(status == E.IrCodeStatus.NoTds14042Connected)
             {
-                return IRCommandResults.ir_result_carrier_time;
+                return IRCommandResults.NO_TDS14042_CONNECTED;
             }
-            if(status == E.IrCodeStatus.InvalidCode)
+            if(status == E.IrCodeStatus.Error)
             {
-                return IRCommandResults.ir_result_invalid_code;
+                return IRCommandResults.ERROR;
             }
-            if(status == E.IrCodeStatus.IdleTime)
+            if(status == E.IrCodeStatus.NoCodeSelected)
             {
-                return IRCommandResults.ir_result_idle_time;
+                return IRCommandResults.NO_CODE_SELECTED;
             }
-            if(status == E.IrCodeStatus.NotRecording)
+            if(status == E.IrCodeStatus.ComTimeout)
             {
-                return IRCommandResults.ir_result_not_recording;
+                return IRCommandResults.COM_TIMEOUT;
             }
-            if(status == E.IrCodeStatus.Success)
+            if(status == E.IrCodeStatus.ComException)
             {
-                return IRCommandResults.ir_result_success;
+                return IRCommandResults.COM_EXCEPTION;
             }
-            return IRCommandResults.ir_result_carrier_time;
+            if(status == E.IrCodeStatus.DescribedError)
+            {
+                return IRCommandResults.DESCRIBED_ERROR;
+            }
+            return IRCommandResults.ERROR;
         }
     }
 }

@@ -292,11 +292,11 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
             }
             else
             {
-                if (e.Command == InterfaceCommands.RECORD_CMD)
+                if (e.Command == InterfaceCommands.IR_RECORD)
                 {
                     ProcessSerialTesterRecordReply(e);
                 }
-                else if (e.Command == InterfaceCommands.TEST_CMD)
+                else if (e.Command == InterfaceCommands.IR_TEST)
                 {
                     ProcessSerialTesterTestReply(e);
                 }
@@ -307,16 +307,16 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
         {
             switch (e.Result)
             {
-                case IRCommandResults.TEST_NO_CODE_SELECTED:
+                case IRCommandResults.NO_CODE_SELECTED:
                     ShowSerialTestError(RmTxt.GetString("select_code"));
                     break;
-                case IRCommandResults.TEST_IR_SEND_ERROR:
+                case IRCommandResults.COM_TIMEOUT:
                     ShowSerialTestError(RmTxt.GetString("IR_code_not_sent_check_connections"));
                     break;
-                case IRCommandResults.TEST_IR_GENERAL_ERROR:
+                case IRCommandResults.COM_EXCEPTION:
                     ShowSerialTestError(RmTxt.GetString("IR_code_not_sent_IR_generator_error"));
                     break;
-                case IRCommandResults.TEST_UNKNOWN_STATUS:
+                case IRCommandResults.NO_TDS14042_CONNECTED:
                     ShowSerialTestError(RmTxt.GetString("unknown_problem"));
                     break;
                 default:
@@ -326,32 +326,32 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
         }
 
         /// <summary>
-        /// RECORD_SUCCESSFUL does nothing here because the bytes arrive separately through
+        /// OK does nothing here because the bytes arrive separately through
         /// CodeRecorded, which advances the sequence.
         /// </summary>
         private void ProcessSerialTesterRecordReply(InterfaceResultEventArgs e)
         {
             switch (e.Result)
             {
-                case IRCommandResults.RECORD_RECORDING:    //1
+                case IRCommandResults.READY:    //1
                     CurrentStatus = Status.ReadyForRecord;
                     StartTimer();
                     break;
-                case IRCommandResults.RECORD_NO_CODE_RECORDED: //3
+                case IRCommandResults.NO_CODE_RECORDED: //3
                     ShowSerialTestError(RmTxt.GetString("no_code_recorded"));
                     break;
-                case IRCommandResults.RECORD_IR_SEND_ERROR: //106
+                case IRCommandResults.COM_TIMEOUT: //106
                     ShowSerialTestError(RmTxt.GetString("IRcodeNotRecordedCheckConnections"));
                     break;
-                case IRCommandResults.RECORD_IR_GENERAL_ERROR: //107
+                case IRCommandResults.COM_EXCEPTION: //107
                     ShowSerialTestError(RmTxt.GetString("IRcodeNotRecordedIRgeneratorError"));
                     break;
-                case IRCommandResults.RECORD_ERROR: //104
+                case IRCommandResults.ERROR: //104
                     ShowSerialTestError(RmTxt.GetString("record_error"));
                     break;
-                case IRCommandResults.RECORD_SUCCESSFUL: //2
+                case IRCommandResults.OK: //2
                     break;
-                case IRCommandResults.RECORD_UNKNOWN_STATUS: //105
+                case IRCommandResults.NO_CODE_SELECTED: //105
                 default:
                     ProcessSerialTesterGeneralReply(e);
                     break;
@@ -363,16 +363,16 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
             switch (e.Result)
             {
                 // No reply is not treated as an error; the form keeps waiting.
-                case IRCommandResults.GENERAL_NO_REPLY: //101
+                case IRCommandResults.COMMUNICATION_PROGRESS: //101
                     Application.DoEvents();
                     break;
-                case IRCommandResults.GENERAL_COMPORT_ERROR: //100
+                case IRCommandResults.COM_PORT_ERROR: //100
                     ShowSerialTestError(RmTxt.GetString("error_in_comport"));
                     break;
-                case IRCommandResults.GENERAL_CODE_TOO_LONG: //102
+                case IRCommandResults.CODE_TOO_LONG: //102
                     ShowSerialTestError(RmTxt.GetString("code_to_long"));
                     break;
-                case IRCommandResults.GENERAL_CUSTOM_FETCH_ERROR: //108
+                case IRCommandResults.DESCRIBED_ERROR: //108
                     ShowSerialTestError(e.Message);
                     break;
             }

@@ -1,7 +1,6 @@
 using System.IO.Ports;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.doip;
-using be.cyladex.nbtbase.albenor.properties;
 using be.cyladex.nbtbase.albenor.albenor.interfaces;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.albenor.albenor.classes;

@@ -13,7 +13,7 @@ namespace be.cyladex.irtable.irtable.convertors
         /// </summary>
         public short GetActionFromSerialCode(SerialCode code)
         {
-            var actions = SerialLibrary.GetAmplifierActions();
+            var actions = SerialLibrary.GetAmplifierActions(false);
             foreach (var action in actions)
                 if (action.Value == code.mName)
                     return NumberHelper.BytesToShort((byte) code.mZoneSourceNr, (byte) action.Key);

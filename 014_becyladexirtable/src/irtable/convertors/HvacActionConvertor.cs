@@ -26,12 +26,12 @@ namespace be.cyladex.irtable.irtable.convertors
             // to OFF.
             switch (GetModeFromSerialCode(codeName))
             {
-                case Actions.HEAT:
-                case Actions.COOL:
-                    return GetHeatCoolActionFromSerialCode(codeName, mode == Actions.HEAT);
-                case Actions.VENT:
+                case Actions.TEMPHEAT:
+                case Actions.TEMPCOOL:
+                    return GetHeatCoolActionFromSerialCode(codeName, mode == Actions.TEMPHEAT);
+                case Actions.TEMPVENT:
                     return GetVentilationActionFromSerialCode(codeName);
-                case Actions.DRY:
+                case Actions.TEMPDRY:
                     return HVAC_DRY;
                 default:
                     return HVAC_OFF;
@@ -39,10 +39,10 @@ namespace be.cyladex.irtable.irtable.convertors
         }
 
         private static Actions GetModeFromSerialCode(string codeName) {
-            if (codeName.Contains("heat")) return Actions.HEAT;
-            if (codeName.Contains("cool")) return Actions.COOL;
-            if (codeName.Contains("vent")) return Actions.VENT;
-            if (codeName.Contains("dry")) return Actions.DRY;
+            if (codeName.Contains("heat")) return Actions.TEMPHEAT;
+            if (codeName.Contains("cool")) return Actions.TEMPCOOL;
+            if (codeName.Contains("vent")) return Actions.TEMPVENT;
+            if (codeName.Contains("dry")) return Actions.TEMPDRY;
             return Actions.OFF;
         }
 
@@ -64,13 +64,13 @@ namespace be.cyladex.irtable.irtable.convertors
             if (swing) action = action + 500;
                 switch (speed)
                 {
-                case Actions.LOW:
+                case Actions.TEMPSPLOW:
                     action = action + 100;
                     break;
-                case Actions.MEDIUM:
+                case Actions.TEMPSPMED:
                     action = action + 200;
                     break;
-                case Actions.HIGH:
+                case Actions.TEMPSPHIGH:
                     action = action + 300;
                     break;
             }
@@ -81,11 +81,11 @@ namespace be.cyladex.irtable.irtable.convertors
         {
             switch (GetSpeedFromSerialCode(codeName))
             {
-                case Actions.LOW:
+                case Actions.TEMPSPLOW:
                     return HVAC_VENT_LOW;
-                case Actions.MEDIUM:
+                case Actions.TEMPSPMED:
                     return HVAC_VENT_MED;
-                case Actions.HIGH:
+                case Actions.TEMPSPHIGH:
                     return HVAC_VENT_MAX;
                 default:
                     return HVAC_VENT_AUTO;
@@ -101,9 +101,9 @@ namespace be.cyladex.irtable.irtable.convertors
         }
 
         private static Actions GetSpeedFromSerialCode(string codeName) {
-            if (codeName.Contains("low")) return Actions.LOW;
-            if (codeName.Contains("med")) return Actions.MEDIUM;
-            if (codeName.Contains("max")) return Actions.HIGH;
+            if (codeName.Contains("low")) return Actions.TEMPSPLOW;
+            if (codeName.Contains("med")) return Actions.TEMPSPMED;
+            if (codeName.Contains("max")) return Actions.TEMPSPHIGH;
             return Actions.AUTO;
         }
 

@@ -12,13 +12,13 @@ namespace be.cyladex.irtable.irtable.serialtype
 		{
 			switch (mode)
 			{
-				case Sensors.DAIKIN_COOL:
+				case Sensors.MODE_COOL:
 					return CreateHeatCoolAction(590, tempIndex, speed, swing);
-				case Sensors.DAIKIN_HEAT:
+				case Sensors.MODE_HEAT:
 					return CreateHeatCoolAction(510, tempIndex, speed, swing);
-				case Sensors.DAIKIN_DRY:
+				case Sensors.MODE_DRY:
 					return (502 + speed);
-				case Sensors.DAIKIN_FAN:
+				case Sensors.MODE_VENT:
 					return 501;
 				default:
 					return 500;

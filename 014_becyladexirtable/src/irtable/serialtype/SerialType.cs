@@ -16,6 +16,8 @@ namespace be.cyladex.irtable.irtable.serialtype
 		public const int BAUD_38400 = 6;
 		public const int BAUD_57600 = 7;
 		public const int BAUD_115200 = 8;
+		public const string CONST_PROTOCOL_STRING_IPASCII = "IPASCII";
+		public const string CONST_PROTOCOL_STRING_IPHEX = "IPHEX";
 		public String mName;
 		public int mVolgNr;
 		private CarrierType mCarrierType;

@@ -106,60 +106,60 @@ namespace be.cyladex.irtable.irtable.serialtype
         }
 
         /// <summary>
-        /// Maps source actions to fixed code names; COMMV4_USR1..10 map to "EXTRA 1".."EXTRA 10".
+        /// Maps source actions to fixed code names; AUD_EXTRA1..10 map to "EXTRA 1".."EXTRA 10".
         /// Any other action gives null.
         /// </summary>
         protected SerialCode GetCodeForSourceAction(Actions prosoftaction, int zonenr, bool zeroBased)
         {
             switch (prosoftaction)
             {
-                case Actions.SET_SOURCE_PLAY:
+                case Actions.AUDIOSRC_PLAY:
                     return GetSerialCode("PLAY", zonenr, zeroBased);
-                case Actions.SET_SOURCE_STOP:
+                case Actions.AUDIOSRC_STOP:
                     return GetSerialCode("STOP", zonenr, zeroBased);
-                case Actions.PRESET_UPDATE:
+                case Actions.AUD_NEXT:
                     return GetSerialCode("PRESET +", zonenr, zeroBased);
-                case Actions.PRESET_DOWNDATE:
+                case Actions.AUD_PREV:
                     return GetSerialCode("PRESET -", zonenr, zeroBased);
-                case Actions.PRESET_0:
+                case Actions.AUDIOKEY0:
                     return GetSerialCode("PRESET 0", zonenr, zeroBased);
-                case Actions.PRESET_1:
+                case Actions.AUDIOKEY1:
                     return GetSerialCode("PRESET 1", zonenr, zeroBased);
-                case Actions.PRESET_2:
+                case Actions.AUDIOKEY2:
                     return GetSerialCode("PRESET 2", zonenr, zeroBased);
-                case Actions.PRESET_3:
+                case Actions.AUDIOKEY3:
                     return GetSerialCode("PRESET 3", zonenr, zeroBased);
-                case Actions.PRESET_4:
+                case Actions.AUDIOKEY4:
                     return GetSerialCode("PRESET 4", zonenr, zeroBased);
-                case Actions.PRESET_5:
+                case Actions.AUDIOKEY5:
                     return GetSerialCode("PRESET 5", zonenr, zeroBased);
-                case Actions.PRESET_6:
+                case Actions.AUDIOKEY6:
                     return GetSerialCode("PRESET 6", zonenr, zeroBased);
-                case Actions.PRESET_7:
+                case Actions.AUDIOKEY7:
                     return GetSerialCode("PRESET 7", zonenr, zeroBased);
-                case Actions.PRESET_8:
+                case Actions.AUDIOKEY8:
                     return GetSerialCode("PRESET 8", zonenr, zeroBased);
-                case Actions.PRESET_9:
+                case Actions.AUDIOKEY9:
                     return GetSerialCode("PRESET 9", zonenr, zeroBased);
-                case Actions.COMMV4_USR1:
+                case Actions.AUD_EXTRA1:
                     return GetSerialCode("EXTRA 1", zonenr, zeroBased);
-                case Actions.COMMV4_USR2:
+                case Actions.AUD_EXTRA2:
                     return GetSerialCode("EXTRA 2", zonenr, zeroBased);
-                case Actions.COMMV4_USR3:
+                case Actions.AUD_EXTRA3:
                     return GetSerialCode("EXTRA 3", zonenr, zeroBased);
-                case Actions.COMMV4_USR4:
+                case Actions.AUD_EXTRA4:
                     return GetSerialCode("EXTRA 4", zonenr, zeroBased);
-                case Actions.COMMV4_USR5:
+                case Actions.AUD_EXTRA5:
                     return GetSerialCode("EXTRA 5", zonenr, zeroBased);
-                case Actions.COMMV4_USR6:
+                case Actions.AUD_EXTRA6:
                     return GetSerialCode("EXTRA 6", zonenr, zeroBased);
-                case Actions.COMMV4_USR7:
+                case Actions.AUD_EXTRA7:
                     return GetSerialCode("EXTRA 7", zonenr, zeroBased);
-                case Actions.COMMV4_USR8:
+                case Actions.AUD_EXTRA8:
                     return GetSerialCode("EXTRA 8", zonenr, zeroBased);
-                case Actions.COMMV4_USR9:
+                case Actions.AUD_EXTRA9:
                     return GetSerialCode("EXTRA 9", zonenr, zeroBased);
-                case Actions.COMMV4_USR10:
+                case Actions.AUD_EXTRA10:
                     return GetSerialCode("EXTRA 10", zonenr, zeroBased);
             }
             return null;

@@ -241,7 +241,7 @@ namespace be.cyladex.irtable.irtable.serialtype
         public SerialCode GetZoneCodeFor(Actions functie, int zonenr, bool zeroBased)
         {
             // With no zones every action gives null. The per-zone actions listed before
-            // ALL_AMP_STANDBY break out and also return null.
+            // OFF (ALL AMP STANDBY) break out and also return null.
             if (mZoneCount > 0)
             {
                 switch (functie)
@@ -250,7 +250,7 @@ namespace be.cyladex.irtable.irtable.serialtype
                         break;
                     case Actions.SELECT_AMP_PROGRAM:
                         break;
-                    case Actions.AMP_STANDBY:
+                    case Actions.STANDBY:
                         break;
                     case Actions.AMP_WAKEUP:
                         break;
@@ -261,29 +261,29 @@ namespace be.cyladex.irtable.irtable.serialtype
                         break;
                     case Actions.AMP_SELECT_PSL3:
                         break;
-                    case Actions.ALL_AMP_STANDBY:
+                    case Actions.OFF:
                         return GetSerialCode("SYSTEM OFF", zonenr, zeroBased);
                     case Actions.ALL_ZONES_OFF:
                         return GetSerialCode("ALL ZONES OFF", zonenr, zeroBased);
-                    case Actions.ALL_AMP_WAKEUP:
+                    case Actions.ON:
                         return GetSerialCode("SYSTEM ON", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC1:
+                    case Actions.AUDIOSRC1_FM:
                         return GetSerialCode("SELECT SRC1", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC2:
+                    case Actions.AUDIOSRC2_CD:
                         return GetSerialCode("SELECT SRC2", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC3:
+                    case Actions.AUDIOSRC3_HDD:
                         return GetSerialCode("SELECT SRC3", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC4:
+                    case Actions.AUDIOSRC4_MP3:
                         return GetSerialCode("SELECT SRC4", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC5:
+                    case Actions.AUDIOSRC5_DVD:
                         return GetSerialCode("SELECT SRC5", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC6:
+                    case Actions.AUDIOSRC6_VID:
                         return GetSerialCode("SELECT SRC6", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC7:
+                    case Actions.AUDIOSRC7_SAT:
                         return GetSerialCode("SELECT SRC7", zonenr, zeroBased);
-                    case Actions.ALL_AMP_SELECT_SRC8:
+                    case Actions.AUDIOSRC8_AUX:
                         return GetSerialCode("SELECT SRC8", zonenr, zeroBased);
-                    case Actions.AMP_VOLUME_DOWN:
+                    case Actions.AUDIODOWN:
                         // Falls back from a plain volume code to its START and then STOP variant,
                         // returning null only when none exists.
                         var c = GetSerialCode("VOLUME DOWN", zonenr, zeroBased);
@@ -292,14 +292,14 @@ namespace be.cyladex.irtable.irtable.serialtype
                         if (c == null)
                             c = GetSerialCode("VOLUME DOWN STOP", zonenr, zeroBased);
                         return c;
-                    case Actions.AMP_VOLUME_UP:
+                    case Actions.AUDIOUP:
                         var i = GetSerialCode("VOLUME UP", zonenr, zeroBased);
                         if (i == null)
                             i = GetSerialCode("VOLUME UP START", zonenr, zeroBased);
                         if (i == null)
                             i = GetSerialCode("VOLUME UP STOP", zonenr, zeroBased);
                         return i;
-                    case Actions.AMP_VOLUME_SET:
+                    case Actions.SET_VOLUME:
                         SerialCode r = null;
                         // Returns the first "VOLUME SET n" code found for n from 0 to 100, or null
                         // if none.
@@ -312,7 +312,7 @@ namespace be.cyladex.irtable.irtable.serialtype
                             }
                         }
                         return r;
-                    case Actions.AMP_MUTE:
+                    case Actions.AUDIOMUTE:
                         return GetSerialCode("MUTE", zonenr, zeroBased);
                 }
             }

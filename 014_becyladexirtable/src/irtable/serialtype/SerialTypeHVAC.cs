@@ -37,10 +37,10 @@ namespace be.cyladex.irtable.irtable.serialtype
         public SerialTypeHVAC(string[] line, bool cyladex) : this(line[2], CarrierType.IR)
         {
             mCyladex = cyladex;
-            ModeAndSpeed.SetMode(Sensors.HEATING, bool.Parse(line[5]));
-            ModeAndSpeed.SetMode(Sensors.COOLING, bool.Parse(line[6]));
-            ModeAndSpeed.SetMode(Sensors.VENTILATION, bool.Parse(line[7]));
-            ModeAndSpeed.SetMode(Sensors.DRY, bool.Parse(line[8]));
+            ModeAndSpeed.SetMode(Sensors.MODE_HEAT, bool.Parse(line[5]));
+            ModeAndSpeed.SetMode(Sensors.MODE_COOL, bool.Parse(line[6]));
+            ModeAndSpeed.SetMode(Sensors.MODE_VENT, bool.Parse(line[7]));
+            ModeAndSpeed.SetMode(Sensors.MODE_DRY, bool.Parse(line[8]));
             ModeAndSpeed.HasSwing = bool.Parse(line[9]);
             ModeAndSpeed.SpeedCount =  (SensorSpeeds)int.Parse(line[10]);
             if (line.Length > 11)
@@ -176,12 +176,12 @@ namespace be.cyladex.irtable.irtable.serialtype
         {
             var speeds = new List<string>();
             // A fixed speed gives one empty entry, so the loops above still run once.
-            if (ModeAndSpeed.SpeedCount == SensorSpeeds.FixedSpeed) speeds.Add("");
+            if (ModeAndSpeed.SpeedCount == SensorSpeeds.SPEED_NOCONTROL) speeds.Add("");
             else
             {
                 speeds.Add("SPEED LOW");
-                // Any speed count other than ThreeSpeed gives only LOW and MAX.
-                if (ModeAndSpeed.SpeedCount == SensorSpeeds.ThreeSpeed) speeds.Add("SPEED MED");
+                // Any speed count other than SPEED_LOWMEDMAX gives only LOW and MAX.
+                if (ModeAndSpeed.SpeedCount == SensorSpeeds.SPEED_LOWMEDMAX) speeds.Add("SPEED MED");
                 speeds.Add("SPEED MAX");
                 if (ModeAndSpeed.HasAutoSpeed && includeAuto) speeds.Add("SPEED AUTO");
             }

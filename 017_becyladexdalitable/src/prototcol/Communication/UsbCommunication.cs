@@ -5,6 +5,7 @@ using Microsoft.Win32.SafeHandles;
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using TaskEx = System.Threading.Tasks.Task;
 
 namespace be.cyladex.dalitable.prototcol.Communication
 {
@@ -20,10 +21,10 @@ namespace be.cyladex.dalitable.prototcol.Communication
 
             // Opens the existing device for read and write while other handles may share it; an
             // invalid handle throws before any stream exists.
-            _hidHandle = dalitable.prototcol.Discoverer.Usb.FileIO.CreateFile(_deviceInfo.DevicePath, 
-                dalitable.prototcol.Discoverer.Usb.FileIO.GENERIC_READ | dalitable.prototcol.Discoverer.Usb.FileIO.GENERIC_WRITE, 
-                dalitable.prototcol.Discoverer.Usb.FileIO.FILE_SHARE_WRITE | dalitable.prototcol.Discoverer.Usb.FileIO.FILE_SHARE_READ, 
-                IntPtr.Zero, dalitable.prototcol.Discoverer.Usb.FileIO.OPEN_EXISTING, 0, 0);
+            _hidHandle = Discoverer.Usb.FileIO.CreateFile(_deviceInfo.DevicePath, 
+                Discoverer.Usb.FileIO.GENERIC_READ | Discoverer.Usb.FileIO.GENERIC_WRITE, 
+                Discoverer.Usb.FileIO.FILE_SHARE_WRITE | Discoverer.Usb.FileIO.FILE_SHARE_READ, 
+                IntPtr.Zero, Discoverer.Usb.FileIO.OPEN_EXISTING, 0, 0);
 
             if (_hidHandle.IsInvalid)
                 throw new Exception("");

@@ -260,14 +260,14 @@ namespace be.cyladex.dalitable.prototcol.Service
                 var queryShortAdress = daliConfiguration[dali_cmd_number.DALI_CMD_QUERY_SHORT_ADDRESS];
                 var adressResult = await DaliCommunication
                     .WriteDaliBusMessageWithResponseAsync(queryShortAdress.daliCommandAddr, queryShortAdress.daliCommandCode).ConfigureAwait(false);
-                // One retry of the read-back when the first reply is neither Answer nor AnswerTwo.
-                if (adressResult.Item1 != DaliResponseCode.Answer && adressResult.Item1 != DaliResponseCode.AnswerTwo)
+                // One retry of the read-back when the first reply is neither Ok nor InvalidAnswer.
+                if (adressResult.Item1 != DaliResponseCode.Ok && adressResult.Item1 != DaliResponseCode.InvalidAnswer)
                 {
                     _relayLogStream.OnNext(new LogEntry(Origin.Local, "Dali service", GetType().Name, $"Dali ballast did not return an expected short adress for dali device {DeviceInfo.ToString()}.", LogLevel.Warning));
                     adressResult = await DaliCommunication.WriteDaliBusMessageWithResponseAsync(queryShortAdress.daliCommandAddr, queryShortAdress.daliCommandCode).ConfigureAwait(false);
                 }
 
-                if (adressResult.Item1 == DaliResponseCode.Answer || adressResult.Item1 == DaliResponseCode.AnswerTwo)
+                if (adressResult.Item1 == DaliResponseCode.Ok || adressResult.Item1 == DaliResponseCode.InvalidAnswer)
                 {
                     // The reply carries the address in the frame form (addr << 1) | 1. Shifting
                     // right by one gives the plain address, for example 0x0B gives 5.
@@ -514,7 +514,7 @@ namespace be.cyladex.dalitable.prototcol.Service
 
         /// <summary>
         /// Reads one driver at a short address. It returns null when the driver does not answer,
-        /// and throws DoubleAdressDetectedException on AnswerTwo. Type and Version stay at their
+        /// and throws DoubleAdressDetectedException on InvalidAnswer. Type and Version stay at their
         /// defaults when their own queries get no answer.
         /// </summary>
         public async Task<DaliDriverInfo> GetDaliBallastInfoAsync(byte daliIndex)
@@ -526,11 +526,11 @@ namespace be.cyladex.dalitable.prototcol.Service
             index = (byte)(index | (daliIndex << 1));
             var cmdResult = await DaliCommunication.WriteDaliBusMessageWithResponseAsync(index, queryControlCmdConfig.daliCommandCode).ConfigureAwait(false);
 
-            if (cmdResult.Item1 == DaliResponseCode.Answer || cmdResult.Item1 == DaliResponseCode.AnswerTwo)
+            if (cmdResult.Item1 == DaliResponseCode.Ok || cmdResult.Item1 == DaliResponseCode.InvalidAnswer)
             {
-                // AnswerTwo means more than one reply was seen at this address. That is reported
+                // InvalidAnswer (replies of several drivers colliding) means more than one reply was seen at this address. That is reported
                 // by throwing, and no info object is returned.
-                if (cmdResult.Item1 == DaliResponseCode.AnswerTwo)
+                if (cmdResult.Item1 == DaliResponseCode.InvalidAnswer)
                 {
                     throw new DoubleAdressDetectedException($"Double adressing found on adress {daliIndex}", daliIndex);
                 }
@@ -545,7 +545,7 @@ namespace be.cyladex.dalitable.prototcol.Service
                 index = (byte)(index | (daliIndex << 1));
                 cmdResult = await DaliCommunication.WriteDaliBusMessageWithResponseAsync(index, driverTypeConfig.daliCommandCode).ConfigureAwait(false);
 
-                if (cmdResult.Item1 == DaliResponseCode.Answer || cmdResult.Item1 == DaliResponseCode.AnswerTwo)
+                if (cmdResult.Item1 == DaliResponseCode.Ok || cmdResult.Item1 == DaliResponseCode.InvalidAnswer)
                 {
                     info.Type = cmdResult.Item2;
                 }
@@ -555,7 +555,7 @@ namespace be.cyladex.dalitable.prototcol.Service
                 index = (byte)(index | (daliIndex << 1));
                 cmdResult = await DaliCommunication.WriteDaliBusMessageWithResponseAsync(index, digitalMajorNumberConfig.daliCommandCode).ConfigureAwait(false);
 
-                if (cmdResult.Item1 == DaliResponseCode.Answer || cmdResult.Item1 == DaliResponseCode.AnswerTwo)
+                if (cmdResult.Item1 == DaliResponseCode.Ok || cmdResult.Item1 == DaliResponseCode.InvalidAnswer)
                 {
                     info.Version = cmdResult.Item2;
                 }
@@ -689,7 +689,7 @@ namespace be.cyladex.dalitable.prototcol.Service
 
                     // An answer means at least one driver has a random address at or below
                     // Current, so Current becomes the new upper bound.
-                    if (cmdResult.Item1 == DaliResponseCode.Answer || cmdResult.Item1 == DaliResponseCode.AnswerTwo)   // Ballast answered
+                    if (cmdResult.Item1 == DaliResponseCode.Ok || cmdResult.Item1 == DaliResponseCode.InvalidAnswer)   // Ballast answered
                     {
                         discoverySearchAddrUpper = discoverySearchAddrCurrent;
 

@@ -9,7 +9,7 @@ namespace Cyladex.Doip.Connection.Core.Exceptions
     /// </summary>
     public class AuthorizationException : Exception
     {
-        public AuthorizationException(string message, bool isGuest, string userName, DeviceAddress deviceAddress) : base(message)
+        public AuthorizationException(string message, bool isGuest, string userName, DeviceAddress deviceAddress = null) : base(message)
         {
             IsGuest = isGuest;
             UserName = userName;

@@ -38,6 +38,14 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
 
         /// <summary>
+        /// The same search over load numbers kept as short.
+        /// </summary>
+        public static short[] GetNextStart(this IEnumerable<short> currentKeys, int maxKey, int amount, int startRange = 1)
+        {
+            return currentKeys.Select(x => (int)x).GetNextStart(maxKey, amount, startRange);
+        }
+
+        /// <summary>
         /// Passes sensors through lazily and keeps only the first sensor of each master index on
         /// each owner interface. Sensors that are not part-of, or that have no owner, always pass.
         /// </summary>

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using be.cyladex.g3.proto.endpoints;
+using be.cyladex.g3.proto.endpoints.services;
 using Google.Protobuf;
 using Cyladex.Doip.Connection.Core.Extensions;
 using Cyladex.Doip.Connection.Core.Interfaces;
@@ -88,12 +89,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     {
                         // Undefined is treated as an ordinary chunk, so its bytes are appended
                         // rather than dropped.
-                        case FileChunk.Types.PacketType.Undefined:
-                        case FileChunk.Types.PacketType.Chunk:
+                        case FileChunk.Types.PacketType.Begin:
+                        case FileChunk.Types.PacketType.Ongoing:
                             await memory.WriteAsync(part.FileChunk.FileChunk_.ToByteArray(), 0,
                                 part.FileChunk.FileChunk_.ToByteArray().Length).ConfigureAwait(false);
                             break;
-                        case FileChunk.Types.PacketType.Last:
+                        case FileChunk.Types.PacketType.End:
                             {
 
                                 // A Last packet closes the current file. A named part that differs

@@ -149,10 +149,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
         private void OnCloudStateChanged(CloudState newState)
         {
-            // Only Offline or Disconnected is held back, and only while the gateway is below
+            // Only CloudFaulted or CloudDisconnected is held back, and only while the gateway is below
             // RUNNING; any other state is forwarded at once. _status.First() blocks until the
             // gateway has reported at least one status.
-            if(_status.First() < ApiGatewayStatus.RUNNING && (newState == CloudState.GoneOffline || newState == CloudState.Disconnected))
+            if(_status.First() < ApiGatewayStatus.RUNNING && (newState == CloudState.CloudFaulted || newState == CloudState.CloudDisconnected))
             {
                 // Disposing the previous deferral drops a state still waiting for RUNNING, so only
                 // the newest deferred state is ever forwarded.
@@ -272,8 +272,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         {
             _toServerStream.OnNext(new ToDoipCommandRequests() { UpgradeProcess = new UpgradeProgressReport() {
                 UpgradeType = bytesDownloaded == 0 ?
-                    UpgradeProgressReport.Types.UpgradeType.Starting :
-                    UpgradeProgressReport.Types.UpgradeType.DownloadingBase,
+                    UpgradeProgressReport.Types.UpgradeType.DownloadStarted :
+                    UpgradeProgressReport.Types.UpgradeType.DownloadProgress,
                 DownloadProgress = new DownloadProgressInfo() {
                      BytesDownloaded = bytesDownloaded,
                      TotalBytesToDownload = totalBytesToDownload

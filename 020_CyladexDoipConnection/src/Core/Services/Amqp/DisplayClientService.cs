@@ -101,7 +101,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // The JWT header is asked for so the token id of this client can be read back and
             // compared with each display's token id.
-            global::Grpc.Core.Metadata headers = await SendMessageAsync(EMPTY, nameof(DisplayService), nameof(GetDisplaysAsync), Empty, correlation, addJwtHeaderToken: true);
+            global::Grpc.Core.Metadata headers = await SendMessageAsync(EMPTY, nameof(DisplayService), nameof(GetDisplaysAsync), Empty, correlation, includeJwtTokenId: true);
 
             // The jwtId entry is removed once read, so later use of these headers no longer sees
             // it.
@@ -129,7 +129,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // The same list request as GetDisplaysAsync is sent, under that method's name, and the
             // current display is picked out locally.
-            global::Grpc.Core.Metadata headers = await SendMessageAsync(EMPTY, nameof(DisplayService), nameof(GetDisplaysAsync), Empty, correlation, addJwtHeaderToken: true);
+            global::Grpc.Core.Metadata headers = await SendMessageAsync(EMPTY, nameof(DisplayService), nameof(GetDisplaysAsync), Empty, correlation, includeJwtTokenId: true);
 
             string tokenId = headers.Get("jwtId").Value;
             headers.Remove(headers.Get("jwtId"));

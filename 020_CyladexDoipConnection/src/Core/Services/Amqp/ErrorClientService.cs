@@ -7,6 +7,7 @@ using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
+using RabbitMQ.Client;
 using Google.Protobuf.WellKnownTypes;
 using Cyladex.Doip.Connection.Core.Extensions;
 using Cyladex.Doip.Connection.Core.Interfaces;
@@ -73,7 +74,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             var add = new be.cyladex.g3.proto.endpoints.AddErrorSubscriptionsRequest();
             add.DeviceAddresses.AddRange(deviceAddresses);
-            await SendMessageAsync(add, "ErrorService", "AddSubscriptions", Empty, correlation, valueIsIncoming: true);
+            await SendMessageAsync(add, "ErrorService", "AddSubscriptions", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
             // The local filter is replaced with the full address set the server reports, not just
             // the addresses added.
@@ -93,14 +94,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Timeout(TimeSpan.FromSeconds(5))
                 .FirstAsync();
 
-            await SendMessageAsync(deviceAddress, "ErrorService", "AddSubscription", Empty, correlation, valueIsIncoming: true);
+            await SendMessageAsync(deviceAddress, "ErrorService", "AddSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
             currentSubscribedDeviceAddresses = current.Addresses.ToArray();
         }
 
         public async Task ClearSubscriptions()
         {
-            await base.SendMessageAsync(EMPTY, "ErrorService", nameof(ClearSubscriptions), Empty, null, valueIsIncoming: true);
+            await base.SendMessageAsync(EMPTY, "ErrorService", nameof(ClearSubscriptions), Empty, null, includeJwtTokenId: true);
             // An empty array differs from null here. With nothing subscribed, Unwrap drops every
             // ErrorResponse and ResetErrorResponse, whereas null would pass them all. No
             // correlation is sent, so this call does not wait for a reply.
@@ -144,7 +145,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             var reconnection = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
             {
                 _connection.Invoke().QueueBind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
-                await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, valueIsIncoming: true);
+                await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, includeJwtTokenId: true);
             });
 
             // Disposing the returned observable runs OnUnsubscribe, which ends the reconnection
@@ -161,7 +162,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 // completed task.
                 _connection.Invoke().QueueUnbind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
                 reconnection.Dispose();
-                return SendMessageAsync(EMPTY, "ErrorService", nameof(ListenAsync), _cancelFromStreamRoutingKey, correlation, valueIsIncoming: true);
+                return SendMessageAsync(EMPTY, "ErrorService", nameof(ListenAsync), _cancelFromStreamRoutingKey, correlation, includeJwtTokenId: true);
             }
             catch (Exception)
             {
@@ -182,7 +183,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Timeout(TimeSpan.FromSeconds(5))
                 .FirstAsync();
 
-            await SendMessageAsync(deviceAddress, "ErrorService", "RemoveSubscription", Empty, correlation, valueIsIncoming: true);
+            await SendMessageAsync(deviceAddress, "ErrorService", "RemoveSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
             currentSubscribedDeviceAddresses = current.Addresses.ToArray();
         }
@@ -202,7 +203,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             var remove = new be.cyladex.g3.proto.endpoints.RemoveErrorSubscriptionsRequest();
             remove.DeviceAddresses.AddRange(deviceAddresses);
-            await SendMessageAsync(remove, "ErrorService", "RemoveSubscriptions", Empty, correlation, valueIsIncoming: true);
+            await SendMessageAsync(remove, "ErrorService", "RemoveSubscriptions", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
             currentSubscribedDeviceAddresses = current.Addresses.ToArray();
         }
@@ -224,7 +225,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 subscriptions.Addresses.DeviceAddresses.AddRange(deviceAddresses);
             }
 
-            await SendMessageAsync(subscriptions, "ErrorService", "SetSubscriptions", Empty, correlation, valueIsIncoming: true);
+            await SendMessageAsync(subscriptions, "ErrorService", "SetSubscriptions", Empty, correlation, includeJwtTokenId: true);
             // The reply is only awaited when addresses were given. With null, the local state is
             // cleared without waiting for the server.
             if (deviceAddresses != null)

@@ -30,7 +30,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Process}");
 
             return SendMessageAsync(processAddress, nameof(ProcessService),
-               nameof(OnAsync), routingKey: processAddress);
+               nameof(OnAsync), address: processAddress);
         }
 
         public Task OffAsync(DeviceAddress processAddress)
@@ -41,7 +41,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Process}");
 
             return SendMessageAsync(processAddress, nameof(ProcessService),
-               nameof(OffAsync), routingKey: processAddress);
+               nameof(OffAsync), address: processAddress);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Process}");
 
             return SendMessageAsync(processAddress, nameof(ProcessService),
-               nameof(ToggleAsync), routingKey: processAddress);
+               nameof(ToggleAsync), address: processAddress);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Regime}");
 
             return SendMessageAsync(address, nameof(RegimeService),
-               nameof(ActivateAsync), routingKey: address);
+               nameof(ActivateAsync), address: address);
         }
 
         public Task DeactivateAsync(DeviceAddress address)
@@ -41,7 +41,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Regime}");
 
             return SendMessageAsync(address, nameof(RegimeService),
-               nameof(DeactivateAsync), routingKey: address);
+               nameof(DeactivateAsync), address: address);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.Regime}");
 
             return SendMessageAsync(address, nameof(RegimeService),
-               nameof(ToggleAsync), routingKey: address);
+               nameof(ToggleAsync), address: address);
         }
     }
 }

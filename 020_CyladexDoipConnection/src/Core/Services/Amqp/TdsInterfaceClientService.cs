@@ -65,7 +65,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             var request = new GetApplicationVersionInfoRequest() { TdsNumber = tdsNumber };
             // The correlation id sent here must match the one the stream above filters on.
-            await this.SendMessageAsync(request, ServiceName, nameof(this.GetApplicationVersionInfoAsync), Empty, correlation: correlation);
+            await this.SendMessageAsync(request, ServiceName, nameof(this.GetApplicationVersionInfoAsync), Empty, correlationId: correlation);
 
             return (await stream).HardwareVersionInfoMap;
         }
@@ -83,7 +83,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Timeout(TimeSpan.FromSeconds(5))
                 .FirstAsync();
 
-            await this.SendMessageAsync(new Google.Protobuf.WellKnownTypes.Empty(), ServiceName, nameof(this.GetApplicationsVersionInfoAsync), Empty, correlation: correlation);
+            await this.SendMessageAsync(new Google.Protobuf.WellKnownTypes.Empty(), ServiceName, nameof(this.GetApplicationsVersionInfoAsync), Empty, correlationId: correlation);
             var result = await stream;
             var dict = new Dictionary<int, IDictionary<int, ApplicationInfo>>();
             // Copies the nested protobuf maps into plain dictionaries. The indexer is used, so a
@@ -133,7 +133,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .FirstAsync();
 
             var message = new DaliMessage() { InterfaceAddress = busAddress, DaliAddress = daliAddress, DaliCommand = daliCommand, IsResponseExpected = isResponseExpected };
-            await this.SendMessageAsync(message, ServiceName, nameof(this.SendDaliMessageAsync), Empty, correlation: correlation);
+            await this.SendMessageAsync(message, ServiceName, nameof(this.SendDaliMessageAsync), Empty, correlationId: correlation);
 
             return await stream;
         }
@@ -180,7 +180,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // The listen request is sent again each time the gateway status changes to RUNNING.
             // DistinctUntilChanged keeps repeated RUNNING values from resending it.
-            var resconnect = this._currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x => await this.SendMessageAsync(EMPTY, ServiceName, nameof(this.ListenAsync), Empty, correlation: correlation));
+            var resconnect = this._currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x => await this.SendMessageAsync(EMPTY, ServiceName, nameof(this.ListenAsync), Empty, correlationId: correlation));
             // Unsubscribing runs OnUnsubscribe, which stops the resends and cancels the stream on
             // the gateway.
             return new WrapperObservable<IMessage>(stream, async () => await this.OnUnsubscribe(resconnect, correlation).ConfigureAwait(false));

@@ -80,7 +80,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
       var request = new AddSubscriptionsRequest();
       request.DeviceAddresses.AddRange(deviceAddresses);
       
-      await SendMessageAsync(request, "StateUpdateService", "AddSubscriptions", correlationId:correlation);
+      await SendMessageAsync(request, "StateUpdateService", "AddSubscriptions", Empty, correlationId: correlation);
 
       CurrentDeviceAddressesStateUpdateResponse response = await addSubscriptionResult;
       // The gateway's reply holds the full set of followed addresses, not just the ones added, so
@@ -102,7 +102,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
         .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
-      await SendMessageAsync(deviceAddress, "StateUpdateService", "AddSubscription", correlationId:correlation);
+      await SendMessageAsync(deviceAddress, "StateUpdateService", "AddSubscription", Empty, correlationId: correlation);
       
       CurrentDeviceAddressesStateUpdateResponse response = await addSubscriptionResult;
       currentSubscribedDeviceAddresses = response.Addresses.ToArray();
@@ -114,7 +114,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     /// </summary>
     public async Task ClearSubscriptions()
     {
-      await SendMessageAsync(EMPTY, "StateUpdateService", "ClearSubscriptions");
+      await SendMessageAsync(EMPTY, "StateUpdateService", "ClearSubscriptions", Empty);
       currentSubscribedDeviceAddresses = new DeviceAddress[]{};
     }
 
@@ -167,7 +167,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
           IModelExensions.QueueBind(_connection(), _queueNameSupplier(), _inExchange,
             _routingKeyDoipEventsProtocol,
             null);
-          await SendMessageAsync(subscriptions, "StateUpdateService", "ListenAsync", correlationId: correlation);
+          await SendMessageAsync(subscriptions, "StateUpdateService", "ListenAsync", Empty, correlationId: correlation);
         });
 
       // The unsubscribe callback captures the reconnection handle and the correlation id. This
@@ -230,7 +230,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
         .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
-      await SendMessageAsync(deviceAddress, "StateUpdateService", "RemoveSubscription", correlationId:correlation);
+      await SendMessageAsync(deviceAddress, "StateUpdateService", "RemoveSubscription", Empty, correlationId: correlation);
       
       CurrentDeviceAddressesStateUpdateResponse response = await removeSubscriptionResult;
       currentSubscribedDeviceAddresses = response.Addresses.ToArray();
@@ -251,7 +251,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
       var request = new RemoveSubscriptionsRequest();
       request.DeviceAddresses.AddRange(deviceAddresses);
       
-      await SendMessageAsync(request, "StateUpdateService", "RemoveSubscriptions", correlationId:correlation);
+      await SendMessageAsync(request, "StateUpdateService", "RemoveSubscriptions", Empty, correlationId: correlation);
 
       CurrentDeviceAddressesStateUpdateResponse response = await removeSubscriptionResult;
       currentSubscribedDeviceAddresses = response.Addresses.ToArray();
@@ -277,7 +277,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         .Where(x => x.Headers.GetResult() == "success")
         .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
       
-      await SendMessageAsync(subscriptions, "StateUpdateService", "SetSubscriptions", correlationId:correlation);
+      await SendMessageAsync(subscriptions, "StateUpdateService", "SetSubscriptions", Empty, correlationId: correlation);
       
       // A reply is awaited only when a list was sent; its addresses become the local filter. For
       // null, no reply is awaited and the local filter becomes null, so every update passes.

@@ -1,8 +1,10 @@
 namespace Cyladex.Doip.Connection.Core.Services.Grpc
 {
     using be.cyladex.g3.proto.endpoints;
+    using be.cyladex.g3.proto.endpoints.services;
     using Core.Interfaces;
     using Extensions;
+    using Cyladex.Doip.Connection.Extensions;
     using Google.Protobuf.WellKnownTypes;
     using global::Grpc.Core;
     using System;
@@ -82,11 +84,11 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
                         {
                             // Fill and data packets are both appended as content; only an
                             // end-of-file packet closes a file.
-                            case FileChunk.Types.PacketType.Fill:
-                            case FileChunk.Types.PacketType.Data:
+                            case FileChunk.Types.PacketType.Begin:
+                            case FileChunk.Types.PacketType.Ongoing:
                                 await memory.WriteAsync(package.FileChunk.FileChunk_.ToByteArray(), 0, package.FileChunk.FileChunk_.ToByteArray().Length).ConfigureAwait(false);
                                 break;
-                            case FileChunk.Types.PacketType.EndOfFile:
+                            case FileChunk.Types.PacketType.End:
                                 // A named end-of-file whose name differs from the metadata file
                                 // name is an attachment; anything else closes the main file.
                                 if (package.FileChunk.FileNameCase == FileChunk.FileNameOneofCase.Name && filename != package.FileChunk.Name)

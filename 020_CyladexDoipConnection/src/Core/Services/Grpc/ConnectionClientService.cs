@@ -14,6 +14,7 @@ using System.Reactive.Subjects;
 
 using Cyladex.Doip.Connection.Core.Interfaces;
 using Cyladex.Doip.Connection.Extensions;
+using VersionInfo = be.cyladex.g3.proto.endpoints.VersionInfo;
 
 internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnection
 {
@@ -163,7 +164,7 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 		// assembled separately.
 		interfaceConfigurationChanged
 			.GroupByUntil(x => x.InterfaceConfigurationChanged.Address, group => group
-		.Where(x => x.InterfaceConfigurationChanged.ResponseCase == InterfaceConfigurationChanged.ResponseOneofCase.FileChunk && x.InterfaceConfigurationChanged.FileChunk.PacketType == FileChunk.Types.PacketType.EndOfFile))
+		.Where(x => x.InterfaceConfigurationChanged.ResponseCase == InterfaceConfigurationChanged.ResponseOneofCase.FileChunk && x.InterfaceConfigurationChanged.FileChunk.PacketType == FileChunk.Types.PacketType.End))
 			.Subscribe(x =>
 			{
 				// ToList only emits when the group completes, so nothing is forwarded for a file
@@ -193,10 +194,10 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 
 	private void OnCloudStateChanged(CloudState newState)
 	{
-		// While the gateway status is at or below RUNNING, Error and NoTlsConnection are held back
+		// While the gateway status is at or below RUNNING, CloudFaulted and CloudDisconnected are held back
 		// until the status reaches RUNNING, so a failure reported during start-up is not shown
 		// early. First blocks until the status source yields a value.
-		if (_status.First() <= ApiGatewayStatus.RUNNING && (newState == CloudState.Error || newState == CloudState.NoTlsConnection))
+		if (_status.First() <= ApiGatewayStatus.RUNNING && (newState == CloudState.CloudFaulted || newState == CloudState.CloudDisconnected))
 		{
 			// Only the latest held-back state may be delivered; disposing the pending wait drops
 			// an older one so it cannot overwrite a newer state.
@@ -247,7 +248,7 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 		{
 			UpgradeProcess = new UpgradeProgressReport
 			{
-				UpgradeType = bytesDownloaded == 0 ? UpgradeProgressReport.Types.UpgradeType.Started : UpgradeProgressReport.Types.UpgradeType.Progress,
+				UpgradeType = bytesDownloaded == 0 ? UpgradeProgressReport.Types.UpgradeType.DownloadStarted : UpgradeProgressReport.Types.UpgradeType.DownloadProgress,
 				DownloadProgress = new DownloadProgressInfo
 				{
 					BytesDownloaded = bytesDownloaded,
@@ -333,7 +334,7 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 					{
 						// The EndOfFile packet is only a terminator; its bytes are not written
 						// into the file content.
-						if (interfaceConfiguration.FileChunk.PacketType != FileChunk.Types.PacketType.EndOfFile)
+						if (interfaceConfiguration.FileChunk.PacketType != FileChunk.Types.PacketType.End)
 							await memory.WriteAsync(interfaceConfiguration.FileChunk.FileChunk_.ToByteArray(), 0, interfaceConfiguration.FileChunk.FileChunk_.ToByteArray().Length).ConfigureAwait(false);
 					}
 					break;

@@ -36,7 +36,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             if (displayAddress == null) throw new ArgumentNullException(nameof(displayAddress));
             // The component type is checked locally before any token is fetched, so a non-display
             // address never costs an authorization round trip.
-            if ((ComponentType)displayAddress.ComponentType != (int)ComponentType.Display)
+            if ((ComponentType)displayAddress.ComponentType != ComponentType.Display)
                 throw new InvalidDeviceAddressException(displayAddress,$"Invalid device component type. Type needs to be {ComponentType.Display}");
             // Metadata is built per call, so each request carries a token obtained just before it
             // is sent.
@@ -59,7 +59,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task DisplayOnAsync(DeviceAddress displayAddress)
         {
             if (displayAddress == null) throw new ArgumentNullException(nameof(displayAddress));
-            if ((ComponentType)displayAddress.ComponentType != (int)ComponentType.Display)
+            if ((ComponentType)displayAddress.ComponentType != ComponentType.Display)
                 throw new InvalidDeviceAddressException(displayAddress,$"Invalid device component type. Type needs to be {ComponentType.Display}");
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
             try
@@ -134,7 +134,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         public async Task SendMessageAsync(DeviceAddress displayAddress, string content)
         {
             if (displayAddress == null) throw new ArgumentNullException(nameof(displayAddress));
-            if ((ComponentType)displayAddress.ComponentType != (int)ComponentType.Display)
+            if ((ComponentType)displayAddress.ComponentType != ComponentType.Display)
                 throw new InvalidDeviceAddressException(displayAddress, $"Invalid device component type. Type needs to be {ComponentType.Display}");
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
             var request = new SendMessageRequest()

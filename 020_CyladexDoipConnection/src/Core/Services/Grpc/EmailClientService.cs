@@ -6,6 +6,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
     using Google.Protobuf;
     using Google.Protobuf.WellKnownTypes;
     using Extensions;
+    using Cyladex.Doip.Connection.Extensions;
     using global::Grpc.Core;
     using System;
     using System.Threading.Tasks;

@@ -5,6 +5,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
     using Core.Exceptions;
     using Core.Interfaces;
     using Extensions;
+    using Cyladex.Doip.Connection.Extensions;
     using Google.Protobuf;
     using Google.Protobuf.WellKnownTypes;
     using global::Grpc.Core;

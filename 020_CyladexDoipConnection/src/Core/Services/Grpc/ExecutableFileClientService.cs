@@ -61,8 +61,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
                     case GetExecutableFileResponse.ResponseOneofCase.FileChunk:
                         switch (package.FileChunk.PacketType)
                         {
-                            case FileChunk.Types.PacketType.Start:
-                            case FileChunk.Types.PacketType.Data:
+                            case FileChunk.Types.PacketType.Begin:
+                            case FileChunk.Types.PacketType.Ongoing:
                                 // Start and Data chunks are both appended in arrival order, so
                                 // order on the stream decides the file layout.
                                 await memory.WriteAsync(

@@ -33,7 +33,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         {
             if (messageAddress == null) throw new ArgumentNullException(nameof(messageAddress));
             // Rejects addresses of any other component type before contacting the server.
-            if ((ComponentType)messageAddress.ComponentType != (int)ComponentType.Message)
+            if ((ComponentType)messageAddress.ComponentType != ComponentType.Message)
                 throw new InvalidDeviceAddressException(messageAddress, $"Invalid device component type. Type needs to be {ComponentType.Message}");
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
             try

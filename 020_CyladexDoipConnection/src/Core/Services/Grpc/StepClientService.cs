@@ -4,6 +4,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
     using Core;
     using Exceptions;
     using Extensions;
+    using Cyladex.Doip.Connection.Extensions;
     using global::Grpc.Core;
     using System;
     using System.Threading;

@@ -203,7 +203,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
             // The second address must be of type HumanCentricLight. The exception raised for a
             // wrong type carries tunableWhiteAddress, not the human-centric address.
-            if ((ComponentType)humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
+            if ((ComponentType)humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -298,7 +298,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
                     $"Invalid device component type. Type needs to be {ComponentType.TunableWhite} or {ComponentType.TunableWhiteGroup}");
             }
 
-            if ((ComponentType)humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
+            if ((ComponentType)humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -520,7 +520,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             }
 
             // Checked after the tunable-white address, so a wrong main address is reported first.
-            if ((ComponentType)humanCentricLight.ComponentType != (int)ComponentType.HumanCentricLight)
+            if ((ComponentType)humanCentricLight.ComponentType != ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");
@@ -619,7 +619,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
             // The second address must be a human-centric light, or the call fails before any token
             // is fetched.
-            if ((ComponentType)humancentricLightAddress.ComponentType != (int)ComponentType.HumanCentricLight)
+            if ((ComponentType)humancentricLightAddress.ComponentType != ComponentType.HumanCentricLight)
             {
                 throw new InvalidDeviceAddressException(tunableWhiteAddress,
                     $"Invalid humanCentricLight component type. Type needs to be {ComponentType.HumanCentricLight}");

@@ -1,6 +1,5 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.userControls;
-using be.cyladex.nbtfile.adapters;
 using be.cyladex.nbtfile.doip;
 using System;
 using System.Collections.Generic;

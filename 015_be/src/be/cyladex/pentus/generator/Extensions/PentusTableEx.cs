@@ -176,7 +176,7 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 CentralUnitNumber = (uint)pentusInterface.mDisplays[0].Centrale,
                 ComponentType = (uint)pentusInterface.mDisplays[0].Fnc,
-                Load = pentusInterface.mDisplays[0].Load
+                Load = (ushort)pentusInterface.mDisplays[0].Load
             };
             return pentusTable;
         }
@@ -275,7 +275,7 @@ namespace be.cyladex.pentus.generator.Extensions
                 .Where(x => x.Key != 0)
                 .Select(x => new Room
                 {
-                    Id = x.Value.Load,
+                    Id = (ushort)x.Value.Load,
                     Name = x.Value.Name,
                     IsVisible = true,
                     SortOrder = x.Value.Load

@@ -22,8 +22,8 @@ namespace be.cyladex.pentus.generator.Extensions
                 IsControlled = sensor.IsControlled() && sensor.IsTemperatureSensor(),
                 NoMeasurement = !sensor.HasMeasuredValue,
                 SensorType = sensor.GetSensType().ToPentusSensorType(),
-                Min = sensor.IsTemperatureSensor() ? sensor.SensMinimum - 273 : sensor.SensMinimum,
-                Max = sensor.IsTemperatureSensor() ? sensor.SensMaximum - 273 : sensor.SensMaximum,
+                Min = (int)(sensor.IsTemperatureSensor() ? sensor.SensMinimum - 273 : sensor.SensMinimum),
+                Max = (int)(sensor.IsTemperatureSensor() ? sensor.SensMaximum - 273 : sensor.SensMaximum),
                 SpeedCount = (uint)sensor.SpeedCount,
                 StepSize = (uint)(sensor.StepSizeResolution * (sensor.IsTemperatureSensor() ? 10 : 1))
             };

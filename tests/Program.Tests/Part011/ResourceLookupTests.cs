@@ -1,0 +1,33 @@
+using System.Drawing;
+using System.Reflection;
+using be.cyladex.cloud;
+using be.cyladex.nbtbase;
+using be.cyladex.nbtbase.Extensions;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class ResourceLookupTests
+    {
+        [Fact]
+        public void EnumTextComesFromTheResourceSetItsAttributeNames()
+        {
+            string text = CloudAvailabilityReasons.NetworkProblem.GetResourceString(new TranslationResourceService());
+
+            Assert.Equal("Cloud reason 1", text);
+        }
+
+        [Fact]
+        public void StronglyTypedImagePropertyReadsItsBitmap()
+        {
+            // The generated Properties.Resources class is internal: read its property by reflection.
+            PropertyInfo property = typeof(TranslationResourceService).Assembly
+                .GetType("be.cyladex.prosoft.Properties.Resources")
+                .GetProperty("PROSOFT_02", BindingFlags.Static | BindingFlags.NonPublic);
+
+            var image = (Bitmap)property.GetValue(null);
+
+            Assert.Equal(new Size(16, 16), image.Size);
+        }
+    }
+}
