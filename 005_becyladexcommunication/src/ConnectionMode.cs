@@ -8,7 +8,11 @@ namespace be.cyladex.communication
         Undifined,
         Local,
         Relay,
-        Tunnel
+        Tunnel,
+        Remote,
+        NbtFile,
+        Cloud,
+        Doip
     }
 
     public enum ConnectionType

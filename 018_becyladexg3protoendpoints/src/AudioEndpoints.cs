@@ -582,6 +582,7 @@ namespace be.cyladex.g3.proto.endpoints {
         [pbr::OriginalName("UNDEFINED")] Undefined = 0,
         [pbr::OriginalName("PRESET")] Preset = 1,
         [pbr::OriginalName("TRACK")] Track = 2,
+        [pbr::OriginalName("SOURCE_CYCLE")] SourceCycle = 3,
       }
 
     }

@@ -685,12 +685,14 @@ namespace be.cyladex.nbtbase.forms
             var tftpServerDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                                       @"\CYLADEX\PROSOFT\DOWNLOADS";
 
-            if (!Directory.Exists(tftpServerDirectory))
-            {
-                Directory.CreateDirectory(tftpServerDirectory);
-            }
             try
             {
+                // Inside the try: a folder that cannot be created (no rights) fails the download
+                // like a missing network does, with false.
+                if (!Directory.Exists(tftpServerDirectory))
+                {
+                    Directory.CreateDirectory(tftpServerDirectory);
+                }
                 var downloadImage = true;
 
                 using (WebClient client = new WebClient())

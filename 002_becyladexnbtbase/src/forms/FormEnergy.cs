@@ -48,7 +48,7 @@ using be.cyladex.nbtbase.energy;
 
             // One shared list is built from every sensor function in the table. Both selectors
             // below edit this same list.
-            mSensorList = mEnergyManagement.GetProducerConsumerList(tabel.CreateGenericTTDeviceList<TTSensor>(tabel.GetFunctionList<TTSensor>(constants.Functions.Sensor)));
+            mSensorList = mEnergyManagement.GetProducerConsumerList(tabel.GetFunctionList<TTSensor>(constants.Functions.Sensor).CreateGenericTTDeviceList());
 
             // we need the null values (all sensors) for the production list (netto production)
             selConsumption.Init(mSensorList, false);

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.Classes;
 
 namespace be.cyladex.nbtbase.forms
 {
@@ -13,6 +14,8 @@ namespace be.cyladex.nbtbase.forms
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // FormMain reads the current workspace from its constructor on.
+            WorkspaceFactory.CreateNewWorkspaceContext(Application.ProductName, Application.StartupPath, () => be.cyladex.prosoft.Properties.Resources.G3_doip_prosoft_private_key, Application.ProductVersion, true);
             new FormMain().ShowForm(args);
         }
     }

@@ -1012,7 +1012,7 @@ namespace Cyladex.Doip.Connection.Core
             catch (Exception ex)
             {
                 _logStream.OnNext(new InternalErrorLogEntry("Failed to connect to amqp gateway", ex));
-                if (RetryPolicy != Core.RetryPolicy.RetryWhileNoTraffic)
+                if (RetryPolicy != Core.RetryPolicy.Retry)
                 {
                     _status.OnNext(ApiGatewayStatus.DISCONNECTED);
                     Dispose();
@@ -1354,7 +1354,7 @@ namespace Cyladex.Doip.Connection.Core
             // The gateway is torn down only when the policy is neither RetryWhileNoTraffic nor
             // RetryAfterSuccess and a pong was received earlier. In every other case it
             // reconnects, including under other policies before the first pong.
-            if (RetryPolicy != Core.RetryPolicy.RetryWhileNoTraffic && (RetryPolicy != Core.RetryPolicy.RetryAfterSuccess && _hasConnected))
+            if (RetryPolicy != Core.RetryPolicy.Retry && (RetryPolicy != Core.RetryPolicy.RetryAfterSuccess && _hasConnected))
             {
                 try
                 {

@@ -937,7 +937,7 @@ namespace Cyladex.Doip.Connection.Core
             LastException = ex;
             _status.OnNext(ApiGatewayStatus.DISCONNECTED);
 
-            if (RetryPolicy == RetryPolicy.RetryAlways || RetryPolicy == RetryPolicy.RetryAfterSuccess || !_hasConnected)
+            if (RetryPolicy == RetryPolicy.Retry || RetryPolicy == RetryPolicy.RetryAfterSuccess || !_hasConnected)
             {
                 ResetPingPong();
                 // Only discover for a new gateway when looking for a corresponding CU with a project

@@ -2,7 +2,8 @@ namespace be.cyladex.nbtbase.classes
 {
     /// <summary>
     /// Step results written into a ComErrorReport, and the fallbacks for the account settings that
-    /// CredentialManager reads from the application config.
+    /// CredentialManager reads from the application config, the AMQP broker fallbacks and the
+    /// build's debug and preview switches.
     /// </summary>
     public static class Constants
     {
@@ -22,5 +23,25 @@ namespace be.cyladex.nbtbase.classes
         public const string DefaultSshRelayServerPassword = "";
 
         public const string DefaultRemoteCentralPassword = "";
+
+        // The AMQP broker of remote connections when the application config names none
+        // (AmqpServerAdress, AmqpServerPort, AmqpVirtualHost): a broker on this machine.
+        public const string DefaultAmqpServerAdress = "localhost";
+
+        public const string DefaultAmqpServerPort = "5672";
+
+        public const string DefaultAmqpVirtualHost = "/";
+
+#if DEBUG
+        /// <summary>Debug builds show the bus developer tool beside the logs.</summary>
+        public const bool DebugWindowActive = true;
+
+        /// <summary>Debug builds offer the interface kinds that are still in preview.</summary>
+        public const bool IsPreview = true;
+#else
+        public const bool DebugWindowActive = false;
+
+        public const bool IsPreview = false;
+#endif
     }
 }

@@ -42,7 +42,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
             InitializeComponent();
         }
 
-        public TTDayLightCurveFunction(string name, byte cen, short ld, UpdateCallback updateToParentMethod) :
+        public TTDayLightCurveFunction(string name, byte cen, short ld, UpdateCallback updateToParentMethod = null) :
             base(name, new TTAdres(cen, (byte)TT_MEMMAP_TAB.TT_MEMMAP_DAYLIGHTCURVE, ld), 500, 50, updateToParentMethod) 
         {
             _labelName = name;

@@ -114,7 +114,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         public TTAnaInput(string name, byte cen, short ld, int opt,
         int sign, int dec, float min, float max,
-        string unit, UpdateCallback updateToParentMethod) :
+        string unit, UpdateCallback updateToParentMethod = null) :
         base(name, new TTAdres(cen, (byte)20, ld), 500, 45, updateToParentMethod)
         {
             // These fields must be set before CreateSlider, which reads them.
@@ -132,7 +132,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         public TTAnaInput(string name, byte cen, short ld, int opt,
         int pulseperunit, string unit, string rtunit, int dec,
-        bool showrealtime, int rtunitsperunit, int timebase, UpdateCallback updateToParentMethod) :
+        bool showrealtime, int rtunitsperunit, int timebase, UpdateCallback updateToParentMethod = null) :
         base(name, new TTAdres(cen, (byte)20, ld), 500, 45, updateToParentMethod)
         {
             SetBasicFields(opt);

@@ -45,7 +45,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         {
             // Y-line options need an explicit line count, since -1 marks "not given" and is never
             // sent.
-            if (chartOptions.Contains(ChartOptions.Yline) && totalYLines == -1)
+            if (chartOptions.Contains(ChartOptions.IncludeYLines) && totalYLines == -1)
                 throw new ArgumentException("Please specifie the total required y lines when including y line options");
 
             // Only whole dates are sent as Calender values, so any time part would be dropped

@@ -150,7 +150,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // Disposing the returned observable runs OnUnsubscribe, which ends the reconnection
             // handling and cancels the server-side stream.
-            return new WrapperObservableT<IMessage>(stream, async () => await OnUnsubscribe(reconnection, correlation).ConfigureAwait(false));
+            return new WrapperObservable<IMessage>(stream, async () => await OnUnsubscribe(reconnection, correlation).ConfigureAwait(false));
         }
 
         private Task OnUnsubscribe(IDisposable reconnection, string correlation)

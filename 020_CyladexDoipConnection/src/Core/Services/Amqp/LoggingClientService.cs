@@ -84,7 +84,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                         .Select(x => Flatten(x)).SelectMany(x => x).Where(x => x != string.Empty).Retry();
                         // The inner wrapper unbinds the logging key when this layer is
                         // unsubscribed.
-                        stream = new WrapperObservableT<string>(stream, () => _connection().QueueUnbind(_queueNameSupplier(),_inExchange, _logginRoutingKey));
+                        stream = new WrapperObservable<string>(stream, () => _connection().QueueUnbind(_queueNameSupplier(),_inExchange, _logginRoutingKey));
 
                         // SortLogging is false for listening; SetLoglevelAsync leaves it unset.
                         var request = new LogLevelRequest
@@ -107,7 +107,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
                         // Unsubscribing runs OnUnsubscribe, which stops the resubscription and
                         // sends the cancel with this correlation id.
-                        return new WrapperObservableT<string>(stream, async () => await OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
+                        return new WrapperObservable<string>(stream, async () => await OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
                 }
 
                 /// <summary>

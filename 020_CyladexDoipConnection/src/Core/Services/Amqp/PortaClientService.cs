@@ -61,7 +61,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                              .SelectMany(x => x)
                              .Retry();
             // Disposing the inner wrapper unbinds the log routing key from the reply queue.
-            var streamWrapper = new WrapperObservableT<PortaLog>(stream, () => _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey));
+            var streamWrapper = new WrapperObservable<PortaLog>(stream, () => _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey));
 
             var logRequest = new LogRequest();
             // A default DateTime means no bound; only whole seconds are sent, so sub-second
@@ -82,7 +82,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // The outer wrapper stops the resubscription and sends the cancel message when the
             // caller unsubscribes.
-            return new WrapperObservableT<PortaLog>(streamWrapper, async () => await this.OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
+            return new WrapperObservable<PortaLog>(streamWrapper, async () => await this.OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
         }
 
         /// <summary>

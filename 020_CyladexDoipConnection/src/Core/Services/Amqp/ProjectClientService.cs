@@ -64,7 +64,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // Unsubscribing sends a cancel on the cancel routing key with the same correlation id,
             // so the server stops that search.
-            return new WrapperObservableT<InterfaceSearchInfo>(published,
+            return new WrapperObservable<InterfaceSearchInfo>(published,
                     onUnsubscribe: async () => await OnUnsubscribe(correlation).ConfigureAwait(false));
         }
 
@@ -117,7 +117,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Subscribe(async x => await SendMessageAsync(EMPTY, "ProjectInfoService",
                     nameof(GetInterfaceInfoOfFoundOrLostAsync), Empty, correlation, false, true));
 
-            var wrapperObservableT = new WrapperObservableT<InterfaceSearchInfo>(published,
+            var wrapperObservableT = new WrapperObservable<InterfaceSearchInfo>(published,
                     onUnsubscribe: async () => await OnUnsubscribe(reconnnect, correlation).ConfigureAwait(false));
 
             return Task.FromResult(wrapperObservableT as IObservable<InterfaceSearchInfo>);

@@ -172,7 +172,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
       // The unsubscribe callback captures the reconnection handle and the correlation id. This
       // lets the stop request name the same listen that the gateway was told to start.
-      return new WrapperObservableT<IMessage>(stream, async () => await OnUnsubscribe(reconnection, correlation).ConfigureAwait(false));
+      return new WrapperObservable<IMessage>(stream, async () => await OnUnsubscribe(reconnection, correlation).ConfigureAwait(false));
     }
 
     /// <summary>

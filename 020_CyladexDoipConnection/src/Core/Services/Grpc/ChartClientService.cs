@@ -42,7 +42,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         {
             // -1 means "not given"; asking for y-line options without a count fails before any
             // network call is made.
-            if (chartOptions.Contains(ChartOptions.YLines) && totalYLines == -1)
+            if (chartOptions.Contains(ChartOptions.IncludeYLines) && totalYLines == -1)
                 throw new ArgumentException("Please specifie the total required y lines when including y line options");
 
             // Only whole days are sent, so any time part would be dropped silently; it is rejected

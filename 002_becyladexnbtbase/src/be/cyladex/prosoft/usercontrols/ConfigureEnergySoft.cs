@@ -3,6 +3,7 @@ using be.cyladex.nbtbase.energy;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Extensions;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -55,7 +56,7 @@ namespace be.cyladex.prosoft.usercontrols
 			}
 
 			EnergyManagement settings = (EnergyManagement)table.EnergyManagement.Clone();
-			this.dgrSensors.DataSource = settings.GetProducerConsumerList(table.CreateGenericTTDeviceList<TTSensor>(table.GetFunctionList<TTSensor>(be.cyladex.nbtbase.constants.Functions.Sensor)));
+			this.dgrSensors.DataSource = settings.GetProducerConsumerList(table.GetFunctionList<TTSensor>(be.cyladex.nbtbase.constants.Functions.Sensor).CreateGenericTTDeviceList());
 			this.lblPrices.Text = string.Format("{0} / {1}", FormatPrice(settings, settings.ProductionPrice), FormatPrice(settings, settings.ConsumptionPrice));
 		}
 

@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using be.cyladex.g3.proto.endpoints;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Extensions;
+using Google.Protobuf;
+using Cyladex.Doip.Connection;
+
+namespace be.cyladex.nbtbase.forms.diagnostics.Components
+{
+    /// <summary>
+    /// Alarm row: on while the alarm is on, with its message and number of beeps. A click toggles the alarm.
+    /// </summary>
+    public class TTAlarmDiagDevice : be.cyladex.nbtbase.diagnostics.Views.TTOnOffDevice, IDiagDeviceComponent<AlarmResponse>, IDiagErrorComponent
+    {
+        private Func<IApiGateway> _connectionProvider;
+        private string _status;
+
+        public TTAlarmDiagDevice(string name, byte cen, int fnc, short ld, Func<IApiGateway> connectionProvider) :
+            base(name, cen, fnc, ld)
+        {
+            _connectionProvider = connectionProvider;
+        }
+
+        private void OnErrorResponse(Errors error)
+        {
+            mIsInError = true;
+            mErrorMessage = $"ERROR: {InterfaceStatus.GetErrorString((byte)error)}";
+            Refresh();
+        }
+
+        private void OnResetErrorResponse()
+        {
+            mIsInError = false;
+            mErrorMessage = string.Empty;
+            Refresh();
+        }
+
+        public void ApplyError(IMessage error)
+        {
+            // Any message other than an ErrorResponse clears a shown error.
+            if (error is ErrorResponse response)
+                OnErrorResponse(response.SingleError.ToErrors());
+            else
+                OnResetErrorResponse();
+        }
+
+        public void ApplyUpdate(AlarmResponse newModel)
+        {
+            IsInitialized = true;
+            IsOnState = newModel.State == State.On;
+            _status = newModel.Beeps > 0 ? $"{newModel.Message} ({newModel.Beeps})" : newModel.Message;
+            Refresh();
+        }
+
+        protected override async Task OnUpdateToParent()
+        {
+            // This only sends the request; the state shown follows the next update.
+            await _connectionProvider().Alarm.ToggleAsync(new DeviceAddress
+            {
+                CentralUnitNumber = Address.CentralUnit,
+                ComponentType = Address.mFnc,
+                Load = (int)Address.mNr
+            });
+        }
+
+        /// <summary>
+        /// The last reported status is drawn where the error text goes, while there is no error.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!mIsInError && !string.IsNullOrEmpty(_status))
+                e.Graphics.DrawString(_status, NORMAL_FONT, Brushes.DimGray, new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
+        }
+
+        public override object Clone()
+        {
+            var clone = new TTAlarmDiagDevice(Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider);
+            clone.IsInitialized = IsInitialized;
+            clone.mIsInError = mIsInError;
+            return clone;
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using be.cyladex.g3.proto.endpoints;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Extensions;
+using Google.Protobuf;
+using Cyladex.Doip.Connection;
+
+namespace be.cyladex.nbtbase.forms.diagnostics.Components
+{
+    /// <summary>
+    /// Message row: shows the last message with its number of beeps. A click shows the message.
+    /// </summary>
+    public class TTMessageDiagDevice : be.cyladex.nbtbase.diagnostics.Views.TTOnOffDevice, IDiagDeviceComponent<MessageResponse>, IDiagErrorComponent
+    {
+        private Func<IApiGateway> _connectionProvider;
+        private string _status;
+
+        public TTMessageDiagDevice(string name, byte cen, int fnc, short ld, Func<IApiGateway> connectionProvider) :
+            base(name, cen, fnc, ld)
+        {
+            _connectionProvider = connectionProvider;
+        }
+
+        private void OnErrorResponse(Errors error)
+        {
+            mIsInError = true;
+            mErrorMessage = $"ERROR: {InterfaceStatus.GetErrorString((byte)error)}";
+            Refresh();
+        }
+
+        private void OnResetErrorResponse()
+        {
+            mIsInError = false;
+            mErrorMessage = string.Empty;
+            Refresh();
+        }
+
+        public void ApplyError(IMessage error)
+        {
+            // Any message other than an ErrorResponse clears a shown error.
+            if (error is ErrorResponse response)
+                OnErrorResponse(response.SingleError.ToErrors());
+            else
+                OnResetErrorResponse();
+        }
+
+        public void ApplyUpdate(MessageResponse newModel)
+        {
+            IsInitialized = true;
+            _status = newModel.Beeps > 0 ? $"{newModel.Message} ({newModel.Beeps})" : newModel.Message;
+            Refresh();
+        }
+
+        protected override async Task OnUpdateToParent()
+        {
+            // This only sends the request; the state shown follows the next update.
+            await _connectionProvider().Message.ShowMessageAsync(new DeviceAddress
+            {
+                CentralUnitNumber = Address.CentralUnit,
+                ComponentType = Address.mFnc,
+                Load = (int)Address.mNr
+            });
+        }
+
+        /// <summary>
+        /// The last reported status is drawn where the error text goes, while there is no error.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!mIsInError && !string.IsNullOrEmpty(_status))
+                e.Graphics.DrawString(_status, NORMAL_FONT, Brushes.DimGray, new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
+        }
+
+        public override object Clone()
+        {
+            var clone = new TTMessageDiagDevice(Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider);
+            clone.IsInitialized = IsInitialized;
+            clone.mIsInError = mIsInError;
+            return clone;
+        }
+    }
+}

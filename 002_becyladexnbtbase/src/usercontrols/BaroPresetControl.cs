@@ -1,0 +1,10 @@
+namespace be.cyladex.nbtbase.usercontrols
+{
+    public class BaroPresetControl : DayNightPresetControl
+    {
+        public BaroPresetControl() : base("Barometric pressure presets")
+        {
+            this.Name = "BaroPresetControl";
+        }
+    }
+}

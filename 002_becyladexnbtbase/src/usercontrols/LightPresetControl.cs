@@ -1,0 +1,10 @@
+namespace be.cyladex.nbtbase.usercontrols
+{
+    public class LightPresetControl : DayNightPresetControl
+    {
+        public LightPresetControl() : base("Light sensor presets")
+        {
+            this.Name = "LightPresetControl";
+        }
+    }
+}
