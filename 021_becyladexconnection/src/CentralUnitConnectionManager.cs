@@ -662,7 +662,7 @@ namespace be.cyladex.connection
                     }
                 }
 
-                processReport.Report(CommunicationState.TdsServiceConnecting);
+                processReport.Report(CommunicationState.Connecting);
 
                 // The device must be of the expected TDS type. A mismatch always aborts the start
                 // without asking the user.
@@ -776,7 +776,7 @@ namespace be.cyladex.connection
                 // Running lifts it from CONNECTED to RUNNING. Other states are left untouched.
                 // Errors are swallowed so a faulted status stream does not crash the process.
                 _tdsSubscriptions.Add(TdsCentralUnitService.Status
-                    .Where(x => x != Cyladex.Doip.Connection.Core.ApiGatewayStatus.Running)
+                    .Where(x => x != Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING)
                     .Where(x => ConnectionStatus == ConnectionStatus.RUNNING)
                     .Subscribe(x =>
                     {
@@ -785,7 +785,7 @@ namespace be.cyladex.connection
                     }, x => { }));
 
                 _tdsSubscriptions.Add(TdsCentralUnitService.Status
-                     .Where(x => x == Cyladex.Doip.Connection.Core.ApiGatewayStatus.Running)
+                     .Where(x => x == Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING)
                      .Where(x => ConnectionStatus == ConnectionStatus.CONNECTED)
                      .Subscribe(x =>
                      {
@@ -797,7 +797,7 @@ namespace be.cyladex.connection
 
                 // The device log stream is opened once, on the first Running status only.
                 _tdsSubscriptions.Add(TdsCentralUnitService.Status
-                    .Where(x => x == Cyladex.Doip.Connection.Core.ApiGatewayStatus.Running)
+                    .Where(x => x == Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING)
                     .FirstAsync()
                     .Subscribe(async x =>
                     {

@@ -49,15 +49,15 @@ namespace be.cyladex.connection
             // status stream does.
             _apiGateway.Status.Subscribe(x =>
             {
-                // Any gateway status other than Running maps to Disconnected.
-                Status = (x == ApiGatewayStatus.Running) ? Status.Connected : Status.Disconnected;
+                // Any gateway status other than RUNNING maps to UnAvailable.
+                Status = (x == ApiGatewayStatus.RUNNING) ? Status.Available : Status.UnAvailable;
             });
         }
 
         public async Task<IList<InterfaceInfo>> GetInterfaceInfosAsync()
         {
             // Queries buses 1 to 4 of this object's central unit for lighting-bus interfaces.
-            Task<g3.proto.endpoints.InterfaceSearchOutput> interfaceSearchOutputTask = _apiGateway.Project.GetProjectInterfaceInfosAsync(
+            Task<g3.proto.endpoints.GetProjectInterfaceInfosResponse> interfaceSearchOutputTask = _apiGateway.Project.GetProjectInterfaceInfosAsync(
                 _centalUnitNumber, 
                 new List<byte>{ 1, 2,3,4, }, 
                 g3.proto.endpoints.InterfaceType.Dali);
@@ -79,7 +79,7 @@ namespace be.cyladex.connection
         /// </summary>
         public async Task<bool> IsInterfaceConnected(BusAdres busAdres)
         {
-            Task<g3.proto.endpoints.InterfaceSearchOutput> interfaceSearchOutputTask = _apiGateway.Project.GetProjectInterfaceInfosAsync(
+            Task<g3.proto.endpoints.GetProjectInterfaceInfosResponse> interfaceSearchOutputTask = _apiGateway.Project.GetProjectInterfaceInfosAsync(
                 busAdres.CentralUnit,
                 new List<byte> { (byte)busAdres.Autobus }, 
                 g3.proto.endpoints.InterfaceType.Dali);
@@ -91,7 +91,7 @@ namespace be.cyladex.connection
                 return false;
             }
 
-            return iface.Error == g3.proto.endpoints.Error.None;
+            return iface.Error == g3.proto.endpoints.Error.NoError;
         }
 
         public Task SendDaliMessageAsync(BusAdres busAdres, byte daliAddress, byte daliCommand)
@@ -125,8 +125,8 @@ namespace be.cyladex.connection
             cyladex.g3.proto.endpoints.DaliResponse dr = await t;
 
             // The reply value is cast to a byte, so any value above 255 keeps only its low eight
-            // bits.
-            return new Tuple<DaliResponseCode, byte>(dr.ResponseStatus, (byte)dr.Response);
+            // bits. ResponseStatus lists the same codes as DaliResponseCode, in the same order.
+            return new Tuple<DaliResponseCode, byte>((DaliResponseCode)dr.ResponseStatus, (byte)dr.Response);
         }
 
         /// <summary>

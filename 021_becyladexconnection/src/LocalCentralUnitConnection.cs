@@ -185,7 +185,7 @@ namespace be.cyladex.connection
             }
         }
 
-        public override ConnectionType ConnectionType => ConnectionType.NET;
+        public override ConnectionType ConnectionType => ConnectionType.Ip;
 
         public override string SerialNumber => _centralUnit.SerialNumber;
 
@@ -331,7 +331,7 @@ namespace be.cyladex.connection
             set => _apiGatewayProvider = value;
         }
 
-        public override ConnectionMode ConnectionMode => ConnectionMode.NET;
+        public override ConnectionMode ConnectionMode => ConnectionMode.Local;
 
         public override nbtfile.doip.CentralUnit CentralUnit => _centralUnit;
         internal override SshClient SshClient => _sshClient;
@@ -426,7 +426,7 @@ namespace be.cyladex.connection
 
             Disconnect();
 
-            progress.Report(CommunicationState.CONNECTING);
+            progress.Report(CommunicationState.Connecting);
 
             // Each ToConnectionInfo call may report new credentials, which are written back to the
             // unit so later calls and reconnects use them.

@@ -100,7 +100,7 @@ namespace be.cyladex.connection
         public string CurrentLogLevel => _currentConnection?.CurrentLogLevel;
         public CentralUnitCloudConnectionStatus CloudConnectionStatus => _currentConnection?.CloudConnectionStatus ?? CentralUnitCloudConnectionStatus.UNDIFINED;
         public CentralUnitVersion CentralUnitVersion =>  this._currentConnection?.CentralUnitVersion ?? CentralUnitVersion.Undifined;
-        public ConnectionType ConnectionType => _currentConnection?.ConnectionType ?? ConnectionType.Undefined;
+        public ConnectionType ConnectionType => _currentConnection?.ConnectionType ?? ConnectionType.Undifined;
         /// <summary>
         /// Falls back to the stored mode until an inner connection exists. The setter only updates
         /// that fallback.
@@ -188,10 +188,10 @@ namespace be.cyladex.connection
         private void CreateNewConnection()
         {
             var connectionMode = ConnectionMode;
-            // An Undefined mode is built as SSH, the same as the field's default.
-            if (connectionMode == ConnectionMode.Undefined)
+            // An Undifined mode is built as Local, the same as the field's default.
+            if (connectionMode == ConnectionMode.Undifined)
             {
-                connectionMode = ConnectionMode.SSH;
+                connectionMode = ConnectionMode.Local;
             }
             _currentConnection = this._centralConnectionBuilder(connectionMode, _centralUnit);
             _currentConnection.PropertyChanged += _currentConnection_PropertyChanged;
@@ -285,7 +285,7 @@ namespace be.cyladex.connection
         private IDictionary<string,object> _currentRuntimeInfo;
         private IProgress<CommunicationState> _processReport;
         private PropertyChangedEventHandler _propertyChanged;
-        private ConnectionMode _connectionMode = ConnectionMode.SSH;
+        private ConnectionMode _connectionMode = ConnectionMode.Local;
         #endregion
     }
 }

@@ -57,7 +57,7 @@ namespace be.cyladex.connection
         public string TimeZone => _inner.TimeZone;
         public string CurrentLogLevel => _inner.CurrentLogLevel;
         public int PortNumber => _inner.PortNumber;
-        private string ConnectionTarget => ConnectionMode == communication.ConnectionMode.ReverseTunnel ? $"via remote tunnel (serial {CentralUnit.SerialNumber})" : $"on {IpAdres}:{PortNumber}";
+        private string ConnectionTarget => ConnectionMode == communication.ConnectionMode.Tunnel ? $"via remote tunnel (serial {CentralUnit.SerialNumber})" : $"on {IpAdres}:{PortNumber}";
         public int TdsType => _inner.TdsType;
         public CentralUnit CentralUnit => _inner.CentralUnit;
         public int ProsoftCentralUnitId => _inner.ProsoftCentralUnitId;
@@ -264,7 +264,7 @@ namespace be.cyladex.connection
                     cancel.ThrowIfCancellationRequested();
 
                     runtimeInfo["retryCount"] = (int)runtimeInfo["retryCount"] + 1;
-                    processReport.Report(communication.CommunicationState.Retrying);
+                    processReport.Report(communication.CommunicationState.WaitingForRetry);
                     await Task.Delay(_currentRetryDelayInMillis, cancel).ConfigureAwait(false);
                 }
             }

@@ -127,9 +127,9 @@ namespace be.cyladex.connection
                 if (!_isSubcribedToTds)
                 {
                     // Subscribed only once per connection, guarded by _isSubcribedToTds.
-                    // FirstAsync means only the first Stopped status triggers the AMQP
+                    // FirstAsync means only the first STOPPED status triggers the AMQP
                     // re-registration.
-                    tdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.Stopped).FirstAsync().Subscribe(x =>
+                    tdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.STOPPED).FirstAsync().Subscribe(x =>
                     {
                         _registerToAmqpService.RegisterToAmqp(_installationId);
                     });
@@ -141,7 +141,7 @@ namespace be.cyladex.connection
             }
         }
 
-        public override ConnectionMode ConnectionMode => ConnectionMode.REVERSE_TUNNEL_SSH;
+        public override ConnectionMode ConnectionMode => ConnectionMode.Tunnel;
 
         public override CentralUnit CentralUnit => _centralUnit;
 
@@ -280,7 +280,7 @@ namespace be.cyladex.connection
                     .setIntallationId(installationId)
                     .setCentralUnit(centralUnitId)
                     .setVirtualHost(vHost)
-                    .SetRetryPolicy(ConnectionStatus == ConnectionStatus.CONNECTED ? RetryPolicy.SilentDisconnectedRetry : RetryPolicy.RetryOnFirstConnectAttempt)
+                    .SetRetryPolicy(ConnectionStatus == ConnectionStatus.CONNECTED ? RetryPolicy.RetryAfterSuccess : RetryPolicy.Retry)
                     .SetDeviceInfo(new DeviceInfo()
                     {
                         DeviceId = device.DeviceId,
@@ -303,7 +303,7 @@ namespace be.cyladex.connection
         {
             int retryCount = 0;
             // The unit posts its tunnel info to the cloud on its own schedule, so this polls.
-            processReport.Report(CommunicationState.WAITING);
+            processReport.Report(CommunicationState.WaitingForValidTunnelInfo);
             do
             {
                 cancel.ThrowIfCancellationRequested();
@@ -334,24 +334,24 @@ namespace be.cyladex.connection
 
         private async Task<SshTunnelInfo> GetNewTunnelInfoAsync(CancellationToken cancel, IDictionary<string, object> runtimeInfo, IProgress<CommunicationState> processReport)
         {
-            processReport.Report(CommunicationState.CONNECTING);
+            processReport.Report(CommunicationState.Connecting);
             // While a tunnel is being set up, the first connect attempt is retried. After that,
             // line 327 switches back to silent retries.
-            TdsCentralUnitService.RetryPolicy = RetryPolicy.RetryOnFirstConnectAttempt;
-            TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.Connected).FirstAsync().Subscribe(x =>
+            TdsCentralUnitService.RetryPolicy = RetryPolicy.Retry;
+            TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.CONNECTED).FirstAsync().Subscribe(x =>
             {
-                processReport.Report(CommunicationState.CONNECTED);
+                processReport.Report(CommunicationState.Connected);
             });
 
             if (!TdsCentralUnitService.IsStarted)
             {
                 await TdsCentralUnitService.Start(cancel).ConfigureAwait(false);
             }
-            // Amb follows whichever status shows up first. Idle means the gateway is ready for the
-            // tunnel request, and Stopping means setup failed.
-            var result = await TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.Idle).FirstAsync()
-                    .Amb(TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.Stopping).FirstAsync()).FirstAsync();
-            if (result == ApiGatewayStatus.Stopping)
+            // Amb follows whichever status shows up first. CONNECTED_PROXY (the gateway reached its
+            // broker) means it is ready for the tunnel request, and STOPPED means setup failed.
+            var result = await TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.CONNECTED_PROXY).FirstAsync()
+                    .Amb(TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.STOPPED).FirstAsync()).FirstAsync();
+            if (result == ApiGatewayStatus.STOPPED)
             {
                 if (TdsCentralUnitService.LastException != null)
                 {
@@ -368,7 +368,7 @@ namespace be.cyladex.connection
             // OpenAsync gets true only when an earlier start failed and set TunnelMode.
             await TdsCentralUnitService.Tunnel.OpenAsync(runtimeInfo.ContainsKey("TunnelMode")).ConfigureAwait(false);
             var tunnelInfo = await GetValidTunnelInformationAsync(cancel, processReport).ConfigureAwait(false);
-            TdsCentralUnitService.RetryPolicy = RetryPolicy.SilentDisconnectedRetry;
+            TdsCentralUnitService.RetryPolicy = RetryPolicy.RetryAfterSuccess;
             return tunnelInfo;
         }
 
@@ -411,9 +411,9 @@ namespace be.cyladex.connection
             if(existingTdsService != null && !existingTdsService.IsDisposed())
             {
                 // Blocks until the gateway reports its current status. The release is only tried
-                // when the gateway is Idle.
+                // when the gateway is CONNECTED_PROXY.
                 var status = existingTdsService.Status.FirstOrDefaultAsync().Wait();
-                if(status == ApiGatewayStatus.Idle)
+                if(status == ApiGatewayStatus.CONNECTED_PROXY)
                 {
                     try
                     {

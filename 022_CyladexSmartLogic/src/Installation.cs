@@ -205,7 +205,7 @@ namespace Cyladex.SmartLogic
             {
                 mInvalid.Add(key);
             }
-            mPort.FunctionSet(key.Centrale, key.mFnc, key.mNr, lvl, data);
+            mPort.FunctionSet(key.CentralUnit, key.mFnc, key.mNr, lvl, data);
         }
         #endregion
 
@@ -256,7 +256,7 @@ namespace Cyladex.SmartLogic
         {
             // This builds the same key layout as mGroupInvalid. A group entry is dropped once its
             // last load is removed, so an empty list is never polled.
-            int i = adr.Centrale * 0x10000 + adr.mFnc;
+            int i = adr.CentralUnit * 0x10000 + adr.mFnc;
             if (this.mGroupInvalid.ContainsKey(i))
             {
                 List<int> list = this.mGroupInvalid[i];
@@ -510,7 +510,7 @@ namespace Cyladex.SmartLogic
                             return false;
                         }
                         TTAdres key = mInvalid[i];
-                        int res = mPort.FunctionGet(key.Centrale, key.mFnc, key.mNr);
+                        int res = mPort.FunctionGet(key.CentralUnit, key.mFnc, key.mNr);
                         if (res < 0)
                         {
                             TTLogger.Log("FunctionGet not send (" + mPort + "): " + res);
@@ -540,7 +540,7 @@ namespace Cyladex.SmartLogic
                             return false;
                         }
                         // The function is always 0x36, whatever function is stored in the address.
-                        int res = mPort.FunctionGet(mInvalidAlarms[i].Centrale, 0x36, mInvalidAlarms[i].mNr);
+                        int res = mPort.FunctionGet(mInvalidAlarms[i].CentralUnit, 0x36, mInvalidAlarms[i].mNr);
                         if (res < 0)
                         {
                             TTLogger.Log("FunctionGet not send (" + mPort + "): " + res);

@@ -419,8 +419,8 @@ namespace Cyladex.SmartLogic
         }
 
         /// <summary>
-        /// Direction is treated as enabled only when the zero-side arrow is not Off.
+        /// Direction is treated as enabled only when the zero-side arrow is not ARROW_NONE.
         /// </summary>
-        public bool IsDirectionEnabled { get { return ZeroArrow != MotorArrows.Off; } }
+        public bool IsDirectionEnabled { get { return ZeroArrow != MotorArrows.ARROW_NONE; } }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Cyladex.SmartCommunication;
 
 namespace Cyladex.SmartLogic
 {

@@ -1,5 +1,3 @@
-using Cyladex.SmartCommunication;
-
 namespace Cyladex.SmartLogic
 {
     /// <summary>

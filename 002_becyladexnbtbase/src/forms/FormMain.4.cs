@@ -319,7 +319,7 @@ namespace be.cyladex.nbtbase.forms
                                     name = attributes.GetNamedItem("name").Value;
                                     // Items on this page become a plain TTDiagDevice built from a
                                     // TTAdres of cen, fnc and ld, with no service getter.
-                                    dTabel.AddDevice(new be.cyladex.nbtbase.diagnostics.Views.TTDiagDevice(name, new be.cyladex.nbtbase.classes.TTAdres(cen, fnc, ld), 0.0, 0.0));
+                                    dTabel.AddDevice(new be.cyladex.nbtbase.diagnostics.Views.TTDiagDevice(name, new be.cyladex.nbtbase.classes.TTAdres(cen, fnc, ld), 0, 0, null));
                                     break;
                                 }
                             case "audio zones":

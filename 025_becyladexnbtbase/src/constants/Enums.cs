@@ -816,7 +816,17 @@ namespace be.cyladex.nbtbase.constants
     public enum PowerPhase
     {
         SINGLE_PHASE = 0x00,
-        THREE_PHASE = 0x01
+        THREE_PHASE = 0x01,
+
+        /// <summary>
+        /// Other names callers use for the two members above.
+        /// </summary>
+        single = SINGLE_PHASE,
+        Single = SINGLE_PHASE,
+        SinglePhase = SINGLE_PHASE,
+        ThreePhase = THREE_PHASE,
+        THREE_PHASES = THREE_PHASE,
+        NONE = 0x02 // number not given by any file: a value no other member uses
     }
 
     public enum PowerSensorCategory

@@ -1,16 +1,15 @@
 namespace be.cyladex.nbtbase.constants
 {
     /// <summary>
-    /// Time base of a sensor's real-time value, as LabelSlider.GetSecondsPerTimeBase reads it:
-    /// 1 second, 2 minute, 3 hour, 4 day. No file gives H24 (the last 24 hours shown as a total),
-    /// so it takes a number of its own.
+    /// Time base of a sensor's real-time value: the numbers of Sensors.TIMEBASE_SEC .. TIMEBASE_24H,
+    /// as LabelSlider.GetSecondsPerTimeBase reads them (1 second, 2 minute, 3 hour, 4 day).
     /// </summary>
     public enum TimeBase
     {
-        Second = 1,
-        Minute = 2,
-        Hour = 3,
-        Day = 4,
-        H24 = 5
+        Second = Sensors.TIMEBASE_SEC,
+        Minute = Sensors.TIMEBASE_MIN,
+        Hour = Sensors.TIMEBASE_UUR,
+        Day = Sensors.TIMEBASE_DAG,
+        H24 = Sensors.TIMEBASE_24H
     }
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using be.cyladex.guitable.guitable;
+using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 
 namespace be.cyladex.nbtbase.forms.gui

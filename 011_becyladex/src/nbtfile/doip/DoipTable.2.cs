@@ -25,7 +25,7 @@ namespace be.cyladex.nbtfile.doip
         /// </summary>
         public int[] GetNextILatch(int kind, bool addMInterface, InputInterface iinterf, int cen)
         {
-            List<Interface> allIfaces = OutputInterfaces.Select(x => x.Value).Union(InputInterfaces.Select(x => x.Value)).ToList();
+            List<Interface> allIfaces = OutputInterfaces.Select(x => (Interface)x.Value).Union(InputInterfaces.Select(x => x.Value)).ToList();
             List<int> inputs = new List<int>();
             List<int> sens = new List<int>();
             List<int> audZones = new List<int>();
@@ -68,7 +68,7 @@ namespace be.cyladex.nbtfile.doip
                     // AV soft interfaces hold extra audio sources whose addresses sit outside the
                     // AudSourceStart/AudSourceCount range. They are added so those addresses are
                     // also seen as taken.
-                    audSources.AddRange(albeNorInterface.mAudSources.Values.Select(x => x.Load));
+                    audSources.AddRange(albeNorInterface.mAudSources.Values.Select(x => (int)x.Load));
                 }
                 for (int i = 0; i < iface.OtherCount; i++)
                 {
@@ -80,7 +80,7 @@ namespace be.cyladex.nbtfile.doip
                 }
             }
             // Sensor loads are counted across the whole table, not only for the central unit cen.
-            sens.AddRange(Sensors.Values.Select(x => x.Load));
+            sens.AddRange(Sensors.Values.Select(x => (int)x.Load));
             // Requires iinterf to be non-null whenever addMInterface is true, or this block
             // throws. Its ranges are counted even when it is an MInterface or sits on another
             // central unit.
@@ -105,7 +105,7 @@ namespace be.cyladex.nbtfile.doip
                 AlbeNorInterface albeNorInterface = iinterf as AlbeNorInterface;
                 if (albeNorInterface != null)
                 {
-                    audSources.AddRange(albeNorInterface.mAudSources.Values.Select(x => x.Load));
+                    audSources.AddRange(albeNorInterface.mAudSources.Values.Select(x => (int)x.Load));
                 }
                 for (int i = 0; i < iinterf.OtherCount; i++)
                 {

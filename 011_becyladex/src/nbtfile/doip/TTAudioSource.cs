@@ -58,6 +58,8 @@ namespace be.cyladex.nbtfile.doip
 			LineIn = 5,
 			ExternalLib = 6,
 			OptIn = 7,
+			// A source of the system itself; the number is the next free one, no file gives it.
+			Cyladex = 8,
 			Undifined = 127,
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.classes;
@@ -404,6 +405,167 @@ namespace be.cyladex.nbtfile.doip
         {
             var outputs = new[] { HeatingOutput1, HeatingOutput2, HeatingOutput3, CoolingOutput1, CoolingOutput2, CoolingOutput3, PresetOutput1, RgbOutput, BuzzerOutput };
             return outputs.Concat(RhSensors).Concat(VOCSensors).Concat(CO2Sensors).Concat(ParticleSensors).Where(x => x != null);
+        }
+
+        /// <summary>
+        /// Meters belong to one metering device together with the other sensors under the same
+        /// master index (a real-time meter with its total, the phase currents of an energy meter).
+        /// </summary>
+        public bool IsPartOf()
+        {
+            return IsConsumptionSensor();
+        }
+
+        /// <summary>
+        /// The zone text of the sensor stored under this key (the hash of its address): its
+        /// number, preceded by the central unit name when the project has more than one.
+        /// </summary>
+        public static string getZoneAdres(int key, DoipTable tabel)
+        {
+            var address = new TTAdres(key);
+            if (tabel.Centrales.Count > 1)
+            {
+                return CentralUnit.GetCentralUnitName(address.CentralUnit) + " " + address.mNr;
+            }
+            return address.mNr + "";
+        }
+
+        /// <summary>
+        /// Presets compare against the measured value, so a sensor without one offers none.
+        /// </summary>
+        public bool HasPresetsAvailable()
+        {
+            return HasMeasuredValue && Getpresets().Any();
+        }
+
+        /// <summary>
+        /// Types whose preset values do not fit a byte (analog up to 1023, meters up to 18000)
+        /// store them as shorts; temperatures have their own short presets.
+        /// </summary>
+        public bool SupportsShortPreset()
+        {
+            return IsAnalogSensor() || IsConsumptionSensor();
+        }
+
+        /// <summary>
+        /// The climate control modes the sensor offers: heating and cooling when it controls them
+        /// or allows them, ventilation and drying when allowed, and auto only when the project
+        /// enables auto mode and the sensor uses it.
+        /// </summary>
+        public IEnumerable<ClimateControlMode> GetClimateControlModes(TTGlobalVar settings)
+        {
+            if (IsHeating() || AllowHeating)
+            {
+                yield return ClimateControlMode.HEAT;
+            }
+            if (IsCooling() || AllowCooling)
+            {
+                yield return ClimateControlMode.COOL;
+            }
+            if (AllowVentilation)
+            {
+                yield return ClimateControlMode.VENT;
+            }
+            if (AllowDry)
+            {
+                yield return ClimateControlMode.DRY;
+            }
+            if (settings != null && settings.AutoModeEnabled && ExternalAutoMode)
+            {
+                yield return ClimateControlMode.AUTO;
+            }
+        }
+
+        /// <summary>
+        /// Points the heating (index 0) or cooling (index 1) output at a fan coil.
+        /// </summary>
+        public void SetFanCoilLd(int index, short load, TTFanCoil fanCoil)
+        {
+            var output = index == 0 ? HeatingOutput1 : CoolingOutput1;
+            output.mFnc = fanCoil.Fnc;
+            output.Centrale = fanCoil.Centrale;
+            output.Load = load;
+        }
+
+        /// <summary>
+        /// The value the central unit uses for a level typed in the sensor's unit. Raw data is
+        /// taken as it is; otherwise temperatures are sent in tenths, light levels on the lux
+        /// log scale and other values with their decimals moved into the integer.
+        /// </summary>
+        public int GetTDSValueFromLevel(float value, Actions act)
+        {
+            if (act == Actions.GetRawData)
+            {
+                return (int)Math.Round(value, 0);
+            }
+            if (IsTemperatureSensor())
+            {
+                return (int)Math.Round(value * 10f, 0);
+            }
+            if (IsLightSensor())
+            {
+                return ProsoftClass.ConvertLuxToSensVal(value);
+            }
+            return (int)Math.Round(value * Math.Pow(10, mDecimals), 0);
+        }
+
+        /// <summary>
+        /// Writes the sensor's option line ("o") and its heating and cooling type lines ("c"), in
+        /// the layout the NBT reader reads after the sensor's "+" line.
+        /// </summary>
+        public void WriteToNbt(NbtStreamWriter stwr, DoipTable table)
+        {
+            switch (mSensType)
+            {
+                case 1:
+                case 12:
+                case 105:
+                    stwr.WriteData("o", (int)HeatingControlMethode, (int)CoolingControlMethode, GetCompensationByte(),
+                        (short)Math.Round(SensMaxTemp * 10f), (short)Math.Round(SensMinTemp * 10f));
+                    break;
+                case 7:
+                case 11:
+                case 102:
+                case 107:
+                    stwr.WriteData("o", mSignalType, mDecimals, mUnit, Minimum.ToString(CultureInfo.InvariantCulture), Maximum.ToString(CultureInfo.InvariantCulture));
+                    break;
+                case 8:
+                case 9:
+                case 21:
+                case 29:
+                    stwr.WriteData("o", (int)PulseCountPerTotalUnit, mDecimals, mUnit, mRTUnit, ShowOnDisplay, (int)RTUnitsPerTotalUnit, TimeBase);
+                    break;
+                case 6:
+                    stwr.WriteData("o", SystemNr, mExternalZoneNr);
+                    break;
+                case 104:
+                    stwr.WriteData("o", SystemNr, mExternalZoneNr, SpeedCount, ExternalAutoSpeed, AllowHeating, AllowCooling, AllowVentilation, AllowDry,
+                        ExternalAutoMode, (byte)Math.Round(StepSizeResolution * 10f));
+                    break;
+                case 101:
+                case 106:
+                    stwr.WriteData("o", mExternalZoneNr, SpeedCount, ExternalAutoSpeed, AllowHeating, AllowCooling, AllowVentilation, AllowDry,
+                        ExternalAutoMode, (byte)Math.Round(StepSizeResolution * 10f), HasSwing, SystemNr);
+                    break;
+            }
+            if (HeatingSystemType != null)
+            {
+                stwr.WriteData("c", "h", UseDefaultHeatingType, HeatingSystemType.Value);
+            }
+            if (CoolingSystemType != null)
+            {
+                stwr.WriteData("c", "k", UseDeafultCoolingType, CoolingSystemType.Value);
+            }
+        }
+
+        /// <summary>
+        /// The inverse of SetCompensationByte: half steps in the low four bits, 0x10 for a
+        /// negative compensation.
+        /// </summary>
+        private byte GetCompensationByte()
+        {
+            int steps = Math.Min(15, (int)Math.Round(Math.Abs(Compensation) * 2f));
+            return (byte)(Compensation < 0 ? steps | 0x10 : steps);
         }
 
         public int RequiredPages => 1;

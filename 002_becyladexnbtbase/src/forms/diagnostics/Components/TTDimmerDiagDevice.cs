@@ -152,8 +152,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         }
         
         /// <summary>
-        /// Sends the current level at normal fade speed. The bar label is set only after the
-        /// awaited call returns.
+        /// Sends the current level at Fade1, the fade SetLevelAsync uses by default. The bar label
+        /// is set only after the awaited call returns.
         /// </summary>
         protected override async System.Threading.Tasks.Task OnUpdateToParent()
         {
@@ -162,7 +162,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,
                 Load = Address.mNr
-            }, Level, FadeSpeed.Normal);
+            }, Level, be.cyladex.g3.proto.endpoints.FadeSpeed.Fade1);
             mBar.SetLabel(Level, Level);
         }
         

@@ -194,7 +194,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             element.AddBlankLine(6);
             if (Sensors.ContainsKey(index))
             {
-                string sadre = classes.TTSensor.getZoneAdres(Sensors[index].GetHashCode(), tabel);
+                string sadre = TTSensor.getZoneAdres(Sensors[index].GetHashCode(), tabel);
                 element.AddData(RsmPNR.GetString("IDS_Sensorzone") + " " + sadre + ":", Sensors[index].Name, 3, 10);
             }
             element.AddBlankLine();

@@ -15,7 +15,6 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     using be.cyladex.g3.proto.endpoints;
     using RabbitMQ.Client;
     using System.Reactive.Linq;
-    using static be.cyladex.g3.proto.endpoints.SirenRequest.Types;
     /// <summary>
     /// Represents the implementation of the client side dimmer service methods that sends AMQP messages based on the Dimmer.proto file.
     /// See https://developers.google.com/protocol-buffers/docs/proto3#services on how these service methods look because 

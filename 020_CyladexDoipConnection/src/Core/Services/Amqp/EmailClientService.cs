@@ -6,10 +6,6 @@ using Cyladex.Doip.Connection.Core.Exceptions;
 using Cyladex.Doip.Connection.Core.Interfaces;
 using static be.cyladex.g3.proto.endpoints.DimOnRequest.Types;
 using static be.cyladex.g3.proto.endpoints.DimToggleRequest.Types;
-using static be.cyladex.g3.proto.endpoints.SirenRequest.Types;
-using static be.cyladex.g3.proto.endpoints.ThermostatActivateEconomyRequest.Types;
-using static be.cyladex.g3.proto.endpoints.ThermostatActivateProtectionRequest.Types;
-using static be.cyladex.g3.proto.endpoints.ThermostatActivateTemporaryModeRequest.Types;
 
 namespace Cyladex.Doip.Connection.Core.Services.Amqp
 {

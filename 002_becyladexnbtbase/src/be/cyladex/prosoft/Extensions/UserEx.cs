@@ -47,11 +47,11 @@ namespace be.cyladex.prosoft.Extensions
                 installationUser.Roles.Add("si");
             }
             // "si" can sit next to one of "user" or "owner"; any other cloud role adds nothing.
-            if (user.CloudRole.GetCloudRole() == CloudRoles.USER)
+            if (user.CloudRole.GetCloudRole() == CloudRoles.User)
             {
                 installationUser.Roles.Add("user");
             }
-            else if (user.CloudRole.GetCloudRole() == CloudRoles.OWNER)
+            else if (user.CloudRole.GetCloudRole() == CloudRoles.Owner)
             {
                 installationUser.Roles.Add("owner");
             }
