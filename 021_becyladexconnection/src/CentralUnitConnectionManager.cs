@@ -26,7 +26,6 @@ using be.cyladex.nbtbase.Extensions;
 using be.cyladex.communication.connection;
 using Cyladex.Doip.Connection;
 using be.cyladex.nbtbase.interfaces;
-using be.cyladex.nbtbase.enums;
 using be.cyladex.nbtbase;
 using Cyladex.Doip.Connection.Core.Exceptions;
 using System.Reactive.Disposables;
@@ -793,7 +792,7 @@ namespace be.cyladex.connection
                      }, x => { }));
 
                 _tdsSubscriptions.Add(TdsCentralUnitService.CloudStatus
-                   .Subscribe(x => CloudConnectionStatus = x, x => { }));
+                   .Subscribe(x => CloudConnectionStatus = ToCloudConnectionStatus(x), x => { }));
 
                 // The device log stream is opened once, on the first Running status only.
                 _tdsSubscriptions.Add(TdsCentralUnitService.Status
@@ -943,7 +942,7 @@ namespace be.cyladex.connection
 
         private async Task SubscribeToLogStream()
         {
-            var logstream = await TdsCentralUnitService.Logging.ListenAsync(be.cyladex.g3.proto.endpoints.LogLevel.All).ConfigureAwait(false);
+            var logstream = await TdsCentralUnitService.Logging.ListenAsync(be.cyladex.g3.proto.endpoints.LogLevel.Trace).ConfigureAwait(false);
             // Unparseable lines are dropped. Retry resubscribes after errors, and the subscription
             // lives until the session subscriptions are disposed.
             _tdsSubscriptions.Add(logstream
@@ -968,6 +967,23 @@ namespace be.cyladex.connection
             logEntry.Tags.Add("centralunit.nr", CentralUnit.Nr.ToString());
             logEntry.CentralUnitIdentifier = ProsoftCentralUnitId.ToString();
             return logEntry;
+        }
+
+        /// <summary>
+        /// The gateway's cloud state in the terms of the cloud status icon.
+        /// </summary>
+        private static CentralUnitCloudConnectionStatus ToCloudConnectionStatus(CloudState state)
+        {
+            switch (state)
+            {
+                case CloudState.CloudUnavailable: return CentralUnitCloudConnectionStatus.NotInitialized;
+                case CloudState.CloudDisconnected: return CentralUnitCloudConnectionStatus.Searching;
+                case CloudState.CloudConnecting: return CentralUnitCloudConnectionStatus.Connecting;
+                case CloudState.CloudSynchronizing: return CentralUnitCloudConnectionStatus.SyncingData;
+                case CloudState.CloudRunning: return CentralUnitCloudConnectionStatus.Connected;
+                case CloudState.CloudFaulted: return CentralUnitCloudConnectionStatus.Error;
+                default: return CentralUnitCloudConnectionStatus.UNDIFINED;
+            }
         }
 
         private void Inner_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -510,8 +510,8 @@ namespace be.cyladex.connection
                 {
                     throw new KeyValidationFailedException(
                         $"Key validation failed for host {_centralUnit.IpAdres}",
-                        Category.SYSTEM_SSH,
-                        ServerType.CENTRAL_UNIT,
+                        Category.Doip,
+                        ServerType.G3,
                         ex);
                 }
 
@@ -594,16 +594,16 @@ namespace be.cyladex.connection
         }
 
         /// <summary>
-        /// Trusts the host key only if some fingerprint stored for a central unit on this host
-        /// matches; with no match, or on any exception, CanTrust is left unchanged.
+        /// Trusts the host key only if some fingerprint stored for a central unit (G2 or G3) on
+        /// this host matches; with no match, or on any exception, CanTrust is left unchanged.
         /// </summary>
         private void OnHostKeyReceived(object sender, HostKeyEventArgs hostkey)
         {
             // do the check
             try
             {
-                var ok = _fingerProvider.GetSshFinger(((BaseClient)sender).ConnectionInfo.Host, hostkey.HostKeyName, Category.SYSTEM_SSH)
-                    .Where(x => x.Item1 == ServerType.CENTRAL_UNIT)
+                var ok = _fingerProvider.GetSshFinger(((BaseClient)sender).ConnectionInfo.Host, hostkey.HostKeyName, Category.Doip)
+                    .Where(x => x.Item1 == ServerType.G2 || x.Item1 == ServerType.G3)
                     .Select(x => x.Item2.ToFingerPrintBytes())
                     .Select(x => x.SequenceEqual(hostkey.FingerPrint)).FirstOrDefault(x => x);
                 hostkey.CanTrust = ok;

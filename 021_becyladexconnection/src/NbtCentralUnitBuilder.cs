@@ -50,7 +50,7 @@ namespace be.cyladex.connection
                 getResourceString, 
                 interfaceService, 
                 new NbtTransmitter(sshSerice.CentralUnitService, environmentSupplier),
-                ArtifactMode.INPUT_TABLE,
+                ArtifactMode.TRANSMIT,
                 iconConfigurationsRepository,
                 translation,
                 versionNumber);

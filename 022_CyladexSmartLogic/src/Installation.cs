@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using Cyladex.SmartCommunication;
 using System.Timers;
 using System.Linq;
-using be.cyladex.nbtbase.enumerations;
 using be.cyladex.logger;
 
 namespace Cyladex.SmartLogic

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using be.cyladex.nbtbase.classes;
-using be.cyladex.nbtbase.enumerations;
 using System.Windows.Forms;
 using be.cyladex.logger;
 

@@ -1,4 +1,3 @@
-using Cyladex.SmartLogic.Functions;
 using Cyladex.SmartLogic;
 using be.cyladex.logger;
 using be.cyladex.nbtbase.classes;

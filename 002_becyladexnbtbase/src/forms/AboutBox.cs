@@ -5,19 +5,20 @@ using System.Windows.Forms;
 namespace be.cyladex.nbtbase.forms
 {
     /// <summary>
-    /// Shows product name, version, copyright, company and description, read from the attributes
-    /// of the program's assembly.
+    /// Shows product name, version and company as the program reports them elsewhere
+    /// (Application.ProductName, ProductVersion, CompanyName), with copyright and description from
+    /// the attributes of the program's assembly.
     /// </summary>
     public partial class AboutBox : Form
     {
         public AboutBox()
         {
             InitializeComponent();
-            Text = String.Format("About {0}", AssemblyTitle);
-            labelProductName.Text = AssemblyProduct;
-            labelVersion.Text = String.Format("Version {0}", AssemblyVersion);
+            Text = String.Format("About {0}", Application.ProductName);
+            labelProductName.Text = Application.ProductName;
+            labelVersion.Text = String.Format("Version {0}", Application.ProductVersion);
             labelCopyright.Text = AssemblyCopyright;
-            labelCompanyName.Text = AssemblyCompany;
+            labelCompanyName.Text = Application.CompanyName;
             textBoxDescription.Text = AssemblyDescription;
         }
 
@@ -31,24 +32,9 @@ namespace be.cyladex.nbtbase.forms
             return attributes.Length == 0 ? null : (T)attributes[0];
         }
 
-        public string AssemblyTitle
-        {
-            get
-            {
-                var title = Attribute<AssemblyTitleAttribute>()?.Title;
-                return string.IsNullOrEmpty(title) ? System.IO.Path.GetFileNameWithoutExtension(ProgramAssembly.CodeBase) : title;
-            }
-        }
-
-        public string AssemblyVersion => ProgramAssembly.GetName().Version.ToString();
-
         public string AssemblyDescription => Attribute<AssemblyDescriptionAttribute>()?.Description ?? "";
 
-        public string AssemblyProduct => Attribute<AssemblyProductAttribute>()?.Product ?? "";
-
         public string AssemblyCopyright => Attribute<AssemblyCopyrightAttribute>()?.Copyright ?? "";
-
-        public string AssemblyCompany => Attribute<AssemblyCompanyAttribute>()?.Company ?? "";
 
         #endregion
     }

@@ -10,6 +10,11 @@ namespace be.cyladex.nbtbase.forms
     /// </summary>
     public partial class FormSelectInterface : Form
     {
+        /// <summary>
+        /// Kept apart from the tree, so the choice can still be read once the dialog has closed.
+        /// </summary>
+        private int _selectedType = -1;
+
         public FormSelectInterface(List<InterfaceGroup> groups, string title, string label, int height)
         {
             InitializeComponent();
@@ -32,12 +37,13 @@ namespace be.cyladex.nbtbase.forms
         /// <summary>The selected interface type, or -1 when none is selected.</summary>
         public int GetInterfaceType()
         {
-            return trvTypes.SelectedNode?.Tag is int type ? type : -1;
+            return _selectedType;
         }
 
         private void trvTypes_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            btnOk.Enabled = e.Node.Tag is int;
+            _selectedType = e.Node.Tag is int type ? type : -1;
+            btnOk.Enabled = _selectedType != -1;
         }
 
         private void trvTypes_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)

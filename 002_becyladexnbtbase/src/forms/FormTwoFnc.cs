@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
+using NbtConstants = Cyladex.SmartLogic.NbtConstants;
 
 namespace be.cyladex.nbtbase.forms
 {

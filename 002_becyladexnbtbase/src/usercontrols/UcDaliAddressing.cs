@@ -26,6 +26,7 @@ using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
 using Cyladex.Doip.Connection;
+using Action = System.Action;
 
 namespace be.cyladex.nbtbase.usercontrols
 {

@@ -1224,8 +1224,8 @@ namespace Cyladex.Doip.Connection.Core
                 Password = _currentCredentials.Password,
                 VirtualHost = _virutalHostName,
                 AutomaticRecoveryEnabled = false,
-                RequestedHeartbeat = 30000,
-                RequestedConnectionTimeout = 3000
+                RequestedHeartbeat = TimeSpan.FromSeconds(30000),
+                RequestedConnectionTimeout = TimeSpan.FromMilliseconds(3000)
             };
             if (_isSecurePort)
             {
@@ -1327,7 +1327,7 @@ namespace Cyladex.Doip.Connection.Core
             {
                 // Close waits up to 4000 ms for the broker. Failures are ignored, and clearing the
                 // field makes later null checks skip a second close.
-                this._amqpConnection.Close(4000);
+                this._amqpConnection.Close(TimeSpan.FromMilliseconds(4000));
                 this._amqpConnection.Dispose();
                 this._amqpConnection = null;
             }

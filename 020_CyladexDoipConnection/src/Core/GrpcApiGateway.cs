@@ -858,7 +858,7 @@ namespace Cyladex.Doip.Connection.Core
             }
             catch (Exception z)
             {
-                _logStream.OnNext(new InternalLogEntry("Failed to complete status." + z.Message));
+                _logStream.OnNext(new InternalLogEntry("Failed to complete status." + z.Message, LogLevel.Info));
                 Console.WriteLine(z.StackTrace);
             }
         }

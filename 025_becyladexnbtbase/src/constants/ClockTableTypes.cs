@@ -10,6 +10,16 @@ namespace be.cyladex.nbtbase.constants
         LST_WKEND,
         LST_SIMU,
         LST_SPEC,
-        LST_DAYS = 2000
+        LST_DAYS = 2000,
+
+        /// <summary>
+        /// Names the main window uses for the lists above; Presence is the presence simulation
+        /// list (LST_SIMU).
+        /// </summary>
+        Continuous = LST_CONT,
+        Workday = LST_WORKD,
+        Weekend = LST_WKEND,
+        Presence = LST_SIMU,
+        Special = LST_SPEC
     }
 }

@@ -213,6 +213,13 @@ namespace be.cyladex.nbtbase.constants
         TEMPERATURE = MeasuredValue,
         RGB_COLOR = Color,
         TARGET = TargetValue,
-        POWER = 16
+        POWER = 16,
+
+        /// <summary>
+        /// Names the input forms use for a function set without a condition ("geen" is Dutch for
+        /// none): both are UNCOUPLED.
+        /// </summary>
+        NoCondition = UNCOUPLED,
+        Geen = UNCOUPLED
     }
 }

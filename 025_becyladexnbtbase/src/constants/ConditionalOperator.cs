@@ -23,6 +23,12 @@ namespace be.cyladex.nbtbase.constants
         /// <summary>
         /// 0xFE (254) marks a condition with no operator set and has no display text.
         /// </summary>
-        UNCOUPLED = 0xFE
+        UNCOUPLED = 0xFE,
+
+        /// <summary>
+        /// None is the name the input forms use for "no operator set", UNCOUPLED above.
+        /// </summary>
+        None = UNCOUPLED,
+        Simple = 6 // number not given by any file: a value no other member uses
     }
 }

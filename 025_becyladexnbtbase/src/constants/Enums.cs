@@ -93,7 +93,8 @@ namespace be.cyladex.nbtbase.constants
         Bistable,
         BistableLong,
         Digital,
-        Display
+        Display,
+        countingInput = 11 // number not given by any file: a value no other member uses
     };
 
     /// <summary>
@@ -868,7 +869,17 @@ namespace be.cyladex.nbtbase.constants
         /// A CUSTOM regime and its custom period must share the same index, so adding or removing a
         /// regime requires adjusting the periods too.
         /// </summary>
-        CUSTOM = 5 //A custom period. In this case, the according custom period should have the same index as the CUSTOM regime
+        CUSTOM = 5, //A custom period. In this case, the according custom period should have the same index as the CUSTOM regime
+        // Other names callers use for the regimes above.
+        Automatic = AUTO,
+        WorkDay = WORKDAYS,
+        WORKDAY = WORKDAYS,
+        Weekend = WEEKEND,
+        PresenceSimulation = PRESENCESIM,
+        SIMULATION = PRESENCESIM,
+        None = NONE,
+        MANUAL = NONE,
+        Custom = CUSTOM
     }
 
     public enum RelayTypes

@@ -18,7 +18,20 @@ namespace be.cyladex.nbtbase.interfaces
             UploadingToCentralUnit,
             UploadingToDoipPart,
             DownloadingDoipTables,
-            ParsingDoipTables
+            ParsingDoipTables,
+            Init,
+            G3_INIT,
+            Reading,
+            Deserializing,
+            Downloading,
+            PROCESSING,
+            SerializeAndPack,
+            Update,
+            Writing,
+            WRITING_DATA,
+            Uploading,
+            UploadConfigFiles,
+            UploadConfigFileProgress
         }
 
         public ExecutingTask Task { get; private set; }

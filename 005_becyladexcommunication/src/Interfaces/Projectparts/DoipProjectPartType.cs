@@ -73,7 +73,7 @@ namespace be.cyladex.communication.Interfaces.Projectparts
         PermissionsConfig,
 
         /// <summary>
-        /// Only the last three members carry TdsNumber attributes.
+        /// Only OpusConfig, VoiceConfig and GuiConfig carry TdsNumber attributes.
         /// </summary>
         [TdsNumber("12070")]
         OpusConfig,
@@ -88,6 +88,69 @@ namespace be.cyladex.communication.Interfaces.Projectparts
         [TdsNumber("15102")]
         [TdsNumber("15105")]
         [TdsNumber("15132")]
-        GuiConfig
+        GuiConfig,
+
+        // Other names callers use for the parts above (same value, so the same table entry).
+        Doip = DoipConfig,
+        Doip_Master_Configuration = DoipConfig,
+        CentralUnit = CentralUnitConfig,
+        Central_Unit_Settings = CentralUnitConfig,
+        Settings = SettingsConfig,
+        Settings_Variables = SettingsConfig,
+        License = LicenseConfig,
+        License_Variables = LicenseConfig,
+        Gateway = ApiGatewayConfig,
+        Central_Unit_Discovery_Settings = ApiGatewayConfig,
+        GatewaySettings = ApiGatewaySettings,
+        Gateway_Discovery_Settings = ApiGatewaySettings,
+        Infrared = IrdbConfig,
+        IR_Discovery_Settings = IrdbConfig,
+        Project = InfoConfig,
+        ProjectInoConfiguration = InfoConfig,
+        Project_Ino = InfoConfig,
+        Oled_Bmps = OledBmp,
+        Oled_Display_As_Image = OledTxt,
+        Oled = OledInterface,
+        Oled_Tables = OledInterface,
+        OledIcon = OledIconLibrary,
+        Tft = TftInterface,
+        Screen_Tables = TftInterface,
+        Pentus = PentusInterface,
+        Pentus_Configuration = PentusInterface,
+        Aurus_Configurations = TempInterface,
+        Dali = DaliInterface,
+        Dali_Configuration = DaliInterface,
+        Hk3_Configuration = IrCookieInterface,
+        Bose = BoseConfig,
+        BOSE_Configuration = BoseConfig,
+        Sonos = SonosConfig,
+        Sonos_Configuration = SonosConfig,
+        Linkplay = LinkplayConfig,
+        Linkplay_Configuration = LinkplayConfig,
+        Nuvo = NuvoConfig,
+        Nuvo_Configuration = NuvoConfig,
+        Heos = HeosConfig,
+        Heos_Configuration = HeosConfig,
+        Coolmaster = CoolmasterConfig,
+        CoolMasterNetConfig = CoolmasterConfig,
+        Aircoid_Configuration = CoolmasterConfig,
+        CP8 = CPConfig,
+        CtpCdc200 = CPConfig,
+        Control_Panel_Configuration = CPConfig,
+        Definition = ConfigurationMetaData,
+        UserTable = UserTableConfig,
+        User_Table_Settings = UserTableConfig,
+        Uart_Discovery_Settings = UserTableSettings,
+        Public_Key = PublicCertificates,
+        Clock = ClockTableConfig,
+        Clock_Configuration = ClockTableConfig,
+        PermissionTable = PermissionsConfig,
+        GateWay_Table_Settings = PermissionsConfig,
+        Opus = OpusConfig,
+        Opus_Configuration = OpusConfig,
+        Voice = VoiceConfig,
+        Voice_Configuration = VoiceConfig,
+        Gui = GuiConfig,
+        GUI_Configuration = GuiConfig
     }
 }

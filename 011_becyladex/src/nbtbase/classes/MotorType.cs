@@ -59,7 +59,27 @@ namespace be.cyladex.nbtbase.classes {
             [DefaultIcon(DefaultIcon.ICON_VERTICAL_SLATS_VERTICAL_ARROW)]
             FIXED_SLATS_VERTICAL,
             [DefaultIcon(DefaultIcon.ICON_WINDOW_HORIZONTAL)]
-            ROOF_WINDOW
+            ROOF_WINDOW,
+            // Types only the voice table names; numbered on after ROOF_WINDOW.
+            ELV_BLIND,
+            WOOGA_BLIND,
+            BACK_CURTAIN_LEFT,
+            BACK_CURTAIN_RIGHT,
+            BACK_CURTAIN_BOTH,
+            ELV_SHUTTER,
+            WOOGA_SHUTTER_LEFT,
+            WOOGA_SHUTTER_RIGHT,
+            WOOGA_SHUTTER_BOTH,
+            SHUTTER_ROTATING,
+            SHUTTER_MONO,
+            GATE_ONE_MOTOR_LEFT,
+            GATE_ONE_MOTOR_RIGHT,
+            GATE_ONE_MOTOR_BOTH,
+            GATE_DOUBLE_MOTOR_BOTH_CLOSE,
+            ZIP_SCREEN,
+            BIJSTER_BLIND,
+            BIJSTER_SHUTTER,
+            VELUX_WINDOW
         }
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace be.cyladex.nbtbase.usercontrols
         None,
         Short,
         Long,
+        JustForLoad = 3, // number not given by any file: a value no other member uses
+        LightSensor = 4, // number not given by any file: a value no other member uses
     }
 
     /// <summary>

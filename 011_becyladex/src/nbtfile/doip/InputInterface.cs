@@ -1465,8 +1465,8 @@ namespace be.cyladex.nbtfile.doip
 
         public override BusAdres CreateAddress(CentralUnit centrale, DoipTable table)
             {
-            // IP modules take an address from a fixed range (1 to 99, step argument 5) instead of
-            // one sized by the extra-interface count.
+            // IP modules take an address from a fixed range (1 to 99 on bus 5, the IP bus)
+            // instead of one sized by the extra-interface count.
             if (IsIPInterface())
                 {
                 return table.GetNextIOAdress(centrale.Nr, false, 5, 1, 99);

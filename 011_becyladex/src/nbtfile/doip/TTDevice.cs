@@ -18,6 +18,29 @@ namespace be.cyladex.nbtfile.doip
     /// </summary>
     public abstract class TTDevice : ICloneable, IOledDevice, IDeviceSearchable, INotifyPropertyChanged, IAddressableObject
     {
+        /// <summary>
+        /// Type codes written as "fnc" in the diagnostics table: the function code of the device
+        /// kind, and for the TVS types the list group of an input interface (ProsoftClass.GetListGroup:
+        /// 8 for inputs, 4 for audio/video inputs).
+        /// </summary>
+        public enum TTSetType
+        {
+            TDIM_TYPE_RELAY = Functions.REL,
+            TDIM_TYPE_LIGHTING = Functions.DIM,
+            TMOT_TYPE_MOTOR = Functions.MOTOR,
+            TYPE_LOCALMOOD = Functions.LMD,
+            TVAC_TYPE_CTRL = Functions.VENTILATION_CONTROL,
+            TSEN_TYPE_SENSOR = Functions.SENSOR,
+            TAUD_TYPE_ZONE = Functions.AUDZONE,
+            TINP_TYPE_DINP = Functions.DIGITAL_INPUT,
+            TINP_TYPE_BUTTON = 9, // no code given by any file: a value no other member uses
+            TENERGY_TYPE_CP = Functions.CP_CONNECTOR,
+            TENERGY_TYPE_PV = Functions.SOLAR_PANEL,
+            TENERGY_TYPE_SB = Functions.SMART_BATTERY,
+            TVS_TYPE_INPUT = 8,
+            TVS_TYPE_INPUT_AUDIO = 4
+        }
+
         #region Protected Fields
 
         protected string mName = "";

@@ -1,6 +1,7 @@
 using System;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
+using be.cyladex.nbtfile.old.enumerations;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.exceptions;

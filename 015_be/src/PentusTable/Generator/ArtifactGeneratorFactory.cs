@@ -121,7 +121,7 @@ namespace PentusTable.Generator
             var i = new[] {table.Devices.Count};
 
             foreach (var x in missingDevices)
-                table.AddDevice(lookupFunction, x, culture, i, DefaultIcon.LightAttribute);
+                table.AddDevice(lookupFunction, x, culture, i, DefaultIcon.LIGHT_03);
 
             return table;
         }

@@ -33,7 +33,52 @@ namespace be.cyladex.nbtfile.doip.interfaces {
 			INVERTER_BATTERY = 2,
 			[PossibleComponents(Functions.Ventilation)]
 			VENTILATION = 3,
-			NONE = 999
+			NONE = 999,
+			// Other names callers use for the gateway types above; each carries the same components.
+			[PossibleComponents(Functions.ChargingPointSensor)]
+			CP = CHARGING_POINT,
+			[PossibleComponents(Functions.ChargingPointSensor)]
+			ChargingPoint = CHARGING_POINT,
+			[PossibleComponents(Functions.ChargingPointSensor)]
+			EvChargePoint = CHARGING_POINT,
+			[PossibleComponents(Functions.ChargingPointSensor)]
+			ModBusChargingPoint = CHARGING_POINT,
+			[PossibleComponents(Functions.ChargingPointSensor)]
+			TTCP = CHARGING_POINT,
+			[PossibleComponents(Functions.SolarPanel,Functions.SmartBattery)]
+			Inverter = INVERTER,
+			[PossibleComponents(Functions.SolarPanel,Functions.SmartBattery)]
+			TTSolarInverter = INVERTER,
+			[PossibleComponents(Functions.SolarPanel,Functions.SmartBattery)]
+			SolarPanelInverter = INVERTER,
+			[PossibleComponents(Functions.Ventilation)]
+			Ventilation = VENTILATION,
+			[PossibleComponents(Functions.Ventilation)]
+			VENTILATIONSYSTEM = VENTILATION,
+			// Gateway types that only callers name; numbered on from the values above.
+			AggIO = 4,
+			CombinedPower = 5,
+			ControlPanel = 6,
+			Ecarimpact = 7,
+			EXPOpen = 8,
+			Galaxy = 9,
+			InverterModbusRtu = 10,
+			InverterSma = 11,
+			SMA_Inverter = InverterSma,
+			Sungrow_Inverter = 12,
+			ModBusSlave = 13,
+			Slave = ModBusSlave,
+			ModBusSolarPanel = 14,
+			SolarPanel = ModBusSolarPanel,
+			PVPanel = ModBusSolarPanel,
+			ChargingPointModBusSolarPanel = 15,
+			PV_MAIN_INVERTER = 16,
+			PV_SUB_INVERTER = 17,
+			SSH = 18,
+			TTSolarStringControlled = 19,
+			TwoDeltaX_I = 20,
+			VentilationBox = 21,
+			VentilationBZX = 22
 		}
 
 		public ModBusInterface(bool fillDefaults, BusAdres ba, InputStartOffsets offsets = null)

@@ -36,7 +36,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // The address itself is the message body, since on, off and toggle carry no other
             // data.
             return SendMessageAsync(deviceAddress, nameof(PresetControlService),
-               nameof(PowerOnAsync), routingKey: deviceAddress);
+               nameof(PowerOnAsync), address: deviceAddress);
         }
 
         public Task PowerOffAsync(DeviceAddress deviceAddress)
@@ -47,7 +47,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.SenorControl}");
 
             return SendMessageAsync(deviceAddress, nameof(PresetControlService),
-               nameof(PowerOffAsync), routingKey: deviceAddress);
+               nameof(PowerOffAsync), address: deviceAddress);
         }
 
         public Task TogglePowerAsync(DeviceAddress deviceAddress)
@@ -58,7 +58,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     $"Invalid device component type. Type needs to be {ComponentType.SenorControl}");
 
             return SendMessageAsync(deviceAddress, nameof(PresetControlService),
-               nameof(TogglePowerAsync), routingKey: deviceAddress);
+               nameof(TogglePowerAsync), address: deviceAddress);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             var request = new SetPresetControlPresetModeRequest { Address = presetControlAddress, PresetMode = presetMode };
             return SendMessageAsync(request, nameof(PresetControlService),
-               nameof(SetPresetModeAsync), routingKey: presetControlAddress);
+               nameof(SetPresetModeAsync), address: presetControlAddress);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             var request = new SetPresetTargetRequest { Address = deviceAddress, PresetMode = presetMode, Value = value };
             return SendMessageAsync(request, nameof(PresetControlService),
-               nameof(SetPresetValueAsync), routingKey: deviceAddress);
+               nameof(SetPresetValueAsync), address: deviceAddress);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             };
 
             return SendMessageAsync(request, nameof(PresetControlService),
-               nameof(SetTargetValueAsync), routingKey: deviceAddress);
+               nameof(SetTargetValueAsync), address: deviceAddress);
         }
 
         public Task CyclePresetModeAsync(DeviceAddress deviceAddress, CycleDirection cycleDirection)
@@ -143,7 +143,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             };
 
             return SendMessageAsync(request, nameof(PresetControlService),
-               nameof(CyclePresetModeAsync), routingKey: deviceAddress);
+               nameof(CyclePresetModeAsync), address: deviceAddress);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             };
 
             return SendMessageAsync(request, nameof(PresetControlService),
-               nameof(StepTargetValueAsync), routingKey: deviceAddress);
+               nameof(StepTargetValueAsync), address: deviceAddress);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // Unsubscribing sends a cancel on the cancel routing key with the same correlation id,
             // so the server stops that search.
             return new WrapperObservable<InterfaceSearchInfo>(published,
-                    onUnsubscribe: async () => await OnUnsubscribe(correlation).ConfigureAwait(false));
+                    onDispose: async () => await OnUnsubscribe(correlation).ConfigureAwait(false));
         }
 
         private Task OnUnsubscribe(string correlation)
@@ -118,7 +118,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     nameof(GetInterfaceInfoOfFoundOrLostAsync), Empty, correlation, false, true));
 
             var wrapperObservableT = new WrapperObservable<InterfaceSearchInfo>(published,
-                    onUnsubscribe: async () => await OnUnsubscribe(reconnnect, correlation).ConfigureAwait(false));
+                    onDispose: async () => await OnUnsubscribe(reconnnect, correlation).ConfigureAwait(false));
 
             return Task.FromResult(wrapperObservableT as IObservable<InterfaceSearchInfo>);
         }

@@ -36,7 +36,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             };
 
             return SendMessageAsync(cycleRegimeGroupRequest, nameof(RegimeGroupService),
-               nameof(CycleRegimeAsync), routingKey: regimeGroupAddress);
+               nameof(CycleRegimeAsync), address: regimeGroupAddress);
         }
     }
 }

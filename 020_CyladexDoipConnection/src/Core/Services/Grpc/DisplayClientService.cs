@@ -76,9 +76,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
         public async Task<List<DisplayInfo>> GetDisplaysAsync(bool excludeCurrent = false)
         {
-            // returnJwtId asks for the token id as an extra "jwtId" entry. It identifies which
+            // addTokenId asks for the token id as an extra "jwtId" entry. It identifies which
             // listed display belongs to this caller.
-            var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier,returnJwtId:true);
+            var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier,addTokenId:true);
             var tokenId = metaData.Get("jwtId").Value;
             // The "jwtId" entry is stripped after reading it, so it is never sent to the server as
             // a header.
@@ -106,7 +106,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// </summary>
         public async Task<DisplayInfo> GetcurrentDisplayAsync()
         {
-            var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier, returnJwtId: true);
+            var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier, addTokenId: true);
             var tokenId = metaData.Get("jwtId").Value;
             metaData.Remove(metaData.Get("jwtId"));
             try

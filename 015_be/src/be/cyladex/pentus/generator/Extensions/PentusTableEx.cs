@@ -33,7 +33,7 @@ namespace be.cyladex.pentus.generator.Extensions
             TTAdres adres,
             CultureInfo culture,
             int[] index,
-            DefaultIcon defaultIcon = DefaultIcon.Undefined)
+            DefaultIcon defaultIcon = DefaultIcon.NONE)
         {
             // The lookup result is used without a null check. The address must resolve to a screen
             // device.
@@ -73,7 +73,7 @@ namespace be.cyladex.pentus.generator.Extensions
             this TTScreenDevice screenDevice,
             int[] index,
             CultureInfo culture,
-            DefaultIcon defaultIcon = DefaultIcon.Undefined)
+            DefaultIcon defaultIcon = DefaultIcon.NONE)
         {
             // The counter is bumped before it is read, so the first device gets SortOrder 1, not
             // 0. Because it lives in a one-element array shared by every Add* call, the order in

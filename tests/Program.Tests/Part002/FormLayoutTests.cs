@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.userControls;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class FormLayoutTests
+    {
+        // Every control a form shows stands inside its parent and on top of none of its siblings.
+        private static void AssertLaidOut(Control parent)
+        {
+            var area = new Rectangle(Point.Empty, parent.ClientSize);
+            foreach (Control child in parent.Controls)
+            {
+                if (!child.Visible) continue;
+                Assert.True(area.Contains(child.Bounds), parent.Name + "." + child.Name + " " + child.Bounds + " outside " + area);
+                foreach (Control other in parent.Controls)
+                {
+                    if (other != child && other.Visible && child.Dock == DockStyle.None && other.Dock == DockStyle.None)
+                        Assert.False(child.Bounds.IntersectsWith(other.Bounds), child.Name + " overlaps " + other.Name);
+                }
+                if (child is Panel || child is GroupBox || child is TabControl || child is UserControl)
+                    AssertLaidOut(child);
+            }
+        }
+
+        // The layouts of part 002's number dialog and part 011's colour temperature dialog come from
+        // their embedded .resx: both open without MissingManifestResourceException.
+        [Fact]
+        public void LocalizedFormsOpenWithTheirLayout()
+        {
+            foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog() })
+            {
+                using (form)
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.NotEqual("", form.Text);
+                    AssertLaidOut(form);
+                }
+            }
+        }
+    }
+}
