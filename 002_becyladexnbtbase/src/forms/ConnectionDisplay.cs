@@ -9,6 +9,7 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.prosoft.Classes;
 using be.cyladex.prosoft.forms;
+using be.cyladex.resources.Resources;
 using System;
 using System.ComponentModel;
 using System.Drawing;

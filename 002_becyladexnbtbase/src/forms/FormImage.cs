@@ -14,7 +14,7 @@ namespace be.cyladex.nbtbase.forms
     /// </summary>
     public partial class FormImage : Form
     {
-        private const string AllFolders = "*";
+        private const string AllFolders = "(all)";
 
         private readonly SortedList<string, GuiIcon> _icons;
         private readonly GuiButton _button;

@@ -11,6 +11,7 @@ using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Definitions;
+using static be.cyladex.nbtfile.doip.TTMemoryMap;
 
 #endregion
 

@@ -14,6 +14,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.interfaces;
+using be.cyladex.nbtfile.enums;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -61,8 +61,8 @@ namespace be.cyladex.nbtbase.usercontrols
             this.udPresetDay.Tag = "DAY";
             this.udPresetNight.Tag = "NIGHT";
 
-            InitPresetUpDownControl(this.udPresetDay, Presets.Day, this.CurrentSensor, this.CurrentSensor.GetDay());
-            InitPresetUpDownControl(this.udPresetNight, Presets.Night, this.CurrentSensor, this.CurrentSensor.GetNight());
+            InitPresetUpDownControl(this.udPresetDay, Presets.DAY, this.CurrentSensor, this.CurrentSensor.GetDay());
+            InitPresetUpDownControl(this.udPresetNight, Presets.NIGHT, this.CurrentSensor, this.CurrentSensor.GetNight());
         }
 
         private void InitPresetUpDownControl(DomainUpDown dud, Presets prst, TTSensor sens, float val)

@@ -64,8 +64,8 @@ namespace be.cyladex.nbtbase.usercontrols
             // Selecting an item raises SelectedItemChanged, which writes that entry's
             // GetFloatIndex back to the sensor. The stored value is thus replaced by whatever
             // GetNearestValue picked.
-            InitPresetUpDownControl(this.udPresetDay, Presets.Day, this.CurrentSensor, this.CurrentSensor.GetDay());
-            InitPresetUpDownControl(this.udPresetNight, Presets.Night, this.CurrentSensor, this.CurrentSensor.GetNight());
+            InitPresetUpDownControl(this.udPresetDay, Presets.DAY, this.CurrentSensor, this.CurrentSensor.GetDay());
+            InitPresetUpDownControl(this.udPresetNight, Presets.NIGHT, this.CurrentSensor, this.CurrentSensor.GetNight());
 
             this._initializing = false;
         }

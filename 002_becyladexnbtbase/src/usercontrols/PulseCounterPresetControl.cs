@@ -65,8 +65,8 @@ namespace be.cyladex.nbtbase.usercontrols
             // Selecting an item raises SelectedItemChanged, which writes that item's real value
             // back to the sensor. A stored value with no exact entry therefore becomes the entry
             // GetNearestValue returns.
-            InitPresetUpDownControl(this.udPresetDay, Presets.Day, this.CurrentSensor, this.CurrentSensor.GetDay());
-            InitPresetUpDownControl(this.udPresetNight, Presets.Night, this.CurrentSensor, this.CurrentSensor.GetNight());
+            InitPresetUpDownControl(this.udPresetDay, Presets.DAY, this.CurrentSensor, this.CurrentSensor.GetDay());
+            InitPresetUpDownControl(this.udPresetNight, Presets.NIGHT, this.CurrentSensor, this.CurrentSensor.GetNight());
 
             this._initializing = false;
         }

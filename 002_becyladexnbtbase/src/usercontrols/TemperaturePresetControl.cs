@@ -279,10 +279,10 @@ namespace be.cyladex.nbtbase.usercontrols
             udPresetNight.Tag = "NIGHT";
 
             // Cooling night passes climate mode 2; the others use the default 1.
-            InitPresetUpDownControl(udPresetCoolingNight, Presets.CoolingNight, CurrentSensor, CurrentSensor.GetCoolingNight(), 2);
-            InitPresetUpDownControl(udPresetHysteris, Presets.Standby, CurrentSensor, CurrentSensor.GetStandby());
-            InitPresetUpDownControl(udPresetDay, Presets.Day, CurrentSensor, CurrentSensor.GetDay());
-            InitPresetUpDownControl(udPresetNight, Presets.CoolingNight, CurrentSensor, CurrentSensor.GetNight());
+            InitPresetUpDownControl(udPresetCoolingNight, Presets.NIGHT, CurrentSensor, CurrentSensor.GetCoolingNight(), 2);
+            InitPresetUpDownControl(udPresetHysteris, Presets.STANDY, CurrentSensor, CurrentSensor.GetStandby());
+            InitPresetUpDownControl(udPresetDay, Presets.DAY, CurrentSensor, CurrentSensor.GetDay());
+            InitPresetUpDownControl(udPresetNight, Presets.NIGHT, CurrentSensor, CurrentSensor.GetNight());
 
             // Runs the Leave logic once so each preset's selected item matches its text. The limit
             // check inside is skipped because _initializing is still set.

@@ -38,6 +38,19 @@ namespace be.cyladex.nbtbase.Extensions
                 .FirstOrDefault();
         }
 
+        /// <summary>
+        /// The function as a device stores it (its address byte).
+        /// </summary>
+        public static string GetResourceString(this Enum enumResource, ITranslationResourceService translationResourceService, byte function)
+        {
+            return enumResource.GetResourceString(translationResourceService, (Functions)function);
+        }
+
+        public static string GetResourceString(this Enum enumResource, ITranslationResourceService translationResourceService, byte function, Actions action, TTAdres adress)
+        {
+            return enumResource.GetResourceString(translationResourceService, (Functions)function, action, adress);
+        }
+
         public static string GetResourceString(this Enum enumResource, ITranslationResourceService translationResourceService, Functions function, Actions action, TTAdres adress )
         {
             // Most specific text wins: a field passes only if each constraint it carries matches,

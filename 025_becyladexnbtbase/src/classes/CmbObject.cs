@@ -49,4 +49,18 @@ namespace be.cyladex.nbtbase.classes
 			DataObject = dataObject;
 		}
 	}
+
+	/// <summary>
+	/// A combo box entry that carries its object and the key the object is stored under.
+	/// </summary>
+	public class CmbObjectIdT<TId, T> : CmbObjectT<T>
+	{
+		public TId Id { get; }
+
+		public CmbObjectIdT(int index, string name, TId id, T dataObject)
+			: base(index, name, false, dataObject)
+		{
+			Id = id;
+		}
+	}
 }

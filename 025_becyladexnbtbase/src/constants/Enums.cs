@@ -843,19 +843,7 @@ namespace be.cyladex.nbtbase.constants
         [SensorTypeConstraint(Sensors.AIRZ, Sensors.IPSensor, Sensors.TEMP, Sensors.UnderFloor, Sensors.Modbus, Sensors.IR_COOKIE, Sensors.PT100)]
         STANDY = 2,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "NIGHT")]
-        NIGHT = 3,
-
-        /// <summary>
-        /// Names the preset controls use for the members above. CoolingNight is the night preset
-        /// read with the cooling climate mode (TemperaturePresetControl also reads the plain night
-        /// preset through it), so it carries NIGHT's value.
-        /// </summary>
-        Day = DAY,
-        Standby = STANDY,
-        Night = NIGHT,
-        CoolingNight = NIGHT,
-        EASY = 4, // number not given by any file: a value no other member uses
-        NormalPreset = 5 // number not given by any file: a value no other member uses
+        NIGHT = 3
     }
 
     public enum RegimeType

@@ -462,7 +462,7 @@ namespace be.cyladex.nbtbase.constants
         TransparentFunction = 175,
         TunableWhiteGroupFunction = 1191,
         Undefined = 1192,
-        VENTILATION_SYS = 1193,
+        VENTILATION_SYS = fnc19Fan, // FormList handles function 19 as VENTILATION_SYS
         Vent_Engn = 1194,
         VentilationEnginesFunction = 1195,
         VentilationFunction = 1196,

@@ -19,6 +19,9 @@ namespace be.cyladex.nbtbase.usercontrols
         Long,
         JustForLoad = 3, // number not given by any file: a value no other member uses
         LightSensor = 4, // number not given by any file: a value no other member uses
+        All = 5, // number not given by any file: a value no other member uses
+        Normal = 6, // number not given by any file: a value no other member uses
+        Regular = 7, // number not given by any file: a value no other member uses
     }
 
     /// <summary>

@@ -407,7 +407,7 @@ namespace be.cyladex.nbtfile.doip
             // scanned. Union drops an interface object that appears in both lists. Channel numbers
             // themselves may still repeat.
             List<Interface> lijst =
-                OutputInterfaces.Select(x => x.Value).Union(InputInterfaces.Select(x => x.Value)).ToList();
+                OutputInterfaces.Select(x => (Interface)x.Value).Union(InputInterfaces.Select(x => x.Value)).ToList();
             var latchesUsed = new List<Int32>();
             var dimsUsed = new List<Int32>();
             var motorsUsed = new List<Int32>();

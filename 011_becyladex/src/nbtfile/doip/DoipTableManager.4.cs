@@ -55,7 +55,7 @@ namespace be.cyladex.nbtfile.doip
 			short load = GetNextFreeConditionLoad(centralNr);
 
 			var newCondition =
-				new TTCondition($"{DoipTable.ShortNames.FncShort[(int)ActFncType.Condition]} {load}", load, 254);
+				new TTCondition($"{DoipTable.ShortNames.FncShort[(int)FncType.Condition]} {load}", load, 254);
 
 			DoipTable.TempFunctions[newCondition.GetHashCode()] = newCondition;
 			return newCondition;

@@ -4,6 +4,7 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.print.print;
+using SensorType = be.cyladex.nbtfile.doip.TTMemoryMap.SensType;
 
 namespace be.cyladex.nbtfile.doip {
     public class TTMotionDetector : TTDevice, ICloneable, IPrintable {

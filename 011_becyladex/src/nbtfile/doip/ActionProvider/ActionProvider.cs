@@ -133,12 +133,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
           // Text lookups for actions and conditions pick the provider from device.Address.mFnc,
           // while the value-text overloads below use device.Fnc; the two keys are read from
           // different members and are not checked to agree.
-          return _actionFunctionMap[device.Address.mFnc].GetTextForAction(device, action, translation);
+          return _actionFunctionMap[(Functions)device.Address.mFnc].GetTextForAction(device, action, translation);
         }
 
         public string GetTextForCondition(TTDevice device, ConditionPropertie condition, ITranslationResourceService translation)
         {
-          return _actionFunctionMap[device.Address.mFnc].GetTextForCondition(device, condition, translation);
+          return _actionFunctionMap[(Functions)device.Address.mFnc].GetTextForCondition(device, condition, translation);
         }
 
 
@@ -154,12 +154,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         public Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>[] GetPossibleActions(TTDevice device, Views view, LevelFilters levelFilters, DoipTable doip)
         {
-          return _actionFunctionMap[device.Address.mFnc].GetPossibleActions(device, view, levelFilters, doip);
+          return _actionFunctionMap[(Functions)device.Address.mFnc].GetPossibleActions(device, view, levelFilters, doip);
         }
 
         public Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] GetPossibleConditions(TTDevice device)
         {
-          return _actionFunctionMap[device.Address.mFnc].GetPossibleConditions(device);
+          return _actionFunctionMap[(Functions)device.Address.mFnc].GetPossibleConditions(device);
         }
 
         /// <summary>
@@ -174,12 +174,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         public string GetTextForValue(TTDevice device, Actions action, object value, ITranslationResourceService translation, DoipTable doipTable)
         {
-          return _actionFunctionMap[device.Fnc].GetTextForValue(device,action,value,translation,doipTable);
+          return _actionFunctionMap[(Functions)device.Fnc].GetTextForValue(device,action,value,translation,doipTable);
         }
 
         public string GetTextForValue(TTDevice device, Actions action, object value, AdditionalProperties prop, ITranslationResourceService translation, DoipTable doipTable)
         {
-          return _actionFunctionMap[device.Fnc].GetTextForValue(device, action, value, prop, translation, doipTable);
+          return _actionFunctionMap[(Functions)device.Fnc].GetTextForValue(device, action, value, prop, translation, doipTable);
         }
 
         /// <summary>
@@ -193,12 +193,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         public object GetValue(TTFncSet fncSel)
         {
           // Dispatches on the function code stored in the set itself.
-          return _actionFunctionMap[fncSel.mFnc].GetValue(fncSel);
+          return _actionFunctionMap[(Functions)fncSel.mFnc].GetValue(fncSel);
         }
 
         public object GetValue(TTFncSet fncSel, AdditionalProperties prop)
         {
-          return _actionFunctionMap[fncSel.mFnc].GetValue(fncSel,prop);
+          return _actionFunctionMap[(Functions)fncSel.mFnc].GetValue(fncSel,prop);
         }
 
         /// <summary>
@@ -213,12 +213,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
           // The view is forwarded unchanged, so view-dependent storage, such as the operate level
           // written for panels, is left to the provider.
-          _actionFunctionMap[fncSel.mFnc].SetValue(fncSel,value,view);
+          _actionFunctionMap[(Functions)fncSel.mFnc].SetValue(fncSel,value,view);
         }
 
         public void SetValue(TTFncSet fncSel, object value, AdditionalProperties prop)
         {
-          _actionFunctionMap[fncSel.mFnc].SetValue(fncSel, value, prop);
+          _actionFunctionMap[(Functions)fncSel.mFnc].SetValue(fncSel, value, prop);
         }
 
 
@@ -228,7 +228,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         /// </summary>
         public string GetTextForValue(TTDevice device, ConditionPropertie condition, object value, ITranslationResourceService translation, DoipTable doipTable)
         {
-          return _actionFunctionMap[device.Fnc].GetTextForValue(device, condition, value, translation,doipTable);
+          return _actionFunctionMap[(Functions)device.Fnc].GetTextForValue(device, condition, value, translation,doipTable);
         }
     }
 }

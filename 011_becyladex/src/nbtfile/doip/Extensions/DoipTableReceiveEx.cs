@@ -21,6 +21,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Resources;
 using System.Text;
+using SensorType = be.cyladex.nbtfile.doip.TTMemoryMap.SensType;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

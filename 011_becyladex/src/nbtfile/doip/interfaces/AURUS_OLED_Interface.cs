@@ -106,7 +106,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
         {
             // The physical input number is InpStart plus the index. It is cast to short, so
             // InpStart plus 50 has to fit in that type.
-            return new doip.buttons.CoupleButton(52, (short)(InpStart + i), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = i };
+            return new doip.buttons.CoupleButton(52, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
         }
 
         /// <summary>
@@ -188,15 +188,15 @@ namespace be.cyladex.nbtfile.doip.interfaces
             TTOledDisplay display = mDisplays.Select(x => x.Value).OfType<TTOledDisplay>().First();
             if (Orientation == 0)
             {
-                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
-                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
-                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
+                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
+                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
+                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
             }
             else
             {
-                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
-                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
-                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
+                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
+                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
+                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
             }
             return this;
         }
@@ -214,25 +214,25 @@ namespace be.cyladex.nbtfile.doip.interfaces
             TTOledDisplay display = mDisplays.Select(x => x.Value).OfType<TTOledDisplay>().First();
             if (Orientation == 0)
             {
-                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
-                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 33 };
-                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
-                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
-                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 };
-                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
-                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 38 };
-                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 39 };
+                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
+                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 33 };
+                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
+                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
+                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 };
+                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
+                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 38 };
+                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 39 };
             }
             else
             { 
-                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
-                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 };
-                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
-                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
-                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 36 };
-                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
-                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 };
-                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 };
+                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
+                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 };
+                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
+                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
+                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 36 };
+                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
+                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 };
+                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 };
             }
             return this;
         }
@@ -534,64 +534,64 @@ namespace be.cyladex.nbtfile.doip.interfaces
             mButtons.Remove(102);
             if (Orientation == 0)
             {
-                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
-                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
-                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
+                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
+                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
+                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
 
-                mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 40 });
-                mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 41 });
-                mButtons.Add(42, new doip.buttons.CoupleButton(52, (short)(42 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 42 });
-                mButtons.Add(43, new doip.buttons.CoupleButton(52, (short)(43 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 43 });
-                mButtons.Add(44, new doip.buttons.CoupleButton(52, (short)(44 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 44 });
-                mButtons.Add(45, new doip.buttons.CoupleButton(52, (short)(45 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 45 });
+                mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 40 });
+                mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 41 });
+                mButtons.Add(42, new doip.buttons.CoupleButton(52, (short)(42 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 42 });
+                mButtons.Add(43, new doip.buttons.CoupleButton(52, (short)(43 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 43 });
+                mButtons.Add(44, new doip.buttons.CoupleButton(52, (short)(44 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 44 });
+                mButtons.Add(45, new doip.buttons.CoupleButton(52, (short)(45 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 45 });
                 TTFncSet pwO = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xE1, 110, 0x00);
                 pwO.SetTargetAddres(display.Address);
                 // The level is the index of the first page whose Type is 1. If no page has that
                 // type, FirstOrDefault yields 0 and the key points at page 0.
                 TTFncSet pwT = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0x65, mOledTable.mPages.Where(x => x.Type == 1).Select(x => (byte)mOledTable.mPages.ToList().IndexOf(x)).FirstOrDefault(), 0x00);
                 pwT.SetTargetAddres(display.Address);
-                mButtons.Add(46, new doip.buttons.CoupleButton(52, (short)(46 + InpStart), (BusAdres)BusAddress.CentralUnit, pwO) { IndexOnInterface = 46 });
-                mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), (BusAdres)BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
+                mButtons.Add(46, new doip.buttons.CoupleButton(52, (short)(46 + InpStart), BusAddress.CentralUnit, pwO) { IndexOnInterface = 46 });
+                mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
 
-                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
-                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 33 });
-                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
-                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
-                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 });
-                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
-                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 38 });
-                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 39 });
+                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
+                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 33 });
+                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
+                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
+                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 });
+                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
+                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 38 });
+                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 39 });
             }
             else
             {
-                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
-                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
-                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
+                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
+                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
+                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
 
-                mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 40 });
-                mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 41 });
-                mButtons.Add(42, new doip.buttons.CoupleButton(52, (short)(42 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 42 });
-                mButtons.Add(43, new doip.buttons.CoupleButton(52, (short)(43 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 43 });
-                mButtons.Add(44, new doip.buttons.CoupleButton(52, (short)(44 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 44 });
-                mButtons.Add(45, new doip.buttons.CoupleButton(52, (short)(45 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 45 });
+                mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 40 });
+                mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 41 });
+                mButtons.Add(42, new doip.buttons.CoupleButton(52, (short)(42 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 42 });
+                mButtons.Add(43, new doip.buttons.CoupleButton(52, (short)(43 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x01 } }) { IndexOnInterface = 43 });
+                mButtons.Add(44, new doip.buttons.CoupleButton(52, (short)(44 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 112, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 44 });
+                mButtons.Add(45, new doip.buttons.CoupleButton(52, (short)(45 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xD4, 113, 0x01) { Data = new byte[] { 0x02 } }) { IndexOnInterface = 45 });
                 TTFncSet pwO = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xE1, 110, 0x00);
                 pwO.SetTargetAddres(display.Address);
                 // This uses the same page lookup as the orientation 0 branch, so a reordered page
                 // is still found.
                 TTFncSet pwT = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0x65, mOledTable.mPages.Where(x => x.Type == 1).Select(x => (byte)mOledTable.mPages.ToList().IndexOf(x)).FirstOrDefault(), 0x00);
                 pwT.SetTargetAddres(display.Address);
-                mButtons.Add(46, new doip.buttons.CoupleButton(52, (short)(46 + InpStart), (BusAdres)BusAddress.CentralUnit, pwO) { IndexOnInterface = 46 });
-                mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), (BusAdres)BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
+                mButtons.Add(46, new doip.buttons.CoupleButton(52, (short)(46 + InpStart), BusAddress.CentralUnit, pwO) { IndexOnInterface = 46 });
+                mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
 
 
-                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
-                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 });
-                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
-                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
-                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), (BusAdres)BusAddress.CentralUnit) { IndexOnInterface = 36 });
-                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
-                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 });
-                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), (BusAdres)BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 });
+                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
+                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 });
+                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
+                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
+                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 36 });
+                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
+                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 });
+                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 });
             }
             return this;
         }

@@ -8,7 +8,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
     {
         private readonly T[] _values;
 
-        public ArrayPossibleValuesT(T[] values)
+        public ArrayPossibleValuesT(params T[] values)
         {
             // The array is kept by reference, so later changes to it show in the values.
             _values = values;

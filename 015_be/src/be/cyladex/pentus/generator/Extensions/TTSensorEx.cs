@@ -21,7 +21,7 @@ namespace be.cyladex.pentus.generator.Extensions
                 },
                 IsControlled = sensor.IsControlled() && sensor.IsTemperatureSensor(),
                 NoMeasurement = !sensor.HasMeasuredValue,
-                SensorType = sensor.GetSensType().ToPentusSensorType(),
+                SensorType = ((be.cyladex.nbtbase.constants.Sensors)sensor.GetSensType()).ToPentusSensorType(),
                 Min = (int)(sensor.IsTemperatureSensor() ? sensor.SensMinimum - 273 : sensor.SensMinimum),
                 Max = (int)(sensor.IsTemperatureSensor() ? sensor.SensMaximum - 273 : sensor.SensMaximum),
                 SpeedCount = (uint)sensor.SpeedCount,
