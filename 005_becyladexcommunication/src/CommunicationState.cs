@@ -26,6 +26,11 @@ namespace be.cyladex.communication
         [FlowsAttachedToState("OpenTunnel")]
         WaitingForValidTunnelInfo = 3,
 
+        /// <summary>
+        /// The central unit was found; set before Connecting.
+        /// </summary>
+        Found = 10,
+
         [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ConnectionState", "be_cyladex_prosoft_ComInterfaces_State_Connecting")]
         [FlowsAttachedToState("OpenTunnel")]
         Connecting = 11,
@@ -45,6 +50,11 @@ namespace be.cyladex.communication
         [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ConnectionState", "be_cyladex_prosoft_ComInterfaces_State_Recieving")]
         [FlowsAttachedToState("OpenTunnel")]
         Recieving = 21,
+
+        /// <summary>
+        /// The connection finished its work; read by the remote connection form after Recieving.
+        /// </summary>
+        Completed = 22,
             
         Disconnected = 99,
 

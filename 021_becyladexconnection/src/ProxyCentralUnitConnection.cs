@@ -120,6 +120,7 @@ namespace be.cyladex.connection
         /// is returned.
         /// </summary>
         public  CentralUnit CentralUnit => this._currentConnection?.CentralUnit ?? _centralUnit;
+        public string CentralUnitName => this._currentConnection?.CentralUnitName ?? CentralUnit.Name;
         public IDictionary<String, String> CentralUnitEnviroment => _currentConnection?.CentralUnitEnviroment;
         public event PropertyChangedEventHandler PropertyChanged
         {

@@ -832,10 +832,10 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
             _connectCancelationTokenSourceMap[connection] = CancellationTokenSource.CreateLinkedTokenSource(_globalConnectCancelationTokenSource.Token);
 
-            // Each attempt gets its own status stream, starting at NotConnected. The stream is
+            // Each attempt gets its own status stream, starting at Initializing. The stream is
             // pushed into the replaying subject so late subscribers see it, and kept in
             // _internalList so CleanWorkspace can complete it.
-            var statuses = new BehaviorSubject<Tuple<ICentraleConnectionManager, CommunicationState>>(new Tuple<ICentraleConnectionManager, CommunicationState>(connection,CommunicationState.NotConnected));
+            var statuses = new BehaviorSubject<Tuple<ICentraleConnectionManager, CommunicationState>>(new Tuple<ICentraleConnectionManager, CommunicationState>(connection,CommunicationState.Initializing));
             _connectionCommunicationStateUpdates.OnNext(statuses);
             _internalList.Add(statuses);
             IProgress<CommunicationState> communicationState;
@@ -860,13 +860,13 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
         private ICentraleConnectionManager CreateLocalCentralUnitConnection(CentralUnit cu)
         {
-            // A unit addressed as localhost runs in the Staging environment; all other units use
-            // Default.
+            // A unit addressed as localhost runs in the Docker environment; all other units use
+            // Production.
             Func<CentralUnit, EnvironmentType> environmentSupplier = x =>
             {
                 if (x.IpAdres == "localhost")
-                    return EnvironmentType.Staging;
-                return EnvironmentType.Default;
+                    return EnvironmentType.Docker;
+                return EnvironmentType.Production;
             };
 
             var localCentralUnitConnection 
@@ -886,7 +886,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
         private ICentraleConnectionManager CreateRemoteCentralUnitConnection(CentralUnit cu)
         {
-            Func<CentralUnit, EnvironmentType> environmentSupplier = x => EnvironmentType.Default;
+            Func<CentralUnit, EnvironmentType> environmentSupplier = x => EnvironmentType.Production;
 
             // App settings override the built-in AMQP defaults key by key. The port must parse as
             // an int, or int.Parse throws FormatException.
@@ -1287,7 +1287,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
         }
 
         /// <summary>
-        /// Trusts the host key only when a stored HostAlias fingerprint for this host and key type
+        /// Trusts the host key only when a stored G3 fingerprint for this host and key type
         /// equals the presented one; with no match, CanTrust becomes false. Any exception leaves
         /// CanTrust as it was.
         /// </summary>
@@ -1296,7 +1296,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             try
             {
                 var knownFinger = _fingerPrintProvider.GetSshFinger(((BaseClient)sender).ConnectionInfo.Host, hostkey.HostKeyName, Category.Doip)
-                       .Where(x => x.Item1 == ServerType.HostAlias)
+                       .Where(x => x.Item1 == ServerType.G3)
                        .Select(x => x.Item2.ToFingerPrintBytes())
                       .Select(x => x.SequenceEqual(hostkey.FingerPrint))
                       .FirstOrDefault(x => x);
@@ -1362,14 +1362,14 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     progressInfo.Report(new ReceiveReport
                     {
-                        ReceivePart = ReceivePart.Downloading
+                        ReceivePart = ReceivePart.ReceiveDoipTables
                     });
                 }
                 else if(x.Task == ProgressInfo.ExecutingTask.Deserializing)
                 {
                     progressInfo.Report(new ReceiveReport
                     {
-                        ReceivePart = ReceivePart.Parsing
+                        ReceivePart = ReceivePart.ParsingDoipTables
                     });
                 }
             });
@@ -1497,7 +1497,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", "Start writing backup nbt", LogLevel.Information));
                 progress.Report(new TransmitReport
                 {
-                    TransmitPart = TransmitPart.StartCreatingBackup
+                    TransmitPart = TransmitPart.WrittingBackup
                 });
             
 
@@ -1545,7 +1545,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     progress.Report(new TransmitReport
                     {
-                        TransmitPart = TransmitPart.InstallingM4
+                        TransmitPart = TransmitPart.UpgradeM4
                     });
                     WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", $"Start updating M4 for cu {connection.CentralUnit.Nr}", LogLevel.Information));
                     try
@@ -1570,7 +1570,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     var progressReport = new Progress<TransmitReport>(x =>
                     {
-                        if (x.TransmitPart == TransmitPart.InstallingDoipApp)
+                        if (x.TransmitPart == TransmitPart.InstallingApplicationFile)
                         {
                             report.TransmitApplicationUpgradeError = Constants.SUCCES;
                         }
@@ -1596,7 +1596,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     var progressReport = new Progress<TransmitReport>(x =>
                     {
-                        if (x.TransmitPart == TransmitPart.InstallingTunnel)
+                        if (x.TransmitPart == TransmitPart.InstallingTunnelFile)
                         {
                             report.TransmitTunnelUpgradeError = Constants.SUCCES;
                         }
@@ -1612,7 +1612,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     var progressReport = new Progress<TransmitReport>(x =>
                     {
-                        if (x.TransmitPart == TransmitPart.InstallingInterface)
+                        if (x.TransmitPart == TransmitPart.InstallingFirmwareFile)
                         {
                             report.TransmitFirmwareUpgradeError = Constants.SUCCES;
                         }
@@ -1656,7 +1656,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                         {
                             progress.Report(new TransmitReport
                             {
-                                TransmitPart = TransmitPart.StartDownloadingTables
+                                TransmitPart = TransmitPart.UploadingDoipTables
                             });
                             return;
                         }
@@ -1672,7 +1672,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                         {
                             progress.Report(new TransmitReport
                             {
-                                TransmitPart = TransmitPart.StartWritingTables,
+                                TransmitPart = TransmitPart.UploadingDoipFile,
                                 Args = new [] {x.Info}
                             });
                         }
@@ -1701,7 +1701,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     progress.Report(new TransmitReport
                     {
-                        TransmitPart = TransmitPart.RefeshingAllServicesBecauseProjectChanged
+                        TransmitPart = TransmitPart.RefreshingOptionals
                     });
 
                     WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", $"Refreshing optional services on cu {connection.CentralUnit.Nr}", LogLevel.Information));
@@ -1711,7 +1711,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
                 progress.Report(new TransmitReport
                 {
-                    TransmitPart = TransmitPart.RefreshDemoTimers,
+                    TransmitPart = TransmitPart.RefreshingLicenseExpiryTimer,
                 });
 
                 WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", $"Refreshing license expiry timer on cu {connection.CentralUnit.Nr}", LogLevel.Information));
@@ -1724,7 +1724,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 {
                     progress.Report(new TransmitReport
                     {
-                        TransmitPart = TransmitPart.ForceRebooting,
+                        TransmitPart = TransmitPart.Reboot,
                     });
                     watchdog.Dispose();
 
@@ -1742,7 +1742,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                     WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", $"Restarting cu {connection.CentralUnit.Nr} . Because installation application", LogLevel.Information));
                     progress.Report(new TransmitReport
                     {
-                        TransmitPart = TransmitPart.RestartDoipOnCentral,
+                        TransmitPart = TransmitPart.RestartDoip,
                     });
                     watchdog = await connection.CentralUnitService.StartWatchDogAsync(120, default(CancellationToken)).ConfigureAwait(false);
                     if(ConnectionMode == ConnectionMode.Remote)
@@ -1763,7 +1763,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                     {
                         progress.Report(new TransmitReport
                         {
-                            TransmitPart = TransmitPart.ReloadingApplication
+                            TransmitPart = TransmitPart.ReloadDoip
                         });
 
                         WriteLog(new LogEntry(Origin.Prosoft, "transmit", "WorkspaceContext", $"Start reloading doip table for cu {connection.CentralUnit.Nr}", LogLevel.Information));
@@ -1775,7 +1775,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                     {
                         progress.Report(new TransmitReport
                         {
-                            TransmitPart = TransmitPart.ForceRebooting,
+                            TransmitPart = TransmitPart.Reboot,
                         });
 
                         await connection.CentralUnitService.RebootAsync().ConfigureAwait(false);
@@ -1785,7 +1785,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                     {
                         progress.Report(new TransmitReport
                         {
-                            TransmitPart = TransmitPart.RestartDoipOnCentral,
+                            TransmitPart = TransmitPart.RestartDoip,
                         });
                         watchdog = await connection.CentralUnitService.StartWatchDogAsync(120, default(CancellationToken)).ConfigureAwait(false);
                         await connection.CentralUnitService.RestartDoipAsync(applicationsToUpgrade).ConfigureAwait(false);

@@ -201,10 +201,10 @@ namespace be.cyladex.nbtbase.forms
             ConnectionName_PropertyChanged(new PropertyChangedEventArgs(nameof(c.CentralUnitName)));
 
             // Ensure the log level reflects the current state if already connected
-            if (c.ConnectionStatus >= ConnectionStatus.Connected)
+            if (c.ConnectionStatus >= ConnectionStatus.CONNECTED)
             {
-                // Compares by enum order, so any status declared at or after Connected counts. The
-                // status call above already covers Connected and Established.
+                // Compares by enum order, so any status declared at or after CONNECTED counts. The
+                // status call above already covers CONNECTED and RUNNING.
                 UpdateCurrentLogLevel();
             }
         }
@@ -277,8 +277,8 @@ namespace be.cyladex.nbtbase.forms
 
         private void ConnectionStatus_PropertyChanged(PropertyChangedEventArgs e)
         {
-            if (_connection.ConnectionStatus == ConnectionStatus.Connected ||
-              _connection.ConnectionStatus == ConnectionStatus.Established)
+            if (_connection.ConnectionStatus == ConnectionStatus.CONNECTED ||
+              _connection.ConnectionStatus == ConnectionStatus.RUNNING)
             {
                 // Each update removes its own entry and appends it again, so after the tables
                 // entry the order is M4, tunnel, firmware, application.
@@ -291,23 +291,23 @@ namespace be.cyladex.nbtbase.forms
 
             // Rediscovery is offered only when not connected; reboot, logs and log level only when
             // connected or established.
-            btnSearch.Visible = _connection.ConnectionStatus == ConnectionStatus.NotConnected;
+            btnSearch.Visible = _connection.ConnectionStatus == ConnectionStatus.NOT_CONNECTED;
 
             btnReboot.Visible =
-              _connection.ConnectionStatus == ConnectionStatus.Established ||
-              _connection.ConnectionStatus == ConnectionStatus.Connected;
+              _connection.ConnectionStatus == ConnectionStatus.RUNNING ||
+              _connection.ConnectionStatus == ConnectionStatus.CONNECTED;
             btnGetLogs.Visible =
-              _connection.ConnectionStatus == ConnectionStatus.Established ||
-              _connection.ConnectionStatus == ConnectionStatus.Connected;
+              _connection.ConnectionStatus == ConnectionStatus.RUNNING ||
+              _connection.ConnectionStatus == ConnectionStatus.CONNECTED;
             cmbSetLoggingLevel.Visible =
-              _connection.ConnectionStatus == ConnectionStatus.Established ||
-              _connection.ConnectionStatus == ConnectionStatus.Connected;
+              _connection.ConnectionStatus == ConnectionStatus.RUNNING ||
+              _connection.ConnectionStatus == ConnectionStatus.CONNECTED;
             lblSetLoggingLevel.Visible =
-              _connection.ConnectionStatus == ConnectionStatus.Established ||
-              _connection.ConnectionStatus == ConnectionStatus.Connected;
+              _connection.ConnectionStatus == ConnectionStatus.RUNNING ||
+              _connection.ConnectionStatus == ConnectionStatus.CONNECTED;
 
             // A scanned unit may have a discovered address, so the box is refreshed from it.
-            if (_connection.ConnectionStatus == ConnectionStatus.Scanned)
+            if (_connection.ConnectionStatus == ConnectionStatus.SEARCHING_IP)
             {
                 txbIpAdres.Text = _connection.CentralUnit.IpAdres;
             }
@@ -335,8 +335,8 @@ namespace be.cyladex.nbtbase.forms
                 return;
             clbTables.Items.Remove(mFirmwareUpgrade);
 
-            if (Connection.ConnectionStatus != ConnectionStatus.Connected
-             && Connection.ConnectionStatus != ConnectionStatus.Established
+            if (Connection.ConnectionStatus != ConnectionStatus.CONNECTED
+             && Connection.ConnectionStatus != ConnectionStatus.RUNNING
                )
                 return;
             Version packedVersion = ProsoftWorkspaceContext.Current.GetPackedFirmwareVersion();
@@ -365,8 +365,8 @@ namespace be.cyladex.nbtbase.forms
                 return;
             clbTables.Items.Remove(mTunnelUpgrade);
 
-            if (Connection.ConnectionStatus != ConnectionStatus.Connected
-             && Connection.ConnectionStatus != ConnectionStatus.Established)
+            if (Connection.ConnectionStatus != ConnectionStatus.CONNECTED
+             && Connection.ConnectionStatus != ConnectionStatus.RUNNING)
                 return;
             Version packedVersion = ProsoftWorkspaceContext.Current.GetPackedTunnelVersion();
             System.Version onlineVersion = Connection.TunnelVersion;
@@ -391,8 +391,8 @@ namespace be.cyladex.nbtbase.forms
                 return;
             clbTables.Items.Remove(mDoipUpgrade);
 
-            if (Connection.ConnectionStatus != ConnectionStatus.Connected
-             && Connection.ConnectionStatus != ConnectionStatus.Established)
+            if (Connection.ConnectionStatus != ConnectionStatus.CONNECTED
+             && Connection.ConnectionStatus != ConnectionStatus.RUNNING)
                 return;
             Version onlineVersion = Connection.ApplicationVersion;
             Version packedVersion;
@@ -434,8 +434,8 @@ namespace be.cyladex.nbtbase.forms
 
             clbTables.Items.Remove(mM4Upgrade);
 
-            if (Connection.ConnectionStatus != ConnectionStatus.Connected
-             && Connection.ConnectionStatus != ConnectionStatus.Established)
+            if (Connection.ConnectionStatus != ConnectionStatus.CONNECTED
+             && Connection.ConnectionStatus != ConnectionStatus.RUNNING)
                 return;
 
             Tuple<Version, Version> api = Connection.M4Version;
@@ -753,13 +753,13 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// Only acts in IP mode. An emptied box gets the stored address back, and text containing
+        /// Only acts in local (IP) mode. An emptied box gets the stored address back, and text containing
         /// the unit name is not applied. Any other text becomes the new address with the unit's
         /// existing port.
         /// </summary>
         private void txbIpAdres_Leave(object sender, EventArgs e)
         {
-            if (ProsoftWorkspaceContext.Current.ConnectionMode == communication.ConnectionMode.Ip)
+            if (ProsoftWorkspaceContext.Current.ConnectionMode == communication.ConnectionMode.Local)
             {
                 if (txbIpAdres.Text.Trim().Equals(""))
                 {

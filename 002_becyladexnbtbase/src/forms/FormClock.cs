@@ -1,3 +1,4 @@
+using be.cyladex.resources.Resources;
 using System;
 using System.ComponentModel;
 using System.Resources;

@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.devices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

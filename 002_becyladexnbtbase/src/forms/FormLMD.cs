@@ -85,15 +85,15 @@ namespace be.cyladex.nbtbase.forms
             // if no reference was given
             if (mLMD == null)
             {
-                if (functionType == (byte)CyladexFunction.LOCAL_MOOD)
+                if (functionType == (byte)Functions.LMD)
                 {
                     mLMD = ProsoftWorkspaceContext.Current.DoipTableManager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, false);
                 }
-                else if (functionType == (byte)CyladexFunction.StepFunction)
+                else if (functionType == (byte)Functions.STEP)
                 {
                     mLMD = ProsoftWorkspaceContext.Current.DoipTableManager.CreateStepFunction(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
                 }
-                else if (functionType == (byte)CyladexFunction.TIMED_FUNCTION)
+                else if (functionType == (byte)Functions.TLM)
                 {
                     mLMD = ProsoftWorkspaceContext.Current.DoipTableManager.CreateTimedLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
                 }
@@ -123,7 +123,7 @@ namespace be.cyladex.nbtbase.forms
             SetParentOpts(); // sets the dual button usage.
             // set toggle checkmark.
             #region toggle
-            if (mLMD.Fnc == (byte)CyladexFunction.TIMED_FUNCTION)
+            if (mLMD.Fnc == (byte)Functions.TLM)
                 cbxToggle.Checked = mLMD.Repeate;
             else
                 cbxToggle.Checked = mLMD.Toggle;
@@ -133,7 +133,7 @@ namespace be.cyladex.nbtbase.forms
             cbxDimmable.Checked = mLMD.Dimmable;
             cbxDimmable.Text = RsmPro.GetString("DIMMABLE");
             #endregion
-            if (functionType == (byte)CyladexFunction.TIMED_FUNCTION) // if it is a timed function
+            if (functionType == (byte)Functions.TLM) // if it is a timed function
             {
                 for (int i = 0; i < 10; i++) // pass the function and present delay
                 {
@@ -161,7 +161,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else // when it is a local mood
             {
-                if (functionType == (byte)CyladexFunction.StepFunction)
+                if (functionType == (byte)Functions.STEP)
                 {
                     Text = RsmLM.GetString("STEP_TITLE");
                     cbxToggle.Text = RsmLM.GetString("Include_OFF");
@@ -191,7 +191,7 @@ namespace be.cyladex.nbtbase.forms
             // Compaction runs before the repeat check and stays in place when that check returns,
             // so the rows remain compacted if the user keeps editing.
             CheckMood();
-            if (functionType == (byte)CyladexFunction.TIMED_FUNCTION)
+            if (functionType == (byte)Functions.TLM)
             {
                 // A repeating sequence whose delays add up to 0 is rejected and the dialog stays
                 // open.
@@ -206,11 +206,11 @@ namespace be.cyladex.nbtbase.forms
             // OK.
             NewDevice = mLMD;
             // Based on the type this device will be added in the correct collection
-            if (functionType == (byte)CyladexFunction.LOCAL_MOOD)
+            if (functionType == (byte)Functions.LMD)
                 ProsoftWorkspaceContext.Current.DoipTableManager.AddLocalMood(mLMD, false);
-            else if (functionType == (byte)CyladexFunction.StepFunction)
+            else if (functionType == (byte)Functions.STEP)
                 ProsoftWorkspaceContext.Current.DoipTableManager.AddStepFunction(mLMD);
-            else if (functionType == (byte)CyladexFunction.TIMED_FUNCTION)
+            else if (functionType == (byte)Functions.TLM)
                 ProsoftWorkspaceContext.Current.DoipTableManager.AddTimedLocalMood(mLMD);
 
             formList.FrmMain.SetSaved(false);
@@ -225,7 +225,7 @@ namespace be.cyladex.nbtbase.forms
         {
             // The same checkbox means Repeat for a timed function and Toggle otherwise (labelled
             // Include_OFF for a step function). The branch tests mLMD.Fnc, not functionType.
-            if (mLMD.Fnc == (byte)CyladexFunction.TIMED_FUNCTION) mLMD.Repeate = cbxToggle.Checked;
+            if (mLMD.Fnc == (byte)Functions.TLM) mLMD.Repeate = cbxToggle.Checked;
             else mLMD.Toggle = cbxToggle.Checked;
             // Toggle decides the dual-button option and which rows keep an opposite level, so both
             // are reapplied on every change.
@@ -316,7 +316,7 @@ namespace be.cyladex.nbtbase.forms
             int index = int.Parse(((FncSelector)sender).Tag.ToString());
             mLMD.mOutput[index] = ((FncSelector)sender).GetTTFncSet();
             // An edit can empty or fill a row, which changes which delay fields are blanked.
-            if (functionType == (byte)CyladexFunction.TIMED_FUNCTION)
+            if (functionType == (byte)Functions.TLM)
                 FillDelay();
         }
 
@@ -549,7 +549,7 @@ namespace be.cyladex.nbtbase.forms
                     {
                         mLMD.mOutput[i - 1] = mLMD.mOutput[i];
                         mLMD.mOutput[i] = new TTFncSet() { NbtType = "a" };
-                        if (functionType == (byte)CyladexFunction.TIMED_FUNCTION)
+                        if (functionType == (byte)Functions.TLM)
                         {
                             // In a timed function a delay belongs to its row, so it moves up with
                             // it and the target row's own delay is replaced.

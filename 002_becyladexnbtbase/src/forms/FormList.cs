@@ -15,6 +15,7 @@ using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.nbtfile.exceptions;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.prosoft.forms;
+using be.cyladex.resources.Resources;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -31,6 +31,7 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.oledtable.oledtable;
 using be.cyladex.prosoft;
+using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms
 {

@@ -146,7 +146,7 @@ namespace be.cyladex.nbtbase.forms
         {
             // While a central unit connection is active, only a message is shown. "D9" pads the ID
             // to nine digits, so 12345 shows as 000012345.
-            if (LatestConnectionStatus != ConnectionStatus.Disconnected && LatestConnectionStatus != ConnectionStatus.Faulted)
+            if (LatestConnectionStatus != ConnectionStatus.NOT_CONNECTED && LatestConnectionStatus != ConnectionStatus.FAILED_TO_CONNECT)
             {
                 long cloudIdentifier = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier;
                 if (cloudIdentifier == 0L)

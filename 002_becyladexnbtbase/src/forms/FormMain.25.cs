@@ -20,6 +20,7 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
+using be.cyladex.resources.Resources;
 using be.cyladex.NbtSerializers.Exceptions;
 using be.cyladex.oledtable.oledtable;
 using Task = System.Threading.Tasks.Task;

@@ -58,7 +58,7 @@ namespace be.cyladex.nbtbase.forms
 
 
 			WorkspaceContext.ProsoftWorkspaceContext.Current.PropertyChanged += ProsoftWorkspaceContext_PropertyChanged;
-			WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentraleConnections().CollectionChanged += CentralConnectionCollection_CollectionChanged;
+			((WorkspaceContext.ProsoftWorkspaceContext)WorkspaceContext.ProsoftWorkspaceContext.Current).GetCentraleConnections().CollectionChanged += CentralConnectionCollection_CollectionChanged;
 			// CollectionChanged only reports later changes, so a Reset is replayed here to build
 			// one status strip for each connection that already exists.
 			CentralConnectionCollection_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
@@ -182,7 +182,7 @@ namespace be.cyladex.nbtbase.forms
 				.Where(x => x.Item1.Nr == WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr)
 				.Subscribe(x => this.OnCentralUnitConnectionStatusChanged(x));
 
-			var ConnectedForActiveCentralUnit = WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentraleConnections().Where(x => x.CentralUnit.Nr == WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr).FirstOrDefault();
+			var ConnectedForActiveCentralUnit = ((WorkspaceContext.ProsoftWorkspaceContext)WorkspaceContext.ProsoftWorkspaceContext.Current).GetCentraleConnections().Where(x => x.CentralUnit.Nr == WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr).FirstOrDefault();
 			if (ConnectedForActiveCentralUnit == null)
 			{
 				return;
@@ -253,7 +253,7 @@ namespace be.cyladex.nbtbase.forms
 					}
 					this._statusStripFactory.Clear();
 
-					foreach (var connection in WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentraleConnections())
+					foreach (var connection in ((WorkspaceContext.ProsoftWorkspaceContext)WorkspaceContext.ProsoftWorkspaceContext.Current).GetCentraleConnections())
 					{ 
 						CreateStatusStripForConnection(connection);
 					}
@@ -319,7 +319,7 @@ namespace be.cyladex.nbtbase.forms
 			var factory = new StatusStripFactory(
 				new InstallationStatusStripBuilder(() => WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.InstallationName),
 				new LocalIpStatusStripBuilder(),
-				new RemoteStatusStripBuilder(WorkspaceContext.ProsoftWorkspaceContext.Current.ConnectionCommunicationStateUpdates),
+				new RemoteStatusStripBuilder(((WorkspaceContext.ProsoftWorkspaceContext)WorkspaceContext.ProsoftWorkspaceContext.Current).ConnectionCommunicationStateUpdates),
 				new DoipStatusStripBuilder(),
 				new CloudStatusStripBuilder());
 
@@ -334,8 +334,8 @@ namespace be.cyladex.nbtbase.forms
 
 		private void OnCentralUnitConnectionStatusChanged(Tuple<CentralUnit, ConnectionStatus> connectionUpdate)
 		{
-			// Only Connected enables diagnostics; every other status disables them.
-			this.DiagnosticIsDisabled = !(connectionUpdate.Item2 == ConnectionStatus.Connected);
+			// Only CONNECTED enables diagnostics; every other status disables them.
+			this.DiagnosticIsDisabled = !(connectionUpdate.Item2 == ConnectionStatus.CONNECTED);
 
 			this.LatestConnectionStatus = connectionUpdate.Item2;
 		}

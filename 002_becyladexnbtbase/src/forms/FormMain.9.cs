@@ -77,7 +77,7 @@ namespace be.cyladex.nbtbase.forms
             try
             {
 
-                if (gi.mFncSet.mFnc != Functions.TDS_ATMOSGEN_APPROACH)
+                if (gi.mFncSet.mFnc != (byte)Functions.TDS_ATMOSGEN_APPROACH)
                 {
                     return ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(gi.mFncSet);
                 }
@@ -455,7 +455,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // The room list is rebuilt when the active button is a video door phone
                     // approach.
-                    if ((mActiveButton.mFncSet.mFnc == Functions.TDS_ATMOSGEN_APPROACH) && (mActiveButton.mFncSet.Act == Actions.VIDEODOORPHONE))
+                    if ((mActiveButton.mFncSet.mFnc == (byte)Functions.TDS_ATMOSGEN_APPROACH) && (mActiveButton.mFncSet.Act == Actions.VIDEODOORPHONE))
                     {
                         BuildGuiRoomList();
                     }

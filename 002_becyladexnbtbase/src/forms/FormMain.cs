@@ -552,10 +552,10 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         bool _diagnosticIsDisabled = false;
         /// <summary>
-        /// This starts as Closed, so a status check made before any connection has reported treats
+        /// This starts as NOT_CONNECTED, so a status check made before any connection has reported treats
         /// the link as closed.
         /// </summary>
-        private be.cyladex.connection.ConnectionStatus _latestConnectionStatus = be.cyladex.connection.ConnectionStatus.Closed;
+        private be.cyladex.connection.ConnectionStatus _latestConnectionStatus = be.cyladex.connection.ConnectionStatus.NOT_CONNECTED;
         #endregion Diagnostics GUI (nieuwe diagnostics)
     }
 }

@@ -16,6 +16,7 @@ using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.CurveConfiguration;
 using be.cyladex.nbtfile.users;
+using be.cyladex.resources.Resources;
 
 namespace be.cyladex.nbtbase.forms
 {

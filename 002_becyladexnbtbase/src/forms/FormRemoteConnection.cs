@@ -96,7 +96,7 @@ namespace be.cyladex.nbtbase.forms
                     _trackingStatusInfo.PropertyChanged += TrackingStatusInfo_PropertyChanged;
                     // Raised at once so the list reflects the new status info without waiting for
                     // its next change.
-                    TrackingStatusInfo_PropertyChanged(this, new PropertyChangedEventArgs(nameof(TrackingStatusInfo.CurrentState)));
+                    TrackingStatusInfo_PropertyChanged(this, new PropertyChangedEventArgs("CurrentState"));
                 }
             }
         }
@@ -227,17 +227,17 @@ namespace be.cyladex.nbtbase.forms
                           .Publish()
                           .RefCount();
 
-            // Each ConnectionRefused status counts one retry for the display. This stops once
+            // Each FAILED_TO_CONNECT status counts one retry for the display. This stops once
             // Connect returns or throws.
             using (connectionStateUpdates
-                .Where(x => x.ConnectionManager.ConnectionStatus == ConnectionStatus.ConnectionRefused)
+                .Where(x => x.ConnectionManager.ConnectionStatus == ConnectionStatus.FAILED_TO_CONNECT)
                 .Subscribe(x => statusInfo.RetryCount++))
             {
-                // Starts the download on the first Connected status and only the first received
+                // Starts the download on the first CONNECTED status and only the first received
                 // table is taken. This subscription outlives the using block on success, since the
                 // download can still be running when Connect returns.
                 var receiveSubscription = connectionStateUpdates
-                    .Where(x => x.ConnectionManager.ConnectionStatus == ConnectionStatus.Connected)
+                    .Where(x => x.ConnectionManager.ConnectionStatus == ConnectionStatus.CONNECTED)
                     .Select(x => _remoteWorkspace.RecieveFromCentralUnit(x.ConnectionManager, new Progress<ReceiveReport>(y => OnReceiveProgress(x.ConnectionStatusInfo, y))))
                     .Select(x => Observable.FromAsync(() => x))
                     .Merge(1)
@@ -289,13 +289,13 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// Every report marks the state as receiving, but only Overview parts add a dot. This can
+        /// Every report marks the state as receiving, but only ReceiveDoipTables parts add a dot. This can
         /// run off the UI thread, hence Interlocked and BeginInvoke.
         /// </summary>
         private void OnReceiveProgress(CentralConnectionStatusInfo statusInfo, ReceiveReport report)
         {
             statusInfo.State = CommunicationState.Recieving;
-            if (report.ReceivePart != be.cyladex.communication.Interfaces.ReceivePart.Overview)
+            if (report.ReceivePart != be.cyladex.communication.Interfaces.ReceivePart.ReceiveDoipTables)
             {
                 return;
             }
@@ -359,7 +359,7 @@ namespace be.cyladex.nbtbase.forms
 
             // Clears the highlight and redraws the list before the message replaces it.
             StateToShow = "";
-            TrackingStatusInfo_PropertyChanged(this, new PropertyChangedEventArgs(nameof(TrackingStatusInfo.CurrentState)));
+            TrackingStatusInfo_PropertyChanged(this, new PropertyChangedEventArgs("CurrentState"));
             pictureBox1.Enabled = false;
             var msb105 = string.Format(
                 _remoteWorkspace.TranslationResourceService.GetResourceManager(
@@ -516,7 +516,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void TrackingStatusInfo_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(_trackingStatusInfo.CurrentState))
+            if (e.PropertyName != "CurrentState")
             {
                 return;
             }

@@ -108,5 +108,11 @@ namespace be.cyladex.communication.Interfaces
         [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.TransmitPart", "ReloadDoip")]
         ReloadDoip,
 
+        [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.TransmitPart", "DoneReading")]
+        DoneReading,
+
+        [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.TransmitPart", "StartReadingTabels")]
+        StartReadingTabels,
+
     }
 }

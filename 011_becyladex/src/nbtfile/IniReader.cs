@@ -18,6 +18,7 @@ namespace be.cyladex.nbtfile
     using System.Reactive.Subjects;
     using System.Windows.Forms;
     using static be.cyladex.nbtbase.constants.Functions;
+    using System = global::System;
     using static be.cyladex.nbtfile.doip.Extensions.DoipTableEx;
     using static be.cyladex.nbtfile.doip.TTSensor;
 

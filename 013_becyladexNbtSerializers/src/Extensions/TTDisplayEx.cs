@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.devices;
 using be.cyladex.nbtfile.doip;
 using System;
 

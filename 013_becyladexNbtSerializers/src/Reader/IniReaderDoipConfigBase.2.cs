@@ -1,3 +1,4 @@
+using CurveConfiguration = be.cyladex.nbtfile.doip.CurveConfiguration;
 using System;
 
 

@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.devices;
 using System;
 using System.Linq;
 using be.cyladex.nbtbase.classes;
@@ -104,14 +105,14 @@ namespace be.cyladex.NbtSerializers.Reader
                             sensorDevice.HeatingOutput1 = functionSet;
                             return;
                         }
-                        else if (type == "h" && index == 1 && sensorDevice.HeatingControlMethode != 140 && sensorDevice.HeatingControlMethode != 141)
+                        else if (type == "h" && index == 1 && (int)sensorDevice.HeatingControlMethode != 140 && (int)sensorDevice.HeatingControlMethode != 141)
                         {
                             sensorDevice.HeatingOutput2 = functionSet;
                             return;
                         }
                         else if (type == "h" && index == 1)
                         {
-                            if (sensorDevice.HeatingControlMethode == 140 || sensorDevice.HeatingControlMethode == 141)
+                            if ((int)sensorDevice.HeatingControlMethode == 140 || (int)sensorDevice.HeatingControlMethode == 141)
                             {
                                 sensorDevice.HeatingOutput3 = functionSet;
                                 return;
@@ -127,14 +128,14 @@ namespace be.cyladex.NbtSerializers.Reader
                             sensorDevice.CoolingOutput1 = functionSet;
                             return;
                         }
-                        else if (type == "c" && index == 1 && sensorDevice.CoolingControlMethode != 140 && sensorDevice.CoolingControlMethode != 141)
+                        else if (type == "c" && index == 1 && (int)sensorDevice.CoolingControlMethode != 140 && (int)sensorDevice.CoolingControlMethode != 141)
                         {
                             sensorDevice.CoolingOutput2 = functionSet;
                             return;
                         }
                         else if (type == "c" && index == 1)
                         {
-                            if (sensorDevice.CoolingControlMethode == 140 || sensorDevice.CoolingControlMethode == 141)
+                            if ((int)sensorDevice.CoolingControlMethode == 140 || (int)sensorDevice.CoolingControlMethode == 141)
                             {
                                 sensorDevice.CoolingOutput3 = functionSet;
                                 return;

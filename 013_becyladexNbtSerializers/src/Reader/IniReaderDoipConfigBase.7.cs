@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.devices;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.NbtSerializers.Extensions;
 using System;

@@ -23,6 +23,7 @@ namespace be.cyladex.connection.Interfaces
     {
         string Id { get; }
         CentralUnit CentralUnit { get; }
+        string CentralUnitName { get; }
         CentralConnectionStatus State { get; }
         CentralUnitCloudConnectionStatus CloudConnectionStatus { get; }
         CentralUnitVersion CentralUnitVersion { get; }

@@ -16,6 +16,30 @@ namespace be.cyladex.nbtbase.Extensions
         }
 
         /// <summary>
+        /// Reads one log line of a central unit: "key:value" fields separated by tabs, starting
+        /// with "timestamp:". The level, category, component and message fields are taken where
+        /// present; a line without a readable timestamp gives null.
+        /// </summary>
+        public static LogEntry ToLogEntry(this string logLine)
+        {
+            var fields = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var field in logLine.Split('\t'))
+            {
+                int colon = field.IndexOf(':');
+                if (colon > 0) fields[field.Substring(0, colon).Trim()] = field.Substring(colon + 1).Trim();
+            }
+            if (!fields.TryGetValue("timestamp", out var timestamp)
+                || !DateTime.TryParse(timestamp, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var createdOn))
+                return null;
+            LogLevel level = LogLevel.INFO;
+            if (fields.TryGetValue("level", out var levelText)) Enum.TryParse(levelText, true, out level);
+            fields.TryGetValue("category", out var category);
+            fields.TryGetValue("component", out var component);
+            fields.TryGetValue("message", out var message);
+            return new LogEntry(Origin.G3, category, component, message, level, createdOn);
+        }
+
+        /// <summary>
         /// Turns the string form used in attributes into an address: either the name of one of the
         /// fixed TTAdresses (for example "AutoRegime") or "centrale;function;number" as written by
         /// TTAdres.GetNbtString. Anything else throws a FormatException.

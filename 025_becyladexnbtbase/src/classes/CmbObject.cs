@@ -30,6 +30,14 @@ namespace be.cyladex.nbtbase.classes
 			return new CmbObject(Index, Name, AddingSeparator);
 		}
 
+		/// <summary>
+		/// The object this entry was made for; a plain entry carries none.
+		/// </summary>
+		public virtual object GetDataObject()
+		{
+			return null;
+		}
+
 		public override string ToString()
 		{
 			return Name;
@@ -47,6 +55,11 @@ namespace be.cyladex.nbtbase.classes
 			: base(index, name, separator)
 		{
 			DataObject = dataObject;
+		}
+
+		public override object GetDataObject()
+		{
+			return DataObject;
 		}
 	}
 

@@ -94,7 +94,13 @@ namespace be.cyladex.nbtbase.constants
         BistableLong,
         Digital,
         Display,
-        countingInput = 11 // number not given by any file: a value no other member uses
+        countingInput = 11, // number not given by any file: a value no other member uses
+        // What triggers a function selector's set: the button edge, or the selector's click/release.
+        BTN_TRIGGER_ON = 12,
+        BTN_SWITCH_TRIGGER_ON = 13,
+        BTN_SWITCH_TRIGGER_OFF = 14,
+        FUNCTION_SELECTOR_CLICKED = 15,
+        FUNCTION_SELECTOR_RELEASED = 16
     };
 
     /// <summary>
@@ -747,7 +753,8 @@ namespace be.cyladex.nbtbase.constants
     public enum LevelFilters
     {
         None = 0x00,
-        NO_OFF = 0x01
+        NO_OFF = 0x01,
+        DIMMED = 0x02
     };
 
     public enum MathOperators
@@ -811,7 +818,9 @@ namespace be.cyladex.nbtbase.constants
     public enum MotorRunType
     {
         Normal = 0x00,
-        Pulsed = 0x01
+        Pulsed = 0x01,
+        // Slatted blinds: the run time also turns the slats to an angle.
+        TIME_ANGLE = 0x02
     }
 
     public enum PowerPhase

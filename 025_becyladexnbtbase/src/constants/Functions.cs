@@ -815,7 +815,6 @@ namespace be.cyladex.nbtbase.constants
         SmartDiff_PlusPlusMinus_Save = 1419,
         SolarPanelDevice = 1420,
         Sys_MotionDetector = 1421,
-        System = 1422,
         SystemHVAC = 1423,
         TEMP = 1424,
         TIMEDFUNC = 1425,

@@ -114,7 +114,7 @@ namespace be.cyladex.nbtbase.classes {
         public void SetBootPhase(Bootloader phase) {
             // The reset runs only once both counters are non-zero, so a NOTHING phase before any
             // data was sent leaves the part untouched.
-            if (phase == Bootloader.BOOT_PHASE_NOTHING && TotalToSend != 0 && Send != 0) {
+            if (phase == Bootloader.BOOT_NONE && TotalToSend != 0 && Send != 0) {
                 TotalToSend = 0;
                 // Send is set after TotalToSend is zeroed, so its setter returns before the
                 // division and leaves Percentage as it was.
@@ -126,16 +126,16 @@ namespace be.cyladex.nbtbase.classes {
                 UpgradeNeeded = false;
 
                 Label = "";
-            } else if (phase == Bootloader.BOOT_PHASE_FINISHED) {
+            } else if (phase == Bootloader.BOOT_FINISH) {
                 Label = "Finished";
                 Finished = true;
-            } else if (phase == Bootloader.BOOT_PHASE_INIT) {
+            } else if (phase == Bootloader.BOOT_REQUEST) {
                 Label = "Initializing upgrade";
-            } else if (phase == Bootloader.BOOT_PHASE_ERROR_WRONG_CHECKSUM) {
+            } else if (phase == Bootloader.BOOT_RES_WRONGCHSUM) {
                 Label = "Error: Wrong Checksum";
-            } else if (phase == Bootloader.BOOT_PHASE_ERROR_WRONG_FILE_SIZE) {
+            } else if (phase == Bootloader.BOOT_RES_WRONGSIZE) {
                 Label = "Error: Wrong file size";
-            } else if (phase == Bootloader.BOOT_PHASE_ERROR_WRONG_DATA_SIZE) {
+            } else if (phase == Bootloader.BOOT_RES_DATASIZE) {
                 Label = "Error: Wrong data size";
             }
         }

@@ -20,45 +20,45 @@ namespace be.cyladex.nbtbase.classes {
             /// Enum values start at 1 and are stored as Index, so inserting or reordering members
             /// shifts the numbers written to the controller.
             /// </summary>
-            [DefaultIcon(DefaultIcon.ICON_ROLLERSHUTTER)]
+            [DefaultIcon(DefaultIcon.BLIND_01)]
             ROLLER_BLINDS = 1,
-            [DefaultIcon(DefaultIcon.ICON_AMERICAN_STORES)]
+            [DefaultIcon(DefaultIcon.BLIND_11)]
             AMERICAN_STORES,
-            [DefaultIcon(DefaultIcon.ICON_CURTAINS_LEFT)]
+            [DefaultIcon(DefaultIcon.BLIND_12)]
             CURTAINS_LEFT,
-            [DefaultIcon(DefaultIcon.ICON_CURTAINS_RIGHT)]
+            [DefaultIcon(DefaultIcon.BLIND_13)]
             CURTAINS_RIGHT,
-            [DefaultIcon(DefaultIcon.ICON_CURTAINS_DOUBLE)]
+            [DefaultIcon(DefaultIcon.BLIND_03)]
             DOUBLE_CURTAINS,
-            [DefaultIcon(DefaultIcon.ICON_BLINDS)]
+            [DefaultIcon(DefaultIcon.BLIND_05)]
             SLATTED_BLINDS_HORIZONTAL,
-            [DefaultIcon(DefaultIcon.ICON_BLINDS_VERTICAL_LEFT)]
+            [DefaultIcon(DefaultIcon.BLIND_09)]
             SLATTED_BLINDS_VERTICAL_LEFT,
-            [DefaultIcon(DefaultIcon.ICON_BLINDS_VERTICAL_RIGHT)]
+            [DefaultIcon(DefaultIcon.BLIND_10)]
             SLATTED_BLINDS_VERTICAL_RIGHT,
-            [DefaultIcon(DefaultIcon.ICON_BLINDS_VERTICAL_BOTH)]
+            [DefaultIcon(DefaultIcon.BLIND_02)]
             SLATTED_BLINDS_VERTICAL_DOUBLE,
-            [DefaultIcon(DefaultIcon.ICON_ROLLERSHUTTER)]
+            [DefaultIcon(DefaultIcon.BLIND_01)]
             ROLLER_SHUTTER ,
-            [DefaultIcon(DefaultIcon.ICON_ROLLERSHUTTER_DOUBLE)]
+            [DefaultIcon(DefaultIcon.BLIND_04)]
             DOUBLE_SHUTTERS,
-            [DefaultIcon(DefaultIcon.ICON_GARAGE_DOOR)]
+            [DefaultIcon(DefaultIcon.GATE_02)]
             GARAGE_DOOR,
-            [DefaultIcon(DefaultIcon.ICON_GATE_LEFT)]
+            [DefaultIcon(DefaultIcon.GATE_03)]
             SLIDING_GATE_LEFT,
-            [DefaultIcon(DefaultIcon.ICON_GATE_RIGHT)]
+            [DefaultIcon(DefaultIcon.GATE_04)]
             SLIDING_GATE_RIGHT,
-            [DefaultIcon(DefaultIcon.ICON_GATE_DOUBLE)]
+            [DefaultIcon(DefaultIcon.GATE_01)]
             DOUBLE_GATE,
-            [DefaultIcon(DefaultIcon.ICON_GATE)]
+            [DefaultIcon(DefaultIcon.DOOR_01)]
             SINGLE_GATE,
-            [DefaultIcon(DefaultIcon.ICON_AWNING)]
+            [DefaultIcon(DefaultIcon.BLIND_06)]
             AWNING,
-            [DefaultIcon(DefaultIcon.ICON_VERTICAL_SLATS_HORIZONTAL_ARROW)]
+            [DefaultIcon(DefaultIcon.BLIND_07)]
             FIXED_SLATS_HORIZONTAL,
-            [DefaultIcon(DefaultIcon.ICON_VERTICAL_SLATS_VERTICAL_ARROW)]
+            [DefaultIcon(DefaultIcon.BLIND_08)]
             FIXED_SLATS_VERTICAL,
-            [DefaultIcon(DefaultIcon.ICON_WINDOW_HORIZONTAL)]
+            [DefaultIcon(DefaultIcon.WINDOW_01)]
             ROOF_WINDOW,
             // Types only the voice table names; numbered on after ROOF_WINDOW.
             ELV_BLIND,
@@ -145,44 +145,44 @@ namespace be.cyladex.nbtbase.classes {
             // The default type is added first; the enum's own comment requires it to lead the
             // list.
             types.Add(GetDefaultMotorType());
-            types.Add(GetMotorDescription(MotorTypes.AMERICAN_STORES, "AMERICAN_STORES", "AMERICAN_STORES_DESC", "UP", "DOWN", Arrows.UPDOWN_UP));
-            types.Add(GetMotorDescription(MotorTypes.CURTAINS_LEFT, "CURTAINS_LEFT", "CURTAINS_LEFT_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_LEFT));
-            types.Add(GetMotorDescription(MotorTypes.CURTAINS_RIGHT, "CURTAINS_RIGHT", "CURTAINS_RIGHT_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_RIGHT));
-            types.Add(GetMotorDescription(MotorTypes.DOUBLE_CURTAINS, "DOUBLE_CURTAINS", "DOUBLE_CURTAINS_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_OPEN));
+            types.Add(GetMotorDescription(MotorTypes.AMERICAN_STORES, "AMERICAN_STORES", "AMERICAN_STORES_DESC", "UP", "DOWN", Arrows.ARROW_UP));
+            types.Add(GetMotorDescription(MotorTypes.CURTAINS_LEFT, "CURTAINS_LEFT", "CURTAINS_LEFT_DESC", "OPEN", "CLOSED", Arrows.ARROW_LEFT));
+            types.Add(GetMotorDescription(MotorTypes.CURTAINS_RIGHT, "CURTAINS_RIGHT", "CURTAINS_RIGHT_DESC", "OPEN", "CLOSED", Arrows.ARROW_RIGHT));
+            types.Add(GetMotorDescription(MotorTypes.DOUBLE_CURTAINS, "DOUBLE_CURTAINS", "DOUBLE_CURTAINS_DESC", "OPEN", "CLOSED", Arrows.ARROW_OPEN));
 
 
             // The slatted types are added only on request, and callers without them never see
             // SLATTED_BLINDS_* entries.
             if(includeSlattedTypes) {
                 types.Add(GetDefaultSlattedMotorType());
-                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_LEFT, "SLATTED_BLINDS_VERTICAL_LEFT", "SLATTED_BLINDS_VERTICAL_LEFT_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_LEFT, true));
-                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_RIGHT, "SLATTED_BLINDS_VERTICAL_RIGHT", "SLATTED_BLINDS_VERTICAL_RIGHT_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_RIGHT, true));
-                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_DOUBLE, "SLATTED_BLINDS_VERTICAL_DOUBLE", "SLATTED_BLINDS_VERTICAL_DOUBLE_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_OPEN, true));
+                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_LEFT, "SLATTED_BLINDS_VERTICAL_LEFT", "SLATTED_BLINDS_VERTICAL_LEFT_DESC", "OPEN", "CLOSED", Arrows.ARROW_LEFT, true));
+                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_RIGHT, "SLATTED_BLINDS_VERTICAL_RIGHT", "SLATTED_BLINDS_VERTICAL_RIGHT_DESC", "OPEN", "CLOSED", Arrows.ARROW_RIGHT, true));
+                types.Add(GetMotorDescription(MotorTypes.SLATTED_BLINDS_VERTICAL_DOUBLE, "SLATTED_BLINDS_VERTICAL_DOUBLE", "SLATTED_BLINDS_VERTICAL_DOUBLE_DESC", "OPEN", "CLOSED", Arrows.ARROW_OPEN, true));
             }
 
-            types.Add(GetMotorDescription(MotorTypes.ROLLER_SHUTTER, "ROLLER_SHUTTER", "ROLLER_SHUTTER_DESC", "UP", "DOWN", Arrows.UPDOWN_UP));
-            types.Add(GetMotorDescription(MotorTypes.DOUBLE_SHUTTERS, "DOUBLE_SHUTTERS", "DOUBLE_SHUTTERS_DESC", "OPEN", "CLOSED", Arrows.LEFTRIGHT_OPEN));
+            types.Add(GetMotorDescription(MotorTypes.ROLLER_SHUTTER, "ROLLER_SHUTTER", "ROLLER_SHUTTER_DESC", "UP", "DOWN", Arrows.ARROW_UP));
+            types.Add(GetMotorDescription(MotorTypes.DOUBLE_SHUTTERS, "DOUBLE_SHUTTERS", "DOUBLE_SHUTTERS_DESC", "OPEN", "CLOSED", Arrows.ARROW_OPEN));
             // For gates, garage doors and roof windows the zero position is CLOSED, the reverse of
             // blinds and curtains.
-            types.Add(GetMotorDescription(MotorTypes.GARAGE_DOOR, "GARAGE_DOOR", "GARAGE_DOOR_DESC", "CLOSED", "OPEN", Arrows.UPDOWN_DOWN));
-            types.Add(GetMotorDescription(MotorTypes.SLIDING_GATE_LEFT, "SLIDING_GATE_LEFT", "SLIDING_GATE_LEFT_DESC", "CLOSED", "OPEN", Arrows.LEFTRIGHT_LEFT));
-            types.Add(GetMotorDescription(MotorTypes.SLIDING_GATE_RIGHT, "SLIDING_GATE_RIGHT", "SLIDING_GATE_RIGHT_DESC", "CLOSED", "OPEN", Arrows.LEFTRIGHT_RIGHT));
-            types.Add(GetMotorDescription(MotorTypes.DOUBLE_GATE, "DOUBLE_GATE", "DOUBLE_GATE_DESC", "CLOSED", "OPEN", Arrows.LEFTRIGHT_CLOSE));
-            types.Add(GetMotorDescription(MotorTypes.SINGLE_GATE, "SINGLE_GATE", "SINGLE_GATE_DESC", "CLOSED", "OPEN", Arrows.LEFTRIGHT_CLOSE));
-            types.Add(GetMotorDescription(MotorTypes.AWNING, "AWNING", "AWNING_DESC", "OPEN", "CLOSED", Arrows.UPDOWN_DOWN));
-            types.Add(GetMotorDescription(MotorTypes.FIXED_SLATS_HORIZONTAL, "FIXED_SLATS_HORIZONTAL", "FIXED_SLATS_HORIZONTAL_DESC", "OPEN", "CLOSED", Arrows.CWCCW_CW));
-            types.Add(GetMotorDescription(MotorTypes.FIXED_SLATS_VERTICAL, "FIXED_SLATS_VERTICAL", "FIXED_SLATS_VERTICAL_DESC", "OPEN", "CLOSED", Arrows.CWCCW_CW));
-            types.Add(GetMotorDescription(MotorTypes.ROOF_WINDOW, "ROOF_WINDOW", "ROOF_WINDOW_DESC", "CLOSED", "OPEN", Arrows.LEFTRIGHT_CLOSE));
+            types.Add(GetMotorDescription(MotorTypes.GARAGE_DOOR, "GARAGE_DOOR", "GARAGE_DOOR_DESC", "CLOSED", "OPEN", Arrows.ARROW_DOWN));
+            types.Add(GetMotorDescription(MotorTypes.SLIDING_GATE_LEFT, "SLIDING_GATE_LEFT", "SLIDING_GATE_LEFT_DESC", "CLOSED", "OPEN", Arrows.ARROW_LEFT));
+            types.Add(GetMotorDescription(MotorTypes.SLIDING_GATE_RIGHT, "SLIDING_GATE_RIGHT", "SLIDING_GATE_RIGHT_DESC", "CLOSED", "OPEN", Arrows.ARROW_RIGHT));
+            types.Add(GetMotorDescription(MotorTypes.DOUBLE_GATE, "DOUBLE_GATE", "DOUBLE_GATE_DESC", "CLOSED", "OPEN", Arrows.ARROW_CLOSE));
+            types.Add(GetMotorDescription(MotorTypes.SINGLE_GATE, "SINGLE_GATE", "SINGLE_GATE_DESC", "CLOSED", "OPEN", Arrows.ARROW_CLOSE));
+            types.Add(GetMotorDescription(MotorTypes.AWNING, "AWNING", "AWNING_DESC", "OPEN", "CLOSED", Arrows.ARROW_DOWN));
+            types.Add(GetMotorDescription(MotorTypes.FIXED_SLATS_HORIZONTAL, "FIXED_SLATS_HORIZONTAL", "FIXED_SLATS_HORIZONTAL_DESC", "OPEN", "CLOSED", Arrows.ARROW_CLOCK_WISE));
+            types.Add(GetMotorDescription(MotorTypes.FIXED_SLATS_VERTICAL, "FIXED_SLATS_VERTICAL", "FIXED_SLATS_VERTICAL_DESC", "OPEN", "CLOSED", Arrows.ARROW_CLOCK_WISE));
+            types.Add(GetMotorDescription(MotorTypes.ROOF_WINDOW, "ROOF_WINDOW", "ROOF_WINDOW_DESC", "CLOSED", "OPEN", Arrows.ARROW_CLOSE));
 
             return types;
         }
 
         public static MotorType GetDefaultMotorType() {
-            return GetMotorDescription(MotorTypes.ROLLER_BLINDS, "ROLLER_BLINDS", "ROLLER_BLINDS_DESC", "UP", "DOWN", Arrows.UPDOWN_UP);
+            return GetMotorDescription(MotorTypes.ROLLER_BLINDS, "ROLLER_BLINDS", "ROLLER_BLINDS_DESC", "UP", "DOWN", Arrows.ARROW_UP);
         }
 
         public static MotorType GetDefaultSlattedMotorType() {
-            return GetMotorDescription(MotorTypes.SLATTED_BLINDS_HORIZONTAL, "SLATTED_BLINDS_HORIZONTAL", "SLATTED_BLINDS_HORIZONTAL_DESC", "UP", "DOWN", Arrows.UPDOWN_UP, true);
+            return GetMotorDescription(MotorTypes.SLATTED_BLINDS_HORIZONTAL, "SLATTED_BLINDS_HORIZONTAL", "SLATTED_BLINDS_HORIZONTAL_DESC", "UP", "DOWN", Arrows.ARROW_UP, true);
         }
 
         private static MotorType GetMotorDescription(MotorTypes type, string nameResource, string descriptionResource, string zeroTextResource, string hundredTextResource, Arrows toZero, bool hasSlats = false) {
@@ -194,35 +194,35 @@ namespace be.cyladex.nbtbase.classes {
 
         /// <summary>
         /// Returns the arrow for the opposite direction; each pair maps both ways, and any arrow
-        /// not listed falls back to UPDOWN_UP.
+        /// not listed falls back to ARROW_UP.
         /// </summary>
         public static Arrows GetCorrespondingArrow(Arrows arrow) {
-            if (arrow == Arrows.CWCCW_CW)
-                return Arrows.CWCCW_CCW;
-            else if (arrow == Arrows.LEFTRIGHT_CLOSE)
-                return Arrows.LEFTRIGHT_OPEN;
-            else if (arrow == Arrows.UPDOWN_CLOSE)
-                return Arrows.UPDOWN_OPEN;
-            else if (arrow == Arrows.CWCCW_CCW)
-                return Arrows.CWCCW_CW;
-            else if (arrow == Arrows.UPDOWN_DOWN)
-                return Arrows.UPDOWN_UP;
-            else if (arrow == Arrows.LEFTRIGHT_LEFT)
-                return Arrows.LEFTRIGHT_RIGHT;
-            else if (arrow == Arrows.PLUSMINUS_MIN)
-                return Arrows.PLUSMINUS_PLUS;
-            else if (arrow == Arrows.LEFTRIGHT_OPEN)
-                return Arrows.LEFTRIGHT_CLOSE;
-            else if (arrow == Arrows.UPDOWN_OPEN)
-                return Arrows.UPDOWN_CLOSE;
-            else if (arrow == Arrows.PLUSMINUS_PLUS)
-                return Arrows.PLUSMINUS_MIN;
-            else if (arrow == Arrows.LEFTRIGHT_RIGHT)
-                return Arrows.LEFTRIGHT_LEFT;
-            else if (arrow == Arrows.UPDOWN_UP)
-                return Arrows.UPDOWN_DOWN;
+            if (arrow == Arrows.ARROW_CLOCK_WISE)
+                return Arrows.ARROW_COUNTER_CLOCK_WISE;
+            else if (arrow == Arrows.ARROW_CLOSE)
+                return Arrows.ARROW_OPEN;
+            else if (arrow == Arrows.ARROW_CLOSE_VERTICAL)
+                return Arrows.ARROW_OPEN_VERTICAL;
+            else if (arrow == Arrows.ARROW_COUNTER_CLOCK_WISE)
+                return Arrows.ARROW_CLOCK_WISE;
+            else if (arrow == Arrows.ARROW_DOWN)
+                return Arrows.ARROW_UP;
+            else if (arrow == Arrows.ARROW_LEFT)
+                return Arrows.ARROW_RIGHT;
+            else if (arrow == Arrows.ARROW_MINUS)
+                return Arrows.ARROW_PLUS;
+            else if (arrow == Arrows.ARROW_OPEN)
+                return Arrows.ARROW_CLOSE;
+            else if (arrow == Arrows.ARROW_OPEN_VERTICAL)
+                return Arrows.ARROW_CLOSE_VERTICAL;
+            else if (arrow == Arrows.ARROW_PLUS)
+                return Arrows.ARROW_MINUS;
+            else if (arrow == Arrows.ARROW_RIGHT)
+                return Arrows.ARROW_LEFT;
+            else if (arrow == Arrows.ARROW_UP)
+                return Arrows.ARROW_DOWN;
             else
-                return Arrows.UPDOWN_UP;
+                return Arrows.ARROW_UP;
         }
 
         /// <summary>
@@ -238,29 +238,29 @@ namespace be.cyladex.nbtbase.classes {
         }
 
         private string GetOledArrowName(Arrows arrow) {
-            if (arrow == Arrows.CWCCW_CW)
+            if (arrow == Arrows.ARROW_CLOCK_WISE)
                 return "motor-cw";
-            else if (arrow == Arrows.LEFTRIGHT_CLOSE)
+            else if (arrow == Arrows.ARROW_CLOSE)
                 return "LeftRight-close";
-            else if (arrow == Arrows.UPDOWN_CLOSE)
+            else if (arrow == Arrows.ARROW_CLOSE_VERTICAL)
                 return "UpDown-close";
-            else if (arrow == Arrows.CWCCW_CCW)
+            else if (arrow == Arrows.ARROW_COUNTER_CLOCK_WISE)
                 return "motor-ccw";
-            else if (arrow == Arrows.UPDOWN_DOWN)
+            else if (arrow == Arrows.ARROW_DOWN)
                 return "UpDown-down";
-            else if (arrow == Arrows.LEFTRIGHT_LEFT)
+            else if (arrow == Arrows.ARROW_LEFT)
                 return "LeftRight-left";
-            else if (arrow == Arrows.PLUSMINUS_MIN)
+            else if (arrow == Arrows.ARROW_MINUS)
                 return "PlusMinus-minus";
-            else if (arrow == Arrows.LEFTRIGHT_OPEN)
+            else if (arrow == Arrows.ARROW_OPEN)
                 return "LeftRight-open";
-            else if (arrow == Arrows.UPDOWN_OPEN)
+            else if (arrow == Arrows.ARROW_OPEN_VERTICAL)
                 return "UpDown-open";
-            else if (arrow == Arrows.PLUSMINUS_PLUS)
+            else if (arrow == Arrows.ARROW_PLUS)
                 return "PlusMinus-plus";
-            else if (arrow == Arrows.LEFTRIGHT_RIGHT)
+            else if (arrow == Arrows.ARROW_RIGHT)
                 return "LeftRight-right";
-            else if (arrow == Arrows.UPDOWN_UP)
+            else if (arrow == Arrows.ARROW_UP)
                 return "UpDown-up";
             else
                 return "";

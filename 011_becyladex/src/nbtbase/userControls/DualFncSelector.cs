@@ -274,7 +274,7 @@ namespace be.cyladex.nbtbase.userControls
           if (CompatibleFncSets())
           {
             Actions newAction = Actions.INVALID;
-            switch (shortFncSet.mFnc)
+            switch ((int)shortFncSet.mFnc)
             {
               case (int)be.cyladex.nbtbase.constants.Functions.FNC_ALARM:
                 {
@@ -632,7 +632,7 @@ namespace be.cyladex.nbtbase.userControls
       }
       else if (fncSelector2.GetTTFncSet().mFnc == fncSelector1.GetTTFncSet().mFnc)
       {
-        switch (fncSelector1.GetTTFncSet().mFnc)
+        switch ((int)fncSelector1.GetTTFncSet().mFnc)
         {
           case (int)be.cyladex.nbtbase.constants.Functions.FNC_BLIND:
           case (int)be.cyladex.nbtbase.constants.Functions.FNC_BLIND_MOOD:

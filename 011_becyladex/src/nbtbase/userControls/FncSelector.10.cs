@@ -50,7 +50,7 @@ namespace be.cyladex.nbtbase.usercontrols
 			}
 			else
 			{
-				_inputSource = InputSource.UNKNOWN;
+				_inputSource = InputSource.Undifined;
 			}
 		}
 
@@ -898,14 +898,14 @@ namespace be.cyladex.nbtbase.usercontrols
 		private void cmbFadeIn_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			var value = (cmbFadeIn.SelectedItem as CmbObjectT<object>).DataObject;
-			ActionProvider.ActionProvider.Instance.SetValue(mFncset, value, AdditionalProperties.FadeIn);
+			ActionProvider.ActionProvider.Instance.SetValue(mFncset, value, AdditionalProperties.FadeInSpeed);
 			OnEvent();			
 		}
 		
 		private void cmbFadeOut_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			var value = (cmbFadeOut.SelectedItem as CmbObjectT<object>).DataObject;
-			ActionProvider.ActionProvider.Instance.SetValue(mFncset, value, AdditionalProperties.FadeOut);
+			ActionProvider.ActionProvider.Instance.SetValue(mFncset, value, AdditionalProperties.FadeOutSpeed);
 			OnEvent();
 		}
 		

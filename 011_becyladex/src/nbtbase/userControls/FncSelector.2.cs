@@ -507,11 +507,11 @@ namespace be.cyladex.nbtbase.usercontrols
         /// </summary>
         public LevelFilters GetLevelFilter()
         {
-            var levelFilter = LevelFilters.NONE;
+            var levelFilter = LevelFilters.None;
             switch (mParentFnc)
             {
                 case 7:
-                    levelFilter = mParentIndex == 1 ? LevelFilters.DIMMED : LevelFilters.NONE;
+                    levelFilter = mParentIndex == 1 ? LevelFilters.DIMMED : LevelFilters.None;
                     break;
 
                 case 6:

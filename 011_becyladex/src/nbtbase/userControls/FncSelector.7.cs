@@ -70,7 +70,7 @@ namespace be.cyladex.nbtbase.usercontrols
             // empty, disabled box.
             cmbAction.Text = "";
             cmbAction.Items.Clear();
-            switch (mFncset.mFnc)
+            switch ((int)mFncset.mFnc)
             {
 
 
@@ -142,7 +142,7 @@ namespace be.cyladex.nbtbase.usercontrols
                                 if (RequiredCondition.HasValue && items.Any(x => x.Item1 == RequiredCondition.Value))
                                     items = items.Where(x => x.Item1 == RequiredCondition.Value).ToList();
                                 cmbAction.Items.AddRange((from x in items
-                                                          select new CmbObjectT<Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>>((int)x.Item1, ActionProvider.Instance.GetTextForCondition(device, x.Item1, TranslationResourceService), DataObject: x))
+                                                          select new CmbObjectT<Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>>((int)x.Item1, ActionProvider.Instance.GetTextForCondition(device, x.Item1, TranslationResourceService), false, x))
                             .ToArray());
 
                             }
@@ -153,7 +153,7 @@ namespace be.cyladex.nbtbase.usercontrols
                                             ? new TTAdres((byte)0, (byte)mParentFnc, -1)
                                             : ParentDevice.Address, GetTTFncSet().GetSourceAdres(), DoipTableManager.DoipTable, mParentOpt).ToList();
                                 cmbAction.Items.AddRange((from x in items
-                                                          select new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)x.Item1, ActionProvider.Instance.GetTextForAction(device, x.Item1, TranslationResourceService), DataObject: x))
+                                                          select new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)x.Item1, ActionProvider.Instance.GetTextForAction(device, x.Item1, TranslationResourceService), false, x))
                                     .ToArray());
                             }
                             else
@@ -175,7 +175,7 @@ namespace be.cyladex.nbtbase.usercontrols
                                                         : ParentDevice.Address, tTAdresToUse, DoipTableManager.DoipTable, mParentOpt).ToList();
 
                                 cmbAction.Items.AddRange((from x in items
-                                                          select new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)x.Item1, ActionProvider.Instance.GetTextForAction(device, x.Item1, TranslationResourceService), DataObject: x))
+                                                          select new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)x.Item1, ActionProvider.Instance.GetTextForAction(device, x.Item1, TranslationResourceService), false, x))
                                     .ToArray());
 
                                 // A stored action that the context filter dropped is added back so
@@ -196,7 +196,7 @@ namespace be.cyladex.nbtbase.usercontrols
                                             cmbAction.Items.Clear(); // Activate Main Window and Close can not be together in one action box
                                         }
 
-                                        cmbAction.Items.Add(new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)failedToFilterOut.Item1, ActionProvider.Instance.GetTextForAction(device, failedToFilterOut.Item1, TranslationResourceService), DataObject: failedToFilterOut));
+                                        cmbAction.Items.Add(new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)failedToFilterOut.Item1, ActionProvider.Instance.GetTextForAction(device, failedToFilterOut.Item1, TranslationResourceService), false, failedToFilterOut));
                                     }
                                 }
                             }

@@ -15,36 +15,36 @@ namespace be.cyladex.nbtbase.usercontrols
         private void FillAdditionalProperties(TTDevice device, Actions action, IDictionary<AdditionalProperties, IPossibleValues> additionalValues)
         {
             bool dimmerExists = false;
-            if (additionalValues.ContainsKey(AdditionalProperties.FADE_IN))
+            if (additionalValues.ContainsKey(AdditionalProperties.FadeInSpeed))
             {
                 // The list is cleared only when this property applies. Otherwise the items from
                 // the previous action stay in the combo.
                 cmbFadeIn.Items.Clear();
                 int idx = 0;
-                foreach (object o in additionalValues[AdditionalProperties.FADE_IN].GetValues())
+                foreach (object o in additionalValues[AdditionalProperties.FadeInSpeed].GetValues())
                 {
                     // The index follows enumeration order, so item 0 is the first value returned
                     // by GetValues.
-                    cmbFadeIn.Items.Add(new CmbObjectT<object>(idx, ActionProvider.Instance.GetTextForValue(device, action, o, AdditionalProperties.FADE_IN, TranslationResourceService, DoipTableManager.DoipTable
+                    cmbFadeIn.Items.Add(new CmbObjectT<object>(idx, ActionProvider.Instance.GetTextForValue(device, action, o, AdditionalProperties.FadeInSpeed, TranslationResourceService, DoipTableManager.DoipTable
                         ).RightAlignNumber(' ', 3), false, o));
                     idx++;
                 }
                 // If no item matches the current value, FirstOrDefault gives null and the combo is
                 // left with no selection.
-                cmbFadeIn.SelectedItem = cmbFadeIn.Items.OfType<CmbObjectT<object>>().FirstOrDefault(x => x.DataObject.Equals(ActionProvider.Instance.GetValue(mFncset, AdditionalProperties.FADE_IN)));
+                cmbFadeIn.SelectedItem = cmbFadeIn.Items.OfType<CmbObjectT<object>>().FirstOrDefault(x => x.DataObject.Equals(ActionProvider.Instance.GetValue(mFncset, AdditionalProperties.FadeInSpeed)));
                 dimmerExists = cmbFadeIn.Items.Count > 1;
             }
-            if (additionalValues.ContainsKey(AdditionalProperties.FADE_OUT))
+            if (additionalValues.ContainsKey(AdditionalProperties.FadeOutSpeed))
             {
                 cmbFadeOut.Items.Clear();
                 int idx = 0;
-                foreach (object o in additionalValues[AdditionalProperties.FADE_OUT].GetValues())
+                foreach (object o in additionalValues[AdditionalProperties.FadeOutSpeed].GetValues())
                 {
-                    cmbFadeOut.Items.Add(new CmbObjectT<object>(idx, ActionProvider.Instance.GetTextForValue(device, action, o, AdditionalProperties.FADE_OUT, TranslationResourceService, DoipTableManager.DoipTable
+                    cmbFadeOut.Items.Add(new CmbObjectT<object>(idx, ActionProvider.Instance.GetTextForValue(device, action, o, AdditionalProperties.FadeOutSpeed, TranslationResourceService, DoipTableManager.DoipTable
                         ).RightAlignNumber(' ', 3), false, o));
                     idx++;
                 }
-                cmbFadeOut.SelectedItem = cmbFadeOut.Items.OfType<CmbObjectT<object>>().FirstOrDefault(x => x.DataObject.Equals(ActionProvider.Instance.GetValue(mFncset, AdditionalProperties.FADE_OUT)));
+                cmbFadeOut.SelectedItem = cmbFadeOut.Items.OfType<CmbObjectT<object>>().FirstOrDefault(x => x.DataObject.Equals(ActionProvider.Instance.GetValue(mFncset, AdditionalProperties.FadeOutSpeed)));
                 // When both fade lists exist, the fade-out count alone decides, overwriting the
                 // fade-in result.
                 dimmerExists = cmbFadeOut.Items.Count > 1;

@@ -170,10 +170,10 @@ namespace be.cyladex.nbtbase.usercontrols
                                 // OnEvent is raised only if that changed Opt, and it is posted
                                 // with BeginInvoke so it runs after this fill finishes and lvlbusy
                                 // is cleared.
-                                if (motor != null && parameters.ContainsKey(AdditionalProperties.MOTOR_RUN_TYPE) && motor.mMotorType.HasSlats)
+                                if (motor != null && parameters.ContainsKey(AdditionalProperties.MotorRunType) && motor.mMotorType.HasSlats)
                                 {
                                     byte chk = mFncset.Opt;
-                                    ActionProvider.Instance.SetValue(mFncset, MotorRunType.TIME_ANGLE, AdditionalProperties.MOTOR_RUN_TYPE);
+                                    ActionProvider.Instance.SetValue(mFncset, MotorRunType.TIME_ANGLE, AdditionalProperties.MotorRunType);
                                     if (chk != mFncset.Opt)
                                     {
                                         this.BeginInvoke(new Action(() => { OnEvent(); }));

@@ -86,6 +86,39 @@ namespace be.cyladex.nbtfile.doip
 
         #endregion
 
+        #region Central units, sensors and outputs
+
+        /// <summary>
+        /// Stores the central unit under its number, replacing the unit that had it.
+        /// </summary>
+        public void AddCentralUnit(byte nr, CentralUnit centralUnit)
+        {
+            Centrales[nr] = centralUnit;
+        }
+
+        /// <summary>
+        /// True while the central unit holds fewer of these sensors than the sensor maximum.
+        /// </summary>
+        public bool SensorFree(CentralUnit centralUnit, IEnumerable<TTSensor> sensors)
+        {
+            return sensors.Count(x => x != null && x.Centrale == centralUnit.Nr) < GetMaxSensor();
+        }
+
+        /// <summary>
+        /// The dimmers of the other output interfaces on the same central unit as this one; the
+        /// caller adds this interface's own.
+        /// </summary>
+        public int OutputCount(OutputInterface outputInterface)
+        {
+            return OutputInterfaces.Values
+                .Where(x => x != null && x != outputInterface && x.BusAddress != null
+                            && x.BusAddress.CentralUnit == outputInterface.BusAddress.CentralUnit
+                            && !x.BusAddress.Equals(outputInterface.BusAddress))
+                .Sum(x => x.mDimmers.Count);
+        }
+
+        #endregion
+
         #region Interfaces
 
         /// <summary>

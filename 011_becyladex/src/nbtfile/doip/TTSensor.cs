@@ -431,6 +431,20 @@ namespace be.cyladex.nbtfile.doip
         }
 
         /// <summary>
+        /// The external zone number as the user types it: on a Daikin interface "unit-group-zone"
+        /// (64 zones a unit, 16 a group, zone with two digits, so 103 gives "2-3-07"), elsewhere
+        /// the plain number.
+        /// </summary>
+        public string GetExternalSensZoneStr(int interfaceKind)
+        {
+            if (interfaceKind == (int)Interfaces.DAIKIN)
+            {
+                return (mExternalZoneNr / 64 + 1) + "-" + (mExternalZoneNr % 64 / 16 + 1) + "-" + (mExternalZoneNr % 16).ToString("00");
+            }
+            return mExternalZoneNr.ToString();
+        }
+
+        /// <summary>
         /// Presets compare against the measured value, so a sensor without one offers none.
         /// </summary>
         public bool HasPresetsAvailable()

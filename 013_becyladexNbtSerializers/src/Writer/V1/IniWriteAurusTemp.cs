@@ -1,3 +1,4 @@
+using be.cyladex.nbtfile.interfaces;
 using System;
 using System.Collections.Generic;
 using System.Reactive.Subjects;

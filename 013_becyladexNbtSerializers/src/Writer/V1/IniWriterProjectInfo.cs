@@ -100,11 +100,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 appList.Append(",tunnel");
             }
 
-            if (tabel.GetInterfacesOfDriver(DedicatedDriver.Bose).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:4
+            if (tabel.GetInterfacesOfDriver(DedicatedDriver.BOSE).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:4
             {
                 appList.Append(",bose");
             }
-            if (tabel.GetInterfacesOfDriver(DedicatedDriver.Sonos).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:3
+            if (tabel.GetInterfacesOfDriver(DedicatedDriver.SONOS).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:3
             {
                 appList.Append(",sonos");
             }
@@ -118,11 +118,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             {
                 appList.Append(",linkplay");
             }
-            if (tabel.GetInterfacesOfDriver(DedicatedDriver.Heos).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:2
+            if (tabel.GetInterfacesOfDriver(DedicatedDriver.DENON_HEOS).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:2
             {
                 appList.Append(",heos");
             }
-            if (tabel.GetInterfacesOfDriver(DedicatedDriver.Nuvo).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:1
+            if (tabel.GetInterfacesOfDriver(DedicatedDriver.NUVO_PX).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:1
             {
                 appList.Append(",nuvo");
             }

@@ -963,7 +963,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 // A leading edge is written as 1; any other edge type is written as its numeric
                 // value. A dimmer without a curve writes 0 for the curve id.
-                builder.Append((dimmer.EdgeType == EdgeType.LeadingEgde) ? 1 : (int)dimmer.EdgeType);
+                builder.Append((dimmer.EdgeType == EdgeType.LeadingEdge) ? 1 : (int)dimmer.EdgeType);
                 builder.Append(";");
                 builder.Append((dimmer.CurveType == null) ? 0 : dimmer.CurveType.Id);
             }

@@ -34,7 +34,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
         public string GetConfig(DoipTable table, byte centralUnit)
         {
             var boseInterface = table
-                .GetInterfacesOfDriver(DedicatedDriver.Bose)
+                .GetInterfacesOfDriver(DedicatedDriver.BOSE)
                 .Where(x => x.BusAddress.CentralUnit == centralUnit)
                 .OfType<AlbeNorInterface>().ToList();
 

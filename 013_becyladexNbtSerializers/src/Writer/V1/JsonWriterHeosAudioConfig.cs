@@ -30,7 +30,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // and if none does they are written as empty strings.
             string username = null, password = null;
 
-            var heosTunerInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.Heos)
+            var heosTunerInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.DENON_HEOS)
                 .Where(x => x.BusAddress.CentralUnit == centralUnit).ToList();
             if (!heosTunerInterfaces.Any()) throw new Exception("No heos interfaces configured in project");
 

@@ -28,7 +28,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
         public string GetConfig(DoipTable table, byte centalUnit)
         {
-            var nuvoInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.Nuvo)
+            var nuvoInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.NUVO_PX)
                 .Where(x => x.BusAddress.CentralUnit == centalUnit).ToList();
             // At least one interface is required, so the trailing-comma removal below always
             // removes a comma.

@@ -61,7 +61,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             var metadata = _yamlMetadataWriter.GetMetadata(opusInterface.Name, opusInterface.BusAddress, opusInterface.GetTDS(), opusInterface.Name + ".zip", null);
             // In file mode only the text form is generated and ConfigAsBytes stays unset; any
             // other mode also builds the binary artifact.
-            if (mode == ArtifactMode.file)
+            if (mode == ArtifactMode.FILE)
             {
                 return new be.cyladex.NbtSerializers.SerializedOpusConfigResult(opusInterface.BusAddress, opusInterface.Name, metadata) { ConfigAsString = ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(opusInterface.Table, opusInterface, mode) };
             }

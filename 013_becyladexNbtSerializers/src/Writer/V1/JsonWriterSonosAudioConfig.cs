@@ -31,7 +31,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
         {
             // The list is materialized once, because it is used for both the emptiness check and
             // the loop.
-            var sonosInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.Sonos).Where(x => x.BusAddress.CentralUnit == centralUnit).ToList();
+            var sonosInterfaces = table.GetInterfacesOfDriver(DedicatedDriver.SONOS).Where(x => x.BusAddress.CentralUnit == centralUnit).ToList();
             if (!sonosInterfaces.Any())
             {
                 throw new System.Exception("No sonos interfaces configured in project");

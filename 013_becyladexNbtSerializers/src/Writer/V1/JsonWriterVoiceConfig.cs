@@ -60,7 +60,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             var metadata = _yamlMetadataWriter.GetMetadata(voiceInterface.Name, voiceInterface.BusAddress, voiceInterface.GetTDS(), voiceInterface.Name + ".json", null);
             // File mode yields only ConfigAsString; every other mode adds the binary artifact in
             // ConfigAsBytes.
-            if (mode == ArtifactMode.file)
+            if (mode == ArtifactMode.FILE)
             {
                 return new SerializedVoiceConfigResult(voiceInterface.BusAddress, voiceInterface.Name, metadata) { ConfigAsString = VoiceTable.Generator.ArtifactGeneratorFactory.CreateTableFileGenerator().GetArtifact(voiceInterface.Table, voiceInterface, mode) };
             }

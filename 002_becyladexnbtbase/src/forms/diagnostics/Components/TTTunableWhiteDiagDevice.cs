@@ -93,21 +93,21 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 			if (_lastReport.CurrentBrightness != Level && _lastReport.CurrentKelvin != int.Parse(ColorValue))
 			{
 				await _connectionProvider()
-				 .TunableWhite.TuneWhiteAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, Level, int.Parse(ColorValue), FadeSpeed.Slowly);
+				 .TunableWhite.TuneWhiteAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, Level, int.Parse(ColorValue), be.cyladex.g3.proto.endpoints.FadeSpeed.Fade4);
 				return;
 			}
 
 			if (_lastReport.CurrentBrightness != Level)
 			{
 				await _connectionProvider()
-				 .TunableWhite.SetBrightnessAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, Level, FadeSpeed.Slowly);
+				 .TunableWhite.SetBrightnessAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, Level, be.cyladex.g3.proto.endpoints.FadeSpeed.Fade4);
 				return;
 			}
 
 			if (_lastReport.CurrentKelvin != int.Parse(ColorValue))
 			{
 				await _connectionProvider()
-				 .TunableWhite.SetColorAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, int.Parse(ColorValue), FadeSpeed.Slowly);
+				 .TunableWhite.SetColorAsync(new DeviceAddress { CentralUnitNumber = Address.CentralUnit, ComponentType = Address.mFnc, Load = Address.mNr }, int.Parse(ColorValue), be.cyladex.g3.proto.endpoints.FadeSpeed.Fade4);
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 				CentralUnitNumber = Address.CentralUnit,
 				ComponentType = Address.mFnc,
                 Load = Address.mNr,
-			}, Level, int.Parse(ColorValue), FadeSpeed.Slowly);
+			}, Level, int.Parse(ColorValue), be.cyladex.g3.proto.endpoints.FadeSpeed.Fade4);
 		}
 
 		public override object Clone()

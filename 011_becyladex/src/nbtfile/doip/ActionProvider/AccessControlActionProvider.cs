@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
+using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.users;
 
 namespace be.cyladex.nbtfile.doip.ActionProvider

@@ -269,18 +269,18 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new[]
                         {
-                            new Tuple<Level, Level>(Level.On, Level.Off),
-                            new Tuple<Level, Level>(Level.Off, Level.Off),
+                            new Tuple<Level, Level>(Level.ON, Level.OFF),
+                            new Tuple<Level, Level>(Level.OFF, Level.OFF),
                         });
                     }
                     if (view == Views.AddressConfigTab2)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new[]
                         {
-                            new Tuple<Level, Level>(Level.On, Level.Off)
+                            new Tuple<Level, Level>(Level.ON, Level.OFF)
                         });
                     }
-                    return new ArrayPossibleValuesT<Level>(new[] { Level.On, Level.Off });
+                    return new ArrayPossibleValuesT<Level>(new[] { Level.ON, Level.OFF });
                 case Actions.ChangeStatus:
                     // This follows the same rule as Mono, but uses the raw levels 255 and 0. These
                     // must stay in step with the ZoneLevel condition values.

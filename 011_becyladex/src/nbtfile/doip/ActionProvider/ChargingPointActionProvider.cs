@@ -214,15 +214,15 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             // 26 A at 230 V); three-phase steps are 690 W (3 × 230), running 4140 to 17940 W in 21
             // values.
             if (connector.PowerPhase == PowerPhase.PowerMonophase)
-                possibleValues = new PossibleValueProvider.RangeShortValue(1380, 5980, 230);
+                possibleValues = new PossibleValueProvider.RangeShortValue(1380, 5980 - 1380, 230, false);
             else
-                possibleValues = new PossibleValueProvider.RangeShortValue(4140, 17940, 690);
+                possibleValues = new PossibleValueProvider.RangeShortValue(4140, 17940 - 4140, 690, false);
             // Only three-phase chargers whose brand contains "MENNEKES" with serial type "AMTRON
             // 4You", or whose brand contains "ALFEN", also get the low range 1380 to 2300 W in 230
             // W steps; the match is case-sensitive substring matching.
             if (((connector.BrandType.Contains("MENNEKES") && connector.SerialType.Contains("AMTRON 4You") ) || connector.BrandType.Contains("ALFEN")) && connector.PowerPhase == PowerPhase.PowerThreephase)
             {
-                possibleValues = possibleValues.Concat(new PossibleValueProvider.RangeShortValue(1380, 2300, 230));
+                possibleValues = possibleValues.Concat(new PossibleValueProvider.RangeShortValue(1380, 2300 - 1380, 230, false));
             }
             // Zero is always appended last and is shown as "Pause" rather than "0.0 kW".
             return possibleValues.Concat(new PossibleValueProvider.ArrayPossibleValuesT<short>(0));

@@ -33,12 +33,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         static ConstantLightControlActionProvider()
         {
             _attributesChach = new Dictionary<Actions, AdditionalPropertieForActionAttribute>();
-            _attributesChach[Actions.fncSetOn] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetOn, Functions.ConstantLightControl);
-            _attributesChach[Actions.fncSetOff] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetOff, Functions.ConstantLightControl);
-            _attributesChach[Actions.fncAllLevelsOff] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncAllLevelsOff, Functions.ConstantLightControl);
-            _attributesChach[Actions.fncSetLuxLevel] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetLuxLevel, Functions.ConstantLightControl);
-            _attributesChach[Actions.fncSetGroute] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetGroute, Functions.ConstantLightControl);
-            _attributesChach[Actions.fncSetHighEnd] = GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetHighEnd, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncSetOn] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetOn, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncSetOff] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetOff, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncAllLevelsOff] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncAllLevelsOff, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncSetLuxLevel] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetLuxLevel, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncSetGroute] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetGroute, Functions.ConstantLightControl);
+            _attributesChach[Actions.fncSetHighEnd] = EnumEx.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Actions.fncSetHighEnd, Functions.ConstantLightControl);
         }
 
         public Functions Function => Functions.ConstantLightControl;

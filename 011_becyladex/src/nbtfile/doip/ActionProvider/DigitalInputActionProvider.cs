@@ -26,7 +26,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider {
 
         public Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] GetPossibleConditions(TTDevice device) {
             return new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] {
-                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.STATE, GetPossbleValues(ConditionPropertie.STATE), GetPossibleOperators(ConditionPropertie.STATE))
+                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.State, GetPossbleValues(ConditionPropertie.State), GetPossibleOperators(ConditionPropertie.State))
             };
         }
 
@@ -43,7 +43,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider {
         /// throws.
         /// </summary>
         private IPossibleValues GetPossbleValues(ConditionPropertie action) {
-            if (action == ConditionPropertie.STATE) {
+            if (action == ConditionPropertie.State) {
                 return new ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
             }
             throw new NotImplementedException("");

@@ -26,7 +26,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             _attributesChach = new Dictionary<Actions, AdditionalPropertieForActionAttribute>();
             _attributesChach[Actions.ON] = Actions.ON.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
             _attributesChach[Actions.OFF] = Actions.OFF.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
-            _attributesChach[Actions.Level] = Actions.Level.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
+            _attributesChach[Actions.LEVEL] = Actions.LEVEL.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
             _attributesChach[Actions.Min] = Actions.Min.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
             _attributesChach[Actions.Hi] = Actions.Hi.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
             _attributesChach[Actions.T_Min] = Actions.T_Min.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Dimmer);
@@ -54,7 +54,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             { 
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.ON, GetPossbleValues(Actions.ON, view), GetAdditionalProperties(Actions.ON)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.OFF,GetPossbleValues(Actions.OFF,view), GetAdditionalProperties(Actions.OFF)),
-                new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.Level,GetPossbleValues(Actions.Level,view), GetAdditionalProperties(Actions.Level)),
+                new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.LEVEL,GetPossbleValues(Actions.LEVEL,view), GetAdditionalProperties(Actions.LEVEL)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.Min,GetPossbleValues(Actions.Min,view), GetAdditionalProperties(Actions.Min)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.Hi,GetPossbleValues(Actions.Hi,view), GetAdditionalProperties(Actions.Hi)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.T_Min,GetPossbleValues(Actions.T_Min,view), GetAdditionalProperties(Actions.T_Min)),
@@ -87,7 +87,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         // OFF offers a tuple range starting at 1 rather than 0, unlike Level.
                         return new TupleRangeByteValue(1, 100, 0, true);
                     }
-                case Actions.Level:
+                case Actions.LEVEL:
                     {
                         // Only the master view offers the two-part tuple range for Level; other
                         // views offer a single byte range with the same bounds.

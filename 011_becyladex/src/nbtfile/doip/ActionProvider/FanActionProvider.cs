@@ -81,9 +81,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 					// as its opposite level, giving Tuple<FanSpeed, FanSpeed> values; with Global,
 					// only Off is offered, paired as (Off, Off).
 					if (view == Views.Level && !levelFilter.HasFlag(LevelFilters.Global))
-						return new EnumValuesT<FanSpeed>().Transform(x => Tuple.Create(x, FanSpeed.Off));
+						return new EnumValuesT<FanSpeed>().Transform(x => Tuple.Create(x, FanSpeed.OFF));
 					else if (view == Views.Level)
-						return new EnumValuesT<FanSpeed>(new FanSpeed[] { FanSpeed.Off }).Transform(x => Tuple.Create(x, FanSpeed.Off));
+						return new EnumValuesT<FanSpeed>(new FanSpeed[] { FanSpeed.OFF }).Transform(x => Tuple.Create(x, FanSpeed.OFF));
 					else
 						return new EnumValuesT<FanSpeed>();
 				// Ventilation actions store a Level in Lvl instead of a FanSpeed.

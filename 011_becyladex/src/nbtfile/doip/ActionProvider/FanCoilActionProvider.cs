@@ -105,7 +105,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 case Actions.SetFanSpeedUp:
                     return new ArrayPossibleValuesT<Level>(Level.Decrease, Level.Increase);
                 case Actions.SetFanSpeedDown:
-                    return new ArrayPossibleValuesT<Level>(Level.Previous, Level.Next);
+                    return new ArrayPossibleValuesT<Level>(Level.PREVIOUS, Level.NEXT);
                 case Actions.FanCoilSetFanSpeed:
                     return NoPossibleValues.Instance;
                 default:

@@ -56,7 +56,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider {
 
         public Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] GetPossibleConditions(TTDevice device) {
             return new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] {
-                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.STATE, GetPossbleValues(ConditionPropertie.STATE), GetPossibleOperators(ConditionPropertie.STATE))
+                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.State, GetPossbleValues(ConditionPropertie.State), GetPossibleOperators(ConditionPropertie.State))
             };
         }
 
@@ -72,7 +72,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider {
         /// Only STATE is supported, and it is limited to ON and OFF. Any other condition throws.
         /// </summary>
         private IPossibleValues GetPossbleValues(ConditionPropertie action) {
-            if (action == ConditionPropertie.STATE) {
+            if (action == ConditionPropertie.State) {
                 return new ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
             }
             throw new NotImplementedException("");

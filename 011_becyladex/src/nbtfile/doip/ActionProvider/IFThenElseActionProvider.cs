@@ -56,13 +56,13 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         )
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(
-                            new Tuple<Level, Level>( Level.On, Level.Off ),
-                            new Tuple<Level, Level>( Level.Off, Level.Off )
+                            new Tuple<Level, Level>( Level.ON, Level.OFF ),
+                            new Tuple<Level, Level>( Level.OFF, Level.OFF )
                             );
                     }else if(view == Views.Advanced)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(
-                                new Tuple<Level, Level>(Level.On, Level.Off )
+                                new Tuple<Level, Level>(Level.ON, Level.OFF )
                                 );
                     }
                     else
@@ -70,7 +70,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         // Outside the Advanced view only single levels are offered, matching
                         // SetValue, which then leaves OppositLvl as it is.
                         return new ArrayPossibleValuesT<Level>(
-                            Level.On, Level.Off); 
+                            Level.ON, Level.OFF); 
                     }
                 // Only the switch and timer actions have value lists; any other action throws.
                 default:
@@ -110,7 +110,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             if(action == ConditionPropertie.SwitchValue)
             {
                 return new ArrayPossibleValuesT<Level>(
-                    Level.On, Level.Off);
+                    Level.ON, Level.OFF);
             }
             throw new NotImplementedException("");
         }

@@ -1,5 +1,6 @@
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;

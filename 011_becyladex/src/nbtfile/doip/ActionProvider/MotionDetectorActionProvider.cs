@@ -112,7 +112,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             {
                 case ConditionPropertie.Value:
                     // The only condition value is a choice between On and Off.
-                    return new ArrayPossibleValuesT<Level>(new[] { Level.On, Level.Off });
+                    return new ArrayPossibleValuesT<Level>(new[] { Level.ON, Level.OFF });
             }
 
             throw new NotImplementedException("");

@@ -118,12 +118,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     // A group without NO_TOGGLE can choose Off/On or On/On as the level pair; with
                     // NO_TOGGLE only Off/On is left.
                     if (view == Views.Group && !levelFilters.HasFlag(LevelFilters.NO_TOGGLE))
-                        return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>(Level.Off, Level.On), new Tuple<Level, Level>(Level.On, Level.On));
+                        return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>(Level.OFF, Level.ON), new Tuple<Level, Level>(Level.ON, Level.ON));
                     if (view == Views.Group)
-                        return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>(Level.Off, Level.On));
+                        return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>(Level.OFF, Level.ON));
 
                     // Outside a group Toggle takes a single level, not a pair.
-                    return new ArrayPossibleValuesT<Level>(Level.Off, Level.On);
+                    return new ArrayPossibleValuesT<Level>(Level.OFF, Level.ON);
                 case Actions.Level_Confort_Off:
                 case Actions.Level_Confort_On:
                 case Actions.Level_Confort_Toggle:
@@ -132,7 +132,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 case Actions.Alarm_Rf_Toggle:
                     return new SinglePossibleValue<Level>(Level.Motor_Go);
                 case Actions.Up_Down:
-                    return new SinglePossibleValue<Level>(Level.Motor_Up_Down);
+                    return new SinglePossibleValue<Level>(Level.MOTOR_UP_DOWN);
                 case Actions.Increment:
                 case Actions.Decrement:
                     {
@@ -157,7 +157,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                                                  new TupleRangeByteValue(0, 101, 100));
 
                 case Actions.Toggle_Block_Level_Confort:
-                    return new ArrayPossibleValuesT<Level>(Level.Off, Level.On);
+                    return new ArrayPossibleValuesT<Level>(Level.OFF, Level.ON);
 
                 case Actions.Level_Confort_Combo_On:
                 case Actions.Alarm_Rf_Toggle_Combo:
@@ -207,7 +207,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case ConditionPropertie.Motor_Movement:
-                    return new ArrayPossibleValuesT<Level>(Level.Off, Level.On);
+                    return new ArrayPossibleValuesT<Level>(Level.OFF, Level.ON);
                 case ConditionPropertie.Motor_Position:
                     return new RangeByteValue(0, 101, 1, true);
                 default:

@@ -42,26 +42,26 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.Up, Level.Down),
+                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
 
-                        new Tuple<Level, Level>(Level.Off, Level.Off),
-                        new Tuple<Level, Level>(Level.Off, Level.Up),
-                        new Tuple<Level, Level>(Level.Up, Level.Up)
+                        new Tuple<Level, Level>(Level.OFF, Level.OFF),
+                        new Tuple<Level, Level>(Level.OFF, Level.UP),
+                        new Tuple<Level, Level>(Level.UP, Level.UP)
                         });
                     }
                     else if (view == Views.Advanced)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.Up, Level.Down),
-                        new Tuple<Level, Level>(Level.Up, Level.Up)
+                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
+                        new Tuple<Level, Level>(Level.UP, Level.UP)
                         });
                     }
                     else
                     {
                         // Outside the Advanced view the values are bare Levels, so SetValue keeps
                         // whatever opposite level was stored.
-                        return new ArrayPossibleValuesT<Level>(new[] { Level.Up, Level.Down });
+                        return new ArrayPossibleValuesT<Level>(new[] { Level.UP, Level.DOWN });
                     }
             }
 
@@ -89,7 +89,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case ConditionPropertie.Status:
-                    return new ArrayPossibleValuesT<Level>(new[] { Level.Up, Level.Down });
+                    return new ArrayPossibleValuesT<Level>(new[] { Level.UP, Level.DOWN });
             }
 
             throw new NotImplementedException("");
@@ -143,7 +143,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 // Off, so the stored byte is Off after the next save.
                 if (fncSel.OppositLvl[0] == (byte)Level.T_D_Only)
                 {
-                    fncSel.OppositLvl[0] = (byte)Level.Off;
+                    fncSel.OppositLvl[0] = (byte)Level.OFF;
                 }
 
                 // Index 0 is the only opposite byte read, matching the one-element array SetValue

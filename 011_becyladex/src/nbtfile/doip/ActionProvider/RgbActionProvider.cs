@@ -173,9 +173,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.ThermometerDegree,
                                                                                 GetPossbleValues(ConditionPropertie.ThermometerDegree),
                                                                                 GetPossibleOperators(ConditionPropertie.ThermometerDegree)),
-                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.RgbColor,
-                                                                                GetPossbleValues(ConditionPropertie.RgbColor),
-                                                                                GetPossibleOperators(ConditionPropertie.RgbColor)),
+                new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.RGB_COLOR,
+                                                                                GetPossbleValues(ConditionPropertie.RGB_COLOR),
+                                                                                GetPossibleOperators(ConditionPropertie.RGB_COLOR)),
             };
         }
 
@@ -190,7 +190,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             switch (action)
             {
-                case ConditionPropertie.RgbColor:
+                case ConditionPropertie.RGB_COLOR:
                     return new AnyPossibleValueOfT<Color>();
                 case ConditionPropertie.ThermometerDegree:
                     // Temperature conditions use a byte range whose bound is written as 100 + 1,
@@ -290,7 +290,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 }
                 return fncSel.GetRgbColor();
             }
-            if (fncSel.Condition == ConditionPropertie.RgbColor)
+            if (fncSel.Condition == ConditionPropertie.RGB_COLOR)
             {
                 return fncSel.GetRgbColor();
             }

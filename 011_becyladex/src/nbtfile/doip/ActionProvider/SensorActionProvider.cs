@@ -273,9 +273,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     // Sensors.Energy. SetValue then writes Sensors.Energy back as the sensor type.
                     return new Tuple<byte, Sensors>(fncSel.Lvl, Sensors.Energy);
                 }
-                else if (fncSel.SensorType == (byte)Sensors.Analog)
+                else if (fncSel.SensorType == (byte)Sensors.ANALOG)
                 {
-                    return new Tuple<float, Sensors>(fncSel.GetAnalogValue(), Sensors.Analog);
+                    return new Tuple<float, Sensors>(fncSel.GetAnalogValue(), Sensors.ANALOG);
                 }
                 else if (fncSel.SensorType == (byte)Sensors.Atmosphere)
                 {
@@ -459,7 +459,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             {
                 // The Analog and lux cases write only the value and leave SensorType as it was.
                 // The other cases also store the sensor type.
-                if (s3.Item2 == Sensors.Analog)
+                if (s3.Item2 == Sensors.ANALOG)
                 {
                     fncSel.SetAnalogValue(s3.Item1);
                 }

@@ -67,7 +67,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
 		IPossibleValues GetPossbleValues(ConditionPropertie action)
 		{
-			if(action == ConditionPropertie.Lightness) return new [] { Level.LEVEL_100, Level.LEVEL_0 }.AsIPossibleValue();
+			if(action == ConditionPropertie.Lightness) return new [] { Level.LEVEL100, Level.LEVEL_0 }.AsIPossibleValue();
 
 			throw new NotImplementedException("");
 		}

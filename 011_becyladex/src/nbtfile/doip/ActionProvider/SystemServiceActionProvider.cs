@@ -15,7 +15,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
     /// </summary>
     class SystemServiceActionProvider : IActionProvider
     {
-        public Functions Function => Functions.System;
+        public Functions Function => Functions.SystemService;
 
         /// <summary>
         /// Order of the array is the order the actions are listed; none of them has additional
@@ -50,22 +50,22 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.Up, Level.Down),
-                        new Tuple<Level, Level>(Level.Off, Level.Off)
+                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
+                        new Tuple<Level, Level>(Level.OFF, Level.OFF)
                         });
                     }
                     else if (view == Views.Advanced)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.Up, Level.Down),
+                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
                         });
                     }
                     else
                     {
                         // Outside the Advanced view the values are bare Levels, not pairs, and
                         // SetValue then leaves the opposite level as it was.
-                        return new ArrayPossibleValuesT<Level>(new[] {Level.Up, Level.Down });
+                        return new ArrayPossibleValuesT<Level>(new[] {Level.UP, Level.DOWN });
                     }
                 // Both stop-fading actions share one fixed level.
                 case Actions.StopFadingToStatusFromThisAddress:
@@ -99,7 +99,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case ConditionPropertie.Status:
-                    return new ArrayPossibleValuesT<Level>(new[] { Level.Up, Level.Down });
+                    return new ArrayPossibleValuesT<Level>(new[] { Level.UP, Level.DOWN });
             }
 
             throw new NotImplementedException("");
@@ -156,7 +156,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 // also changes the function setting and a later save writes Off.
                 if (fncSel.OppositLvl[0] == (byte)Level.T_D_Only)
                 {
-                    fncSel.OppositLvl[0] = (byte)Level.Off;
+                    fncSel.OppositLvl[0] = (byte)Level.OFF;
                 }
 
                 // Any non-null opposite level gives a pair (level, opposite); the pair form is

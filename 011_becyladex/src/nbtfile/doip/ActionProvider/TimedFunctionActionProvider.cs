@@ -39,11 +39,11 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 				case Actions.LIGHTNESS_TO:
 					// Without the PWM level filter, the group view offers full and off, each
 					// paired with LEVEL_0. With the filter set, only the full level remains.
-					if(view == Views.GROUP_LEVEL && !levelFilters.HasFlag(LevelFilters.FilterPwmLvl)) return new [] { Tuple.Create(Level.LEVEL_100, Level.LEVEL_0), Tuple.Create(Level.LEVEL_0, Level.LEVEL_0) }.AsIPossibleValue();
+					if(view == Views.GROUP_LEVEL && !levelFilters.HasFlag(LevelFilters.FilterPwmLvl)) return new [] { Tuple.Create(Level.LEVEL100, Level.LEVEL_0), Tuple.Create(Level.LEVEL_0, Level.LEVEL_0) }.AsIPossibleValue();
 
-					if(view == Views.GROUP_LEVEL) return new [] { Tuple.Create(Level.LEVEL_100, Level.LEVEL_0) }.AsIPossibleValue();
+					if(view == Views.GROUP_LEVEL) return new [] { Tuple.Create(Level.LEVEL100, Level.LEVEL_0) }.AsIPossibleValue();
 
-					return new [] { Level.LEVEL_100, Level.LEVEL_0 }.AsIPossibleValue();
+					return new [] { Level.LEVEL100, Level.LEVEL_0 }.AsIPossibleValue();
 			}
 
 			throw new NotImplementedException("");
@@ -64,7 +64,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
 		IPossibleValues GetPossbleValues(ConditionPropertie action)
 		{
-			if(action == ConditionPropertie.Lightness) return new [] { Level.LEVEL_100, Level.LEVEL_0 }.AsIPossibleValue();
+			if(action == ConditionPropertie.Lightness) return new [] { Level.LEVEL100, Level.LEVEL_0 }.AsIPossibleValue();
 
 			throw new NotImplementedException("");
 		}

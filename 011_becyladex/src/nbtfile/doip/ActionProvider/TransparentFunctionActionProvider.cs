@@ -85,7 +85,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 		public Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>[] GetPossibleConditions(TTDevice device)
 		{
 			return new[] { 
-				new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.LEVEL,GetPossbleValues(ConditionPropertie.LEVEL), GetPossibleOperators(ConditionPropertie.LEVEL)) };
+				new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.Level,GetPossbleValues(ConditionPropertie.Level), GetPossibleOperators(ConditionPropertie.Level)) };
 		}
 
 		IPossibleValuesT<ConditionalOperator> GetPossibleOperators(ConditionPropertie condition)
@@ -101,7 +101,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 		{
 			switch (action)
 			{
-				case ConditionPropertie.LEVEL:
+				case ConditionPropertie.Level:
 					// ON is listed before OFF, so that is the order the values are offered in.
 					return new ArrayPossibleValuesT<Level>(new[] { Level.ON, Level.OFF });
 				default:

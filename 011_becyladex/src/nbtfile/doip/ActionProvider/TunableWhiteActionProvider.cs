@@ -93,7 +93,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 // The range starts at the device's start temperature and spans stop minus start,
                 // cast to short; for example start 2700 and stop 6500 give a span of 3800. The
                 // result wraps if stop is below start or the span exceeds short range.
-                return new RangeShortValue(device.GetStartTemperatureColor(), (short)(device.GetStopTemperatureColor() - device.GetStartTemperatureColor()), 100);
+                return new RangeShortValue(device.GetStartTemperatureColor(), (short)(device.GetStopTemperatureColor() - device.GetStartTemperatureColor()), 100, false);
             }
             // Only None, fade, daylight schedule and temperature are handled; any other flag set
             // on an action's attribute throws here.
@@ -136,13 +136,13 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 case Actions.SetSchedualeWhite:
                     // A level pair from 1 to 100 with the min/max order inverted, whose second
                     // part may also be 0.
-                    return new TupleRangeByteValue(1, 100, minMaxInvert: true, tupleMininmalValue: 0);
+                    return new TupleRangeByteValue(1, 100, 0, true);
 
                 case Actions.TWInfrared:
                     // Infrared takes a level pair in the v2 view and a single 0 to 101 level
                     // otherwise, matching the byte or pair forms SetValue accepts.
                     if (view == Views.Tunablewhitev2)
-                        return new TupleRangeByteValue(1, 100, tupleMininmalValue: 0, minMaxInvert: true);
+                        return new TupleRangeByteValue(1, 100, 0, true);
                     return new RangeByteValue(0, 101, true);
 
                 default:
@@ -169,7 +169,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 case ConditionPropertie.TunableWhiteTemperatureColor:
                     // Same temperature range as the TemperatureColor extra setting, so conditions
                     // and actions offer identical bounds.
-                    return new RangeShortValue(device.GetStartTemperatureColor(), (short)(device.GetStopTemperatureColor() - device.GetStartTemperatureColor()), 100);
+                    return new RangeShortValue(device.GetStartTemperatureColor(), (short)(device.GetStopTemperatureColor() - device.GetStartTemperatureColor()), 100, false);
                 default:
                     throw new NotImplementedException("");
             }
@@ -205,7 +205,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 // A second level of 0 is shown as the translated Off text instead of "0 %".
                 if (tuple.Item2 == 0)
                 {
-                    return string.Concat(part1, " / ", Level.Off.GetResourceString(translation, (Functions)device.Fnc, action, device.Address));
+                    return string.Concat(part1, " / ", Level.OFF.GetResourceString(translation, (Functions)device.Fnc, action, device.Address));
                 }
                 return string.Concat(part1, " / ", tuple.Item2, " %");
             }

@@ -56,7 +56,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         public static IList<TTAudioZone> GetLinkableZones(this DoipTable table, TTAudioZone audioZone)
         {
             var lt = audioZone.GetLinkType(table);
-            if (lt == ZoneLinkType.None)
+            if (lt == ZoneLinkType.NONE)
                 return new List<TTAudioZone>();
             // For this link type only zones driven by the same serial device can link. Without a
             // serial device nothing is linkable.

@@ -22,13 +22,13 @@ namespace be.cyladex.nbtfile.doip.Extensions
             var type = (SerialTypeAV)SerialLibrary.GetSerialTypeForDevice(audioZone.GetSerialDeviceForAudioZone(doip));
             if (type == null)
             {
-                return ZoneLinkType.None;
+                return ZoneLinkType.NONE;
             }
             if (type is SerialTypeAmplifier)
             {
                 return ((SerialTypeAmplifier)type).GetLinkType();
             }
-            return ZoneLinkType.None;
+            return ZoneLinkType.NONE;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             }
             if (clockTableAddress.Equals(TTAdresses.WeekendClockTable))
             {
-                return ClockTableTypes.WEEKEND;
+                return ClockTableTypes.Weekend;
             }
             if (clockTableAddress.Equals(TTAdresses.PresenceSimulationClockTable))
             {
@@ -32,7 +32,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             }
             if (clockTableAddress.Equals(TTAdresses.SpecialClockTable))
             {
-                return ClockTableTypes.SPECIAL;
+                return ClockTableTypes.Special;
             }
             throw new NotImplementedException();
         }
@@ -51,7 +51,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             {
                 return TTAdresses.WorkDaysClockTable;
             }
-            if (clockTableType == ClockTableTypes.WEEKEND)
+            if (clockTableType == ClockTableTypes.Weekend)
             {
                 return TTAdresses.WeekendClockTable;
             }
@@ -59,7 +59,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             {
                 return TTAdresses.PresenceSimulationClockTable;
             }
-            if (clockTableType == ClockTableTypes.SPECIAL)
+            if (clockTableType == ClockTableTypes.Special)
             {
                 return TTAdresses.SpecialClockTable;
             }

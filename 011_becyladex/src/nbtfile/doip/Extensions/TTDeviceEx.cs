@@ -173,11 +173,11 @@ namespace be.cyladex.nbtfile.doip.Extensions
         /// </summary>
         public static LevelFilters GetLevelFilter(this TTDevice device, int fncSetInex)
         {
-            var mFilter = LevelFilters.NONE;
+            var mFilter = LevelFilters.None;
             switch (device.Fnc)
             {
                 case 7:
-                    mFilter = (fncSetInex == 1 ? LevelFilters.MOOD : LevelFilters.NONE);
+                    mFilter = (fncSetInex == 1 ? LevelFilters.MOOD : LevelFilters.None);
                     break;
                 case 6:
                 case 11:
