@@ -48,8 +48,8 @@ namespace be.cyladex.nbtbase.forms
                 .GetResourceManager("be.cyladex.resources.Resources.InputDefForm")
                 .GetString("Sensor") + " " + sensorNumber.ToString(), (int)_aurus2SensInterface.BusAddress.CentralUnit, (short)sensorNumber);
             newLightSensor.SetType(_sensorType);
-            newLightSensor.SensMinTemp = newLightSensor.GetSensPresetMin(Presets.EASY, 1);
-            newLightSensor.SensMaxTemp = newLightSensor.GetSensPresetMax(Presets.EASY, 1);
+            newLightSensor.SensMinTemp = newLightSensor.GetSensPresetMin(Presets.DAY, 1);
+            newLightSensor.SensMaxTemp = newLightSensor.GetSensPresetMax(Presets.DAY, 1);
 
             // Stored under the index, not the sensor number.
             _aurus2SensInterface.Sensors.Add(_sensorIndex, newLightSensor);

@@ -42,7 +42,7 @@ namespace be.cyladex.nbtbase.forms
                 // A new clock starts with a sunrise offset of 0, keeping the function set the
                 // manager created for event 0.
                 _astroClock = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.CreateAstroClock(WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, 0, 0);
-                _astroClock.EventAction[0] = new Tuple<TTAstroClock.Events, double, TTFncSet>(TTAstroClock.Events.SunRise, 0, _astroClock.EventAction[0].Item3);
+                _astroClock.EventAction[0] = new Tuple<TTAstroClock.Events, double, TTFncSet>(TTAstroClock.Events.SUNRISE, 0, _astroClock.EventAction[0].Item3);
                 
 
 
@@ -233,8 +233,8 @@ namespace be.cyladex.nbtbase.forms
             // Parse throws on text the formatter does not accept, before any event is rewritten.
             _astroClock.Longitude = Double.Parse(txtLongitude.Text, TTAstroClock.CoordinatesFormatter);
             _astroClock.Latitude = Double.Parse(txtLatitude.Text, TTAstroClock.CoordinatesFormatter);
-            SynchronizedLine(0, TTAstroClock.Events.SunRise, rdbSunRiseBefore, rdbSunRiseAfter, dateTimePickerSunRise, fncSelector0);
-            SynchronizedLine(1, TTAstroClock.Events.SunSet, rdbSunSetBefore, rdbSunSetAfter, dateTimePickerSunSet, fncSelector1);
+            SynchronizedLine(0, TTAstroClock.Events.SUNRISE, rdbSunRiseBefore, rdbSunRiseAfter, dateTimePickerSunRise, fncSelector0);
+            SynchronizedLine(1, TTAstroClock.Events.SUNSET, rdbSunSetBefore, rdbSunSetAfter, dateTimePickerSunSet, fncSelector1);
         }
 
         private void SynchronizedLine(int index, TTAstroClock.Events astroEvent, RadioButton rdbBefore, RadioButton rdbAfter, DateTimePicker dateTime, FncSelector selector)

@@ -320,7 +320,7 @@ namespace be.cyladex.nbtbase.forms
             this.NewDevice = TTCLCFunction;
             // In single area, area1 is stored with zero correction. Areas 2 and 3 become empty
             // sets that still carry the function's central.
-            if (TTCLCFunction.ApplicationMode == CLCApplicationMode.SINGLE)
+            if (TTCLCFunction.ApplicationMode == CLCApplicationMode.SingleArea)
             {
                 TTCLCFunction.LightSourceArea1 = new TTFncSet((byte)fncArea1.FunctionType, fncArea1.FunctionLoad, fncArea1.FunctionCentral);
                 TTCLCFunction.LightSourceArea1.Data = new byte[2];
@@ -332,7 +332,7 @@ namespace be.cyladex.nbtbase.forms
                 TTCLCFunction.LightSourceArea3.Centrale = NewDevice.Centrale;
             }
 
-            else if (TTCLCFunction.ApplicationMode == CLCApplicationMode.MULTI)
+            else if (TTCLCFunction.ApplicationMode == CLCApplicationMode.MultiArea)
             {
                 TTCLCFunction.LightSourceArea1 = new TTFncSet((byte)fncArea1.FunctionType, fncArea1.FunctionLoad, fncArea1.FunctionCentral);
                 TTCLCFunction.LightSourceArea1.Data = new byte[2];
@@ -427,7 +427,7 @@ namespace be.cyladex.nbtbase.forms
             if (cmbApplication.SelectedItem == null) return;
 
             // Only indexes 1 and 2 exist in the combo. Anything else throws.
-            if (((ResourceCmbObjectT<ResourceKeyWrapper>)cmbApplication.SelectedItem).Index == (int)CLCApplicationMode.SINGLE)
+            if (((ResourceCmbObjectT<ResourceKeyWrapper>)cmbApplication.SelectedItem).Index == (int)CLCApplicationMode.SingleArea)
             {
                 lblSensorLocation.Visible = false;
                 cmbSensorLocation.Visible = false;
@@ -442,20 +442,20 @@ namespace be.cyladex.nbtbase.forms
                 fncArea2.CorrectionLevel = 0;
                 fncArea3.ClcCorrectionMode = 0;
                 fncArea3.CorrectionLevel = 0;
-                TTCLCFunction.ApplicationMode = CLCApplicationMode.SINGLE;
+                TTCLCFunction.ApplicationMode = CLCApplicationMode.SingleArea;
                 TTCLCFunction.SensorLocation = default(CLCSensorLocation);
             }
-            else if (((ResourceCmbObjectT<ResourceKeyWrapper>)cmbApplication.SelectedItem).Index == (int)CLCApplicationMode.MULTI)
+            else if (((ResourceCmbObjectT<ResourceKeyWrapper>)cmbApplication.SelectedItem).Index == (int)CLCApplicationMode.MultiArea)
             {
                 lblSensorLocation.Visible = true;
                 cmbSensorLocation.Visible = true;
                 grbArea1.Visible = true;
                 grbArea2.Visible = true;
                 grbArea3.Visible = true;
-                TTCLCFunction.ApplicationMode = CLCApplicationMode.MULTI;
+                TTCLCFunction.ApplicationMode = CLCApplicationMode.MultiArea;
                 // Choosing multi area defaults the location to central. Outside of loading, this
                 // applies the central presets: area1 MIN 30, area2 PLUS 80, area3 MIN 70.
-                cmbSensorLocation.SelectedItem = cmbSensorLocation.Items.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>().FirstOrDefault(x => x.Index == (int) CLCSensorLocation.CENTRAL);
+                cmbSensorLocation.SelectedItem = cmbSensorLocation.Items.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>().FirstOrDefault(x => x.Index == (int) CLCSensorLocation.CentralArea);
             }
             else
                 throw new NotImplementedException();
@@ -494,9 +494,9 @@ namespace be.cyladex.nbtbase.forms
             {
                 // Indexes 0 to 2 match the order FillPIDMode adds the items. Any other index
                 // throws.
-                case 0: TTCLCFunction.PidMode = PIDMode.NORMAL; break;
-                case 1: TTCLCFunction.PidMode = PIDMode.SLOW; break;
-                case 2: TTCLCFunction.PidMode = PIDMode.FAST; break;
+                case 0: TTCLCFunction.PidMode = PIDMode.Normal; break;
+                case 1: TTCLCFunction.PidMode = PIDMode.Slow; break;
+                case 2: TTCLCFunction.PidMode = PIDMode.Fast; break;
                 default:
                     throw new NotImplementedException();
             }
@@ -522,7 +522,7 @@ namespace be.cyladex.nbtbase.forms
                     fncArea1.CorrectionLevel = 80;
                     fncArea2.CorrectionLevel = 70;
                     fncArea3.CorrectionLevel = 90;
-                    TTCLCFunction.SensorLocation = CLCSensorLocation.BRIGHTEST;
+                    TTCLCFunction.SensorLocation = CLCSensorLocation.BrightestArea;
                     break;
                 case 2:
                     fncArea1.ClcCorrectionMode = CLCCorrectionMode.MIN;
@@ -531,7 +531,7 @@ namespace be.cyladex.nbtbase.forms
                     fncArea1.CorrectionLevel = 30;
                     fncArea2.CorrectionLevel = 80;
                     fncArea3.CorrectionLevel = 70;
-                    TTCLCFunction.SensorLocation = CLCSensorLocation.CENTRAL;
+                    TTCLCFunction.SensorLocation = CLCSensorLocation.CentralArea;
                     break;
                 case 3:
                     fncArea1.ClcCorrectionMode = CLCCorrectionMode.MIN;
@@ -540,7 +540,7 @@ namespace be.cyladex.nbtbase.forms
                     fncArea1.CorrectionLevel = 10;
                     fncArea2.CorrectionLevel = 30;
                     fncArea3.CorrectionLevel = 80;
-                    TTCLCFunction.SensorLocation = CLCSensorLocation.DARKEST;
+                    TTCLCFunction.SensorLocation = CLCSensorLocation.DarkestArea;
                     break;
                 default:
                     throw new NotImplementedException();

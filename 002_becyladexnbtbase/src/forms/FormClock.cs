@@ -259,7 +259,7 @@ namespace be.cyladex.nbtbase.forms
                 // Edits go to a clone, so Cancel leaves the stored line untouched; the clone is
                 // written back only through AddClockLine on OK.
                 mClock = (TTClockLine)mOrgClock.Clone();
-                if (mClock.ClockList == ClockTableTypes.WEEK || mClock.ClockList == ClockTableTypes.WORKW)
+                if (mClock.ClockList == ClockTableTypes.LST_WKEND || mClock.ClockList == ClockTableTypes.LST_WORKD)
                 {
                     mClock.CheckDays(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.GetWorkWeekendDays());
                 }
@@ -270,16 +270,16 @@ namespace be.cyladex.nbtbase.forms
         {
             if (view == 1)
             {
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(1, rsmClock.GetString("LST_WORKD"), false, ClockTableTypes.WORKW));
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(2, rsmClock.GetString("LST_WKEND"), false, ClockTableTypes.WEEK));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(1, rsmClock.GetString("LST_WORKD"), false, ClockTableTypes.LST_WORKD));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(2, rsmClock.GetString("LST_WKEND"), false, ClockTableTypes.LST_WKEND));
             }
             else
             {
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(0, rsmClock.GetString("LST_CONT"), false, ClockTableTypes.CONTINUOUS));
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(1, rsmClock.GetString("LST_WORKD"), false, ClockTableTypes.WORKW));
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(2, rsmClock.GetString("LST_WKEND"), false, ClockTableTypes.WEEK));
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(3, rsmClock.GetString("LST_SIMU"), false, ClockTableTypes.SIMU));
-                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(4, rsmClock.GetString("LST_SPEC"), false, ClockTableTypes.SPECIFIC));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(0, rsmClock.GetString("LST_CONT"), false, ClockTableTypes.LST_CONT));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(1, rsmClock.GetString("LST_WORKD"), false, ClockTableTypes.LST_WORKD));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(2, rsmClock.GetString("LST_WKEND"), false, ClockTableTypes.LST_WKEND));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(3, rsmClock.GetString("LST_SIMU"), false, ClockTableTypes.LST_SIMU));
+                this.cmbClockTable.AddItem(new CmbObjectT<ClockTableTypes>(4, rsmClock.GetString("LST_SPEC"), false, ClockTableTypes.LST_SPEC));
             }
             // If the loaded type is not among the offered items, FirstOrDefault gives null.
             this.cmbClockTable.SelectedItem = this.cmbClockTable.Items.OfType<CmbObjectT<ClockTableTypes>>().Where<CmbObjectT<ClockTableTypes>>(x => x.DataObject.Equals(mClock.ClockList)).FirstOrDefault<CmbObjectT<ClockTableTypes>>();
@@ -386,7 +386,7 @@ namespace be.cyladex.nbtbase.forms
             }
             mClock.ClockList = ((CmbObjectT<ClockTableTypes>)cmbClockTable.SelectedItem).DataObject;
 
-            if (mClock.ClockList == ClockTableTypes.WEEK || mClock.ClockList == ClockTableTypes.WORKW)
+            if (mClock.ClockList == ClockTableTypes.LST_WKEND || mClock.ClockList == ClockTableTypes.LST_WORKD)
             {
                 // SetDays reloads the day selection from the global work and weekend days only
                 // when the type really changed. When the combo just shows the loaded type, the
@@ -418,7 +418,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void SetCheckBox(CheckBox chbDay, int dayofweek)
         {
-            if (mClock.ClockList == ClockTableTypes.WEEK || mClock.ClockList == ClockTableTypes.WORKW)
+            if (mClock.ClockList == ClockTableTypes.LST_WKEND || mClock.ClockList == ClockTableTypes.LST_WORKD)
             {
                 // Under work-week or weekend tables, a day whose global clock table has the other
                 // type cannot be chosen: the box is greyed and shown indeterminate.
@@ -553,7 +553,7 @@ namespace be.cyladex.nbtbase.forms
         {
 
             dudDayOfMonth.Visible = false;
-            if (mClock.ClockList == ClockTableTypes.WORKW || mClock.ClockList == ClockTableTypes.WEEK)
+            if (mClock.ClockList == ClockTableTypes.LST_WORKD || mClock.ClockList == ClockTableTypes.LST_WKEND)
             {
                 dateTimePicker1.Visible = false;
                 numericUpDown1.Visible = false;

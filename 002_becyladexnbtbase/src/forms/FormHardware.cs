@@ -449,11 +449,11 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// Any type other than DomusPico is shown as rdbDoip.
+        /// Any type other than PICOS is shown as rdbDoip.
         /// </summary>
         private void SyncTdsType()
         {
-            if (mCentrale.Type == (int)TdsInterfaceType.DomusPico)
+            if (mCentrale.Type == (int)constants.SystemType.PICOS)
             {
                 rdbPicos.Checked = true;
             }
@@ -542,11 +542,11 @@ namespace be.cyladex.nbtbase.forms
 
             if (rdbAuto2Extension.Checked)
             {
-                mCentrale.ExtensionType = ExtensionType.Auto2;
+                mCentrale.ExtensionType = ExtensionType.AUTO_2;
             }
             else
             {
-                mCentrale.ExtensionType = ExtensionType.None;
+                mCentrale.ExtensionType = ExtensionType.NONE;
             }
         }
 
@@ -601,13 +601,13 @@ namespace be.cyladex.nbtbase.forms
             CentralUnit curCentral = null;
             if (rdbDoip.Checked)
             {
-                mCentrale.Type = (int)TdsInterfaceType.DomusNano;
-                curCentral = new CentralUnit(newNr, (int)TdsInterfaceType.DomusNano, nanoDefinition.Alias);
+                mCentrale.Type = (int)constants.SystemType.NANOS;
+                curCentral = new CentralUnit(newNr, (int)constants.SystemType.NANOS, nanoDefinition.Alias);
             }
             else if (rdbPicos.Checked)
             {
-                mCentrale.Type = (int)TdsInterfaceType.DomusPico;
-                curCentral = new CentralUnit(newNr, (int)TdsInterfaceType.DomusPico, picoDefinition.Alias);
+                mCentrale.Type = (int)constants.SystemType.PICOS;
+                curCentral = new CentralUnit(newNr, (int)constants.SystemType.PICOS, picoDefinition.Alias);
             }
 
             txbName.Text = mCentrale.Name;
@@ -674,7 +674,7 @@ namespace be.cyladex.nbtbase.forms
                     break;
                 }
             }
-            CentralUnit newCentrale = new CentralUnit(newNr,(int)TdsInterfaceType.DomusNano, nanoDefinition.Alias);
+            CentralUnit newCentrale = new CentralUnit(newNr,(int)constants.SystemType.NANOS, nanoDefinition.Alias);
 
             tabel.AddCentralUnit(newNr, newCentrale);
             AddedCentrals.Add((int)newNr);

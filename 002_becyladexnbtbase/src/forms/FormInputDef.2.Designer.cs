@@ -214,7 +214,7 @@ namespace be.cyladex.nbtbase.forms
                                 sensor5.ConsumerCategory = 1;
                             }
                             sensor5.SetType(_p1SensorTypeOnIndex[num13]);
-                            sensor5.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                            sensor5.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                             list4.Add(sensor5.Address);
                         }
                         listItem.LinkedSensors = list4;
@@ -231,21 +231,21 @@ namespace be.cyladex.nbtbase.forms
                                 TTSensor sensor7 = new TTSensor(name, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 10));
                                 sensor7.ConsumerCategory = 0;
                                 sensor7.SetType(30);
-                                sensor7.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                                sensor7.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                                 AddSensor(sensor7, 10);
                                 sensor7.MasterIndexOnInterface = mInputNr;
-                                if (((DigitalInputInterface)((object)InputInterface)).PowerPhase == PowerPhase.Ac3Phase)
+                                if (((DigitalInputInterface)((object)InputInterface)).PowerPhase == PowerPhase.ThreePhase)
                                 {
                                     TTSensor sensor8 = new TTSensor(name, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 11));
                                     sensor8.ConsumerCategory = 0;
                                     sensor8.SetType(0x1f);
-                                    sensor8.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                                    sensor8.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                                     AddSensor(sensor8, 11);
                                     sensor8.MasterIndexOnInterface = mInputNr;
                                     TTSensor sensor9 = new TTSensor(name, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 12));
                                     sensor9.ConsumerCategory = 0;
                                     sensor9.SetType(0x20);
-                                    sensor9.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                                    sensor9.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                                     AddSensor(sensor9, 12);
                                     sensor9.MasterIndexOnInterface = mInputNr;
                                 }
@@ -267,7 +267,7 @@ namespace be.cyladex.nbtbase.forms
                     {
                         listItem.Name = sensorTypeShortName + " " + sensorNr;
                     }
-                    listItem.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                    listItem.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                     if (num == 1)
                     {
                         listItem.Compensation = -2f;
@@ -291,7 +291,7 @@ namespace be.cyladex.nbtbase.forms
                             sensor10.SetType(0x1d);
                         }
                         listItem.LinkedSensors.Add(sensor10.Address);
-                        sensor10.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                        sensor10.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                     }
                     if (num == 6)
                     {
@@ -434,7 +434,7 @@ namespace be.cyladex.nbtbase.forms
                 string item = InputInterface.Sensors[index].GetSensorTypeShortName() + " " + InputInterface.Sensors[index].Load;
                 bool flag2 = InputInterface.Sensors[index].Name == item;
                 InputInterface.Sensors[index].SetType(num);
-                InputInterface.Sensors[index].SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                InputInterface.Sensors[index].SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                 if (flag2)
                 {
                     string str2 = InputInterface.Sensors[index].GetSensorTypeShortName();
@@ -464,7 +464,7 @@ namespace be.cyladex.nbtbase.forms
                         linkedSensor.SetType(0x1d);
                     }
                     InputInterface.Sensors[index].LinkedSensors.Add(linkedSensor.Address);
-                    linkedSensor.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlobalVarTable, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.InterfaceTypeDefinitionService.GetInterfaceTypeDefinition(v1), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
+                    linkedSensor.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                 }
                 OnCurrentSensorChanged();
             }

@@ -526,7 +526,7 @@ namespace be.cyladex.nbtbase.forms
 			{
 				var _formAurus_Dialog = new FormAURUS_2_Sens(InputInterface, 1,4);
 				_formAurus_Dialog.ShowDialog();
-				if (_formAurus_Dialog.GetResult() == DialogResult.OK)
+				if (_formAurus_Dialog.DialogResult == DialogResult.OK)
 				{
 					// If a light sensor is chosen, that sensor is edited. Otherwise this falls
 					// through to creating a new device.

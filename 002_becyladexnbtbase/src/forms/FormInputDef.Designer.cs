@@ -40,7 +40,7 @@ namespace be.cyladex.nbtbase.forms
 
         private InputInterface GetOrCreateHVACDeviceAndCreateInterface(int InterfType)
         {
-            var serialFunctionType = SerialFunctionType.HVAC_Mode;
+            var serialFunctionType = SerialFunctionType.HVAC;
             var serialOutput = new Flasher(1, SerialOutputType.SerialFlasher);
 
             var dictCentraleConnection = WorkspaceContext
@@ -60,11 +60,11 @@ namespace be.cyladex.nbtbase.forms
                 throw new CancelInterfaceCreationException();
             }
             var serialType = SerialLibrary.mSerialBrands[serialOutput.mDevices[0].mBrand].mTypes[serialOutput.mDevices[0].mType];
-            if (serialType.SerialFunctionType == SerialFunctionType.TV_Mode)
+            if (serialType.SerialFunctionType == SerialFunctionType.AV)
             {
                 mType = (int)Interfaces.Tk4_ProsoftIR;
             }
-            else if (serialType.SerialFunctionType == SerialFunctionType.HVAC_Mode)
+            else if (serialType.SerialFunctionType == SerialFunctionType.HVAC)
             {
                 mType = (int)Interfaces.Tk4_AC_IR;
             }            

@@ -1002,7 +1002,7 @@ namespace be.cyladex.nbtbase.forms
 			{
 				FormAURUS_2_Sens f = new FormAURUS_2_Sens(InputInterface, 1, 4);
 				f.ShowDialog();
-				if (f.GetResult() == FormAURUS_2_Sens.Result.OK && f.AurusLightSensor != null)
+				if (f.DialogResult == DialogResult.OK && f.AurusLightSensor != null)
 				{
 					TTAdres adres = new TTAdres(f.AurusLightSensor.Centrale, f.AurusLightSensor.Fnc, f.AurusLightSensor.Load);
 					return FunctionSelectorButtonHandler.Handle_Edit_Press(

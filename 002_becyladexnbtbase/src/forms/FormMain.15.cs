@@ -328,9 +328,9 @@ namespace be.cyladex.nbtbase.forms
 
         private void LogOutControl_LoggedOut(object sender, LogOutEventArg e)
         {
-            // Disconnects only when the logout happened in workspace mode with an installation
+            // Disconnects only when the logout happened in cloud (workspace) mode with an installation
             // attached.
-            if(e.WorkspaceConnectionModeOnLogOut == ConnectionMode.WORKSPACE && e.Installation != null)
+            if(e.WorkspaceConnectionModeOnLogOut == ConnectionMode.Cloud && e.Installation != null)
             {
                 this.DisconnectFromWorkspace();
             }

@@ -127,7 +127,7 @@ namespace be.cyladex.nbtbase.forms
             foreach (InputInterface localInterface in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values
                 )
                 if (localInterface is DimmerInteface dm)
-                    if (dm.BusAddress.CentralUnit == cen)
+                    if (localInterface.BusAddress.CentralUnit == cen)
                         foreach (TTDimmer localDimmer in dm.GetDimmers())
                             if (!localDimmer.Name.Equals(""))
                             {
@@ -475,7 +475,7 @@ namespace be.cyladex.nbtbase.forms
 
             // Fans go into VentNode next to the ventilations and are sorted among them by load.
             // Fans are not filtered on cen.
-            foreach (TTFan fan in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTFan>(Functions.Fan, false).Values
+            foreach (TTFan fan in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTFan>(Functions.Fan, false).Select(x => x.Value)
                 )
                 if (!fan.Name.Equals(""))
                 {

@@ -356,7 +356,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 case 69:
                     {
-                        FormClock formClock = new FormClock(ld, ClockTableTypes.clock, this);
+                        FormClock formClock = new FormClock(ld, ClockTableTypes.LST_CONT, this);
                         formClock.ShowDialog();
                         break;
                     }
@@ -439,7 +439,7 @@ namespace be.cyladex.nbtbase.forms
         {
             if (ReadyToOpen())
             {
-                NewNBT(SystemType.nbt5);
+                NewNBT(SystemType.NANOS);
 
                 TTLocalMood ttlocalMood = null;
                 // Builds 1001 flags, numbered 1 to 1001, and a new local mood every 9 flags: num 0
@@ -455,18 +455,18 @@ namespace be.cyladex.nbtbase.forms
                         // mood gets only flags 1000 and 1001 and no slot 9.
                         if (ttlocalMood != null)
                         {
-                            ttlocalMood.mOutput[9] = new TTFncSet(new TTAdres(0, 8, num2), Actions.toggle, byte.MaxValue);
+                            ttlocalMood.mOutput[9] = new TTFncSet(new TTAdres(0, 8, num2), Actions.toggle, byte.MaxValue, 0);
                         }
-                        ttlocalMood = new TTLocalMood("LMD " + num2.ToString(), num2) { Room = 2 };
+                        ttlocalMood = new TTLocalMood("LMD " + num2.ToString(), num2, 0, 8) { Room = 2 };
 
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Localmoods.Add(num2, ttlocalMood);
                     }
-                    TTFlag ttflag = new TTFlag("Flag " + (num + 1).ToString(), (short)(num + 1));
+                    TTFlag ttflag = new TTFlag("Flag " + (num + 1).ToString(), (byte)0, (short)(num + 1));
                     // Flags are keyed by num + 1, so they start at 1, not 0.
                     WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Flags.Add(num + 1, ttflag);
                     if (ttlocalMood != null)
                     {
-                        ttlocalMood.mOutput[num % 9] = new TTFncSet(ttflag.Address, Actions.toggle, byte.MaxValue);
+                        ttlocalMood.mOutput[num % 9] = new TTFncSet(ttflag.Address, Actions.toggle, byte.MaxValue, 0);
                     }
                 }
                 FillCentralUnits(-1);
@@ -535,7 +535,7 @@ namespace be.cyladex.nbtbase.forms
             // zero.
             if (logEntries.Any())
             {
-                logViewer.SetStartTime(logEntries[0].CreatedOn.DateTime);
+                logViewer.SetStartTime(logEntries[0].CreatedOn);
             }
             logViewer.SetNrOfLogLines(logEntries.Count());
             return logEntries.ToObservable();
@@ -772,7 +772,7 @@ namespace be.cyladex.nbtbase.forms
         {
             if (ReadyToOpen())
             {
-                NewNBT(SystemType.nbt5);
+                NewNBT(SystemType.NANOS);
             }
         }
 
@@ -780,7 +780,7 @@ namespace be.cyladex.nbtbase.forms
         {
             if (ReadyToOpen())
             {
-                NewNBT(SystemType.picos);
+                NewNBT(SystemType.PICOS);
             }
         }
 

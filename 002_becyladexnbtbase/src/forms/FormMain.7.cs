@@ -120,21 +120,21 @@ namespace be.cyladex.nbtbase.forms
 				{
 					InterfaceUpgradePartInfo part = status.UpgradeParts.Where(x => x.PartNr == upgradeReport.CompleteInfo.FilePart).FirstOrDefault();
 
-					if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.Completed)
+					if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.Ok)
 					{
-						part.SetBootPhase(Bootloader.Content);
+						part.SetBootPhase(Bootloader.BOOT_FINISH);
 					}
-					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.Timedout)
+					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.WrongDataSizeError)
 					{
-						part.SetBootPhase(Bootloader.Error5);
+						part.SetBootPhase(Bootloader.BOOT_RES_DATASIZE);
 					}
-					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.WriteFailed)
+					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.WrongFileSizeError)
 					{
-						part.SetBootPhase(Bootloader.Error4);
+						part.SetBootPhase(Bootloader.BOOT_RES_WRONGSIZE);
 					}
 					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.ChecksumError)
 					{
-						part.SetBootPhase(Bootloader.Error3);
+						part.SetBootPhase(Bootloader.BOOT_RES_WRONGCHSUM);
 					}
 					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.Cancelled && currentUpgradeForm != null)
 					{
@@ -143,12 +143,12 @@ namespace be.cyladex.nbtbase.forms
 						status.Cancel();
 					}
 				}
-				else if (upgradeReport.InfoCase == global::be.cyladex.g3.proto.endpoints.UpgradeReport.InfoOneofCase.UpgradeStart)
+				else if (upgradeReport.InfoCase == global::be.cyladex.g3.proto.endpoints.UpgradeReport.InfoOneofCase.QueueInfo)
 				{
 					// A new upgrade resets every part's boot phase and the upgrade type.
 					foreach (var part in status.UpgradeParts)
 					{
-						part.SetBootPhase(Bootloader.NoBootloader);
+						part.SetBootPhase(Bootloader.BOOT_NONE);
 					}
 					
 					if (status.Upgrading != (int)BootloaderUpgradeType.None)
@@ -230,11 +230,11 @@ namespace be.cyladex.nbtbase.forms
 
 						// The upgrade dialog opens only for a found interface with no error and an
 						// upgrade available.
-						if (status.mTDS == TDSNumber.NotFound)
+						if (status.mTDS == 0)
 						{
 							return;
 						}
-						else if (status.mError != Error.None)
+						else if (status.mError != (byte)Error.NoError)
 						{
 							return;
 						}
@@ -437,7 +437,7 @@ namespace be.cyladex.nbtbase.forms
 			// Previews are created one at a time in response order.
 			foreach (var interfaceSearchResult in response.InterfaceInfoList)
 			{
-				await this.CreatePreview(interfaceSearchResult);
+				await this.AddInterfaceSearchResponse(interfaceSearchResult);
 			}
 
 
@@ -541,7 +541,7 @@ namespace be.cyladex.nbtbase.forms
 		{
 			try
 			{
-				await CreateActiveSearchResult(response);
+				await HandleInterfaceSearchResponses(response);
 			}
 			catch (Exception ex)
 			{

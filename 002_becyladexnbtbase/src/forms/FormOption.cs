@@ -392,11 +392,11 @@ namespace be.cyladex.nbtbase.forms
 			txbName2.Text = glbVar.nameIns.Trim();
 			txbAddress2.Text = glbVar.adres1Ins.Trim() + "\r\n" + glbVar.adres2Ins.Trim();
 			txbAddress2.AcceptsReturn = true;
-			// The security group is usable only over USB, and only when every central unit that
-			// has a service is connected. Units with a null service are ignored. With no services
-			// at all, All() is true and only the USB test counts.
+			// The security group is usable only over a local connection, and only when every central unit that
+			// has a service is available. Units with a null service are ignored. With no services
+			// at all, All() is true and only the local test counts.
 			grbSecurity.Enabled = WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Select((be.cyladex.connection.Interfaces.ICentraleConnectionManager x) => x.CentralUnitService).Where((ICentralUnitService x) => x != null)
-				.All((ICentralUnitService x) => x.CentalUnitState == CentalUnitServiceState.Connected) && WorkspaceContext.ProsoftWorkspaceContext.Current.ConnectionMode == ConnectionMode.UsbConnection;
+				.All((ICentralUnitService x) => x.CentalUnitState == CentalUnitServiceState.Available) && WorkspaceContext.ProsoftWorkspaceContext.Current.ConnectionMode == ConnectionMode.Local;
 			chbPasswordProtect.Checked = glbVar.mPwdProtect;
 			chbEnableHardwarePwdReset.Checked = glbVar.mEnablePwdReset;
 			CheckEnablePwdProtectControls();
@@ -2282,7 +2282,7 @@ namespace be.cyladex.nbtbase.forms
 			this.fncSelector2.FadeEnabled = false;
 			this.fncSelector2.FncSelectorMode = be.cyladex.nbtbase.usercontrols.FncSelectorMode.Normal;
 			this.fncSelector2.Function = null;
-			this.fncSelector2.InputSource = be.cyladex.nbtbase.constants.InputSource.None;
+			this.fncSelector2.InputSource = be.cyladex.nbtbase.constants.InputSource.Undifined;
 			this.fncSelector2.LayOut = "Service";
 			this.fncSelector2.LevelVisible = false;
 			componentResourceManager.ApplyResources(this.fncSelector2, "fncSelector2");
@@ -2295,7 +2295,7 @@ namespace be.cyladex.nbtbase.forms
 			this.fncSelector1.FadeEnabled = false;
 			this.fncSelector1.FncSelectorMode = be.cyladex.nbtbase.usercontrols.FncSelectorMode.Normal;
 			this.fncSelector1.Function = null;
-			this.fncSelector1.InputSource = be.cyladex.nbtbase.constants.InputSource.None;
+			this.fncSelector1.InputSource = be.cyladex.nbtbase.constants.InputSource.Undifined;
 			this.fncSelector1.LayOut = "Service";
 			this.fncSelector1.LevelVisible = false;
 			componentResourceManager.ApplyResources(this.fncSelector1, "fncSelector1");

@@ -9,4 +9,8 @@ namespace be.cyladex.nbtbase.forms
     public delegate void CheckedEventHandler(bool value);
 
     public delegate void ThreadStringEventHandler(string text);
+
+    public delegate void DoEventsEventHandler();
+
+    public delegate void SaveEventHandler(bool saved);
 }

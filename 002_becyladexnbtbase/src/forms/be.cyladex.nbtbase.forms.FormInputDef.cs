@@ -541,7 +541,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private InputInterface GetOrCreateModbusDevice(int InterfType)
         {
-            var serialFunctionType = SerialFunctionType.ChargePoint;
+            var serialFunctionType = SerialFunctionType.CP;
             var flasherData = new Flasher(1, SerialOutputType.ModBusExpected);
             var dict = WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToDictionary(x => x.CentralUnit.Nr, x => x.TdsCentralUnitService);
             
@@ -557,7 +557,7 @@ namespace be.cyladex.nbtbase.forms
             
             InputInterface ii =
                 WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.CreateInputInterface(this.mType, this.mCentrale);
-            if (frmSelectDevice.SerialFunctionType == SerialFunctionType.ChargePoint)
+            if (frmSelectDevice.SerialFunctionType == SerialFunctionType.CP)
             {
                 // This relies on CreateInputInterface returning a ModBusInterface for
                 // ModBusconnection. Otherwise "as" yields null and the next line throws. The same
@@ -593,12 +593,12 @@ namespace be.cyladex.nbtbase.forms
                 GenerateCPConnectorAddresses(chargePoint, frmSelectDevice.NumberOfConnectorsCp);
                 addCpSensors(chargePoint);
             }
-            else if (frmSelectDevice.SerialFunctionType == SerialFunctionType.Inverter ||
+            else if (frmSelectDevice.SerialFunctionType == SerialFunctionType.INVERTER ||
                      frmSelectDevice.SerialFunctionType == SerialFunctionType.InverterSma)
             {
                 var inverter = ii as ModBusInterface;
                 inverter.TypeOfModbusInterface =
-                    frmSelectDevice.SerialFunctionType == SerialFunctionType.Inverter
+                    frmSelectDevice.SerialFunctionType == SerialFunctionType.INVERTER
                         ? ModBusInterface.ModBusInterfaceType.InverterModbusRtu
                         : ModBusInterface.ModBusInterfaceType.InverterSma;
                 inverter.BrandType = frmSelectDevice.BrandType;
@@ -632,7 +632,7 @@ namespace be.cyladex.nbtbase.forms
                     AddSmartBatterySensors(inverter, smartBattery, 2, 3, 4, 5);
                 }
             }
-            else if (frmSelectDevice.SerialFunctionType == SerialFunctionType.Ventilation)
+            else if (frmSelectDevice.SerialFunctionType == SerialFunctionType.VENTILATION)
             {
                 var ventilation = ii as ModBusInterface;
                 ventilation.VentilationCount = 20;

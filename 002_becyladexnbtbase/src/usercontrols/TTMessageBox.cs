@@ -29,6 +29,11 @@ namespace be.cyladex.nbtbase.usercontrols
             return MessageBox.Show(text, Caption, buttons, icon, defaultButton);
         }
 
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        }
+
         public static DialogResult Show(IWin32Window owner, string text, MessageBoxButtons buttons)
         {
             return MessageBox.Show(owner, text, Caption, buttons);

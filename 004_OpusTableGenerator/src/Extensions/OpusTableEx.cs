@@ -765,13 +765,13 @@ namespace OpusTable.Generator.Extensions
             // other categories. The sorts are stable, so items with the same rank keep their
             // incoming order. For example, [Relay, Dimmer, Audio] becomes [Audio, Dimmer, Relay].
             var img = source.OrderByDescending(x => categorySelector(x) == Icons.Anounce)
-                          .ThenByDescending(x => categorySelector(x) == Icons.Audio)
-                          .ThenByDescending(x => categorySelector(x) == Icons.Sensor)
+                          .ThenByDescending(x => categorySelector(x) == Icons.AUDIO)
+                          .ThenByDescending(x => categorySelector(x) == Icons.SENSOR)
                           .ThenByDescending(x => categorySelector(x) == Icons.Security)
                           .ThenByDescending(x => categorySelector(x) == Icons.Dimmer)
-                          .ThenByDescending(x => categorySelector(x) == Icons.Thermostat)
-                          .ThenByDescending(x => categorySelector(x) == Icons.Camera)
-                          .ThenByDescending(x => categorySelector(x) == Icons.Ventilation)
+                          .ThenByDescending(x => categorySelector(x) == Icons.THERMOSTAT)
+                          .ThenByDescending(x => categorySelector(x) == Icons.CAMERA)
+                          .ThenByDescending(x => categorySelector(x) == Icons.VENTILATION)
                           .ThenByDescending(x => categorySelector(x) == Icons.Sanitary);
 
             return img;

@@ -16,7 +16,7 @@ namespace OpusTable.Generator.Extensions
                 Central = device.Centrale,
                 FunctionType = device.Fnc,
                 Load = device.Load,
-                Category = Icons.AUDIOZONE,
+                Category = Icons.AUDIO,
                 Name = device.Name,
                 IsSubscribable = true, //is probably ignored
                 IsVisible = true,

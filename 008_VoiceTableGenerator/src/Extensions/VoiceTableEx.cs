@@ -326,8 +326,8 @@ namespace VoiceTable.Generator.Extensions
                     .OrderByDescending(x => x.Category == Icons.RELAY)
                     .ThenByDescending(x => x.Category == Icons.SENSOR)
                     .ThenByDescending(x => x.Category == Icons.DIMMER)
-                    .ThenByDescending(x => x.Category == Icons.VENTILATOR)
-                    .ThenByDescending(x => x.Category == Icons.AUDIOZONE)
+                    .ThenByDescending(x => x.Category == Icons.VENTILATION)
+                    .ThenByDescending(x => x.Category == Icons.AUDIO)
                     .ThenByDescending(x => x.Category == Icons.MOTOR)
                     .ThenByDescending(x => x.Category == Icons.RGB)
                     .ThenByDescending(x => x.Category == Icons.TUNABLE_WHITE)
@@ -349,7 +349,7 @@ namespace VoiceTable.Generator.Extensions
                 room.Funtions =
                     room.Funtions.Where(x => x.Category == Icons.RELAY || x.Category == Icons.DIMMER ||
                                              x.Category == Icons.SENSOR ||
-                                             x.Category == Icons.AUDIOZONE || x.Category == Icons.VENTILATOR)
+                                             x.Category == Icons.AUDIO || x.Category == Icons.VENTILATION)
                         .ToList();
             }
 

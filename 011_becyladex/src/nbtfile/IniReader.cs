@@ -774,14 +774,14 @@ namespace be.cyladex.nbtfile
                 interfaceV2.CheckDisplayInfo(table);
             }
 
-            foreach (var sensor in table.GetFunctionList<TTSensor>(F_SENS).Select(x => x.Value))
+            foreach (var sensor in table.GetFunctionList<TTSensor>(SENSOR).Select(x => x.Value))
             {
-                if (sensor.HeatingControlMethode == F_SENS_FAN_COIL)
+                if (sensor.HeatingControlMethode == FAN_COIL)
                 {
                    
                     UpdateFanCoilSettingsToSensor(0, sensor, table);
                 }
-                else if (sensor.CoolingControlMethode == F_SENS_FAN_COIL)
+                else if (sensor.CoolingControlMethode == FAN_COIL)
                 {
                     UpdateFanCoilSettingsToSensor(1, sensor, table);
                 }

@@ -365,13 +365,13 @@ namespace be.cyladex.NbtSerializers.Reader
                         // shift position.
                         if (astroClockDevice.EventActions.Count <= index)
                         {
-                            astroClockDevice.EventActions.Add(new Tuple<TTAstroClock.Events, double, TTFncSet>(type == "sunrise" ? TTAstroClock.Events.Sunrise : TTAstroClock.Events.Sunset,
+                            astroClockDevice.EventActions.Add(new Tuple<TTAstroClock.Events, double, TTFncSet>(type == "sunrise" ? TTAstroClock.Events.SUNRISE : TTAstroClock.Events.SUNSET,
                                 time, functionSet));
                         }
                         else
                         {
                             astroClockDevice.EventActions[index] = new Tuple<TTAstroClock.Events, double, TTFncSet>(
-                                type == "sunrise" ? TTAstroClock.Events.Sunrise : TTAstroClock.Events.Sunset,
+                                type == "sunrise" ? TTAstroClock.Events.SUNRISE : TTAstroClock.Events.SUNSET,
                                 time, functionSet);
                         }
 

@@ -733,7 +733,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 // that is not a ModBusInterface. The brand and serial type come from that
                 // interface, not from the line.
                 var modBusInterface = (ModBusInterface) ttInterface;
-                var powerPhase = PowerPhase.L1;
+                var powerPhase = PowerPhase.Single;
                 // The phase field is optional and defaults to L1. Type 0x51 has no such default,
                 // so parts[6] must be present there.
                 if (parts.Length > 6)

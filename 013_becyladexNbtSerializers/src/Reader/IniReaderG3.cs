@@ -957,7 +957,7 @@ namespace be.cyladex.NbtSerializers.Reader
                     using (MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(configs.InfraredConfigurationAsString)))
                     using (StreamReader reader = new StreamReader(memStream))
                     {
-                        SortedList<string, SerialBrand> bbb = new SerialLibrary().ReadIrdbFile(reader);
+                        SortedList<string, SerialBrand> bbb = new SerialLibrary().ReadIrdbFile(reader, false);
                         if (bbb.Count > 0)
                         {
                             // When any brands are found, the user is asked about duplicates
@@ -969,7 +969,7 @@ namespace be.cyladex.NbtSerializers.Reader
                         try
                         {
                             // Failure to save is ignored and never makes the read fail.
-                            new SerialLibrary().SaveIRDB("");
+                            new SerialLibrary().SaveIRDB("", false);
                         }
                         catch (Exception)
                         {

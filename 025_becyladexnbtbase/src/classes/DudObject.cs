@@ -86,6 +86,31 @@ namespace be.cyladex.nbtbase.classes
 			}
 		}
 
+		/// <summary>
+		/// Text for a value already in its real unit: a temperature (type 1) with one decimal, any
+		/// other type as it is; a unit, when not empty, follows the number.
+		/// </summary>
+		public static string StaticGetString(float value, int type, string unit)
+		{
+			string text = type == TYPE_TEMPERATURE
+				? value.ToString("F1", CultureInfo.CurrentCulture)
+				: value.ToString(CultureInfo.CurrentCulture);
+			return string.IsNullOrEmpty(unit) ? text : text + " " + unit;
+		}
+
+		/// <summary>
+		/// Text for a sensor value with the sensor's decimals; a real-time sensor shows its real-time
+		/// unit, any other its unit.
+		/// </summary>
+		public static string StaticGetSensorString(float value, be.cyladex.nbtbase.constants.Sensors type, string unit, int decimals, string realTimeUnit)
+		{
+			bool realTime = type == be.cyladex.nbtbase.constants.Sensors.PULSE_REALTIME || type == be.cyladex.nbtbase.constants.Sensors.POWER_REALTIME
+				|| type == be.cyladex.nbtbase.constants.Sensors.GAS_REALTIME || type == be.cyladex.nbtbase.constants.Sensors.WATER_REALTIME;
+			string text = value.ToString("F" + System.Math.Max(0, decimals), CultureInfo.CurrentCulture);
+			string shown = realTime ? realTimeUnit : unit;
+			return string.IsNullOrEmpty(shown) ? text : text + " " + shown;
+		}
+
 		public override string ToString()
 		{
 			float value = getRealValue();

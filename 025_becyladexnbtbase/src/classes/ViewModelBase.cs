@@ -26,6 +26,14 @@ namespace be.cyladex.nbtbase.classes
 		{
 		}
 
+		/// <summary>
+		/// True when both values are null or equal by their own Equals.
+		/// </summary>
+		protected static bool ObjectsAreEquals(object first, object second)
+		{
+			return Equals(first, second);
+		}
+
 		protected virtual void OnPropertyChanged(string propertyName)
 		{
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

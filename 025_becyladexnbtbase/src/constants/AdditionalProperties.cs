@@ -21,5 +21,24 @@ namespace be.cyladex.nbtbase.constants
         TargetAdress = 1 << 8,
         PageNumber = 1 << 9,
         MotorRunType = 1 << 10,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        ClearChannelMask = 1 << 11,
+        DaylightSchedule = 1 << 12,
+        FadeIn = 1 << 13,
+        FadeOut = 1 << 14,
+        FadeSpeedDown = 1 << 15,
+        FadeSpeedUp = 1 << 16,
+        FromLvl = 1 << 17,
+        MATRIX_IO = 1 << 18,
+        Mode = 1 << 19,
+        MULTIPLE_LEVEL_WITHOUT_FILTERS = 1 << 20,
+        NEED_AUDIO_DISPLAY = 1 << 21,
+        NEED_SENSOR_CONTROL_DISPLAY = 1 << 22,
+        Speed = 1 << 23,
+        SYSTEM_SOFT_BUTTON = 1 << 24,
+        Type = 1 << 25,
+        Value = 1 << 26
     }
 }

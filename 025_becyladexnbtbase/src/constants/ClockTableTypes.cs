@@ -20,6 +20,11 @@ namespace be.cyladex.nbtbase.constants
         Workday = LST_WORKD,
         Weekend = LST_WKEND,
         Presence = LST_SIMU,
-        Special = LST_SPEC
+        Special = LST_SPEC,
+
+        // The lists by their number, as the DoIP table extensions name them.
+        ClockListOne = LST_WORKD,
+        ClockListTwo = LST_WKEND,
+        ClockListThree = LST_SIMU
     }
 }

@@ -220,6 +220,95 @@ namespace be.cyladex.nbtbase.constants
         /// none): both are UNCOUPLED.
         /// </summary>
         NoCondition = UNCOUPLED,
-        Geen = UNCOUPLED
+        Geen = UNCOUPLED,
+
+        // Conditions the old-file converters and the function selector set; numbered on after POWER.
+        MOTION = 17,
+        CHOICE = 18,
+        Boolean = 19,
+        Float = 20,
+        Condition_General_Mood = 21,
+        Condition_MoodMotor = 22,
+        Condition_ValueCondition = 23,
+        Variable_0 = 24,
+        TemperatureFunctionStatus = 25,
+        SimpleBlind = 26,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        AlarmLevelOrTime = 27,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        BassLevel = 28,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        BattereisChargeLevel = 29,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        ButtonState = 30,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        ChargingState = 31,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        CONDITION_TWCPCURRENTLIMIT = 32,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        ConditionalEcoFilSolenoid = 33,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        ConditionalLvlVentilation = 34,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        FanCoilValue = 35,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        FUNCTION_IN_PROGRESS = 36,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        Invalid = 37,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        Lightness = 38,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        LightSensorValue = 39,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        MaxPower = 40,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        MoodLevel = 41,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        Motor_Movement = 42,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        Motor_Position = 43,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        PRCS_STATUS = 44,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        ScenarioValue = 45,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        SensorValue = 46,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        SensorValue2 = 47,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        Slider = 48,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        SourceAddress = 49,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        Status = 50,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        StatusClimatControl = 51,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        StatusClimatControl2 = 52,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        StatusFanSpeed = 53,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        StatusLampData = 54,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        StatusTSensorMode = 55,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
+        SwitchValue = 56,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        TEMP_GREATER_OR_EQUALS_THAN = 57,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        ThermometerDegree = 58,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        TunableWhite = 59,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        TunableWhiteTemperatureColor = 60,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        Value = 61,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        VALUE = 62,
+        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
+        ZoneLevel = 63
     }
 }

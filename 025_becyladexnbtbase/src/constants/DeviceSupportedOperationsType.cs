@@ -10,6 +10,10 @@ namespace be.cyladex.nbtbase.constants
     public enum DeviceSupportedOperationsType {
         Default = 0,
         Toggleable = 1,
-        Dimmable = 2
+        Dimmable = 2,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        OpOn = 3
     }
 }

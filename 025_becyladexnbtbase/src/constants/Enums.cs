@@ -77,7 +77,83 @@ namespace be.cyladex.nbtbase.constants
         [UICategorie(11)]
         [DefaultIcon(DefaultIcon.FAN_03)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_VENTILATION")]
-        VENTILATION
+        VENTILATION,
+
+        // Older spellings of members without a category (DoipTable pairs Shutter with ICON_MotorP).
+        None = NONE,
+        Unspecified = NONE,
+        Shutter = MTRPWR,
+        MotorD = MTRDIR,
+        Miscellaneous = MISC,
+        Heat = HEAT,
+
+        // Screen and table icons the forms and generators name; no file gives their number, so
+        // each takes one no other member uses (an alias of a category member would list that
+        // category twice in Enum.GetValues).
+        BulbOffIcon = 18,
+        BulbOnIcon = 19,
+        NoIconIcon = 20,
+        LampIcon = 21,
+        LampOffIcon = 22,
+        LampOnIcon = 23,
+        TemperatureIcon = 24,
+        GlobeIcon = 25,
+        Normal = 26,
+        ClockAlarm = 27,
+        VentilationEngine = 28,
+        Tools = 29,
+        Curtain = 30,
+        OUTDOOR = 31,
+        INDOOR = 32,
+        GALERIJ = 33,
+        Lighting = 34,
+        Heating = 35,
+        Cooling = 36,
+        External = 37,
+        Fan = 38,
+        FanAlt = 39,
+        Slide = 40,
+        SlideAlt = 41,
+        Volet = 42,
+        Gate = 43,
+        Flag = 44,
+        FLAG = Flag,
+        LightOn = 45,
+        Light_on = LightOn,
+        LightOff = 46,
+        LightDimmed = 47,
+        Home = 48,
+        Parents = 49,
+        Play = 50,
+        Rock = 51,
+        Movie = 52,
+        Doll = 53,
+        Silence = 54,
+        Radio = 55,
+        Door = 56,
+        RGB = 57,
+        RGBW = 58,
+        INFRA_RED = 59,
+        TUNABLE_WHITE = 60,
+        MOTOR_DOWN = 61,
+        MOTOR_UP = 62,
+        MOTOR_TAG = 63,
+        BLIND = 64,
+        ROLLUP = 65,
+        LOUVRE = 66,
+        AWNING = 67,
+        Anounce = 68,
+        Security = 69,
+        DIMMER = 70,
+        Dimmer = DIMMER,
+        Sanitary = 71,
+        RELAY = 72,
+        PUSHBUTTON = 73,
+        cgrphmdcont = 74,
+        cgrphmdcontbi = 75,
+        consigne = 76,
+        cgrpconslum = 77,
+        other = 78
 
     };
 
@@ -659,7 +735,10 @@ namespace be.cyladex.nbtbase.constants
         [UnderlayingValue((byte)0x1e)]
         NIGHT_MIN = 0x00,
         [UnderlayingValue((byte)0x00)]
-        NIGHT_OFF = 0xf
+        NIGHT_OFF = 0xf,
+        // Full brightness, the starting value of a LED's brightness byte.
+        [UnderlayingValue((byte)0xFF)]
+        LED_255 = 0xFF
     };
 
     /// <summary>
@@ -743,7 +822,66 @@ namespace be.cyladex.nbtbase.constants
         ON = 0xFF,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "CLOSED")]
         [ActionConstraint(Actions.MOTOR_LIMIT_SWITCH)]
-        CLOSED = 0xFF
+        CLOSED = 0xFF,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        AlarmInitialStateOn = 114,
+        All_Levels = 115,
+        Append = 116,
+        AUTO = 117,
+        AUTO2 = 118,
+        BassMax = 119,
+        BassMin = 120,
+        Command = 121,
+        Decrease = 122,
+        Disabled = 123,
+        Do = 124,
+        Enabled = 125,
+        ETB = 126,
+        FAN_SPEED = 127,
+        Group_Comfort = 128,
+        Group_Economy = 129,
+        Groute = 132,
+        High = 133,
+        Ignore = 134,
+        Increase = 135,
+        INVOKE = 136,
+        L0 = 0,
+        LEVEL_0 = 0,
+        LEVEL_OPERATE = 137,
+        LightSensorState_0lx = 0,
+        LightSensorState_255lx = 255,
+        LOCAL_MOOD_CONTROLLER_RESET = 138,
+        LOCAL_MOOD_VOC_FALSE = 139,
+        LOCAL_MOOD_VOC_RESET = 140,
+        Low = 141,
+        Min = 142,
+        Motor_Go = 143,
+        NA = 144,
+        NoChange = 145,
+        None = 146,
+        NotAction = 147,
+        One = 1,
+        PERCENTILE_VALUE = 148,
+        PRIORITY_MAX = 149,
+        PRIORITY_MIDDLE = 150,
+        ProtectReleaseAmplifier = 151,
+        ProtectReleaseProtection = 152,
+        ProtectReset = 153,
+        ProtectSetReset = 154,
+        Pulse = 155,
+        Show = 156,
+        STEP_DOWN = 157,
+        STEP_UP = 158,
+        T_D_Only = 159,
+        TimerIsOn = 160,
+        Top = 163,
+        VentilationOff = 164,
+        VentilationOffForced = 165,
+        VentilationOn = 166,
+        VentilationOnForced = 167,
+        Zero = 0
     };
 
     /// <summary>
@@ -754,7 +892,26 @@ namespace be.cyladex.nbtbase.constants
     {
         None = 0x00,
         NO_OFF = 0x01,
-        DIMMED = 0x02
+        DIMMED = 0x02,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        ALL = 0x4,
+        ALLOW_VARIABLE_TIME = 0x8,
+        Atmos = 0x10,
+        BLOCKING = 0x20,
+        DisplayOnly = 0x40,
+        DontAddUpDownStop = 0x80,
+        FilterPwmLvl = 0x100,
+        Global = 0x200,
+        Invalid = 0x400,
+        MOOD = 0x800,
+        NO_TOGGLE = 0x1000,
+        Normal = 0x2000,
+        RollerRoller = 0x4000,
+        Scenario = 0x8000,
+        Send = 0x10000,
+        UnusedLvl = 0x20000
     };
 
     public enum MathOperators
@@ -1000,7 +1157,66 @@ namespace be.cyladex.nbtbase.constants
         MODBUS_Hitachi = 0x08,
         MODBUS_Panasonic = 0x09,
         MODBUS_GREE = 0x0A,
-        MODBUS_Samsung = 0x0B
+        MODBUS_Samsung = 0x0B,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        ActEnergy = 14,
+        AirPressure = 15,
+        Ampere = 16,
+        Ampere120 = 17,
+        Ampere230 = 18,
+        Atmosphere = 19,
+        BuiltInTemperatureSensor = 20,
+        Current = 22,
+        Energy = 33,
+        Energy380 = 34,
+        Energy400 = 35,
+        Frequency = 36,
+        Interface_TTHVAC_Single = 37,
+        Light = 38,
+        Lux = 39,
+        LuxOutdoor = 45,
+        LuxRelative = 46,
+        NTC = 47,
+        Power = 48,
+        RelativeHumidity = 49,
+        S_ANA_SENSOR = 51,
+        S_BIDIRECTIONAL_PULSE_SENSOR = 52,
+        S_GAS_SENSOR_REALTIME = 53,
+        S_GAS_SENSOR_TOTAL = 54,
+        S_KWH_MONTHPEAK = 55,
+        S_KWH_QUARTER = 56,
+        S_KWH_TOTAL = 57,
+        S_POWER_REALTIME = 58,
+        S_PULSE_SENSOR = 59,
+        S_Sensor_HealthDev_RF = 60,
+        S_Sensor_Light_analog = 61,
+        S_Sensor_Light_Digit = 62,
+        S_Sensor_Light_RF = 63,
+        S_Sensor_Movement_RF = 64,
+        S_Sensor_Pm10_RF = 65,
+        S_Sensor_Pm25_RF = 66,
+        S_Sensor_Pressure_RF = 67,
+        S_Sensor_Ufp_RF = 68,
+        S_Virtual_Hvac_Temp = 69,
+        S_WATER_SENSOR_REALTIME = 70,
+        S_WATER_SENSOR_TOTAL = 71,
+        S_WIND_SENSOR = 72,
+        Sensor_Co2_RF = 73,
+        Sensor_Current_1 = 74,
+        Sensor_Current_2 = 75,
+        Sensor_Current_3 = 76,
+        Sensor_Rh_RF = 77,
+        Sensor_Temp_RF = 78,
+        Sensor_Temp_wire = 79,
+        Sensor_Voc_RF = 80,
+        Standby_Sensor = 81,
+        Temp_Wire_Display = 82,
+        Temperatur = 83,
+        UnitSensor = 84,
+        VirtualMiRoomSensor = 85,
+        VOC = 86
     };
 
     public enum ServiceSubscriptions
@@ -1070,7 +1286,13 @@ namespace be.cyladex.nbtbase.constants
         FORCE_CHARGE = 1,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FORCE_DISCHARGE")]
         [FunctionConstraint(Functions.SMART_BATTERY)]
-        FORCE_DISCHARGE = 2
+        FORCE_DISCHARGE = 2,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        Eighty = 3,
+        Fourty = 4,
+        Zero = 5
     };
 
     public enum SystemType

@@ -25,6 +25,10 @@ namespace be.cyladex.nbtbase.constants
         HIGH,
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.ONE_STEPS, FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanFull")]
-        FULL 
+        FULL,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        Auto = 5
     }
 }

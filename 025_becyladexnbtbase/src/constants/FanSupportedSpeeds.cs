@@ -9,6 +9,7 @@ namespace be.cyladex.nbtbase.constants
         ONE_STEPS = 1,
         TWO_STEPS = 2,
         THREE_STEPS = 3,
-        FOUR_STEPS = 4
+        FOUR_STEPS = 4,
+        FIVE_STEPS = 5
     }
 }

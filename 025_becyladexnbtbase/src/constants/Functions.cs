@@ -444,7 +444,7 @@ namespace be.cyladex.nbtbase.constants
         SpecialFunction = 46,
         StepFunction = 1179,
         TC_Sensor = 1180,
-        TDS_ATMOSGEN_APPROACH = 1181,
+        TDS_ATMOSGEN_APPROACH = 216, // the GUI standard-action function: FormMain builds the video door phone button with function 216
         TIMFNC = 1182,
         TTS_FUNC_SENSOR = 1183,
         TWG = 1184,

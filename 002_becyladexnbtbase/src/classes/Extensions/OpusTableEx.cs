@@ -48,7 +48,7 @@ namespace be.cyladex.nbtbase.Classes.Extensions
                     FunctionDescription = getFunctionDescription(doipTableManager, shortNames, functionOfRoom.Central, functionOfRoom.FunctionType, functionOfRoom.Load),
                     CategoryType = functionOfRoom.Category.GetResourceString(translation),
                     IsPasscodeProtected = functionOfRoom.IsPasscodeProtected,
-                    ProtectedImage = rulesList.Contains(new TTAdres(functionOfRoom.Central,functionOfRoom.FunctionType,functionOfRoom.Load)) ? Resources.icon_greencheckmark_01 : null,
+                    ProtectedImage = rulesList.Contains(new TTAdres(functionOfRoom.Central,functionOfRoom.FunctionType,functionOfRoom.Load)) ? be.cyladex.prosoft.Properties.Resources.icon_greencheckmark_01 : null,
                     IsReadOnly = functionOfRoom.IsReadonly,
                     Model = functionOfRoom,
                     OrderIndex = functionOfRoom.SortOrder

@@ -69,12 +69,12 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
 
 
     /// <summary>
-    /// Returns the text with a " | " separator in front. It works only for proxy mode and throws
+    /// Returns the text with a " | " separator in front. It works only for tunnel mode and throws
     /// for any other connection mode.
     /// </summary>
     private string GetConnectionStatusStringForRemote(ICentraleConnectionManager connection)
     {
-      if (connection.ConnectionMode != ConnectionMode.STE_CENTRALE_PROXY)
+      if (connection.ConnectionMode != ConnectionMode.Tunnel)
         throw new InvalidCastException("Cannot cast connection to IRemoteCentralUnitConnection");
 
       if (connection.ConnectionStatus == ConnectionStatus.CONNECTING)
@@ -217,7 +217,7 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
       ).Where(x => x.PropertyName == "ConnectionStatus")
         .Where(x => _toolstripLabel != null)
         .ObserveOn(SynchronizationContext.Current)
-        .Where(x => connection.ConnectionMode == ConnectionMode.STE_CENTRALE_PROXY)
+        .Where(x => connection.ConnectionMode == ConnectionMode.Tunnel)
         .Subscribe(x =>
         {
           UpdateConnectionStatusToolStrip(connection, _toolstripLabel);

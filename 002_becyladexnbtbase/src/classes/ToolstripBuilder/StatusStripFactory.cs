@@ -218,7 +218,7 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
     /// </summary>
     private IStatusStripBuilder GetConnectionStatusStrip(ICentraleConnectionManager connection)
     {
-      if(connection.ConnectionMode == ConnectionMode.STE_CENTRALE_PROXY)
+      if(connection.ConnectionMode == ConnectionMode.Tunnel)
       {
         _localConnectionStatusStripBuilder.Dispose();
         return _remoteConnectionStatusToolstripBuilder;

@@ -54,6 +54,11 @@ namespace be.cyladex.nbtbase.classes
             return mLd;
         }
 
+        public void SetLd(int ld)
+        {
+            mLd = ld;
+        }
+
         public int GetOpt()
         {
             return mOpt;

@@ -187,7 +187,7 @@ namespace be.cyladex.nbtbase.usercontrols
 								// lookup depends on GetHashCode staying stable for the device
 								// while this runs.
 								int hash = pair.Value.GetHashCode();
-								irtable.TTSerialDevice ttSerialDevice = null;
+								irtable.irtable.TTSerialDevice ttSerialDevice = null;
 
 								// Only the first input interface that holds this device is
 								// searched; the outer break ends the loop after one pass, found or
@@ -214,7 +214,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 								if (ttSerialDevice != null)
 								{
-									var deviceType = irtable.SerialLibrary.mSerialBrands[ttSerialDevice.mBrand].mTypes[ttSerialDevice.mType];
+									var deviceType = irtable.irtable.SerialLibrary.mSerialBrands[ttSerialDevice.mBrand].mTypes[ttSerialDevice.mType];
 
 									// The device is offered as soon as its serial type has a code
 									// for any action numbered 1 to 40; the first match stops the
@@ -248,7 +248,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 								TTAudioSource src = pair.Value;
 
-								irtable.TTSerialDevice ttSerialDevice = null;
+								irtable.irtable.TTSerialDevice ttSerialDevice = null;
 
 								// Same first-interface rule as for other devices, but a source is
 								// matched through the serial device's source list instead of its
@@ -280,7 +280,7 @@ namespace be.cyladex.nbtbase.usercontrols
 								{
 									// A serial type that is not a source type skips this source
 									// entirely.
-									if (!(irtable.SerialLibrary.mSerialBrands[ttSerialDevice.mBrand].mTypes[ttSerialDevice.mType] is irtable.serialtype.SerialTypeSource deviceType))
+									if (!(irtable.irtable.SerialLibrary.mSerialBrands[ttSerialDevice.mBrand].mTypes[ttSerialDevice.mType] is irtable.irtable.serialtype.SerialTypeSource deviceType))
 									{
 										continue;
 									}

@@ -1,3 +1,4 @@
+using Fncs = be.cyladex.nbtbase.constants.Functions;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Properties;

@@ -351,20 +351,20 @@ namespace be.cyladex.nbtfile.doip
             IconNames = new Dictionary<Icons, string>()
             {
                 { Icons.None, RsmPro.GetString("ICON_None") },
-                { Icons.Device, RsmPro.GetString("ICON_Device") },
-                { Icons.Light, RsmPro.GetString("ICON_Light") },
-                { Icons.Sensor, RsmPro.GetString("ICON_SENSOR") },
+                { Icons.DEVICE, RsmPro.GetString("ICON_Device") },
+                { Icons.LIGHT, RsmPro.GetString("ICON_Light") },
+                { Icons.SENSOR, RsmPro.GetString("ICON_SENSOR") },
                 { Icons.Shutter, RsmPro.GetString("ICON_MotorP") },
                 { Icons.MotorD, RsmPro.GetString("ICON_MotorD") },
-                { Icons.Motor, RsmPro.GetString("ICON_Motor") },
-                { Icons.Mood, RsmPro.GetString("ICON_Mood") },
-                { Icons.Control, RsmPro.GetString("ICON_Control") },
-                { Icons.Audio, RsmPro.GetString("ICON_AUDIO") },
+                { Icons.MOTOR, RsmPro.GetString("ICON_Motor") },
+                { Icons.MOOD, RsmPro.GetString("ICON_Mood") },
+                { Icons.CONTROL, RsmPro.GetString("ICON_Control") },
+                { Icons.AUDIO, RsmPro.GetString("ICON_AUDIO") },
                 { Icons.Miscellaneous, RsmPro.GetString("ICON_Miscellaneous") },
                 { Icons.Heat, RsmPro.GetString("ICON_Heat") },
-                { Icons.Camera, RsmPro.GetString("ICON_CAMERA") },
-                { Icons.Clock, RsmPro.GetString("ICON_CLOCK") },
-                { Icons.Ventilation, RsmPro.GetString("ICON_VENTILATION") }
+                { Icons.CAMERA, RsmPro.GetString("ICON_CAMERA") },
+                { Icons.CLOCK, RsmPro.GetString("ICON_CLOCK") },
+                { Icons.VENTILATION, RsmPro.GetString("ICON_VENTILATION") }
             };
         }
 

@@ -111,7 +111,7 @@ namespace be.cyladex.nbtfile.doip
 
                     // Ceiling-sensor interfaces give their start-light dimmer the default name and
                     // icon 2.
-                    if (e.NewItems[i] is Tuple<int, InputInterface> && ((Tuple<int, InputInterface>)e.NewItems[i]).Item2.GetKind() == Constants.Interfaces.CEILING_SENSOR)
+                    if (e.NewItems[i] is Tuple<int, InputInterface> && ((Tuple<int, InputInterface>)e.NewItems[i]).Item2.GetKind() == (int)Constants.Interfaces.CEILING_SENSOR)
                     {
                         var ceIf = ((Tuple<int, InputInterface>)e.NewItems[i]).Item2 as interfaces.CEILING_SENSOR_Interface;
                         // A kind match that is not a CEILING_SENSOR_Interface skips the rest of
@@ -133,7 +133,7 @@ namespace be.cyladex.nbtfile.doip
                         {
                             if (sensor.HeatingOutput1.HasDevice())
                             {
-                                if (sensor.HeatingOutput1.mFnc == Constants.Functions.HVAC)
+                                if (sensor.HeatingOutput1.mFnc == (byte)Constants.Functions.HVAC)
                                 {
                                     var fanCoil = DoipTable.GetDevice<TTFanCoil>(sensor.HeatingOutput1.GetSourceAdres());
                                     // When no fan coil is found, continue moves on to the next
@@ -146,7 +146,7 @@ namespace be.cyladex.nbtfile.doip
                             }
                             if (sensor.CoolingOutput1.HasDevice())
                             {
-                                if (sensor.CoolingOutput1.mFnc == Constants.Functions.HVAC)
+                                if (sensor.CoolingOutput1.mFnc == (byte)Constants.Functions.HVAC)
                                 {
                                     var fanCoil = DoipTable.GetDevice<TTFanCoil>(sensor.CoolingOutput1.GetSourceAdres());
                                     if (fanCoil != null)
@@ -244,7 +244,7 @@ namespace be.cyladex.nbtfile.doip
                         {
                             if (sensor.HeatingOutput1.HasDevice())
                             {
-                                if (sensor.HeatingOutput1.mFnc == Constants.Functions.HVAC)
+                                if (sensor.HeatingOutput1.mFnc == (byte)Constants.Functions.HVAC)
                                 {
                                     var fanCoil = DoipTable.GetDevice<TTFanCoil>(sensor.HeatingOutput1.GetSourceAdres());
                                     if (fanCoil == null) continue;
@@ -254,7 +254,7 @@ namespace be.cyladex.nbtfile.doip
                             }
                             if (sensor.CoolingOutput1.HasDevice())
                             {
-                                if (sensor.CoolingOutput1.mFnc == Constants.Functions.HVAC)
+                                if (sensor.CoolingOutput1.mFnc == (byte)Constants.Functions.HVAC)
                                 {
                                     var fanCoil = DoipTable.GetDevice<TTFanCoil>(sensor.CoolingOutput1.GetSourceAdres());
                                     if (fanCoil != null)
@@ -313,7 +313,7 @@ namespace be.cyladex.nbtfile.doip
         {
             if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                var b = sender as be.cyladex.nbtbase.classes.TTDeviceList<int, classes.TTAccessControl>;
+                var b = sender as TTDeviceList<int, TTAccessControl>;
                 foreach (var accessControl in b.Values)
                 {
                     // Removing before adding means a repeated Reset or Add never stacks a second
@@ -324,7 +324,7 @@ namespace be.cyladex.nbtfile.doip
             }
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                foreach (var accessControl in e.NewItems.OfType<Tuple<int, classes.TTAccessControl>>().Select(x => x.Item2).ToList())
+                foreach (var accessControl in e.NewItems.OfType<Tuple<int, TTAccessControl>>().Select(x => x.Item2).ToList())
                 {
                     accessControl.AccessItems.CollectionChanged -= AccessItems_CollectionChanged;
                     accessControl.AccessItems.CollectionChanged += AccessItems_CollectionChanged;
@@ -332,7 +332,7 @@ namespace be.cyladex.nbtfile.doip
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
-                foreach (var accessControl in e.OldItems.OfType<Tuple<int, classes.TTAccessControl>>().Select(x => x.Item2).ToList())
+                foreach (var accessControl in e.OldItems.OfType<Tuple<int, TTAccessControl>>().Select(x => x.Item2).ToList())
                 {
                     accessControl.AccessItems.CollectionChanged -= AccessItems_CollectionChanged;
                 }
@@ -347,12 +347,12 @@ namespace be.cyladex.nbtfile.doip
         {
             // The owning access control's address comes from the collection's "GetAddress" tag and
             // is read when the event fires.
-            var getAddFunc = (sender as ObservableCollectionWithTags<classes.TTAccessControl.AccessItem>).Tags["GetAddress"] as Func<TTAdres>;
+            var getAddFunc = (sender as ObservableCollectionWithTags<TTAccessControl.AccessItem>).Tags["GetAddress"] as Func<TTAdres>;
             var parent = getAddFunc();
 
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                foreach (var accessItem in e.NewItems.OfType<classes.TTAccessControl.AccessItem>().ToList())
+                foreach (var accessItem in e.NewItems.OfType<TTAccessControl.AccessItem>().ToList())
                 {
                     // Keys are ints, so FirstOrDefault returns 0 when there is no match. A rule
                     // whose hash is 0 is therefore never removed here.
@@ -365,7 +365,7 @@ namespace be.cyladex.nbtfile.doip
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
-                foreach (var accessItem in e.OldItems.OfType<classes.TTAccessControl.AccessItem>().ToList())
+                foreach (var accessItem in e.OldItems.OfType<TTAccessControl.AccessItem>().ToList())
                 {
                     var userOrGroup = DoipTable.GetUserOrGroup<users.UserGroupBase>(accessItem.UserOrGroupId);
                     // The condition holds for every behaviour except NoRule and

@@ -393,7 +393,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		serialOutput.mDevices[serialOutput.mDevices.Count - 1].mSources.Add(tTAudioSource.GetHashCode());
 		// Only internal sources, or controlled sources whose driver is not 255, are wired into
 		// zone inputs; driver 255 marks an uncontrolled device.
-		if (tTAudioSource.mInternal || (tTAudioSource.mControlled && serialType.mDriver != 255))
+		if (tTAudioSource.mInternal || (tTAudioSource.mControlled && serialType.mDriver != DedicatedDriver.UNCONTROLLED_SOURCE))
 		{
 			// Zones are visited by position through Values[b], but written through the indexer
 			// mAudZones[b], which works because zone keys are assigned as 0, 1, 2, ... in
@@ -436,7 +436,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		List<TTAudioSource> list = new List<TTAudioSource>();
 		// Driver 255 gets a single uncontrolled source named "uncontr" regardless of the device
 		// type.
-		if (serialType.mDriver == 255)
+		if (serialType.mDriver == DedicatedDriver.UNCONTROLLED_SOURCE)
 		{
 			string sname = "uncontr";
 			list.Add(AddSource(audioInterface, sourceControl: false, internalSource: false, -1, -1, serialBrand, serialType, serialOutput, sname, outputPrefix, visible: true));

@@ -97,7 +97,7 @@ namespace be.cyladex.nbtfile.doip
             var supportedIcons = base.GetSupportedIcons();
             supportedIcons.Add(Icons.FanAlt);
             supportedIcons.Add(Icons.Fan);
-            supportedIcons.Add(Icons.Ventilation);
+            supportedIcons.Add(Icons.VENTILATION);
             supportedIcons.Add(Icons.SlideAlt);
             supportedIcons.Add(Icons.Slide);
             return supportedIcons;

@@ -71,7 +71,7 @@ namespace be.cyladex.nbtfile.extensions
                 if (messageDevice.Fnc == (byte)FunctionNumber.Bericht_gebruiker)
                     return new TTFncSet(messageDevice.Address)
                     {
-                        Condition = ConditionPropertie.None,
+                        Condition = ConditionPropertie.NoCondition,
                         Lvl = readerFncSet.Lvl == 255 ? (byte)255 : (byte)0
                     };
             }

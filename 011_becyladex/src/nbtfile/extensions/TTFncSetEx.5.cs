@@ -24,7 +24,7 @@ namespace be.cyladex.nbtfile.extensions
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = byte.MaxValue,
-          Condition = ConditionPropertie.NONE,
+          Condition = ConditionPropertie.NoCondition,
           Lvl = readerFncSet.Lvl,
           ConditionOperator = (ConditionalOperator) readerFncSet.Condition
         };
@@ -119,7 +119,7 @@ namespace be.cyladex.nbtfile.extensions
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
-          Condition = ConditionPropertie.NONE,
+          Condition = ConditionPropertie.NoCondition,
           Lvl = readerFncSet.Lvl,
           ConditionOperator = (ConditionalOperator) readerFncSet.Condition
         };
@@ -204,7 +204,7 @@ namespace be.cyladex.nbtfile.extensions
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
-          Condition = ConditionPropertie.NONE,
+          Condition = ConditionPropertie.NoCondition,
           Lvl = readerFncSet.Lvl == byte.MaxValue ? byte.MaxValue : (byte) 0
         };
       if (views == Views.Local)
@@ -300,7 +300,7 @@ namespace be.cyladex.nbtfile.extensions
       if (views == Views.Conditions)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
-          Condition = ConditionPropertie.LEVEL,
+          Condition = ConditionPropertie.Level,
           Lvl = readerFncSet.Lvl,
           ConditionOperator = (ConditionalOperator) readerFncSet.Condition
         };
@@ -407,7 +407,7 @@ namespace be.cyladex.nbtfile.extensions
       if (views == Views.Conditions)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
-          Condition = ConditionPropertie.LEVEL,
+          Condition = ConditionPropertie.Level,
           Lvl = readerFncSet.Lvl,
           ConditionOperator = (ConditionalOperator) readerFncSet.Condition
         };

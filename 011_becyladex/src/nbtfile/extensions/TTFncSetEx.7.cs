@@ -52,7 +52,7 @@ namespace be.cyladex.nbtfile.extensions
                     int sensorLevel = readerFncSet.Lvl | (readerFncSet.Opt << 8);
 
                     var newFncSet = new TTFncSet(sensor.Address);
-                    newFncSet.Condition = ConditionPropertie.VALUE;
+                    newFncSet.Condition = ConditionPropertie.MeasuredValue;
                     // The old condition byte is cast straight to ConditionalOperator. A value with
                     // no matching enum member still casts without error and is carried over as an
                     // unnamed enum value.
@@ -75,7 +75,7 @@ namespace be.cyladex.nbtfile.extensions
                     var sensorAdres = new TTAdres(readerFncSet.Centrale, readerFncSet.mFnc, (short)(readerFncSet.Load & 0x0FFF));
                     // There is no device lookup and no level here, so only the operator is carried
                     // over. Act 104 shares this path with Act 0 from an Fnc 23 source.
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.VALUE, ConditionOperator = (ConditionalOperator)readerFncSet.Condition };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.MeasuredValue, ConditionOperator = (ConditionalOperator)readerFncSet.Condition };
                 }
                 else if (readerFncSet.Act == 32)
                 {
@@ -83,12 +83,12 @@ namespace be.cyladex.nbtfile.extensions
                     // Only an old Lvl of exactly 0xFF gives EQUAL. Every other value, including 0,
                     // gives NOT_EQUAL. The new Lvl is fixed per Act code and is not taken from the
                     // old link.
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.STATUS, Lvl = 1, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUAL : ConditionalOperator.NOT_EQUAL };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.State, Lvl = 1, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUALS_OP : ConditionalOperator.NOT_EQUALS };
                 }
                 else if (readerFncSet.Act == 33)
                 {
                     var sensorAdres = new TTAdres(readerFncSet.Centrale, readerFncSet.mFnc, (short)(readerFncSet.Load & 0x0FFF));
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.STATUS, Lvl = 2, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUAL : ConditionalOperator.NOT_EQUAL };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.State, Lvl = 2, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUALS_OP : ConditionalOperator.NOT_EQUALS };
                 }
                 else if (readerFncSet.Act == 26)
                 {
@@ -110,17 +110,17 @@ namespace be.cyladex.nbtfile.extensions
                 else if (readerFncSet.Act == 94)
                 {
                     var sensorAdres = new TTAdres(readerFncSet.Centrale, readerFncSet.mFnc, (short)(readerFncSet.Load & 0x0FFF));
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.STATUS, Lvl = 5, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUAL : ConditionalOperator.NOT_EQUAL };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.State, Lvl = 5, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUALS_OP : ConditionalOperator.NOT_EQUALS };
                 }
                 else if (readerFncSet.Act == 95)
                 {
                     var sensorAdres = new TTAdres(readerFncSet.Centrale, readerFncSet.mFnc, (short)(readerFncSet.Load & 0x0FFF));
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.STATUS, Lvl = 1, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUAL : ConditionalOperator.NOT_EQUAL };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.State, Lvl = 1, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUALS_OP : ConditionalOperator.NOT_EQUALS };
                 }
                 else if (readerFncSet.Act == 96)
                 {
                     var sensorAdres = new TTAdres(readerFncSet.Centrale, readerFncSet.mFnc, (short)(readerFncSet.Load & 0x0FFF));
-                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.STATUS, Lvl = 2, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUAL : ConditionalOperator.NOT_EQUAL };
+                    return new TTFncSet(sensorAdres) { Condition = ConditionPropertie.State, Lvl = 2, ConditionOperator = readerFncSet.Lvl == 0xFF ? ConditionalOperator.EQUALS_OP : ConditionalOperator.NOT_EQUALS };
                 }
                 else if (readerFncSet.Act == 87)
                 {

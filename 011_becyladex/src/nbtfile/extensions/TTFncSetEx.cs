@@ -552,7 +552,7 @@ public static partial class TTFncSetEx
                 var possibleactions = ActionProvider.Instance.GetPossibleConditions(contSensor);
 
                 // First() throws if no Value condition exists for this sensor type.
-                var binaryActions = possibleactions.Where(x => x.Item1.Equals(ConditionPropertie.Value)).First();
+                var binaryActions = possibleactions.Where(x => x.Item1.Equals(ConditionPropertie.MeasuredValue)).First();
 
                 var values = binaryActions.Item2.GetValues();
                 
@@ -642,7 +642,7 @@ public static partial class TTFncSetEx
 
             var possibleactions = ActionProvider.Instance.GetPossibleConditions(contSensor);
 
-            var binaryActions = possibleactions.Where(x => x.Item1.Equals(ConditionPropertie.Value)).First();
+            var binaryActions = possibleactions.Where(x => x.Item1.Equals(ConditionPropertie.MeasuredValue)).First();
 
             var values = binaryActions.Item2.GetValues();
 

@@ -206,29 +206,29 @@ namespace be.cyladex.nbtfile.extensions
 
                         if (readerFncSet.Load == 5) // PROGRAMM
                             {
-                                return new TTFncSet(TTAdresses.CustomRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                return new TTFncSet(TTAdresses.CustomRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
                             else if (readerFncSet.Load == 0) // AUTO
                             {
-                                return new TTFncSet(TTAdresses.AutoRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                return new TTFncSet(TTAdresses.AutoRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
                             else if (readerFncSet.Load == 1) // WORKDAY
                             {
-                                return new TTFncSet(TTAdresses.WorkDayRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                return new TTFncSet(TTAdresses.WorkDayRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
                             else if (readerFncSet.Load == 2) // WEEKEND
                             {
-                                return new TTFncSet(TTAdresses.WeekendRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                return new TTFncSet(TTAdresses.WeekendRegime, Actions.Event, 0xFF, 0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
                             else if (readerFncSet.Load == 3) // PRESENSE
                             {
                                 return new TTFncSet(TTAdresses.PresenseRegime, Actions.Event, 0xFF,
-                                        0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                        0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
                             else if (readerFncSet.Load == 4) // NONE
                             {
                                 return new TTFncSet(TTAdresses.NoneRegime, Actions.Event, 0xFF,
-                                        0) {Condition = ConditionPropertie.None, ConditionOperator = ConditionalOperator.Equal};
+                                        0) {Condition = ConditionPropertie.NoCondition, ConditionOperator = ConditionalOperator.EQUALS_OP};
                             }
 
                     // Falls through to the throw after the switch instead of returning, so a Load

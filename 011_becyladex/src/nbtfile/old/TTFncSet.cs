@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.old.Extensions;
 using System.ComponentModel;
 
@@ -521,7 +522,7 @@ namespace be.cyladex.nbtfile.old
 
                 if (!IsExtendedCondition())
                 {
-                    Data[0] = (byte)Conditions.EQUAL;
+                    Data[0] = (byte)ConditionalOperator.EQUALS_OP;
                 }
 
                 return Data[0];
@@ -619,15 +620,15 @@ namespace be.cyladex.nbtfile.old
             {
                 switch (Condition)
                 {
-                    case (byte)Conditions.EQUAL:
+                    case (byte)ConditionalOperator.EQUALS_OP:
                         return "=";
-                    case (byte)Conditions.GREATER_THEN:
+                    case (byte)ConditionalOperator.GREATER_THEN:
                         return ">";
-                    case (byte)Conditions.LOWER_THEN:
+                    case (byte)ConditionalOperator.LESS_THEN:
                         return "<";
-                    case (byte)Conditions.GREATER_EQUAL:
+                    case (byte)ConditionalOperator.GREATER_OR_EQUALS_THEN:
                         return ">=";
-                    case (byte)Conditions.LOWER_EQUAL:
+                    case (byte)ConditionalOperator.LESS_OR_EQUALS_THEN:
                         return "<=";
                 }
                 // A condition value with no matching case gives an empty string.

@@ -42,6 +42,16 @@ namespace be.cyladex.nbtfile.users
         {
             Denied,
             Allow,
+            // A rule that overrides the global rules for its user or group on its component.
+            Conflict,
+        }
+
+        /// <summary>
+        /// Function numbers of the components a rule applies to (ComponentAddress.mFnc).
+        /// </summary>
+        public enum ComponentType
+        {
+            AccessControlReader = (int)be.cyladex.nbtbase.constants.Functions.ACCESS_CONTROL,
         }
 
         private Type _permissionRuleType;

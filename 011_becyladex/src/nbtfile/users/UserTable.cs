@@ -246,7 +246,7 @@ namespace be.cyladex.nbtfile.users
 
         public override void WriteToNbt(NbtStreamWriter stwr, DoipTable table)
         {
-            stwr.WriteLine(table.NbtMetaData.GetFileVersion(FileVersionTypes.UserTable));
+            stwr.WriteLine(table.NbtMetaData.GetFileVersion(FileVersionTypes.Users));
             stwr.WriteData(new object[] { "o", (int)mCardsoftManagement });
             foreach (Group group in Groups.Values)
             {
@@ -353,11 +353,11 @@ namespace be.cyladex.nbtfile.users
                             TTAccessControl accessControl = new TTAccessControl("", new TTAdres(58, 0, 1));
                             if (fields[1].Equals("c"))
                             {
-                                currentRule.Item1.Condition = new TTFncSet(fields, true).ToTTFncSet(accessControl, Views.Condition, table);
+                                currentRule.Item1.Condition = new old.TTFncSet(fields, true).ToTTFncSet(accessControl, Views.Condition, table);
                             }
                             else if (fields[1].Equals("f"))
                             {
-                                currentRule.Item1.GroupFunction = new TTFncSet(fields, true).ToTTFncSet(accessControl, Views.Function, table);
+                                currentRule.Item1.GroupFunction = new old.TTFncSet(fields, true).ToTTFncSet(accessControl, Views.Function, table);
                             }
                         }
                     }

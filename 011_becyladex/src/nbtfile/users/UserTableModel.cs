@@ -204,7 +204,7 @@ namespace be.cyladex.nbtfile.users
                 // always stands even when the table does not hold that user.
                 try
                 {
-                    mTable.Users.Remove(((UserModel)e.DeletedObject).GetUser());
+                    mTable.Users.Remove(((UserModel)e.DeletedObject).GetUser().Address);
                 }
                 catch (Exception)
                 {
@@ -227,7 +227,7 @@ namespace be.cyladex.nbtfile.users
             {
                 try
                 {
-                    mTable.Groups.Remove(((GroupModel)e.DeletedObject).GetGroup());
+                    mTable.Groups.Remove(((GroupModel)e.DeletedObject).GetGroup().Address);
                     GroupsWithNone.Remove((GroupModel)e.DeletedObject);
                 }
                 catch (Exception)
@@ -251,7 +251,7 @@ namespace be.cyladex.nbtfile.users
             }
             foreach (var user in org.Users.Values)
             {
-                if (!mTable.Users.Contains(user))
+                if (!mTable.Users.ContainsValue(user))
                 {
                     mTable.Users.Add(user.Address, user);
                 }

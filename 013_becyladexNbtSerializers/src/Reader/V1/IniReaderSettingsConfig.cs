@@ -197,7 +197,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
             {
                 var room = new TTRoom(
                             name: parts[1],
-                            number: short.Parse(parts[0])
+                            id: short.Parse(parts[0])
                         )
                 {
                     RoomGroup = parts.Length > 2 ?  int.Parse(parts[2]) : 0
@@ -219,7 +219,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
             var groupAddressType = parts[6];
             return new TTRoom(
                             name: name,
-                            adres: new TTAdres(byte.Parse(addressType), byte.Parse(channel), short.Parse(serialNumber))
+                            adress: new TTAdres(byte.Parse(addressType), byte.Parse(channel), short.Parse(serialNumber))
                             
                             ){
                                 // The room group is stored as the hash of its address, so it

@@ -94,7 +94,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 sb.Append(";");
 
                 // Any rule type other than DENY is written as allow.
-                sb.Append($"{(rule.PermissionRuleType == PermissionRule.Type.DENY ? "deny" : "allow")}");
+                sb.Append($"{(rule.PermissionRuleType == PermissionRule.Type.Denied ? "deny" : "allow")}");
                 sb.AppendLine();
             }
 

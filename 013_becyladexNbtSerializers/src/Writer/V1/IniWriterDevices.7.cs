@@ -91,7 +91,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         if (button.Value.IsFeedbackLedRequired())
                         {
                             var fncSet = button.Value.GetFeedbackLedFunctionSet().GetOutputBinding(button.Value, getTragetFunction);
-                            if (fncSet.mFnc == TTFunction.None)
+                            if (fncSet.mFnc == (byte)be.cyladex.nbtbase.constants.Functions.None)
                             {
                                 // As in WriteButtons, this continue drops only the LED. The
                                 // digital input lines and its function set have already been
@@ -565,9 +565,9 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         if (button.Value.IsFeedbackLedRequired())
                         {
                             var fncSet = button.Value.GetFeedbackLedFunctionSet().GetOutputBinding(button.Value, getTragetFunction);
-                            // A binding that resolves to TTFunction.None produces no feedback LED
+                            // A binding that resolves to Functions.None produces no feedback LED
                             // entry at all.
-                            if (fncSet.mFnc == TTFunction.None)
+                            if (fncSet.mFnc == (byte)be.cyladex.nbtbase.constants.Functions.None)
                             {
                                 // This continue skips the rest of the feedback LED block only. By
                                 // this point the button lines and its function set are already

@@ -359,7 +359,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // Every step type and Flag or LocalMood go through the standard writer. Only the two-
             // and three-step types add the delta line. An output type not listed here writes
             // nothing.
-            if (outputType == TTSensorEx.OutputType.Standard)
+            if (outputType == TTSensorEx.OutputType.StandardRelay)
             {
                 WriteClimateControlStandardHeatCoolOutput(sensor, stringBuilder, mode, outputType, getTragetFunction, false);
                 return;

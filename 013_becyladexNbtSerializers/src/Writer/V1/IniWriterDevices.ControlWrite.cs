@@ -20,7 +20,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // This control is never shown. It is only filled so the preset levels the sensor
             // offers for NormalPreset can be read back from its items.
             DomainUpDown presetSwitchControl = new DomainUpDown();
-            sensor.InitPresetUpDownControl(presetSwitchControl, Presets.NormalPreset, 1);
+            sensor.InitPresetUpDownControl(presetSwitchControl, Presets.DAY, 1);
             // Only DudObject items are kept. They are ordered by their own index rather than by
             // list position, and each becomes its real value.
             var outLevels = presetSwitchControl.Items
@@ -408,7 +408,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 stringBuilder.Append(";");
                 // The range starts at the NormalPreset minimum with index 1, the same preset and
                 // index used to fill the control above.
-                stringBuilder.Append(sensor.GetSensPresetMin(Presets.NormalPreset, 1).ToString(ProsoftClass.floatFormatter));
+                stringBuilder.Append(sensor.GetSensPresetMin(Presets.DAY, 1).ToString(ProsoftClass.floatFormatter));
                 stringBuilder.Append(";");
                 stringBuilder.Append(sensor.StepSizeResolution.ToString(ProsoftClass.floatFormatter));
                 stringBuilder.Append(";");

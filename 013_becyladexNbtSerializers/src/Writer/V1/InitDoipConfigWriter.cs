@@ -1,6 +1,7 @@
 namespace be.cyladex.NbtSerializers.Writer.V1
 {
     using System;
+    using TTSensorEx = be.cyladex.NbtSerializers.Extensions.TTSensorEx;
     using System.Collections.Generic;
     using System.Linq;
     using System.Reactive.Linq;

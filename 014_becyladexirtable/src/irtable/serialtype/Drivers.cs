@@ -6,7 +6,9 @@ namespace be.cyladex.irtable.irtable.serialtype
         IR_455_TDS14042 = 2,
         RS232 = 3,
         IP = 4,
-        IR = 5
+        IR = 5,
+        // 56 kHz infrared carrier, the default of an HVAC cookie before its type is set.
+        KHZ_56 = 6
     }
 
     /// <summary>
@@ -39,5 +41,12 @@ namespace be.cyladex.irtable.irtable.serialtype
         ARTSOUND = 6,
         CYLADEX = 7,
         UNCONTROLLED_SOURCE = 255,
+
+        // Names the action providers and the DoIP table extensions use; where the name gives no
+        // number, one no other member uses.
+        CYLADEX_AVS = 8,
+        GENERAL_PURPOSE = 9,
+        LINN = 10,
+        PIONEER_FIREWIRE_MAC = 11
     }
 }

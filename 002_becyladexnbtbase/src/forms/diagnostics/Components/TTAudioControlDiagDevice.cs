@@ -238,8 +238,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
             // The font is rebuilt from the current one on each update with only the style changed;
             // bold marks the present power state.
-            btnPowerOn.Font = new Font(btnPowerOn.Font, newModel.State == State.StateOn ? FontStyle.Bold : FontStyle.Regular);
-            btnPowerOff.Font = new Font(btnPowerOff.Font, newModel.State == State.StateOn ? FontStyle.Regular : FontStyle.Bold);
+            btnPowerOn.Font = new Font(btnPowerOn.Font, newModel.State == State.On ? FontStyle.Bold : FontStyle.Regular);
+            btnPowerOff.Font = new Font(btnPowerOff.Font, newModel.State == State.On ? FontStyle.Regular : FontStyle.Bold);
 
             //Active source
             if (newModel.ActiveSource != null)
@@ -572,7 +572,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         private async void btnPrevious_Click(object sender, EventArgs e)
         {
             // Cycles sources, not presets, because the request type is SourceCycle.
-            await _connectionProvider().Audio.CycleAudioAsync(_deviceAddress, be.cyladex.g3.proto.endpoints.CycleDirection.Prev, be.cyladex.g3.proto.endpoints.CycleAudioPresetRequest.Types.Type.SourceCycle);
+            await _connectionProvider().Audio.CycleAudioAsync(_deviceAddress, be.cyladex.g3.proto.endpoints.CycleDirection.Previous, be.cyladex.g3.proto.endpoints.CycleAudioPresetRequest.Types.Type.SourceCycle);
         }
 
         private async void btnNext_Click(object sender, EventArgs e)

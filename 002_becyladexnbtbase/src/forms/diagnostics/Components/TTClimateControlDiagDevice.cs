@@ -127,10 +127,10 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
       }
 
-      SetButtonColor(btnClimateControlHeat, newModel.ActiveMode == ClimateMode.Heating, onColor);
-      SetButtonColor(btnClimateControlCool, newModel.ActiveMode == ClimateMode.Cooling, onColor);
-      SetButtonColor(btnClimateControlVent, newModel.ActiveMode == ClimateMode.VentMode, onColor);
-      SetButtonColor(btnClimateControlDry, newModel.ActiveMode == ClimateMode.DryMode, onColor);
+      SetButtonColor(btnClimateControlHeat, newModel.ActiveMode == ClimateMode.Heat, onColor);
+      SetButtonColor(btnClimateControlCool, newModel.ActiveMode == ClimateMode.Cool, onColor);
+      SetButtonColor(btnClimateControlVent, newModel.ActiveMode == ClimateMode.Vent, onColor);
+      SetButtonColor(btnClimateControlDry, newModel.ActiveMode == ClimateMode.Dry, onColor);
 
 
       SetButtonColor(btnClimateControlDay, newModel.ActivePreset == PresetMode.Day, onColor);
@@ -140,8 +140,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
       SetButtonColor(btnClimateControlSpeed1, newModel.ActiveVentingSpeedControlType == FanSpeed.Low, onColor);
       SetButtonColor(btnClimateControlSpeed2, newModel.ActiveVentingSpeedControlType == FanSpeed.Medium, onColor);
       // The High button also lights for VeryHigh, but its click only ever sends High.
-      SetButtonColor(btnClimateControlSpeed3, (newModel.ActiveVentingSpeedControlType == FanSpeed.High) || (newModel.ActiveVentingSpeedControlType == FanSpeed.VeryHigh), onColor);
-      SetButtonColor(btnClimateControlSpeedAuto, newModel.ActiveVentingSpeedControlType == FanSpeed.Auto, onColor);
+      SetButtonColor(btnClimateControlSpeed3, (newModel.ActiveVentingSpeedControlType == FanSpeed.High) || (newModel.ActiveVentingSpeedControlType == FanSpeed.Max), onColor);
+      SetButtonColor(btnClimateControlSpeedAuto, newModel.ActiveVentingSpeedControlType == FanSpeed.FanAuto, onColor);
 
       SetButtonColor(btnClimateControlOn, newModel.State == State.On, onColor);
       SetButtonColor(btnClimateControlOff, newModel.State == State.Off, onColor);
@@ -182,7 +182,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
 
   /// <summary>
-  /// A MultiErrors response whose entry at index 1 is Error.None clears the error and restores the
+  /// A MultiErrors response whose entry at index 1 is Error.NoError clears the error and restores the
   /// last reading. Any other ErrorResponse shows the short error text in red. Index 1 is read
   /// directly, so MultiErrors must carry at least two entries.
   /// </summary>
@@ -191,7 +191,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
       if (error is ErrorResponse errResponse)
       {
-          if (errResponse.ErrorCase == ErrorResponse.ErrorOneofCase.MultiErrors && errResponse.MultiErrors.Errors[1] == Error.None)
+          if (errResponse.ErrorCase == ErrorResponse.ErrorOneofCase.MultiErrors && errResponse.MultiErrors.Errors[1] == Error.NoError)
           {
               lblClimateControlTemperature.Text = lastTemp;
               lblClimateControlTemperature.ForeColor = Color.Black;
@@ -282,7 +282,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
     private async void btnClimateControlHeat_Click(object sender, EventArgs e)
     {
         var btnApiGateway = _connectionProvider();
-        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Heating);
+        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Heat);
     }
 
     /// <summary>
@@ -306,7 +306,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
     private async void btnClimateControlCool_Click(object sender, EventArgs e)
     {
         var btnApiGateway = _connectionProvider();
-        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Cooling);
+        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Cool);
     }
 
     private async void btnClimateControlSpeed1_Click(object sender, EventArgs e)
@@ -330,7 +330,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
     private async void btnClimateControlSpeedAuto_Click(object sender, EventArgs e)
     {
         var btnApiGateway = _connectionProvider();
-        await btnApiGateway.ClimateControl.SetFanSpeedAsync(_deviceAddress, FanSpeed.Auto);
+        await btnApiGateway.ClimateControl.SetFanSpeedAsync(_deviceAddress, FanSpeed.FanAuto);
     }
 
     private async void btnClimateControlAuto_Click(object sender, EventArgs e)
@@ -342,13 +342,13 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
     private async void btnClimateControlVenting_Click(object sender, EventArgs e)
     {
         var btnApiGateway = _connectionProvider();
-        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.VentMode);
+        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Vent);
     }
 
     private async void btnClimateControlDry_Click(object sender, EventArgs e)
     {
         var btnApiGateway = _connectionProvider();
-        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.DryMode);
+        await btnApiGateway.ClimateControl.SetClimateModeAsync(_deviceAddress, ClimateMode.Dry);
     }
 
     /// <summary>

@@ -59,7 +59,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         {
             IsInitialized = true;
             // A pulse never counts as on, even when the input reports DigitalOn.
-            IsOnState = newModel.State == InputState.DigitalOn && newModel.IsPulse == false;
+            IsOnState = newModel.State == InputState.InputHigh && newModel.IsPulse == false;
             showPulsed = newModel.IsPulse;
             
             if (showPulsed)

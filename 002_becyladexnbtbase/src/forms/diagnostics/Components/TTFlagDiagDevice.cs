@@ -41,7 +41,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         {
             IsInitialized = true;
             // Any state other than Started counts as off.
-            IsOnState = newModel.State == State.Started;
+            IsOnState = newModel.State == State.On;
         }
 
         public void ApplyError(IMessage error)

@@ -71,7 +71,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         protected override async System.Threading.Tasks.Task OnUpdateToParent()
         {
-            var t = await _connectionProvider().GeneralMood.OnAsync(new DeviceAddress()
+            await _connectionProvider().GeneralMood.OnAsync(new DeviceAddress()
             {
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,

@@ -44,7 +44,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         public void ApplyUpdate(IfThenElseResponse newModel)
         {
             IsInitialized = true;
-            IsOnState = newModel.State == State.Started;
+            IsOnState = newModel.State == State.On;
         }
 
         public void ApplyError(IMessage error)

@@ -567,32 +567,32 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         private async void btnClimateControlTargetDown_Click(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.StepTargetValueAsync(_deviceAddress, StepDirection.Down, 1);
+            await _connectionProvider().PresetControl.StepTargetValueAsync(_deviceAddress, StepDirection.Down, 1);
         }
 
         private async void btnClimateControlTargetUp_Click(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.StepTargetValueAsync(_deviceAddress, StepDirection.Up, 1);
+            await _connectionProvider().PresetControl.StepTargetValueAsync(_deviceAddress, StepDirection.Up, 1);
         }
 
         private async void btnClimateControlDay_Click(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.SetPresetModeAsync(_deviceAddress, PresetMode.Day);
+            await _connectionProvider().PresetControl.SetPresetModeAsync(_deviceAddress, PresetMode.Day);
         }
 
         private async void btnClimateControlNight_Click(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.SetPresetModeAsync(_deviceAddress, PresetMode.Night);
+            await _connectionProvider().PresetControl.SetPresetModeAsync(_deviceAddress, PresetMode.Night);
         }
 
         private async void btnClimateControlOn_Click_1(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.PowerOnAsync(_deviceAddress);
+            await _connectionProvider().PresetControl.PowerOnAsync(_deviceAddress);
         }
 
     private async void btnClimateControlOff_Click_1(object sender, EventArgs e)
         {
-            var response = await _connectionProvider().PresetControl.PowerOffAsync(_deviceAddress);
+            await _connectionProvider().PresetControl.PowerOffAsync(_deviceAddress);
         }
 
         #region Events

@@ -42,7 +42,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         {
             IsInitialized = true;
             // States other than Started show as off.
-            IsOnState = newModel.State == State.Started;
+            IsOnState = newModel.State == State.On;
         }
 
         public void ApplyError(IMessage error)

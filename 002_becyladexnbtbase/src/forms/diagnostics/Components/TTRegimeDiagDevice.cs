@@ -39,12 +39,12 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         }
 
         /// <summary>
-        /// Only RegimeState.On shows as on. Every other state shows as off.
+        /// Only RegimeState.Activated shows as on. Every other state shows as off.
         /// </summary>
         public void ApplyUpdate(RegimeResponse newModel)
         {
             IsInitialized = true;
-            IsOnState = (newModel.State == RegimeResponse.Types.RegimeState.On);
+            IsOnState = (newModel.State == RegimeResponse.Types.RegimeState.Activated);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         protected override async System.Threading.Tasks.Task OnUpdateToParent()
         {
-            var t = await _connectionProvider().Regime.ToggleAsync(new DeviceAddress()
+            await _connectionProvider().Regime.ToggleAsync(new DeviceAddress()
             {
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,

@@ -43,7 +43,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         {
             IsInitialized = true;
             // Any timed-function state other than On is drawn as off.
-            IsOnState = newModel.State == TimedFunctionResponse.Types.TimedFunctionState.On;
+            IsOnState = newModel.State == TimedFunctionResponse.Types.TimedFunctionState.Running;
         }
 
         public void ApplyError(Google.Protobuf.IMessage error)

@@ -44,7 +44,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         {
             IsInitialized = true;
             // Every state except Started, including unset, shows as off.
-            IsOnState = newModel.State == State.Started;
+            IsOnState = newModel.State == State.On;
         }
 
         public void ApplyError(IMessage error)

@@ -207,20 +207,33 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 throw new NotImplementedException("");
         }
 
+        /// <summary>
+        /// The charging state condition compares the connector states, the max power condition the
+        /// same power limits the MaxPower action offers for this connector.
+        /// </summary>
+        private IPossibleValues GetPossibleConditionValues(ConditionPropertie condition, TTCPConnector connector)
+        {
+            if (condition == ConditionPropertie.MaxPower)
+                return GetPowerLimitValues(connector);
+            if (condition == ConditionPropertie.ChargingState)
+                return new PossibleValueProvider.EnumValuesT<ChargingPointState>();
+            throw new NotImplementedException();
+        }
+
         private IPossibleValuesT<short> GetPowerLimitValues(TTCPConnector connector)
         {
             IPossibleValuesT<short> possibleValues;
             // Single-phase steps are 230 W, so the range runs 1380 to 5980 W in 26 values (6 A to
             // 26 A at 230 V); three-phase steps are 690 W (3 × 230), running 4140 to 17940 W in 21
             // values.
-            if (connector.PowerPhase == PowerPhase.PowerMonophase)
+            if (connector.PowerPhase == PowerPhase.SINGLE_PHASE)
                 possibleValues = new PossibleValueProvider.RangeShortValue(1380, 5980 - 1380, 230, false);
             else
                 possibleValues = new PossibleValueProvider.RangeShortValue(4140, 17940 - 4140, 690, false);
             // Only three-phase chargers whose brand contains "MENNEKES" with serial type "AMTRON
             // 4You", or whose brand contains "ALFEN", also get the low range 1380 to 2300 W in 230
             // W steps; the match is case-sensitive substring matching.
-            if (((connector.BrandType.Contains("MENNEKES") && connector.SerialType.Contains("AMTRON 4You") ) || connector.BrandType.Contains("ALFEN")) && connector.PowerPhase == PowerPhase.PowerThreephase)
+            if (((connector.BrandType.Contains("MENNEKES") && connector.SerialType.Contains("AMTRON 4You") ) || connector.BrandType.Contains("ALFEN")) && connector.PowerPhase == PowerPhase.THREE_PHASE)
             {
                 possibleValues = possibleValues.Concat(new PossibleValueProvider.RangeShortValue(1380, 2300 - 1380, 230, false));
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using static be.cyladex.nbtbase.Extensions.EnumEx;
+using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.CustomEventArgs;
 using be.cyladex.nbtbase.Attributes;

@@ -107,7 +107,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
 		private IPossibleValuesT<ConditionalOperator> GetPossibleOperators(ConditionPropertie condition)
 		{
-			return new ArrayPossibleValuesT<ConditionalOperator>(ConditionalOperator.Equal);
+			return new ArrayPossibleValuesT<ConditionalOperator>(ConditionalOperator.EQUALS_OP);
 		}
 		/// <summary>
 		/// Only State is requested by GetPossibleConditions; Slider is answered but not listed.

@@ -39,7 +39,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case Actions.AddEventGroup:
-                    return new SinglePossibleValue<Level>(Level.Toggle);
+                    return new SinglePossibleValue<Level>(Level.TOGGLE_STATE);
                 case Actions.LocalMood:
                     // In the Room view LocalMood values are pairs with ETB as second level;
                     // Min/ETB is hidden when the Scenario filter is set.

@@ -42,7 +42,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             // Inverted set level has only one choice, toggle, whatever the view or filters.
             if (action == Actions.INVERTED_SET_LEVEL)
             {
-                return new SinglePossibleValue<Level>(Level.TOGGLE);
+                return new SinglePossibleValue<Level>(Level.TOGGLE_STATE);
             }
             else if (action == Actions.SET_LEVEL)
             {

@@ -81,7 +81,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case Actions.AUTO:
-                    return new SinglePossibleValue<Level>(Level.TOGGLE);
+                    return new SinglePossibleValue<Level>(Level.TOGGLE_STATE);
 
                 case Actions.AUTO_ONE_BTN:
                     // In the single-device view without the ALL filter, two pairs are offered:

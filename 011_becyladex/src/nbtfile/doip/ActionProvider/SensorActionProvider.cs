@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static be.cyladex.nbtfile.doip.Extensions.TTFncSetEx;
+using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider;
 using be.cyladex.nbtbase.Attributes;
 
@@ -62,6 +63,70 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 new Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>(ConditionPropertie.StatusClimatControl2, GetPossbleValues(ConditionPropertie.StatusClimatControl2, device as TTSensor), GetPossibleOperators(ConditionPropertie.StatusClimatControl2)),
             };
         }
+        /// <summary>
+        /// Each action offers the value type GetValue reads back for it and SetValue stores; the
+        /// advanced view's opposite levels are added by SetValue, so view and filters change
+        /// nothing here. The set temperature is a free value in Kelvin.
+        /// </summary>
+        private IPossibleValues GetPossbleValues(Actions action, TTSensor sensor, Views view, LevelFilters levelFilters)
+        {
+            switch (action)
+            {
+                case Actions.TSensorTH:
+                    return new SinglePossibleValue<Level>(Level.TOGGLE_STATE);
+                case Actions.TSensorData:
+                    return new EnumValuesT<Presets>();
+                case Actions.TSensorPower:
+                    return new EnumValuesT<TogglePresets>();
+                case Actions.TSensorPWM:
+                    return new EnumValuesT<ClimateControlMode>();
+                case Actions.TSensorPWMOne:
+                    return new EnumValuesT<ToggleClimateControlMode>();
+                case Actions.TSensorPWMTwo:
+                    return new EnumValuesT<FanSpeedControl>();
+                case Actions.TSensorMaxWS:
+                    return new EnumValuesT<FanDirection>();
+                case Actions.TSensorCurrent:
+                    return new AnyPossibleValueOfT<float>();
+                default:
+                    // TSensorPress, TSensorWater, the flows, TSensorActEnergy and the alarm,
+                    // light and air quality actions switch on or off.
+                    return new ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
+            }
+        }
+
+        /// <summary>
+        /// The status conditions offer the values GetValue reads back; a sensor value condition
+        /// takes a free value tagged with the sensor's own type, in the form GetValue gives for
+        /// that type (the built-in temperature sensor has none).
+        /// </summary>
+        private IPossibleValues GetPossbleValues(ConditionPropertie condition, TTSensor sensor)
+        {
+            switch (condition)
+            {
+                case ConditionPropertie.StatusTSensorMode:
+                    return new EnumValuesT<Presets>();
+                case ConditionPropertie.StatusClimatControl:
+                case ConditionPropertie.StatusClimatControl2:
+                    return new EnumValuesT<ClimateControlMode>();
+                case ConditionPropertie.StatusFanSpeed:
+                    return new EnumValuesT<FanSpeedControl>();
+                case ConditionPropertie.SensorValue:
+                case ConditionPropertie.SensorValue2:
+                    var type = (Sensors)sensor.mSensType;
+                    if (type == Sensors.BuiltInTemperatureSensor)
+                        return NoPossibleValues.Instance;
+                    if (type == Sensors.Energy || type == Sensors.Energy400 || type == Sensors.Energy380)
+                        return new AnyPossibleValueOfT<byte>().Transform(x => new Tuple<byte, Sensors>(x, Sensors.Energy));
+                    if (type == Sensors.RelativeHumidity || type == Sensors.VOC || type == Sensors.Current || type == Sensors.Frequency || type == Sensors.Ampere || type == Sensors.Ampere120 || type == Sensors.Ampere230)
+                        return new AnyPossibleValueOfT<short>().Transform(x => new Tuple<short, Sensors>(x, type));
+                    return new AnyPossibleValueOfT<float>().Transform(x => new Tuple<float, Sensors>(x, type));
+                default:
+                    // StatusLampData is on or off.
+                    return new ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
+            }
+        }
+
         private IPossibleValuesT<ConditionalOperator> GetPossibleOperators(ConditionPropertie condition)
         {
             // The allowed operators come from the PossibleConditionalOperatorsAttribute on the
@@ -146,7 +211,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             // TSensorTH always reads as Toggle, whatever bytes are stored.
             if (fncSel.Act == Actions.TSensorTH)
             {
-                return Level.Toggle;
+                return Level.TOGGLE_STATE;
             }
             else if (fncSel.Act == Actions.TSensorPress || fncSel.Act == Actions.TSensorWater || fncSel.Act == Actions.TSensorFlow || fncSel.Act == Actions.TSensorFlowOne || fncSel.Act == Actions.TSensorFlowTwo)
             {

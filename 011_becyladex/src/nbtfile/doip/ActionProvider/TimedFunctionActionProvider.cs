@@ -34,7 +34,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 				case Actions.TOGGLE_LIGHTNESS:
 					// Toggle has one value for every view, so it is never a pair, even in the
 					// group view.
-					return new SinglePossibleValue<Level>(Level.TOGGLE);
+					return new SinglePossibleValue<Level>(Level.TOGGLE_STATE);
 
 				case Actions.LIGHTNESS_TO:
 					// Without the PWM level filter, the group view offers full and off, each

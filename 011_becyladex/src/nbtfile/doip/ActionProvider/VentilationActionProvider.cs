@@ -165,6 +165,41 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             }
         }
 
+        /// <summary>
+        /// VENTIL_SET offers the ventilation states and VENTIL_TOGGLE the state toggles, the value
+        /// types SetValue stores; the week view and the filters change nothing here, SetValue adds
+        /// the week view's opposite level itself.
+        /// </summary>
+        private IPossibleValues GetPossbleValues(Actions action, Views view, LevelFilters levelFilters)
+        {
+            switch (action)
+            {
+                case Actions.VENTIL_SET:
+                    return new PossibleValueProvider.EnumValuesT<VentilationState>();
+                case Actions.VENTIL_TOGGLE:
+                    return new PossibleValueProvider.EnumValuesT<ToggleVentilationState>();
+                default:
+                    throw new NotImplementedException();
+            }
+        }
+
+        /// <summary>
+        /// The level condition compares ventilation states, the eco filter condition filter
+        /// states, as GetValue reads them back.
+        /// </summary>
+        private IPossibleValues GetPossbleValues(ConditionPropertie condition)
+        {
+            switch (condition)
+            {
+                case ConditionPropertie.ConditionalLvlVentilation:
+                    return new PossibleValueProvider.EnumValuesT<VentilationState>();
+                case ConditionPropertie.ConditionalEcoFilSolenoid:
+                    return new PossibleValueProvider.EnumValuesT<FilterState>();
+                default:
+                    throw new NotImplementedException();
+            }
+        }
+
         public void SetValue(TTFncSet fncSel, object value, Views view)
         {
             // This is a reference check against the shared instance, and it leaves fncSel

@@ -34,8 +34,8 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     new Dictionary<AdditionalProperties, IPossibleValues>()
                 ),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(
-                    Actions.ToggleVentilationMode,
-                    GetPossbleValues(Actions.ToggleVentilationMode, view, levelFilters),
+                    Actions.TOGGLE_MODE_ENGINE,
+                    GetPossbleValues(Actions.TOGGLE_MODE_ENGINE, view, levelFilters),
                     new Dictionary<AdditionalProperties, IPossibleValues>()
                 ),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(
@@ -153,11 +153,44 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             return value.ToString();
         }
 
+        /// <summary>
+        /// Each action offers the value type GetValue reads back for it: the mode toggles, the
+        /// engine modes for the mixed stage, the ventilation states for off and on mode, and on or
+        /// off for the max mode. SetValue adds the W1200 view's opposite level itself.
+        /// </summary>
+        private IPossibleValues GetPossbleValues(Actions action, Views view, LevelFilters levelFilters)
+        {
+            switch (action)
+            {
+                case Actions.TOGGLE_MODE_ENGINE:
+                    return new PossibleValueProvider.EnumValuesT<ToggleVentilationMode>();
+                case Actions.SetMixedStageAndOffMode:
+                    return new PossibleValueProvider.EnumValuesT<VentilationEngineMode>();
+                case Actions.SetOffMode:
+                case Actions.SetOnMode:
+                    return new PossibleValueProvider.EnumValuesT<VentilationState>();
+                case Actions.SetMaxMode:
+                    return new PossibleValueProvider.ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
+                default:
+                    throw new NotImplementedException();
+            }
+        }
+
+        /// <summary>
+        /// The state condition compares engine modes, the values GetTextForValue shows for it.
+        /// </summary>
+        private IPossibleValues GetPossbleValues(ConditionPropertie condition)
+        {
+            if (condition == ConditionPropertie.State)
+                return new PossibleValueProvider.EnumValuesT<VentilationEngineMode>();
+            throw new NotImplementedException();
+        }
+
         public object GetValue(TTFncSet fncSel)
         {
             switch (fncSel.Act)
             {
-                case Actions.ToggleVentilationMode:
+                case Actions.TOGGLE_MODE_ENGINE:
                     {
                         // The level byte is the first mode part and the first opposite byte the
                         // second; the toggle value is the enum member whose part attributes match

@@ -61,7 +61,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             if (targettInterface.IRtable.mOutputs.SelectMany(output => output.mDevices, (output, device) => new { output, device })
                           .Select(a => new { a, serialBrand = SerialLibrary.mSerialBrands[a.device.mBrand] })
                           .Select(a => new { a, serialType = (SerialTypeAV)a.serialBrand.mTypes[a.a.device.mType] })
-                          .Where(a => a.serialType.mDriver == DedicatedDriver.heos).Select(a => a.a.a.output).Any())
+                          .Where(a => a.serialType.mDriver == DedicatedDriver.DENON_HEOS).Select(a => a.a.a.output).Any())
                 {
                 CopyUUIForHeosFromOtherInterface(targettInterface, sourceInterface);
                 return;

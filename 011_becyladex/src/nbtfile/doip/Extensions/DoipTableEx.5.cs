@@ -9,7 +9,6 @@ using System.Linq;
 using System.Security.Policy;
 using static be.cyladex.nbtfile.doip.Extensions.IEnumerableEx;
 using static be.cyladex.nbtfile.doip.Extensions.IEnumerableEx2;
-using static OledTable.Modes;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {

@@ -213,7 +213,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // not a BusAdres, the 'as' cast passes null on.
             switch (adress.GetAddressType())
             {
-                case AddressType.Adres:
+                case AddressType.Device:
                     return table.GetDevice<T>(adress as TTAdres, false);
                 default:
                     return table.GetInterface<T>(adress as BusAdres);

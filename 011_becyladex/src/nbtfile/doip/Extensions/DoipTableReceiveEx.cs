@@ -25,6 +25,8 @@ using SensorType = be.cyladex.nbtfile.doip.TTMemoryMap.SensType;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {
+	// The root namespace PentusTable (the generator) would hide the message type otherwise.
+	using PentusTable = be.cyladex.pentus.PentusTable;
 	public static class DoipTableReceiveEx
 	{
 		public static DoipTable ToTableAfterReceive(this DoipTable doipTable, int versionNumber, ITdsInterfaceService tdsInterfaceService)
@@ -1340,14 +1342,14 @@ namespace be.cyladex.nbtfile.doip.Extensions
 		public static DoipTable ChangeWeekendWeekClockLinesForRegimeReceive(this DoipTable doipTable)
 		{
 			//workday regime is not on weekend.
-			foreach (var clockLine in doipTable.ClockLines.Select(x => x.Value).Where(x => x.ClockList is ClockTableTypes.WorkDayClockTable && x.GetExecuteOnDay(TTClockLine.GetIndexForDayOfWeek(5))).ToList())
+			foreach (var clockLine in doipTable.ClockLines.Select(x => x.Value).Where(x => x.ClockList is ClockTableTypes.Workday && x.GetExecuteOnDay(TTClockLine.GetIndexForDayOfWeek(5))).ToList())
 			{
 				// Masking with 31 keeps only the five lowest day bits, which clears the weekend
 				// days from workday clock lines.
 				clockLine.Days = (byte)(clockLine.Days & 31);
 			}
 			//weekend regime is not on weekdays
-			foreach (var clockLine in doipTable.ClockLines.Select(x => x.Value).Where(x => x.ClockList is ClockTableTypes.WeekendClockTable && x.GetExecuteOnDay(TTClockLine.GetIndexForDayOfWeek(0))).ToList())
+			foreach (var clockLine in doipTable.ClockLines.Select(x => x.Value).Where(x => x.ClockList is ClockTableTypes.Weekend && x.GetExecuteOnDay(TTClockLine.GetIndexForDayOfWeek(0))).ToList())
 			{
 				// Masking with 96 keeps only the two weekend day bits, so weekend clock lines stop
 				// running on weekdays.

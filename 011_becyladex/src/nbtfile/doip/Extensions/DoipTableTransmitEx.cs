@@ -14,6 +14,7 @@ using be.cyladex.nbtbase.Attributes;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.devices;
+using OpusTable;
 
 namespace be.cyladex.nbtfile.doip.Extensions
 {
@@ -919,7 +920,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         private static short GetNextFreePrivateGeneralMoodkey(this DoipTable doipTable) {
             var alreadyUsed = doipTable.Generalmoods.Select(x => x.Value.Load);
             return (short)Enumerable.Range(10000, short.MaxValue)
-                                    .Except(alreadyUsed)
+                                    .Except(alreadyUsed.Select(x => (int)x))
                                     .GroupAdjacentBy((x, y) => x+1 == y)
                                     .Select(g=>new int[] {g.First(),g.Last()})
                                     .Where(x=>x[1]-x[0]>=1)
@@ -931,7 +932,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         {
             var alreadyUsed = doipTable.Localmoods.Select(x => x.Value.Load);
             return (short)Enumerable.Range(10000, short.MaxValue)
-                                    .Except(alreadyUsed)
+                                    .Except(alreadyUsed.Select(x => (int)x))
                                     .GroupAdjacentBy((x, y) => x + 1 == y)
                                     .Select(g => new int[] { g.First(), g.Last() })
                                     .Where(x => x[1] - x[0] >= 1)
@@ -1333,7 +1334,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         
         public static DoipTable SetButtonNames(this DoipTable doipTable)
         {
-            foreach (var button in doipTable.InputInterfaces.Values.Union(doipTable.OutputInterfaces.Values)
+            foreach (var button in doipTable.InputInterfaces.Values.Union<Interface>(doipTable.OutputInterfaces.Values)
                                              .SelectMany(ttInterface => ttInterface.mButtons.Values, (ttInterface, button) => new { ttInterface, button }).Where(a => a.button != null).Select(a => a.button).ToList()
                                              .Where(x => x != null).ToList())
             {

@@ -368,7 +368,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         {
             (TTFncSet shortActionOn, TTFncSet longActionOn, TTFncSet shortActionOff, TTFncSet longActionOff) sets = device.GetDefaultCoupledFunctionSets();
 
-            button.IsCoupled = OLEDButton.OLEDButtonType.Coupled;
+            button.IsCoupled = OLEDButton.COUPLE_RIGHT;
             // The primary layout is built with shortActionOn for both the short and long slot,
             // while FillDefaults below receives the real long action; keep both calls if the
             // layout changes.
@@ -383,7 +383,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // The secondary half of a coupled pair is the next button on the same OLED page;
             // buttonNumber + 1 must exist in mPages[page].mButtons or this throws.
             var page1Button1 = oledInterface.mOledTable.mPages[page].mButtons[buttonNumber + 1];
-            page1Button1.IsCoupled = OLEDButton.OLEDButtonType.CoupledSecondary;
+            page1Button1.IsCoupled = OLEDButton.COUPLE_SLAVE;
             page1Button1.SetCoupledLayout(sets.shortActionOff, sets.longActionOff, device.Name, device.GetOledIcon(), (IOledDevice)device);
 
             oledInterface.mButtons[buttonNumber + 1 + 8 * page].Kort = sets.shortActionOff;
@@ -428,7 +428,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             TTFncSet longAction,
             TTDevice device)
         {
-            oledButton.IsCoupled = OLEDButton.OLEDButtonType.Uncoupled;
+            oledButton.IsCoupled = OLEDButton.COUPLE_NONE;
             oledButton.SetCoupledLayout(shortAction, longAction, device.Name, device.GetOledIcon(), (IOledDevice)device);
 
             oledButton.FillDefaults(shortAction, longAction, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, (IOledDevice)device);

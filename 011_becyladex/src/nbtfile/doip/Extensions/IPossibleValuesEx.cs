@@ -18,6 +18,14 @@ namespace be.cyladex.nbtfile.doip.Extensions
     public static class IPossibleValuesEx {
 
 
+        /// <summary>
+        /// The array's values, in their order, as a provider.
+        /// </summary>
+        public static IPossibleValuesT<T> AsIPossibleValue<T>(this T[] values)
+        {
+            return new PossibleValueProvider.ArrayPossibleValuesT<T>(values);
+        }
+
         public static IPossibleValuesT<R> Transform<T, R>(this IPossibleValuesT<T> provider, Func<T, R> transform)
         {
             return new PossibleValueProvider.TransformPossibleValueT<T, R>(transform, provider);

@@ -16,11 +16,11 @@ namespace be.cyladex.nbtfile.doip.Extensions
         {
             if (clockTableAddress.Equals(TTAdresses.ContinuesClockTable))
             {
-                return ClockTableTypes.CONTINUES;
+                return ClockTableTypes.Continuous;
             }
             if (clockTableAddress.Equals(TTAdresses.WorkDaysClockTable))
             {
-                return ClockTableTypes.WORK_DAYS;
+                return ClockTableTypes.Workday;
             }
             if (clockTableAddress.Equals(TTAdresses.WeekendClockTable))
             {
@@ -28,7 +28,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             }
             if (clockTableAddress.Equals(TTAdresses.PresenceSimulationClockTable))
             {
-                return ClockTableTypes.PRESENCE_SIMULATION;
+                return ClockTableTypes.Presence;
             }
             if (clockTableAddress.Equals(TTAdresses.SpecialClockTable))
             {
@@ -43,11 +43,11 @@ namespace be.cyladex.nbtfile.doip.Extensions
         /// </summary>
         public static TTAdres GetClockTableAddress(this ClockTableTypes clockTableType)
         {
-            if (clockTableType == ClockTableTypes.CONTINUES)
+            if (clockTableType == ClockTableTypes.Continuous)
             {
                 return TTAdresses.ContinuesClockTable;
             }
-            if (clockTableType == ClockTableTypes.WORK_DAYS)
+            if (clockTableType == ClockTableTypes.Workday)
             {
                 return TTAdresses.WorkDaysClockTable;
             }
@@ -55,7 +55,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             {
                 return TTAdresses.WeekendClockTable;
             }
-            if (clockTableType == ClockTableTypes.PRESENCE_SIMULATION)
+            if (clockTableType == ClockTableTypes.Presence)
             {
                 return TTAdresses.PresenceSimulationClockTable;
             }

@@ -231,7 +231,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // equal, whatever the current operator.
             if (condition.GetEnumAttribute<DefaultConditionalOperatorAttribute>((Functions)fncSet.mFnc) != null)
             {
-                fncSet.ConditionOperator = ConditionalOperator.equal;
+                fncSet.ConditionOperator = ConditionalOperator.EQUALS_OP;
             }
         }
     }

@@ -223,7 +223,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 sensor.Standby = 2.5f;
                 sensor.CoolNight = 303;
                 sensor.ShowOnDisplay = true;
-                sensor.StepSizeResolution = 0.5;
+                sensor.StepSizeResolution = 0.5f;
                 sensor.FrostProtection = 278;
             }
 

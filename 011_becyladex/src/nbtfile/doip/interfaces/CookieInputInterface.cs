@@ -64,32 +64,32 @@ namespace be.cyladex.nbtfile.doip.interfaces
             // checked against 4 here.
             if (Kind == Interfaces.CookieInputs || Kind == Interfaces.EnergyMonitor)
             {
-                return new DigitalInputButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                return new DigitalInputButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
             }
             else if (i < 4)
             {
                 if (Kind == Interfaces.CookieInputsAudioSens)
                 {
-                    return new DigitalInputButtonWithFeedback(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new DigitalInputButtonWithFeedback(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 }
                 else if (Kind == Interfaces.CookieInputsAudioSensRemote)
                 {
-                    return new DigitalInputButtonWithFeedbackAndRemote(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new DigitalInputButtonWithFeedbackAndRemote(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 }
                 else if (Kind == Interfaces.CookieInputProbes)
                 {
-                    return new DigitalInputButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new DigitalInputButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 }
 
                 // Reached for indexes 0 to 3 of any kind not matched above, which includes the
                 // 8-input default kind.
-                return new DigitalInputRemoteButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                return new DigitalInputRemoteButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
             }
             else
             {
                 // Every kind that reaches this branch with index 4 or more gets a remote-only
                 // button.
-                return new RemoteOnlyButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                return new RemoteOnlyButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
             }
         }
 

@@ -15,7 +15,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
     /// </summary>
     public class DigitalInputInterface : InputInterface
     {
-        private PowerPhase powerPhase = PowerPhase.Fase1;
+        private PowerPhase powerPhase = PowerPhase.SINGLE_PHASE;
         /// <summary>
         /// The placeholders are added only when no offsets are passed, so a module loaded with its
         /// own offsets keeps its button set as it was restored.
@@ -96,16 +96,16 @@ namespace be.cyladex.nbtfile.doip.interfaces
             switch (Kind)
             {
                 case Interfaces.Input:
-                    return new OldDigitalInputButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new OldDigitalInputButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 case Interfaces.InputRemote:
                 case Interfaces.SInput:
-                    return new OldDigitalInputRemoteButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new OldDigitalInputRemoteButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 case Interfaces.Watt2:
                 case Interfaces.Watts:
                 case Interfaces.PWII:
-                    return new PulseCounterButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new PulseCounterButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
                 default:
-                    return new DigitalInputButton(28, (short)(InpStart + i), doip.BusAddress.CentralUnit) { IndexOnInterface = i };
+                    return new DigitalInputButton(28, (short)(InpStart + i), BusAddress.CentralUnit) { IndexOnInterface = i };
             }
         }
 

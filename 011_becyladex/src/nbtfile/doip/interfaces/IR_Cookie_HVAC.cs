@@ -26,7 +26,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         public int FletcherSum { get; set; }
 
         public IR_Cookie_HVAC(bool fillDefaults, BusAdres ba, InputStartOffsets offsets = null)
-            : base((int)EDoipDevice.IR_COOKIE_INTERFACE, ba, fillDefaults, offsets) {
+            : base((int)be.cyladex.nbtbase.constants.Interfaces.IR_COOKIE_HVAC, ba, fillDefaults, offsets) {
         }
         protected override void InitializeCounts() {
             SensCount = 1;

@@ -21,10 +21,10 @@ namespace be.cyladex.prosoft.Extensions
             var installationUser = new InstallationUser()
             {
                 CardNumber =
-                    user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.CARD_NUMBER)
+                    user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Card)
                         .Select(x => x.Number.ToString()).FirstOrDefault(),
                 TagNumber =
-                    user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.TAG_NUMBER)
+                    user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag)
                         .Select(x => x.Number.ToString()).FirstOrDefault(),
                 IdInProsoft = user.Address.mNr,
                 Name = user.Name,

@@ -57,7 +57,7 @@ namespace be.cyladex.prosoft.forms
                 List<(string Day, string Size)> items = (await _connection.CentralUnitService.ListAvailableLogs(_connection.CentralUnitEnviroment))
                     .GroupBy(x => x.Item1.Split('.')[1])
                     .Select(x => (x.Key, x.Sum(y => y.Item2).ToString("F") + " MB"))
-                    .OrderBy(x => x.Day).ToList();
+                    .OrderBy(x => x.Key).ToList();
 
                 foreach ((string Day, string Size) item in items)
                     lsvLogs.Items.Add(new ListViewItem(new string[] { item.Day, item.Size }));

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using be.cyladex.nbtbase;
 using be.cyladex.nbtfile.doip;
+using WorkspaceContext = be.cyladex.nbtbase.WorkspaceContext;
 
 namespace be.cyladex.prosoft.forms
 {

@@ -15,6 +15,7 @@ using be.cyladex.prosoft.forms.IInterfaces;
 using be.cyladex.prosoft.Properties;
 using be.cyladex.prosoft.usercontrols;
 using be.cyladex.prosoft.usercontrols.ViewModels;
+using Resources = be.cyladex.prosoft.Properties.Resources;
 
 namespace be.cyladex.prosoft.forms
 {
@@ -68,7 +69,7 @@ namespace be.cyladex.prosoft.forms
             foreach (var sensor in ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable
                 .GetFunctionList<TTSensor>(Functions.F_SENSOR, false)
                 .Where(x => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetOwnerInterface<Interface>(x.Value.Address) != null)
-                .Where(x => x.Value.GetSensType() == (int)Sensors.SENSOR_QUALITY)
+                .Where(x => x.Value.GetSensType() == (int)Sensors.AIR_QUALITY_INDICATOR)
                 .Select(x => x.Value)
                 .ToList())
             {
@@ -134,7 +135,7 @@ namespace be.cyladex.prosoft.forms
                 // No sensor is linked yet, so a new one is created on the engine's central unit.
                 NewSensor = ProsoftWorkspaceContext.Current.DoipTableManager.CreateSensor(
                     VentilationEngine.Address.CentralUnit,
-                    Sensors.SENSOR_QUALITY);
+                    Sensors.AIR_QUALITY_INDICATOR);
 
                 QualitySensor = NewSensor;
                 // Raises rdbDefinalNew_CheckedChanged, which also assigns QualitySensor and
@@ -155,7 +156,7 @@ namespace be.cyladex.prosoft.forms
                     // A fresh sensor is still prepared so that switching to "define new" has
                     // something to edit.
                     NewSensor = ProsoftWorkspaceContext.Current.DoipTableManager.CreateSensor(VentilationEngine.Address.CentralUnit,
-                        Sensors.SENSOR_QUALITY);
+                        Sensors.AIR_QUALITY_INDICATOR);
 
                     // Setting SelectedItem raises cmbSensors_SelectedValueChanged, which sets
                     // QualitySensor and fills the summary. If the sensor is not in the list, this

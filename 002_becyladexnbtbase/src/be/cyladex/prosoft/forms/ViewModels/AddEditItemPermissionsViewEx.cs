@@ -16,8 +16,8 @@ namespace be.cyladex.prosoft.forms.ViewModels
 			return new AddEditItemPermissionsView(
 				itemName: doipTable.GetDisplayString(permissionRule.ComponentAddress, false, true),
 				groupName: doipTable.UserTable.Groups[permissionRule.UserGroupId].Name,
-				isAllowed: permissionRule.PermissionRuleType == PermissionRule.Type.ALLOW,
-				isDendied: permissionRule.PermissionRuleType == PermissionRule.Type.DENY,
+				isAllowed: permissionRule.PermissionRuleType == PermissionRule.Type.Allow,
+				isDendied: permissionRule.PermissionRuleType == PermissionRule.Type.Denied,
 				permissionRule);
 		}
 	}

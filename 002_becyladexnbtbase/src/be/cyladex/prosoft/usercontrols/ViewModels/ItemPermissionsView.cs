@@ -92,7 +92,7 @@ namespace be.cyladex.prosoft.usercontrols.ViewModels
             // Only a change of PermissionRuleType is mirrored. Any type other than ALLOW shows as
             // not allowed.
             if (e.PropertyName == "PermissionRuleType")
-                IsAllowed = Model.PermissionRuleType == PermissionRule.Type.ALLOW;
+                IsAllowed = Model.PermissionRuleType == PermissionRule.Type.Allow;
         }
     }
 
@@ -101,7 +101,7 @@ namespace be.cyladex.prosoft.usercontrols.ViewModels
         public static ItemPermissionsView ToItemPermissionsView(this PermissionRule rule, DoipTable doipTable)
         {
             // The rule's UserGroupId must be present in the user table's Groups.
-            return new ItemPermissionsView(doipTable.GetDisplayString(rule.ComponentAddress, false, true), doipTable.UserTable.Groups[rule.UserGroupId].Name, rule.PermissionRuleType == PermissionRule.Type.ALLOW, rule);
+            return new ItemPermissionsView(doipTable.GetDisplayString(rule.ComponentAddress, false, true), doipTable.UserTable.Groups[rule.UserGroupId].Name, rule.PermissionRuleType == PermissionRule.Type.Allow, rule);
         }
     }
 }
