@@ -98,7 +98,7 @@ namespace be.cyladex.nbtbase.forms
             // With no rooms the room list stays empty and mFlag.Room is left unchanged.
             if (list == null)
             {
-                list = new TTSortedList<int, TTRoom>();
+                list = new TTDeviceList<int, TTRoom>();
             }
 
             for (int i = 0; i < list.Count; i++)

@@ -157,7 +157,7 @@ namespace be.cyladex.nbtbase.forms
         private TTDevice fncSelector_New_Button_Clicked(usercontrols.FncSelector sender)
         {
             return Classes.FunctionSelectorButtonHandler.Handle_New_Press(
-                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain), sender.GetTTFncSet().mFnc, (TTDevice)null);
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain, 0), sender.GetTTFncSet().mFnc, (TTDevice)null);
         }
 
         private TTDevice fncSelector_Edit_Button_Clicked(usercontrols.FncSelector sender)
@@ -165,7 +165,7 @@ namespace be.cyladex.nbtbase.forms
             var fncSet = sender.GetTTFncSet();
 
             return Classes.FunctionSelectorButtonHandler.TryHandle_Edit_Press(
-                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain), fncSet.mFnc,
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain, 0), fncSet.mFnc,
                 fncSet.Load, fncSet.Centrale);
         }
 

@@ -198,7 +198,7 @@ namespace be.cyladex.nbtbase.forms
                     if (InputInterface.HasRotation())
                     {
                         SetAdvancedOptionGroupBoxVisible(grbInterfaceOrientation);
-                        if (InputInterface.Orientation == InputOrientation.Vertical)
+                        if (InputInterface.Orientation == 0) //Vertical
                         {
                             btnVertical.Checked = true;
                         }
@@ -286,7 +286,7 @@ namespace be.cyladex.nbtbase.forms
                     // Unlike the group above, the orientation buttons are set here whether or not
                     // the interface has rotation. Only the horizontal branch marks
                     // inputDescription as rotated.
-                    if (InputInterface.Orientation == InputOrientation.Vertical)
+                    if (InputInterface.Orientation == 0) //Vertical
                     {
                         btnVertical.Checked = true;
                     }

@@ -429,7 +429,7 @@ namespace be.cyladex.nbtbase.forms
                     mSortList = new List<ISortItem>();
 
                     TTDeviceList<int, TTAudioZone> mAudZones =
-                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>((int) Functions.AUDIO_ZONE).CreateGenericTTDeviceList();
+                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.AUDIO_ZONE).CreateGenericTTDeviceList();
 
                     this.CurrentListeningChanggesCollection = new INotifyCollectionChanged[]
                     {
@@ -461,7 +461,7 @@ namespace be.cyladex.nbtbase.forms
 
                     // Sensors of type SENSOR_WF from the table, added to those found on interfaces
                     // below.
-                    IEnumerable<TTSensor> sensorsList = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Sensors.Values.Where(x => x.GetSensType() == Sensors.SENSOR_WF).ToList();
+                    IEnumerable<TTSensor> sensorsList = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Sensors.Values.Where(x => x.GetSensType() == (int)Sensors.SENSOR_WF).ToList();
 
                     // Collects sensors from input and output interfaces, from GetTempInterfaces
                     // and from the SENSOR_WF list. The result then goes through Compact keyed on
@@ -558,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
                                             }
 
                                             room = new CmbObject(rl.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(rl.Value.Room));
-                                            ic = new CmbObject(rl.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(rl.Value.Icon));
+                                            ic = new CmbObject(rl.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(rl.Value.Icon, true));
 
                                             // Load is the name index; StartEdit finds the relay
                                             // again by matching Load against it.
@@ -597,7 +597,7 @@ namespace be.cyladex.nbtbase.forms
                                     shl = "DIM " + (mInterface.DimStart + item.Key);
                                 }
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
-                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon));
+                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
                                 CmbObject name = new CmbObject((int)item.Value.Load, item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
@@ -622,7 +622,7 @@ namespace be.cyladex.nbtbase.forms
                                     shl = "DIM " + (mInterface.DimStart + item.Key);
                                 }
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
-                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon));
+                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
                                 CmbObject name = new CmbObject((int)item.Value.Load, item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
@@ -653,7 +653,7 @@ namespace be.cyladex.nbtbase.forms
                                     shl = "MOT " + (tmpInterface.MotStart + item.Key);
                                 }
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
-                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon));
+                                ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
 
                                 CmbObject name = new CmbObject((int)item.Value.GetHashCode(), item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
@@ -761,7 +761,7 @@ namespace be.cyladex.nbtbase.forms
                     // Only motion detectors with Load below 500 are listed, from all central units
                     // and with the central unit name.
                     mSortList.AddRange(FillDataGridRows(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList
-                                                        <TTMotionDetector>((int)(int)Functions.MTN)
+                                                        <TTMotionDetector>(Functions.MTN)
                                                                 .Where(x => x.Value.Load < 500).CreateGenericTTDeviceList(),
                                                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ShortNames.FncShort[(int)Functions.MTN],
                                                         true, true, true));
@@ -800,7 +800,7 @@ namespace be.cyladex.nbtbase.forms
                     };
                     TTSortedList<int, TTMotorBase> motorDictionary
                         = new TTSortedList<int, TTMotorBase>(
-                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTMotorBase>((int)Functions.MTRFNC)
+                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTMotorBase>(Functions.MTRFNC)
                                     .Where(x => x.Value is TTMotorFnc)
                                     .ToDictionary(x => x.Key, x=> x.Value));
                     mSortList.AddRange(FillDataGridRows(motorDictionary,
@@ -826,10 +826,10 @@ namespace be.cyladex.nbtbase.forms
                             WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.VentFncs
                         };
 
-                        var ventFncDict = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTOutput>((int)Functions.VENTILATION_SYS)
+                        var ventFncDict = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTOutput>(Functions.VENTILATION_SYS)
                                                     .ToDictionary(x => x.Key, x => x.Value).ToTTSortedList();
 
-                        var photoDetectorDict = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTOutput>((int)Functions.PHOTO_DETECTOR)
+                        var photoDetectorDict = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTOutput>(Functions.PHOTO_DETECTOR)
                             .ToDictionary(x => x.Key, x => (TTOutput)x.Value).ToTTSortedList();
                         mSortList.AddRange(FillDataGridRows(ventFncDict,
                             WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ShortNames.FncShort[(int) Functions.VENTILATION_SYS],
@@ -855,7 +855,7 @@ namespace be.cyladex.nbtbase.forms
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.FanCoilFncs
                     };
                     TTSortedList<int, TTFanCoil> fanCoilDict =
-                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTFanCoil>((int)Functions.FANCOIL)
+                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTFanCoil>(Functions.FANCOIL)
                             .ToDictionary(x => x.Key, x => x.Value).ToTTSortedList();
 
                     mSortList.AddRange(FillDataGridRows(fanCoilDict,
@@ -1047,7 +1047,7 @@ namespace be.cyladex.nbtbase.forms
                                 WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
 
                             var ic = new CmbObject(item.Value.Icon,
-                                WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon));
+                                WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
                             mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                         }
                         else
@@ -2369,7 +2369,7 @@ namespace be.cyladex.nbtbase.forms
 
                         var form = new FormInputDef(((Interface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[interfaceIndex]).GetKind(), interfaceIndex,
                                                              this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)data.Item2.Address.CentralUnit]);
-                        form.SetActiveInput(inputIndex);
+                        form.SetActiveInput(inputIndex, DefForm.eBtns);
                         form.ShowDialog();
                     }
                     else if (this.cmbList.SelectedItem.Index == 213)
@@ -2402,7 +2402,7 @@ namespace be.cyladex.nbtbase.forms
                                             var inter = dictionary.Values[i] as ModBusInterface;
                                             if (inter?.TypeOfModbusInterface == ModBusInterface.ModBusInterfaceType.Slave)
                                             {
-                                                form.SetActiveInput((data.Item2 as TTSensor).ExternalZoneNr);
+                                                form.SetActiveInput((data.Item2 as TTSensor).ExternalZoneNr, DefForm.Sensor);
 
                                             }
                                             else if (dictionary.Values[i].GetKind() == 68)
@@ -2442,7 +2442,7 @@ namespace be.cyladex.nbtbase.forms
                                                     }
                                                 }
 
-                                                form.SetActiveInput(pvBattId == -1 ? 0 : pvBattId);
+                                                form.SetActiveInput(pvBattId == -1 ? 0 : pvBattId, DefForm.Sensor);
                                             }
                                         }
                                         else

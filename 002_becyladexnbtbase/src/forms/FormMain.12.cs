@@ -269,9 +269,9 @@ namespace be.cyladex.nbtbase.forms
         {
             try
             {
-                // Only non-Timesoft functions and the Timesoft Motor_UpDown action are resized.
+                // Only non-Timesoft functions and the Timesoft MOTOR_UP_DOWN action are resized.
                 // Any other Timesoft button keeps its current pop-up size.
-                if (gi.mFncSet.mFnc != (byte)Functions.Timesoft || gi.mFncSet.Act == (byte)TimesoftFunctions.Motor_UpDown)
+                if (gi.mFncSet.mFnc != (byte)Functions.Timesoft || gi.mFncSet.Act == Actions.MOTOR_UP_DOWN)
                 {
                     SortedList<int, Size> popSizes = new SortedList<int, Size>();
                     var fnc = gi.mFncSet.mFnc;

@@ -32,7 +32,7 @@ namespace be.cyladex.nbtbase.forms
                 // Motor groups match on their own address, not on an output they drive.
                 // searchCriteria is not applied to them.
                 foreach (TTMotorGroup motorGroup in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.MotorGroups.Values
-                    .Where(m => m.Address.CentralUnit == cen && m.Address.Function == fnc && m.Address.Load == ld))
+                    .Where(m => m.Address.CentralUnit == cen && m.Address.mFnc == fnc && m.Address.mNr == ld))
                 {
                     if (cachedResults.ContainsKey(motorGroup.Address))
                     {
@@ -53,14 +53,14 @@ namespace be.cyladex.nbtbase.forms
                 // Tunable white groups and RGB groups match on their own address, are never
                 // cached, and add a new node on every call.
                 foreach (var tunableWhiteGroup in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TunableWhiteGroups.Values
-                   .Where(t => t.Address.CentralUnit == cen && t.Address.Function == fnc && t.Address.Load == ld))
+                   .Where(t => t.Address.CentralUnit == cen && t.Address.mFnc == fnc && t.Address.mNr == ld))
                 {
                     var tNode = new TreeNode();
                     tNode.Tag = tunableWhiteGroup.Centrale;
                     trnode.Nodes.Add(tNode);
                 }
                 foreach (var rgbGroup in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.RgbGroups.Values
-                   .Where(r => r.Address.CentralUnit == cen && r.Address.Function == fnc && r.Address.Load == ld))
+                   .Where(r => r.Address.CentralUnit == cen && r.Address.mFnc == fnc && r.Address.mNr == ld))
                 {
                     var tNode = new TreeNode();
                     tNode.Tag = rgbGroup.Centrale;
@@ -77,7 +77,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
 
-                var sensorClass = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.CreateGenericTTDeviceList(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensoren, false));
+                var sensorClass = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensoren, false).CreateGenericTTDeviceList();
                 for (int i = 0; i < sensorClass.Count; i++)
                 {
                     var sens = sensorClass.Values[i];
@@ -355,7 +355,7 @@ namespace be.cyladex.nbtbase.forms
                     if (fnc == (int)Functions.Sensoren)
                     {
                         var sensor = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensoren, false)
-                            .Where(x => x.Value.Address.Function == fnc)
+                            .Where(x => x.Value.Address.mFnc == fnc)
                             .Select(xx => xx.Value).First();
                         centralToSearch = sensor.Centrale;
                         loadToSearch = sensor.Load;
@@ -378,7 +378,7 @@ namespace be.cyladex.nbtbase.forms
                 // Daylight curves flagged with CentralMixingWariningFunction are excluded. The
                 // rest match on their own address.
                 foreach (var store in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.DaylightCurves.Values
-                    .Where(x => x.CentralMixingWariningFunction == false && x.Address.CentralUnit == cen && x.Address.Function == fnc && x.Address.Load == ld))
+                    .Where(x => x.CentralMixingWariningFunction == false && x.Address.CentralUnit == cen && x.Address.mFnc == fnc && x.Address.mNr == ld))
                 {
                     var tNode = new TreeNode();
                     tNode.Tag = store.Centrale;
@@ -386,7 +386,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 // Ventilation engines match on their output's central, function and load. These
                 // nodes get a text and image index 2 besides the Tag.
-                var extTempCtrlClass = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.CreateGenericTTDeviceList<TTVentilationEngine>(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.ExterneTemperatuurControle, false));
+                var extTempCtrlClass = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.ExterneTemperatuurControle, false).CreateGenericTTDeviceList();
                 foreach (var ventEng in extTempCtrlClass)
                 {
                     if (ventEng.Value.Output.mFnc == fnc && ventEng.Value.Output.Centrale == cen && ventEng.Value.Output.Load == ld)
@@ -512,7 +512,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
 
-                foreach (var item in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.CreateGenericTTDeviceList<TTDevice>(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTDevice>(Functions.Audiozonegroep, false)))
+                foreach (var item in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTDevice>(Functions.Audiozonegroep, false).CreateGenericTTDeviceList())
                 {
                     // This per-item catch lets one failing audio zone group be skipped without
                     // ending the remaining sections, unlike the outer catch.

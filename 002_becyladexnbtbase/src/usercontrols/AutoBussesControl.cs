@@ -50,7 +50,7 @@ namespace be.cyladex.nbtbase.usercontrols
         private List<BusInfoViewModel> ToBusInfoViewModel(CentralUnit central)
         {
             return central.Autobusses.Values
-                .Where(x => x.BusType == BusType.DOIP || x.BusType == BusType.DOIP_and_KNX)
+                .Where(x => x.BusType != BusType.SYSTEM_BUS)
                 .Select(x => ToBusInfoViewModel(central, x)).ToList();
         }
 

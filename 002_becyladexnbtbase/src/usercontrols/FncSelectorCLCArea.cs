@@ -297,7 +297,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 return;
             }
 
-            if (ClcCorrectionMode == CLCCorrectionMode.LuxCorrection)
+            if (ClcCorrectionMode == CLCCorrectionMode.Correction)
             {
                 // Indexes 0 to 100 are shown relative to 50. For example, 30 shows "-20%", 50
                 // shows "0%" and 75 shows "+25%". A negative number carries its own sign, so only
@@ -322,7 +322,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
                 this.lblCorrection.Text = "Correction: ";
             }
-            else if (ClcCorrectionMode == CLCCorrectionMode.Convergion)
+            else if (ClcCorrectionMode == CLCCorrectionMode.ConvergionPoint)
             {
                 // Convergence points run from 10 to 100 and are shown as the index itself.
                 for (int i = 10; i <= 100; i++)

@@ -593,7 +593,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 if (_resourceLookup.ContainsKey((DaliDeviceTypeDefinition) e.Value))
                     e.Value = _resourceLookup[(DaliDeviceTypeDefinition) e.Value];
                 else
-                    e.Value = _resourceLookup[DaliDeviceTypeDefinition.Unknown];
+                    e.Value = _resourceLookup[DaliDeviceTypeDefinition.Unkown];
             }
         }
 

@@ -11,6 +11,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using MetaData = be.cyladex.nbtbase.MetaData;
 
 namespace be.cyladex.nbtfile
 {

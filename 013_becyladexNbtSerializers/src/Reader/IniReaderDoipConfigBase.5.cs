@@ -459,7 +459,7 @@ namespace be.cyladex.NbtSerializers.Reader
             int indexOnInterface,
             short load, String[] parts)
         {
-            return new TTAccessControl(name, new TTAdres(inputInterface.BusAddress.CentralUnit, (byte)TTCylaDex.ACCESS_CONTROL, load));
+            return new TTAccessControl(name, new TTAdres(inputInterface.BusAddress.CentralUnit, (byte)Functions.ACCESS_CONTROL, load));
         }
         private TTDisplay CreateDisplay(Interface inputInterface, byte deviceType, string name,
             int indexOnInterface,
@@ -474,7 +474,7 @@ namespace be.cyladex.NbtSerializers.Reader
             int indexOnInterface,
             short load, String[] parts)
         {
-            var buzzer = new TTBuzzer(new TTAdres(inputInterface.BusAddress.CentralUnit, (byte)TTCylaDex.BUZZER, load));
+            var buzzer = new TTBuzzer(new TTAdres(inputInterface.BusAddress.CentralUnit, (byte)Functions.Buzzer, load));
             return buzzer;
         }
 
@@ -549,7 +549,7 @@ namespace be.cyladex.NbtSerializers.Reader
         }
         private TTLocalMood CreateLocalMood(byte centralUnit, short load, String name, string[] lines)
         {
-            return new TTLocalMood(name, load, centralUnit, (int)TTCylaDex.LOCAL_MOOD);
+            return new TTLocalMood(name, load, centralUnit, (int)Functions.LMD);
         }
         private TTVentilationEngine CreateVentilationEngine(byte centralUnit, short load, string name, string[] lines)
         {
@@ -567,7 +567,7 @@ namespace be.cyladex.NbtSerializers.Reader
             // The repeat flag is optional. A line with only five fields gives a non-repeating
             // mood.
             if (lines.Length > 5) repeat = bool.Parse(lines[5]);
-            return new TTLocalMood(name, load, 1, (int)TTCylaDex.TIMED_LOCAL_MOOD)
+            return new TTLocalMood(name, load, 1, (int)Functions.TLM)
             {
                 Centrale = centralUnit,
                 Repeate = repeat,
@@ -576,14 +576,14 @@ namespace be.cyladex.NbtSerializers.Reader
 
         private TTAstroClock CreateAstroClock(byte centralUnit, short load, String name, string[] lines)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.ASTROLOGIC_CLOCK, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.ASTRO_CLOCK, load);
             // Slots 5 and 6 are parsed as doubles with the file's float format and passed to the
             // clock constructor in that order.
             return new TTAstroClock(name, adres, double.Parse(lines[5], ProsoftClass.floatFormatter), double.Parse(lines[6], ProsoftClass.floatFormatter));
         }
         private TTProcesFnc CreateProcessFunction(byte centralUnit, short load, String name, string[] lines)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.PROCESS_FNC, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.PROCES, load);
             var on = int.Parse(lines[5]);
             var off = int.Parse(lines[6]);
             // The on and off values from slots 5 and 6 are combined into one settings value. Both
@@ -592,12 +592,12 @@ namespace be.cyladex.NbtSerializers.Reader
         }
         private TTIfElseFnc CreateIfThenElseFunction(byte centralUnit, short load, string name)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.IF_THEN_ELSE, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.IFELSE, load);
             return new TTIfElseFnc(name, adres);
         }
         private TTSharedOutput CreateSharedOutput(byte centralUnit, short load, string name)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.SHARED_OUTPUT, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.SHARED_OUTPUT, load);
             return new TTSharedOutput(name, adres);
         }
         private TTAudioZone CreateAudioZone(byte centralUnit, short load, string name)
@@ -613,7 +613,7 @@ namespace be.cyladex.NbtSerializers.Reader
             sensor.SetType(sensorType);
             // Sensor defaults are applied at creation. Any "p", "s" and similar option lines that
             // are applied later then override them.
-            sensor.SetSensorDefaults(null);
+            sensor.SetSensorDefaults(null, null);
             return sensor;
         }
 
@@ -740,7 +740,7 @@ namespace be.cyladex.NbtSerializers.Reader
 
         private TTCondition CreateConditionFunction(byte centralUnit, short load, String name)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.CONDITION_FNC, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.COND, load);
             return new TTCondition(name, adres);
         }
         private TTTimedFnc CreateTimedFunction(byte centralUnit, short load, String name)
@@ -767,7 +767,7 @@ namespace be.cyladex.NbtSerializers.Reader
 
         private TTClockTable CreateClockTable(byte centralUnit, short load, String name, string[] lines)
         {
-            var adres = new TTAdres(centralUnit, (int)TTCylaDex.CLOCK_TABLE, load);
+            var adres = new TTAdres(centralUnit, (int)Functions.CLOCK_TABLE, load);
             // Slot 5 is cast to ClockTableTypes without range checking. Slot 6 must be a bool
             // text.
             var deviceType = (ClockTableTypes)int.Parse(lines[5]);

@@ -734,7 +734,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 // interface, not from the line.
                 var modBusInterface = (ModBusInterface) ttInterface;
                 var powerPhase = PowerPhase.Single;
-                // The phase field is optional and defaults to L1. Type 0x51 has no such default,
+                // The phase field is optional and defaults to single phase. Type 0x51 has no such default,
                 // so parts[6] must be present there.
                 if (parts.Length > 6)
                 {

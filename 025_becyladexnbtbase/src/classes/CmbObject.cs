@@ -9,6 +9,10 @@ namespace be.cyladex.nbtbase.classes
 		public int Index { get; set; }
 		public string Name { get; set; }
 		public bool AddingSeparator { get; set; }
+		/// <summary>
+		/// When set, list rows sort on this value instead of Index.
+		/// </summary>
+		public int? SortingOrder { get; set; }
 
 		public CmbObject(int index, string name)
 			: this(index, name, false)

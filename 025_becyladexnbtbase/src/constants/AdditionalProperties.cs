@@ -7,7 +7,7 @@ namespace be.cyladex.nbtbase.constants
     /// a mask; None (0) means no extra property.
     /// </summary>
     [Flags]
-    public enum AdditionalProperties
+    public enum AdditionalProperties : long
     {
         None = 0,
         FadeInSpeed = 1 << 0,
@@ -39,6 +39,24 @@ namespace be.cyladex.nbtbase.constants
         Speed = 1 << 23,
         SYSTEM_SOFT_BUTTON = 1 << 24,
         Type = 1 << 25,
-        Value = 1 << 26
+        Value = 1 << 26,
+
+        // Names the function-set writer, the moods and the function selector test; the bits past
+        // 31 are why the enum is long. No aliases here: the action providers walk
+        // Enum.GetValues, which would list an alias twice.
+        AdditionalProperty1 = 1L << 27,
+        AdditionalProperty2 = 1L << 28,
+        RED = 1L << 29,
+        BLUE = 1L << 30,
+        DIMMING = 1L << 31,
+        FadeInFadeOut = 1L << 32,
+        HoldTime = 1L << 33,
+        LIST = 1L << 34,
+        LISTADRESSED = 1L << 35,
+        MOTORINST = 1L << 36,
+        SELECTFUNCTION = 1L << 37,
+        SpeedLower = 1L << 38,
+        SpeedUpper = 1L << 39,
+        TimeOut = 1L << 40
     }
 }

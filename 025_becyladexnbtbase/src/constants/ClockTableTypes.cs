@@ -25,6 +25,28 @@ namespace be.cyladex.nbtbase.constants
         // The lists by their number, as the DoIP table extensions name them.
         ClockListOne = LST_WORKD,
         ClockListTwo = LST_WKEND,
-        ClockListThree = LST_SIMU
+        ClockListThree = LST_SIMU,
+
+        // The lists by the clock table the old-file converter files them under.
+        DaysOfWeekClockList = LST_CONT,
+        MondayToFridayClockList = LST_WORKD,
+        SaturdayAndSundayClockList = LST_WKEND,
+        SpecialClockList = LST_SPEC,
+        PresenceSimulationClockList = LST_SIMU,
+        Weekday = LST_WORKD,
+
+        // The temperature tables and regimes, and the kinds the clock tree colours; no file gives
+        // their number, so each takes one no other member uses.
+        Current_Week = 5,
+        General = 6,
+        TABLE_ACTIVE_ON_MONDAY_TO_FRIDAY = 7,
+        TABLE_ACTIVE_ON_SATURDAY_TO_SUNDAY = 8,
+        TABLE_10K_SETPOINT = 9,
+        TABLE_CURRENT_TEMPERATURE_REGIME = 10,
+        TABLE_MANUAL_SETPOINT = 11,
+        Motor = 12,
+        Timesofts = 13,
+        Warmtepomp = 14,
+        Verwarming = 15
     }
 }

@@ -309,6 +309,24 @@ namespace be.cyladex.nbtbase.constants
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         VALUE = 62,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
-        ZoneLevel = 63
+        ZoneLevel = 63,
+
+        // Conditions the sensor links, motor limit switches, light sensors and the function-set
+        // writer name; where no file gives the number, one no other member uses.
+        AndBeforeEqual = 64,
+        DisabledIf = 65,
+        GetClosestSceneAddress = 66,
+        IsDimvalueLarger = 67,
+        IsDimvalueSmaller = 68,
+        IsHigherThen = 69,
+        Light = 70,
+        OFF = 71,
+        Overig = 72,
+        StartupValue = 73,
+        // Other names of the members above (Hogerdan: "higher than").
+        NONE = UNCOUPLED,
+        Hogerdan = IsHigherThen,
+        GetCurrentRgbColor = Color,
+        GetTempColor = KelvinColor
     }
 }

@@ -29,6 +29,13 @@ namespace be.cyladex.nbtbase.constants
         /// None is the name the input forms use for "no operator set", UNCOUPLED above.
         /// </summary>
         None = UNCOUPLED,
-        Simple = 6 // number not given by any file: a value no other member uses
+        Simple = 6, // number not given by any file: a value no other member uses
+
+        // Other names of the operators above, as the motors, sensors and converters write them.
+        CO_EQUAL = EQUALS_OP,
+        EQUALTO = EQUALS_OP,
+        LessThenOrEqual = LESS_OR_EQUALS_THEN,
+        NONE = UNCOUPLED,
+        Invalid = UNCOUPLED
     }
 }

@@ -58,7 +58,14 @@ namespace be.cyladex.nbtbase.constants
         [DefaultIconName("regime01_none")]  REGIME_01_NONE = 33,
         [DefaultIconName("regime01_simul")] REGIME_01_SIMUL = 34,
         [DefaultIconName("regime01_work")]  REGIME_01_WORK = 35,
-        [DefaultIconName("regime01_weekend")] REGIME_01_WEEKEND = 36
+        [DefaultIconName("regime01_weekend")] REGIME_01_WEEKEND = 36,
+
+        // Other names of the icons above: a fan's (Slider, FancoilValve), the relay fallback's
+        // and the pentus generator's standard (no icon of its own).
+        Slider = FAN_03,
+        FancoilValve = FAN_03,
+        LightRelai = LIGHT_03,
+        Standard = NONE
 
     }
 }

@@ -14,6 +14,15 @@ namespace be.cyladex.nbtbase.constants
 
         // Names the action providers and the DoIP table extensions use; where the name gives no
         // number, one no other member uses.
-        OpOn = 3
+        OpOn = 3,
+
+        // The moods' and regimes' names for the flags above; a regime that does not toggle is
+        // only pressed, a bit of its own.
+        NONE = Default,
+        ON_OFF = Toggleable,
+        Toggle = Toggleable,
+        DIMMABLE = Dimmable,
+        ON_OFF_AND_DIM = Toggleable | Dimmable,
+        Press = 4
     }
 }

@@ -176,7 +176,11 @@ namespace be.cyladex.nbtbase.constants
         BTN_SWITCH_TRIGGER_ON = 13,
         BTN_SWITCH_TRIGGER_OFF = 14,
         FUNCTION_SELECTOR_CLICKED = 15,
-        FUNCTION_SELECTOR_RELEASED = 16
+        FUNCTION_SELECTOR_RELEASED = 16,
+        // The card reader's bistable input (TT_BI), and a selector fed by a device's own state,
+        // which no file numbers.
+        TT_BI = Bistable,
+        Device = 17
     };
 
     /// <summary>
@@ -529,11 +533,11 @@ namespace be.cyladex.nbtbase.constants
         T50_MK1_ATM_ULTRA = 306,
         TCNet_Interface = 307,
         TDR_13622 = 308,
-        TDS12016 = 309,
-        TDS12116 = 310,
+        TDS12016 = TPLCD, // FormList catalog: AddData(69, "TDS12016: ...")
+        TDS12116 = DIGINP_16A, // FormList catalog: AddData(30, "TDS12116: ...")
         TDS12500 = 311,
-        TDS13524 = 312,
-        TDS13525 = 313,
+        TDS13524 = MOTORMOD, // FormList catalog: AddData(201, "TDS13524: ...")
+        TDS13525 = MOTORDC, // FormList catalog: AddData(202, "TDS13525: ...")
         TDS14044 = 314,
         TDS14062 = 315,
         TDS14066 = 316,
@@ -962,7 +966,27 @@ namespace be.cyladex.nbtbase.constants
         UP_DOWN_STOP = 3,
         START_STOP = 4,
         BUS_MOTOR = 5,
-        SLET_BUS_MOTOR = 0x06
+        SLET_BUS_MOTOR = 0x06,
+
+        // Other names of the kinds above: the motor form's relay wirings, the motor function's
+        // switch, and the bus motor's primary id with and without slats.
+        PowerAndDirectionRelays = POWER_AND_DIRECTION,
+        MOTOR = POWER_AND_DIRECTION,
+        UpAndDownRelays = UP_DOWN,
+        UpDownStopRelays = UP_DOWN_STOP,
+        UPDOWNSTOP = UP_DOWN_STOP,
+        StartStopPulseRelays = START_STOP,
+        STARTSTOP = START_STOP,
+        PRIMARY_MOTOR_ID = BUS_MOTOR,
+        PRIMARY_MOTOR_ID_SLAT = SLET_BUS_MOTOR,
+
+        // Kinds no file numbers: one value no other member uses each.
+        MOTORSTOP = 0x07,
+        FUNCTION2_STEPPER = 0x08,
+        FUNCTION3_BLOCKED = 0x09,
+        Normal = 0x0A,
+        Venetian = 0x0B,
+        Sunblind = 0x0C
     };
 
     public enum MotorLevelIndicationTypes
@@ -1216,7 +1240,55 @@ namespace be.cyladex.nbtbase.constants
         Temperatur = 83,
         UnitSensor = 84,
         VirtualMiRoomSensor = 85,
-        VOC = 86
+        VOC = 86,
+
+        // Names the YAML writer pairs with the type names above, and the temperature one.
+        SENS_POWER_REALTIME = POWER_REALTIME,
+        SENS_POWER_TOTAL = POWER_TOTAL,
+        SENS_CURRENT_REALTIME_PHASE_1 = CURRENT_L1_REALTIME,
+        SENS_CURRENT_REALTIME_PHASE_2 = CURRENT_L2_REALTIME,
+        SENS_CURRENT_REALTIME_PHASE_3 = CURRENT_L3_REALTIME,
+        Temperature = TEMP,
+
+        // Kinds the pentus generator, the old-file converter and the forms name; no file gives
+        // their number, so each takes one no other member uses (clear of the pentus codes 1-13).
+        AF015 = 110,
+        Temp015 = 111,
+        Temp016 = 112,
+        TempNTC = 113,
+        Temp01 = 114,
+        Temp07 = 115,
+        Humidity = 116,
+        H1 = 117,
+        H2 = 118,
+        H04 = 119,
+        Pulses = 120,
+        T4 = 121,
+        T014 = 122,
+        SP = 123,
+        SingleConsigne = 124,
+        Average = 125,
+        MinMaxShutter = 126,
+        Masked = 127,
+        DuoSetPoint = 128,
+        VOCSensorL = 129,
+        StandardExt = 130,
+        StandardGasInAlarm = 131,
+        ActivePower = 132,
+        ReactivePower = 133,
+        ApparentPower = 134,
+        TotalPower = 135,
+        TotalPowerDualRate = 136,
+        TotalPowerWithDirection = 137,
+        TotalPowerWithDirectionDualRate = 138,
+        GasSensor = 139,
+        GenericTotalAmount = 140,
+        Brightness_Light = 141,
+        Proximity_Light = 142,
+        Heating_Cooling_Status = 143,
+        Limited = 144,
+        SENSOR_WF = 145,
+        SENSOR_QUALITY = 146
     };
 
     public enum ServiceSubscriptions
@@ -1224,6 +1296,8 @@ namespace be.cyladex.nbtbase.constants
         undifined = 0,
         remote_prosoft_connection = 4,
         secure_mail = 5,
+        // Required by every project (DoipTableManager adds it by name); 6 is used by no other member.
+        Bandwise = 6,
     }
 
     public enum Services

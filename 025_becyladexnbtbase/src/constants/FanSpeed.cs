@@ -29,6 +29,15 @@ namespace be.cyladex.nbtbase.constants
 
         // Names the action providers and the DoIP table extensions use; where the name gives no
         // number, one no other member uses.
-        Auto = 5
+        Auto = 5,
+
+        // The multi-speed fans' and the ventilation engine's names for the speeds above (Four is
+        // the top speed, Middel the middle one).
+        Off = OFF,
+        One = LOW,
+        Two = MED,
+        Three = HIGH,
+        Four = FULL,
+        Middel = MED
     }
 }

@@ -10,6 +10,25 @@ namespace be.cyladex.nbtbase.constants
         TWO_STEPS = 2,
         THREE_STEPS = 3,
         FOUR_STEPS = 4,
-        FIVE_STEPS = 5
+        FIVE_STEPS = 5,
+
+        // Other names of the step counts above: the multi-speed fans', the fan coils' (with the
+        // TWO/TREE/FOUR_STEPS texts) and the pentus generator's (zero to four is five steps).
+        FiveSteps = FIVE_STEPS,
+        FourSteps = FOUR_STEPS,
+        TreeSteps = THREE_STEPS,
+        TwoSteps = TWO_STEPS,
+        Speed2 = TWO_STEPS,
+        Speed3 = THREE_STEPS,
+        Speed4 = FOUR_STEPS,
+        SpeedZeroToFour = FIVE_STEPS,
+        SpeedOneToFour = FOUR_STEPS,
+        SpeedOneToThree = THREE_STEPS,
+        Low_Medium_High = THREE_STEPS,
+
+        // Kinds no file numbers: one value no other member uses each.
+        MultiLevels = 6,
+        OFF_FIVE4 = 7,
+        OFF_MED_MAX4 = 8
     }
 }

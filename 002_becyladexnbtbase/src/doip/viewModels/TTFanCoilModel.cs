@@ -150,8 +150,8 @@ namespace be.cyladex.nbtbase.doip.viewModels
             // Mode labels come from the InputDefForm resources in the assembly of ProsoftNames.
             // GetString returns null for a missing key.
             ResourceManager Rsm = new ResourceManager("be.cyladex.resources.Resources.InputDefForm", typeof(resources.Resources.ProsoftNames).Assembly);
-            Modes.Add(new ModeModel(this, (int)constants.ConstLists.CONSTMODE_MIX_HEA, Rsm.GetString("ModeHeat")));
-            Modes.Add(new ModeModel(this, (int)constants.ConstLists.CONSTMODE_MIX_COOL, Rsm.GetString("ModeCool")));
+            Modes.Add(new ModeModel(this, (int)constants.ClimateControlMode.HEAT, Rsm.GetString("ModeHeat")));
+            Modes.Add(new ModeModel(this, (int)constants.ClimateControlMode.COOL, Rsm.GetString("ModeCool")));
 
         }
 
@@ -193,11 +193,11 @@ namespace be.cyladex.nbtbase.doip.viewModels
         {
             switch (mode)
             {
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_HEA:
+                case (Int32)constants.ClimateControlMode.HEAT:
                     return mFcu.mAllowHeating;
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_COOL:
+                case (Int32)constants.ClimateControlMode.COOL:
                     return mFcu.mAllowCooling;
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_VENTI:
+                case (Int32)constants.ClimateControlMode.VENT:
                     return mFcu.mAllowVentilation;
                 default:
                     return false;
@@ -212,13 +212,13 @@ namespace be.cyladex.nbtbase.doip.viewModels
         {
             switch (mode)
             {
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_HEA:
+                case (Int32)constants.ClimateControlMode.HEAT:
                     mFcu.mAllowHeating = value;
                     break;
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_COOL:
+                case (Int32)constants.ClimateControlMode.COOL:
                     mFcu.mAllowCooling = value;
                     break;
-                case (Int32)constants.ConstLists.CONSTMODE_MIX_VENTI:
+                case (Int32)constants.ClimateControlMode.VENT:
                     mFcu.mAllowVentilation = value;
                     break;
                 default:

@@ -7,6 +7,7 @@ namespace be.cyladex.nbtfile.doip
     {
         None,
         SingleArea,
-        MultiArea
+        MultiArea,
+        StepControlled
     }
 }

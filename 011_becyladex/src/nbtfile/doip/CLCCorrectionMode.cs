@@ -7,6 +7,11 @@ namespace be.cyladex.nbtfile.doip
     {
         None,
         Correction,
-        ConvergionPoint
+        ConvergionPoint,
+
+        // The sensor-location presets' names: the area at the sensor gets a correction (PLUS),
+        // the others a convergence point (MIN); the area control shows only these two modes.
+        PLUS = Correction,
+        MIN = ConvergionPoint
     }
 }

@@ -201,7 +201,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
                         ac.AccessItems.Remove(ai);
                 }
 
-                foreach (var x in DoipTable.PermmissionsTable.PermissionRules.Where(x => x.Value.ComponentAddress.Equals(item.Item2.Padress)).ToList())
+                foreach (var x in DoipTable.PermmissionsTable.PermissionRules.Where(x => x.Value.UserGroupId.Equals(item.Item2.UserOrGroupId)).ToList())
                 {
                     DoipTable.PermmissionsTable.PermissionRules.Remove(x.Key);
                 }

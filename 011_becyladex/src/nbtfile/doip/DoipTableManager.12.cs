@@ -64,13 +64,13 @@ namespace be.cyladex.nbtfile.doip
                         {
                             // OldItems[i] is assumed to be the entry that NewItems[i] replaced.
                             var oldVal = (e.OldItems[i] as Tuple<int, InputInterface>).Item2 as interfaces.ModBusInterface;
-                            var removed = oldVal.mVentilation.Values.Where(v => DoipTable.VentilationEngines.FirstOrDefault(x => x.Value.Fan.GetSourceAdres().Equals(v.Address)).Value == null);
+                            var removed = oldVal.mVentilation.Values.Where(v => DoipTable.VentilationEngines.FirstOrDefault(x => x.Value.Output.GetSourceAdres().Equals(v.Address)).Value == null);
                             foreach (var vent in removed)
                             {
                                 // An engine is matched by its Fan source address. Removing it also
                                 // removes its air-quality sensor, so no orphan sensor stays in the
                                 // table.
-                                var toRemove = DoipTable.VentilationEngines.Values.FirstOrDefault(x => x.Fan.GetSourceAdres().Equals(vent.Address));
+                                var toRemove = DoipTable.VentilationEngines.Values.FirstOrDefault(x => x.Output.GetSourceAdres().Equals(vent.Address));
                                 if (toRemove != null)
                                 {
                                     DoipTable.VentilationEngines.Remove(toRemove.GetHashCode());
@@ -81,7 +81,7 @@ namespace be.cyladex.nbtfile.doip
                             var newVal = modbus;
                             // Only entries without an engine whose Fan address matches get one, so
                             // replacing an interface with itself creates no duplicate engines.
-                            foreach (var vent in newVal.mVentilation.Values.Where(v => DoipTable.VentilationEngines.FirstOrDefault(x => x.Value.Fan.GetSourceAdres().Equals(v.Address)).Value == null))
+                            foreach (var vent in newVal.mVentilation.Values.Where(v => DoipTable.VentilationEngines.FirstOrDefault(x => x.Value.Output.GetSourceAdres().Equals(v.Address)).Value == null))
                             {
                                 var ventEngine = CreateVentilationEngine(modbus.BusAddress.CentralUnit);
                                 ventEngine.Name = vent.Name;
@@ -276,7 +276,7 @@ namespace be.cyladex.nbtfile.doip
                         // dropped together with its sensor.
                         foreach (var vent in oldItem.Item2.mVentilation.Values)
                         {
-                            var toRemove = DoipTable.VentilationEngines.Values.FirstOrDefault(x => x.Fan.GetSourceAdres().Equals(vent.Address));
+                            var toRemove = DoipTable.VentilationEngines.Values.FirstOrDefault(x => x.Output.GetSourceAdres().Equals(vent.Address));
                             if (toRemove != null)
                             {
                                 DoipTable.VentilationEngines.Remove(toRemove.GetHashCode());
@@ -291,9 +291,9 @@ namespace be.cyladex.nbtfile.doip
                             // the door's access controls can be found.
                             var removedAccessControl = letf.mAccesssControls.Values.Select(x => x.Address).ToList();
 
-                            foreach (var rule in DoipTable.PermmissionsTable.PermissionRules.Values.Where(x => removedAccessControl.Contains(x.ComponentAddress)))
+                            foreach (var rule in DoipTable.PermmissionsTable.PermissionRules.Values.Where(x => removedAccessControl.Contains(x.ComponentAddress)).ToList())
                             {
-                                DoipTable.PermmissionsTable.PermissionRules.Remove(rule);
+                                DoipTable.PermmissionsTable.PermissionRules.Remove(rule.GetHashCode());
                             }
 
 

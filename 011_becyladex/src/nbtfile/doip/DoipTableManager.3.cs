@@ -149,7 +149,7 @@ namespace be.cyladex.nbtfile.doip
 				$"{DoipTable.ShortNames.FncShort[33]} {nextLoad}",
 				nextLoad,
 				0, 0, cenralNr,
-				FanControlType._102,
+				FanControlType.AC_MOTOR_OR,
 				FanSupportedSpeeds.Low_Medium_High);
 
 			DoipTable.TempFunctions[lf.GetHashCode()] = lf;

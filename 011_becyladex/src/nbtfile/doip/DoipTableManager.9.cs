@@ -215,7 +215,7 @@ namespace be.cyladex.nbtfile.doip
                 var globalStoredItem =
                     DoipTable.GlobalAccessItems
                     .Select(x => x.Value)
-                    .FirstOrDefault(x => x.Address == allReadersGlobal.GroupOrUserid);
+                    .FirstOrDefault(x => x.UserOrGroupId == allReadersGlobal.GroupOrUserid);
 
                 if (globalStoredItem != null)
                 {
@@ -256,7 +256,7 @@ namespace be.cyladex.nbtfile.doip
                 // Only items whose address matches a rule with the no-action function, on this
                 // reader's key, are removed; the list is copied first so removing does not disturb
                 // the enumeration.
-                foreach (var accessItem in item.AccessItems.Where(accessItem => rulesToRemove.Any(x => x.ReaderKey == item.Address.GetHashCode() && x.GroupOrUserid == accessItem.Address)).ToList())
+                foreach (var accessItem in item.AccessItems.Where(accessItem => rulesToRemove.Any(x => x.ReaderKey == item.Address.GetHashCode() && x.GroupOrUserid == accessItem.UserOrGroupId)).ToList())
                 {
                     item.AccessItems.Remove(accessItem);
                 }
@@ -285,7 +285,7 @@ namespace be.cyladex.nbtfile.doip
                     if (item.ReaderKey != accessControl.Address.GetHashCode())
                         continue;
 
-                    var accessItem = accessControl.AccessItems.FirstOrDefault(x => x.Address == item.GroupOrUserid);
+                    var accessItem = accessControl.AccessItems.FirstOrDefault(x => x.UserOrGroupId == item.GroupOrUserid);
 
                     // An existing item for the same group or user is updated in place, so each
                     // address occurs at most once per reader.

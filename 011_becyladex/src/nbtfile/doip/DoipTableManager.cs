@@ -17,6 +17,7 @@ using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.devices;
+using MetaData = be.cyladex.nbtbase.MetaData;
 
 namespace be.cyladex.nbtfile.doip
 {
@@ -333,7 +334,7 @@ namespace be.cyladex.nbtfile.doip
         {
             DoipTable.OutputInterfaces[outputInterface.GetHashCode()] = outputInterface;
 
-            if (outputInterface.getTDS() == TDS.DALI_Gateway_v2)
+            if (outputInterface.Kind == Interfaces.DALI2)
             {
                 // For a DALI gateway v2, temporary RGB and tunable-white functions on the same
                 // central whose load lies inside this gateway's range are moved into the live

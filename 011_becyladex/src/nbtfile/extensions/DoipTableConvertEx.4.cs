@@ -71,7 +71,7 @@ namespace be.cyladex.nbtfile.Extensions
                     if (doipTableInputInterfaceSensor.Value.HasChart(doipTable))
                     {
                         //Reserve a spot for the new sensor chart
-                        var chartAddress = doipTable.GetNextFunctionAdresses(Constants.Functions.AD_CHART, totalSensor.Centrale, 1)[0];
+                        var chartAddress = doipTable.GetNextFunctionAdresses((int)Constants.Functions.AD_CHART, totalSensor.Centrale, 1)[0];
                     
                         //Create the chart
                         var totalSensorSettingsChart =
@@ -155,7 +155,7 @@ namespace be.cyladex.nbtfile.Extensions
                     if (doipTableInputInterfaceSensor.Value.HasChart(doipTable))
                     {
                         //Reserve a spot for the new sensor chart
-                        var chartAddress = doipTable.GetNextFunctionAdresses(Constants.Functions.AD_CHART, totalSensor.Centrale, 1)[0];
+                        var chartAddress = doipTable.GetNextFunctionAdresses((int)Constants.Functions.AD_CHART, totalSensor.Centrale, 1)[0];
                     
                         //Create the chart
                         var totalSensorSettingsChart =
@@ -234,19 +234,19 @@ namespace be.cyladex.nbtfile.Extensions
                 switch (clockLine.ClockList)
                 {
                     case Constants.ClockTableTypes.DaysOfWeekClockList:
-                        doipTable.ClockTables[TTAdresses.ContinuesClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0));
+                        doipTable.ClockTables[TTAdresses.ContinuesClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0, 0));
                         break;
                     case Constants.ClockTableTypes.MondayToFridayClockList:
-                        doipTable.ClockTables[TTAdresses.WorkDaysClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0));
+                        doipTable.ClockTables[TTAdresses.WorkDaysClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0, 0));
                         break;
                     case Constants.ClockTableTypes.SaturdayAndSundayClockList:
-                        doipTable.ClockTables[TTAdresses.WeekendClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0));
+                        doipTable.ClockTables[TTAdresses.WeekendClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0, 0));
                         break;
                     case Constants.ClockTableTypes.SpecialClockList:
-                        doipTable.ClockTables[TTAdresses.SpecialClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0));
+                        doipTable.ClockTables[TTAdresses.SpecialClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0, 0));
                         break;
                     case Constants.ClockTableTypes.PresenceSimulationClockList:
-                        doipTable.ClockTables[TTAdresses.PresenceSimulationClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0));
+                        doipTable.ClockTables[TTAdresses.PresenceSimulationClockTable.GetHashCode()].ClockLines.Add(clockLine.Address, new TTFncSet(clockLine.Address, Constants.Actions.ACT_CLOCKLINE, 0, 0));
                         break;
                     default:
                         // A list type outside the five known ones stops the whole load instead of
@@ -282,7 +282,7 @@ namespace be.cyladex.nbtfile.Extensions
 
                     //pick centrale from the first motor and room from localmood.
                     var centrale = motorsInLocalMood.First().Centrale;
-                    var adres = doipTable.GetNextFunctionAdresses(Constants.Functions.AD_MOTORGROUP, centrale, 1, true, 1001)[0];
+                    var adres = doipTable.GetNextFunctionAdresses((int)Constants.Functions.AD_MOTORGROUP, centrale, 1, true, 1001)[0];
 
                     var motorGroup = new TTMotorGroup(localMood.Value.Name, centrale, adres);
                     motorGroup.Room = localMood.Value.Room;
@@ -351,7 +351,7 @@ namespace be.cyladex.nbtfile.Extensions
                     })
                     .Aggregate((x, y) => x + " | " + y + "\r\n");
 
-                throw new AggregateNbtParserException(table.Item1, new OverlappingDevicesException("Devices with overlapping addresses found for " + devices, devicesWithEqualNr));
+                throw new AggregateNbtParserException(table.Item1, new Exception[] { new OverlappingDevicesException("Devices with overlapping addresses found for " + devices, devicesWithEqualNr) });
             }
 
             return table;
@@ -380,7 +380,7 @@ namespace be.cyladex.nbtfile.Extensions
                     .Select(x => x.Item1.Address.ToString())
                     .Aggregate((x, y) => x + " | " + y);
 
-                throw new AggregateNbtParserException(table.Item1, new DevicesWithZeroAsNumberException("Devices with nr 0 found for " + devices, devicesWithZeroAddress.Select(x => x.Item1).ToList()));
+                throw new AggregateNbtParserException(table.Item1, new Exception[] { new DevicesWithZeroAsNumberException("Devices with nr 0 found for " + devices, devicesWithZeroAddress.Select(x => x.Item1).ToList()) });
             }
 
             return table;

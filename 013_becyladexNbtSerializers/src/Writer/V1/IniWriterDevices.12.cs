@@ -14,7 +14,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             
                 // Only one branch runs per interface, so a TTCP interface never writes its solar
                 // panels or smart batteries, even if those collections hold entries.
-                if (inputInterface.TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTCP)
+                if (((be.cyladex.nbtfile.doip.interfaces.ModBusInterface)inputInterface).TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTCP)
                 {
                     foreach (var ttcpConnector in inputInterface.mCPConnectors.Values)
                     {
@@ -72,8 +72,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         stringBuilder.AppendLine();
                     }
                 }
-                else if (inputInterface.TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTSolarInverter
-                         ||  inputInterface.TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTSolarStringControlled )
+                else if (((be.cyladex.nbtfile.doip.interfaces.ModBusInterface)inputInterface).TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTSolarInverter
+                         ||  ((be.cyladex.nbtfile.doip.interfaces.ModBusInterface)inputInterface).TypeOfModbusInterface == be.cyladex.nbtfile.doip.interfaces.ModBusInterface.ModBusInterfaceType.TTSolarStringControlled )
                 {
                     // Devices are written in the enumeration order of the collection's Values.
                     foreach (var ttSolarPanelDevice in inputInterface.mSolarPanels.Values)

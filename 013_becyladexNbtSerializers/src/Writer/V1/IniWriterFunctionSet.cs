@@ -3055,7 +3055,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
 
             // The daylight-curve line needs both the action attribute and the mark on the set.
-            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DayLightCurve) && relationShip.IsMarkedForDayLightCurve())
+            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DaylightSchedule) && relationShip.IsMarkedForDayLightCurve())
             {
                 TTAdres adres = relationShip.GetTargetAdres();
                 builder.Append("c");
@@ -3237,7 +3237,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
 
             // The attributes are looked up under TunableWhiteController whatever the function is.
-            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DayLightCurve) && relationShip.IsMarkedForDayLightCurve())
+            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DaylightSchedule) && relationShip.IsMarkedForDayLightCurve())
             {
                 TTAdres adres = relationShip.GetTargetAdres();
                 configurationBuilder.Append("d");
@@ -3366,7 +3366,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
 
             builder.AppendLine();
-            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DayLightCurve) && relationShip.IsMarkedForDayLightCurve())
+            if (EnumEx.GetEnumAttribute(relationShip.Act, Functions.TunableWhiteController, () => AdditionalPropertieForActionAttribute.Empty).AdditionalProperties.HasFlag(AdditionalProperties.DaylightSchedule) && relationShip.IsMarkedForDayLightCurve())
             {
                 TTAdres adres = relationShip.GetTargetAdres();
                 builder.Append("c");

@@ -140,7 +140,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         {
                             // Only interfaces whose kind lists plain inputs, or audio inputs other
                             // than THOV4AUD, qualify for the inputs page.
-                            if (((ii.GetKind()).GetListGroup().Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT) || (ii.GetKind().GetListGroup().Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT_AUDIO) && ii.Kind != Interfaces.CYLADEX_THOV4AUD)))
+                            if ((ProsoftClass.GetListGroup(ii.GetKind()).Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT) || (ProsoftClass.GetListGroup(ii.GetKind()).Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT_AUDIO) && ii.Kind != Interfaces.CYLADEX_THOV4AUD)))
                             {
                                 // Inputs are limited to this central unit and exclude MSTHO.
                                 // InpStart alone is therefore a unique sort key.
@@ -166,7 +166,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         // positions 7 to 10. Interfaces that match no branch write nothing.
                         foreach (InputInterface ii in order.Values)
                         {
-                            if (ii.GetKind().GetListGroup().Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT))
+                            if (ProsoftClass.GetListGroup(ii.GetKind()).Contains((int)TTDevice.TTSetType.TVS_TYPE_INPUT))
                             {
                                 WriteButtonsToDiagnostics(ii, 1, writer);
                             }
@@ -771,7 +771,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         // Replacing the text relabels the declaration as utf-8 for consumers that
                         // will encode it that way. Any other "utf-16" text in device names is
                         // replaced as well.
-                        c.Add(new SerializedGuiConfigResult(j.BusAddress, deviceName, str.ToString().Replace("utf-16", "utf-8"), metadata));
+                        c.Add(new SerializedGuiConfigResult(j.BusAddress, deviceName, str.ToString().Replace("utf-16", "utf-8"), metadata, null));
                     }
                 }
             }
@@ -866,11 +866,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         // other buttons as buttons.
                         if (b.IsDigitalInput || b is MotionDetectorButton)
                         {
-                            writer.WriteAttributeString("fnc", "" + ((int)TTIButton.TTSetType.TINP_TYPE_DINP) + "");
+                            writer.WriteAttributeString("fnc", "" + ((int)TTDevice.TTSetType.TINP_TYPE_DINP) + "");
                         }
                         else
                         {
-                            writer.WriteAttributeString("fnc", "" + ((int)TTIButton.TTSetType.TINP_TYPE_BUTTON) + "");
+                            writer.WriteAttributeString("fnc", "" + ((int)TTDevice.TTSetType.TINP_TYPE_BUTTON) + "");
                         }
                         writer.WriteAttributeString("ld", templd + "");
                         writer.WriteAttributeString("lvl", "0");

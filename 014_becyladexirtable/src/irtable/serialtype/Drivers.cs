@@ -47,6 +47,15 @@ namespace be.cyladex.irtable.irtable.serialtype
         CYLADEX_AVS = 8,
         GENERAL_PURPOSE = 9,
         LINN = 10,
-        PIONEER_FIREWIRE_MAC = 11
+        PIONEER_FIREWIRE_MAC = 11,
+        Linkplay = 12,
+        LinkplayLpSeriesSoftware = 13,
+        LKKmt75 = 14,
+        Lkk70 = 15,
+        // The audio converter's drivers; no file gives their number.
+        TRUE_AURUS_NET = 16,
+        TRUE_AURUS_NET_SLAVE = 17,
+        TRUE_AURUS_IP = 18,
+        TRUE_AURUS_IP_SLAVE = 19
     }
 }

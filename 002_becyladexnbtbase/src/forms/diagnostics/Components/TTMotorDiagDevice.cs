@@ -297,7 +297,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
                         ComponentType = Address.mFnc,
                         Load = Address.mNr
                     },
-                    MotorDirection.Down);
+                    MotorDirection.Closed);
                 else if (e.X >= 35 && e.X <= 185)
                     await _connectionProvider().Motor.ToggleAsync(new DeviceAddress
                     {
@@ -311,7 +311,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
                         CentralUnitNumber = Address.CentralUnit,
                         ComponentType = Address.mFnc,
                         Load = Address.mNr
-                    }, MotorDirection.Up);
+                    }, MotorDirection.Open);
                 else
                     return;
             }
@@ -455,7 +455,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             mAllowClick = true;
             mIsCalibrating = false;
             // The direction decides which arrow is highlighted while mIsOnState is true.
-            _isRunningDown = newModel.Direction == MotorDirection.Down;
+            _isRunningDown = newModel.Direction == MotorDirection.Closed;
             _currentSunProtectState = newModel.AutoFunction;
             if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.CalibrationWindOn 
                 || newModel.AutoFunction == MotorAutoFunction.CalibrationSunOn || newModel.AutoFunction == MotorAutoFunction.CalibrationWindSunOn))

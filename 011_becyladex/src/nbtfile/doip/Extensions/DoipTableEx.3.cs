@@ -74,7 +74,7 @@ public static partial class DoipTableEx
                 // standalone temp functions. Both sources feed the Union below.
                 var tempMotionDetectors = table.TempFunctions.Values
                     .OfType<TTVentilationEngine>()
-                    .SelectMany(e => e.FanFncs.Values.OfType<TTMotionDetector>())
+                    .SelectMany(e => e.MotionDetectors.Values.OfType<TTMotionDetector>())
                     .Union(table.TempFunctions.Values.OfType<TTMotionDetector>());
                 // Motion detectors come from five places: input, output and temp interfaces, the
                 // global table, the fan functions of ventilation engines, and the matching temp
@@ -84,11 +84,11 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.MotionDetectors.Values)
+                    .SelectMany(e => e.mMotionDetectors.Values)
                     .Union(table.MotionDetectors.Values)
                     .Union(table.VentilationEngines.Values.SelectMany(e => e.MotionDetectors.Values))
                     .Union(tempMotionDetectors)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             case Functions.CLC:
                 return table.ConstantLightControls
@@ -148,14 +148,14 @@ public static partial class DoipTableEx
                     .Union(GetTempInterfaces(table))
                     .SelectMany(e => e.Sensors.Values)
                     .Union(table.Sensors.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             case Functions.AUDZONE:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.AudioZones.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .SelectMany(e => e.mAudZones.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             case Functions.AUDSOURCE:
                 // ToList is needed here because the catch block below walks the same sources a
@@ -164,7 +164,7 @@ public static partial class DoipTableEx
                 var audiosources = table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.AudioSources.Values)
+                    .SelectMany(e => e.mAudSources.Values)
                     .ToList();
 
                 try
@@ -174,7 +174,7 @@ public static partial class DoipTableEx
                     // that lists every clashing address, one per line, and keeps the original
                     // exception as the inner one. For example, two sources on address 12 give
                     // "Address 12" in the message.
-                    return audiosources.ToDictionary(e => e.Address, e => (T)(object)e)
+                    return audiosources.ToDictionary(e => e.Address.GetHashCode(), e => (T)(object)e)
                         .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
                 }
                 catch (ArgumentException ex)
@@ -194,8 +194,8 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.OtherDevices.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object)e)
+                    .SelectMany(e => e.mOtherDevs.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object)e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             // These kinds are read straight from their global tables, without going through the
             // interfaces.
@@ -219,22 +219,22 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.CpConnectors.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object)e)
+                    .SelectMany(e => e.mCPConnectors.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object)e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             case Functions.SolarPanel:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.SolarPanelDevices.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object) e)
+                    .SelectMany(e => e.mSolarPanels.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             case Functions.SmartBattery:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.SmartBatteryDevices.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object) e)
+                    .SelectMany(e => e.mSmartBatteries.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             case Functions.VideoDoorPhone:
                 return table.VideoDoorPhones.Select(e => new KeyValuePair<int, T>(e.Key, (T) (object) e.Value));
@@ -242,15 +242,15 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Relays.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object) e)
+                    .SelectMany(e => e.mRelays.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             case Functions.ACCESS:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.AccessControl.Values)
-                    .ToDictionary(e => e.Address, e => (T)(object) e)
+                    .SelectMany(e => e.mAccesssControls.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
             // Only buttons that are not one-touch and do have feedback are listed here. ONETOUCH
             // below takes the exact opposite pair of flags. A button with both flags set, or with
@@ -259,10 +259,10 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Buttons.Values
+                    .SelectMany(e => e.mButtons.Values
                         .Where(v => !v.IsOneTouch)
                         .Where(v => v.HasFeedback))
-                    .ToDictionary(e => e.Address, e => (TTButton) e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // The ToList calls make the input and output interface lists be read right away, when
             // the result is first enumerated. This does not change which items are returned.
@@ -271,10 +271,10 @@ public static partial class DoipTableEx
                     .ToList()
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value).ToList())
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Buttons.Values
+                    .SelectMany(e => e.mButtons.Values
                         .Where(v => v.IsOneTouch)
                         .Where(v => !v.HasFeedback))
-                    .ToDictionary(e => e.Address, e => (TTButton) e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // Tunable-white dimmers are left out here. WHITEDIMMER lists the TunableWhites table
             // instead.
@@ -282,9 +282,9 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Dimmers.Values)
-                    .Where(e => !e.IsTunableWhite)
-                    .ToDictionary(e => e.Address, e => e)
+                    .SelectMany(e => e.mDimmers.Values)
+                    .Where(e => !e.SupportTunableWhite)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // The cast to TTMotorBase lets motors found on the interfaces be united with the
             // global MotorFncs table. A motor held in both, as the same instance, is listed once.
@@ -292,10 +292,10 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Motors)
+                    .SelectMany(e => e.mMotors.Values)
                     .Select(e => (TTMotorBase)e)
                     .Union(table.MotorFncs.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // Fan coils on the interfaces are merged with the global FanCoilFncs table. An address
             // that appears in both as different instances throws.
@@ -303,9 +303,9 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.FanCoils)
+                    .SelectMany(e => e.mFans.Values.OfType<TTFanCoil>())
                     .Union(table.FanCoilFncs.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // Fan functions on the interfaces are merged with the global FanFncs table under the
             // same address rule.
@@ -313,9 +313,9 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.FanFncs)
+                    .SelectMany(e => e.mFans.Values.OfType<TTFanFnc>())
                     .Union(table.FanFncs.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // Interface fans are merged with the global VentFncs table under the same address
             // rule.
@@ -323,16 +323,16 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Fans.Values)
+                    .SelectMany(e => e.mFans.Values)
                     .Union(table.VentFncs.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             case Functions.VENTILATION:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.VentilationDevices.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .SelectMany(e => e.mVentilation.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             case Functions.VENTILATIONENGINE:
                 return table.VentilationEngines.Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
@@ -340,8 +340,8 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Displays.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .SelectMany(e => e.mDisplays.Values)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // ToList makes the buzzers be read in full before the dictionary is built. A duplicate
             // address still throws.
@@ -349,9 +349,9 @@ public static partial class DoipTableEx
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.Buzzers)
+                    .SelectMany(e => e.mBuzzers.Values)
                     .ToList()
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // Only interfaces that carry a GUI table add to this list. Their tables are merged
             // with the global Guis table, and the result is keyed by the table Address.
@@ -362,7 +362,7 @@ public static partial class DoipTableEx
                     .OfType<IConfigTable<DoipGuiTable>>()
                     .Select(e => e.Table)
                     .Union(table.Guis.Values)
-                    .ToDictionary(e => e.Address, e => e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
             // An unhandled function kind gives an empty list, not an exception. Callers cannot
             // tell an unknown kind from a kind that has no items.

@@ -98,5 +98,21 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 yield return value;
             }
         }
+
+        /// <summary>
+        /// Passes items through lazily, keeping only the first item of each key, and gives the
+        /// selected value of each kept item.
+        /// </summary>
+        public static IEnumerable<TValue> Compact<T, TKey, TValue>(this IEnumerable<T> source, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
+        {
+            var seen = new HashSet<TKey>();
+            foreach (T item in source)
+            {
+                if (seen.Add(keySelector(item)))
+                {
+                    yield return valueSelector(item);
+                }
+            }
+        }
     }
 }
