@@ -383,7 +383,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     var addresToFind = new TTAdres((byte)cen, (byte)fnc, (short)ld);
                     var sensor = table.GetFunctionList<TTSensor>(Functions.LCD_PROG, false)
-                        .Where(kv => kv.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == addresToFind.CompleteAdress))
+                        .Where(kv => kv.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == addresToFind.GetHashCode()))
                         .Select(kv => kv.Value)
                         .FirstOrDefault();
                     if (sensor != null)
@@ -683,7 +683,7 @@ namespace be.cyladex.nbtbase.forms
                     // Takes the first audio zone whose display info refers to the full target
                     // address, then adds one node per room of that zone.
                     var audiozone = table.GetFunctionList<TTAudioZone>(Functions.AUDIO_PROG, false)
-                                         .FirstOrDefault(az => az.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == new TTAdres((byte)cen, (byte)fnc, (short)ld).CompleteAdress));
+                                         .FirstOrDefault(az => az.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == new TTAdres((byte)cen, (byte)fnc, (short)ld).GetHashCode()));
                     if (audiozone.Value.Room.Count > 0)
                     {
                         foreach (var raum in audiozone.Value.Room)
@@ -701,7 +701,7 @@ namespace be.cyladex.nbtbase.forms
                     // Takes the first LCD sensor whose display info refers to the full target
                     // address, then adds one node per room of that sensor.
                     var audiozone = table.GetFunctionList<TTSensor>(Functions.LCD_PROG, false)
-                                         .FirstOrDefault(az => az.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == new TTAdres((byte)cen, (byte)fnc, (short)ld).CompleteAdress));
+                                         .FirstOrDefault(az => az.Value.GetSensorDisplayInfo().Any(lcdinfo => lcdinfo.mKey == new TTAdres((byte)cen, (byte)fnc, (short)ld).GetHashCode()));
                     if (audiozone.Value.Room.Count > 0)
                     {
                         foreach (var raum in audiozone.Value.Room)

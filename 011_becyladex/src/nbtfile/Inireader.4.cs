@@ -526,7 +526,7 @@ namespace be.cyladex.nbtfile
                         int num = int.Parse(array[1]);
                         byte funcBase = (byte)(num >> 12);
                         num &= 4095;
-                        int key = TTSensor.GenerateLookUpKey(funcBase, num);
+                        int key = TTSensor.GenerateLookUpKey(funcBase, (short)num);
                         TTSensor tTSensor = tTDeviceList[key];
                         if (tTSensor.IsTemperatureSensor())
                         {

@@ -534,9 +534,9 @@ namespace be.cyladex.NbtSerializers.Reader
 
 
 
-                // Day-of-week and calendar lines read a days value from field 4 and always get a
+                // Temperature clock lines (week days or calendar) read a days value from field 4 and always get a
                 // repeat count of 1.
-                if (clockType == ClockLineType.DayOfTheWeek || clockType == ClockLineType.Calendar)
+                if (clockType == ClockLineType.CURRENT_TEMPERATURE_CLOCK || clockType == ClockLineType.SET_TEMPERATURE_CLOCK)
 
                 {
 
@@ -546,7 +546,7 @@ namespace be.cyladex.NbtSerializers.Reader
 
                 }
 
-                else if (clockType == ClockLineType.Repetition)
+                else if (clockType == ClockLineType.NORMAL_CLOCK)
 
                 {
 

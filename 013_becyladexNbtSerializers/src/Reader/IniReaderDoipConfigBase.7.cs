@@ -3,6 +3,7 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.NbtSerializers.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reactive.Subjects;
 
 namespace be.cyladex.NbtSerializers.Reader
@@ -341,6 +342,565 @@ namespace be.cyladex.NbtSerializers.Reader
                 default:
                     throw new NotImplementedException($@"Parsing options for interface or device of type {lastInterfaceOrDeviceOrFunctionSet.GetType().Name} is not implemented");
             }
+        }
+
+        #endregion
+
+        #region function sets of tunable white, rgb, moods, astro clock, message and dim group
+
+        private object ApplyFunctionSet(string[] functionSet, TTDaliTcDimmer dimmer)
+        {
+            // "-;O;221;centrale;load;d": the one DALI output of the dimmer.
+            if (functionSet[1] == "O")
+            {
+                dimmer.DaliDimmer.mFnc = byte.Parse(functionSet[2]);
+                dimmer.DaliDimmer.Centrale = byte.Parse(functionSet[3]);
+                dimmer.DaliDimmer.Load = short.Parse(functionSet[4]);
+                return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to tunable white {dimmer.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTBasicTcDimmer dimmer)
+        {
+            // "-;O;warm fnc;centrale;load;b;cold fnc;centrale;load": warm white first, then cold.
+            if (functionSet[1] == "O")
+            {
+                dimmer.WarmWhite.mFnc = byte.Parse(functionSet[2]);
+                dimmer.WarmWhite.Centrale = byte.Parse(functionSet[3]);
+                dimmer.WarmWhite.Load = short.Parse(functionSet[4]);
+
+                dimmer.ColdWhite.mFnc = byte.Parse(functionSet[6]);
+                dimmer.ColdWhite.Centrale = byte.Parse(functionSet[7]);
+                dimmer.ColdWhite.Load = short.Parse(functionSet[8]);
+                return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to tunable white {dimmer.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTDaliRGBDimmer dimmer)
+        {
+            // "-;O;221;centrale;load;d": the one DALI output of the dimmer.
+            if (functionSet[1] == "O")
+            {
+                dimmer.DaliDimmer.mFnc = byte.Parse(functionSet[2]);
+                dimmer.DaliDimmer.Centrale = byte.Parse(functionSet[3]);
+                dimmer.DaliDimmer.Load = short.Parse(functionSet[4]);
+                return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to rgb {dimmer.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTRGBDimmer dimmer)
+        {
+            // "-;O;red fnc;centrale;load;r;green fnc;centrale;load;blue fnc;centrale;load".
+            if (functionSet[1] == "O")
+            {
+                dimmer.Rood.mFnc = byte.Parse(functionSet[2]);
+                dimmer.Rood.Centrale = byte.Parse(functionSet[3]);
+                dimmer.Rood.Load = short.Parse(functionSet[4]);
+
+                dimmer.Groen.mFnc = byte.Parse(functionSet[6]);
+                dimmer.Groen.Centrale = byte.Parse(functionSet[7]);
+                dimmer.Groen.Load = short.Parse(functionSet[8]);
+
+                dimmer.Blauw.mFnc = byte.Parse(functionSet[9]);
+                dimmer.Blauw.Centrale = byte.Parse(functionSet[10]);
+                dimmer.Blauw.Load = short.Parse(functionSet[11]);
+                return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to rgb {dimmer.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTGeneralMood generalMood)
+        {
+            // The tag says which list of the mood the set belongs to; "e" sets are placed in
+            // Extfncs by the "o;i" line that follows them.
+            switch (functionSet[1])
+            {
+                case "r":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.RelayFunctionSets);
+                case "d":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.DimmerFunctionSets);
+                case "m":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.MotorLevelFunctionSets);
+                case "t":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.TunableWhiteFunctionSets);
+                case "R":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.RgbFunctionSets);
+                case "g":
+                    return AddGeneralMoodFunctionSet(functionSet, generalMood.PartialGeneralMoods);
+                case "e":
+                    return _iniReadFunctionSet.GetActionFunctionSet(functionSet);
+                case "b":
+                case "z":
+                    return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to general mood {generalMood.Name}");
+        }
+
+        private TTFncSet AddGeneralMoodFunctionSet(string[] functionSet, List<TTFncSet> target)
+        {
+            var fnc = _iniReadFunctionSet.GetActionFunctionSet(functionSet);
+            target.Add(fnc);
+            return fnc;
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTAstroClock astroClock)
+        {
+            // The event itself is set by the "c;a" line that follows the set.
+            if (functionSet[1] == "a")
+            {
+                return _iniReadFunctionSet.GetActionFunctionSet(functionSet);
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to astro clock {astroClock.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTMessage message)
+        {
+            // The interface the set shows the message on is given by the "c;x" line that follows.
+            if (functionSet[1] == "a")
+            {
+                return _iniReadFunctionSet.GetActionFunctionSet(functionSet);
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to message {message.Name}");
+        }
+
+        private object ApplyFunctionSet(string[] functionSet, TTDimGroup dimGroup)
+        {
+            // Same layout as the other groups: the first dimmer before the "g" tag at index 5,
+            // further dimmers in triples from index 6. A first function of 0 is the placeholder
+            // of an empty group.
+            if (functionSet[1] == "O")
+            {
+                var fnc = byte.Parse(functionSet[2]);
+                if (fnc == 0)
+                {
+                    return Skip;
+                }
+
+                dimGroup.Dimmers.Add(new TTFncSet(fnc, short.Parse(functionSet[4]), byte.Parse(functionSet[3])));
+                for (int i = 6; i < functionSet.Length; i += 3)
+                {
+                    dimGroup.Dimmers.Add(new TTFncSet(byte.Parse(functionSet[i]), short.Parse(functionSet[i + 2]), byte.Parse(functionSet[i + 1])));
+                }
+
+                return Skip;
+            }
+
+            throw new NotImplementedException($"Unknown Function set {functionSet[1]} to apply to dim group {dimGroup.Name}");
+        }
+
+        #endregion
+
+        #region options of interfaces, outputs and functions
+
+        private OutputInterface ApplyOptions(String[] options, OutputInterface outputInterface)
+        {
+            if (options[1] == "p")
+            {
+                outputInterface.RelStart = int.Parse(options[2]);
+                outputInterface.DimStart = int.Parse(options[3]);
+                outputInterface.MotStart = int.Parse(options[4]);
+                outputInterface.FanStart = int.Parse(options[5]);
+                outputInterface.RgbStart = int.Parse(options[6]);
+                outputInterface.TcStart = int.Parse(options[7]);
+            }
+            else if (options[1] == "c")
+            {
+                outputInterface.RelCount = int.Parse(options[2]);
+                outputInterface.DimCount = int.Parse(options[3]);
+                outputInterface.MotCount = int.Parse(options[4]);
+                outputInterface.FanCount = int.Parse(options[5]);
+                outputInterface.RgbCount = int.Parse(options[6]);
+                outputInterface.TcCount = int.Parse(options[7]);
+                outputInterface.InpCount = int.Parse(options[8]);
+                outputInterface.SensCount = int.Parse(options[9]);
+                outputInterface.LcdCount = int.Parse(options[10]);
+                outputInterface.BuzzerCount = int.Parse(options[11]);
+                outputInterface.MotionCount = int.Parse(options[12]);
+                outputInterface.AccessControlCount = int.Parse(options[13]);
+                outputInterface.AudZoneCount = int.Parse(options[14]);
+                outputInterface.AudSourceCount = int.Parse(options[15]);
+                outputInterface.OtherCount = int.Parse(options[16]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to output interface " + outputInterface.Name);
+            }
+
+            return outputInterface;
+        }
+
+        private InputInterface ApplyOptions(String[] options, nbtbase.doip.interfaces.audio.AlbeNorInterface albeNorInterface)
+        {
+            if (options[1] == "it")
+            {
+                albeNorInterface.IRtable = new irtable.irtable.SerialTable(int.Parse(options[2]));
+            }
+            else if (options[1].StartsWith("so"))
+            {
+                // The output itself comes with the table of the interface type; its type is
+                // fixed by that table.
+                if (albeNorInterface.IRtable.mOutputs.All(x => x.mIndex != int.Parse(options[1].Substring(2))))
+                {
+                    throw new NotImplementedException("Unknown serial output " + options[1] + " on interface " + albeNorInterface.Name);
+                }
+            }
+            else if (options[1].StartsWith("sd"))
+            {
+                // "o;sdN;output index;brand;type;other device;zoneids;...;sourceids;...".
+                var output = albeNorInterface.IRtable.mOutputs.First(x => x.mIndex == int.Parse(options[2]));
+                var device = new irtable.irtable.TTSerialDevice(options[3], options[4])
+                {
+                    mOtherDevice = int.Parse(options[5])
+                };
+                var sourceStart = Array.IndexOf(options, "sourceids");
+                device.mZones.AddRange(options.Skip(7).Take(sourceStart - 7).Select(int.Parse));
+                device.mSources.AddRange(options.Skip(sourceStart + 1).Select(int.Parse));
+                output.mDevices.Add(device);
+            }
+            else
+            {
+                return ApplyOptions(options, (InputInterface)albeNorInterface);
+            }
+
+            return albeNorInterface;
+        }
+
+        private InputInterface ApplyOptions(String[] options, InputInterface inputInterface)
+        {
+            if (options[1] == "p")
+            {
+                inputInterface.InpStart = int.Parse(options[2]);
+                inputInterface.SensStart = int.Parse(options[3]);
+                inputInterface.AudZoneStart = int.Parse(options[4]);
+                inputInterface.AudSourceStart = int.Parse(options[5]);
+                inputInterface.OtherDeviceStart = int.Parse(options[6]);
+                inputInterface.LcdStart = int.Parse(options[7]);
+                inputInterface.DimStart = int.Parse(options[8]);
+                inputInterface.BuzzerStart = int.Parse(options[9]);
+                inputInterface.AccessControlStart = int.Parse(options[10]);
+                inputInterface.MotionStart = int.Parse(options[11]);
+                inputInterface.VentilationStart = int.Parse(options[12]);
+            }
+            else if (options[1] == "b")
+            {
+                // The connected brand and type; an audio interface takes its device from the
+                // "sd" lines instead.
+                if (inputInterface is IR_Cookie_HVAC hvacInterface)
+                {
+                    hvacInterface.SetHVAC(new irtable.irtable.TTSerialDevice(options[2], options[3]));
+                }
+            }
+            else if (options[1] == "ip")
+            {
+                inputInterface.BusAddress.IpAddress = options[2];
+                inputInterface.BusAddress.IpPort = int.Parse(options[3]);
+            }
+            else if (options[1] == "type" && inputInterface is ModBusInterface modBusInterface)
+            {
+                // Brand, serial type, interface type and slave id in one field, split by '|'.
+                var type = options[2].Split('|');
+                modBusInterface.BrandType = type[0];
+                modBusInterface.SerialType = type[1];
+                modBusInterface.TypeOfModbusInterface = (ModBusInterfaceType)int.Parse(type[2]);
+                modBusInterface.SlaveId = int.Parse(type[3]);
+            }
+            else if (options[1] == "t")
+            {
+                inputInterface.Option = int.Parse(options[2]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to input interface " + inputInterface.Name);
+            }
+
+            return inputInterface;
+        }
+
+        private TTMotorBase ApplyOptions(String[] options, TTMotorBase motor)
+        {
+            if (options[1] == "p")
+            {
+                motor.Icon = int.Parse(options[2]);
+                motor.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to motor " + motor.Name);
+            }
+
+            return motor;
+        }
+
+        private TTRelay ApplyOptions(String[] options, TTRelay relay)
+        {
+            if (options[1] == "p")
+            {
+                relay.Icon = int.Parse(options[2]);
+                relay.Room = int.Parse(options[3]);
+                relay.mPower = int.Parse(options[4]);
+                relay.Option = bool.Parse(options[5]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to relay " + relay.Name);
+            }
+
+            return relay;
+        }
+
+        private TTDimmer ApplyOptions(String[] options, TTDimmer dimmer)
+        {
+            if (options[1] == "p")
+            {
+                dimmer.Icon = int.Parse(options[2]);
+                dimmer.Room = int.Parse(options[3]);
+                dimmer.mPower = int.Parse(options[4]);
+                dimmer.Option = bool.Parse(options[5]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to dimmer " + dimmer.Name);
+            }
+
+            return dimmer;
+        }
+
+        private TTFanCoil ApplyOptions(String[] options, TTFanCoil fanCoil)
+        {
+            if (options[1] == "p")
+            {
+                fanCoil.Icon = int.Parse(options[2]);
+                fanCoil.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to fancoil " + fanCoil.Name);
+            }
+
+            return fanCoil;
+        }
+
+        private TTFan ApplyOptions(String[] options, TTFan fan)
+        {
+            // The fan writer puts the icon before the room.
+            if (options[1] == "p")
+            {
+                fan.Icon = int.Parse(options[2]);
+                fan.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to fan " + fan.Name);
+            }
+
+            return fan;
+        }
+
+        private TTCDimmerBase ApplyOptions(String[] options, TTCDimmerBase tunableWhite)
+        {
+            if (options[1] == "p")
+            {
+                tunableWhite.Icon = int.Parse(options[2]);
+                tunableWhite.Room = int.Parse(options[3]);
+                tunableWhite.IsDefaultUsedForDayLightCurve = bool.Parse(options[4]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to tunable white " + tunableWhite.Name);
+            }
+
+            return tunableWhite;
+        }
+
+        private TTTCDimmerGroup ApplyOptions(String[] options, TTTCDimmerGroup tunableWhiteGroup)
+        {
+            // A group always writes False in the daylight curve field, so only icon and room
+            // are read.
+            if (options[1] == "p")
+            {
+                tunableWhiteGroup.Icon = int.Parse(options[2]);
+                tunableWhiteGroup.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to tunable white group " + tunableWhiteGroup.Name);
+            }
+
+            return tunableWhiteGroup;
+        }
+
+        private TTRGBDimmerBase ApplyOptions(String[] options, TTRGBDimmerBase rgb)
+        {
+            if (options[1] == "p")
+            {
+                rgb.Icon = int.Parse(options[2]);
+                rgb.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to rgb " + rgb.Name);
+            }
+
+            return rgb;
+        }
+
+        private TTMessage ApplyOptions(String[] options, TTMessage message)
+        {
+            // Same "li" layout as the alarm: triples of central unit, type and load, one per LCD.
+            if (options[1] == "li")
+            {
+                var lcds = options.Skip(2).ToList();
+                for (var i = 0; i < lcds.Count; i += 3)
+                {
+                    var lcdAddress = new TTAdres(byte.Parse(lcds[i]), byte.Parse(lcds[i + 1]), short.Parse(lcds[i + 2]));
+                    message.mInterfaces.Add(message.mInterfaces.Count, new LcdInfo(lcdAddress.GetHashCode(), true));
+                }
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to message " + message.Name);
+            }
+
+            return message;
+        }
+
+        private TTFlag ApplyOptions(String[] options, TTFlag flag)
+        {
+            if (options[1] == "p")
+            {
+                flag.Icon = int.Parse(options[2]);
+                flag.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to flag " + flag.Name);
+            }
+
+            return flag;
+        }
+
+        private TTLocalMood ApplyOptions(String[] options, TTLocalMood localMood)
+        {
+            // Icon and room for every mood; a local mood also writes toggle and dimmable.
+            if (options[1] == "p")
+            {
+                localMood.Icon = int.Parse(options[2]);
+                localMood.Room = int.Parse(options[3]);
+                if (options.Length > 5)
+                {
+                    localMood.Toggle = bool.Parse(options[4]);
+                    localMood.Dimmable = bool.Parse(options[5]);
+                }
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to local mood " + localMood.Name);
+            }
+
+            return localMood;
+        }
+
+        private TTGeneralMood ApplyOptions(String[] options, TTGeneralMood generalMood)
+        {
+            if (options[1] == "p")
+            {
+                generalMood.Icon = int.Parse(options[2]);
+                generalMood.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to general mood " + generalMood.Name);
+            }
+
+            return generalMood;
+        }
+
+        private TTDimGroup ApplyOptions(String[] options, TTDimGroup dimGroup)
+        {
+            if (options[1] == "p")
+            {
+                dimGroup.Icon = int.Parse(options[2]);
+                dimGroup.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to dim group " + dimGroup.Name);
+            }
+
+            return dimGroup;
+        }
+
+        private ttmotorgroup ApplyOptions(String[] options, ttmotorgroup motorGroup)
+        {
+            // The motor group writer puts the room before the icon.
+            if (options[1] == "p")
+            {
+                motorGroup.Room = int.Parse(options[2]);
+                motorGroup.Icon = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to motor group " + motorGroup.Name);
+            }
+
+            return motorGroup;
+        }
+
+        private CentralUnit ApplyOptions(String[] options, CentralUnit centralUnit)
+        {
+            if (options[1] == "l")
+            {
+                centralUnit.User = options[2];
+                centralUnit.Password = options[3];
+            }
+            else if (options[1] == "b")
+            {
+                // Triples of number, bus type and baud rate; an empty list is just "o;b;".
+                var buses = options.Skip(2).Where(x => !string.IsNullOrEmpty(x)).ToList();
+                for (var i = 0; i < buses.Count; i += 3)
+                {
+                    var autoBus = new AutoBus
+                    {
+                        Number = byte.Parse(buses[i]),
+                        BusType = (BusType)int.Parse(buses[i + 1]),
+                        BautRate = (BautRate)int.Parse(buses[i + 2])
+                    };
+                    centralUnit.Autobusses[autoBus.Number] = autoBus;
+                }
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to central unit " + centralUnit.Name);
+            }
+
+            return centralUnit;
         }
 
         #endregion

@@ -16,6 +16,20 @@ namespace be.cyladex.nbtbase.Extensions
         }
 
         /// <summary>
+        /// Pads the number a text starts with on the left up to width characters, so the numbers
+        /// of a combo list line up ("5 s" gives "  5 s"). A text not starting with a digit is
+        /// returned as it is.
+        /// </summary>
+        public static string RightAlignNumber(this string text, char padding = ' ', int width = 3)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            int digits = 0;
+            while (digits < text.Length && char.IsDigit(text[digits])) digits++;
+            if (digits == 0 || digits >= width) return text;
+            return new string(padding, width - digits) + text;
+        }
+
+        /// <summary>
         /// Reads one log line of a central unit: "key:value" fields separated by tabs, starting
         /// with "timestamp:". The level, category, component and message fields are taken where
         /// present; a line without a readable timestamp gives null.

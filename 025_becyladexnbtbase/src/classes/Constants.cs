@@ -32,6 +32,14 @@ namespace be.cyladex.nbtbase.classes
 
         public const string DefaultAmqpVirtualHost = "/";
 
+        // Input kinds (Interface.GetKind) for which DualFncSelector names its two selectors after
+        // the start/end of an alarm or the door. No file gives their numbers, so they take ones
+        // above every Interfaces member.
+        public const int INTERFACE_KIND_DOOR = 1000;
+        public const int INTERFACE_KIND_DOOR_DETECTOR = 1001;
+        public const int INTERFACE_KIND_MOTION_DETECTOR = 1002;
+        public const int INTERFACE_KIND_GLASS_BREAKING_DETECTOR = 1003;
+
 #if DEBUG
         /// <summary>Debug builds show the bus developer tool beside the logs.</summary>
         public const bool DebugWindowActive = true;

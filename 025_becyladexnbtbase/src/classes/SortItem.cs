@@ -51,6 +51,23 @@ namespace be.cyladex.nbtbase.classes
 			return this.mIcon;
 		}
 
+		// Sort keys of the function selector's lists: the kind of load is its icon, the floor its
+		// room and the channel its load number.
+		public int Type
+		{
+			get { return this.mIcon; }
+		}
+
+		public int GetFloor()
+		{
+			return this.mRoom;
+		}
+
+		public int GetChannel()
+		{
+			return this.mLd;
+		}
+
 		public override string ToString()
 		{
 			return this.mName;

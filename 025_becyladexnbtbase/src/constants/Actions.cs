@@ -1947,7 +1947,7 @@ namespace be.cyladex.nbtbase.constants
         LOAD_PROJECT_DOWN = 609,
         LVL_75_FADE = 610,
         Last_Source = 611,
-        LcdText = 612,
+        LcdText = 30, // the panels write the LCD text line as "+;1;30;…" (GuiInput, Pentus)
         LedControl = 613,
         LedInterface = 614,
         Level_Confort_Combo_On = 615,

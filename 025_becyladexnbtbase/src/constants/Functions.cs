@@ -229,6 +229,7 @@ namespace be.cyladex.nbtbase.constants
         NONE = NO,
         Relay = REL,
         Rgb = RGB,
+        RgbW = RGB, // RGB and RGBW fixtures share the RGB function code
         RgbDimmer = RGB_Dimmer,
         Room = ROOM,
         Sensor = SENSOR,
@@ -753,7 +754,7 @@ namespace be.cyladex.nbtbase.constants
         MODBUS_REGISTER = 1367,
         MODEASIGNMENTSCTR10 = 1368,
         MOTORS = MOTOR, // GetFunctionList kind of motors; TTMotor address 6
-        Madest = 1370,
+        Madest = MOTION, // DoipTableConvertEx: an interface's MotionStart is the next free Madest address; TTMotionDetector address 12
         MasterProgrammable = 144,
         Messages = MESSAGE, // MessageActionProvider
         ModBus_Interface = 1372,
@@ -774,7 +775,7 @@ namespace be.cyladex.nbtbase.constants
         PROSOFT_INTERFACE = 1385,
         PULSE_ON = 1386,
         Possible_bewegingsdetector = MOTION, // GetFunctionList<TTMotionDetector>
-        Program = 1388,
+        Program = CHARTS, // DoipTableManager.GetNextFreeChartLoad takes loads of FncType.Program (= Functions.Program); TTChart address 63
         Program16 = 147,
         RAW_DATA = 1389,
         READ_FUNCTION_DATA = 1390,
@@ -876,9 +877,9 @@ namespace be.cyladex.nbtbase.constants
         IR_AmplStuurZone = DimmerController,
         LocalMode = EmailService,
         MOTORLEVEL = FanCeiling,
-        MRGB_LED_DIMMER = GENERICCALLBACK,
+        MRGB_LED_DIMMER = RGB, // iniReader.5: new TTRGBDimmer (address 217) at the next free MRGB_LED_DIMMER address
         MoodSegment = HALL,
-        NORMAL_LED_DIMMER = HOOGLAAGTHRESHOLD,
+        NORMAL_LED_DIMMER = DIM, // iniReader.5 RGB channels; IniReader.6 builds the same channels with (byte)Functions.Dimmer; TTRGBDimmer channel fnc 0x02
         Notes = HVACMETHOD,
         Presence = HVAC_IGNORE,
         ProgramSplitter = KLM,
@@ -887,7 +888,7 @@ namespace be.cyladex.nbtbase.constants
         RGB_COLOR = MSTERMOTORSTOP,
         RelayFunctionSetWithManualOverride = MSTERVENTILATION,
         RelayLevel = MotorController,
-        Rgbb = PHONEATENDTEST,
+        Rgbb = RGB, // IniReader.6: new TTRGBDimmer (address 217) at the next free Rgbb address
         TC = PHONECALL,
         TEMPERATURE_CONTROLLER = PHONETEST,
         TTTextDisplayNote = PLAYBACKPASSCODE

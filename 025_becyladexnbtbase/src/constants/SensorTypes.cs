@@ -17,6 +17,7 @@ namespace be.cyladex.nbtbase.constants
         public const int Ampere65mA = 80; // free
         public const int Ampere20A = 81; // free
         public const int ConstantLightControl = 82; // free
+        public const int TemperatureSetpoint = 87; // free
     }
 }
 

@@ -675,12 +675,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
 			try
 			{
-				if ((ComboBoxItem)cmbFunction.SelectedItem == null)
+				if ((CmbObject)cmbFunction.SelectedItem == null)
 				{
 					return;
 				}
 				
-				fncSet.mFnc = (byte)((ComboBoxItem)cmbFunction.SelectedItem).Index;
+				fncSet.mFnc = (byte)((CmbObject)cmbFunction.SelectedItem).Index;
 				fncSet.Centrale = (byte)mCentrale;
 			}
 			finally
@@ -828,7 +828,7 @@ namespace be.cyladex.nbtbase.usercontrols
 					{
 						if (mFncset.mFnc == (byte)Functions.FNC_MTR && mFncset.Opt == 0)
 						{
-							mFncset.Opt = (byte)MotorFncActions.MTR_ACTION_STOP;
+							mFncset.Opt = (byte)Actions.MOTOR_STOP;
 						}
 
 						if ((mFncset.mFnc == (byte)Functions.FNC_DOOR_LOCK) || (mFncset.mFnc == (byte)Functions.FNC_GAR_OP))
@@ -920,7 +920,7 @@ namespace be.cyladex.nbtbase.usercontrols
 			
 			if (item != null)
 			{
-				if (((ComboBoxItem)cmbFunction.SelectedItem) != null && ((ComboBoxItem)cmbFunction.SelectedItem).Index == (int) Functions.FNC_ACT_SC_CM)
+				if (((CmbObject)cmbFunction.SelectedItem) != null && ((CmbObject)cmbFunction.SelectedItem).Index == (int) Functions.FNC_ACT_SC_CM)
 				{
 					ActionProvider.ActionProvider.Instance.SetValue(Functions.FNC_ACT_SC_CM,
 					                                                mFncset,

@@ -100,7 +100,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 						foreach (TTSensor sensor in computedProp)
 						{
-							if (sensor.GetSensType() == (byte) TTSensor.SensorTypes.TemperatureSetpoint)
+							if (sensor.GetSensType() == (byte) SensorTypes.TemperatureSetpoint)
 							{
 								// Only setpoint sensors are listed, yet they are added under the
 								// Sensor function rather than Temperature.
@@ -649,6 +649,23 @@ namespace be.cyladex.nbtbase.usercontrols
 			sortlist = Sort(sortlist);
 
 			return result;
+		}
+
+		/// <summary>
+		/// Programmable scenarios are started from digital inputs: the buttons of every digital
+		/// input interface on this selector's central unit (every unit when it is 0) are listed.
+		/// </summary>
+		private void AddDigitalInputsToSortlist(List<SortItem> sortlist)
+		{
+			foreach (var inputInterface in tabel.InputInterfaces.Values.OfType<DigitalInputInterface>())
+			{
+				if (mCentrale != 0 && inputInterface.BusAddress.CentralUnit != mCentrale)
+					continue;
+				foreach (var button in inputInterface.mButtons.Values)
+				{
+					sortlist.Add(new SortItem(button.Fnc, button.Load, button.Name, button.Centrale));
+				}
+			}
 		}
 	}
 }

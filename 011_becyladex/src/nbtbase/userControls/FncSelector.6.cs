@@ -88,13 +88,13 @@ namespace be.cyladex.nbtbase.usercontrols
                         // not added further down.
                         if (mParentFnc == (byte)Fncs.Rgb || mParentFnc == (byte)Fncs.RgbW)
                         {
-                            dimmers = tabel.OutputInterfaces.Where(ttInterface => ttInterface.Value.GetKind() != (byte)OutputInterfaceKind.HLC2).Where(ttInterface => ttInterface.Value.BusAddress.CentralUnit == centrale).SelectMany(ttInterface => ttInterface.Value.mDimmers, (ttInterface, dimmer) => new { ttInterface, dimmer })
+                            dimmers = tabel.OutputInterfaces.Where(ttInterface => ttInterface.Value.GetKind() != OutputInterfaceKind.HLC2).Where(ttInterface => ttInterface.Value.BusAddress.CentralUnit == centrale).SelectMany(ttInterface => ttInterface.Value.mDimmers, (ttInterface, dimmer) => new { ttInterface, dimmer })
                              .Where(a => !string.IsNullOrEmpty(a.dimmer.Value.Name.Trim()))
                              .Where(a => !a.dimmer.Value.SupportTunableWhite && !a.dimmer.Value.SupportRgb)
                              .Select(a => new Tuple<int, KeyValuePair<int, TTDimmer>>(a.ttInterface.Value.DimStart, a.dimmer));
                             // HLC2 interfaces are queried apart and joined with Union, which also
                             // drops tuples that would appear twice.
-                            var hlc2Dimmers = tabel.OutputInterfaces.Where(ttInterface => ttInterface.Value.GetKind() == (byte)OutputInterfaceKind.HLC2).Where(ttInterface => ttInterface.Value.BusAddress.CentralUnit == centrale).SelectMany(ttInterface => ttInterface.Value.mDimmers, (ttInterface, dimmer) => new { ttInterface, dimmer })
+                            var hlc2Dimmers = tabel.OutputInterfaces.Where(ttInterface => ttInterface.Value.GetKind() == OutputInterfaceKind.HLC2).Where(ttInterface => ttInterface.Value.BusAddress.CentralUnit == centrale).SelectMany(ttInterface => ttInterface.Value.mDimmers, (ttInterface, dimmer) => new { ttInterface, dimmer })
                                 .Where(a => !string.IsNullOrEmpty(a.dimmer.Value.Name.Trim()))
                                 .Where(a => !a.dimmer.Value.SupportTunableWhite && !a.dimmer.Value.SupportRgb)
                                 .Select(a => new Tuple<int, KeyValuePair<int, TTDimmer>>(a.ttInterface.Value.DimStart, a.dimmer));

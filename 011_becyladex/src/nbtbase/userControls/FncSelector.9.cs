@@ -542,7 +542,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private Boolean CheckHasSrcCodeFor(Actions code, TTAudioSource src, SerialTypeSource at)
         {
-            if (((SerialTypeAV)at).GetSourceCodeForAction(code, src.mNrOnDev) == null)
+            if (((SerialTypeAV)at).GetSourceCodeForAction(code, src.mNrOnDev, false) == null)
             {
                 return false;
             }
@@ -551,7 +551,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private void CheckAddSrcCodeFor(Actions prosoftaction, TTAudioSource src, SerialTypeAV at, String resname)
         {
-            var sc = at.GetSourceCodeForAction(prosoftaction, src.mNrOnDev);
+            var sc = at.GetSourceCodeForAction(prosoftaction, src.mNrOnDev, false);
             if (sc != null)
             {
                 if (sc.DispName == null || sc.DispName.Equals(""))

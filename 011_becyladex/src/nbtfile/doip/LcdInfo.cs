@@ -13,6 +13,17 @@ namespace be.cyladex.nbtfile.doip
 
 		public bool mVisible;
 
+		/// <summary>
+		/// The address of the display: mKey is the display's packed address (TTAdres hash code), so
+		/// its top byte is the central unit.
+		/// </summary>
+		public be.cyladex.nbtbase.classes.TTAdres LcdAdres => new be.cyladex.nbtbase.classes.TTAdres(mKey);
+
+		/// <summary>
+		/// The number of the display, the number part of its address.
+		/// </summary>
+		public int mDisplayNmr => LcdAdres.mNr;
+
 		#region " Public functions "
 
 		/// <summary>

@@ -717,6 +717,96 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
             return strRet.ToString();
         }
+
+        /// <summary>
+        /// Writes each motor function as an "F" line ending in its function type, an "o;p" line,
+        /// the timing lines, its sun, wind and limit switch sets and an "O" line with its relays:
+        /// the first relay, the function type, then the second relay (types 1 to 3) and the
+        /// third (type 3).
+        /// </summary>
+        public string GetMotorFunctionAsString(List<KeyValuePair<int, TTMotorFnc>> motorFunctions, List<Exception> failedParsings)
+        {
+            var sb = new StringBuilder();
+            innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Start writing motor functions", LogLevel.Info));
+            foreach (var motor in motorFunctions)
+            {
+                try
+                {
+                    var functionType = (int)motor.Value.MotorFunctionType;
+
+                    sb.Append("F");
+                    sb.Append(";");
+                    sb.Append(motor.Value.Fnc);
+                    sb.Append(";");
+                    sb.Append(motor.Value.Load);
+                    sb.Append(";");
+                    sb.Append(motor.Value.Centrale);
+                    sb.Append(";");
+                    sb.Append(motor.Value.Name);
+                    sb.Append(";");
+                    sb.Append(functionType);
+                    sb.AppendLine();
+
+                    sb.Append("o");
+                    sb.Append(";");
+                    sb.Append("p");
+                    sb.Append(";");
+                    sb.Append(motor.Value.Icon);
+                    sb.Append(";");
+                    sb.Append(motor.Value.Room);
+                    sb.AppendLine();
+
+                    WriteMotorConfigurations(motor.Value, sb);
+                    writeFunctionSet.WriteFunctionSet(motor.Value, sb);
+
+                    sb.Append("-");
+                    sb.Append(";");
+                    sb.Append("O");
+                    sb.Append(";");
+                    sb.Append((byte)motor.Value.FunctionSet1.mFnc);
+                    sb.Append(";");
+                    sb.Append(motor.Value.FunctionSet1.Centrale);
+                    sb.Append(";");
+                    sb.Append(motor.Value.FunctionSet1.Load);
+                    sb.Append(";");
+                    sb.Append(functionType);
+                    if (functionType >= 1 && functionType <= 3)
+                    {
+                        sb.Append(";");
+                        sb.Append((byte)motor.Value.FunctionSet2.mFnc);
+                        sb.Append(";");
+                        sb.Append(motor.Value.FunctionSet2.Centrale);
+                        sb.Append(";");
+                        sb.Append(motor.Value.FunctionSet2.Load);
+                    }
+
+                    if (functionType == 3)
+                    {
+                        sb.Append(";");
+                        sb.Append((byte)motor.Value.FunctionSet3.mFnc);
+                        sb.Append(";");
+                        sb.Append(motor.Value.FunctionSet3.Centrale);
+                        sb.Append(";");
+                        sb.Append(motor.Value.FunctionSet3.Load);
+                    }
+
+                    sb.AppendLine();
+                }
+                catch (Exception e)
+                {
+                    var ex = new Exception("Failed to writing motor function " + motor.Value.Name + ". " + e.Message, e);
+                    innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", ex.Message, e.StackTrace, LogLevel.Error));
+                    failedParsings.Add(ex);
+                }
+            }
+
+            if (!string.IsNullOrEmpty(sb.ToString()))
+            {
+                sb.Remove(sb.Length - Environment.NewLine.Length, Environment.NewLine.Length);
+            }
+
+            return sb.ToString();
+        }
     }
 
 }

@@ -9,6 +9,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
+using be.cyladex.nbtfile.doip.motors;
 using be.cyladex.oledtable.oledtable;
 using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtbase.doip;
@@ -442,6 +443,283 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Failed to writing dimmer " + dimmer.Value.Name + ". " + ex.Message, ex.StackTrace, LogLevel.ERROR));
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes one dimmer as a "+" line with its minimum level, an "o;p" line, the power FET
+        /// settings when the interface has power FET dimmers, and its output line.
+        /// </summary>
+        private void WriteDimmer(Interface outputInterface, StringBuilder stringBuilder, List<TdsInterfaceOutputDeviceType> interfaceOuputDeviceTypes, int indexOnInterface, TTDimmer dimmer)
+        {
+            innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Start writing dimmer " + dimmer.Name, LogLevel.Debug));
+
+            WriteOutputDeviceLine(indexOnInterface, dimmer.Fnc, dimmer, stringBuilder);
+            stringBuilder.Append(";");
+            stringBuilder.Append(dimmer.MinimumDimLevel);
+            stringBuilder.AppendLine();
+
+            WriteOutputOptions(dimmer.Icon, dimmer.Room, dimmer.mPower, dimmer.Option, stringBuilder);
+
+            // The reader makes a power FET dimmer only when the interface's dimmer type says so.
+            if (dimmer is TTPowerFetDimmer powerFetDimmer &&
+                interfaceOuputDeviceTypes.First(x => x.DeviceType == "Dimmer").DimmerType == "POWER_FET")
+            {
+                stringBuilder.Append("c");
+                stringBuilder.Append(";");
+                stringBuilder.Append("f");
+                stringBuilder.Append(";");
+                stringBuilder.Append(powerFetDimmer.LampTypeId);
+                stringBuilder.Append(";");
+                stringBuilder.Append((int)powerFetDimmer.EdgeType);
+                stringBuilder.Append(";");
+                stringBuilder.Append((powerFetDimmer.CurveType == null) ? 0 : powerFetDimmer.CurveType.Id);
+                stringBuilder.Append(";");
+                stringBuilder.Append(0);
+                stringBuilder.AppendLine();
+            }
+
+            WriteOutputAddress(outputInterface, dimmer, stringBuilder);
+        }
+
+        /// <summary>
+        /// Writes the dimmers of a DALI interface as DALI drivers (device type 221).
+        /// </summary>
+        private void WriteDali2Drivers(Interface outputInterface, StringBuilder stringBuilder)
+        {
+            foreach (var dimmer in outputInterface.mDimmers)
+            {
+                try
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Start writing dali driver " + dimmer.Value.Name, LogLevel.Debug));
+
+                    WriteOutputDeviceLine(dimmer.Key, 0xdd, dimmer.Value, stringBuilder);
+                    stringBuilder.AppendLine();
+                    WriteOutputOptions(dimmer.Value.Icon, dimmer.Value.Room, dimmer.Value.mPower, dimmer.Value.Option, stringBuilder);
+                    WriteOutputAddress(outputInterface, dimmer.Value, stringBuilder);
+                }
+                catch (Exception e)
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Failed to writing dali driver " + dimmer.Value.Name + ". " + e.Message, e.StackTrace, LogLevel.Error));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the relays with the relay type of the interface at the end of the "+" line.
+        /// </summary>
+        private void WriteRelais(Interface outputInterface, StringBuilder stringBuilder, string relayType, List<TdsInterfaceOutputDeviceType> interfaceOuputDeviceTypes)
+        {
+            foreach (var relay in outputInterface.mRelays)
+            {
+                try
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Start writing relay " + relay.Value.Name, LogLevel.Debug));
+
+                    WriteOutputDeviceLine(relay.Key, relay.Value.Fnc, relay.Value, stringBuilder);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(GetRelayTypeAsInt(relayType));
+                    stringBuilder.AppendLine();
+                    WriteOutputOptions(relay.Value.Icon, relay.Value.Room, relay.Value.mPower, relay.Value.Option, stringBuilder);
+                    WriteOutputAddress(outputInterface, relay.Value, stringBuilder);
+                }
+                catch (Exception e)
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Failed to writing relay " + relay.Value.Name + ". " + e.Message, e.StackTrace, LogLevel.Error));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the motors: "+" line, "o;p" line, the timing lines, the sun, wind and limit
+        /// switch function sets and the output line.
+        /// </summary>
+        private void WriteMotors(Interface outputInterface, StringBuilder stringBuilder)
+        {
+            foreach (var motor in outputInterface.mMotors)
+            {
+                try
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Start writing motor " + motor.Value.Name, LogLevel.Debug));
+
+                    WriteOutputDeviceLine(motor.Key, motor.Value.Fnc, motor.Value, stringBuilder);
+                    stringBuilder.AppendLine();
+
+                    stringBuilder.Append("o");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append("p");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(motor.Value.Icon);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(motor.Value.Room);
+                    stringBuilder.AppendLine();
+
+                    WriteMotorConfigurations(motor.Value, stringBuilder);
+                    writeFunctionSet.WriteFunctionSet(motor.Value, stringBuilder);
+                    WriteOutputAddress(outputInterface, motor.Value, stringBuilder);
+                }
+                catch (Exception e)
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Failed to writing motor " + motor.Value.Name + ". " + e.Message, e.StackTrace, LogLevel.Error));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the fan coils: "+" line with control type and speed count (one higher than the
+        /// enum value), "o;p" line, "c;t" delays and the speed outputs.
+        /// </summary>
+        private void WriteFancoils(Interface outputInterface, StringBuilder stringBuilder)
+        {
+            foreach (var fan in outputInterface.mFans.Where(x => x.Value is TTFanCoil))
+            {
+                var fancoil = (TTFanCoil)fan.Value;
+                try
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Start writing fancoil " + fancoil.Name, LogLevel.Debug));
+
+                    WriteOutputDeviceLine(fan.Key, fancoil.Fnc, fancoil, stringBuilder);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append((int)fancoil.VentilationControlType);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append((int)fancoil.SupportedFanSpeeds + 1);
+                    stringBuilder.AppendLine();
+
+                    stringBuilder.Append("o");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append("p");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(fancoil.Icon);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(fancoil.Room);
+                    stringBuilder.AppendLine();
+
+                    stringBuilder.Append("c");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append("t");
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(fancoil.mSwitchOffDelay);
+                    stringBuilder.Append(";");
+                    stringBuilder.Append(fancoil.mSwitchOnDelay);
+                    stringBuilder.AppendLine();
+
+                    writeFunctionSet.WriteFunctionSet(fancoil, stringBuilder);
+                }
+                catch (Exception e)
+                {
+                    innerLogStream.OnNext(new LogEntry(Origin.Workbench, "Write Doip Config", "DevicesWriter", "Failed to writing fancoil " + fancoil.Name + ". " + e.Message, e.StackTrace, LogLevel.Error));
+                }
+            }
+        }
+
+        /// <summary>
+        /// "+;index;device type;load;centrale;name", without the line break so callers can add
+        /// their own fields.
+        /// </summary>
+        private void WriteOutputDeviceLine(int indexOnInterface, int deviceType, TTDevice device, StringBuilder stringBuilder)
+        {
+            stringBuilder.Append("+");
+            stringBuilder.Append(";");
+            stringBuilder.Append(indexOnInterface);
+            stringBuilder.Append(";");
+            stringBuilder.Append(deviceType);
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Load);
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Centrale);
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Name);
+        }
+
+        /// <summary>
+        /// "o;p;icon;room;power;option" of a relay or dimmer.
+        /// </summary>
+        private void WriteOutputOptions(int icon, int room, int power, bool option, StringBuilder stringBuilder)
+        {
+            stringBuilder.Append("o");
+            stringBuilder.Append(";");
+            stringBuilder.Append("p");
+            stringBuilder.Append(";");
+            stringBuilder.Append(icon);
+            stringBuilder.Append(";");
+            stringBuilder.Append(room);
+            stringBuilder.Append(";");
+            stringBuilder.Append(power);
+            stringBuilder.Append(";");
+            stringBuilder.Append(option);
+            stringBuilder.AppendLine();
+        }
+
+        /// <summary>
+        /// The output line of a device, with the bus address of its interface, as for ventilation.
+        /// </summary>
+        private void WriteOutputAddress(Interface outputInterface, TTDevice device, StringBuilder stringBuilder)
+        {
+            stringBuilder.Append("-");
+            stringBuilder.Append(";");
+            stringBuilder.Append("O");
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Address.mFnc);
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Address.CentralUnit);
+            stringBuilder.Append(";");
+            stringBuilder.Append(device.Address.mNr);
+            stringBuilder.Append(";");
+            stringBuilder.Append("i");
+            stringBuilder.Append(";");
+            stringBuilder.Append(outputInterface.BusAddress.CentralUnit);
+            stringBuilder.Append(";");
+            stringBuilder.Append(outputInterface.BusAddress.Autobus);
+            stringBuilder.Append(";");
+            stringBuilder.Append(outputInterface.BusAddress.AutobusAddress);
+            stringBuilder.AppendLine();
+        }
+
+        /// <summary>
+        /// The "c;t" timing line and "c;i" direction line of a motor, in the layout the motor
+        /// group writes them.
+        /// </summary>
+        private void WriteMotorConfigurations(TTMotorBase motor, StringBuilder stringBuilder)
+        {
+            stringBuilder.Append("c");
+            stringBuilder.Append(";");
+            stringBuilder.Append("t");
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.RuntimeUp);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.RuntimeDown);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.CorrectionZero);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.CorrectionHundred);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.TotalSlatTime * 50);
+            stringBuilder.Append(";");
+            var milliSeconds = (int)(motor.RuntimeUp * 0.5);
+            if (milliSeconds == 0)
+            {
+                milliSeconds = 1;
+            }
+            else if (motor.RuntimeUp < 10)
+            {
+                milliSeconds = 0;
+            }
+
+            stringBuilder.Append(milliSeconds);
+            stringBuilder.Append(";");
+            stringBuilder.AppendLine(((int)motor.LevelIndication).ToString());
+
+            stringBuilder.Append("c");
+            stringBuilder.Append(";");
+            stringBuilder.Append("i");
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.InvertDirection);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.AutoAdjustRunTimes);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.mPositionDown);
+            stringBuilder.Append(";");
+            stringBuilder.Append(motor.mPositionUp);
+            stringBuilder.AppendLine();
         }
 
         private void WriteOledDisplay(int indexOnInterface, TTOledDisplay display, AURUS_OLED_Interface inputInterface, StringBuilder stringBuilder, TTSortedList<int, TTSensor> sensors, TTSortedList<int, TTAlarm> alarms)

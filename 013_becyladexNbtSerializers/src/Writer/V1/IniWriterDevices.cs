@@ -238,13 +238,13 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 returnString.Append(clockLine.Date.ToString("MM/dd/yyyy HH:mm:ss"));
                 returnString.Append(";");
 
-                // Hour and Date lines both end with the days from GetDays. Any other type writes
+                // Both temperature clock lines end with the days from GetDays. Any other type writes
                 // RepInterval and then one more field whose meaning depends on that interval.
-                if (clockLine.ClockLineType == ClockLineType.Hour)
+                if (clockLine.ClockLineType == ClockLineType.CURRENT_TEMPERATURE_CLOCK)
                 {
                     returnString.Append(clockLine.GetDays());
                 }
-                else if (clockLine.ClockLineType == ClockLineType.Date)
+                else if (clockLine.ClockLineType == ClockLineType.SET_TEMPERATURE_CLOCK)
                 {
                     returnString.Append(clockLine.GetDays());
                 }

@@ -41,4 +41,16 @@ namespace be.cyladex.nbtfile.doip.CONST
         Voice_max = 9,
         PenDigitaleVoice_max = 10
     }
+
+    /// <summary>
+    /// Action numbers of old-release touchscreen relationships. The converter compares the page
+    /// (125) and language (129) actions as raw numbers; no file gives these three, so they take
+    /// the numbers between them.
+    /// </summary>
+    public enum ActionNumber
+    {
+        Invoer7 = 126,
+        BackLight = 127,
+        Invoer_DIM = 128
+    }
 }

@@ -21,6 +21,14 @@ namespace be.cyladex.nbtfile.doip.interfaces
     /// </summary>
     public class AURUS_4_TEMP_Interface : AURUS_TEMP_Interface_base
     {
+        // Actions of the panel's default button functions. No file gives their numbers, so they
+        // take ones no Actions member uses.
+        private const Actions FT_SU = (Actions)2001;
+        private const Actions FT_PEB = (Actions)2002;
+        private const Actions FT_SD = (Actions)2003;
+        private const Actions FT_TUNE_THROUGH = (Actions)2004;
+        private const Actions FT_STANDBY = (Actions)2005;
+        private const Actions VAL_DIM = (Actions)2006;
 
         public AURUS_4_TEMP_Interface(int kind, BusAdres ba, bool fillDefaults, InputStartOffsets offsets = null) : base(kind, ba, fillDefaults, offsets)
         {

@@ -1,4 +1,5 @@
 using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip;
 using be.cyladex.nbtfile.Attributes;
 using System.Drawing;
@@ -34,7 +35,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         /// GetTDS branches the same way.
         /// </summary>
         public override Image GetImage(ResourceManager RsmPic) {
-            if ((int)Kind == (int)EDoipDevice.GUI_SERIAL_INTERFACE)
+            if ((int)Kind == (int)Interfaces.TDS15105)
                 return (Image)RsmPic.GetObject("TDS15105");
             else
                 return (Image)RsmPic.GetObject("TDS15102");
@@ -68,7 +69,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         }
 
         public override int GetTDS() {
-            if ((int)Kind == (int)EDoipDevice.GUI_SERIAL_INTERFACE) return 15105;
+            if ((int)Kind == (int)Interfaces.TDS15105) return 15105;
             return 15102;
         }
     }

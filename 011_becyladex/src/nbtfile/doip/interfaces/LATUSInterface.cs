@@ -76,7 +76,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
 
         internal override TTDisplay CreateDisplayForIndex(int i)
         {
-            return new TTLatusDisplay(BusAddress.CentralUnit, (int)Actions.LcdText, (short)(LcdStart + i));
+            return new TTLatusDisplay(BusAddress.CentralUnit, (byte)Actions.LcdText, (short)(LcdStart + i));
         }
 
         public override void FillDefaultFunctionSets() { }

@@ -10,7 +10,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         protected override void InitializeCounts() {
             // MULTI_SENS_1 has 9 sensors and MULTI_SENS_2 has 5; every other kind falls back to 7.
             // GetTDS must branch on the same kinds.
-            SensCount = (int)Kind == (int)EDoipDevice.MULTI_SENS_1 ? 9 : (int)Kind == (int)EDoipDevice.MULTI_SENS_2 ? 5 : 7;
+            SensCount = (int)Kind == (int)Interfaces.TDS12266 ? 9 : (int)Kind == (int)Interfaces.TDS12263 ? 5 : 7;
             BuzzerCount = 1;
             RgbCount = 1;
 
@@ -35,8 +35,8 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         /// The product number follows the same kind split as the sensor counts above.
         /// </summary>
         public override int GetTDS() {
-            if ((int)Kind == (int)EDoipDevice.MULTI_SENS_1) return 12266;
-            if ((int)Kind == (int)EDoipDevice.MULTI_SENS_2) return 12263;
+            if ((int)Kind == (int)Interfaces.TDS12266) return 12266;
+            if ((int)Kind == (int)Interfaces.TDS12263) return 12263;
             return 12265;
         }
 
