@@ -15,7 +15,7 @@ namespace be.cyladex.nbtbase
             return
                 new ApiGatewayBuilder()
                     .SetAddress(address)
-                    .SetOAuthApplicationProtocol(ApplicationProtocol.Https)
+                    .SetOAuthApplicationProtocol(ApplicationProtocol.HTTPS)
                     .SetOAuthPort(sshPort - 2)
                     .SetGprcPort(sshPort - 1)
                     .SetAuthorizationPath("/oauth/authorize")

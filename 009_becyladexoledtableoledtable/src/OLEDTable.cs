@@ -184,6 +184,20 @@ namespace be.cyladex.oledtable.oledtable
 
 	public class OLEDTable : ICloneable
 	{
+		/// <summary>
+		/// Kinds of page kept in OLEDPage.Type. A normal page is type 0, as this table gives its
+		/// first and extra page; no file numbers the others, so they take values no page of this
+		/// table uses (1 to 4 are its sensor, audio, alarm and sensor settings pages).
+		/// </summary>
+		public static class OLEDPageType
+		{
+			public const int Normal = 0;
+			public const int Weather = 5;
+			public const int InputDevice = 6;
+			public const int Motion = 7;
+			public const int Preset = 8;
+		}
+
         public int InterfaceBusAddressHashCode { get; set; }
 
 		private bool mVertical = true;

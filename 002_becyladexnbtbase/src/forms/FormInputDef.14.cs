@@ -41,11 +41,11 @@ namespace be.cyladex.nbtbase.forms
                 // On energy meters a name belongs to the whole device. Every sensor sharing the
                 // current master index is renamed, and the name is kept per button.
                 this._nameMapping[this.ActiveButton] = this.txbSensorName.Text;
-                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => ((TTDevice) x).MasterIndexOnInterface == ((TTDevice) this.CurrentSensor).MasterIndexOnInterface)))
+                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface)))
                     ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
                 // The device at master index 0 also gives its name to all L1, L2 and L3 current
                 // sensors.
-                if (((TTDevice) this.CurrentSensor).MasterIndexOnInterface == 0)
+                if (this.CurrentSensor.MasterIndexOnInterface == 0)
                 {
                     foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.IsCurrentL1Sensor() || x.IsCurrentL2Sensor() || x.IsCurrentL3Sensor())))
                         ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
@@ -53,7 +53,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else if (((Interface) this.InputInterface).Kind == Interfaces.MODBUS)
             {
-                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => ((TTDevice) x).MasterIndexOnInterface == ((TTDevice) this.CurrentSensor).MasterIndexOnInterface)))
+                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface)))
                     ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
                 // On Modbus, the current sensors are renamed only when all of these hold: the
                 // sensor's address is the source address of a solar panel or battery function set,
@@ -86,11 +86,11 @@ namespace be.cyladex.nbtbase.forms
         // stored system number.
         if (!this.CheckExternalSensorAvailable(this.cmbSystemAdr.SelectedKey, this.cmbZoneNr.SelectedKey))
         {
-          this.cmbSystemAdr.SelectedKey = ((TTDevice) ((Interface) this.InputInterface).Sensors[this.mInputNr]).SystemNr;
+          this.cmbSystemAdr.SelectedKey = ((Interface) this.InputInterface).Sensors[this.mInputNr].SystemNr;
         }
         else
         {
-          ((TTDevice) ((Interface) this.InputInterface).Sensors[this.mInputNr]).SystemNr = this.cmbSystemAdr.SelectedKey;
+          ((Interface) this.InputInterface).Sensors[this.mInputNr].SystemNr = this.cmbSystemAdr.SelectedKey;
         }
       }
       catch (Exception ex)

@@ -43,7 +43,7 @@ namespace be.cyladex.nbtbase.forms
             if (InputInterface.Kind == Interfaces.VENTILATION_BX)
             {
                 ModBusInterface modBusInterface = (ModBusInterface)InputInterface;
-                IEnumerable<KeyValuePair<int, TTVentilationEngine>> ventilationEngines = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.VENTILATIONENGINE, resetOnlyUnknownAdress: false);
+                IEnumerable<KeyValuePair<int, TTVentilationEngine>> ventilationEngines = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.VENTILATIONENGINE, false);
                 foreach (TTVentilation ventilation in ((Interface)(object)modBusInterface).mVentilation.Values)
                 {
                     // An engine belongs to a ventilation when its Centrale, Id1 and Id2 match the
@@ -170,14 +170,13 @@ namespace be.cyladex.nbtbase.forms
                 // extra function sets, in mButtons order. Function 210 counts only when its action
                 // is LONGPRESS_START.
                 pentusInterface.Table.Favorite.Clear();
-                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraFunctionSet).Where((TTFncSet fncSet) => fncSet.Fnc == 206 || fncSet.Fnc == 209 || fncSet.Fnc == 207 || fncSet.Fnc == 211 || (fncSet.Fnc == 210 && fncSet.Action == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new TTScreenDevice(fncSetdraai.Fnc, fncSetdraai.Load, fncSetdraai.Centrale))
+                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraFunctionSet).Where((TTFncSet fncSet) => fncSet.mFnc == 206 || fncSet.mFnc == 209 || fncSet.mFnc == 207 || fncSet.mFnc == 211 || (fncSet.mFnc == 210 && fncSet.Act == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new TTScreenDevice(fncSetdraai.mFnc, fncSetdraai.Load, fncSetdraai.Centrale))
                                                                                         select new be.cyladex.pentus.Favorite
                                                                                         {
                                                                                             // This is a checked cast, so a function code above
                                                                                             // 255 throws OverflowException. All codes that pass
                                                                                             // the filter fit in a byte.
-                                                                                            DeviceType = checked((byte)x.Fnc),
-                                                                                            Id = x.Load
+                                                                                            DeviceAddress = new be.cyladex.pentus.DeviceAddress { ComponentType = checked((byte)x.Fnc), Load = (uint)x.Load }
                                                                                         });
             }
             if (InputInterface is AURUS_OLED_BASE)
@@ -186,7 +185,7 @@ namespace be.cyladex.nbtbase.forms
                 // the table, against the full sensor list.
                 foreach (AURUS_OLED_Interface item3 in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.OfType<AURUS_OLED_Interface>())
                 {
-                    item3.CheckSensorDisplayInfo(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.SENSOR).CreateGenericTTDeviceList(), setDefaultQuantities: true);
+                    item3.CheckSensorDisplayInfo(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.SENSOR).CreateGenericTTDeviceList(), true);
                 }
             }
             IDummyOpusInterface<ISipCredentials> obj = InputInterface as IDummyOpusInterface<ISipCredentials>;

@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms
                             listItem.ConsumerCategory = 1;
                         }
                         CheckSensorList(true);
-                        List<int> source = _checkedListP1.Items.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Where<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>(p1SensorItem => p1SensorItem.Checked).Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
+                        List<int> source = _checkedListP1.CheckedItems.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
                         List<TTAdres> list4 = new List<TTAdres>();
                         foreach (int num11 in source)
                         {
@@ -410,7 +410,7 @@ namespace be.cyladex.nbtbase.forms
                             {
                                 listItem.CO2Sensors.Add(new TTFncSet(InputInterface.Sensors[3].Address));
                             }
-                            if (InputInterface.Sensors.ContainsKey(5) && InputInterface.Sensors[5].IsParticleSensor())
+                            if (InputInterface.Sensors.ContainsKey(5) && InputInterface.Sensors[5].IsFineDust())
                             {
                                 listItem.ParticleSensors.Add(new TTFncSet(InputInterface.Sensors[5].Address));
                             }

@@ -77,7 +77,7 @@ namespace be.cyladex.nbtbase.forms
             // A missing room table is treated as empty, which leaves the combo without items.
             if (roomTable == null)
             {
-                roomTable = new TTSortedList<int, TTRoom>();
+                roomTable = new TTDeviceList<int, TTRoom>();
             }
             for (int i = 0; i < roomTable.Count; i++)
             {

@@ -612,7 +612,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 var type = options[2].Split('|');
                 modBusInterface.BrandType = type[0];
                 modBusInterface.SerialType = type[1];
-                modBusInterface.TypeOfModbusInterface = (ModBusInterfaceType)int.Parse(type[2]);
+                modBusInterface.TypeOfModbusInterface = (ModBusInterface.ModBusInterfaceType)int.Parse(type[2]);
                 modBusInterface.SlaveId = int.Parse(type[3]);
             }
             else if (options[1] == "t")

@@ -625,6 +625,23 @@ namespace be.cyladex.nbtbase.classes
             }
         }
 
+        /// <summary>
+        /// The load as a plain int, as the sensor lists of a thermostat compare it.
+        /// </summary>
+        public int iVal
+        {
+            get { return Load; }
+        }
+
+        /// <summary>
+        /// Key of the tunable white this set points at: the hash of its address, which is how
+        /// DoipTable.TunableWhites keys its devices.
+        /// </summary>
+        public int TCID
+        {
+            get { return new TTAdres(Centrale, mFnc, Load).GetHashCode(); }
+        }
+
         public bool HasDevice()
         {
             // A load below 1 counts as no device, so load 0 and negative loads are excluded.

@@ -149,10 +149,10 @@ namespace be.cyladex.nbtbase.forms.cloud
 			{
 			}
 			// Lookups that faulted are dropped one by one, so a failure for one serial still lets
-			// the other serials offer their matches. DistinctBy collapses an installation found
+			// the other serials offer their matches. Grouping by ID collapses an installation found
 			// through several serials into one entry; two serials both returning installation 42
 			// give a single choice.
-			var installationMatch = result.Where(x => x.Exception == null).SelectMany(x => x.Result).DistinctBy(x => x.InstallationId).ToList();
+			var installationMatch = result.Where(x => x.Exception == null).SelectMany(x => x.Result).GroupBy(x => x.InstallationId).Select(x => x.First()).ToList();
 			if (installationMatch.Any())
 			{
 				var newDialog = new InstallationSelectionDialog(installationMatch);

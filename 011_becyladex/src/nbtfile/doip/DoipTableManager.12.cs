@@ -409,7 +409,7 @@ namespace be.cyladex.nbtfile.doip
         {
             // Each handled property returns at once, so one event triggers at most one
             // synchronisation.
-            if (e.PropertyName == nameof(TTAudioSource.PresetNames) && sender is TTAudioSource)
+            if (e.PropertyName == "PresetNames" && sender is TTAudioSource)
             {
                 SynchronizePresets(sender as TTAudioSource);
                 return;

@@ -204,16 +204,16 @@ namespace be.cyladex.nbtfile.doip
             {
                 var curveReference = curve;
 
-                // Function sets whose TCID does not map to a TTCDimmer in TunableWhites are
+                // Function sets whose TCID does not map to a TTBasicTcDimmer in TunableWhites are
                 // dropped first. The indexer throws if the TCID has no entry at all, so a curve
                 // holding an unknown TCID stops the resync.
                 foreach (var toRemove in curve.GetAllFunctionSets().Where(tunableFncSet =>
-                        { return !(_doipTable.TunableWhites[tunableFncSet.TCID] is TTCDimmer); }).ToList())
+                        { return !(_doipTable.TunableWhites[tunableFncSet.TCID] is TTBasicTcDimmer); }).ToList())
                     curveReference.TunableWhiteFunctions.Remove(toRemove);
 
-                // Then every TTCDimmer not yet referenced by this curve is added to it, so after
-                // the loop each curve holds exactly the TTCDimmer functions.
-                foreach (var basicTcDimmer in _doipTable.TunableWhites.Values.Where(cselv => cselv is TTCDimmer)
+                // Then every TTBasicTcDimmer not yet referenced by this curve is added to it, so after
+                // the loop each curve holds exactly the TTBasicTcDimmer functions.
+                foreach (var basicTcDimmer in _doipTable.TunableWhites.Values.Where(cselv => cselv is TTBasicTcDimmer)
                              .Where(tcDimmer =>
                                  curveReference.GetAllFunctionSets().Where(a => a.TCID == tcDimmer.Fnc).Count() == 0)
                              .ToList())
@@ -222,9 +222,9 @@ namespace be.cyladex.nbtfile.doip
             }
 
             // With tunable whites but no curve at all, the overload without a curve argument is
-            // used to attach each TTCDimmer.
+            // used to attach each TTBasicTcDimmer.
             if (_doipTable.TunableWhites.Values.Any() && !_doipTable.DaylightCurves.Any())
-                foreach (var basicTcDimmer in _doipTable.TunableWhites.Values.Where(cselv => cselv is TTCDimmer)
+                foreach (var basicTcDimmer in _doipTable.TunableWhites.Values.Where(cselv => cselv is TTBasicTcDimmer)
                              .ToList())
                     AddTunableWhiteFunctionSetToDayLightCurve(new TTFncSet(basicTcDimmer.Fnc, basicTcDimmer.Load,
                         basicTcDimmer.Centrale));

@@ -130,7 +130,7 @@ namespace be.cyladex.nbtfile.doip
                 .SelectMany(a => a.avInput.IRtable.mOutputs, (a, output) => new { a, output })
                 .SelectMany(a => a.output.mDevices, (a, device) => new { a, device })
                 .Select(a => new { a, serialBrand = a.device.mBrand })
-                .Select(a => new { a, mySerialTypeAV = SerialBrands.GetSerialTypeAv(a.a.device.mBrand) })
+                .Select(a => new { a, mySerialTypeAV = SerialLibrary.mSerialBrands[a.a.device.mBrand].mTypes[a.a.device.mType] as SerialTypeAV })
                 .Where(a => a.mySerialTypeAV == inputInterfaceSerialType)
                 .Select(a => a.a.a.a.a.avInput);
 

@@ -497,7 +497,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		// in slot 2.
 		int num = templateSource.Key - 1;
 		int nextFreeAudioSourceLoad = GetNextFreeAudioSourceLoad(inputInterface);
-		TTAudioSource tTAudioSource = new TTAudioSource(sourceName, nextFreeAudioSourceLoad, (int)inputInterface.BusAddress.CentralUnit, sourceControl: false, internalSource: true, templateSource.Key, serialDevice.mBrand, serialDevice.mType, CreateDefaultPresets(10, inputInterface.BusAddress.CentralUnit));
+		TTAudioSource tTAudioSource = new TTAudioSource(sourceName, nextFreeAudioSourceLoad, (int)inputInterface.BusAddress.CentralUnit, controlled: false, intern: true, templateSource.Key, serialDevice.mBrand, serialDevice.mType, CreateDefaultPresets(10, inputInterface.BusAddress.CentralUnit));
 		inputInterface.mAudSources[num] = tTAudioSource;
 		if (inputInterface.AudSourceStart == -1)
 		{

@@ -398,6 +398,92 @@ namespace be.cyladex.nbtfile.doip
         }
 
         /// <summary>
+        /// Lowest value a preset may take. Temperatures are kelvin between the sensor's minimum and
+        /// maximum temperature, standby being a difference that starts at 0; other sensors use
+        /// their value range. Heating and cooling (climateControlMode 1 and 2) share the limits.
+        /// </summary>
+        public float GetSensPresetMin(Presets preset, byte climateControlMode)
+        {
+            if (!IsTemperatureSensor())
+            {
+                return Minimum;
+            }
+            return preset == Presets.STANDY ? 0f : SensMinTemp;
+        }
+
+        /// <summary>
+        /// Highest value a preset may take; a standby difference reaches at most the span between
+        /// the minimum and maximum temperature.
+        /// </summary>
+        public float GetSensPresetMax(Presets preset, byte climateControlMode)
+        {
+            if (!IsTemperatureSensor())
+            {
+                return Maximum;
+            }
+            return preset == Presets.STANDY ? SensMaxTemp - SensMinTemp : SensMaxTemp;
+        }
+
+        /// <summary>
+        /// How many values the day preset offers: its range in steps of StepSizeResolution, both
+        /// ends included.
+        /// </summary>
+        public int GetResolutionCount()
+        {
+            return GetPresetStepCount(GetSensPresetMin(Presets.DAY, 1), GetSensPresetMax(Presets.DAY, 1));
+        }
+
+        /// <summary>
+        /// Fills the up/down with the values of a preset, highest first, in steps of
+        /// StepSizeResolution. Temperature items hold kelvin (standby a difference); other items
+        /// hold the value in the sensor's type and unit.
+        /// </summary>
+        public void InitPresetUpDownControl(System.Windows.Forms.DomainUpDown dud, Presets preset, byte climateControlMode)
+        {
+            float min = GetSensPresetMin(preset, climateControlMode);
+            float max = GetSensPresetMax(preset, climateControlMode);
+            bool temperature = IsTemperatureSensor();
+            int type = temperature ? (int)Sensors.TEMP : mSensType;
+            bool delta = temperature && preset == Presets.STANDY;
+            bool integer = !temperature && mDecimals == 0;
+            string unit = temperature || string.IsNullOrEmpty(mUnit) ? null : mUnit;
+
+            dud.Items.Clear();
+            int count = GetPresetStepCount(min, max);
+            for (int i = 0; i < count; i++)
+            {
+                dud.Items.Add(new DudObject(max - i * GetPresetStep(), type, delta, integer, unit));
+            }
+        }
+
+        /// <summary>
+        /// Fills the up/down with the compensations the nbt file can hold (GetCompensationByte):
+        /// half degrees from +7.5 down to -7.5.
+        /// </summary>
+        public void InitCompensationPresetUpDownControl(System.Windows.Forms.DomainUpDown dud)
+        {
+            dud.Items.Clear();
+            for (int halfSteps = 15; halfSteps >= -15; halfSteps--)
+            {
+                dud.Items.Add(new DudObject(halfSteps / 2f, (int)Sensors.TEMP, true, false));
+            }
+        }
+
+        private float GetPresetStep()
+        {
+            return StepSizeResolution > 0 ? StepSizeResolution : 1f;
+        }
+
+        private int GetPresetStepCount(float min, float max)
+        {
+            if (max < min)
+            {
+                return 0;
+            }
+            return (int)Math.Round((max - min) / GetPresetStep()) + 1;
+        }
+
+        /// <summary>
         /// Every function set the sensor refers to: its outputs and the sensors a health indicator
         /// combines.
         /// </summary>

@@ -353,7 +353,7 @@ namespace be.cyladex.nbtfile.Extensions
 					                newSourceAdress = inputOther.Key;
 				                }
 			                }
-	                var other = new TTAudioSource("OTHER", newCodeStart, @interface.Address.CentralUnit, false, true, newSourceAdress, brand, type);
+	                var other = new TTAudioSource("OTHER", newCodeStart, @interface.Address.CentralUnit, false, true, newSourceAdress, brand, type, null);
 					other.UnderlayingDeviceId = zmIrDriverDevice;
 					other.HasFeedback = true;
 					other.AudioSourceType = TTAudioSource.TTAudioSourceType.Undifined;

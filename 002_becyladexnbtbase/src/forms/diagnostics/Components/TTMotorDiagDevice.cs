@@ -95,13 +95,13 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             CreateUserObjects();
             // Clicks start out disabled except for this component type. Any idle or running update
             // turns them on.
-            if (Address.mFnc == (int)ComponentType.INTERNAL_FUNCTION_NB40)
+            if (Address.mFnc == (int)Functions.MOTORGROUP)
                 mAllowClick = true;
         }
 
         public override byte GetFunctionCategory()
         {
-            return (byte)FunctionCategories.Motor;
+            return (byte)Functions.Motor;
         }
 
         private void CreateUserObjects()
@@ -251,7 +251,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// </summary>
         private void ProcessError(byte error)
         {
-            if (error == (byte)Errors.MOTOR_IN_CALIBRATION)
+            if (error == (byte)Errors.ERROR_DEV_CALIBRATE)
             {
                 mIsInError = false;
                 mErrorMessage = "";
@@ -340,14 +340,14 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
         private async void lblSunProtect_MouseClick(object sender, MouseEventArgs e)
         {
-            // This sends true only when the last reported auto function was Normal. Every other
-            // state, including Unknown, sends false.
+            // This sends true only when the last reported auto function was AutoIdle. Every other
+            // state, including Undefined, sends false.
             await _connectionProvider().Motor.SetAutoFunctionAsync(new DeviceAddress
             {
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,
                 Load = Address.mNr
-            }, _currentSunProtectState == MotorAutoFunction.Normal);
+            }, _currentSunProtectState == MotorAutoFunction.AutoIdle);
         }
 
         public override object Clone()
@@ -387,53 +387,52 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // The state is stored before the label is recoloured, because the AUTO click reads it
             // to decide what to send.
             _currentSunProtectState = newModel.AutoFunction;
-            // All calibration, blocking and sun-protection states are highlighted in yellow.
-            // Normal is blue, Unknown disables the label, and any other value leaves the label
+            // All delay, running, hold and auto up/down states are highlighted in yellow.
+            // AutoIdle is blue, Undefined disables the label, and any other value leaves the label
             // unchanged.
-            if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.CalibrationWindOn 
-                || newModel.AutoFunction == MotorAutoFunction.CalibrationSunOn || newModel.AutoFunction == MotorAutoFunction.CalibrationWindSunOn))
+            if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.DelayUp || newModel.AutoFunction == MotorAutoFunction.DelayDown 
+                || newModel.AutoFunction == MotorAutoFunction.RunningUp || newModel.AutoFunction == MotorAutoFunction.RunningDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.BlockedOn 
-                || newModel.AutoFunction == MotorAutoFunction.BlockingOn || newModel.AutoFunction == MotorAutoFunction.BlockingWindOn))
+            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.HoldUp || newModel.AutoFunction == MotorAutoFunction.HoldDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.SunProtectionOn)
+            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.AutoUp || newModel.AutoFunction == MotorAutoFunction.AutoDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Normal)
+            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.AutoIdle)
             {
                 lblSunProtect.BackColor = Color.Blue;
                 lblSunProtect.ForeColor = Color.White;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Unknown)
+            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Undefined)
                 lblSunProtect.Enabled = false;
 
-            // Stop and Up are highlighted and Normal is blue. NoWindProtection hides the label,
+            // Hold and Active are highlighted and Idle is blue. NotConfigured hides the label,
             // and any other value leaves it as it was.
-            if (lblWindProtect != null && (newModel.WindProtection == MotorProtection.Stop || newModel.WindProtection == MotorProtection.Up))
+            if (lblWindProtect != null && (newModel.WindProtection == MotorProtection.Hold || newModel.WindProtection == MotorProtection.Active))
             {
                 lblWindProtect.Visible = true;
                 lblWindProtect.BackColor = Color.Yellow;
                 lblWindProtect.ForeColor = Color.Black;
             }
-            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.Normal)
+            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.Idle)
             {
                 lblWindProtect.Visible = true;
                 lblWindProtect.BackColor = Color.Blue;
                 lblWindProtect.ForeColor = Color.White;
             }
-            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.NoWindProtection)
+            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.NotConfigured)
                 lblWindProtect.Visible = false;
 
             mIsOnState = false;
@@ -457,48 +456,47 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // The direction decides which arrow is highlighted while mIsOnState is true.
             _isRunningDown = newModel.Direction == MotorDirection.Closed;
             _currentSunProtectState = newModel.AutoFunction;
-            if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.CalibrationWindOn 
-                || newModel.AutoFunction == MotorAutoFunction.CalibrationSunOn || newModel.AutoFunction == MotorAutoFunction.CalibrationWindSunOn))
+            if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.DelayUp || newModel.AutoFunction == MotorAutoFunction.DelayDown 
+                || newModel.AutoFunction == MotorAutoFunction.RunningUp || newModel.AutoFunction == MotorAutoFunction.RunningDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.BlockedOn
-                || newModel.AutoFunction == MotorAutoFunction.BlockingOn || newModel.AutoFunction == MotorAutoFunction.BlockingWindOn))
+            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.HoldUp || newModel.AutoFunction == MotorAutoFunction.HoldDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.SunProtectionOn)
+            else if (lblSunProtect != null && (newModel.AutoFunction == MotorAutoFunction.AutoUp || newModel.AutoFunction == MotorAutoFunction.AutoDown))
             {
                 lblSunProtect.BackColor = Color.Yellow;
                 lblSunProtect.ForeColor = Color.Black;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Normal)
+            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.AutoIdle)
             {
                 lblSunProtect.BackColor = Color.Blue;
                 lblSunProtect.ForeColor = Color.White;
                 lblSunProtect.Enabled = true;
             }
-            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Unknown && lblSunProtect != null)
+            else if (lblSunProtect != null && newModel.AutoFunction == MotorAutoFunction.Undefined && lblSunProtect != null)
                 lblSunProtect.Enabled = false;
 
-            if (lblWindProtect != null && (newModel.WindProtection == MotorProtection.Stop || newModel.WindProtection == MotorProtection.Up))
+            if (lblWindProtect != null && (newModel.WindProtection == MotorProtection.Hold || newModel.WindProtection == MotorProtection.Active))
             {
                 lblWindProtect.Visible = true;
                 lblWindProtect.BackColor = Color.Yellow;
                 lblWindProtect.ForeColor = Color.Black;
             }
-            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.Normal)
+            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.Idle)
             {
                 lblWindProtect.Visible = true;
                 lblWindProtect.BackColor = Color.Blue;
                 lblWindProtect.ForeColor = Color.White;
             }
-            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.NoWindProtection)
+            else if (lblWindProtect != null && newModel.WindProtection == MotorProtection.NotConfigured)
                 lblWindProtect.Visible = false;
 
             mIsOnState = true;

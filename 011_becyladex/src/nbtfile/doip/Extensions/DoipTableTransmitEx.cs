@@ -6,6 +6,7 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.oledtable.oledtable;
+using static be.cyladex.oledtable.oledtable.OLEDTable;
 using be.cyladex.nbtbase.Extensions;
 using be.cyladex.nbtbase.screentables;
 using be.cyladex.nbtbase.doip;
