@@ -19,6 +19,15 @@ namespace be.cyladex.nbtbase.Extensions
         }
 
         /// <summary>
+        /// Returns the item whose selected value is nearest to value. On a tie the earlier item
+        /// wins, and an empty list gives default.
+        /// </summary>
+        public static T Closest<T>(this IEnumerable<T> list, Func<T, float> selector, float value)
+        {
+            return list.OrderBy(item => Math.Abs(selector(item) - value)).FirstOrDefault();
+        }
+
+        /// <summary>
         /// Splits the sequence into runs of neighbours: an element joins the current run while
         /// adjacent(previous, element) holds, otherwise it starts a new run. With (x, y) => x + 1
         /// == y, 1,2,3,5,6 gives {1,2,3} and {5,6}. Runs are never empty.

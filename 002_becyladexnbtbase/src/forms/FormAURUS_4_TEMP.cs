@@ -53,7 +53,7 @@ namespace be.cyladex.nbtbase.forms {
 
         private void FillCmbOtherSensors(AURUS_OLED_BASE aurus) {
             int aurusTempSensorKey = aurus.GetInternalTempSensorKey();
-            foreach (var doipTableSensor in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>((constants.Functions)ProsoftGroups.SENSOR, false)) {
+            foreach (var doipTableSensor in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(constants.Functions.SENSOR, false)) {
                 // The display's own internal sensor is left out, so it can only be chosen through
                 // the internal option.
                 if (doipTableSensor.Key != aurusTempSensorKey && doipTableSensor.Value.IsTemperatureSensor()) {

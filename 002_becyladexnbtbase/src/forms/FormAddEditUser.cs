@@ -89,7 +89,7 @@ namespace be.cyladex.nbtbase.forms {
             chkLogPortaActifity.Checked = User.AllowLogging;
             // Each stored access item becomes a grid row. Its type is shown as the IsCard and
             // IsTag check boxes.
-            foreach (PortaItemViewModel porta in User.PortaAccessItems.Select(x => new PortaItemViewModel(x.Number, x.ItemType == PortaAccessItem.Type.CARD, x.ItemType == PortaAccessItem.Type.TAG, x))) {
+            foreach (PortaItemViewModel porta in User.PortaAccessItems.Select(x => new PortaItemViewModel(x.Number, x.ItemType == PortaAccessItem.Type.Card, x.ItemType == PortaAccessItem.Type.Tag, x))) {
                 portaItemViewModelBindingSource.Add(porta);
             }
         }
@@ -211,7 +211,7 @@ namespace be.cyladex.nbtbase.forms {
                 User.Pincode = "";
             }
 
-            User.PortaAccessItems = portaItemViewModelBindingSource.OfType<PortaItemViewModel>().Select(x => new PortaAccessItem { Number = x.Number, ItemType = x.IsCard ? PortaAccessItem.Type.CARD : PortaAccessItem.Type.TAG }).ToList();
+            User.PortaAccessItems = portaItemViewModelBindingSource.OfType<PortaItemViewModel>().Select(x => new PortaAccessItem { Number = x.Number, ItemType = x.IsCard ? PortaAccessItem.Type.Card : PortaAccessItem.Type.Tag }).ToList();
 
             // Called for new and edited users alike, once validation has passed.
             ProsoftWorkspaceContext.Current.DoipTableManager.AddUser(User);
@@ -316,7 +316,7 @@ namespace be.cyladex.nbtbase.forms {
         }
 
         bool CheckCardNumberInUse(out string cardNumberErrorMessage) {
-            var cardList = portaItemViewModelBindingSource.OfType<PortaItemViewModel>().Select(x => new PortaAccessItem() { Number = x.Number, ItemType = x.IsCard ? PortaAccessItem.Type.CARD : PortaAccessItem.Type.TAG }).ToList();
+            var cardList = portaItemViewModelBindingSource.OfType<PortaItemViewModel>().Select(x => new PortaAccessItem() { Number = x.Number, ItemType = x.IsCard ? PortaAccessItem.Type.Card : PortaAccessItem.Type.Tag }).ToList();
             if (cardList.Count > 0) {
                 // Numbers below 1000 count as not filled in. This catches the 0 given to newly
                 // added rows.

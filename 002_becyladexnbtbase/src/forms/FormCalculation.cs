@@ -84,10 +84,10 @@ namespace be.cyladex.nbtbase.forms {
                 fncSet.ConditionOperator = constants.ConditionalOperator.NONE;
                 fncSet.Lvl = 254;
             }
-            // The operators are fixed here: slot 0 is NONE and slot 1 is SUBTRACT. The user cannot
+            // The operators are fixed here: slot 0 is Set and slot 1 is Subtract. The user cannot
             // choose them.
-            this.NewDevice.mOperators[0] = constants.MathOperators.NONE;
-            this.NewDevice.mOperators[1] = constants.MathOperators.SUBTRACT;
+            this.NewDevice.mOperators[0] = constants.MathOperators.Set;
+            this.NewDevice.mOperators[1] = constants.MathOperators.Subtract;
             WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.AddCalculation(this.mCalculation);
             // mFormList can be null, in which case nothing is marked unsaved.
             this.mFormList?.FrmMain.SetSaved(false);

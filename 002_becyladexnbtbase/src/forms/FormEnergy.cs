@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.energy;
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Resources;
+    using be.cyladex.resources.Resources;
     using System.Drawing;
 
     /// <summary>

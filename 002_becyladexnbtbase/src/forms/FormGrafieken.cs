@@ -40,7 +40,7 @@ namespace be.cyladex.nbtbase.forms {
                 }
                 else
                 {
-                    mDescriptionList.Add(new DeviceSelectedDescription(kvp.Value));
+                    mDescriptionList.Add(new DeviceSelectedDescription(kvp.Value, false));
                 }
             }
 

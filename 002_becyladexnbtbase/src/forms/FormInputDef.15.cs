@@ -132,7 +132,7 @@ namespace be.cyladex.nbtbase.forms
             var brand = SerialLibrary.mSerialBrands[irDataFile.mBrand];
             var serialtype = brand.mTypes[irDataFile.mType];
 
-            var flasher = new Flasher(1, SerialOutputType.FLASHER);
+            var flasher = new Flasher(1, SerialOutputType.IR);
             var devices = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToDictionary(x => x.CentralUnit.Nr, x => x.TdsCentralUnitService);
             var form = new be.cyladex.nbtbase.albenor.FrmRecord(serialtype, brand, false, flasher, devices);
             form.SaveIRDBNeeded += (o, i) =>

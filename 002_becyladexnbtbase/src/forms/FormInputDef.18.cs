@@ -415,5 +415,16 @@ namespace be.cyladex.nbtbase.forms
                 e.Handled = true;
             }
         }
+
+        private void txbModbusId_Leave(object sender, EventArgs e)
+        {
+            if (!(InputInterface is ModBusInterface modBusInterface))
+                return;
+            // Empty or out-of-range text keeps the stored slave id and restores the box.
+            if (int.TryParse(txbModbusId.Text, out int slaveId))
+                modBusInterface.SlaveId = slaveId;
+            else
+                txbModbusId.Text = modBusInterface.SlaveId.ToString();
+        }
     }
 }

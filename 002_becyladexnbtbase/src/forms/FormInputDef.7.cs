@@ -578,7 +578,7 @@ namespace be.cyladex.nbtbase.forms
 					var simulator =
 						new be.cyladex.nbtbase.screentables.ScreenVisualiser(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, x =>
 							WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService.GetResourceManager(x));
-					simulator.init(((AURUS_TFT_Interface) touchInterface).GetScreenTable(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager));
+					simulator.init((be.cyladex.aurustft.table.TftTable)((AURUS_TFT_Interface) touchInterface).GetScreenTable(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager));
 					var tmpform3 = new FormTouchScreen(simulator, touchInterface, _formList.FrmMain);
 					tmpform3.ShowDialog();
 					if (tmpform3.DialogResult == DialogResult.OK)
@@ -591,7 +591,7 @@ namespace be.cyladex.nbtbase.forms
 					dialog.ShowDialog();
 					break;
 				default:
-					var lcdInterface = new FormLCD(InputInterface, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.CreateGenericTTDeviceList(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor, false)));
+					var lcdInterface = new FormLCD(InputInterface, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor, false).CreateGenericTTDeviceList());
 					lcdInterface.ShowDialog();
 					break;
 			}

@@ -41,7 +41,7 @@ namespace be.cyladex.nbtbase.forms
         private InputInterface GetOrCreateHVACDeviceAndCreateInterface(int InterfType)
         {
             var serialFunctionType = SerialFunctionType.HVAC;
-            var serialOutput = new Flasher(1, SerialOutputType.SerialFlasher);
+            var serialOutput = new Flasher(1, SerialOutputType.IR);
 
             var dictCentraleConnection = WorkspaceContext
                                                      .ProsoftWorkspaceContext.Current

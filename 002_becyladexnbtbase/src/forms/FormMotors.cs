@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Resources;
+using be.cyladex.resources.Resources;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.doip.viewModels;

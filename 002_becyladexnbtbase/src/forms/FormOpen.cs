@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.cloud.Interfaces;
 
 namespace be.cyladex.nbtbase.forms
 {
@@ -61,7 +62,7 @@ namespace be.cyladex.nbtbase.forms
                 this.Cursor = Cursors.WaitCursor;
                 this.Enabled = false;
 
-                this.NewFile(constants.SystemType.STYPE_Palas);
+                this.NewFile(constants.SystemType.PALAS);
             }
             finally
             {
@@ -78,7 +79,7 @@ namespace be.cyladex.nbtbase.forms
                 this.Cursor = Cursors.WaitCursor;
                 this.Enabled = false;
 
-                this.NewFile(constants.SystemType.STYPE_Domus);
+                this.NewFile(constants.SystemType.DOMUS);
             }
             finally
             {
@@ -175,7 +176,7 @@ namespace be.cyladex.nbtbase.forms
             if (this._fileCreated == false)
             {
                 FrmMain.Activate();
-                FrmMain.NewNBT(constants.SystemType.STYPE_Palas, "PALAS-TestFile");
+                FrmMain.NewNBT(constants.SystemType.PALAS, "PALAS-TestFile");
             }
         }
     }

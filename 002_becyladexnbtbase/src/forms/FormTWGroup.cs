@@ -106,9 +106,9 @@ namespace be.cyladex.nbtbase.forms
                 {
                     IsSelected = false,
                     Name = x.GetDisplayString(
-                                             showAddress: false,
-                                             showReference: true,
-                                             theTable: ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable),
+                                             addfunction: false,
+                                             addNumber: true,
+                                             tabel: ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable),
                     Room = roomsLookUp.ContainsKey(x.Room)
                            ? roomsLookUp[x.Room].Name
                            : "",

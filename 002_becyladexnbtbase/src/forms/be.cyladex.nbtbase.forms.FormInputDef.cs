@@ -542,7 +542,7 @@ namespace be.cyladex.nbtbase.forms
         private InputInterface GetOrCreateModbusDevice(int InterfType)
         {
             var serialFunctionType = SerialFunctionType.CP;
-            var flasherData = new Flasher(1, SerialOutputType.ModBusExpected);
+            var flasherData = new Flasher(1, SerialOutputType.RS232);
             var dict = WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToDictionary(x => x.CentralUnit.Nr, x => x.TdsCentralUnitService);
             
             var frmSelectDevice = new FrmSelectDevice(flasherData, 1, serialFunctionType, dict, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager);
@@ -594,7 +594,7 @@ namespace be.cyladex.nbtbase.forms
                 addCpSensors(chargePoint);
             }
             else if (frmSelectDevice.SerialFunctionType == SerialFunctionType.INVERTER ||
-                     frmSelectDevice.SerialFunctionType == SerialFunctionType.InverterSma)
+                     frmSelectDevice.SerialFunctionType == SerialFunctionType.INVERTER_BATTERY)
             {
                 var inverter = ii as ModBusInterface;
                 inverter.TypeOfModbusInterface =

@@ -141,7 +141,7 @@ namespace be.cyladex.nbtbase.users
 
         private void ChangeKeyFromNoneToSingle(int key)
         {
-            mList.Add(new AccessRule(key, true) { GroupOrUserid = _groep.Address });
+            mList.Add(new AccessRule(key, true, null, null) { GroupOrUserid = _groep.Address });
         }
 
         private void ChangeKeyFromNoneToMultiple()
@@ -175,7 +175,7 @@ namespace be.cyladex.nbtbase.users
                 {
                     if (access.Address.GetHashCode() != rule.ReaderKey)
                     {
-                        mList.Add(new AccessRule(access.Address, false) { GroupOrUserid = _groep.Address });
+                        mList.Add(new AccessRule(access.Address, false, null, null) { GroupOrUserid = _groep.Address });
                     }
                     else
                     {
@@ -230,7 +230,7 @@ namespace be.cyladex.nbtbase.users
             }
             else
             {
-                mList.Add(new AccessRule(key, true) { GroupOrUserid = _groep.Address });
+                mList.Add(new AccessRule(key, true, null, null) { GroupOrUserid = _groep.Address });
             }
         }
 

@@ -186,6 +186,15 @@ namespace be.cyladex.nbtbase.classes
         }
 
         /// <summary>
+        /// A set with only an action (e.g. a toggle): level and option as the three-argument form
+        /// leaves them.
+        /// </summary>
+        public TTFncSet(byte fnc, short ld, byte centrale, Actions act) : this(fnc, ld, centrale)
+        {
+            Act = act;
+        }
+
+        /// <summary>
         /// Opvragen van een simpele TTFNcSet
         /// </summary>
         /// <param name="fnc">De functie waarover het gaat.</param>

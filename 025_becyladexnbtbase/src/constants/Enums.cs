@@ -915,7 +915,8 @@ namespace be.cyladex.nbtbase.constants
         RollerRoller = 0x4000,
         Scenario = 0x8000,
         Send = 0x10000,
-        UnusedLvl = 0x20000
+        UnusedLvl = 0x20000,
+        Extern = 0x40000
     };
 
     public enum MathOperators
@@ -993,7 +994,14 @@ namespace be.cyladex.nbtbase.constants
     {
         NONE = 0,
         ALL = 1,
-        ONLY_0_AND_100 = 2
+        ONLY_0_AND_100 = 2,
+        // Names the motor classes use for the same kinds: every level is shown from the run
+        // timers (the only kind that keeps timer corrections and end positions, TTMotorBase) or,
+        // on a position-enabled motor, while running (refused for start/stop motors); plain
+        // timers give no level feedback at all (TTMotorBase.HashFeedback).
+        USE_TIMERS_AS_FEEDBACK = ALL,
+        RUNNING_LEVEL = ALL,
+        USE_TIMERS = NONE
     };
 
     public enum MotorRunType

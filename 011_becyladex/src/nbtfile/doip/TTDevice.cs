@@ -41,6 +41,13 @@ namespace be.cyladex.nbtfile.doip
             TVS_TYPE_INPUT_AUDIO = 4
         }
 
+        /// <summary>
+        /// Sensor types whose "u" line carries its own units: a pulse meter's real-time sensor
+        /// writes the real-time unit first, its total sensor the unit first (IniWriterDevices).
+        /// </summary>
+        public const int KIND_TTSENSOR_ELECTRICITY_CONSUMPTION = (int)Sensors.PULSE_REALTIME;
+        public const int KIND_TTSENSOR_ELECTRICITY_CONSUMPTION_CLAMP = (int)Sensors.PULSE_TOTAL;
+
         #region Protected Fields
 
         protected string mName = "";

@@ -43,7 +43,7 @@ namespace be.cyladex.nbtfile.doip
 
         public override SortedList<int, string> ControlTypes => mFanTypes;
 
-        public TTFan(string name, short load, int room, int icon, byte centralUnit, FanControlType ventControlType, FanSupportedSpeeds fanSupportedSpeeds) : base(name, load, room, icon, centralUnit, (byte)Function.DIM_FAN, ventControlType, fanSupportedSpeeds)
+        public TTFan(string name, short load, int room, int icon, byte centralUnit, FanControlType ventControlType, FanSupportedSpeeds fanSupportedSpeeds) : base(name, load, room, icon, centralUnit, (byte)Functions.FAN, ventControlType, fanSupportedSpeeds)
         {
         }
 
@@ -139,11 +139,11 @@ namespace be.cyladex.nbtfile.doip
         /// <summary>
         /// Packs the central unit into bits 24 and up, the function into bits 16 to 23 and the load
         /// into the low 16 bits. For example, central unit 1 with load 5 gives 0x01000000 |
-        /// (DIM_FAN&lt;&lt;16) | 5. A load of 65536 or more would overlap the function bits.
+        /// (FAN&lt;&lt;16) | 5. A load of 65536 or more would overlap the function bits.
         /// </summary>
         public static int GenerateLookUpKey(byte centralUnit, int load)
         {
-            return (centralUnit << 24) | ((int)Function.DIM_FAN << 16) | load;
+            return (centralUnit << 24) | ((int)Functions.FAN << 16) | load;
         }
 
         //print for the fan

@@ -17,8 +17,8 @@ namespace be.cyladex.nbtfile.doip {
 		public int mSwitchOnDelay = 30;
 		public int mSwitchOffDelay = 90;
 		public static readonly SortedList<int, string> mFcuTypes = new SortedList<int, string>{
-			{ (int) FanControlType.FanRelayFCU2Pipes, mRsmMan.GetString("FCU_2PIPE") },
-			{ (int) FanControlType.FanRelayFCU4Pipes, mRsmMan.GetString("FCU_4PIPE") }
+			{ (int) FanControlType.FCU_2PIPE, mRsmMan.GetString("FCU_2PIPE") },
+			{ (int) FanControlType.FCU_4PIPE, mRsmMan.GetString("FCU_4PIPE") }
 		};
 
 		public static readonly SortedList<int, string> mSupportedSpeeds = new SortedList<int, string> {
@@ -46,7 +46,7 @@ namespace be.cyladex.nbtfile.doip {
 		public TTFanCoil(string name, short load, byte centralUnit, FanControlType ventControlType, FanSupportedSpeeds fanSupportedSpeeds) : base(name, load, 0, 0, centralUnit, 22, ventControlType, fanSupportedSpeeds) {
 		}
 
-		public TTFanCoil(string name, short load, byte centralUnit) : this(name, load, centralUnit, FanControlType.FanRelayFCU4Pipes, FanSupportedSpeeds.Speed4) {
+		public TTFanCoil(string name, short load, byte centralUnit) : this(name, load, centralUnit, FanControlType.FCU_4PIPE, FanSupportedSpeeds.Speed4) {
 		}
 		/// <summary>
 		/// Clone uses this, then CopyStateTo overwrites the name and settings.

@@ -192,7 +192,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
                 lblPresetControlTarget.Text = Math.Round((decimal)newModel.TargetValue, 0).ToString("0");
                 lblPresetControlCurrentValue.Text = Math.Round((decimal)newModel.CurrentValue, 0).ToString("0");
             }
-            else if (newModel.MetricUnit.MetricUnitCase == MetricUnit.MetricUnitOneofCase.CustomUnit)
+            else if (newModel.MetricUnit.MetricUnitCase == MetricUnit.MetricUnitOneofCase.UndefinedUnit)
             {
                 lblPresetControlTarget.Text = Math.Round((decimal)newModel.TargetValue, 0).ToString("0");
                 lblPresetControlCurrentValue.Text = Math.Round((decimal)newModel.CurrentValue, 0).ToString("0");
@@ -235,7 +235,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 symbol = newModel.MetricUnit.HumidityUnit.HumiditySymbol;
             }
-            else if (newModel.MetricUnit.MetricUnitCase == MetricUnit.MetricUnitOneofCase.CustomUnit)
+            else if (newModel.MetricUnit.MetricUnitCase == MetricUnit.MetricUnitOneofCase.UndefinedUnit)
             {
                 symbol = string.Empty;
             }

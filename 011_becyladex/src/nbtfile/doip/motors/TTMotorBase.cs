@@ -276,7 +276,7 @@ namespace be.cyladex.nbtfile.doip.motors
         /// </summary>
         private static TTFncSet GetLimitSwitchFunctionSet(int nr, int cen)
         {
-            TTFncSet fncSet = new TTFncSet((byte)Functions.CONDITIONAL_FUNCTION, nr, (byte)cen); // CF
+            TTFncSet fncSet = new TTFncSet((byte)Functions.CONDITIONAL_FUNCTION, (short)nr, (byte)cen); // CF
             return fncSet;
         }
 
@@ -596,7 +596,7 @@ namespace be.cyladex.nbtfile.doip.motors
 
         protected virtual void PrintDescription(ResourceManager rsm, PrintElement element, DoipTable tabel)
         {
-            element.AddData(GetDisplayString(false, true, tabel), "", 3);
+            element.AddData(GetDisplayString(false, true, tabel), "", 3, 1);
         }
 
         private void PrintOptions(ResourceManager rsm, PrintElement element, DoipTable tabel)
@@ -630,7 +630,7 @@ namespace be.cyladex.nbtfile.doip.motors
             if (mFunctionSetSun.HasDevice())
             {
                 element.AddText(rsm.GetString("tabSunSensor.Text"), 5, 1);
-                List<String> texts = GetFunctionSetPrintTexts(mFunctionSetSun, tabel);
+                List<String> texts = GetFunctionSetPrintTexts(mFunctionSetSun, tabel, 0);
                 element.AddText(texts.ToArray(), new int[] { 20, 8, 3 }, 5);
                 element.AddText(new string[] { rsm.GetString("lblMotorPositionSun.Text"), GetPrintTextForPosition(PositionSun) }, new int[] { 20, 8 }, 5);
                 element.AddText(new string[] { rsm.GetString("lblActionDelay.Text"), GetPrintTextForTime(ActionDelay) }, new int[] { 20, 8 }, 5);
@@ -643,7 +643,7 @@ namespace be.cyladex.nbtfile.doip.motors
             if (mFunctionSetWind.HasDevice())
             {
                 element.AddText(rsm.GetString("tabWindSensor.Text"), 5, 1);
-                List<String> texts = GetFunctionSetPrintTexts(mFunctionSetWind, tabel);
+                List<String> texts = GetFunctionSetPrintTexts(mFunctionSetWind, tabel, 0);
                 element.AddText(texts.ToArray(), new int[] { 20, 8, 3 }, 5);
                 element.AddText(new string[] { rsm.GetString("lblMotorPositionWind.Text"), GetPrintTextForPosition(PositionWind) }, new int[] { 20, 8 }, 5);
                 element.AddText(new string[] { rsm.GetString("lblMinimumHoldTimeWind.Text"), GetPrintTextForTime(MinimumHoldTimeWind) }, new int[] { 20, 8 }, 5);
@@ -680,7 +680,7 @@ namespace be.cyladex.nbtfile.doip.motors
         /// <summary>
         /// Example: 1200 seconds prints "20min 0s", and 45 prints "45s".
         /// </summary>
-        protected string GetPrintTextForTime(int seconds)
+        protected static string GetPrintTextForTime(int seconds)
         {
             if (seconds >= 60)
             {
