@@ -58,9 +58,9 @@ namespace OpusTable.Generator
                 .AddAudioZones(project)
                 .AddFlags(project)
                 .AddDoipSettings(project)
-                .AddRegimes(project,inputInterface.GetDisplay().GetHashCode())
-                .AddAlarms(project)
-                .FixIsProtected()
+                .AddRegimes(project)
+                .AddAlarms(project,inputInterface.GetDisplay().GetHashCode())
+                .FixIsProtected(project)
                 .AddVentilationEngines(project)
                 .OrderFunctions();
         }

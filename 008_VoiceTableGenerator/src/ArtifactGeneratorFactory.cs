@@ -31,7 +31,7 @@ namespace VoiceTable.Generator
         public static ITableArtifactGeneratorT<FileInfo, DoipTable, IConfigTable<VoiceTable>> CreateTableArtifactGenerator(string opusArtifactOuputPath, string opusArtifactName, DoipTable doipTable)
         {
             ITableArtifactGeneratorT<string,DoipTable,IConfigTable<VoiceTable>> toStringArtifactGenerator = new TableToStringGenerator<VoiceTable, DoipTable, IConfigTable<VoiceTable>>(CreateTableGenerater());
-            ITableArtifactGeneratorT<byte[], DoipTable, IConfigTable<VoiceTable>> toFileArtifactGenerator = new StringToFileGenerator<DoipTable,IConfigTable<VoiceTable>>(
+            ITableArtifactGeneratorT<FileInfo, DoipTable, IConfigTable<VoiceTable>> toFileArtifactGenerator = new StringToFileGenerator<DoipTable,IConfigTable<VoiceTable>>(
                 opusArtifactOuputPath,
                 opusArtifactName,
                 VoiceFileExtension,
@@ -57,7 +57,7 @@ namespace VoiceTable.Generator
                              (u, x, i) => (VoiceTable)x.Clone(),
                              new TableContainer<VoiceTable, VoiceTable, IConfigTable<VoiceTable>>())));
 
-           ITableArtifactGeneratorT<byte[],VoiceTable,IConfigTable<VoiceTable>> toFileArtifactGenerator = new StringToFileGenerator<VoiceTable, IConfigTable<VoiceTable>>(
+           ITableArtifactGeneratorT<FileInfo,VoiceTable,IConfigTable<VoiceTable>> toFileArtifactGenerator = new StringToFileGenerator<VoiceTable, IConfigTable<VoiceTable>>(
                 opusArtifactOuputPath,
                 opusArtifactName,
                 VoiceFileExtension,

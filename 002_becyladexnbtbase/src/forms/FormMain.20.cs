@@ -94,7 +94,7 @@ namespace be.cyladex.nbtbase.forms
                     trnode.EnsureVisible();
                 }
                 foreach (TTMotorGroup motorGroup in
-                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.MotorGroups.Values.Where(a => a.SwitchLogic.AddresEquals(cen, fnc, ld)))
+                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.MotorGroups.Values.Where(a => a.GetAllFunctionSets().Any(m => m.AddresEquals(cen, fnc, ld))))
                 {
                     if (cachedResults.ContainsKey(motorGroup.Address))
                     {
@@ -131,7 +131,7 @@ namespace be.cyladex.nbtbase.forms
                 // These groups neither read nor fill cachedResults. Each time one is reached its
                 // subtree is searched again, and only the step limit bounds a loop through them.
                 foreach (TTTCDimmerGroup tunableWhiteGroup in
-                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TunableWhiteGroups.Values.Where(a => a.LightSwitchLogic.AddresEquals(cen, fnc, ld)))
+                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TunableWhiteGroups.Values.Where(a => a.GetAllFunctionSets().Any(m => m.AddresEquals(cen, fnc, ld))))
                 {
                     noOutputs[42].Remove(tunableWhiteGroup.Address.GetHashCode());
                     TreeNode t = new TreeNode(lShortNames.FncShort[42] + " " + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(tunableWhiteGroup.Address), 2, 2);
@@ -144,7 +144,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
                 foreach (TTRgbDimmerGroup rgbGroup in
-                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.RgbGroups.Values.Where(a => a.LightSwitchLogic.AddresEquals(cen, fnc, ld)))
+                    WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.RgbGroups.Values.Where(a => a.GetAllFunctionSets().Any(m => m.AddresEquals(cen, fnc, ld))))
                 {
                     noOutputs[41].Remove(rgbGroup.Address.GetHashCode());
                     TreeNode t = new TreeNode(lShortNames.FncShort[41] + " " + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(rgbGroup.Address), 2, 2);
@@ -579,11 +579,11 @@ namespace be.cyladex.nbtbase.forms
                     if (fnc == (int)Functions.Sensor)
                     {
                         // For a sensor search, every control is matched against the central unit
-                        // and load of the first sensor whose Output1 points to constant light
+                        // and load of the first sensor whose output 1 points to constant light
                         // control, whatever ld is. First throws when no such sensor exists, and
                         // the catch then ends the search at this level. The lookup gives the same
                         // result for every control.
-                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.Output1.mFnc == (int)Functions.ConstLightControl).Select(a => a.Value).First();
+                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.HeatingOutput1.mFnc == (int)Functions.ConstLightControl).Select(a => a.Value).First();
                         centralToSearch = constantLightTarget.Centrale;
                         loadToSearch = constantLightTarget.Load;
                     }
@@ -607,15 +607,15 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
 
-                foreach (var lKeyvalue in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.DaylightCurves.Values.Where(a => a.Input.AddresEquals(cen, fnc, ld)))
+                foreach (var lKeyvalue in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.DaylightCurves.Values.Where(a => a.GetAllFunctionSets().Any(m => m.AddresEquals(cen, fnc, ld))))
                 {
                     var curvs = lKeyvalue;
                     TreeNode t = new TreeNode(lShortNames.FncShort[26] + " " + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(curvs.Address), 2, 2);
                     t.Tag = new[] {26, curvs.Load, curvs.Centrale};
                     trnode.Nodes.Add(t);
                     // The curve is expanded through the predicate overload, matching on its
-                    // daylight sensor. The curve node is not cached and is not added to notUsed.
-                    ZoekFunctie(a => a.AddresEquals(curvs.DaylightSensor), fnc, ld, steps, 0, t, -1, notUsed, noOutputs, cachedResults);
+                    // own function sets. The curve node is not cached and is not added to notUsed.
+                    ZoekFunctie(a => curvs.GetAllFunctionSets().Contains(a), fnc, ld, steps, 0, t, -1, notUsed, noOutputs, cachedResults);
                 }
 
                 ZoekFunctieInMotors(fnc, ld, steps, icon, room, trnode, cen, notUsed, noOutputs, cachedResults);
@@ -1013,7 +1013,7 @@ namespace be.cyladex.nbtbase.forms
                         }
                     }
 
-                    if ((fnc == (int)Functions.Sensor) && ipint.Sensors.Values.Any(a => a.mOutput.mFnc == fnc))
+                    if ((fnc == (int)Functions.Sensor) && ipint.Sensors.Values.Any(a => a.Fnc == fnc))
                     {
                         GetText(i, 254);
                         TreeNode t4 = new TreeNode(lShortNames.FncShort[100] + " " + lInpInts.Values[i].BusAddress + " " + lInpInts.Values[i].Name + " ");
@@ -1053,7 +1053,7 @@ namespace be.cyladex.nbtbase.forms
                         }
                     }
 
-                    if ((fnc == (int)Functions.Audiozone) && ipint.mAudZones.Values.Any(a => a.mOutput.mFnc == fnc))
+                    if ((fnc == (int)Functions.Audiozone) && ipint.mAudZones.Values.Any(a => a.Fnc == fnc))
                     {
                         GetText(i, 254);
                         TreeNode t4 = new TreeNode(lShortNames.FncShort[100] + " " + ipint.BusAddress + " " + lInpInts.Values[i].Name + " ");

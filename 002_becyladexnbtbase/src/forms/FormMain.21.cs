@@ -593,7 +593,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 // For sensor targets, an interface is listed when one of its sensors uses this
                 // load as its sensor function. Its tag keeps the target's function and load.
-                if (fnc == 20 && inp.Sensors.Values.Any(sensor => sensor.mSensorFnc == ld))
+                if (fnc == 20 && inp.Sensors.Values.Any(sensor => sensor.Load == ld))
                 {
                     string text = GetText(j, 254);
                     var node = new TreeNode(shortNames.FncShort[100] + " " + interfaces.Values[j].BusAddress.ToString() + " " + interfaces.Values[j].Name + " ");
@@ -611,8 +611,8 @@ namespace be.cyladex.nbtbase.forms
                 }
                 if (fnc == 20 && interfaces.Values[j].SensorDisplayInfo != null && interfaces.Values[j].SensorDisplayInfo.Count > 0)
                 {
-                    // Only static display entries are compared. Dynamic ones are skipped.
-                    foreach (var lcdinfo in interfaces.Values[j].SensorDisplayInfo.Where(sensor => sensor.IsDynamic == false))
+                    // Only visible display entries are compared. Hidden ones are skipped.
+                    foreach (var lcdinfo in interfaces.Values[j].SensorDisplayInfo.Where(sensor => sensor.mVisible))
                     {
                         // Each display key packs the address as bits 24–31 central unit, 16–23
                         // function and 0–15 load. For example, key 0x01140005 gives central 1,
@@ -632,7 +632,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 // For audio targets (function 31), an interface is listed when one of its audio
                 // zones uses this load.
-                if (fnc == 31 && inp.mAudZones.Values.Any(zone => zone.mAudioFnc == ld))
+                if (fnc == 31 && inp.mAudZones.Values.Any(zone => zone.Load == ld))
                 {
                     string text = GetText(j, 254);
                     var node = new TreeNode(shortNames.FncShort[100] + " " + interfaces.Values[j].BusAddress.ToString() + " " + interfaces.Values[j].Name + " ");
@@ -651,7 +651,7 @@ namespace be.cyladex.nbtbase.forms
                 // 24–31 central unit, 16–23 function and 0–15 load.
                 if (fnc == 31 && interfaces.Values[j].SensorDisplayInfo != null && interfaces.Values[j].AudioDisplayInfo.Count > 0)
                 {
-                    foreach (var lcdinfo in interfaces.Values[j].AudioDisplayInfo.Where(audioLcd => audioLcd.IsDynamic == false))
+                    foreach (var lcdinfo in interfaces.Values[j].AudioDisplayInfo.Where(audioLcd => audioLcd.mVisible))
                     {
                         byte lcdAdres = (byte)((lcdinfo.mKey & 0xFF000000) >> 24);
                         byte lcdFnc = (byte)((lcdinfo.mKey & 0x000FF0000) >> 16);

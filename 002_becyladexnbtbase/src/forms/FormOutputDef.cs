@@ -1735,7 +1735,7 @@ namespace be.cyladex.nbtbase.forms
             List<int> bl = GetCurrentDaliOutput().GetBallastAddresses(); //ballasts adresses assingned to elected dimmer
             List<int> cl = OutputInterface.mDaliTable.GetAllAddresses(); //all ballasts in table (including the ones assigned to selected dimmer)
             int k = GetCurrentDaliIndex();
-            string btlAbr = new ShortNames().FncShort[(int)Fonction.Bal];//abreviation for ballast
+            string btlAbr = new ShortNames().FncShort[(int)Functions.DIM];//abreviation of the dimmer a ballast belongs to
             // Column 0 is swapped between a check box column for groups and a radio button column
             // for a single ballast. It is always inserted back at index 0, because the other
             // handlers look for it there.
@@ -1896,7 +1896,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 dimmersFull = true;
             }
-            if (mCentrale.Type == (int)CentralUnit.Types.IOPICO)
+            if (mCentrale.Type == (int)SystemType.PICOS)
             {
                 var looselyAllowed = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ExtraOutputForPicosLooslyAllowed((int)mCentrale.Nr);
                 // The + 1 counts the dimmer about to be added. The limit is 25 when the central

@@ -20,7 +20,7 @@ namespace OpusTable.Generator.Extensions
                 Central = sensor.Centrale,
                 FunctionType = sensor.Fnc,
                 Load = sensor.Load,
-                Category = (Icons)sensor.GetOPUSIcon(),
+                Category = (Icons)sensor.Icon,
                 Name = sensor.Name,
                 IsVisible = true,
                 IsSubscribable = true
@@ -115,7 +115,7 @@ namespace OpusTable.Generator.Extensions
                 Central = sensor.Centrale,
                 FunctionType = sensor.Fnc,
                 Load = sensor.Load,
-                Category = (Icons)sensor.GetOPUSIcon(),
+                Category = (Icons)sensor.Icon,
                 Name = sensor.Name,
                 IsVisible = false,
                 IsSubscribable = false

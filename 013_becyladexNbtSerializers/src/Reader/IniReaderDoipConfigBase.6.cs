@@ -587,7 +587,7 @@ namespace be.cyladex.NbtSerializers.Reader
             {
                 // Dimmers on an HC DALI dimmer interface produce no object here; only type 0xdd
                 // lines create DALI dimmers.
-                if (ttInterface.Kind == InterfaceKind.TDS_INTERFACE_HC_DALI_DIMMER)
+                if ((int)ttInterface.Kind == InterfaceKind.TDS_INTERFACE_HC_DALI_DIMMER)
                 {
                     return Skip;
                 }

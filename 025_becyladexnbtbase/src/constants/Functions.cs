@@ -515,7 +515,8 @@ namespace be.cyladex.nbtbase.constants
         CONTROLLER_VIRTUAL_TC_LIGHT = 184,
         COVERNEXT = 185,
         COVERPREC = 186,
-        DAYLIGHT = 1211,
+        // DAYLIGHT, MSTERHUE*, SPECTRA*, SWITCH and HEATCTRLSTATUS are written to byte fields: each takes a byte no other member uses.
+        DAYLIGHT = 16,
         DIMMED_CONTROL = 1212,
         DISHWASHMTR = 90,
         DM = 1213,
@@ -547,8 +548,8 @@ namespace be.cyladex.nbtbase.constants
         Lighting = 1229,
         MOOD = 91,
         MOTORCHANGEDIRECTION = 198,
-        MSTERHUESPECTRA = 1230,
-        MSTERHUESTRIP = 1231,
+        MSTERHUESPECTRA = 89,
+        MSTERHUESTRIP = 142,
         MSTERMOTORSTOP = 199,
         MSTERVENTILATION = 200,
         MotorController = 205,
@@ -568,10 +569,10 @@ namespace be.cyladex.nbtbase.constants
         SCHEDENDCAT = 1234,
         SCHEDULE_CATEGORY = 1235,
         SHUTTER = 1236,
-        SPECTRA = 1237,
-        SPECTRAV2 = 1238,
-        SPECTRAV3 = 1239,
-        SWITCH = 1240,
+        SPECTRA = 145,
+        SPECTRAV2 = 160,
+        SPECTRAV3 = 168,
+        SWITCH = 169,
         Source = 231,
         StepLights = 232,
         SystemService = 233,
@@ -605,7 +606,7 @@ namespace be.cyladex.nbtbase.constants
         /// of this enum uses.
         /// </summary>
         AUDIOCTRL = AUDZONE, // GetFunctionList<TTAudioZone>
-        HEATCTRLSTATUS = 1247,
+        HEATCTRLSTATUS = 39,
 
         /// <summary>
         /// Names used by part 011 whose number no file gives: each takes a number no other member
@@ -836,7 +837,7 @@ namespace be.cyladex.nbtbase.constants
         Transparent = TRANS, // TransparentFunctionActionProvider; TTTransFnc address 11
         TunableWhiteControl = 165,
         TunableWhiteControlExtend = 166,
-        USER_GROUP = 1437,
+        USER_GROUP = GROUP, // user groups: Group builds its address as (0, 0xf9, id)
         U_null = 167,
         Unknown = 1438,
         VENT = FAN, // GetFunctionList kind of VentFncs; TTFan address 19

@@ -22,6 +22,7 @@ namespace be.cyladex.nbtbase.usercontrols
         All = 5, // number not given by any file: a value no other member uses
         Normal = 6, // number not given by any file: a value no other member uses
         Regular = 7, // number not given by any file: a value no other member uses
+        Devices = 8, // number not given by any file: a value no other member uses
     }
 
     /// <summary>

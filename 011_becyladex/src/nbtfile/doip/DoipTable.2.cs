@@ -720,9 +720,10 @@ namespace be.cyladex.nbtfile.doip
             // MULTIFUNCTION and GUI addresses both resolve to a GUI entry. The address is
             // rewritten in place, so the caller's TTAdres object is changed to GUI when TTAdres is
             // a class.
-            if (address.mFnc == (int)FunctionTypes.MULTIFUNCTION || address.mFnc == (int)FunctionTypes.GUI)
+            // MULTIFUNCTION has no own code: GUI_TABLE (55) is the function DoipGuiTable is built with.
+            if (address.mFnc == (int)Functions.GUI_TABLE || address.mFnc == (int)Functions.GUI)
             {
-                address.mFnc = (int)FunctionTypes.GUI; //dit is hetzelfde
+                address.mFnc = (int)Functions.GUI; //dit is hetzelfde
                 DoipGuiTable tt = Guis.Values.FirstOrDefault(x => x.Address.Equals(address));
                 if (tt != null)
                 {

@@ -141,9 +141,9 @@ namespace be.cyladex.nbtfile.doip
                     // An existing Allowed rule for this group and access item is flipped in place
                     // rather than duplicated. Rules are looked up by content, not by key.
                     var pr = DoipTable.PermmissionsTable.PermissionRules.Values.FirstOrDefault(x =>
-                        x.UserAdress == group.Address && x.PermissionRuleType == PermissionRule.Type.Allowed &&
-                        x.UserReferenceType == PermissionRule.ReferenceType.AccessItem &&
-                        x.UserReferenceAddress == toDenieAccessControl.Address);
+                        x.UserGroupId.Equals(group.Address) && x.PermissionRuleType == PermissionRule.Type.Allow &&
+                        x.ComponentAddress.mFnc == (int)PermissionRule.ComponentType.AccessControlReader &&
+                        x.ComponentAddress.Equals(toDenieAccessControl.Address));
                     if (pr != null)
                     {
                         pr.PermissionRuleType = PermissionRule.Type.Denied;
@@ -205,9 +205,9 @@ namespace be.cyladex.nbtfile.doip
                 {
                     {
                         var pr = DoipTable.PermmissionsTable.PermissionRules.Values.FirstOrDefault(x =>
-                            x.UserAdress == group.Address && x.PermissionRuleType == PermissionRule.Type.Allowed &&
-                            x.UserReferenceType == PermissionRule.ReferenceType.AccessItem &&
-                            x.UserReferenceAddress == accessControl.Address);
+                            x.UserGroupId.Equals(group.Address) && x.PermissionRuleType == PermissionRule.Type.Allow &&
+                            x.ComponentAddress.mFnc == (int)PermissionRule.ComponentType.AccessControlReader &&
+                            x.ComponentAddress.Equals(accessControl.Address));
                         if (pr == null)
                         {
                             var pr1 = new PermissionRule(group.Address, PermissionRule.Type.Denied,

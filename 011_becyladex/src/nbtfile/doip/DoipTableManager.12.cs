@@ -368,9 +368,9 @@ namespace be.cyladex.nbtfile.doip
                 foreach (var accessItem in e.OldItems.OfType<TTAccessControl.AccessItem>().ToList())
                 {
                     var userOrGroup = DoipTable.GetUserOrGroup<users.UserGroupBase>(accessItem.UserOrGroupId);
-                    // The condition holds for every behaviour except NoRule and
-                    // OnlyAllowedComponents.
-                    if (userOrGroup.AccessRuleBehavior == users.AccessRuleBehavior.OnlyDeniedComponents || userOrGroup.AccessRuleBehavior != users.AccessRuleBehavior.NoRule && userOrGroup.AccessRuleBehavior != users.AccessRuleBehavior.OnlyAllowedComponents)
+                    // The condition holds for every behaviour except AllowAdminOnly and
+                    // DenyAllExcept.
+                    if (userOrGroup.AccessRuleBehavior == users.UserGroupBase.AccessRuleBehaviorType.AllowAllExcept || userOrGroup.AccessRuleBehavior != users.UserGroupBase.AccessRuleBehaviorType.AllowAdminOnly && userOrGroup.AccessRuleBehavior != users.UserGroupBase.AccessRuleBehaviorType.DenyAllExcept)
                     {
                         //look if there is a rule, if there is already an allow, change to denied
                         var rule = this.DoipTable.PermmissionsTable.PermissionRules.Where(x => x.Value.UserGroupId.Equals(accessItem.UserOrGroupId) && x.Value.ComponentAddress.Equals(parent)).FirstOrDefault();

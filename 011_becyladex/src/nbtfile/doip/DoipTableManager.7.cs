@@ -25,7 +25,8 @@ namespace be.cyladex.nbtfile.doip
         public void RemoveDaliRgbFunction(TTDimmer dimmerToRemove)
         {
             //remove all pure rgb elements
-            foreach (var pair in DoipTable.Rgbs.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).Control == dimmerToRemove.GetAdresCharString()).Where(x=> ((TTDaliRGBDimmer)x.Value).TtShowHide.DeviceId==0).Where(y=> ((TTDaliRGBDimmer)y.Value).TtShowHide.Action == 0).ToList())
+            // The old Control address string has no counterpart; DaliDimmer is the set that points at the controlled dimmer.
+            foreach (var pair in DoipTable.Rgbs.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x=> ((TTDaliRGBDimmer)x.Value).TtShowHide.DeviceId==0).Where(y=> ((TTDaliRGBDimmer)y.Value).TtShowHide.Action == 0).ToList())
             {
                 // The filtered matches are materialised with ToList first, so removing keys here
                 // does not modify the collection being enumerated. Only entries bound to this
@@ -35,7 +36,7 @@ namespace be.cyladex.nbtfile.doip
 
 
             //remove temp functions using dali rgb dimmers
-            foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).Control == dimmerToRemove.GetAdresCharString()).Where(y =>
+            foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(y =>
                 ((TTDaliRGBDimmer)y.Value).TtShowHide.DeviceId == 0).Where(y =>
                 ((TTDaliRGBDimmer)y.Value).TtShowHide.Action == 0).ToList())
             {
@@ -53,7 +54,7 @@ namespace be.cyladex.nbtfile.doip
         public void RemoveDaliTcFunction(TTDimmer dimmerToRemove)
         {
             //remove all tunable white elements
-            foreach (var pair in DoipTable.TunableWhites.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).Control == dimmerToRemove.GetAdresCharString()).Where(x =>
+            foreach (var pair in DoipTable.TunableWhites.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x =>
                 ((TTDaliTcDimmer)x.Value).TtShowHide.DeviceId == 0).Where(y =>
                 ((TTDaliTcDimmer)y.Value).TtShowHide.Action == 0).ToList())
             {
@@ -64,7 +65,7 @@ namespace be.cyladex.nbtfile.doip
 
 
             //remove temp functions using dali tc dimmers
-            foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).Control == dimmerToRemove.GetAdresCharString()).Where(x =>
+            foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x =>
                 ((TTDaliTcDimmer)x.Value).TtShowHide.DeviceId == 0).Where(x =>
                 ((TTDaliTcDimmer)x.Value).TtShowHide.Action == 0).ToList())
             {

@@ -30,6 +30,11 @@ namespace be.cyladex.nbtfile.doip
             set { _accessItems = value; }
         }
 
+        /// <summary>
+        /// True when the reader controls access through its access items and permission rules.
+        /// </summary>
+        public bool ControlMode { get; set; } = true;
+
         public ObservableCollectionWithTags<UserFunctionItem> UserFunctionItems
         {
             get { return _userFunctionItems; }
@@ -40,7 +45,7 @@ namespace be.cyladex.nbtfile.doip
         {
             // The new device is built from the name and address only, so the collections are
             // rebuilt below.
-            var clone = new TTAccessControl(Name, Address);
+            var clone = new TTAccessControl(Name, Address) { ControlMode = ControlMode };
 
             clone.AccessItems = new ObservableCollectionWithTags<AccessItem>
                                     (
@@ -153,9 +158,20 @@ namespace be.cyladex.nbtfile.doip
 
             public bool IsGlobalRule { get; set; }
 
+            /// <summary>
+            /// Id of an item that matches every card; with Mask and Chop 0 it covers all items.
+            /// </summary>
+            public const int IdMatchAllItems = -1;
+
+            public int Mask { get; set; }
+
+            public int Chop { get; set; }
+
+            public int Id { get; set; } = IdMatchAllItems;
+
             public object Clone()
             {
-                return new AccessItem(UserOrGroupId) { Condition = Condition.Clone(), GroupFunction = GroupFunction.Clone() };
+                return new AccessItem(UserOrGroupId) { Condition = Condition.Clone(), GroupFunction = GroupFunction.Clone(), Mask = Mask, Chop = Chop, Id = Id };
             }
         }
     }

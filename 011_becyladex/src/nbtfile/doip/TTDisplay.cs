@@ -39,7 +39,7 @@ namespace be.cyladex.nbtfile.doip
 		{
 			// GUI displays are named from a matching input interface first, then from the GUI
 			// table, else "".
-			if (Address.mFnc == (byte)Fnc.GUIDP)
+			if (Address.mFnc == (byte)Functions.GUISOFT)
 			{
 				if (tabel.InputInterfaces.ContainsKey(new BusAdres(Address.CentralUnit, Address.mNr).GetHashCode()))
 				{
@@ -110,7 +110,7 @@ namespace be.cyladex.nbtfile.doip
 		public static int GenerateLookUpKey(byte centralUnit, int load)
 		{
 			int num = (int)centralUnit << 24;
-            num |= (int)NbtIndex.Display << 16;
+            num |= (int)Functions.Display << 16;
             return num | load;
 		}
 

@@ -20,9 +20,9 @@ namespace be.cyladex.nbtfile.doip
             }
         }
 
-        public TTFlag(string name, byte centralUnit, short nr) : base(name, new TTAdres(centralUnit, (byte)Function.LOGIC, nr), 0, 0) { }
+        public TTFlag(string name, byte centralUnit, short nr) : base(name, new TTAdres(centralUnit, (byte)Functions.FLAG, nr), 0, 0) { }
 
-        public TTFlag(string name, short nr, byte cen, int room, int icon) : base(name, new TTAdres(cen, (byte)Function.LOGIC, nr), room, icon) { }
+        public TTFlag(string name, short nr, byte cen, int room, int icon) : base(name, new TTAdres(cen, (byte)Functions.FLAG, nr), room, icon) { }
 
         public override object Clone()
         {

@@ -28,7 +28,7 @@ namespace be.cyladex.nbtfile.doip {
             get { return mLightCondition; }
             set {
                 mLightCondition = value;
-                mLightCondition.mFnc = (byte)FunctionConstants.LightSensor;
+                mLightCondition.mFnc = (byte)Functions.LightSensor;
                 LightCondition.ConditionOperator = ConditionalOperator.LessThenOrEqual;
                 LightCondition.Condition = ConditionPropertie.IsHigherThen;
                 LightCondition.SensorType = (byte) SensorType.GH3;
@@ -58,10 +58,10 @@ namespace be.cyladex.nbtfile.doip {
 			LightCondition =new TTFncSet { NbtType = "l" };
             // These repeat what the LightCondition setter already applied; only the level to
             // MaxValue is new.
-            LightCondition.mFnc = (byte)FunctionConstants.LightSensor;
+            LightCondition.mFnc = (byte)Functions.LightSensor;
             LightCondition.ConditionOperator = ConditionalOperator.LessThenOrEqual;
             LightCondition.Condition = ConditionPropertie.IsHigherThen;
-            LightCondition.Lvl = (byte)Val.MaxValue;
+            LightCondition.Lvl = 0xFE; // 254: no light threshold set (AURUS_Motion_Detector treats 254 as off); no Val enum exists
             LightCondition.SensorType = (byte)SensorType.GH3;
 			Delay = delay;
 		}
@@ -81,10 +81,10 @@ namespace be.cyladex.nbtfile.doip {
 			Output = new TTFncSet { NbtType = "a" };
 			ExtraCondition = new TTFncSet { NbtType = "c" };
 			LightCondition = new TTFncSet { NbtType = "l" };
-            LightCondition.mFnc = (byte)FunctionConstants.LightSensor;
+            LightCondition.mFnc = (byte)Functions.LightSensor;
             LightCondition.ConditionOperator = ConditionalOperator.LessThenOrEqual;
             LightCondition.Condition = ConditionPropertie.IsHigherThen;
-            LightCondition.Lvl = (byte)Val.MaxValue;
+            LightCondition.Lvl = 0xFE; // 254: no light threshold set (AURUS_Motion_Detector treats 254 as off); no Val enum exists
             LightCondition.SensorType = (byte)SensorType.GH3;
 		}
 

@@ -25,6 +25,15 @@ namespace be.cyladex.nbtfile.doip
             return Room.Contains(roomNr);
         }
 
+        /// <summary>
+        /// The display entry this device gives a screen: keyed by its own address, the way an
+        /// interface lists the sensors it shows (see GeneratorEx).
+        /// </summary>
+        public IEnumerable<LcdInfo> GetSensorDisplayInfo()
+        {
+            return new[] { new LcdInfo(GetHashCode()) };
+        }
+
         public override string GetDisplayString(bool addfunction, bool addNumber, DoipTable tabel)
         {
             return (GetDisplayStringStart(addfunction, addNumber, tabel) + Name).TrimEnd();

@@ -32,6 +32,23 @@ namespace be.cyladex.nbtfile.users
                 }
             }
         }
+        /// <summary>
+        /// Stored AccessRuleBehavior values: no reader (AccessRule.READER_NONE), all readers except
+        /// denied ones (READER_ALL) and only the allowed readers (READER_MULTIPLE). Any larger value
+        /// is the key of the one reader the rules apply to.
+        /// </summary>
+        public static class AccessRuleBehaviorType
+        {
+            public const int AllowAdminOnly = AccessRule.READER_NONE;
+            public const int AllowAllExcept = AccessRule.READER_ALL;
+            public const int DenyAllExcept = AccessRule.READER_MULTIPLE;
+        }
+
+        public bool HasAccessToAllComponents
+        {
+            get { return AccessRuleBehavior == AccessRuleBehaviorType.AllowAllExcept; }
+        }
+
         private int _accessRuleBehavior = 1;
         public int AccessRuleBehavior
         {

@@ -70,9 +70,8 @@ namespace be.cyladex.NbtSerializers.Reader.V1
             }
 
 
-            // The first value is always 0 and the project type is always G3, whatever the input
-            // contained beyond the checks above.
-            return new HeaderInfo(0, ProjectType.G3, version);
+            // The id is always 0 and items start at line 3, as in the doip table reader.
+            return new HeaderInfo(0, 3, version);
         }
     }
 }

@@ -10,6 +10,7 @@ using be.cyladex.nbtbase.interfaces;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.pentus;
+using be.cyladex.pentus.Extensions;
 using be.cyladex.pentus.generator;
 using be.cyladex.pentus.generator.Extensions;
 using Google.Protobuf;

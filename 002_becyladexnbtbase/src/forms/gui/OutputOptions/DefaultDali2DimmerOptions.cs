@@ -242,9 +242,9 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
                 return;
             }
 
-            if (args.PropertyName == nameof(Dimmer.Category))
+            if (args.PropertyName == nameof(Dimmer.Icon))
             {
-                // A category change is carried over as the dimmer's Icon.
+                // An icon (category) change is carried over to the linked functions.
                 if (TemperatureControlFunction != null)
                     TemperatureControlFunction.Icon = Dimmer.Icon;
 

@@ -690,24 +690,24 @@ namespace be.cyladex.nbtfile.doip.Extensions
 		}
 		public static DoipTable FixDefaultUsersAndGroups(this DoipTable doipTable)
 		{
-			if (!doipTable.UserTable.Groups.ContainsKey(new TTAdres(0, (int)Functions.USER_GROUP, 0)))
+			if (!doipTable.UserTable.Groups.ContainsKey(new TTAdres(0, (byte)Functions.USER_GROUP, 0)))
 			{
-				var noGroup = new Group(new ResourceManager("be.cyladex.resources.Resources.CardSoftRes", typeof(ProsoftNames).Assembly).GetString("NoGroupAssigned"), new TTAdres(0, (int)Functions.USER_GROUP, 0));
-				noGroup.AccessRuleBehavior = AccessControl.AccessRuleBehaviorType.HAS_ACCESS;
+				var noGroup = new Group(new ResourceManager("be.cyladex.resources.Resources.CardSoftRes", typeof(ProsoftNames).Assembly).GetString("NoGroupAssigned"), new TTAdres(0, (byte)Functions.USER_GROUP, 0));
+				noGroup.AccessRuleBehavior = Group.AccessRuleBehaviorType.AllowAllExcept;
 				doipTable.UserTable.Groups.Add(noGroup.Address, noGroup);
 			}
-			if (!doipTable.UserTable.Users.ContainsKey(new TTAdres(0, (int)Functions.USER, 0)))
+			if (!doipTable.UserTable.Users.ContainsKey(new TTAdres(0, (byte)Functions.USER, 0)))
 			{
-				var guest = new User(new TTAdres(0, (int)Functions.USER, 0), "Guest");
+				var guest = new User(new TTAdres(0, (byte)Functions.USER, 0), "Guest");
 				guest.CloudRole = CloudRoleBase.CreateCloudRole(CloudRoles.User);
-				guest.Group = new TTAdres(0, (int)Functions.USER_GROUP, 0);
+				guest.Group = new TTAdres(0, (byte)Functions.USER_GROUP, 0);
 				doipTable.UserTable.Users[guest.Address] = guest;
 			}
-			else if (doipTable.UserTable.Users[new TTAdres(0, (int)Functions.USER, 0)].EmailAddress is not null)
+			else if (doipTable.UserTable.Users[new TTAdres(0, (byte)Functions.USER, 0)].EmailAddress is not null)
 			{
-				var guest = new User(new TTAdres(0, (int)Functions.USER, 0), "Guest");
+				var guest = new User(new TTAdres(0, (byte)Functions.USER, 0), "Guest");
 				guest.CloudRole = CloudRoleBase.CreateCloudRole(CloudRoles.User);
-				guest.Group = new TTAdres(0, (int)Functions.USER_GROUP, 0);
+				guest.Group = new TTAdres(0, (byte)Functions.USER_GROUP, 0);
 				doipTable.UserTable.Users[guest.Address] = guest;
 			}
 
