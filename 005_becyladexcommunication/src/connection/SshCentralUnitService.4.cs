@@ -257,7 +257,9 @@ namespace be.cyladex.communication.connection
                     content.Append($"Not downloaded: {file}");
                 }
             }
-            var logFilesParts = new LogFilesParts(content);
+            // This path gathers only log text: it goes in as one log file, process and disk info stay empty.
+            var logFilesParts = new LogFilesParts("processes.txt", new byte[0], "disk.txt", new byte[0],
+                new Dictionary<string, LogFilesParts.FileInfo> { { logfile, new LogFilesParts.FileInfo(logfile, Encoding.Default.GetBytes(content.ToString())) } }, new Dictionary<string, LogFilesParts.FileInfo>());
             return logFilesParts;
         }
 

@@ -477,7 +477,7 @@ namespace be.cyladex.nbtbase.doip
                             break;
                         }
                 }
-                return new FncSet(aFnc, aLd, aOpt, aLvl, (int)ttfs.Centrale)
+                return new FncSet(aFnc, aLd, aOpt, (int)aLvl, (int)ttfs.Centrale)
                 {
                     mAutoFilled = ttfs.mAutoFilled
                 };

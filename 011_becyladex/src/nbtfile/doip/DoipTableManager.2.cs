@@ -64,17 +64,17 @@ namespace be.cyladex.nbtfile.doip
             var audioSources = DoipTable
                 .GetFunctionList<TTAudioSource>(Functions.AudioSource)
                 .CreateGenericTTDeviceList();
-            // Keeps donor sources that the donor amplifier reports as feedback, that are real
-            // audio sources and not music groups, and that the target amplifier accepts as
-            // feedback or as an audio source.
+            // Keeps donor sources that the donor amplifier knows as a source (its internal
+            // sources, keyed by the number on the device), and that the target amplifier knows as
+            // an internal source or as an input. The old music-group/audio-source flags have no
+            // counterpart; mSources holds keys into the audio source table.
             var sourceAudioSources = sourceSerialDevice.mSources
-                .Where(s => sourceSerialTypeAmplifier.mFeedbackSources.Contains(s))
-                .Select(s => audioSources.FirstOrDefault(o => o.ID == s))
+                .Where(s => audioSources.ContainsKey(s))
+                .Select(s => audioSources[s])
                 .ToList()
-                .Where(s => !s.IsMusicGroup)
-                .Where(s => s.IsAudioSource)
-                .Select(s => new { source = s, isAudioSource = targetSerialTypeAmplifier.FeedbackIsAudioSource(s.ID) })
-                .Where(a => targetSerialTypeAmplifier.FeedbackSources.ContainsKey(a.source.ID) || a.isAudioSource.Item2)
+                .Where(s => sourceSerialTypeAmplifier.mInternalSources.ContainsKey(s.mNrOnDev))
+                .Select(s => new { source = s, isAudioSource = targetSerialTypeAmplifier.GetInputs().ContainsKey(s.mNrOnDev) })
+                .Where(a => targetSerialTypeAmplifier.mInternalSources.ContainsKey(a.source.mNrOnDev) || a.isAudioSource)
                 .Select(a => a.source)
                 .ToList();
 

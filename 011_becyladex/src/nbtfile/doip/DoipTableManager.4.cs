@@ -65,7 +65,7 @@ namespace be.cyladex.nbtfile.doip
 		{
 			short load = GetNextFreeCPConnectorLoad(centralNr);
 
-			var cpConnector = new TTCPConnector(name, load, centralNr, brandType, serialType, connectorIndex);
+			var cpConnector = new TTCPConnector(name, load, centralNr, brandType, serialType, connectorIndex, PowerPhase.SinglePhase); // the connector's own default phase; the caller gives none
 			// The name passed to the constructor is overwritten here with a generated name.
 			cpConnector.Name = $"CP connector {load}";
 
@@ -360,7 +360,7 @@ namespace be.cyladex.nbtfile.doip
 				// The HVAC block reserves MaximumSensorZones function addresses, and only the
 				// first one is passed on as the start of the range.
 				interf.UpdateHVACConfig(
-						adress: DoipTable.GetNextFunctionAdresses((int)FncType.HVAC, interf.BusAddress.CentralUnit,
+						start: DoipTable.GetNextFunctionAdresses((int)FncType.HVAC, interf.BusAddress.CentralUnit,
 								interfaceTypeDefinition.HVACConfiguration.MaximumSensorZones)[0],
 						interfaceTypeDefinition.HVACConfiguration.MaximumSensorZones, interfaceTypeDefinition.Id,
 						interfaceTypeDefinition.Alias);
@@ -517,7 +517,7 @@ namespace be.cyladex.nbtfile.doip
 						"",
 						(short)adress,
 						outputInterface.BusAddress.CentralUnit,
-						FanControlType.DIRECT_5_STEPS,
+						FanControlType.FCU_4PIPE, // no DIRECT_5_STEPS type: FCU_4PIPE is the fan coil default
 						FanSupportedSpeeds.OFF_FIVE4);
 				// Each fan coil uses five consecutive relays, so fan i drives relays i*5 through
 				// i*5+4, which map to function sets 1 to 5.
@@ -735,7 +735,7 @@ namespace be.cyladex.nbtfile.doip
 				0,
 				0,
 				mOInterface.BusAddress.CentralUnit,
-				FanControlType.OPPOSITE_3P_TOGGLE_AND_SEQUENTIAL_ON_OFF,
+				FanControlType.AC_MOTOR_OR, // no 3-relay toggle type: AC_MOTOR_OR is the 3-speed fan type CreateFanFunction uses
 				FanSupportedSpeeds.OFF_MED_MAX4);
 				// Each fan uses three consecutive relays, so fan i drives relays i*3 through
 				// i*3+2; these are stored under set keys 4, 2 and 1 in that order.
@@ -968,7 +968,7 @@ namespace be.cyladex.nbtfile.doip
 		/// <returns></returns>
 		private short GetNextFreeInputInterfaceLoad(byte centralUnit)
 		{
-			short newLoad = DoipTable.GetNextFunctionAdresses((int)IntType.Input, centralUnit, 1, true, 1)[0];
+			short newLoad = DoipTable.GetNextFunctionAdresses((int)Functions.IINTERF, centralUnit, 1, true, 1)[0];
 
 			if (newLoad == -1)
 				throw new Exception("Could not take a next load number for the new input interface");
@@ -986,7 +986,7 @@ namespace be.cyladex.nbtfile.doip
 		{
 			// reservedCount reserves that many consecutive loads, and only the first one is
 			// returned.
-			short newLoad = DoipTable.GetNextFunctionAdresses((int)IntType.Output, centralUnit, reservedCount, true, 1)[0];
+			short newLoad = DoipTable.GetNextFunctionAdresses((int)Functions.OINTERF, centralUnit, reservedCount, true, 1)[0];
 
 			if (newLoad == -1)
 				throw new Exception("Could not take a next load number for the new output interface");

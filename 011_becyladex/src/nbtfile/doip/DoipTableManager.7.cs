@@ -25,20 +25,20 @@ namespace be.cyladex.nbtfile.doip
         public void RemoveDaliRgbFunction(TTDimmer dimmerToRemove)
         {
             //remove all pure rgb elements
-            // The old Control address string has no counterpart; DaliDimmer is the set that points at the controlled dimmer.
-            foreach (var pair in DoipTable.Rgbs.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x=> ((TTDaliRGBDimmer)x.Value).TtShowHide.DeviceId==0).Where(y=> ((TTDaliRGBDimmer)y.Value).TtShowHide.Action == 0).ToList())
+            // The old Control address string and show/hide setting have no counterpart: DaliDimmer is the set that points at the controlled dimmer, and room 0 / icon 0 (not placed on a screen) stands for "no show/hide device or action".
+            foreach (var pair in DoipTable.Rgbs.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x=> ((TTDaliRGBDimmer)x.Value).Room == 0).Where(y=> ((TTDaliRGBDimmer)y.Value).Icon == 0).ToList())
             {
                 // The filtered matches are materialised with ToList first, so removing keys here
                 // does not modify the collection being enumerated. Only entries bound to this
-                // dimmer's address string with no show/hide device and action 0 are removed.
+                // dimmer with room 0 and icon 0 are removed.
                 DoipTable.Rgbs.Remove(pair.Key);
             }
 
 
             //remove temp functions using dali rgb dimmers
             foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliRGBDimmer).Where(x => ((TTDaliRGBDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(y =>
-                ((TTDaliRGBDimmer)y.Value).TtShowHide.DeviceId == 0).Where(y =>
-                ((TTDaliRGBDimmer)y.Value).TtShowHide.Action == 0).ToList())
+                ((TTDaliRGBDimmer)y.Value).Room == 0).Where(y =>
+                ((TTDaliRGBDimmer)y.Value).Icon == 0).ToList())
             {
                 // Temp functions are checked separately because a DALI RGB function may live in
                 // either table; both must be cleared or an orphan stays behind.
@@ -55,19 +55,19 @@ namespace be.cyladex.nbtfile.doip
         {
             //remove all tunable white elements
             foreach (var pair in DoipTable.TunableWhites.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x =>
-                ((TTDaliTcDimmer)x.Value).TtShowHide.DeviceId == 0).Where(y =>
-                ((TTDaliTcDimmer)y.Value).TtShowHide.Action == 0).ToList())
+                ((TTDaliTcDimmer)x.Value).Room == 0).Where(y =>
+                ((TTDaliTcDimmer)y.Value).Icon == 0).ToList())
             {
-                // Same rule as the RGB removal: only tunable white entries with DeviceId 0 and
-                // Action 0 that control this dimmer are removed.
+                // Same rule as the RGB removal: only tunable white entries with room 0 and
+                // icon 0 that control this dimmer are removed.
                 DoipTable.TunableWhites.Remove(pair.Key);
             }
 
 
             //remove temp functions using dali tc dimmers
             foreach (var pair in DoipTable.TempFunctions.Select(x => x).Where(x => x.Value is TTDaliTcDimmer).Where(x => ((TTDaliTcDimmer)x.Value).DaliDimmer.GetSourceAdres().Equals(dimmerToRemove.Address)).Where(x =>
-                ((TTDaliTcDimmer)x.Value).TtShowHide.DeviceId == 0).Where(x =>
-                ((TTDaliTcDimmer)x.Value).TtShowHide.Action == 0).ToList())
+                ((TTDaliTcDimmer)x.Value).Room == 0).Where(x =>
+                ((TTDaliTcDimmer)x.Value).Icon == 0).ToList())
             {
                 // The snapshot taken by ToList lets TempFunctions be changed inside the loop
                 // without invalidating the enumeration.

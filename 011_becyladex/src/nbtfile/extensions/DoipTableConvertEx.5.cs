@@ -178,7 +178,7 @@ namespace be.cyladex.nbtfile.Extensions
                     doipTable.InputInterfaces.Remove(then.GetHashCode());
 
                     //Add new one
-                    int latch = doipTable.GetNextILatch(function: (int) Interfaces.P1, assignFreeLatches: false, fillToWithBuffersTo0: null, centralUnit: then.Address.CentralUnit)[0];
+                    int latch = doipTable.GetNextILatch(kind: (int) Interfaces.P1, addMInterface: false, iinterf: null, cen: then.Address.CentralUnit)[0];
                     // Buttons get consecutive input latches from the new start, one per button
                     // key.
                     then.InpStart = latch;

@@ -12,6 +12,7 @@ using be.cyladex.nbtbase.doip.interfaces.audio;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.buttons;
 using be.cyladex.nbtfile.doip.Extensions;
+using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.nbtfile.interfaces;
 using be.cyladex.nbtfile.users;
 using be.cyladex.oledtable.oledtable;
@@ -29,8 +30,8 @@ namespace be.cyladex.nbtfile.Extensions
 			// The steps run in this order on purpose. ConvertLocalMoodsWithOnlyMotorsToMotorGroups
 			// depends on ConvertIsgui having run first.
 			doipTableAfterConvert = doipTable.RemoveLicenses().UpdateCentralUnitType().RemoveDimmerGroups().AddMissingRegimes()
-				.UpdateClockLines().RestoreSensorTotals()
-				.RemoveAndReAddDigitalInputInterfaces(tdsInterfaceService).RemoveAndReAddP1Interfaces(tdsInterfaceService).AddTotalSensor(functionSetsInProject).ClearInputStart(functionSetsInProject)
+				.UpdateClockLines().RestoreSensorTotals(tdsInterfaceService)
+				.RemoveAndReAddDigitalInputInterfaces(functionSetsInProject).RemoveAndReAddP1Interfaces(functionSetsInProject).AddTotalSensor(functionSetsInProject).ClearInputStart()
 				.ChangeAllGroupToGuest().RestoreClockTableLinks()
 				.ConvertIsgui()
 				.ConvertLocalMoodsWithOnlyMotorsToMotorGroups() //ConvertIsgui required!
@@ -141,8 +142,8 @@ namespace be.cyladex.nbtfile.Extensions
 						}
 						else
 						{
-							("Unable to convert " + item.ButtonText + " in GUI table").WriteToLog(
-								LogType.INFO, LogCategory.FILE);
+							// No WriteToLog/LogType here: the framework trace stands in for the info-level log line.
+							System.Diagnostics.Trace.TraceInformation("Unable to convert " + item.ButtonText + " in GUI table");
 						}
 					}
 				}
@@ -154,7 +155,7 @@ namespace be.cyladex.nbtfile.Extensions
 
 		public static DoipTable FixVoiceInterfaceDisplay(this DoipTable doip)
 		{
-			var voiceInterfaces = doip.InputInterfaces.Select(x => x.Value).Where(x => x.Kind == InterfaceType.VOIP);
+			var voiceInterfaces = doip.InputInterfaces.Select(x => x.Value).Where(x => x.Kind == Interfaces.TDS16120); // 261, the VoiceInterface kind
 			foreach (var voiceInterface in voiceInterfaces)
 			{
 				// The displays and LcdStart are copied from a freshly created interface of the
@@ -169,7 +170,7 @@ namespace be.cyladex.nbtfile.Extensions
 				}
 			}
 
-			var voicePipInterfaces = doip.InputInterfaces.Select(x => x.Value).Where(x => x.Kind == InterfaceType.VOIP && x.BusAddress.Autobus != Autobus.PIP)
+			var voicePipInterfaces = doip.InputInterfaces.Select(x => x.Value).Where(x => x.Kind == Interfaces.TDS16120 && x.BusAddress.Autobus != 5) // 5: the IP bus IP modules are addressed on
 				.ToList();
 			foreach (var voiceInterface in voicePipInterfaces)
 			{
@@ -218,7 +219,7 @@ namespace be.cyladex.nbtfile.Extensions
 
 		public static DoipTable RemovePresetControllFromP1(this DoipTable table)
 		{
-			var presetControllOutputs = table.InputInterfaces.Where(x => x.Value.GetKind() == InterfaceType.P1_PRESET)
+			var presetControllOutputs = table.InputInterfaces.Where(x => x.Value.GetKind() == (int)Interfaces.P1)
 				.SelectMany(x => x.Value.Sensors.Values);
 			foreach (var temp in presetControllOutputs)
 			{

@@ -37,7 +37,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
                 // Sensors are found by their hash key; a sensor with no mapping entry is not
                 // relinked.
-                var mapping = doipTable.CreateGenericTTDeviceList(doipTable.GetFunctionList<TTSensor>(Functions.SENSOR));
+                var mapping = doipTable.GetFunctionList<TTSensor>(Functions.SENSOR).CreateGenericTTDeviceList();
                 
 
 
@@ -200,7 +200,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 }
             }
 
-            TTDeviceList<int, TTSensor> mapping = doipTable.CreateGenericTTDeviceList(doipTable.GetFunctionList<TTSensor>(Functions.SENSOR));
+            TTDeviceList<int, TTSensor> mapping = doipTable.GetFunctionList<TTSensor>(Functions.SENSOR).CreateGenericTTDeviceList();
             TTAdres searchAddress = new TTAdres(cen, fnc, ld);
 
             for (int i = 0; i < mapping.Count; i++)

@@ -126,7 +126,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
             foreach (var item in usersToDelete)
             {
-                doipTable.UserTable.Users.Remove(item);
+                doipTable.UserTable.Users.Remove(item.Address);
                 userTableChanged = true;
             }
 
@@ -266,7 +266,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
             foreach (var item in usersToDelete)
             {
-                doipTable.UserTable.Users.Remove(item);
+                doipTable.UserTable.Users.Remove(item.Address);
                 userTableChanged = true;
             }
 
@@ -379,7 +379,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
             foreach (var item in usersToDelete)
             {
-                doipTable.UserTable.Users.Remove(item);
+                doipTable.UserTable.Users.Remove(item.Address);
                 userTableChanged = true;
             }
 

@@ -194,9 +194,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         public object GetValue(nbtbase.classes.TTFncSet fncSel)
         {
-            // The selector value is cast but every case falls to the default, so the stored level
-            // is returned whatever the selector holds.
-            switch((FunctionSelectorAudioSource)fncSel.SelectorValue)
+            // The old selector value has no counterpart; the set's action is switched on instead, and
+            // every case falls to the default, so the stored level is returned whatever it holds.
+            switch (fncSel.Act)
             {
                 default:
                     return (Level)fncSel.Lvl;

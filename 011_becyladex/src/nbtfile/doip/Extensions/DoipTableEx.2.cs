@@ -158,17 +158,13 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 throw new ArgumentNullException(nameof(deviceAdres));
             }
 
-            // && binds tighter than ||, so an engine matches when its buzzer address or either
-            // button address has the same function and number; the central unit is not compared.
+            // An engine matches when one of its function sets has the same function and number;
+            // the central unit is not compared. (The old buzzer/button addresses have no
+            // counterpart on the engine; its function sets are what point at other devices.)
             foreach (var ventilationEngine in doipTable.VentilationEngines
                     .Select(x => new Tuple<int, TTVentilationEngine>(x.Key, x.Value))
-                    .Where(x => true
-                                && x.Item2.mBuzzer.BuzAdres0.mFnc == deviceAdres.mFnc
-                                && x.Item2.mBuzzer.BuzAdres0.mNr == deviceAdres.mNr
-                                || x.Item2.mButton.BtnAdres0.mFnc == deviceAdres.mFnc
-                                && x.Item2.mButton.BtnAdres0.mNr == deviceAdres.mNr
-                                || x.Item2.mButton.BtnAdres1.mFnc == deviceAdres.mFnc
-                                && x.Item2.mButton.BtnAdres1.mNr == deviceAdres.mNr
+                    .Where(x => x.Item2.GetAllFunctionSets()
+                                .Any(y => y != null && y.mFnc == deviceAdres.mFnc && y.Load == deviceAdres.mNr)
                     )
             )
             {

@@ -407,14 +407,14 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // something in the table needs it.
             if (!doipTable.Licenties.Any(x => x.GetLicType() == "TDS15240" && !(x is TTExpireLicense)))
             {
-                if (doipTable.InputInterfaces.Values.Any(y => y.Kind == AuraElement.InterfaceSelector.AURUS_CAN_WEEK))
+                if (doipTable.InputInterfaces.Values.Any(y => y.GetTDS() == 15240)) // the module that needs this licence reports TDS 15240, as the ini writer checks
                 {
                     doipTable.Licenties.Add(new TTExpireLicense("TDS15240", centralUnit.GetTdsTypeAsString(), centralUnit.SerialNumber));
                 }
             }
             if (!doipTable.Licenties.Any(x => x.GetLicType() == "TDS15200" && !(x is TTExpireLicense)))
             {
-                if (doipTable.InputInterfaces.Values.Any(y => y.Kind == AuraElement.InterfaceSelector.SPECIAL_IR))
+                if (doipTable.InputInterfaces.Values.Any(y => y.GetTDS() == 15200)) // likewise TDS 15200
                 {
                     doipTable.Licenties.Add(new TTExpireLicense("TDS15200", centralUnit.GetTdsTypeAsString(), centralUnit.SerialNumber));
                 }
@@ -871,7 +871,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     // TDS15011 gives a Prosoft interface whose GUI table is named doip_inventory
                     // on port 55955.
                     newInterface = doipTable.CreateProsoftInterface(cu);
-                    var toSave = new DoipGuiTable((byte)ProsoftBusAddress.FCE_NUMBER);
+                    var toSave = new DoipGuiTable((byte)cu.Nr); // no ProsoftBusAddress constants: the GUI table sits on this central unit, as FormGui builds it
                     toSave.TDS = 15011;
                     String fileName = "doip_inventory";
                     toSave.SetName(fileName);
@@ -903,7 +903,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
         private static InputInterface CreateProsoftInterface(this DoipTable doipTable, CentralUnit centralUnit)
         {
-            be.cyladex.nbtbase.doip.IPBusAddress newBusAddress = new be.cyladex.nbtbase.doip.IPBusAddress(centralUnit.Nr, (int)ProsoftBusAddress.FCT_NUMBER, 0x7FFF);
+            be.cyladex.nbtbase.doip.IPBusAddress newBusAddress = new be.cyladex.nbtbase.doip.IPBusAddress(centralUnit.Nr, 5, 0x7FFF); // 5: the IP bus that IP modules such as this one are addressed on
             InputInterface prosoftInterface = InputInterface.CreateInputInterface((int)Functions.PROSOFT_INTERFACE, newBusAddress);
             short newFunctionAddress = doipTable.GetNextFunctionAdresses((byte)Functions.REC_CONFIG, centralUnit.Nr, 1, true, 1)[0];
             prosoftInterface.Address = new be.cyladex.nbtbase.classes.TTAdres(centralUnit.Nr, (byte)Functions.REC_CONFIG, newFunctionAddress);

@@ -168,7 +168,7 @@ namespace be.cyladex.nbtbase.doip.interfaces.audio
 				volUp = new RepeatingIrCode("VOLUME " + direction + " START", "", "AMP", sc.mZoneSourceNr.ToString() ?? "");
 				foreach (SerialCodePart part in sc.GetSerialCodePartList())
 				{
-					volUp.AddSerialCodePart(SerialOutputType.SND, "SND", part.mVolgNr, part.GetCodeBytes(), false);
+					volUp.AddSerialCodePart(SerialOutputType.IR, "SND", part.mVolgNr, part.GetCodeBytes(), false);
 				}
 				retval.Add(volUp);
 			}
@@ -179,7 +179,7 @@ namespace be.cyladex.nbtbase.doip.interfaces.audio
 			{
 				volStop = new SerialCode("VOLUME " + direction + " STOP", "", "AMP", sc.mZoneSourceNr.ToString() ?? "");
 				// The stop code is a single WAIT part with fixed bytes instead of an IR signal.
-				volStop.AddSerialCodePart(SerialOutputType.SND, "WAIT", 1, new byte[] { 0xb4, 2 }, false);
+				volStop.AddSerialCodePart(SerialOutputType.IR, "WAIT", 1, new byte[] { 0xb4, 2 }, false);
 				retval.Add(volStop);
 			}
 			return retval;
