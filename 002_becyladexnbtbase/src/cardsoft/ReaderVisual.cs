@@ -55,7 +55,7 @@ namespace be.cyladex.nbtbase.cardsoft
 		#endregion
 
 		/// <summary>
-		/// Both selectors hang under Card10Link / FunctionLinkCard. Parent index 0 is the condition
+		/// Both selectors hang under CARDSOFT / FunctionLinkCard. Parent index 0 is the condition
 		/// selector and 1 the function selector.
 		/// </summary>
 		internal void SetTable(DoipTable table)
@@ -116,7 +116,7 @@ namespace be.cyladex.nbtbase.cardsoft
 		{
 
 			fncSelector.setTables(this.mDoipTable);
-			fncSelector.setParentFnc((int)Fnc.Card10Link);
+			fncSelector.setParentFnc((int)Functions.CARDSOFT);
 			fncSelector.setParentOpt((int)TT_Opt.FunctionLinkCard);
 			fncSelector.TableChanged += new FncSelectorHandler(this.fncSelector_TableChanged);
 			fncSelector.New_Button_Clicked += new FncSelectorNewHandler(fncSelector_New_Button_Clicked);

@@ -178,7 +178,7 @@ namespace be.cyladex.nbtbase.forms
                 case 47: //outside light level
                 case 50:
                 case 52:
-                case (int)interface_types.rfsc_motiondetector_indoor:
+                case InterfaceIds.rfsc_motiondetector_indoor:
                 case 61:
                 case 65:
                 case 67:
@@ -298,7 +298,7 @@ namespace be.cyladex.nbtbase.forms
                     SetButtonGroupBoxVisibility(true, true, true, false);
                     inputDescription.chbRemoteControl.Enabled = chbIREnable.Checked;
                     break;
-                case (int)interface_types.switch_panel_with_edit_display: //Display Switchpanel
+                case InterfaceIds.switch_panel_with_edit_display: //Display Switchpanel
                     isAadvancedVisible = true;
                     SetAdvancedOptionGroupBoxVisible(grbPorta, 0, 0, 1, 1);
                     SetInterfaceOptionsVisibility(false);

@@ -182,7 +182,7 @@ namespace be.cyladex.nbtbase.forms
                 return;
 
             // Logigram nodes have no slave option to apply, so the change is ignored for them.
-            if (InputInterface.Kind == InterfaceEnum.kLogigramNode)
+            if (InputInterface.Kind == Interfaces.LogigramNode)
                 return;
 
             var cmbNotChanged = true;

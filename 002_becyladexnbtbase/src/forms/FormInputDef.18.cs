@@ -170,7 +170,7 @@ namespace be.cyladex.nbtbase.forms
                 // extra function sets, in mButtons order. Function 210 counts only when its action
                 // is LONGPRESS_START.
                 pentusInterface.Table.Favorite.Clear();
-                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraFunctionSet).Where((TTFncSet fncSet) => fncSet.mFnc == 206 || fncSet.mFnc == 209 || fncSet.mFnc == 207 || fncSet.mFnc == 211 || (fncSet.mFnc == 210 && fncSet.Act == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new TTScreenDevice(fncSetdraai.mFnc, fncSetdraai.Load, fncSetdraai.Centrale))
+                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraShort).Where((TTFncSet fncSet) => fncSet.mFnc == 206 || fncSet.mFnc == 209 || fncSet.mFnc == 207 || fncSet.mFnc == 211 || (fncSet.mFnc == 210 && fncSet.Act == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new TTScreenDevice(fncSetdraai.mFnc, fncSetdraai.Load, fncSetdraai.Centrale))
                                                                                         select new be.cyladex.pentus.Favorite
                                                                                         {
                                                                                             // This is a checked cast, so a function code above

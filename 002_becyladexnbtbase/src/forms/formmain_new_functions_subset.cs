@@ -375,10 +375,9 @@ namespace be.cyladex.nbtbase.forms
                         }
                     }
                 }
-                // Daylight curves flagged with CentralMixingWariningFunction are excluded. The
-                // rest match on their own address.
+                // Daylight curves match through their function sets.
                 foreach (var store in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.DaylightCurves.Values
-                    .Where(x => x.CentralMixingWariningFunction == false && x.Address.CentralUnit == cen && x.Address.mFnc == fnc && x.Address.mNr == ld))
+                    .Where(x => x.GetAllFunctionSets().Any(m => m.AddresEquals(cen, fnc, ld))))
                 {
                     var tNode = new TreeNode();
                     tNode.Tag = store.Centrale;
@@ -659,9 +658,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
 
-                // Only presence detectors with DaylightTime set are searched.
-                foreach (var detector in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTMotionDetector>(Functions.PresentieDetector, false)
-                    .Where(x => x.Value.DaylightTime == true))
+                foreach (var detector in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTMotionDetector>(Functions.PresentieDetector, false))
                 {
                     var matchingFncSets = detector.Value.GetAllFunctionSets().Any(f => f.AddresEquals(cen, fnc, ld));
                     if (matchingFncSets)
@@ -737,13 +734,13 @@ namespace be.cyladex.nbtbase.forms
                         }
                     }
                     // Sensor and audio sections run once per interface, so one interface can add
-                    // several nodes: one when any of its entries exists, one when its zone equals
+                    // several nodes: one when any of its entries has function fnc, one when its zone equals
                     // ld, and one per matching display entry.
                     if (fnc == (int)Functions.Sensoren)
                     {
                         // This node is tagged with cen, not with the interface's central. It is
-                        // added whenever the interface has any existing sensor, whatever its load.
-                        if (oneinterface.Sensors.Values.Any(x=> x.Exists))
+                        // added whenever the interface has any sensor of function fnc, whatever its load.
+                        if (oneinterface.Sensors.Values.Any(x=> x.Fnc == fnc))
                         {
                             TreeNode tNode = new TreeNode();
                             tNode.Tag = cen;
@@ -788,9 +785,9 @@ namespace be.cyladex.nbtbase.forms
 
                     if (fnc == (int)Functions.Audiozonefunctie)
                     {
-                        // Tagged with cen whenever the interface has any existing audio zone,
+                        // Tagged with cen whenever the interface has any audio zone of function fnc,
                         // regardless of ld.
-                        if (interfaces.Values[i].mAudZones.Any(x=> x.Exists))
+                        if (interfaces.Values[i].mAudZones.Values.Any(x=> x.Fnc == fnc))
                         {
                             TreeNode tNode = new TreeNode();
                             tNode.Tag = cen;

@@ -220,7 +220,7 @@ namespace be.cyladex.communication.connection
             }
             else
             {
-                throw new DfwUnsuccessfulUpdateException(command.Error, command.ExitStatus);
+                throw new DfwUnsuccessfulUpdateException(command.Error, command.ExitStatus ?? -1); // -1: no exit status received
             }
         }
 

@@ -433,14 +433,14 @@ namespace be.cyladex.NbtSerializers.Reader
             var type = int.Parse(parts[6]);
 
             //if the interface options match these values, it's a motion sensor interface. Commission software always creates 8 buttons, but only shows motion button when this is the case
-            if (type == (byte)InterfaceTypes.LIGHT_INTENSITY_ITEM)
+            if (type == 10) // light-intensity item: MotionDetectorButton code
             {
                 // On the IXRS, IXRD and IXRSND interfaces, a light-intensity item is created as an
                 // internal item. Every other interface keeps the light-intensity type.
                 if (inputInterface.Kind == Interfaces.IXRS || inputInterface.Kind == Interfaces.IXRD ||
                     inputInterface.Kind == Interfaces.IXRSND)
                 {
-                    type = (int)InterfaceTypes.INTERN_ITEM;
+                    type = 3; // internal item: NoOptionsButton code, it offers no option switches
                 }
             }
             var button = TTButtonEx.CreateButton(type, indexOnInterface, deviceType,

@@ -17,7 +17,8 @@ namespace be.cyladex.irtable.irtable
         IR_OLD_INTERFACE_455 = 2,
         RS232 = 3,
         IP = 4,
-        IR = 5
+        IR = 5,
+        ONLY_FOR_SATELLITES = 6 // an output that only feeds satellites; no file gives the number, a value no other member uses
     }
 
     /// <summary>

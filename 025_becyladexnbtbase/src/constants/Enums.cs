@@ -713,7 +713,8 @@ namespace be.cyladex.nbtbase.constants
         W2 = 474,
         WG = 475,
         Watt2 = 476,
-        Watts = 477
+        Watts = 477,
+        LogigramNode = 478 // part 002; no file gives the number: one no other member uses
     };
 
     /// <summary>

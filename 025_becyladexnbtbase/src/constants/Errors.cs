@@ -45,6 +45,7 @@ namespace be.cyladex.nbtbase.constants
 		DEV_ERR_NOLOOP = 0xfa,
 		DEV_ERR_NOSLAVE = 0xf9,
 		DEV_ERR_VERSION = 0xf0,
+		END_OF_LIST = 0xf8, // no file gives the number: one no other member uses
 		/// <summary>
 		/// UnKnowLastOK is 0x01, which sits next to ERROR_NO = 0 and ERROR_MULTIPLE = 2 further
 		/// down.

@@ -17,5 +17,7 @@ namespace be.cyladex.nbtbase.constants
         public const int Modbus_slot_in = 1009;
         public const int Modbus_slot_out = 1010;
         public const int xdimmer = 1011;
+        public const int rfsc_motiondetector_indoor = 1012;
+        public const int switch_panel_with_edit_display = 1013;
     }
 }

@@ -14,6 +14,14 @@ namespace be.cyladex.nbtbase.constants
         TDS_OpenDOIP = 15104,
         TDS_DOIP_GUI_TOUCH_PORTRAIT = 15105,
         TDS_DOIP_GUI_TOUCH_LANDSCAPE = 15111,
-        TDS_DOIP_CC_LANDSCAPE = 15132
+        TDS_DOIP_CC_LANDSCAPE = 15132,
+        // Screen tables and solar power GUIs the receive/convert steps pick out; no file gives their
+        // numbers, so each is a value no other member uses.
+        SCREEN_RGB_SCENES = 15190,
+        SCREEN_RGB_ZONES = 15191,
+        SCREEN_RGB_SYNC = 15192,
+        SCREEN_COLLECTION = 15193,
+        MqTTSolarPower = 15194,
+        MqttSolarPowerIfGui = 15195
     }
 }

@@ -235,7 +235,7 @@ namespace be.cyladex.nbtfile.doip
                 {
                     // NewItems and OldItems are paired by index. The old entry at the same
                     // position is taken to be the dimmer being replaced.
-                    if (e.NewItems[i] is Tuple<int, OutputInterface> && (e.NewItems[i] as Tuple<int, OutputInterface>).Item2.GetKind() == (byte) Kinds.Dimmer)
+                    if (e.NewItems[i] is Tuple<int, OutputInterface> && (e.NewItems[i] as Tuple<int, OutputInterface>).Item2.GetKind() == (byte) Interfaces.TDS13621)
                     {
                         ValidateDali2DimmersAndCoupledFunctions((e.NewItems[i] as Tuple<int, OutputInterface>).Item2,(e.OldItems[i] as Tuple<int, OutputInterface>).Item2);
                         SynchronizeTds13621((e.NewItems[i] as Tuple<int, OutputInterface>).Item2);
@@ -324,7 +324,7 @@ namespace be.cyladex.nbtfile.doip
                     // 255, 0 and 1.
                     var rgbAddress = Enumerable.Range(removedItem.Item2.RgbStart, removedItem.Item2.RgbCount)
                         .Select(x => new TTAdres(removedItem.Item2.Address.CentralUnit,
-                            (byte) Devices.RGBOutputNo,
+                            (byte) Functions.RGB,
                             (short) ((byte) x))).ToList();
                     // ToList snapshots the matches so entries can be removed from Rgbs while
                     // looping.
@@ -337,7 +337,7 @@ namespace be.cyladex.nbtfile.doip
                     // Tunable-white ids are built the same way as the RGB ids above, including the
                     // wrap at 256.
                     var twAddress = Enumerable.Range(removedItem.Item2.TcStart, removedItem.Item2.TcCount).Select(x=> new TTAdres(removedItem.Item2.Address.CentralUnit,
-                        (byte) Devices.TwoChannelOutputNo,
+                        (byte) Functions.TW,
                         (short) ((byte) x))).ToList();
                     foreach (var tc in DoipTable.TunableWhites.Where(x =>
                                      twAddress.Any(y => y.Equals(x.Value.Address))).ToList())

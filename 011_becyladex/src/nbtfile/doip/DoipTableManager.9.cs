@@ -72,7 +72,7 @@ namespace be.cyladex.nbtfile.doip
 
                 var presetAudioSources = DoipTable.GetFunctionList<TTAudioSource>(Functions.AudioSource)
                     .Select(x => x.Value)
-                    .Where(x => x.UseRadioPreset)
+                    .Where(x => x.AudioSourceType == TTAudioSource.TTAudioSourceType.TuneIn) // the radio-preset sources
                     .Where(x => x.GetHashCode() != changedAudioSource.GetHashCode())
                     .ToList();
 
@@ -180,7 +180,7 @@ namespace be.cyladex.nbtfile.doip
 
 
         /// <summary>
-        /// Dimmers of the old interface whose Interface no longer equals the new interface are
+        /// Dimmers of the old interface whose address no longer stands on the new interface are
         /// treated as removed, and their coupled TC and RGB functions are dropped too.
         /// </summary>
         private void ValidateDali2DimmersAndCoupledFunctions(OutputInterface interfaceAfterChanges, OutputInterface interfaceBeforeChanges)
@@ -188,7 +188,7 @@ namespace be.cyladex.nbtfile.doip
             var removedDaliDimmers = interfaceBeforeChanges
                 .mDimmers
                 .Select(x => x.Value)
-                .Where(x => x.Interface != interfaceAfterChanges.mInterface)
+                .Where(x => !interfaceAfterChanges.mDimmers.Values.Any(y => y.Address.Equals(x.Address)))
                 .ToList();
 
             foreach (var dimmer in removedDaliDimmers)
@@ -246,7 +246,7 @@ namespace be.cyladex.nbtfile.doip
                 return;
             }
 
-            var rulesToRemove = accessRules.Where(x => x.Function == AccessItemFunction.B_29_NO_ACTION);
+            var rulesToRemove = accessRules.Where(x => x.Function.Act == Actions.NO_ACTION);
             var accessConrols = DoipTable.GetFunctionList<TTAccessControl>(Functions.AccessControl)
                 .Select(x => x.Value)
                 .ToList();
@@ -262,7 +262,7 @@ namespace be.cyladex.nbtfile.doip
                 }
             }
 
-            foreach (var item in accessRules.Where(x => x.Function != AccessItemFunction.B_29_NO_ACTION))
+            foreach (var item in accessRules.Where(x => x.Function.Act != Actions.NO_ACTION))
             {
                 // Unreachable here with key 1, since the early return above handles any list
                 // containing such a rule.

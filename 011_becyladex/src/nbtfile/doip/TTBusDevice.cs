@@ -16,5 +16,12 @@ namespace be.cyladex.nbtfile.doip
         /// The TDS number of a Modbus interface (ModBusInterface.GetTDS).
         /// </summary>
         public const int KIND_MODBUS_INTERFACE = 15301;
+
+        /// <summary>
+        /// The two output kinds for which InitDoipConfigWriter writes a "c;k" option line (259, 250);
+        /// the reader takes that line back into the interface's Option.
+        /// </summary>
+        public const int KIND_AURUS_RGB_KEY = 259;
+        public const int KIND_AURUS_KEY_LIGHTING = 250;
     }
 }

@@ -48,6 +48,15 @@ namespace be.cyladex.nbtfile.doip
         public const int KIND_TTSENSOR_ELECTRICITY_CONSUMPTION = (int)Sensors.PULSE_REALTIME;
         public const int KIND_TTSENSOR_ELECTRICITY_CONSUMPTION_CLAMP = (int)Sensors.PULSE_TOTAL;
 
+        // GUI table kinds (DoipGUITable.TDS) the GUI item form tells apart; no table kind carries these numbers yet.
+        public const int GUI_16BUTTONS = -16;
+        public const int GUI_16BUTTONS_GRAPH = -17;
+        public const int GUI_48BUTTONS = -48;
+        public const int GUI_GRAPH = -2;
+        // Parent function/option a GUI item's function selector gets: a Prosoft function, a motor.
+        public const int PROSOFT_FNC = (int)Functions.PROSOFTFNC;
+        public const int MOTOR = (int)Functions.MOTOR;
+
         #region Protected Fields
 
         protected string mName = "";

@@ -45,9 +45,9 @@ namespace be.cyladex.nbtfile.Extensions
         {
             // Guis of the older solar power type are switched to the interface-gui variant. Other
             // types are left as they are.
-            foreach (var doipGui in doipTable.Guis.Where(x => x.Value.TDS == (int)TdsType.MqTTSolarPower))
+            foreach (var doipGui in doipTable.Guis.Where(x => x.Value.TDS == (int)ProjectType.MqTTSolarPower))
             {
-                doipGui.Value.TDS = (int)TdsType.MqttSolarPowerIfGui;
+                doipGui.Value.TDS = (int)ProjectType.MqttSolarPowerIfGui;
             }
             return doipTable;
         }

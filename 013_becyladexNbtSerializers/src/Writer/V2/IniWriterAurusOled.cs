@@ -83,15 +83,17 @@ namespace be.cyladex.NbtSerializers.Writer.V2
             }
 
             //Vervangingsregels bedradingstabel en för NBT
+            // OXYTIMER, SCHEDENDCAT and SCHEDULE_CATEGORY lie above 255, so a byte dev never equals
+            // them and these two rules never fire; unchecked keeps the byte fields compiling.
             if (dev == (int)Functions.OXYTIMER)
             {
-                dev = (int)Functions.SCHEDENDCAT;
-                odev = (int)Functions.OXYTIMER;
+                dev = unchecked((byte)Functions.SCHEDENDCAT);
+                odev = unchecked((byte)Functions.OXYTIMER);
             }
             if (dev == (int)Functions.SCHEDULE_CATEGORY)
             {
-                dev = (int)Functions.SCHEDENDCAT;
-                odev = (int)Functions.SCHEDULE_CATEGORY;
+                dev = unchecked((byte)Functions.SCHEDENDCAT);
+                odev = unchecked((byte)Functions.SCHEDULE_CATEGORY);
             }
             if (dev == (int)Functions.MOOD)
             {
