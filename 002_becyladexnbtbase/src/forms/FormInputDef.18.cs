@@ -46,10 +46,10 @@ namespace be.cyladex.nbtbase.forms
                 IEnumerable<KeyValuePair<int, TTVentilationEngine>> ventilationEngines = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.VENTILATIONENGINE, false);
                 foreach (TTVentilation ventilation in ((Interface)(object)modBusInterface).mVentilation.Values)
                 {
-                    // An engine belongs to a ventilation when its Centrale, Id1 and Id2 match the
-                    // ventilation's air-quality sensor. The ventilation name is copied to the
-                    // engine and to its sensor. Ventilations without an engine are skipped.
-                    TTVentilationEngine item = ventilationEngines.Where((KeyValuePair<int, TTVentilationEngine> x) => x.Value.Centrale == ventilation.AirQualitySensor.Centrale && x.Value.Id1 == ventilation.AirQualitySensor.Id1 && x.Value.Id2 == ventilation.AirQualitySensor.Id2).Select((KeyValuePair<int, TTVentilationEngine> x) => x.Value).FirstOrDefault();
+                    // An engine belongs to a ventilation when its output drives that ventilation.
+                    // The ventilation name is copied to the engine and to its sensor.
+                    // Ventilations without an engine are skipped.
+                    TTVentilationEngine item = ventilationEngines.Where((KeyValuePair<int, TTVentilationEngine> x) => x.Value.Output.GetSourceAdres().Equals(ventilation.Address)).Select((KeyValuePair<int, TTVentilationEngine> x) => x.Value).FirstOrDefault();
                     if (item != null)
                     {
                         item.Name = ((TTDevice)ventilation).Name;
@@ -157,9 +157,8 @@ namespace be.cyladex.nbtbase.forms
             {
                 _opusTable.RestoreOrderOfRoom().Rooms.ForEach(delegate(Room x)
                 {
-                    // CallButtons holds indices into Buttons. Within each room they are sorted
-                    // ascending by the RoomButtonIndex of the button they point to.
-                    x.CallButtons.Sort((int a, int b) => (int)(x.Buttons[a].RoomButtonIndex - x.Buttons[b].RoomButtonIndex));
+                    // Within each room the functions are put back in their stored order.
+                    x.RestoreOrderOfFunctions();
                 });
                 opusInterface.Table = _opusTable;
                 opusInterface.Table.DoorBellCamera = ((CmbObject)cmbBellPushButton.SelectedItem).Index;
@@ -170,7 +169,7 @@ namespace be.cyladex.nbtbase.forms
                 // extra function sets, in mButtons order. Function 210 counts only when its action
                 // is LONGPRESS_START.
                 pentusInterface.Table.Favorite.Clear();
-                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraShort).Where((TTFncSet fncSet) => fncSet.mFnc == 206 || fncSet.mFnc == 209 || fncSet.mFnc == 207 || fncSet.mFnc == 211 || (fncSet.mFnc == 210 && fncSet.Act == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new TTScreenDevice(fncSetdraai.mFnc, fncSetdraai.Load, fncSetdraai.Centrale))
+                pentusInterface.Table.Favorite.AddRange(from x in pentusInterface.mButtons.Values.Select((TTButton button) => button.ExtraShort).Where((TTFncSet fncSet) => fncSet.mFnc == 206 || fncSet.mFnc == 209 || fncSet.mFnc == 207 || fncSet.mFnc == 211 || (fncSet.mFnc == 210 && fncSet.Act == Actions.LONGPRESS_START)).Select((TTFncSet fncSetdraai) => new { Fnc = fncSetdraai.mFnc, fncSetdraai.Load })
                                                                                         select new be.cyladex.pentus.Favorite
                                                                                         {
                                                                                             // This is a checked cast, so a function code above

@@ -220,10 +220,10 @@ namespace be.cyladex.nbtbase.forms
                         listItem.LinkedSensors = list4;
                         if (mInputNr == 0)
                         {
-                            if (!InputInterface.Sensors.Any<KeyValuePair<int, TTSensor>>(item => (item.Value.CmbText == "Air quality")))
+                            if (!InputInterface.Sensors.Any<KeyValuePair<int, TTSensor>>(item => (item.Value.IsVolatileOrganicCompoundSensor())))
                             {
                                 string name = txbSensorName.Text;
-                                TTSensor sensor6 = InputInterface.Sensors.Select<KeyValuePair<int, TTSensor>, TTSensor>(item => item.Value).FirstOrDefault<TTSensor>(s => s.CmbText == "Temperature");
+                                TTSensor sensor6 = InputInterface.Sensors.Select<KeyValuePair<int, TTSensor>, TTSensor>(item => item.Value).FirstOrDefault<TTSensor>(s => s.IsTemperatureSensor());
                                 if (sensor6 != null)
                                 {
                                     name = sensor6.BaseName;
