@@ -117,12 +117,14 @@ namespace be.cyladex.oledtable.oledtable
             if (!Directory.Exists(folder))
                 Directory.CreateDirectory(folder);
             string imgPathOn = folder + "\\" + mName + "-on.png";
-            mOnImage.Save(imgPathOn, System.Drawing.Imaging.ImageFormat.Png);
+            // Written through a file stream, as OLEDLibrary reads them: the path then takes the
+            // runtime's path mapping, which Image.Save(string) passes by under Mono.
+            using (var stream = File.Create(imgPathOn)) mOnImage.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
             ClsGlb.SetFilePermission(imgPathOn);
             if (mOffImage != null)
             {
                 string imgPathOff = folder + "\\" + mName + "-off.png";
-                mOffImage.Save(imgPathOff, System.Drawing.Imaging.ImageFormat.Png);
+                using (var stream = File.Create(imgPathOff)) mOffImage.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                 ClsGlb.SetFilePermission(imgPathOff);
             }
         }

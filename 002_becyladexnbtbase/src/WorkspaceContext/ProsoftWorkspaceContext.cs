@@ -930,7 +930,9 @@ namespace be.cyladex.nbtbase.WorkspaceContext
 
         private ICentraleConnectionManager CreateCentralUnitConnection(ConnectionMode connectionMode, CentralUnit cu)
         {
-            if (connectionMode == ConnectionMode.Local)
+            // A project created or opened as a file (NbtFile, FormMain.NewNBT/OpenNBT) reaches its
+            // units over the local network, as after a logout.
+            if (connectionMode == ConnectionMode.Local || connectionMode == ConnectionMode.NbtFile)
             {
                 return CreateLocalCentralUnitConnection(cu);
             }

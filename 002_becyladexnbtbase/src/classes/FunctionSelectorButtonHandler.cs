@@ -22,6 +22,16 @@ namespace be.cyladex.nbtbase.Classes
     /// </summary>
     public static class FunctionSelectorButtonHandler
     {
+        /// <summary>The functions that have an editor here.</summary>
+        private static readonly HashSet<int> EditorFunctions = new HashSet<int>
+        {
+            (int)Functions.MTG, (int)Functions.TWG, (int)Functions.DIMG, (int)Functions.BTW, (int)Functions.RGBG, (int)Functions.CLC,
+            (int)Functions.VENTILATION_ENGINE, (int)Functions.ASC, (int)Functions.LMD, (int)Functions.TLM, (int)Functions.STEP,
+            (int)Functions.MTRFNC, (int)Functions.CALC, (int)Functions.PROCESFNC, (int)Functions.IF_ELSE, (int)Functions.TIMFNC,
+            (int)Functions.FANFNC, (int)Functions.TRANS, (int)Functions.MTN, (int)Functions.FLAG, (int)Functions.MAPS, (int)Functions.GMD,
+            (int)Functions.CONDITION, (int)Functions.VENTILATION_SYS, (int)Functions.VideoAudioDoorPhone, (int)Functions.RGB,
+        };
+
         /// <summary>
         /// Creates a device of the function on the active central unit. validDevices, when it is
         /// the selector's list of allowed addresses, gets the new device's address so the
@@ -74,6 +84,10 @@ namespace be.cyladex.nbtbase.Classes
         /// </summary>
         public static TTDevice Handle_Edit_Press(DoipTable table, FormList formList, int fnc, int load, int centralUnit)
         {
+            // A function without an editor is refused before its device is looked for: the main
+            // window's tree opens its own editors (options, inputs) on NotSupportedException.
+            if (!EditorFunctions.Contains(fnc))
+                throw new NotSupportedException("No editor for function " + fnc);
             var device = table.GetDevice<TTDevice>(new TTAdres((byte)centralUnit, (byte)fnc, (short)load), true);
             switch (fnc)
             {
@@ -135,9 +149,7 @@ namespace be.cyladex.nbtbase.Classes
             switch (fnc)
             {
                 case (int)Functions.ASC:
-                    var astroClockForm = new FormAstroClock((TTAstroClock)device, formList);
-                    // The astro clock form may dispose itself while it is built.
-                    return astroClockForm.IsDisposed ? null : Show(astroClockForm, f => f.GetNewDevice());
+                    return OpenAstroClock(formList, device);
                 case (int)Functions.LMD:
                 case (int)Functions.TLM:
                 case (int)Functions.STEP:
@@ -165,9 +177,23 @@ namespace be.cyladex.nbtbase.Classes
                     return Show(new FormVentilation((TTFan)device, formList), f => f.GetNewDevice());
                 case (int)Functions.VideoAudioDoorPhone:
                     return Show(new FormIPCamera(formList, (TTVideoDoorPhone)device), f => f.GetNewDevice());
+                case (int)Functions.RGB:
+                    return Show(new FormRGB((TTRGBDimmer)device, formList), f => f.NewDevice);
                 default:
                     throw new NotSupportedException("No editor for function " + fnc);
             }
+        }
+
+        /// <summary>
+        /// Apart from Open: FormAstroClock holds a System.Device type, which a runtime without that
+        /// assembly (Mono) cannot load, and then only this editor fails, not every other one.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static TTDevice OpenAstroClock(FormList formList, TTDevice device)
+        {
+            var astroClockForm = new FormAstroClock((TTAstroClock)device, formList);
+            // The astro clock form may dispose itself while it is built.
+            return astroClockForm.IsDisposed ? null : Show(astroClockForm, f => f.GetNewDevice());
         }
 
         private static TTDevice Show<T>(T form, Func<T, TTDevice> result) where T : Form

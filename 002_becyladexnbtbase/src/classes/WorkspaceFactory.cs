@@ -55,10 +55,16 @@ namespace be.cyladex.nbtbase.Classes
             var cloudAvailabilityService = new CloudAvailabilityService(new CloudMetaDataSourceClient(baseUrl, MetaUrl, HelloUrl));
             cloudAvailabilityService.Start(CloudAvailabilityReasons.NetworkProblem);
 
-            // No definition files ship with the program: the table manager starts from empty
-            // type and interface repositories.
+            // The heating, cooling, venting and drying types come from the Definitions folder
+            // beside the program; lamp and interface repositories start empty.
             var lampRepository = new LampRepository();
-            var systemRepository = new CoolHeatingSystemRepository();
+            var definitions = Path.Combine(startupPath, "Definitions");
+            var systemRepository = File.Exists(Path.Combine(definitions, "HeatingSystemTypes.xml"))
+                ? new CoolHeatingSystemRepository(new FileInfo(Path.Combine(definitions, "CoolingSystemTypes.xml")),
+                    new FileInfo(Path.Combine(definitions, "HeatingSystemTypes.xml")),
+                    new FileInfo(Path.Combine(definitions, "VentingSystemTypes.xml")),
+                    new FileInfo(Path.Combine(definitions, "DryingSystemTypes.xml")))
+                : new CoolHeatingSystemRepository();
             var doipTableManager = new ProsoftDoipTableManager(lampRepository, lampRepository,
                 systemRepository, systemRepository, new TdsInterfaceDefinitionRepository(),
                 new ExternalHvacSensorIdConverterRepository(), systemRepository, systemRepository);

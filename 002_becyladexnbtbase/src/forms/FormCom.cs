@@ -1,4 +1,5 @@
 using be.cyladex.communication.Interfaces;
+using be.cyladex.connection;
 using be.cyladex.connection.Interfaces;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.Exceptions;
@@ -97,9 +98,11 @@ namespace be.cyladex.nbtbase.forms
                     var display = item.Display;
                     var connection = display.Connection;
                     display.ReserveStatusLabel();
+                    // Reports are posted and may arrive after the label is released: those are dropped.
+                    var done = false;
                     try
                     {
-                        var progress = new Progress<TransmitReport>(x => display.SetlblStatusText(x.TransmitPart.GetResourceString(workspace.TranslationResourceService)));
+                        var progress = new Progress<TransmitReport>(x => { if (!done) display.SetlblStatusText(x.TransmitPart.GetResourceString(workspace.TranslationResourceService)); });
                         var backup = workspace.WriteBackupAsync(connection.CentralUnit.SerialNumber);
                         await workspace.TransmitToCentralUnit(connection, item.Artifacts, progress, workspace.DoipTableManager.DoipTable.GlbVar.nameKl, backup);
                     }
@@ -113,6 +116,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                     finally
                     {
+                        done = true;
                         display.ReleaseStatusLabel();
                     }
                 }
@@ -139,10 +143,17 @@ namespace be.cyladex.nbtbase.forms
                 foreach (var display in _displays)
                 {
                     var connection = display.Connection;
+                    // A unit that is not connecting or connected cannot be read: its status says why.
+                    if (connection.ConnectionStatus < ConnectionStatus.CONNECTING)
+                    {
+                        failures.Add(UnitName(connection) + ": " + connection.ConnectionStatus.GetResourceString(workspace.TranslationResourceService));
+                        continue;
+                    }
                     display.ReserveStatusLabel();
+                    var done = false;
                     try
                     {
-                        var progress = new Progress<ReceiveReport>(x => display.SetlblStatusText(x.ReceivePart.GetResourceString(workspace.TranslationResourceService)));
+                        var progress = new Progress<ReceiveReport>(x => { if (!done) display.SetlblStatusText(x.ReceivePart.GetResourceString(workspace.TranslationResourceService)); });
                         var table = await workspace.RecieveFromCentralUnit(connection, progress);
                         if (table != null)
                         {
@@ -157,6 +168,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                     finally
                     {
+                        done = true;
                         display.ReleaseStatusLabel();
                     }
                 }

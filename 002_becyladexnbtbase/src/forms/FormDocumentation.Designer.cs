@@ -53,6 +53,7 @@ namespace be.cyladex.nbtbase.forms
             // lblInfo
             // 
             this.lblInfo.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
+            this.lblInfo.AutoEllipsis = true;
             this.lblInfo.Location = new System.Drawing.Point(9, 8);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(270, 23);

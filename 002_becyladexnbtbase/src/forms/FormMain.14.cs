@@ -40,8 +40,9 @@ namespace be.cyladex.nbtbase.forms
 		public int mSelectedPageNr = -1; // nr of selected page, 0 -> 47;
 		// the default set of icons.
 		GuiIcon[] imgDefaultIcons = new GuiIcon[13];
-		// The icons supported by the user interface, indexed by their names.
-		public SortedList<string, GuiIcon> mGuiIcons = new SortedList<string, GuiIcon>();
+		// The icons supported by the user interface, indexed by their names. The names are file
+		// paths looked up with '\\', so a '/' that the file system puts in a path matches it too.
+		public SortedList<string, GuiIcon> mGuiIcons = new SortedList<string, GuiIcon>(Comparer<string>.Create((a, b) => string.Compare(a.Replace('/', '\\'), b.Replace('/', '\\'))));
 		// The number of identical icons in the user interface. Added to remember what to recycle.
 		DuplicateGuiImageList mDuplicateGuiIcons = new DuplicateGuiImageList();
 		// The numbered page buttons, ready to be checked or unchecked.

@@ -305,6 +305,12 @@ namespace be.cyladex.nbtbase.forms {
         // directly, so it is looked up by its full name and its Details and Message properties are
         // set through reflection.
         var logMessageBoxType = typeof(Form).Assembly.GetType(errorDialogName);
+        // Windows Forms of another runtime (Mono) has no such dialog: a message box then shows the
+        // summary and the log, so the import still goes on.
+        if (logMessageBoxType == null) {
+          MessageBox.Show(message + Environment.NewLine + Environment.NewLine + logMessages, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          return;
+        }
         var logMessageBox = (Form)Activator.CreateInstance(logMessageBoxType,
           new object[] {
               new PropertyGrid() // the invoked constructor was having a required parameter to create that specific error dialog

@@ -696,7 +696,8 @@ namespace be.cyladex.nbtbase.forms
             // no password and cancels nothing.
             if (password.DefaultPassword)
             {
-                password.SetUserPassword("<default-password>");
+                // The default password the workspace saves files with (GetCustomPasswordSupplier).
+                password.SetUserPassword("<default-file-password>");
             }
             else
             {

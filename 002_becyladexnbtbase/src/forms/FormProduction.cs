@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -68,7 +69,8 @@ namespace be.cyladex.nbtbase.forms
             }
             catch (Exception ex)
             {
-                Log(found.SerialNumber, ex.Message);
+                // A connect that gave up carries its attempts; the last one says why.
+                Log(found.SerialNumber, ((ex as AggregateException)?.InnerExceptions.LastOrDefault() ?? ex).Message);
             }
             finally
             {
@@ -86,12 +88,12 @@ namespace be.cyladex.nbtbase.forms
             cu.IpAdres = found.Model.IpAddress;
             cu.User = found.Model.ProsoftUser;
             cu.Password = found.Model.ProsoftPW;
-            await workspace.Connect(cu.Nr, new Progress<CommunicationState>(x => lblState.Text = x.ToString()));
+            // A unit that does not answer ends the round after three attempts, as in FormRemoteConnection.
+            await workspace.Connect(cu.Nr, new Progress<CommunicationState>(x => { if (_busy) lblState.Text = x.ToString(); }), new KeyValuePair<string, object>("maximumRetries", 3));
 
-            var progress = new Progress<TransmitReport>(x => lblState.Text = x.TransmitPart.GetResourceString(workspace.TranslationResourceService));
+            var progress = new Progress<TransmitReport>(x => { if (_busy) lblState.Text = x.TransmitPart.GetResourceString(workspace.TranslationResourceService); });
             var backup = workspace.WriteBackupAsync(found.SerialNumber);
             await workspace.TransmitToCentralUnit(connection, SelectedArtifacts(), progress, workspace.DoipTableManager.DoipTable.GlbVar.nameKl, backup);
-            lblState.Text = "";
         }
 
         private void Log(string serialNumber, string result)
@@ -106,6 +108,9 @@ namespace be.cyladex.nbtbase.forms
             btnClose.Enabled = !busy;
             grbSettings.Enabled = !busy;
             Cursor = busy ? Cursors.WaitCursor : Cursors.Default;
+            // Progress is posted and can arrive late: once the round is over it is dropped.
+            if (!busy)
+                lblState.Text = "";
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -102,6 +102,7 @@ namespace be.cyladex.nbtbase.forms
             selector.setTables(doipTable);
             selector.setParentFnc(RgbFunction);
             selector.ParentDevice = _rgbDimmer;
+            selector.LayOut = FncSelector.LAYOUT_LOADONLY;
             selector.setFncSet(channel, -1, false, false);
         }
 

@@ -407,7 +407,7 @@ namespace be.cyladex.nbtbase.constants
         FncVentilationEngine = 1149,
         FncVentilationSystem = 1150,
         GUI_CC = GUI_TABLE, // GetFunctionList<DoipGuiTable>; DoipGUITable address 55
-        GuiDescription = 1152,
+        GuiDescription = GUI_TABLE, // fillGuiList: GetFunctionList<DoipGuiTable>
         IfElseFunction = 1153,
         Ixstream = 38,
         LCD_PROG = SENSOR, // GetFunctionList<TTSensor>
@@ -773,7 +773,7 @@ namespace be.cyladex.nbtbase.constants
         OledDisplay = 1382,
         PROCESS = PROCES, // ProcessActionProvider
         PROFILE = 1384,
-        PROSOFT_INTERFACE = 1385,
+        PROSOFT_INTERFACE = 264, // interface kind: CreateInputInterface builds a ProsoftInterface for 264
         PULSE_ON = 1386,
         Possible_bewegingsdetector = MOTION, // GetFunctionList<TTMotionDetector>
         Program = CHARTS, // DoipTableManager.GetNextFreeChartLoad takes loads of FncType.Program (= Functions.Program); TTChart address 63
@@ -791,10 +791,10 @@ namespace be.cyladex.nbtbase.constants
         ROOM_GROUP = ROOMSECTION, // TTRoomGroup address 152
         ROutput = SENSOR, // GetFunctionList<TTSensor>
         RS232_COMMAND = 1399,
-        RT30G = 1400,
-        RT30_OLED = 1401,
-        RT50_TFT = 1402,
-        RTS50G = 1403,
+        RT30G = 262, // interface kinds = Interfaces.TDS15132, TDS15101, TDS15102, TDS15105, as the licences of that TDS create them
+        RT30_OLED = 263,
+        RT50_TFT = 265,
+        RTS50G = 266,
         SCENE100 = 1404,
         SCENECTR10 = 1405,
         SENSORCTR7 = 1406,

@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.albenor;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.userControls;
+using Cyladex.Doip.Connection;
 using Xunit;
 
 namespace Program.Tests
@@ -26,12 +29,13 @@ namespace Program.Tests
             }
         }
 
-        // The layouts of part 002's number dialog and part 011's colour temperature dialog come from
-        // their embedded .resx: both open without MissingManifestResourceException.
+        // The layouts of part 002's number dialog, part 011's colour temperature dialog and part 012's
+        // device selection (table panels nested in group boxes) come from their embedded .resx.
         [Fact]
         public void LocalizedFormsOpenWithTheirLayout()
         {
-            foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog() })
+            foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog(),
+                new FrmSelectDevice(null, 0, false, new Dictionary<byte, IApiGateway>(), null) })
             {
                 using (form)
                 {

@@ -1,37 +1,52 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
-using be.cyladex.nbtbase.Classes;
+using System.Reflection;
+using System.Threading.Tasks;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtbase.constants;
 using Xunit;
 
 namespace Program.Tests
 {
     public class StartTests
     {
-        // The start as Program.Main does it: a workspace first, then the main window on it.
         [Fact]
         public void MainWindowComesUpWithAWorkspace()
         {
-            var program = typeof(FormMain).Assembly;
-            var key = (string)program.GetType("be.cyladex.prosoft.Properties.Resources")
-                .GetProperty("G3_doip_prosoft_private_key", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                .GetValue(null);
-            var startupPath = Path.GetDirectoryName(program.Location);
-            // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
-            foreach (var bundle in new[] { "doip-bundle", "firmware-bundle", "tunnel-bundle" })
-                Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle));
-            WorkspaceFactory.CreateNewWorkspaceContext("ProSoft", startupPath, () => key, "5.0.0.0", true);
-
-            using (var form = new FormMain())
+            MainWindow.Run(form =>
             {
-                form.Show();
                 Application.DoEvents();
                 Assert.True(form.Visible);
                 Assert.NotNull(ProsoftWorkspaceContext.Current);
-            }
+            });
+        }
+
+        // A new Domus project saved to a file, then opened the way the start opens a file given as
+        // argument (OnLoad → OpenFile).
+        [Fact]
+        public void ASavedProjectFileOpensAgain()
+        {
+            MainWindow.Run(form =>
+            {
+                var file = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid().ToString("N") + ".nbt5");
+                form.NewNBT(SystemType.DOMUS, "House");
+                // Saved as File > Save saves it, with the project's password (none for a new one).
+                var save = (Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                while (!save.IsCompleted) Application.DoEvents();
+                form.NewNBT(SystemType.DOMUS, "Other");
+
+                var open = form.OpenFile(file, true);
+                for (int i = 0; i < 400 && !open.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(25);
+                }
+                Assert.True(open.IsCompleted);
+                Assert.Equal("House", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.nameKl);
+                Assert.Equal(file, form.Filename);
+            });
         }
     }
 }

@@ -95,7 +95,7 @@ namespace be.cyladex.nbtbase.forms.gui
             // connectionSetter1
             // 
             this.connectionSetter1.Location = new System.Drawing.Point(12, 68);
-            this.connectionSetter1.Size = new System.Drawing.Size(340, 80);
+            this.connectionSetter1.Size = new System.Drawing.Size(340, 109);
             this.connectionSetter1.TabIndex = 3;
             this.connectionSetter1.Name = "connectionSetter1";
             // 
@@ -107,7 +107,7 @@ namespace be.cyladex.nbtbase.forms.gui
             this.grbGuiPages.Controls.Add(this.btnUp);
             this.grbGuiPages.Controls.Add(this.btnDown);
             this.grbGuiPages.Controls.Add(this.txbPageName);
-            this.grbGuiPages.Location = new System.Drawing.Point(12, 155);
+            this.grbGuiPages.Location = new System.Drawing.Point(12, 184);
             this.grbGuiPages.Size = new System.Drawing.Size(340, 200);
             this.grbGuiPages.TabIndex = 4;
             this.grbGuiPages.TabStop = false;
@@ -172,7 +172,7 @@ namespace be.cyladex.nbtbase.forms.gui
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(196, 365);
+            this.btnOK.Location = new System.Drawing.Point(196, 394);
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 5;
             this.btnOK.Text = "OK";
@@ -182,7 +182,7 @@ namespace be.cyladex.nbtbase.forms.gui
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(277, 365);
+            this.btnCancel.Location = new System.Drawing.Point(277, 394);
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 6;
             this.btnCancel.Text = "Cancel";
@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms.gui
             this.AcceptButton = this.btnOK;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(364, 400);
+            this.ClientSize = new System.Drawing.Size(364, 429);
             this.Controls.Add(this.lblGuiName);
             this.Controls.Add(this.txbGuiName);
             this.Controls.Add(this.lblSize);

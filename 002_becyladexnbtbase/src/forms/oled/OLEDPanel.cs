@@ -27,7 +27,8 @@ namespace be.cyladex.nbtbase.oled
 
         public int mIndex;
         public FormOLED mForm;
-        public int mButton;
+        // The first button is selected until another cell is picked; FormOLED reads it on opening.
+        public int mButton = 1;
         public bool mShowButtons;
         private OLEDPage mPage;
         private Interfaces mKind;

@@ -18,10 +18,15 @@ namespace be.cyladex.nbtfile.doip
 
         /// <summary>
         /// Fills a new project with what a loaded one gets from AddMissingRegimes: the system
-        /// regimes, the default regime group and the system clock tables.
+        /// regimes, the default regime group and the system clock tables, and the "None" room 0
+        /// that the readers expect first.
         /// </summary>
         public void InitTabel()
         {
+            if (!Rooms.ContainsKey(0))
+            {
+                Rooms.Add(0, new TTRoom("None", 0) { IsDummyRoom = true });
+            }
             AddRegimes();
             AddClockTables();
         }

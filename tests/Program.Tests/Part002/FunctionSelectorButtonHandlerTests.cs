@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.Classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class FunctionSelectorButtonHandlerTests
+    {
+        // The main window's tree opens its own editors for options (53) and inputs (100) when the
+        // handler says it has none, before any device is looked for.
+        [Theory]
+        [InlineData(53)]
+        [InlineData(100)]
+        public void AFunctionWithoutEditorIsRefusedAsUnsupported(int fnc)
+        {
+            Assert.Throws<NotSupportedException>(() => FunctionSelectorButtonHandler.Handle_Edit_Press(null, (FormList)null, fnc, 0, 0));
+        }
+
+        // Edit on an RGB dimmer in the function list opens FormRGB on it; OK keeps the new name.
+        [Fact]
+        public void EditOfAnRgbDimmerOpensItsEditor()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var rgb = manager.AddRgbDimmer(manager.CreateRgbFunction(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr));
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormRGB>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        ((TextBox)typeof(FormRGB).GetField("txbName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "Kitchen strip";
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+
+                    var edited = FunctionSelectorButtonHandler.Handle_Edit_Press(manager.DoipTable, (FormList)null, rgb.Fnc, rgb.Load, rgb.Centrale);
+
+                    Assert.Same(rgb, edited);
+                    Assert.Equal("Kitchen strip", rgb.Name);
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.guitable.guitable;
+using be.cyladex.irtable.irtable;
+using be.cyladex.irtable.irtable.serialtype;
+using be.cyladex.nbtbase.Classes;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.forms.gui;
+using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtbase.constants;
+using Xunit;
+
+namespace Program.Tests
+{
+    // The dialogs of the main window's GUI and library jobs, driven as the main window drives them.
+    public class GuiDialogTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        // While a modal dialog runs, answers the newest open form of the given type (message boxes
+        // are closed).
+        private static Timer Answer(string formType, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                {
+                    if (f.GetType().Name == formType) { timer.Stop(); answer(f); return; }
+                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // A new screen is stored in the project under its name and listed in the main window; a
+        // name another screen has, or no name, leaves the dialog open and the project as it was.
+        [Theory]
+        [InlineData("Kitchen", true)]
+        [InlineData("Living", false)]
+        [InlineData(" ", false)]
+        public void FormGuiStoresANewScreenOnlyUnderAFreeName(string name, bool stored)
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var guis = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis;
+                var living = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                living.SetName("Living");
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.AddGUI(living);
+
+                using (var form = new FormGui(main, 15100))
+                using (Answer("none", f => { }))
+                {
+                    form.Show();
+                    Field<TextBox>(form, "txbGuiName").Text = name;
+                    Field<Button>(form, "btnNew").PerformClick();
+                    Field<Button>(form, "btnOK").PerformClick();
+                    Application.DoEvents();
+
+                    Assert.Equal(stored ? 2 : 1, guis.Count);
+                    Assert.Equal(stored, guis.Values.Any(g => g.GetName() == name && g.mPages.Count == 1));
+                    Assert.Equal(stored ? DialogResult.OK : DialogResult.None, form.DialogResult);
+                    // The main window's screen list shows every stored screen.
+                    typeof(FormMain).GetMethod("fillGuiList", Any).Invoke(main, null);
+                    Assert.Equal(guis.Count, Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox").Items.Count);
+                }
+            });
+        }
+
+        // The image dialog leaves animated icons out for the smart screens (TDS 15101, 15102) and
+        // puts the icon chosen on OK on the GUI item.
+        [Theory]
+        [InlineData(15100, 2)]
+        [InlineData(15101, 1)]
+        public void FormImagePutsTheChosenIconOnTheItem(int tds, int offered)
+        {
+            var icons = new SortedList<string, GuiIcon>
+            {
+                { @"C:\GUI Icons\Cyladex\Lights\Lamp-S-on.gif", new GuiIcon("Lamp-S-on.gif", "Lamp-S", new Bitmap(8, 8), 1, true, false, false) },
+                { @"C:\GUI Icons\Cyladex\Moods\Party-S-on.gif", new GuiIcon("Party-S-on.gif", "Party-S", new Bitmap(16, 16), 3, true, false, true) },
+            };
+            var images = new ImageList();
+            foreach (var icon in icons.Values) images.Images.Add(icon.mImage);
+            var button = new GuiButton(icons.Values[0], 1);
+
+            using (var form = new FormImage(icons, button, images, tds))
+            {
+                form.Show();
+                var list = Field<ListView>(form, "lsvIcons");
+                Assert.Equal(offered, list.Items.Count);
+                list.Items[offered - 1].Selected = true;
+                Field<Button>(form, "btnOK").PerformClick();
+                var chosen = icons.Values[offered - 1];
+                Assert.Equal(chosen.mName, button.mName);
+                Assert.Equal(chosen.mImage.Size, button.Image.Size);
+            }
+        }
+
+        // A library import that meets a type of the same name: the choice made in the duplicate
+        // dialog decides what the library holds afterwards.
+        [Theory]
+        [InlineData("btnKeepLibrary", true, "TV=library")]
+        [InlineData("btnKeepFile", true, "TV=file")]
+        [InlineData("btnKeepBoth", true, "TV=library TV User Version=file")]
+        [InlineData("btnKeepBoth", false, "TV=file TV Back-up {0}=library")]
+        public void TheDuplicateTypeChoiceIsAppliedOnImport(string button, bool cyladexType, string expected)
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                SerialType Type(string comment, bool cyladex)
+                {
+                    var type = new SerialTypeOther("TV", CarrierType.IR) { mCyladex = cyladex };
+                    type.mComments.Add(comment);
+                    return type;
+                }
+                var library = new SerialBrand("Brand");
+                library.mTypes.Add("TV", Type("library", cyladexType));
+                SerialLibrary.mSerialBrands.Clear();
+                SerialLibrary.mSerialBrands.Add("Brand", library);
+                var imported = new SerialBrand("Brand");
+                imported.mTypes.Add("TV", Type("file", false));
+                var duplicates = new SortedList<string, SerialBrand> { { "Brand", imported } };
+
+                using (Answer(nameof(FormDuplicateSerialType), f => Field<Button>(f, button).PerformClick()))
+                    typeof(FormMain).GetMethod("File_IRDB_Duplicates_Read", Any)
+                        .Invoke(main, new object[] { duplicates, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable });
+
+                var held = string.Join(" ", SerialLibrary.mSerialBrands["Brand"].mTypes.Select(t => t.Key + "=" + t.Value.mComments[0]));
+                Assert.Equal(string.Format(expected, DateTime.Now.ToShortDateString()), held);
+            });
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.Classes;
+using be.cyladex.nbtbase.forms;
+
+namespace Program.Tests
+{
+    // The program runs one main window for its whole life, on one UI thread: it stays subscribed to
+    // the workspace's broadcasts and answers their requests on that thread. The tests share one,
+    // started as Program.Main starts it (a workspace first, then the main window), and run their
+    // steps on its thread.
+    internal static class MainWindow
+    {
+        private static FormMain main;
+        private static SynchronizationContext context;
+
+        public static void Run(Action<FormMain> steps)
+        {
+            if (main == null)
+            {
+                var ready = new ManualResetEvent(false);
+                var ui = new Thread(() =>
+                {
+                    var program = typeof(FormMain).Assembly;
+                    var key = (string)program.GetType("be.cyladex.prosoft.Properties.Resources")
+                        .GetProperty("G3_doip_prosoft_private_key", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                        .GetValue(null);
+                    var startupPath = Path.GetDirectoryName(program.Location);
+                    // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
+                    foreach (var bundle in new[] { "doip-bundle", "firmware-bundle", "tunnel-bundle" })
+                        Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle));
+                    WorkspaceFactory.CreateNewWorkspaceContext("ProSoft", startupPath, () => key, "5.0.0.0", true);
+                    main = new FormMain();
+                    // Mono's Windows Forms context posts through one control made on the first thread
+                    // that made a form, which may be an earlier test's; the main window takes this
+                    // thread's context when it loads.
+                    var pump = new Control();
+                    pump.CreateControl();
+                    context = new UiContext(pump);
+                    SynchronizationContext.SetSynchronizationContext(context);
+                    main.Show();
+                    ready.Set();
+                    Application.Run();
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                ready.WaitOne();
+            }
+            Exception error = null;
+            main.Invoke((Action)(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                try { steps(main); }
+                catch (Exception e) { error = e; }
+            }));
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+    
+        private class UiContext : SynchronizationContext
+        {
+            private readonly Control pump;
+
+            public UiContext(Control pump) { this.pump = pump; }
+
+            public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state) => pump.Invoke(d, state);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class UserImportMenuTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // Users > Import: the file is picked, the warnings are shown, then the users are in the
+        // table. The open dialog and message box are answered through Mono's own forms.
+        [Fact]
+        public void ImportedUsersAreAddedAfterTheWarningsAreShown()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var users = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.UserTable;
+                users.AddGroup("Family");
+                var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+                File.WriteAllLines(path, new[]
+                {
+                    "Name;ProximityTag;ProximityCard;GroupId;AllowAccessLogging;Email;CloudRole;IsSystemIntegrator;HasPin;PrefixPincode;Pincode;ExpireDate",
+                    "Anna;12;34;0-249-1;True;anna@example.org;;False;False;;;0",
+                    "Carl;;;0-249-1;False;carl-at-example;;False;False;;;0",
+                });
+                string warning = null;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            var dialog = form.GetType().GetFields(Any).Select(x => x.GetValue(form)).OfType<OpenFileDialog>().FirstOrDefault();
+                            if (dialog != null)
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                            }
+                            else if (form.GetType().Name == "MessageBoxForm")
+                            {
+                                warning = (string)form.GetType().GetField("msgbox_text", Any).GetValue(form);
+                                form.Close();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("importUsersToolStripMenuItem_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                }
+                File.Delete(path);
+
+                Assert.Contains("User Carl's email is removed", warning);
+                Assert.Equal(new[] { "Anna anna@example.org", "Carl " }, users.Users.Values.Select(x => x.Name + " " + x.EmailAddress));
+            });
+        }
+    }
+}
