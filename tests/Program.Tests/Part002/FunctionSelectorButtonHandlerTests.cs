@@ -6,6 +6,7 @@ using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.devices;
 using Xunit;
 
 namespace Program.Tests
@@ -47,6 +48,35 @@ namespace Program.Tests
 
                     Assert.Same(rgb, edited);
                     Assert.Equal("Kitchen strip", rgb.Name);
+                }
+            });
+        }
+
+        // New astro clock: its editor asks the location device for the coordinates (none here)
+        // and OK adds the clock with the coordinates typed in.
+        [Fact]
+        public void ANewAstroClockKeepsTheTypedCoordinates()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormAstroClock>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        ((TextBox)typeof(FormAstroClock).GetField("txtLatitude", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "50.85";
+                        ((TextBox)typeof(FormAstroClock).GetField("txtLongitude", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "4.35";
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+
+                    var clock = (TTAstroClock)FunctionSelectorButtonHandler.Handle_New_Press(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, (FormList)null, (int)Functions.ASC, null);
+
+                    Assert.Equal(50.85, clock.Latitude, 6);
+                    Assert.Equal(4.35, clock.Longitude, 6);
                 }
             });
         }
