@@ -55,10 +55,13 @@ namespace be.cyladex.nbtbase.Classes
             var cloudAvailabilityService = new CloudAvailabilityService(new CloudMetaDataSourceClient(baseUrl, MetaUrl, HelloUrl));
             cloudAvailabilityService.Start(CloudAvailabilityReasons.NetworkProblem);
 
-            // The heating, cooling, venting and drying types come from the Definitions folder
-            // beside the program; lamp and interface repositories start empty.
-            var lampRepository = new LampRepository();
+            // The curve, lamp, heating, cooling, venting and drying types come from the Definitions
+            // folder beside the program; the interface repository starts empty.
             var definitions = Path.Combine(startupPath, "Definitions");
+            var lampRepository = File.Exists(Path.Combine(definitions, "CurveTypes.xml"))
+                ? new LampRepository(new FileInfo(Path.Combine(definitions, "CurveTypes.xml")),
+                    new FileInfo(Path.Combine(definitions, "LampTypes.xml")))
+                : new LampRepository();
             var systemRepository = File.Exists(Path.Combine(definitions, "HeatingSystemTypes.xml"))
                 ? new CoolHeatingSystemRepository(new FileInfo(Path.Combine(definitions, "CoolingSystemTypes.xml")),
                     new FileInfo(Path.Combine(definitions, "HeatingSystemTypes.xml")),

@@ -40,8 +40,10 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
             if (output is TTDimmer && outputInterface != null && outputInterface.GetKind() == (int)Interfaces.DALI2)
                 return typeof(DefaultDali2DimmerOptions);
 
+            // The attribute is checked first: testing assignability loads a type's field types, and
+            // under Mono the types holding WPF fields do not load.
             return typeof(OutputOptionsFactory).Assembly.GetTypes()
-                .Where(t => typeof(TTInterfaceScreenPart).IsAssignableFrom(t) && !t.IsAbstract)
+                .Where(t => t.IsDefined(typeof(OutputOptionsAttribute), false) && typeof(TTInterfaceScreenPart).IsAssignableFrom(t) && !t.IsAbstract)
                 .SelectMany(t => t.GetCustomAttributes(typeof(OutputOptionsAttribute), false).Cast<OutputOptionsAttribute>()
                     .Where(a => a.IsDefault && a.OutputType.IsInstanceOfType(output))
                     .Select(a => t))
