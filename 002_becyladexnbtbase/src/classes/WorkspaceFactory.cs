@@ -55,8 +55,9 @@ namespace be.cyladex.nbtbase.Classes
             var cloudAvailabilityService = new CloudAvailabilityService(new CloudMetaDataSourceClient(baseUrl, MetaUrl, HelloUrl));
             cloudAvailabilityService.Start(CloudAvailabilityReasons.NetworkProblem);
 
-            // The curve, lamp, heating, cooling, venting and drying types come from the Definitions
-            // folder beside the program; the interface repository starts empty.
+            // The curve, lamp, heating, cooling, venting and drying types and the interface catalog
+            // (module kinds, TDS numbers, device types; no categories) come from the Definitions
+            // folder beside the program.
             var definitions = Path.Combine(startupPath, "Definitions");
             var lampRepository = File.Exists(Path.Combine(definitions, "CurveTypes.xml"))
                 ? new LampRepository(new FileInfo(Path.Combine(definitions, "CurveTypes.xml")),
@@ -68,8 +69,15 @@ namespace be.cyladex.nbtbase.Classes
                     new FileInfo(Path.Combine(definitions, "VentingSystemTypes.xml")),
                     new FileInfo(Path.Combine(definitions, "DryingSystemTypes.xml")))
                 : new CoolHeatingSystemRepository();
+            var interfaceRepository = File.Exists(Path.Combine(definitions, "TdsCatalog.xml"))
+                ? new TdsInterfaceDefinitionRepository(new FileInfo(Path.Combine(definitions, "TdsCatalog.xml")),
+                    new FileInfo(Path.Combine(definitions, "OthersCatalog.xml")),
+                    new FileInfo(Path.Combine(definitions, "TdsInterfaceConfiguration.xml")),
+                    new FileInfo(Path.Combine(definitions, "HVACConfigurations.xml")),
+                    new TdsInterfaceCategoryService(new TdsInterfaceCategoryDefinitionRepository()))
+                : new TdsInterfaceDefinitionRepository();
             var doipTableManager = new ProsoftDoipTableManager(lampRepository, lampRepository,
-                systemRepository, systemRepository, new TdsInterfaceDefinitionRepository(),
+                systemRepository, systemRepository, interfaceRepository,
                 new ExternalHvacSensorIdConverterRepository(), systemRepository, systemRepository);
 
             var sshRelayServerRepository = new SshRelayServerRepository(cloudService);
