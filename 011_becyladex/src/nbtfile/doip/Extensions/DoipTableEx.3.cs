@@ -315,13 +315,13 @@ public static partial class DoipTableEx
                     .Union(table.FanFncs.Values)
                     .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
-            // Interface fans are merged with the global VentFncs table under the same address
+            // The interfaces' ventilation fans (fan coils are listed under FANCOIL) are merged with the global VentFncs table under the same address
             // rule.
             case Functions.VENT:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
-                    .SelectMany(e => e.mFans.Values)
+                    .SelectMany(e => e.mFans.Values.OfType<TTFan>())
                     .Union(table.VentFncs.Values)
                     .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object)e.Value));
