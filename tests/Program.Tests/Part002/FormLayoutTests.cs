@@ -34,17 +34,21 @@ namespace Program.Tests
         [Fact]
         public void LocalizedFormsOpenWithTheirLayout()
         {
-            foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog(),
-                new FrmSelectDevice(null, 0, false, new Dictionary<byte, IApiGateway>(), null) })
+            // Opened on the main window's UI thread, as the program opens its dialogs.
+            MainWindow.Run(main =>
             {
-                using (form)
+                foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog(),
+                    new FrmSelectDevice(null, 0, false, new Dictionary<byte, IApiGateway>(), null) })
                 {
-                    form.Show();
-                    Application.DoEvents();
-                    Assert.NotEqual("", form.Text);
-                    AssertLaidOut(form);
+                    using (form)
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Assert.NotEqual("", form.Text);
+                        AssertLaidOut(form);
+                    }
                 }
-            }
+            });
         }
     }
 }

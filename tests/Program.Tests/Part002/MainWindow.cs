@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -41,6 +42,9 @@ namespace Program.Tests
                     // thread's context when it loads.
                     var pump = new Control();
                     pump.CreateControl();
+                    // The same holds for the context a control installs when it is made on this
+                    // thread: its posts go through that one control, so they are pointed here.
+                    typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, pump);
                     context = new UiContext(pump);
                     SynchronizationContext.SetSynchronizationContext(context);
                     main.Show();
@@ -53,12 +57,28 @@ namespace Program.Tests
                 ready.WaitOne();
             }
             Exception error = null;
+            string leftOpen = null;
             main.Invoke((Action)(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(context);
+                // A dialog that no step answers would wait for a click forever: after a minute it
+                // is closed and the test fails with its text.
+                var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+                watchdog.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                    {
+                        var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
+                        leftOpen += form.GetType().Name + " \"" + form.Text + "\" " + message + Environment.NewLine;
+                        form.Close();
+                    }
+                };
+                watchdog.Start();
                 try { steps(main); }
                 catch (Exception e) { error = e; }
+                finally { watchdog.Dispose(); }
             }));
+            if (leftOpen != null) throw new TimeoutException("Left open: " + leftOpen);
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
     

@@ -23,8 +23,20 @@ namespace Program.Tests
             });
         }
 
+        // Pumps the main window's messages until the task ends, or 10 s have passed.
+        private static void Pump(Task task)
+        {
+            for (int i = 0; i < 400 && !task.IsCompleted; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+            Assert.True(task.IsCompleted);
+        }
+
         // A new Domus project saved to a file, then opened the way the start opens a file given as
-        // argument (OnLoad → OpenFile).
+        // argument (OnLoad → OpenFile). It holds a fan-coil module: the writer lists its ventilation
+        // fans apart from its fan coils. (The workspace's file reader opens one file a minute.)
         [Fact]
         public void ASavedProjectFileOpensAgain()
         {
@@ -32,20 +44,17 @@ namespace Program.Tests
             {
                 var file = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid().ToString("N") + ".nbt5");
                 form.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                // Added as the output editor's OK adds a new module.
+                manager.AddOutputInterface(manager.CreateOutputInterface(205, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
                 // Saved as File > Save saves it, with the project's password (none for a new one).
-                var save = (Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
-                while (!save.IsCompleted) Application.DoEvents();
+                Pump((Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
                 form.NewNBT(SystemType.DOMUS, "Other");
 
-                var open = form.OpenFile(file, true);
-                for (int i = 0; i < 400 && !open.IsCompleted; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(25);
-                }
-                Assert.True(open.IsCompleted);
+                Pump(form.OpenFile(file, true));
                 Assert.Equal("House", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.nameKl);
                 Assert.Equal(file, form.Filename);
+                Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values, x => x.GetKind() == 205);
             });
         }
     }
