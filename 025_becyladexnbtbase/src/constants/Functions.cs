@@ -460,7 +460,7 @@ namespace be.cyladex.nbtbase.constants
         Timesoft = 173,
         TimesoftMotor = 174,
         Toggle_multiple_devices = 1190,
-        TransparentFunction = 175,
+        TransparentFunction = TRANS, // IniWriterFunctionSet: WriteFunctionSetForTransparentFunction
         TunableWhiteGroupFunction = 1191,
         Undefined = 1192,
         VENTILATION_SYS = fnc19Fan, // FormList handles function 19 as VENTILATION_SYS
@@ -503,7 +503,7 @@ namespace be.cyladex.nbtbase.constants
         /// of this enum uses.
         /// </summary>
         AURIN = SENSOR, // GetFunctionList<TTSensor>
-        Annunciator = 176,
+        Annunciator = ALARM, // IniWriterFunctionSet: WriteFunctionSetForAlarm
         BUSFEEDBACK = 177,
         Buzzer = TPBEEP, // GetFunctionList kind of buzzers; TTBuzzer address 51
         CONTROLLER_LIGHT_SENSOR = 178,
@@ -521,7 +521,7 @@ namespace be.cyladex.nbtbase.constants
         DISHWASHMTR = 90,
         DM = 1213,
         DimmerController = 187,
-        EmailService = 188,
+        EmailService = EMAIL, // IniWriterFunctionSet: WriteFunctionSetForEmail
         FanCeiling = 190,
         FncERROR = 1214,
         FncSCREEN = 1215,
@@ -562,8 +562,8 @@ namespace be.cyladex.nbtbase.constants
         PHONETEST = 225,
         PLAYBACKPASSCODE = 226,
         PRESSWITCH = 1233,
-        PowerControl = 227,
-        Processor = 228,
+        PowerControl = CP_CONNECTOR, // IniWriterFunctionSet: WriteFunctionSetForCPConnector
+        Processor = PROCES, // IniWriterFunctionSet: WriteFunctionSetForProcess
         RgbController = 229,
         SCENARIORESET = 230,
         SCHEDENDCAT = 1234,
@@ -573,9 +573,9 @@ namespace be.cyladex.nbtbase.constants
         SPECTRAV2 = 160,
         SPECTRAV3 = 168,
         SWITCH = 169,
-        Source = 231,
-        StepLights = 232,
-        SystemService = 233,
+        Source = AUDSOURCE, // IniWriterFunctionSet: WriteFunctionSetForAudioSource
+        StepLights = STEP, // IniWriterFunctionSet: WriteFunctionSetForStep
+        SystemService = SERVICE, // IniWriterFunctionSet: WriteFunctionSetForService
         TEMPERATUREMINUSDEC = 234,
         THERMO = 95,
         THERMOSTAT_SET = 235,
@@ -583,7 +583,7 @@ namespace be.cyladex.nbtbase.constants
         TT_RELAYOUTPUT = 1241,
         Temp_Sensor = 237,
         Temperatuursensor = SENSOR, // GetFunctionList<TTSensor>
-        TmMessage = 238,
+        TmMessage = MESSAGE, // IniWriterFunctionSet: WriteFunctionSetForMessage
         TunableWhiteController = 239,
         UNIHUE = 96,
         UNIHUEV2 = 97,

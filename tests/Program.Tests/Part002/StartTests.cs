@@ -35,8 +35,10 @@ namespace Program.Tests
         }
 
         // A new Domus project saved to a file, then opened the way the start opens a file given as
-        // argument (OnLoad → OpenFile). It holds a fan-coil module: the writer lists its ventilation
-        // fans apart from its fan coils. (The workspace's file reader opens one file a minute.)
+        // argument (OnLoad → OpenFile). It holds a fan-coil module, whose ventilation fans the writer
+        // lists apart from its fan coils, and an OLED keypad, written with the arrows and interface
+        // definitions that ship with the program. (The workspace's file reader opens one file a
+        // minute.)
         [Fact]
         public void ASavedProjectFileOpensAgain()
         {
@@ -47,6 +49,7 @@ namespace Program.Tests
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 // Added as the output editor's OK adds a new module.
                 manager.AddOutputInterface(manager.CreateOutputInterface(205, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                manager.AddInputInterface(manager.CreateInputInterface(48, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
                 // Saved as File > Save saves it, with the project's password (none for a new one).
                 Pump((Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
                 form.NewNBT(SystemType.DOMUS, "Other");
@@ -55,6 +58,7 @@ namespace Program.Tests
                 Assert.Equal("House", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.nameKl);
                 Assert.Equal(file, form.Filename);
                 Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values, x => x.GetKind() == 205);
+                Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values, x => x.GetKind() == 48);
             });
         }
     }
