@@ -2140,7 +2140,7 @@ namespace be.cyladex.nbtbase.constants
         SetColorTemperatureWhite = 796,
         SetFanSpeedDown = 797,
         SetFanSpeedUp = 798,
-        SetFanStep = 799,
+        SetFanStep = TurnOn, // GetOutputBinding/GetOpposite: a fan step is its relay turned on at Lvl 255, off at OppositLvl 0
         SetHvacMode = 800,
         SetHvacTemperature = 801,
         SetMaxMode = 802,

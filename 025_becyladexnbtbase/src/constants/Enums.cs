@@ -394,14 +394,14 @@ namespace be.cyladex.nbtbase.constants
         AQUARIUS = 7,
         AUDIOVIDEO = 8,
         AURUS_4_BIO = 56,
-        AURUS_4_TEM = 70,
-        AURUS_6_TEM = 74,
+        AURUS_4_TEM = AURUS_4_TEMP, // FormInputDef casts it to AURUS_4_TEMP_Interface, made only for kind 54
+        AURUS_6_TEM = AURUS_6_TEMP, // FormInputDef casts it to AURUS_6_TEMP_Interface, made only for kind 82
         AURUS_MOOD_TITAN = 75,
         AURUS_SENSOR = 76,
         AURUS_SENSOR_BIO = 77,
         AURUS_TFTOPT_ADDITION = 78,
         AV750 = 79,
-        AurusLcd4Temp = 80,
+        AurusLcd4Temp = AURUS_4_TEMP, // FormInputDef.btnCustomize casts it to AURUS_4_TEMP_Interface
         AurusTFT2 = 84,
         BMPT_INTERFACE = 85,
         CENSOR2F = 86,
@@ -479,7 +479,7 @@ namespace be.cyladex.nbtbase.constants
         PENTUS_MOOD_TITAN = 184,
         PENTUS_VIDEO_DOORCAM = 185,
         QUAD_RELAY_INTERFACE = 186,
-        RC_18_BALANCE_6TEMP = 187,
+        RC_18_BALANCE_6TEMP = AURUS_6_TEMP, // FormInputDef.btnCustomize casts it to AURUS_6_TEMP_Interface
         RDM2F = 188,
         RDMCOOKIE2F = 189,
         RELAY16UL = 190,
@@ -509,7 +509,7 @@ namespace be.cyladex.nbtbase.constants
         S150_MK0_ATM_ULTRA_ROOM_CONTROL_DIM3 = 223,
         S30_MK0_ATM_1_Sensor = 224,
         S30_MK0_ATM_ULTRA = 225,
-        S5_IR = 226,
+        S5_IR = IR_COOKIE_HVAC, // FormInputDef: the TDS14065 (kind 59) entry picks its IR device first (GetOrCreateHVACDeviceAndCreateInterface)
         S90_M3_MK0_ATM_ULTRA = 227,
         S90_M3_MK1_ATM_ULTRA = 228,
         S90_MK1_ATM_1_SENSOR = 229,
@@ -563,9 +563,9 @@ namespace be.cyladex.nbtbase.constants
         TdsDx = 336,
         TempDisplaySense = 337,
         TiDO20910 = 338,
-        Tk4_AC_IR = 339,
-        Tk4_ModBus_Interface = 340,
-        Tk4_ProsoftIR = 341,
+        Tk4_AC_IR = IR_COOKIE_HVAC, // FormInputDef: an HVAC device gives an IR_Cookie_HVAC (kind 59)
+        Tk4_ModBus_Interface = TDS15301, // FormInputDef casts a module of this kind to ModBusInterface, built for kind 68
+        Tk4_ProsoftIR = IR_COOKIE_AV, // FormInputDef: an AV device gives the AV IR cookie (IR_Cookie_AV, kind 60)
         Tk4_RDM_UpDown_F2F_LCD = 342,
         Tk4_RDM_Up_F2F_LCD = 343,
         Touch = 344,
@@ -601,7 +601,7 @@ namespace be.cyladex.nbtbase.constants
         /// of this enum uses.
         /// </summary>
         AIRCONDITIONER_OVER_IP = 366,
-        ATS400 = 367,
+        ATS400 = AURUS_TFT, // AURUS_TFT_Interface (built only for kind 51) keeps its screen table and screensaver for this kind; BinaryWriterTftConfig writes both
         ATS4300 = 368,
         ATS622 = 369,
         ATS624 = 370,
@@ -649,8 +649,8 @@ namespace be.cyladex.nbtbase.constants
         IF_NTSx2B = 410,
         IF_NTSx2C = 411,
         IF_NTSx4 = 412,
-        IPInterface = 413,
-        IRTransmitter = 414,
+        IPInterface = AUDIO_IP, // AlbeNorInterface.GetTDS: 15240 (FormList/ProsoftClass: AddData(240, "TDS15240: ..."))
+        IRTransmitter = IR_COOKIE_AV, // AlbeNorInterface.GetTDS: 14065, the AV IR cookie (IR_Cookie_AV, kind 60)
         IR_CM = 415,
         Input = 416,
         Input4 = 417,

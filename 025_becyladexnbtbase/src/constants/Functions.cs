@@ -758,7 +758,7 @@ namespace be.cyladex.nbtbase.constants
         Madest = MOTION, // DoipTableConvertEx: an interface's MotionStart is the next free Madest address; TTMotionDetector address 12
         MasterProgrammable = 144,
         Messages = MESSAGE, // MessageActionProvider
-        ModBus_Interface = 1372,
+        ModBus_Interface = 68, // interface kind: CreateInputInterface builds a ModBusInterface for 68 (Interfaces.TDS15301)
         MotionFunction = 1373,
         NOTHING1 = 1374,
         NOT_DEFINED = 1375,

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -35,10 +36,10 @@ namespace Program.Tests
         }
 
         // A new Domus project saved to a file, then opened the way the start opens a file given as
-        // argument (OnLoad → OpenFile). It holds a fan-coil module, whose ventilation fans the writer
-        // lists apart from its fan coils, and an OLED keypad, written with the arrows and interface
-        // definitions that ship with the program. (The workspace's file reader opens one file a
-        // minute.)
+        // argument (OnLoad → OpenFile). It holds a fan module, a fan-coil module (whose ventilation
+        // fans the writer lists apart from its fan coils) and input modules whose writers need the
+        // arrows and interface definitions that ship with the program (OLED, TFT, Sense, 4/6 Temp,
+        // ceiling sensor, ModBus). (The workspace's file reader opens one file a minute.)
         [Fact]
         public void ASavedProjectFileOpensAgain()
         {
@@ -48,8 +49,11 @@ namespace Program.Tests
                 form.NewNBT(SystemType.DOMUS, "House");
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 // Added as the output editor's OK adds a new module.
-                manager.AddOutputInterface(manager.CreateOutputInterface(205, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
-                manager.AddInputInterface(manager.CreateInputInterface(48, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                foreach (var kind in new[] { 203, 205 })
+                    manager.AddOutputInterface(manager.CreateOutputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                var inputKinds = new[] { 48, 51, 52, 54, 67, 68, 82 };
+                foreach (var kind in inputKinds)
+                    manager.AddInputInterface(manager.CreateInputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
                 // Saved as File > Save saves it, with the project's password (none for a new one).
                 Pump((Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
                 form.NewNBT(SystemType.DOMUS, "Other");
@@ -57,8 +61,8 @@ namespace Program.Tests
                 Pump(form.OpenFile(file, true));
                 Assert.Equal("House", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.nameKl);
                 Assert.Equal(file, form.Filename);
-                Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values, x => x.GetKind() == 205);
-                Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values, x => x.GetKind() == 48);
+                Assert.Equal(new[] { 203, 205 }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values.Select(x => x.GetKind()).OrderBy(x => x));
+                Assert.Equal(inputKinds, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Select(x => x.GetKind()).OrderBy(x => x));
             });
         }
     }

@@ -134,7 +134,9 @@ namespace be.cyladex.nbtfile.doip
         public InputInterface CreateInterfaceWithoutAddress(int type, int cen)
         {
             var offsets = new InputStartOffsets(GetNextILatch(type, false, null, cen));
-            return InputInterface.CreateInputInterface(type, new BusAdres((byte)cen, 0, 0), offsets);
+            var iif = InputInterface.CreateInputInterface(type, new BusAdres((byte)cen, 0, 0), offsets);
+            iif.Initialize(); // as CreateCopy: the motion detectors are only made here
+            return iif;
         }
 
         /// <summary>

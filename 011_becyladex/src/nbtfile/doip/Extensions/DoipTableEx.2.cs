@@ -33,8 +33,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
         public static T GetDevice<T>(this DoipTable table, TTAdres adres, bool throwException = false)
         {
             // Only the function list picked by the address's own function code is searched, so a
-            // device filed under another function is never found here.
-            var item = GetFunctionList<TTDevice>(table, (Functions)adres.mFnc)
+            // device filed under another function is never found here. No address (a temperature
+            // panel with no visible display sensor) finds no device.
+            var item = adres == null ? default(T) : GetFunctionList<TTDevice>(table, (Functions)adres.mFnc)
                 .Select(x => x.Value)
                 .Where(x => x != null)
                 .Where(x => x.Address != null && x.Address.Equals(adres))
