@@ -1,4 +1,6 @@
 using be.cyladex.nbtbase.albenor;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.users;
 using be.cyladex.prosoft.usercontrols.ViewModels;
 using System.Collections.Generic;
@@ -11,7 +13,8 @@ namespace be.cyladex.prosoft.usercontrols
 	/// <summary>
 	/// Users and groups page: every group is a header row followed by the rows of its users. A click
 	/// on a group row folds its users in or out. The e-mail address of a user can be edited in
-	/// place; the change goes into the user and raises SaveNeeded.
+	/// place; the change goes into the user and raises SaveNeeded. A double-click opens the user or
+	/// group in its edit form, the context menu adds one; a saved form raises SaveNeeded.
 	/// </summary>
 	public class UserTableManagement : UserControl
 	{
@@ -75,6 +78,34 @@ namespace be.cyladex.prosoft.usercontrols
 			}
 		}
 
+		private void dgrUsers_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.RowIndex >= _rows.Count)
+				return;
+
+			// The duplicate checks of the user form run against the other users only.
+			if (_rows[e.RowIndex].Model is Group group)
+				ShowEditForm(new FormAddEditGroup(group));
+			else if (_rows[e.RowIndex].Model is User user)
+				ShowEditForm(new FormAddEditUser(user, Users().Where(x => x != user).ToList()));
+		}
+
+		private void mnuAddUser_Click(object sender, System.EventArgs e) => ShowEditForm(new FormAddEditUser(Users()));
+
+		private void mnuAddGroup_Click(object sender, System.EventArgs e) => ShowEditForm(new FormAddEditGroup());
+
+		private static List<User> Users() => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.UserTable.Users.Values.ToList();
+
+		private void ShowEditForm(Form form)
+		{
+			using (form)
+				if (form.ShowDialog(this) != DialogResult.OK)
+					return;
+			// Adding to the user table raises no change, so the page reloads itself.
+			SetData(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.UserTable.Groups.Values, Users());
+			SaveNeeded?.Invoke();
+		}
+
 		private static DataGridViewColumn TextColumn(string property, string header, bool readOnly)
 		{
 			return new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = header, ReadOnly = readOnly, AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells };
@@ -114,6 +145,10 @@ namespace be.cyladex.prosoft.usercontrols
 			this.dgrUsers.DataSource = this._rows;
 			this.dgrUsers.CellClick += new DataGridViewCellEventHandler(this.dgrUsers_CellClick);
 			this.dgrUsers.CellEndEdit += new DataGridViewCellEventHandler(this.dgrUsers_CellEndEdit);
+			this.dgrUsers.CellDoubleClick += new DataGridViewCellEventHandler(this.dgrUsers_CellDoubleClick);
+			this.dgrUsers.ContextMenuStrip = new ContextMenuStrip();
+			this.dgrUsers.ContextMenuStrip.Items.Add("Add user", null, this.mnuAddUser_Click);
+			this.dgrUsers.ContextMenuStrip.Items.Add("Add group", null, this.mnuAddGroup_Click);
 			// 
 			// UserTableManagement
 			// 
