@@ -12,7 +12,10 @@ namespace be.cyladex.nbtbase.classes
     {
         public static Cursor GetCursor(string imagePath, int hotSpotX, int hotSpotY)
         {
-            using (Bitmap source = new Bitmap(imagePath))
+            // Read through a stream: the file API maps the program's backslash path where GDI+
+            // opening the name itself would not (Mono).
+            using (Stream file = File.OpenRead(imagePath))
+            using (Bitmap source = new Bitmap(file))
             using (Bitmap image = new Bitmap(source, new Size(System.Math.Min(source.Width, 255), System.Math.Min(source.Height, 255))))
             {
                 int width = image.Width;

@@ -617,8 +617,8 @@ namespace be.cyladex.nbtbase.forms
 
         private void CopyGuitoolStripButton_Click(object sender, System.EventArgs e)
         {
-            // The copy gets number 0 before it is added. The combo is then searched by the copy's
-            // number, and properties open for whatever ends up selected.
+            // The copy gets number 0 before it is added, so AddGUI gives it the next free number.
+            // The combo is then searched by the copy's key, and properties open for the copy.
             DoipGuiTable gtrace = (DoipGuiTable)(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[(((CmbObject)ListGuitoolStripComboBox.SelectedItem)).Index]).Clone();
             gtrace.Address.mNr = 0;
 
@@ -626,7 +626,7 @@ namespace be.cyladex.nbtbase.forms
             fillGuiList();
             foreach (CmbObject o in ListGuitoolStripComboBox.Items)
             {
-                if (o.Index == gtrace.Address.mNr)
+                if (o.Index == gtrace.Address.GetHashCode())
                 {
                     ListGuitoolStripComboBox.SelectedItem = o;
                     break;

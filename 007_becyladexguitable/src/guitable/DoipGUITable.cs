@@ -146,8 +146,9 @@ namespace be.cyladex.guitable.guitable
 
         public object Clone()
         {
-            // The clone is given the same Address object as the original.
-            DoipGuiTable rval = new DoipGuiTable(this.Address);
+            // The clone gets its own copy of the address, so renumbering the copy leaves the
+            // original's key alone.
+            DoipGuiTable rval = new DoipGuiTable((TTAdres)this.Address.Clone());
 
             rval.mAudio = this.mAudio;
             rval.mSavePath = this.mSavePath;

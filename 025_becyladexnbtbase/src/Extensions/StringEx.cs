@@ -32,7 +32,8 @@ namespace be.cyladex.nbtbase.Extensions
         /// <summary>
         /// Reads one log line of a central unit: "key:value" fields separated by tabs, starting
         /// with "timestamp:". The level, category, component and message fields are taken where
-        /// present; a line without a readable timestamp gives null.
+        /// present, and every field is kept as a tag; the entry comes from the central unit
+        /// (Origin.SERVER, the origin the log viewer shows). A line without a readable timestamp gives null.
         /// </summary>
         public static LogEntry ToLogEntry(this string logLine)
         {
@@ -50,7 +51,10 @@ namespace be.cyladex.nbtbase.Extensions
             fields.TryGetValue("category", out var category);
             fields.TryGetValue("component", out var component);
             fields.TryGetValue("message", out var message);
-            return new LogEntry(Origin.G3, category, component, message, level, createdOn);
+            var entry = new LogEntry(Origin.SERVER, category, component, message, level, createdOn);
+            // Every field is also a tag, in line order: the log viewer reads project, original.message and ids from them.
+            foreach (var field in fields) entry.Tags[field.Key] = field.Value;
+            return entry;
         }
 
         /// <summary>

@@ -139,5 +139,34 @@ namespace Program.Tests
                 Assert.Equal(string.Format(expected, DateTime.Now.ToShortDateString()), held);
             });
         }
+
+        // Copying a screen from the GUI designer adds a screen of its own and opens the copy's
+        // properties; the source keeps its number and name.
+        [Fact]
+        public void CopyingAScreenAddsItBesideTheSource()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var guis = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis;
+                var living = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = 15102 };
+                living.SetName("Living");
+                living.mPages.Add(new GuiPage("Page", 0));
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.AddGUI(living);
+                typeof(FormMain).GetMethod("fillGuiList", Any).Invoke(main, null);
+                Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox").SelectedIndex = 0;
+
+                using (Answer(nameof(FormSmartGui), f =>
+                {
+                    Field<TextBox>(f, "txbGuiName").Text = "Copy";
+                    f.GetType().GetMethod("txbGuiName_Leave", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    Field<Button>(f, "btnOK").PerformClick();
+                }))
+                    typeof(FormMain).GetMethod("CopyGuitoolStripButton_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(new[] { "Living", "Copy" }, guis.Values.Select(g => g.GetName()));
+                Assert.Equal(new short[] { 1, 2 }, guis.Values.Select(g => g.Address.mNr));
+            });
+        }
     }
 }

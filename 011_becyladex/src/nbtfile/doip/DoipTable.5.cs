@@ -18,8 +18,9 @@ namespace be.cyladex.nbtfile.doip
 
         /// <summary>
         /// Fills a new project with what a loaded one gets from AddMissingRegimes: the system
-        /// regimes, the default regime group and the system clock tables, and the "None" room 0
-        /// that the readers expect first.
+        /// regimes, the default regime group and the system clock tables, the "None" room 0
+        /// that the readers expect first, and from CheckRoomSections the default room section
+        /// that every room's group points at.
         /// </summary>
         public void InitTabel()
         {
@@ -29,6 +30,7 @@ namespace be.cyladex.nbtfile.doip
             }
             AddRegimes();
             AddClockTables();
+            this.CheckRoomSections();
         }
 
         /// <summary>
