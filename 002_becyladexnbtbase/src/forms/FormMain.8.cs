@@ -525,8 +525,8 @@ namespace be.cyladex.nbtbase.forms
                                     type = 7;
                                     break;
                             }
-                            int length1 = img1.GetFrameCount(FrameDimension.Time);
-                            int length0 = img0.GetFrameCount(FrameDimension.Time);
+                            int length1 = img1.GetFrameCount(new FrameDimension(img1.FrameDimensionsList[0]));
+                            int length0 = img0.GetFrameCount(new FrameDimension(img0.FrameDimensionsList[0]));
                             bool animated = false;
                             // The icon counts as animated when either state has more than one time
                             // frame.
@@ -560,10 +560,10 @@ namespace be.cyladex.nbtbase.forms
                         {
                             FileInfo info = new FileInfo(out1);
                             int type = 4;
-                            int lengthopened = imgopened.GetFrameCount(FrameDimension.Time);
-                            int lengthopening = imgopening.GetFrameCount(FrameDimension.Time);
-                            int lengthclosed = imgclosed.GetFrameCount(FrameDimension.Time);
-                            int lengthclosing = imgclosing.GetFrameCount(FrameDimension.Time);
+                            int lengthopened = imgopened.GetFrameCount(new FrameDimension(imgopened.FrameDimensionsList[0]));
+                            int lengthopening = imgopening.GetFrameCount(new FrameDimension(imgopening.FrameDimensionsList[0]));
+                            int lengthclosed = imgclosed.GetFrameCount(new FrameDimension(imgclosed.FrameDimensionsList[0]));
+                            int lengthclosing = imgclosing.GetFrameCount(new FrameDimension(imgclosing.FrameDimensionsList[0]));
                             bool animated = false;
                             if (lengthopened > 1 || lengthopening > 1 || lengthclosed > 1 || lengthclosing > 1)
                             {

@@ -578,6 +578,11 @@ namespace be.cyladex.nbtbase.forms
 
                 if (!mDuplicateGuiIcons.IsEmty())
                     ShowDuplicateGuiIconsForm(true);
+                ReadGuiIcons();
+                fillGuiIconImageLists();
+                lsvGuiIcons.LargeImageList = mImg32;
+                lsvGuiIcons.SmallImageList = mImg32;
+                fillGuiIconList();
             }
         }
 

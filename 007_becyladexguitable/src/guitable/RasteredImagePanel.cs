@@ -121,7 +121,7 @@ namespace be.cyladex.guitable.guitable
                 {
                     for (float y = this.mOffsetY; y < this.Height; y = y + interval)
                     {
-                        g.FillEllipse(this.mBrush, x - 0.5f, y - 0.5f , 1f, 1f);
+                        g.FillRectangle(this.mBrush, x, y, 1f, 1f);
                     }
                 }
             }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using be.cyladex.guitable.guilibrary;
 using be.cyladex.guitable.guitable;
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
@@ -167,6 +168,52 @@ namespace Program.Tests
                 Assert.Equal(new[] { "Living", "Copy" }, guis.Values.Select(g => g.GetName()));
                 Assert.Equal(new short[] { 1, 2 }, guis.Values.Select(g => g.Address.mNr));
             });
+        }
+            // The icon library reads single-frame GIFs: the shipped icons load as still images of the
+        // size a GUI item takes, and an icon imported into the library is listed.
+        [Fact]
+        public void TheIconLibraryListsStillIcons()
+        {
+            MainWindow.Run(main =>
+            {
+                var icons = Field<SortedList<string, GuiIcon>>(main, "mGuiIcons");
+                typeof(FormMain).GetMethod("ReadGuiIcons", Any).Invoke(main, null);
+                var spot = icons.Values.Single(i => i.mName == "SpotLight001-S");
+                Assert.False(spot.mAnimated);
+                Assert.Equal(new Size(32, 32), spot.mImage.Size);
+
+                var folder = Path.Combine(Path.GetTempPath(), "icons-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var source = Path.GetDirectoryName(spot.mPath);
+                File.Copy(Path.Combine(source, "SpotLight001-S-on.gif"), Path.Combine(folder, "Imported-S-on.gif"));
+                File.Copy(Path.Combine(source, "SpotLight001-S-off.gif"), Path.Combine(folder, "Imported-S-off.gif"));
+                try
+                {
+                    using (Answer("none", f => { }))
+                        typeof(FormMain).GetMethod("importGuiImageToLib", Any).Invoke(main, new object[] { Path.Combine(folder, "Imported-S-on.gif"), false, "Lights" });
+                    typeof(FormMain).GetMethod("ReadGuiIcons", Any).Invoke(main, null);
+                    Assert.Contains(icons.Values, i => i.mName == "Imported-S" && !i.mCyladex);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                    foreach (var f in Directory.GetFiles(GuiImageLibrary.GetLibraryPathForIcon("Lights"), "Imported-S-*")) File.Delete(f);
+                }
+            });
+        }
+
+        // The grid draws a dot every interval from the offset.
+        [Fact]
+        public void TheGridDrawsItsDots()
+        {
+            using (var panel = new RasteredImagePanel { Size = new Size(100, 100), RasterVisible = true, Interval = 20 })
+            using (var bitmap = new Bitmap(100, 100))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                typeof(RasteredImagePanel).GetMethod("OnPaint", Any).Invoke(panel, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 100, 100)) });
+                Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(40, 60).ToArgb());
+                Assert.NotEqual(Color.Gray.ToArgb(), bitmap.GetPixel(41, 60).ToArgb());
+            }
         }
     }
 }

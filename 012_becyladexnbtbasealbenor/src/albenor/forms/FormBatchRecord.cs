@@ -169,7 +169,6 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
             
             btnPrevious.DataBindings.Add("Enabled", this, PREVIOUS_BUTTON_ENABLED_PROPERTY);
             btnPrevious.DataBindings.Add("Visible", this, BATCH_RECORD_PROPERTY);
-            lblInfo.DataBindings.Add("Text", this, CURRENT_CODE_NAME_PROPERTY);
             label1.DataBindings.Add("Text", this, MESSAGE_PROPERTY);
         }
 
@@ -181,6 +180,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
         {
             mCodeCollection = collection;
             CodeIndex = startIndex;
+            lblInfo.DataBindings.Add("Text", this, CURRENT_CODE_NAME_PROPERTY);
             this.mSerialCommunicator = serialTester;
             mCarrierType = carrierType;
             BatchRecord = batch;
