@@ -156,8 +156,8 @@ namespace be.cyladex.nbtbase.forms
                 FillDelay(); // fills the delay fields
                 grbOutput.Size = new Size(fncSelector0.Right + 10 + txbDelay0.Width + 10, fncSelector9.Bottom + 10);
                 // The height adds the frame and title bar (Size minus ClientSize), so the client
-                // area fits the group box plus a 10-pixel margin.
-                Bounds = new Rectangle(Left, Top, grbOutput.Right + 10, grbOutput.Bottom + 10 + (Size.Height - ClientSize.Height));
+                // area fits the group box plus a 10-pixel margin, up to the screen height (the form scrolls).
+                Bounds = new Rectangle(Left, Top, grbOutput.Right + 10 + SystemInformation.VerticalScrollBarWidth, Math.Min(grbOutput.Bottom + 10 + (Size.Height - ClientSize.Height), Screen.FromControl(this).WorkingArea.Height));
             }
             else // when it is a local mood
             {
@@ -170,7 +170,7 @@ namespace be.cyladex.nbtbase.forms
                 for (int i = 0; i < 10; i++) // hide delay fields
                     functionSelectors[i].DelayVisible = false;
                 grbOutput.Size = new Size(fncSelector0.Right + 10, fncSelector9.Bottom + 10);
-                Bounds = new Rectangle(Left, Top, grbOutput.Right + 10, grbOutput.Bottom + 10 + (Size.Height - ClientSize.Height));
+                Bounds = new Rectangle(Left, Top, grbOutput.Right + 10 + SystemInformation.VerticalScrollBarWidth, Math.Min(grbOutput.Bottom + 10 + (Size.Height - ClientSize.Height), Screen.FromControl(this).WorkingArea.Height));
                 SetParentOpts(); // sets the dual button usage.
                 SetFunctionsSets(); // fills out the function sets in the selectors
             }

@@ -1,4 +1,8 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Resources;
 using System.Drawing;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.albenor;
@@ -49,6 +53,23 @@ namespace Program.Tests
                     }
                 }
             });
+        }
+
+        // A message box or tooltip text (msb.../tt... keys) reads as a sentence, not as its own key name.
+        [Fact]
+        public void MessageTextsAreNotTheirKeyNames()
+        {
+            foreach (var name in new[] { "MainForm", "InputDefForm", "ListForm", "OutputDefForm", "GuiRes", "SshComForm", "ClockForm", "PrintForm" })
+            {
+                var set = new ResourceManager("be.cyladex.resources.Resources." + name, typeof(be.cyladex.resources.Resources.ProsoftNames).Assembly)
+                    .GetResourceSet(CultureInfo.InvariantCulture, true, true);
+                foreach (DictionaryEntry entry in set)
+                {
+                    var key = (string)entry.Key;
+                    if (!(entry.Value is string text) || !(key.StartsWith("msb", System.StringComparison.OrdinalIgnoreCase) || key.StartsWith("tt"))) continue;
+                    Assert.False(new string(text.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(key.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant(), name + "." + key + " reads \"" + text + "\"");
+                }
+            }
         }
     }
 }
