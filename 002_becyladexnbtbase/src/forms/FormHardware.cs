@@ -411,7 +411,7 @@ namespace be.cyladex.nbtbase.forms
                 dr.Cells.Add(dc);
                 dc.Value = cu.Name;
 
-                dtgCentralUnits.Rows.Add(new object[] { dr.Cells[0].Value, dr.Cells[1].Value });
+                dtgCentralUnits.Rows.Add(dr);
             }
 
             for (int i = 0; i < dtgCentralUnits.Rows.Count; i++)

@@ -106,9 +106,13 @@ namespace be.cyladex.nbtbase.constants
         OUTDOOR = 31,
         INDOOR = 32,
         GALERIJ = 33,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Lighting")]
         Lighting = 34,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Heating")]
         Heating = 35,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Cooling")]
         Cooling = 36,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_External")]
         External = 37,
         Fan = 38,
         FanAlt = 39,

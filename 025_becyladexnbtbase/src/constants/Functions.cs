@@ -430,7 +430,7 @@ namespace be.cyladex.nbtbase.constants
         PresentieDetector = MOTION, // GetFunctionList<TTMotionDetector>
         ProcesFunction = PROCES, // FillNoOutpustList: Procesfncs
         Procesfunctie = 1169,
-        PushFunction = 1170,
+        PushFunction = FLAG, // FillHList: LIST_FLAG node, GetFunctionList Flags
         RGBG = RGBGROUP, // FormList: combo (int)RGBG, case 41 // RGBG
         RGB_Dimmer = RGB, // TTRGBDimmerBase address 217; FncType.RGBDimmer = 217
         RVVaux_Function = 1173,
