@@ -12,6 +12,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using be.cyladex.communication;
 using be.cyladex.communication.Interfaces;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.Extensions;
 using Tftp.Net;
@@ -182,7 +183,7 @@ namespace be.cyladex.nbtbase.forms
         private void ShowMessageBoxManualReset() 
         {
             if (TTMessageBox.Show(this, "Unable to perform factory reset. Reset manually following the steps in the link below.\nhttps://support.vendor.example/Factory+reset+TDS10309+DOMUS+or+TDS10300+PALAS\nDo you want to go there now?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
-                Process.Start("https://support.vendor.example/Factory+reset+TDS10309+DOMUS+or+TDS10300+PALAS");
+                WebLink.Open("https://support.vendor.example/Factory+reset+TDS10309+DOMUS+or+TDS10300+PALAS");
             }
         }
         

@@ -771,7 +771,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
                 // Opens the unit's IP address over http in the default browser.
-                Process.Start(@"http://" + tabel.Centrales[((CmbObject)dtgCentralUnits.Rows[curIndex].Cells[0].Value).Index].IpAdres);
+                WebLink.Open(@"http://" + tabel.Centrales[((CmbObject)dtgCentralUnits.Rows[curIndex].Cells[0].Value).Index].IpAdres);
             }
         }
 
@@ -845,7 +845,7 @@ namespace be.cyladex.nbtbase.forms
                                                        , MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             if (dialogResult == DialogResult.Yes)
             {
-                Process.Start("https://support.vendor.example/Factory+reset+TDS10309+DOMUS+or+TDS10300+PALAS");
+                WebLink.Open("https://support.vendor.example/Factory+reset+TDS10309+DOMUS+or+TDS10300+PALAS");
                 return;
             }
         }

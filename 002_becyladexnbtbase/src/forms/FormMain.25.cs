@@ -566,7 +566,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void technicalHandbookToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo("https://professional.example/"));
+            WebLink.Open("https://professional.example/");
         }
 
         private void dataSheetsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -586,7 +586,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void SupportAndTroubleShootingStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo("https://professional.example/file20"));
+            WebLink.Open("https://professional.example/file20");
         }
 
         private void releaseNotesToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -1572,7 +1572,7 @@ namespace be.cyladex.nbtbase.forms
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("https://cloud.example/");
+			WebLink.Open("https://cloud.example/");
 		}
 
 		private void txbAddress1_TextChanged(object sender, EventArgs e)

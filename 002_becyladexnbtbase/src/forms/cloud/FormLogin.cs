@@ -65,12 +65,12 @@ namespace be.cyladex.nbtbase.forms.cloud
 
         private void lnkCreateAccount_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://portal.example/#/register/");
+            WebLink.Open("https://portal.example/#/register/");
         }
 
         private void lnkForgotPassword_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://portal.example/#/password/");
+            WebLink.Open("https://portal.example/#/password/");
         }
 
         /// <summary>

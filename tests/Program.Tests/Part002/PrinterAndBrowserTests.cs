@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit;
+
+namespace Program.Tests
+{
+    // The printer and the browser are hosts: CUPS with its PDF printer as the default printer
+    // (cups-pdf writes each job to ~/PDF; .ci/run starts it), and xdg-open handing addresses to
+    // $BROWSER, here the stand-in opener stubs/Browser/browser, which appends each to $BROWSER_LOG.
+    public class PrinterAndBrowserTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        // File > Print, OK in the selection and in the print dialog: the job reaches the PDF
+        // printer with the project's room and output module. (The engine reads a Domus or Palas
+        // unit's system name, and each unit's page, from the entry assembly's resources, here the
+        // test runner's: so a Nanos project, with the central-unit list unticked.)
+        [Fact]
+        public void FilePrintWritesTheProjectsRoomsAndOutputsToThePrinter()
+        {
+            var folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            // cups-pdf names the file after the job's title, so a later job may write over an earlier one.
+            var started = DateTime.Now.AddSeconds(-1);
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.NANOS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                // Added as the room editor's OK adds a new room.
+                var room = manager.CreateRoom();
+                room.Name = "Pantry";
+                manager.AddRoom(room);
+                var module = manager.CreateOutputInterface(203, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                module.Name = "Porchlights";
+                manager.AddOutputInterface(module);
+
+                var printClicked = false;
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) =>
+                {
+                    var open = Application.OpenForms.Cast<Form>().Where(f => f != main).ToList();
+                    var print = open.OfType<FormPrint>().FirstOrDefault();
+                    var dialog = open.FirstOrDefault(f => !(f is FormPrint));
+                    if (dialog != null)
+                        dialog.AcceptButton.PerformClick();
+                    else if (print != null && !printClicked)
+                    {
+                        printClicked = true;
+                        ((CheckedListBox)typeof(FormPrint).GetField("clbLists", Private).GetValue(print)).SetItemChecked(0, false);
+                        // Clicked after this tick ends: a timer does not tick again while its handler runs.
+                        print.BeginInvoke((Action)((Button)typeof(FormPrint).GetField("btnOK", Private).GetValue(print)).PerformClick);
+                    }
+                };
+                answer.Start();
+                typeof(FormMain).GetMethod("printToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, null });
+                answer.Dispose();
+            });
+
+            string pdf = null;
+            for (int i = 0; i < 120 && pdf == null; i++)
+            {
+                Thread.Sleep(250);
+                pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > started) : null;
+            }
+            Assert.True(pdf != null, "no PDF in " + folder + " (is cupsd running with the PDF printer as default? see .ci/run)");
+            var text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Contains("Pantry", text);
+            Assert.Contains("Porchlights", text);
+        }
+
+        // Help > Technical handbook hands its address to the browser, and the main window stays.
+        [Fact]
+        public void HelpTechnicalHandbookHandsItsAddressToTheBrowser()
+        {
+            var log = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N") + ".txt");
+            var tests = Path.GetDirectoryName(typeof(PrinterAndBrowserTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("BROWSER", Path.GetFullPath(Path.Combine(tests, "../../../../../stubs/Browser/browser")));
+            Environment.SetEnvironmentVariable("BROWSER_LOG", log);
+            MainWindow.Run(main =>
+            {
+                typeof(FormMain).GetMethod("technicalHandbookToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, null });
+                Assert.True(main.Visible);
+            });
+            for (int i = 0; i < 40 && !File.Exists(log); i++)
+                Thread.Sleep(250);
+            Assert.True(File.Exists(log), "the opener wrote no " + log + " (is xdg-utils installed?)");
+            Assert.Equal("https://professional.example/", File.ReadAllText(log).Trim());
+        }
+    }
+}
