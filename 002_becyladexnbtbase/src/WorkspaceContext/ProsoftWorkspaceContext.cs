@@ -585,7 +585,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 Directory.CreateDirectory(logDir);
 
             // WriteBackupAsync stores backups in one subfolder per project under this folder.
-            var restoreDir = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\CYLADEX\PROSOFT\RESTORE";
+            var restoreDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "RESTORE");
             if (!Directory.Exists(restoreDir))
                 _autoSaveDirectory =  Directory.CreateDirectory(restoreDir);
             else

@@ -337,8 +337,8 @@ namespace be.cyladex.nbtbase.forms
 
             WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.AddAstroClock(_astroClock);
 
-            this.Dispose();
             this.Close();
+            this.Dispose();
         }
 
         private void txtLatitude_Validated(object sender, EventArgs e)

@@ -2975,7 +2975,7 @@ namespace be.cyladex.nbtbase.forms
             this.dtgList.Name = "dtgList";
             this.dtgList.ReadOnly = true;
             this.dtgList.RowHeadersVisible = false;
-            this.dtgList.RowTemplate.Height = 16;
+            this.dtgList.RowTemplate.Height = 22;
             this.dtgList.RowTemplate.ReadOnly = true;
             this.dtgList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dtgList.CellDoubleClick += new DataGridViewCellEventHandler(this.dtgList_CellDoubleClick);

@@ -299,7 +299,7 @@ namespace be.cyladex.nbtbase.forms
             dtgDiagnostics.Name = "dtgDiagnostics";
             dtgDiagnostics.ReadOnly = true;
             dtgDiagnostics.CellClick += dtgDiagnostics_CellClick;
-            dtgDiagnostics.RowTemplate.Height = 16;
+            dtgDiagnostics.RowTemplate.Height = 22;
             dtgDiagnostics.RowTemplate.ReadOnly = true;
             dtgDiagnostics.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 

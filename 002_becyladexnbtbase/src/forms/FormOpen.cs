@@ -92,6 +92,7 @@ namespace be.cyladex.nbtbase.forms
             FrmMain.Activate();
             FrmMain.NewNBT(system, projectName);
 
+            this.Enabled = true;
             this.Close();
         }
 

@@ -1138,8 +1138,8 @@ namespace be.cyladex.nbtbase.forms
 			WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar = glbVar;
 			WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.UserTable = mUsers;
 			FrmMain.SetSaved(saved: false);
-			Dispose();
 			Close();
+			Dispose();
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)

@@ -932,6 +932,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                 }
             }
+            Close();
             base.Dispose();
         }
 

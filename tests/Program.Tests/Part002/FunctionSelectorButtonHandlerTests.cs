@@ -77,6 +77,7 @@ namespace Program.Tests
 
                     Assert.Equal(50.85, clock.Latitude, 6);
                     Assert.Equal(4.35, clock.Longitude, 6);
+                    Assert.True(main.Enabled);
                 }
             });
         }

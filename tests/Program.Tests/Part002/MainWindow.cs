@@ -34,8 +34,9 @@ namespace Program.Tests
                     // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
                     foreach (var bundle in new[] { "doip-bundle", "firmware-bundle", "tunnel-bundle" })
                         Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle));
-                    // Program.Main passes the program's own name and version (Application.ProductName, ProductVersion).
-                    WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", startupPath, () => key, program.GetName().Version.ToString(), true);
+                    // Program.Main passes the program's own name and version (Application.ProductName, ProductVersion:
+                    // the assembly's informational version).
+                    WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", startupPath, () => key, program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, true);
                     main = new FormMain();
                     // Mono's Windows Forms context posts through one control made on the first thread
                     // that made a form, which may be an earlier test's; the main window takes this

@@ -36,6 +36,8 @@ namespace Program.Tests
                 }
                 Assert.True(offered > 1);
                 Assert.Equal("Europe/Brussels", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getTimeZone());
+                // The dialog's OK gives the main window back.
+                Assert.True(main.Enabled);
             });
         }
     }
