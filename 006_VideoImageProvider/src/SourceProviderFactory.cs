@@ -35,14 +35,21 @@ namespace VideoImageProvider
             }
             else if (uri.AbsoluteUri.StartsWith("rtsp"))
             {
-                return new RtspProvider(uri,
-                    credentials,
-                    uiDispatcher,
-                    isRtspOverTcp ? RtspClientSharp.RtpTransportProtocol.TCP : RtspClientSharp.RtpTransportProtocol.UDP);
+                return CreateRtspProvider(uri, credentials, uiDispatcher, isRtspOverTcp);
             }
 
             // Any other scheme is rejected here, before any connection is made.
             throw new Exception("Invalid url");
+        }
+
+        // RtspProvider holds WPF types (WriteableBitmap), so it is named only in this method: it is
+        // loaded for an rtsp address alone, and the HTTP providers run where WPF does not.
+        private static IBitmapProvider CreateRtspProvider(Uri uri, NetworkCredential credentials, Dispatcher uiDispatcher, bool isRtspOverTcp)
+        {
+            return new RtspProvider(uri,
+                credentials,
+                uiDispatcher,
+                isRtspOverTcp ? RtspClientSharp.RtpTransportProtocol.TCP : RtspClientSharp.RtpTransportProtocol.UDP);
         }
     }
 }

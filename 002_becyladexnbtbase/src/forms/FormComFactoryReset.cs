@@ -698,7 +698,7 @@ namespace be.cyladex.nbtbase.forms
                 using (WebClient client = new WebClient())
                 {
                     System.Text.Encoding encoding = System.Text.Encoding.Default;
-                    var encoded = await client.DownloadDataTaskAsync(@"https://downloads.vendor.example/binary/images/g3/tt-image-g3.txt");
+                    var encoded = await client.DownloadDataTaskAsync(System.Configuration.ConfigurationManager.AppSettings["FactoryResetImageUrl"] + "tt-image-g3.txt");
                     serverTimestamp = encoding.GetString(encoded);
                 }
                
@@ -722,8 +722,8 @@ namespace be.cyladex.nbtbase.forms
                 {
                     using (WebClient client = new WebClient())
                     {
-                        await client.DownloadFileTaskAsync(@"https://downloads.vendor.example/binary/images/g3/tt-image-g3.itb", tftpServerDirectory + @"\" + "tt-image-g3.itb");
-                        await client.DownloadFileTaskAsync(@"https://downloads.vendor.example/binary/images/g3/tt-image-g3.txt", tftpServerDirectory + @"\" + "tt-image-g3.txt");
+                        await client.DownloadFileTaskAsync(System.Configuration.ConfigurationManager.AppSettings["FactoryResetImageUrl"] + "tt-image-g3.itb", tftpServerDirectory + @"\" + "tt-image-g3.itb");
+                        await client.DownloadFileTaskAsync(System.Configuration.ConfigurationManager.AppSettings["FactoryResetImageUrl"] + "tt-image-g3.txt", tftpServerDirectory + @"\" + "tt-image-g3.txt");
                     }
                     return true;
                 }

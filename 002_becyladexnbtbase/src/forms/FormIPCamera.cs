@@ -186,7 +186,7 @@ namespace be.cyladex.nbtbase.forms
             // The provider is disposed only after the preview dialog closes, because ShowDialog
             // blocks until then.
             using (var bitmapProvider = SourceProviderFactory.CreateBitmapProvider(mIPCamera.Url, mIPCamera.UserName, mIPCamera.PassWord,
-                System.Windows.Threading.Dispatcher.CurrentDispatcher, mIPCamera.IsJpegStream, chbRtspOverTcp.Checked))
+                System.Windows.Threading.Dispatcher.CurrentDispatcher, mIPCamera.IsStillImage, chbRtspOverTcp.Checked))
             {
                 cameraPreview.BitmapProvider = bitmapProvider;
                 bitmapProvider.Start();

@@ -56,11 +56,11 @@ namespace be.cyladex.nbtbase.albenor.albenor
 
             var eth = UPnPDiscovery.Discover(CancellationToken.None, "urn:schemas-nuvotechnologies-com:device:Zone:1", "239.255.255.250", 1900, 3).ToList();
 
-            // Keyed by the first tuple item, so the list is shown sorted. Two results with the
-            // same key make Add throw.
+            // Keyed by the first tuple item, so the list is shown sorted; a player that answers
+            // both searches is listed once.
             SortedList<string, BusAdres> orderd = new SortedList<string, BusAdres>();
             foreach (Tuple<string, BusAdres> tup in eth)
-                orderd.Add(tup.Item1, tup.Item2);
+                orderd[tup.Item1] = tup.Item2;
 
             // Each item is marshalled to the UI thread by AddListViewItem, since this runs on the
             // discovery thread.
