@@ -352,8 +352,8 @@ namespace be.cyladex.nbtbase.forms
             // changes are off or the clock is a thermostat clock. Those clocks are therefore saved
             // with an empty name.
             mClock.Name = txbClockName.Text;
-            // A Load of -1 means no function has been chosen; returning keeps the dialog open.
-            if (mClock.mOutput.Load == -1)
+            // A set without a device means no function has been chosen; returning keeps the dialog open.
+            if (!mClock.mOutput.HasDevice())
             {
                 TTMessageBox.Show(rsmClock.GetString("SELECT_FUNC"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;

@@ -96,6 +96,7 @@ namespace be.cyladex.nbtbase.forms
             SetProSoftControls(false);
             SetTimeSoftControls(false);
             SetCardSoftControls(true);
+            editToolStripMenuItem.Visible = true;
             SetGuiSoftControls(false);
             SetAlbeNorControls(false);
             SetDaliSoftControls(false);

@@ -37,8 +37,8 @@ namespace be.cyladex.nbtbase.constants
 
         // The temperature tables and regimes, and the kinds the clock tree colours; no file gives
         // their number, so each takes one no other member uses.
-        Current_Week = 5,
-        General = 6,
+        Current_Week = LST_WORKD, // AddClockLine checks these two against the work and weekend days
+        General = LST_WKEND,
         TABLE_ACTIVE_ON_MONDAY_TO_FRIDAY = 7,
         TABLE_ACTIVE_ON_SATURDAY_TO_SUNDAY = 8,
         TABLE_10K_SETPOINT = 9,

@@ -641,10 +641,10 @@ namespace be.cyladex.nbtbase.constants
         BusSensor = 1269,
         BuzzerLvl = TPBEEP, // BuzzerActionProvider; TTBuzzer address 51
         CD = 1271,
-        CHANNEL_TIMEPROGRAM = 1272,
+        CHANNEL_TIMEPROGRAM = TIMED, // the function picker's case lists name the kinds they offer: a time program, a timed function
         CHNLSELECTOR = 1273,
         CLIMATE_CONTROL = 1274,
-        COSEC_CMD = 1275,
+        COSEC_CMD = ACCESS_CONTROL, // UserFunctions gives its FncSelector parent 58
         COUNTERCTR13 = 1276,
         CRICLE = 1277,
         CURVE_MOTORISED_SHUTTER = 1278,
@@ -660,7 +660,7 @@ namespace be.cyladex.nbtbase.constants
         DALI_GROUP_OFF = 1288,
         DALI_GROUP_ON = 1289,
         DALI_SCENE_ON = 1290,
-        DIMLIST = 1291,
+        DIMLIST = DIM, // function picker: dimmers
         DIMLIST_MEM65000 = 1292,
         DIMMERGROUP = DIM_GROUP, // GetFunctionList kind of DimmerGroups; TTDimGroup address 13
         DIMVALUEFEEDBACK = 1294,
@@ -738,8 +738,8 @@ namespace be.cyladex.nbtbase.constants
         KeyTIMED = TIMED, // TimedFunctionActionProvider; TTTimedFnc address 5
         Keyboard = 143,
         LIFT = 1352,
-        LIST = 1353,
-        LIST_RGB = 1354,
+        LIST = LMD, // function picker: a list of outputs, a local mood
+        LIST_RGB = RGB, // function picker: RGB
         LIST_RGBW = 1355,
         LOCK_MEM_CHANNEL = 1356,
         LOGIC_AND_EVENT = 1357,
@@ -765,20 +765,20 @@ namespace be.cyladex.nbtbase.constants
         NavigatorCommand = CP_CONNECTOR, // GetFunctionList<TTCPConnector>; TTCPConnector address 80
         NavigatorCommand2 = 146,
         OA_DALI_RETURN = 1376,
-        OFF = 1377,
+        OFF = NO, // function picker: no function
         OLED_FNC = 1378,
-        ON = 1379,
+        ON = REL, // function picker: relays
         ONETOUCH = 1380,
         OPERATION = 1381,
         OledDisplay = 1382,
         PROCESS = PROCES, // ProcessActionProvider
-        PROFILE = 1384,
+        PROFILE = GMD, // function picker: a general mood
         PROSOFT_INTERFACE = 264, // interface kind: CreateInputInterface builds a ProsoftInterface for 264
         PULSE_ON = 1386,
         Possible_bewegingsdetector = MOTION, // GetFunctionList<TTMotionDetector>
         Program = CHARTS, // DoipTableManager.GetNextFreeChartLoad takes loads of FncType.Program (= Functions.Program); TTChart address 63
         Program16 = 147,
-        RAW_DATA = 1389,
+        RAW_DATA = SerialCode, // function picker: serial codes
         READ_FUNCTION_DATA = 1390,
         RETURN = 1391,
         RGBW_CTR40 = 1392,
@@ -802,7 +802,7 @@ namespace be.cyladex.nbtbase.constants
         SET_FEEDBACK_OUTPUT = 1408,
         SING_CHAN_MEM258_CONT = 1409,
         SING_CHAN_MEM500 = 1410,
-        STATUSONOFF = 1411,
+        STATUSONOFF = FLAG, // function picker: a flag
         STEPDIMMER_CMD = 1412,
         STEPMOOD = STEP, // GetFunctionList kind of Stepfuncties; FormList case 118 (step function)
         SYSTEM_CLOCK_TABLE = 1414,
@@ -821,7 +821,7 @@ namespace be.cyladex.nbtbase.constants
         TEMP = SENSOR, // GetFunctionList kind of Sensors; TTSensor address (byte)SENSOR
         TIMEDFUNC = TIMED, // GetFunctionList kind of TimedFncs; TTTimedFnc address 5
         TIMED_LOCAL_MOOD_FNC = TLM, // TimedLocalMoodActionProvider
-        TOGGLE = 1427,
+        TOGGLE = MOTOR, // function picker: motors
         TOUCH_SCREEN_FNC = 1428,
         TRANSLOCAL = TRANS, // GetFunctionList kind of TransparentFncs; TTTransFnc address 11
         TTFncLListAudio = AUDZONE, // GetFunctionList<TTAudioZone>

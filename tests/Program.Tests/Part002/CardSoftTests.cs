@@ -3,8 +3,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.cardsoft;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.prosoft.usercontrols;
@@ -53,6 +55,30 @@ namespace Program.Tests
                 var family = table.UserTable.Groups.Values.Single();
                 using (new FormCardSoft(main, family.getAccessRulesList(table), family)) { }
                 page.Dispose();
+            });
+        }
+
+        // The function pickers of the user functions (parent 58), the access rules (the card
+        // reader's CARDSOFT) and the protected items (no parent) list the project's function kinds.
+        [Theory]
+        [InlineData(58)]
+        [InlineData((int)Functions.CARDSOFT)]
+        [InlineData(0)]
+        public void EachCardSoftFunctionPickerListsTheProjectsFunctionKinds(int parent)
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var selector = new FncSelector())
+                {
+                    selector.setParentFnc(parent);
+                    selector.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+                    selector.setFncSet(new TTFncSet());
+                    var combo = (TTComboBox)typeof(FncSelector).GetField("cmbFunction", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selector);
+                    var kinds = combo.Items.Cast<CmbObject>().Select(x => x.Index).ToList();
+                    Assert.Contains((int)Functions.REL, kinds);
+                    Assert.Contains((int)Functions.LMD, kinds);
+                }
             });
         }
     }

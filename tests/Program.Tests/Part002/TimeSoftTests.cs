@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.doip;
 using Xunit;
 
 namespace Program.Tests
@@ -34,6 +39,71 @@ namespace Program.Tests
                             paint.Invoke(button, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 40, 40)) });
                         }
                     }
+            });
+        }
+
+        // Edit clocks > New workday clock on entering TimeSoft: the function picker lists the
+        // project's kinds, OK without a function is refused, and a clock switching a local mood is
+        // kept on the work days and listed in the week view.
+        [Fact]
+        public void ANewWorkdayClockSwitchesALocalMoodOnWorkDaysOnly()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var mood = manager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                mood.Name = "Evening";
+                manager.AddLocalMood(mood);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                string refused = null;
+                List<int> kinds = null;
+                var chosen = false;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var top = Application.OpenForms.Cast<Form>().Last();
+                        if (top.GetType().Name == "MessageBoxForm")
+                        {
+                            refused = (string)top.GetType().GetField("msgbox_text", Any).GetValue(top);
+                            top.Close();
+                        }
+                        else if (top is FormClock clock && top.Visible)
+                        {
+                            var selector = (FncSelector)typeof(FormClock).GetField("fncSelector1", Any).GetValue(clock);
+                            var functions = (TTComboBox)typeof(FncSelector).GetField("cmbFunction", Any).GetValue(selector);
+                            var panel = typeof(FormClock).GetField("okCancelPanel1", Any).GetValue(clock);
+                            var ok = (IButtonControl)panel.GetType().GetProperty("OKButton").GetValue(panel);
+                            if (kinds == null)
+                            {
+                                kinds = functions.Items.Cast<CmbObject>().Select(x => x.Index).ToList();
+                                clock.BeginInvoke((Action)ok.PerformClick);
+                            }
+                            else if (refused != null && !chosen)
+                            {
+                                chosen = true;
+                                functions.SelectKey((int)Functions.LMD);
+                                var loads = (ComboBox)typeof(FncSelector).GetField("cmbLoad", Any).GetValue(selector);
+                                loads.SelectedIndex = loads.Items.Count - 1;
+                                clock.BeginInvoke((Action)ok.PerformClick);
+                            }
+                        }
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
+                }
+
+                Assert.Contains((int)Functions.REL, kinds);
+                Assert.Contains((int)Functions.LMD, kinds);
+                Assert.NotNull(refused);
+                var line = manager.DoipTable.ClockLines.Values.Single();
+                Assert.Equal((byte)Functions.LMD, line.mOutput.mFnc);
+                Assert.Equal(mood.Load, line.mOutput.Load);
+                Assert.True(line.GetExecuteOnDay((int)DayOfWeek.Friday));
+                Assert.False(line.GetExecuteOnDay((int)DayOfWeek.Sunday));
+                var shown = (SortedList<int, TTClockLine>)typeof(FormMain).GetMethod("GetClocksForCurrentView", Any).Invoke(main, null);
+                Assert.Single(shown);
             });
         }
     }

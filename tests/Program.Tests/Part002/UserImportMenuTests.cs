@@ -60,5 +60,19 @@ namespace Program.Tests
                 Assert.Equal(new[] { "Anna anna@example.org", "Carl " }, users.Users.Values.Select(x => x.Name + " " + x.EmailAddress));
             });
         }
+
+        // The CardSoft tab shows the Edit menu with the users' import and export items.
+        [Fact]
+        public void TheCardSoftTabShowsTheUsersImportAndExportItems()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                typeof(FormMain).GetMethod("tsbCardsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                foreach (var name in new[] { "editToolStripMenuItem", "importUsersMenuItem", "exportUsersMenuItem" })
+                    Assert.True(((ToolStripItem)typeof(FormMain).GetField(name, Any).GetValue(main)).Available, name);
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
     }
 }

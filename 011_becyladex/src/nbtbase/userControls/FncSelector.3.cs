@@ -234,6 +234,8 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.SENSORCTR7:
                 case (int)Functions.ADVSENSORCTR7:
                 case (int)Functions.COSEC_CMD:
+                case (int)Functions.CARDSOFT: // access rules (ReaderVisual)
+                case (int)Functions.NO: // protected items (FormAddEditPermissionRules)
                 case (int)Functions.BLIND_CTR9:
                 case (int)Functions.RGBW_CTR40:
                     // Here the parent option is compared with a function value, not with a
