@@ -612,6 +612,7 @@ namespace be.cyladex.nbtbase.forms
             if (mainPath != null)
             {
                 DlgOpen.InitialDirectory = mainPath;
+                DlgOpen.FileName = string.Empty;
             }
 
             if (DlgOpen.ShowDialog() == DialogResult.OK)

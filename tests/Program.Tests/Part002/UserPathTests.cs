@@ -82,33 +82,49 @@ namespace Program.Tests
             });
         }
 
-        // File > Restore project opens the file dialog in the RESTORE folder, the one backups are written to.
+        // File > Restore project after a file was opened from another folder (here Help > Open Log: a
+        // File > Open would start the workspace reader's one-minute cooldown for the next test):
+        // the file dialog shows the RESTORE folder, the one backups are written to. (Mono's dialog
+        // starts in the folder of the file name it still holds, before its InitialDirectory.)
         [Fact]
         public void RestoreProjectOpensInTheRestoreFolder()
         {
             MainWindow.Run(main =>
             {
+                var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"))).FullName;
+                var log = Path.Combine(folder, "doip.log");
+                File.WriteAllText(log, "");
                 main.NewNBT(SystemType.DOMUS, "House");
                 var dialog = (OpenFileDialog)typeof(FormMain).GetField("DlgOpen", Private).GetValue(main);
+                // The user has browsed to the log's folder.
+                dialog.InitialDirectory = folder;
                 string shown = null;
+                bool logOpened = false;
                 using (var timer = new Timer { Interval = 200 })
                 {
                     timer.Tick += (s, e) =>
                     {
                         var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
                         if (form == null) return;
+                        if (!logOpened)
+                        {
+                            // Help > Open Log: the log's path typed into the file name box, then Open.
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = log;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                            return;
+                        }
                         timer.Stop();
-                        shown = dialog.InitialDirectory;
+                        var view = typeof(FileDialog).GetField("mwfFileView", Private).GetValue(dialog);
+                        shown = (string)view.GetType().GetProperty("CurrentFolder").GetValue(view, null);
                         form.Close();
                     };
                     timer.Start();
+                    typeof(FormMain).GetMethod("openLogToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+                    logOpened = true;
+                    Application.OpenForms.OfType<be.cyladex.prosoft.forms.FormLogViewer>().FirstOrDefault()?.Close();
                     typeof(FormMain).GetMethod("openAutoSaveFile_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
-                    for (int i = 0; i < 200 && shown == null; i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(25);
-                    }
                 }
+                Directory.Delete(folder, true);
                 Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "RESTORE"), shown);
             });
         }
