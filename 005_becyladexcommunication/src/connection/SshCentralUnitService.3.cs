@@ -25,7 +25,7 @@ namespace be.cyladex.communication.connection
         {
             await Task.Run(() =>
             {
-                using (SshClient sshClient = SshClientProvider.Invoke())
+                SshClient sshClient = SshClientProvider.Invoke();
                 using (ScpClient scpClient = new ScpClient(sshClient.ConnectionInfo))
                 {
                     // Only a failed connect is wrapped in a clearer message when the SSH client
@@ -89,14 +89,11 @@ namespace be.cyladex.communication.connection
                     }
 
                     // Disconnect is reached only after every part succeeded; on an exception the
-                    // using blocks dispose both clients instead.
+                    // using block disposes the upload's SCP client instead. The SSH client stays
+                    // connected: the transmit goes on with it.
                     if (scpClient.IsConnected)
                     {
                         scpClient.Disconnect();
-                    }
-                    if (sshClient.IsConnected)
-                    {
-                        sshClient.Disconnect();
                     }
                 }
             });

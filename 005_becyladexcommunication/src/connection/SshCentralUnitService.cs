@@ -645,14 +645,14 @@ namespace be.cyladex.communication.connection
         public async Task<string> GetLogLevelAsync()
         {
             var command = SshClientProvider().CreateCommand("cat /cyladex/cyladex-haskell/log-settings/overruled-log-level.txt");
-            return await Task.Factory.FromAsync(command.BeginExecute(), x => command.EndExecute(x));
+            return (await Task.Factory.FromAsync(command.BeginExecute(), x => command.EndExecute(x))).Replace("\n", "");
         }
 
         public async Task OverruleLogLevel(OverruleLogLevel loglevel)
         {
             var client = SshClientProvider();
-            // The level is written as its numeric enum value.
-            var command = client.CreateCommand($@"echo {(int)loglevel} > /cyladex/cyladex-haskell/log-settings/overruled-log-level.txt");
+            // The level is written by name (info, debug, trace), as GetLogLevelAsync's readers compare it.
+            var command = client.CreateCommand($@"echo {loglevel} > /cyladex/cyladex-haskell/log-settings/overruled-log-level.txt");
             await Task.Factory.FromAsync(command.BeginExecute(), x => command.EndExecute(x));
         }
         #endregion

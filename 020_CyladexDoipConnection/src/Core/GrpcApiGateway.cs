@@ -680,8 +680,10 @@ namespace Cyladex.Doip.Connection.Core
             _logStream.OnNext(new InternalLogEntry($"Creating reconnection stream to {ConnectedAddress}", LogLevel.Info));
             IObservable<long> retryObs;
 
+            // A notification stream that ends (no SSDP listener could be opened) must not win the
+            // race with the retry interval: FirstAsync of an empty sequence throws.
             if (retryInterval > 0)
-                retryObs = Observable.Amb(Observable.Interval(new TimeSpan(0, 0, retryInterval)), _notificationStream.Where(y => y.Item1 != Infrastructure.Discovery.Ssdp.SsdpNotificationType.Alive).Select(y => (long)y.Item1));
+                retryObs = Observable.Amb(Observable.Interval(new TimeSpan(0, 0, retryInterval)), _notificationStream.Where(y => y.Item1 != Infrastructure.Discovery.Ssdp.SsdpNotificationType.Alive).Select(y => (long)y.Item1).Concat(Observable.Never<long>()));
             else
                 retryObs = Observable.Return(100L);
 

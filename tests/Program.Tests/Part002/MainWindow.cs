@@ -32,8 +32,13 @@ namespace Program.Tests
                         .GetValue(null);
                     var startupPath = Path.GetDirectoryName(program.Location);
                     // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
-                    foreach (var bundle in new[] { "doip-bundle", "firmware-bundle", "tunnel-bundle" })
-                        Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle));
+                    // An install ships a package in each: empty placeholders of the versions the
+                    // central-unit stand-in has installed, so a connected unit is offered no upgrade.
+                    foreach (var bundle in new[] { "doip-bundle-5.0.0", "firmware-bundle-5.0.0", "tunnel-bundle-1.0.0" })
+                    {
+                        var folder = Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle.Substring(0, bundle.LastIndexOf('-'))));
+                        File.WriteAllText(Path.Combine(folder.FullName, bundle + "-1.noarch.rpm"), "");
+                    }
                     // Program.Main passes the program's own name and version (Application.ProductName, ProductVersion).
                     WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", startupPath, () => key, program.GetName().Version.ToString(), true);
                     main = new FormMain();

@@ -1,0 +1,1 @@
+sh /cyladex/scripts/restart.sh {0}

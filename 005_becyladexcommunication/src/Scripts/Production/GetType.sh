@@ -1,0 +1,1 @@
+cat /cyladex/config/tdstype

@@ -1,0 +1,1 @@
+sudo sh /cyladex/scripts/restart.sh {0}

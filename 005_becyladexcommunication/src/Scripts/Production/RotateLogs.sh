@@ -1,0 +1,1 @@
+sudo logrotate -f /etc/logrotate.conf

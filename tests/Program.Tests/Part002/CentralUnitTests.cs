@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.IO.Compression;
+using System.Threading;
+using System.Windows.Forms;
+using be.cyladex.connection;
+using be.cyladex.connection.Exceptions;
+using be.cyladex.connection.Interfaces;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.doip;
+using be.cyladex.prosoft.Classes;
+using be.cyladex.prosoft.forms;
+using Timer = System.Windows.Forms.Timer;
+using Xunit;
+
+namespace Program.Tests
+{
+    // The jobs that talk to a central unit, against the stand-in on 127.0.0.1.
+    public class CentralUnitTests
+    {
+        // A project's unit at the stand-in's address, with the account the unit announces (as the search sets it).
+        private static ICentraleConnectionManager NewProjectAtTheStandIn(FormMain main)
+        {
+            main.NewNBT(SystemType.DOMUS, "House");
+            var connection = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
+            connection.CentralUnit.IpAdres = "127.0.0.1";
+            connection.CentralUnit.User = "prosoft";
+            connection.CentralUnit.Password = "prosoft";
+            return connection;
+        }
+
+        private static void WaitFor(Func<bool> condition, int seconds = 60)
+        {
+            for (int i = 0; i < seconds * 40 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+        }
+
+        // The status strip's label for the unit at 127.0.0.1.
+        private static string StatusLabel(FormMain main) =>
+            main.Controls.Find("toolStripContainer1", true).OfType<ToolStripContainer>().Single().BottomToolStripPanel.Controls
+                .OfType<StatusStrip>().SelectMany(x => x.Items.OfType<ToolStripItem>())
+                .Select(x => x.Text).FirstOrDefault(x => x != null && x.StartsWith("127.0.0.1 |"));
+
+        // Runs the steps with the project's unit connected to the stand-in and running; the
+        // connection is stopped before the stand-in.
+        private static void Connected(FormMain main, Action<ICentraleConnectionManager> steps)
+        {
+            var connection = NewProjectAtTheStandIn(main);
+            ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null);
+            try
+            {
+                WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING);
+                Assert.Equal(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                steps(connection);
+            }
+            finally
+            {
+                var stop = ProsoftWorkspaceContext.Current.Disconnect();
+                WaitFor(() => stop.IsCompleted, 10);
+            }
+        }
+
+        // Connect: the unit's serial, MAC and versions are read from it, and the status strip
+        // shows it running.
+        [Fact]
+        public void AProjectsUnitConnectsAndRuns()
+        {
+            using (var unit = new CentralUnitStandIn("--serial 4242 --mac 02:00:00:00:42:42"))
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    Assert.Equal("000004242", connection.CentralUnit.SerialNumber);
+                    Assert.Equal("02:00:00:00:42:42", connection.CentralUnit.MacAdres);
+                    Assert.Equal(new Version(5, 0, 0), connection.ApplicationVersion);
+                    WaitFor(() => StatusLabel(main) == "127.0.0.1 | Running", 10);
+                    Assert.Equal("127.0.0.1 | Running", StatusLabel(main));
+                }));
+        }
+
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        // Communication > Transmit or Receive, started as its button starts it, to its end.
+        private static string Communicate(FormMain main, bool transmit)
+        {
+            using (var form = new FormCom(main, transmit, false))
+            {
+                form.Show();
+                typeof(FormCom).GetMethod("btnStart_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                WaitFor(() => Field<Button>(form, "btnClose").Enabled, 120);
+                return Field<Label>(form, "lblResult").Text;
+            }
+        }
+
+        // C1 Transmit: the project's configuration lands under the unit's root, its backup in RESTORE.
+        [Fact]
+        public void TransmitWritesTheConfigurationOnTheUnit()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    var start = DateTime.Now.AddSeconds(-1);
+                    Assert.Equal("Transmit completed.", Communicate(main, true));
+                    Assert.True(File.Exists(unit.Local("/cyladex/doip/config/local.ini")));
+                    var restore = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "RESTORE");
+                    Assert.Contains(Directory.GetFiles(restore, "*.nbt5", SearchOption.AllDirectories), f => File.GetLastWriteTime(f) >= start);
+                }));
+        }
+    
+        // C2 Receive: a configuration transmitted from one project opens in another with its rooms.
+        [Fact]
+        public void ReceiveOpensTheConfigurationOnTheUnit()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main =>
+                {
+                    Connected(main, connection =>
+                    {
+                        var rooms = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms;
+                        var key = (short)(rooms.Keys.Max() + 1);
+                        rooms.Add(key, new TTRoom("Winter garden", key));
+                        Assert.Equal("Transmit completed.", Communicate(main, true));
+                    });
+                    Connected(main, connection =>
+                    {
+                        Assert.DoesNotContain(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                        Assert.Equal("Receive completed.", Communicate(main, false));
+                        Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                    });
+                });
+        }
+    
+        // The connection panel of the unit in the transmit dialog.
+        private static ConnectionDisplay Panel(FormCom form) =>
+            form.Controls.Find("pnlConnections", true)[0].Controls.OfType<ConnectionDisplay>().Single();
+
+        // C7 Log level: the level chosen in the connection panel is written on the unit and read back.
+        [Fact]
+        public void TheLogLevelChosenIsSetOnTheUnit()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    using (var form = new FormCom(main))
+                    {
+                        form.Show();
+                        Field<TTComboBox>(Panel(form), "cmbSetLoggingLevel").SelectedKey = 2;
+                        WaitFor(() => connection.CurrentLogLevel == "trace", 30);
+                        Assert.Equal("trace\n", File.ReadAllText(unit.Local(LogLevelFile)));
+                        Assert.Equal("trace", connection.CurrentLogLevel);
+                    }
+                }));
+        }
+
+        private const string LogLevelFile = "/cyladex/cyladex-haskell/log-settings/overruled-log-level.txt";
+
+        // C6 Reboot: after the confirmation the unit goes down, and the connection comes back to it.
+        [Fact]
+        public void RebootReconnectsToTheUnit()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    using (var form = new FormCom(main))
+                    using (var answer = new Timer { Interval = 200 })
+                    {
+                        form.Show();
+                        answer.Tick += (s, e) =>
+                        {
+                            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                            if (box != null) box.DialogResult = DialogResult.Yes;
+                        };
+                        answer.Start();
+                        var dropped = false;
+                        connection.PropertyChanged += (s, e) => dropped |= connection.ConnectionStatus == ConnectionStatus.NOT_CONNECTED;
+                        typeof(ConnectionDisplay).GetMethod("btnReboot_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Panel(form), new object[] { null, EventArgs.Empty });
+                        WaitFor(() => dropped, 20);
+                        Assert.True(dropped);
+                        WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING, 60);
+                        Assert.Equal(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                    }
+                }));
+        }
+
+        // C5 Get logs: the unit's logs are listed by day, and the days asked come in a ZIP with their log files.
+        [Fact]
+        public void GetLogsZipsTheLogsOfTheDaysAsked()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    Directory.CreateDirectory(unit.Local("/var/log/cyladex"));
+                    File.WriteAllText(unit.Local("/var/log/cyladex/main.2026-01-02.log"), "second of January");
+                    File.WriteAllText(unit.Local("/var/log/cyladex/main.2026-01-03.log"), "third of January");
+                    using (var form = new FormGetLogs(connection))
+                    {
+                        form.Show();
+                        var list = Field<ListView>(form, "lsvLogs");
+                        WaitFor(() => list.Items.Count == 2, 20);
+                        Assert.Equal(new[] { "2026-01-02", "2026-01-03" }, list.Items.Cast<ListViewItem>().Select(x => x.Text));
+                        var zip = Path.Combine(unit.Root, "logs.zip");
+                        var logs = ProsoftWorkspaceContext.Current.GetLogsForDaysAndDump(connection, zip, new[] { new DateTime(2026, 1, 3) }, null);
+                        WaitFor(() => logs.IsCompleted, 60);
+                        using (var archive = new ZipArchive(new MemoryStream(logs.Result.Item2)))
+                            Assert.Contains(archive.Entries, x => new StreamReader(x.Open()).ReadToEnd().Contains("----- START main.2026-01-03.log -----third of January"));
+                    }
+                }));
+        }
+
+        // Connecting to a unit of another type than the project's is refused.
+        [Fact]
+        public void AUnitOfAnotherTypeIsRefused()
+        {
+            using (var unit = new CentralUnitStandIn("--type 10300"))
+                MainWindow.Run(main =>
+                {
+                    var connection = NewProjectAtTheStandIn(main);
+                    var connect = ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null, new KeyValuePair<string, object>("maximumRetries", 1));
+                    WaitFor(() => connect.IsCompleted, 30);
+                    var refused = Assert.IsType<DifferentCentralUnitTypeException>(Assert.IsType<AggregateException>(connect.Exception.InnerException).InnerExceptions.Single());
+                    Assert.NotEqual(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                });
+        }
+    }
+}
