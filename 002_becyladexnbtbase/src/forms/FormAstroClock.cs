@@ -660,6 +660,7 @@ namespace be.cyladex.nbtbase.forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.grbOutput.ResumeLayout(false);
+            this.grbOutput.PerformLayout();
             this.tblMain.ResumeLayout(false);
             this.tblMain.PerformLayout();
             this.panel1.ResumeLayout(false);

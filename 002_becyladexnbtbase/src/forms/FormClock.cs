@@ -1235,6 +1235,7 @@ namespace be.cyladex.nbtbase.forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.grbClockSettings.ResumeLayout(false);
+            this.grbClockSettings.PerformLayout();
             this.tblBody.ResumeLayout(false);
             this.tblBody.PerformLayout();
             this.panel2.ResumeLayout(false);

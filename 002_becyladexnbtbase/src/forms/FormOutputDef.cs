@@ -3272,6 +3272,7 @@ namespace be.cyladex.nbtbase.forms
             this.grbDaliDimmers.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picOutputType)).EndInit();
             this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
             this.pnlOputputList.ResumeLayout(false);
             this.grbInterfaceData.ResumeLayout(false);
             this.grbInterfaceData.PerformLayout();

@@ -55,18 +55,21 @@ namespace Program.Tests
             });
         }
 
-        // A message box or tooltip text (msb.../tt... keys) reads as a sentence, not as its own key name.
+        // A message box, tooltip or error text (msb.../tt... keys, keys naming an error, warning or need) reads as a
+        // sentence, not as its own key name.
         [Fact]
         public void MessageTextsAreNotTheirKeyNames()
         {
-            foreach (var name in new[] { "MainForm", "InputDefForm", "ListForm", "OutputDefForm", "GuiRes", "SshComForm", "ClockForm", "PrintForm" })
+            foreach (var name in new[] { "MainForm", "InputDefForm", "ListForm", "OutputDefForm", "GuiRes", "SshComForm", "ClockForm", "PrintForm",
+                "IRSoftRes", "Servus", "TwoFunctionForm", "LMDForm", "License", "OptionForm", "CardSoftRes" })
             {
                 var set = new ResourceManager("be.cyladex.resources.Resources." + name, typeof(be.cyladex.resources.Resources.ProsoftNames).Assembly)
                     .GetResourceSet(CultureInfo.InvariantCulture, true, true);
                 foreach (DictionaryEntry entry in set)
                 {
                     var key = (string)entry.Key;
-                    if (!(entry.Value is string text) || !(key.StartsWith("msb", System.StringComparison.OrdinalIgnoreCase) || key.StartsWith("tt"))) continue;
+                    if (!(entry.Value is string text) || !(key.StartsWith("msb", System.StringComparison.OrdinalIgnoreCase) || key.StartsWith("tt")
+                        || System.Text.RegularExpressions.Regex.IsMatch(key, "error|warning|exist|needed", System.Text.RegularExpressions.RegexOptions.IgnoreCase) && text.Contains(" "))) continue;
                     Assert.False(new string(text.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant() == new string(key.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant(), name + "." + key + " reads \"" + text + "\"");
                 }
             }

@@ -14,7 +14,7 @@ namespace Program.Tests
         {
             string text = CloudAvailabilityReasons.NetworkProblem.GetResourceString(new TranslationResourceService());
 
-            Assert.Equal("Cloud reason 1", text);
+            Assert.Equal("The cloud cannot be reached: network problem.", text);
         }
 
         [Fact]
