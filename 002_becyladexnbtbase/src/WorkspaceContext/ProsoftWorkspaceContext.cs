@@ -480,6 +480,12 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                     return;
 
                 _cloudAvailabilityService = value;
+                // The poll's answers reach the main window as the workspace's own properties.
+                _cloudAvailabilityService.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == nameof(ICloudAvailabilityService.IsAvailable)) OnPropertyChanged(nameof(IsCloudBackendAvailable));
+                    if (e.PropertyName == nameof(ICloudAvailabilityService.CloudAvailabilityReason)) OnPropertyChanged(nameof(CloudAvailabilityReason));
+                };
                 OnPropertyChanged(nameof(CloudAvailabilityService));
             }
         }

@@ -31,6 +31,9 @@ namespace be.cyladex.nbtbase.Classes
         private const string MetaUrl = "meta/";
         private const string HelloUrl = "hello/";
 
+        private static XsrfTokenSupplier _tokenSupplier;
+        private static CredentialManager _credentialManager;
+
         /// <summary>
         /// Creates a workspace; with setAsCurrent it becomes ProsoftWorkspaceContext.Current.
         /// The cloud availability poll starts at once and reports the cloud unavailable until it
@@ -41,8 +44,10 @@ namespace be.cyladex.nbtbase.Classes
             int.TryParse(ConfigurationManager.AppSettings["TdsNumber"], out var tdsNumber);
             var baseUrl = ConfigurationManager.AppSettings["CloudBaseUrl"];
 
-            var tokenSupplier = new XsrfTokenSupplier();
-            var credentialManager = new CredentialManager(
+            // One sign-in for the program: the remote workspace of Open location and the one made
+            // after a log-out use the device the user logged in with.
+            var tokenSupplier = _tokenSupplier ??= new XsrfTokenSupplier();
+            var credentialManager = _credentialManager ??= new CredentialManager(
                 new CloudDeviceRestClient(baseUrl, DeviceUrl, tokenSupplier),
                 new CloudUserRestClient(baseUrl, UserUrl, tokenSupplier),
                 tdsNumber);
