@@ -11,6 +11,7 @@ namespace be.cyladex.nbtbase.forms
     {
         private FormList mFormList;
         private TTVideoDoorPhone mIPCamera;
+        private static Timer dispatcherPump;
 
         public TTVideoDoorPhone NewDevice { get; private set; }
 
@@ -117,6 +118,10 @@ namespace be.cyladex.nbtbase.forms
 
         private void MIPCamera_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            // Mono's bindings follow only <Property>Changed events, not INotifyPropertyChanged: the
+            // Enabled bindings, which follow HasCamera and HasPhone, are read again on each change.
+            foreach (var control in new Control[] { btnTestVideo, pnlExtraCameraProperties, txbDtmfTalk, txbDTMFStopCode, txbDtmfDoor, lblDtmfTalk, lblDtmfDoor, lblDtmfStopTalk })
+                control.DataBindings["Enabled"].ReadValue();
             if (e.PropertyName == nameof(mIPCamera.Url))
             {
                 // An rtsp address allows only H264; any other address allows still image or JPEG
@@ -183,6 +188,18 @@ namespace be.cyladex.nbtbase.forms
 
             CameraPreview cameraPreview = new CameraPreview();
 
+            // The provider posts its frames to this thread's WPF dispatcher, which the Windows Forms
+            // loop runs on Windows; under Mono nothing does, so from here on a timer runs its queue.
+            if (dispatcherPump == null && Type.GetType("Mono.Runtime") != null)
+            {
+                dispatcherPump = new Timer { Interval = 20, Enabled = true };
+                dispatcherPump.Tick += (s, a) =>
+                {
+                    var frame = new System.Windows.Threading.DispatcherFrame();
+                    System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, (Action)(() => frame.Continue = false));
+                    System.Windows.Threading.Dispatcher.PushFrame(frame);
+                };
+            }
             // The provider is disposed only after the preview dialog closes, because ShowDialog
             // blocks until then.
             using (var bitmapProvider = SourceProviderFactory.CreateBitmapProvider(mIPCamera.Url, mIPCamera.UserName, mIPCamera.PassWord,

@@ -78,17 +78,17 @@ namespace VideoImageProvider.SourceProvider
                             var bmp = new Bitmap(localData);
                             // Awaiting keeps frames in order, and the next request waits until
                             // subscribers have handled this one.
-                            await _uiDispatcher.InvokeAsync(() =>
+                            await _uiDispatcher.RunAsync(() =>
                             {
                                 _internalStream.OnNext(bmp);
-                            });
+                            }, DispatcherPriority.Normal);
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                _uiDispatcher.Invoke(() =>
+                await _uiDispatcher.RunAsync(() =>
                 {
                     _internalStream.OnError(e);
                 });
@@ -115,7 +115,7 @@ namespace VideoImageProvider.SourceProvider
         public void Dispose()
         {
             _cancellationTokenSource.Cancel();
-            _uiDispatcher.Invoke(() =>
+            _uiDispatcher.RunAsync(() =>
             {
                 _internalStream.OnCompleted();
             });

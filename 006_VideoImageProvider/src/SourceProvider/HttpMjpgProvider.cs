@@ -236,7 +236,7 @@ namespace VideoImageProvider.SourceProvider
 
                                 boundaryStartPos = searchResultIdx; //bevestigd..
                                 searchPosition = dataVIdx - boundaryStartPos;
-                                // Invoke holds this reader until subscribers have handled the
+                                // Awaiting holds this reader until subscribers have handled the
                                 // frame. The bitmap uses its own MemoryStream over the copied
                                 // array, so disposing cutBuff does not affect it.
                                 using (MemoryStream cutBuff = new MemoryStream())
@@ -248,7 +248,7 @@ namespace VideoImageProvider.SourceProvider
                                     // Store a bitmap snapshot
                                     var bmp = new Bitmap(new MemoryStream(cutBuff.GetBuffer()));
                                     // raise a new frame event
-                                    _uiDispatcher.Invoke(() =>
+                                    await _uiDispatcher.RunAsync(() =>
                                     {
                                         _internalStream.OnNext(bmp);
                                     }, DispatcherPriority.Render);
@@ -293,7 +293,7 @@ namespace VideoImageProvider.SourceProvider
             {
                 // Any error, including a timeout or a closed connection, ends reception with no
                 // reconnect.
-                _uiDispatcher.Invoke(() =>
+                await _uiDispatcher.RunAsync(() =>
                 {
                     _internalStream.OnError(e);
                 });
@@ -312,7 +312,7 @@ namespace VideoImageProvider.SourceProvider
         public void Dispose()
         {
             _cancellationTokenSource.Cancel();
-            _uiDispatcher.Invoke(() =>
+            _uiDispatcher.RunAsync(() =>
             {
                 _internalStream.OnCompleted();
             });
