@@ -2357,6 +2357,7 @@ namespace be.cyladex.nbtbase.forms
 			this.chkEnableUserFunctions.ResumeLayout(false);
 			this.chkEnableUserFunctions.PerformLayout();
 			this.grbManageCardsoft.ResumeLayout(false);
+			this.grbManageCardsoft.PerformLayout();
 			this.tableLayoutPanel1.ResumeLayout(false);
 			this.tableLayoutPanel1.PerformLayout();
 			this.tabSettings.ResumeLayout(false);

@@ -59,6 +59,8 @@ namespace be.cyladex.nbtbase.forms
             // 
             this.AcceptButton = this.btnOk;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // The caption is set before the size, so the client area keeps its height under Mono.
+            this.Text = "CYLADEX";
             this.ClientSize = new System.Drawing.Size(330, 100);
             this.ControlBox = false;
             this.Controls.Add(this.lblName);
@@ -68,7 +70,6 @@ namespace be.cyladex.nbtbase.forms
             this.Name = "MessageBoxProjectname";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "CYLADEX";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

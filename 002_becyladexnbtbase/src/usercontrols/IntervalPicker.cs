@@ -14,7 +14,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         public IntervalPicker()
         {
-            _value = new NumericUpDown { Dock = DockStyle.Fill, Minimum = 0, Maximum = byte.MaxValue, TextAlign = HorizontalAlignment.Right };
+            _value = new NumericUpDown { Dock = DockStyle.Fill, Minimum = 0, Maximum = byte.MaxValue };
             Controls.Add(_value);
             Height = _value.Height;
         }

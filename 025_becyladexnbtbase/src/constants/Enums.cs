@@ -98,8 +98,11 @@ namespace be.cyladex.nbtbase.constants
         LampOnIcon = 23,
         TemperatureIcon = 24,
         GlobeIcon = 25,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Normal")]
         Normal = 26,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_ClockAlarm")]
         ClockAlarm = 27,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_VentilationEngine")]
         VentilationEngine = 28,
         Tools = 29,
         Curtain = 30,

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Resources;
@@ -53,6 +54,26 @@ namespace Program.Tests
                     }
                 }
             });
+        }
+
+        // Every form whose layout the program reads from its resources fits a 1600x1000 screen, frame included,
+        // so its OK and Cancel are in reach.
+        [Fact]
+        public void FormsFitTheScreen()
+        {
+            // A form's layout is the resource named after its class.
+            var program = typeof(FormMain).Assembly;
+            foreach (var name in program.GetManifestResourceNames().Where(n => n.EndsWith(".resources")))
+            {
+                var type = program.GetType(name.Substring(0, name.Length - ".resources".Length));
+                if (type == null || !typeof(Form).IsAssignableFrom(type)) continue;
+                var resources = new ComponentResourceManager(type);
+                foreach (var key in new[] { "$this.ClientSize", "$this.Size" })
+                {
+                    if (resources.GetObject(key) is Size bounds)
+                        Assert.True(bounds.Width + 10 <= 1600 && bounds.Height + 40 <= 1000, type.Name + " " + key + " " + bounds);
+                }
+            }
         }
 
         // A message box, tooltip or error text (msb.../tt... keys, keys naming an error, warning or need) reads as a

@@ -13,6 +13,12 @@ namespace be.cyladex.nbtbase.forms.gui {
 
         public NumericUpDown NumericUpDown => (NumericUpDown)Control;
 
+        // The box keeps the size the designer gives it: a NumericUpDown reports no width of its own
+        // to size the item by.
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize) {
+            return Size;
+        }
+
         public decimal Value {
             get { return NumericUpDown.Value; }
             set { NumericUpDown.Value = value; }

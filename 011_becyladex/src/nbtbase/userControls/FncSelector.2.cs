@@ -130,8 +130,8 @@ namespace be.cyladex.nbtbase.usercontrols
                         cmbFadeOut.Visible = false;
 
                         // The width follows wherever the shared single-line placement left the
-                        // load box, plus a 5-pixel margin.
-                        Width = cmbLoad.Right + 5;
+                        // New and Edit buttons beside the load box, plus a 5-pixel margin.
+                        Width = btnEdit.Right + 5;
                         Height = 31;
                         btnCondition.Visible = false;
                         break;

@@ -139,8 +139,8 @@ namespace be.cyladex.prosoft.usercontrols
 				CheckColumn(nameof(UserGroupRowView.HasCloudConnection), "Cloud"),
 				CheckColumn(nameof(UserGroupRowView.HasPorta), "Porta"),
 				CheckColumn(nameof(UserGroupRowView.IsSystemIntegrator), "System integrator"),
-				TextColumn(nameof(UserGroupRowView.Item1), "Item 1", true),
-				TextColumn(nameof(UserGroupRowView.Item2), "Item 2", true)
+				TextColumn(nameof(UserGroupRowView.Item1), "Access item 1", true),
+				TextColumn(nameof(UserGroupRowView.Item2), "Access item 2", true)
 			});
 			this.dgrUsers.DataSource = this._rows;
 			this.dgrUsers.CellClick += new DataGridViewCellEventHandler(this.dgrUsers_CellClick);
