@@ -257,6 +257,7 @@ namespace be.cyladex.nbtbase.forms
 					{ 
 						CreateStatusStripForConnection(connection);
 					}
+					SortStatusStrips();
 					return;
 				}
 				finally
@@ -288,6 +289,7 @@ namespace be.cyladex.nbtbase.forms
 						this._statusStripFactory.Remove(oldItem);
 					}
 				}
+				SortStatusStrips();
 				return;
 			}
 		}
@@ -307,6 +309,9 @@ namespace be.cyladex.nbtbase.forms
 				{
 					TopPanel.Join(Items[i], i);
 				}
+				// One row a strip: the panel is held at least as tall as its rows, so every unit's
+				// strip shows where the panel does not grow with its rows by itself (Mono).
+				TopPanel.MinimumSize = new System.Drawing.Size(0, Items.Sum(x => x.Height));
 			}
 			finally
 			{

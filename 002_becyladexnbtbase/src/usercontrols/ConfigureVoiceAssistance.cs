@@ -225,6 +225,10 @@ namespace be.cyladex.nbtbase.usercontrols
         /// </summary>
         private void dgrRooms_SelectionChanged(object sender, EventArgs e)
         {
+            // The items grid shows the current room's functions; it is bound to that list itself
+            // because a DataMember of the rooms' binding source gives no rows under Mono.
+            dgrItems.DataMember = null;
+            dgrItems.DataSource = (dgrRooms.CurrentRow?.DataBoundItem as ItemVoiceRoomItemViewModel)?.FuntionsForRooms;
             // Only enables or disables the name cells. Check box values are left as they are.
             foreach (DataGridViewRow dr in dgrItems.Rows.Cast<DataGridViewRow>())
             {

@@ -88,8 +88,8 @@ namespace be.cyladex.nbtbase.constants
         Heat = HEAT,
 
         // Screen and table icons the forms and generators name; no file gives their number, so
-        // each takes one no other member uses (an alias of a category member would list that
-        // category twice in Enum.GetValues).
+        // each takes one no other member uses (an alias of a category member, as RELAY and DIMMER
+        // are, lists that category twice in Enum.GetValues).
         BulbOffIcon = 18,
         BulbOnIcon = 19,
         NoIconIcon = 20,
@@ -148,10 +148,10 @@ namespace be.cyladex.nbtbase.constants
         AWNING = 67,
         Anounce = 68,
         Security = 69,
-        DIMMER = 70,
+        DIMMER = LIGHT, // voice/opus category of lights: dimmers carry icon 2 (DoipTableManager, dimmer groups)
         Dimmer = DIMMER,
         Sanitary = 71,
-        RELAY = 72,
+        RELAY = DEVICE, // voice category of switched devices, beside the lights (DIMMER) among the icons relays take (DoipTable.IconNames)
         PUSHBUTTON = 73,
         cgrphmdcont = 74,
         cgrphmdcontbi = 75,
@@ -396,7 +396,7 @@ namespace be.cyladex.nbtbase.constants
         /// </summary>
         ACCESS_CONTROL = 6,
         AQUARIUS = 7,
-        AUDIOVIDEO = 8,
+        AUDIOVIDEO = 4, // FormList: the list group ProsoftClass.GetListGroup gives the audio kinds (60, 240)
         AURUS_4_BIO = 56,
         AURUS_4_TEM = AURUS_4_TEMP, // FormInputDef casts it to AURUS_4_TEMP_Interface, made only for kind 54
         AURUS_6_TEM = AURUS_6_TEMP, // FormInputDef casts it to AURUS_6_TEMP_Interface, made only for kind 82
@@ -420,7 +420,7 @@ namespace be.cyladex.nbtbase.constants
         DALI = 96,
         DALI2 = 97,
         DALMX = 98,
-        DIGITAL_INPUT = 99,
+        DIGITAL_INPUT = 8, // FormList: the list group GetListGroup gives the digital input kinds (DoipTable: group 8)
         DMX_4CH = 100,
         DUALPROTOCOL_EXTERNAL = 107,
         DaikinAltherma = 108,
@@ -522,7 +522,7 @@ namespace be.cyladex.nbtbase.constants
         S90_MK1_ATM_ROOM_CONTROL = 232,
         S90_MK1_ATM_ULTRA = 233,
         S90_MK1_ATM_ULTRA_ROOM_CONTROL = 234,
-        SENSOR = 235,
+        SENSOR = 2, // FormList: the list group GetListGroup gives the sensor kinds (FormMain: group 2)
         SINGLE_DALI_v2 = 236,
         SWITCH_IR_RESPONSE = 237,
         Speechmodule = 238,
@@ -635,7 +635,7 @@ namespace be.cyladex.nbtbase.constants
         DRIVER_OVER_IP = 393,
         DRIVER_SERIAL = 394,
         DigitalIn = 395,
-        DigitalInputs = 396,
+        DigitalInputs = PICOS_IN3, // DigitalInputInterface picture "TDS10009I3", the third picos input kind (57)
         ENOCEANCENTRALUNIT_DIM = TDS13609, // OutputInterface.GetTDS gives "TDS13609", the FormList catalog kind 204
         ENOCEANCENTRALUNIT_DIM_V1_1 = TLDIM, // OutputInterface.GetTDS gives "TDS13610", the FormList catalog kind 250
         ENOCEANCENTRALUNIT_RELAYS = BUSDIM8, // OutputInterface.GetTDS gives "TDS13608", the FormList catalog kind 251
@@ -656,13 +656,13 @@ namespace be.cyladex.nbtbase.constants
         IPInterface = AUDIO_IP, // AlbeNorInterface.GetTDS: 15240 (FormList/ProsoftClass: AddData(240, "TDS15240: ..."))
         IRTransmitter = IR_COOKIE_AV, // AlbeNorInterface.GetTDS: 14065, the AV IR cookie (IR_Cookie_AV, kind 60)
         IR_CM = 415,
-        Input = 416,
-        Input4 = 417,
-        Input5 = 418,
+        Input = DIGINP, // DigitalInputInterface.GetTDS: 12118, the FormList catalog kind 9
+        Input4 = PICOS_IN1, // DigitalInputInterface picture "TDS10009I1", the first picos input kind (55)
+        Input5 = PICOS_IN2, // DigitalInputInterface picture "TDS10009I2", the second picos input kind (64)
         Input6 = 419,
         Input7 = 420,
         Input8 = 421,
-        InputRemote = 422,
+        InputRemote = DIGINP_I, // DigitalInputInterface.GetTDS: 12128, the FormList catalog kind 10
         Isgui = 423,
         KNX_MODBUS_GATEWAY = 424,
         LIGHTMODULE = 425,
@@ -684,8 +684,8 @@ namespace be.cyladex.nbtbase.constants
         Output4 = 441,
         P1 = 442,
         PICOS2 = 443,
-        PRII = 444,
-        PWII = 445,
+        PRII = TDS12340, // DigitalInputInterface.GetTDS: 12340, the FormList catalog kind 66
+        PWII = TDS12117, // DigitalInputInterface.GetTDS: 12117, the FormList catalog kind 63
         PelrezaWifi = 446,
         PelrezaWifiV2 = 447,
         RELAY = 448,
@@ -699,7 +699,7 @@ namespace be.cyladex.nbtbase.constants
         RemoteControlLatus = 456,
         RemoteControlLatus_Extra = 457,
         SENSOR_8DX = 458,
-        SInput = 459,
+        SInput = DIGINPFB, // DigitalInputInterface.GetTDS: 12127, the digital input kind with feedback (34)
         TA5120 = 460,
         TC3_BUS = 461,
         TDSINTERFACE_MODBUS_KOZC__IBASIC485_RTU_MASTER = 462,
@@ -716,8 +716,8 @@ namespace be.cyladex.nbtbase.constants
         UDI_SINGLE_CHANNEL_DIMMER = TDS13632, // OutputInterface.GetTDS gives "TDS13632", the FormList catalog kind 157
         W2 = 474,
         WG = 475,
-        Watt2 = 476,
-        Watts = 477,
+        Watt2 = DIGINP_16B, // the extra module a Watts adds (AddExtraInterfaces(table, 31))
+        Watts = DIGINP_16A, // DigitalInputInterface.GetTDS: 12116, the FormList catalog kind 30
         LogigramNode = 478 // part 002; no file gives the number: one no other member uses
     };
 

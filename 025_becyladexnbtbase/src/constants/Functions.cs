@@ -359,7 +359,7 @@ namespace be.cyladex.nbtbase.constants
         Audiozonefunctie = 1106,
         Audiozonegroep = 1107,
         BTW = TW, // FormList lists TunableWhites; TTCDimmerBase address 220
-        BattSmartPower = 1109,
+        BattSmartPower = SMART_BATTERY, // FillHList: LIST_INVERTORS node, GetFunctionList SmartBattery (address 82)
         CALC = CALCULATION, // FormList lists Calculations; TTCalculation address 23
         CEILINGFAN = 1111,
         CONDITION = COND, // FormList: combo (int)CONDITION, case 60 // CONDITION; TTCondition address 60
@@ -367,7 +367,7 @@ namespace be.cyladex.nbtbase.constants
         CardSwipe1 = 1114,
         CardSwipe2 = 1115,
         ChargePoint = CP_CONNECTOR, // GetFunctionList<TTCPConnector>; TTCPConnector address 80
-        ChargingPoints = 1117,
+        ChargingPoints = CP_CONNECTOR, // FillHList: LIST_CHARGEPOINT node, GetFunctionList CPCONNECTOR (address 80)
         ConstLightControl = 1118,
         Cooling = 34,
         DIMG = DIM_GROUP, // FormList: combo (int)DIMG, case 13 // DIMG
@@ -425,7 +425,7 @@ namespace be.cyladex.nbtbase.constants
         Output = 172,
         PHOTO_DETECTOR = 1163,
         PROCESFNC = PROCES, // FormList: combo (int)PROCESFNC, case 3 // PROCESFNC
-        PVSmartPower = 1165,
+        PVSmartPower = SOLAR_PANEL, // FillHList: LIST_INVERTORS node, GetFunctionList SolarPanel (address 81)
         Pauze = 1166,
         PresentieDetector = MOTION, // GetFunctionList<TTMotionDetector>
         ProcesFunction = PROCES, // FillNoOutpustList: Procesfncs
@@ -433,7 +433,7 @@ namespace be.cyladex.nbtbase.constants
         PushFunction = FLAG, // FillHList: LIST_FLAG node, GetFunctionList Flags
         RGBG = RGBGROUP, // FormList: combo (int)RGBG, case 41 // RGBG
         RGB_Dimmer = RGB, // TTRGBDimmerBase address 217; FncType.RGBDimmer = 217
-        RVVaux_Function = 1173,
+        RVVaux_Function = FAN_COIL, // FillHList: LIST_FANCOIL node, GetFunctionList FANCOIL (TTFanCoil address 22)
         Relais = 1174,
         RgbGroupFunction = RGBGROUP, // FillNoOutpustList: RgbGroups
         SENS = 1176,

@@ -1,11 +1,18 @@
 using System;
+using System.Collections;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.Classes;
+using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.interfaces;
+using be.cyladex.nbtfile.doip.Extensions;
 using Xunit;
 
 namespace Program.Tests
@@ -37,6 +44,232 @@ namespace Program.Tests
             return timer;
         }
 
+        // Picks the module kind in the kind dialog (FormSelectInterface) and answers its OK.
+        private static void PickKind(Form select, int kind)
+        {
+            var tree = Field<TreeView>(select, "trvTypes");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == kind);
+            select.DialogResult = DialogResult.OK;
+        }
+
+        // Runs a list's New: the kind dialog gets the kind, then the editor is answered.
+        private static void NewModule(FormList list, int kind, string editorType, Action<Form> edit)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var top = Application.OpenForms.Cast<Form>().Last();
+                if (top is FormSelectInterface) PickKind(top, kind);
+                else if (top.GetType().Name == editorType) { timer.Stop(); edit(top); }
+            };
+            timer.Start();
+            Click(list, "btnNew_Click");
+            timer.Dispose();
+        }
+
+        // Shows the list's sub-list with the given code and returns the rows' first two cells.
+        private static string[] ListRows(FormList list, int code)
+        {
+            var combo = Field<ComboBox>(list, "cmbList");
+            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
+            return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray();
+        }
+
+        // File > Save to a new file, then the file opened again as the start opens one.
+        private static void SaveAndReopen(FormMain main)
+        {
+            var file = Path.Combine(Path.GetTempPath(), "editing-" + Guid.NewGuid().ToString("N") + ".nbt5");
+            Pump((Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file }));
+            main.NewNBT(SystemType.DOMUS, "Other");
+            // The workspace's reader opens one file a minute; the tests share it, so its clock is
+            // set back before and after this open.
+            var reader = Field<object>(ProsoftWorkspaceContext.Current, "_fileReader");
+            reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+            Pump(main.OpenFile(file, true));
+            reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+            File.Delete(file);
+        }
+
+        private static void Pump(Task task)
+        {
+            for (int i = 0; i < 400 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+            Assert.True(task.IsCompleted);
+        }
+
+        // Edit > Inputs & others > New: a digital input module (TDS12117) gets the bus the editor
+        // offers, takes an address typed in, and its sixteen inputs are listed from input 1.
+        [Fact]
+        public void ANewInputModuleHasItsBusAndItsInputsAreListed()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                object bus = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 63, "FormInputDef", f =>
+                    {
+                        bus = Field<ComboBox>(f, "cmbBusNr").SelectedItem;
+                        Field<TextBox>(f, "txbAdress").Text = "7";
+                        Click(f, "txbAdress_Leave");
+                        Click(f, "btnOK_Click");
+                    });
+                    var inputs = ListRows(list, 214);
+                    Assert.Equal("AUTOBUS 1", bus?.ToString());
+                    Assert.Equal(7, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().BusAddress.AutobusAddress);
+                    Assert.Equal(16, inputs.Length);
+                    Assert.Contains("INP 1|", inputs.OrderBy(x => x.Length).First());
+                }
+            });
+        }
+
+        // Edit > Outputs > New: relay, dimmer, motor and fan-coil modules; the first load of each
+        // named, with a room and (relay, dimmer) a category; the project saves and opens again
+        // with them.
+        [Fact]
+        public void OutputModulesKeepTheirLoadsThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var kitchen = manager.AddRoom(new TTRoom("Kitchen", 0));
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    foreach (var kind in new[] { 152, 204, 205 })
+                        NewModule(list, kind, "FormOutputDef", f =>
+                        {
+                            if (kind != 205)
+                            {
+                                var load = Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "normalOutputLoadList")[0];
+                                Field<TextBox>(load, "txbName0").Text = "Load " + kind;
+                                var icons = Field<ComboBox>(load, "cmbIcon0");
+                                icons.SelectedItem = icons.Items.Cast<CmbObject>().FirstOrDefault(x => x.Index == (int)Icons.LIGHT);
+                                var rooms = Field<ComboBox>(load, "cmbRoom0");
+                                rooms.SelectedItem = rooms.Items.Cast<CmbObjectIdT<int, TTRoom>>().First(x => x.DataObject == kitchen);
+                            }
+                            Click(f, "btnOK_Click");
+                        });
+                    Assert.Equal(3, ListRows(list, 207).Length);
+                }
+                SaveAndReopen(main);
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                Assert.Equal(new[] { 152, 204, 205 }, table.OutputInterfaces.Values.Select(x => x.GetKind()).OrderBy(x => x));
+                var loads = table.OutputInterfaces.Values.Where(x => x.GetKind() != 205).SelectMany(x => x.mRelays.Values.Cast<TTScreenDevice>().Concat(x.mDimmers.Values).Concat(x.mMotors.Values)).Where(x => x.Name != "").ToList();
+                Assert.Equal(new[] { "Load 152", "Load 204" }, loads.Select(x => x.Name).OrderBy(x => x));
+                Assert.All(loads, x => Assert.Equal("Kitchen", table.GetRoomName(x.Room)));
+                Assert.Equal(new[] { (int)Icons.LIGHT, (int)Icons.LIGHT }, loads.Where(x => !(x is be.cyladex.nbtfile.doip.motors.TTMotorBase)).Select(x => x.Icon));
+                // The reopened modules count their loads again: the hierarchic list shows the dimmer.
+                Click(main, "hierarchiclistToolStripMenuItem_Click");
+                var dims = Field<TreeView>(main, "trvList").Nodes.Cast<TreeNode>().Single(n => n.Text == main.RsmText.GetString("LIST_DIM")).Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                Click(main, "hierarchiclistToolStripMenuItem_Click");
+                Assert.Contains(dims, x => x.Contains("Load 204"));
+            });
+        }
+
+        // Voice Assistance: rooms with a light relay, a device relay and a dimmer are offered, the
+        // names given are exported to the clipboard and kept in the saved project; Delete asks
+        // first and, confirmed, clears them.
+        [Fact]
+        public void VoiceNamesAreExportedSavedAndDeleted()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var kitchen = manager.AddRoom(new TTRoom("Kitchen", 0));
+                var hall = manager.AddRoom(new TTRoom("Hall", 0));
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                manager.AddOutputInterface(manager.CreateOutputInterface(152, cen));
+                manager.AddOutputInterface(manager.CreateOutputInterface(204, cen));
+                var outputs = manager.DoipTable.OutputInterfaces.Values;
+                Set(outputs.First(x => x.GetKind() == 152).mRelays[0], "Kitchen light", kitchen, Icons.LIGHT);
+                Set(outputs.First(x => x.GetKind() == 152).mRelays[1], "Hall socket", hall, Icons.DEVICE);
+                Set(outputs.First(x => x.GetKind() == 204).mDimmers[0], "Hall spots", hall, Icons.LIGHT);
+
+                Click(main, "tsbVoiceAssistance_click");
+                var rooms = Field<BindingSource>(Field<object>(main, "ucVoiceAssistance"), "itemVoiceRoomItemViewModelBindingSource").Cast<ItemVoiceRoomItemViewModel>().ToList();
+                Assert.Equal(new[] { "Hall", "Kitchen" }, rooms.Select(x => x.RoomName).OrderBy(x => x));
+                foreach (var function in rooms.SelectMany(x => x.FuntionsForRooms))
+                    function.VoiceFriendlyName = function.DefaultName.ToLower();
+                using (Answer("none", f => { }))
+                    Click(main, "ExportVoiceConfig_Click");
+                var text = Clipboard.GetText();
+                Assert.True(text.IndexOf("Kitchen") < text.IndexOf("kitchen light") && text.IndexOf("kitchen light") < text.IndexOf("Hall"), text);
+                Assert.Contains("hall socket", text);
+                Assert.Contains("hall spots", text);
+
+                SaveAndReopen(main);
+                Click(main, "tsbVoiceAssistance_click");
+                var voice = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.OfType<VoiceInterface<VoiceTable.VoiceTable>>().Single();
+                Assert.Equal(new[] { "hall socket", "hall spots", "kitchen light" }, voice.Table.Rooms.SelectMany(x => x.Funtions).Select(x => x.Name).OrderBy(x => x));
+
+                // Cancel leaves the names; OK clears them.
+                using (Reply("Cancel"))
+                    Click(main, "DeleteVoiceConfig_Click");
+                Assert.Equal(3, voice.Table.Rooms.SelectMany(x => x.Funtions).Count(x => !string.IsNullOrEmpty(x.Name)));
+                using (Reply("OK"))
+                    Click(main, "DeleteVoiceConfig_Click");
+                Assert.DoesNotContain(voice.Table.Rooms.SelectMany(x => x.Funtions), x => !string.IsNullOrEmpty(x.Name));
+                Click(main, "tsbProsoft_Click");
+            });
+        }
+
+        private static void Set(TTScreenDevice output, string name, TTRoom room, Icons icon)
+        {
+            output.Name = name;
+            output.Room = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.First(x => x.Value == room).Key;
+            output.Icon = (int)icon;
+        }
+
+        // Presses the button with the given text on the next message box.
+        private static Timer Reply(string button)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null) return;
+                timer.Stop();
+                Controls(box).OfType<Button>().First(b => b.Text == button).PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
+        // Extra > Hierarchic list: fan coils, charging points and the PV and battery inverters stand
+        // under their own nodes.
+        [Fact]
+        public void FanCoilsChargingPointsAndInvertersAreListedInTheHierarchicList()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                var fanCoil = manager.CreateOutputInterface(205, cen);
+                fanCoil.mFans.Values[0].Name = "Office coil";
+                manager.AddOutputInterface(fanCoil);
+                var modbus = (ModBusInterface)manager.CreateInputInterface(68, cen);
+                modbus.SetCPConnector(0, new TTCPConnector("Garage charger", 1, cen.Nr, "", "", 0, PowerPhase.SINGLE_PHASE));
+                modbus.SetSolarPanel(0, new TTSolarPanelDevice("Roof panels", 1, cen.Nr, PowerPhase.SINGLE_PHASE));
+                modbus.SetSmartBattery(0, new TTSmartBatteryDevice("Cellar battery", 1, cen.Nr));
+                manager.AddInputInterface(modbus);
+
+                Click(main, "hierarchiclistToolStripMenuItem_Click");
+                var nodes = Field<TreeView>(main, "trvList").Nodes.Cast<TreeNode>().ToDictionary(n => n.Text, n => n.Nodes.Cast<TreeNode>().Select(x => x.Text).ToList());
+                Click(main, "hierarchiclistToolStripMenuItem_Click");
+                Assert.Contains(nodes[main.RsmText.GetString("LIST_FANCOIL")], x => x.Contains("Office coil"));
+                Assert.Contains(nodes[main.RsmText.GetString("LIST_CHARGEPOINT")], x => x.Contains("Garage charger"));
+                Assert.Contains(nodes[main.RsmText.GetString("LIST_INVERTORS")], x => x.Contains("Roof panels"));
+                Assert.Contains(nodes[main.RsmText.GetString("LIST_INVERTORS")], x => x.Contains("Cellar battery"));
+            });
+        }
+
         // Extra > Central units: New adds unit 2 to the grid and selects it; the toolbar combo then
         // lists both, and choosing the second makes it the active unit.
         [Fact]
@@ -62,6 +295,13 @@ namespace Program.Tests
                 Assert.Equal(2, combo.Items.Count);
                 combo.SelectedIndex = 1;
                 Assert.Equal(2, ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+
+                // Each unit has its status strip, one a row, and the panel shows them all.
+                Application.DoEvents();
+                var panel = Field<ToolStripContainer>(main, "toolStripContainer1").BottomToolStripPanel;
+                var strips = panel.Controls.OfType<StatusStrip>().ToList();
+                Assert.Equal(new[] { "House - A", "House - B" }, strips.Select(x => x.Items[0].Text).OrderBy(x => x));
+                Assert.True(panel.Height >= strips.Sum(x => x.Height), "status strips " + panel.Height);
             });
         }
 

@@ -132,7 +132,7 @@ namespace be.cyladex.nbtbase.forms.gui
         private void FillIcons()
         {
             // With Interfaces.Empty the previous icon list is kept as it is. Any type not listed
-            // below falls to default, leaving the list empty, so no icon is selected.
+            // below offers the icon categories the output lists show (DoipTable.IconNames).
             if (_ttInterface == Interfaces.Empty) return;
             cmbIcon0.Items.Clear();
 
@@ -197,6 +197,7 @@ namespace be.cyladex.nbtbase.forms.gui
                     cmbIcon0.Items.Add(new CmbObject((int)Icons.GlobeIcon, EnumEx.GetResourceString(Icons.GlobeIcon, ProsoftWorkspaceContext.Current.TranslationResourceService)));
                     break;
                 default:
+                    cmbIcon0.Items.AddRange(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.IconNames.Select(x => new CmbObject((int)x.Key, x.Value)).ToArray());
                     break;
             }
             // Clearing Items dropped the selection, so Output.Icon is applied again against the

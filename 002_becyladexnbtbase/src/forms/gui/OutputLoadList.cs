@@ -55,8 +55,9 @@ namespace be.cyladex.nbtbase.forms.gui
                     item.PropertyChanged += Item_PropertyChanged;
                     _items.Add(item);
                     Controls.Add(item);
-                    // Docked controls stack from the last added upwards, so the new one goes to the back.
-                    item.SendToBack();
+                    // Docked controls stack from the back of the z-order down, so the new one goes to the
+                    // front to sit below the earlier ones.
+                    item.BringToFront();
                 }
                 ResumeLayout();
             }

@@ -213,13 +213,14 @@ namespace be.cyladex.nbtfile.doip
         private const int LastOutputBusAddress = 199;
 
         /// <summary>
-        /// The busses of a central unit that take modules, in order; the system bus is left out.
+        /// The busses of a central unit that take modules, in order; the system bus is left out,
+        /// and for input modules the internal bus too (the autobusses the input editor offers).
         /// A unit without configured busses uses bus 0.
         /// </summary>
-        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit)
+        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit, bool output)
         {
             return centralUnit.Autobusses.Values
-                .Where(x => x.BusType != BusType.SYSTEM_BUS)
+                .Where(x => x.BusType != BusType.SYSTEM_BUS && (output || x.BusType != BusType.INTERNAL_BUS))
                 .Select(x => (int)x.Number)
                 .OrderBy(x => x)
                 .DefaultIfEmpty(0)
@@ -235,7 +236,7 @@ namespace be.cyladex.nbtfile.doip
         {
             int first = output ? FirstOutputBusAddress : FirstInputBusAddress;
             int last = output ? LastOutputBusAddress : LastInputBusAddress;
-            foreach (int bus in GetModuleBusses(centralUnit))
+            foreach (int bus in GetModuleBusses(centralUnit, output))
             {
                 for (int address = first; address + extraCount <= last; address++)
                 {

@@ -171,6 +171,9 @@ namespace be.cyladex.nbtfile.doip.interfaces
             : base(Name, Kind)
         {
             BusAddress = ba;
+            // The reader builds the devices itself; the counts follow the kind, and a bus
+            // interface's own counts come later from its "c" options.
+            SetCounts();
         }
 
         /// <summary>

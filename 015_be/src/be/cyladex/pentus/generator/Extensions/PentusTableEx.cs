@@ -194,6 +194,7 @@ namespace be.cyladex.pentus.generator.Extensions
             // without it are dropped.
             var values = Enum.GetValues(typeof(Icons))
                 .OfType<Icons>()
+                .Distinct() // an alias (RELAY, DIMMER) repeats its member's value
                 .Select(x => new Tuple<Icons, UICategorieAttribute>(x, x.GetEnumAttribute<UICategorieAttribute>()))
                 .Where(x => x.Item2 != null)
                 .ToList();
