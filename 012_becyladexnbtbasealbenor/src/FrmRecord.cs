@@ -1568,6 +1568,9 @@ namespace be.cyladex.nbtbase.albenor
             };
             
             dtgv.CurrentCellDirtyStateChanged += new EventHandler(dtgv_CurrentCellDirtyStateChanged);
+            // Mono's grid never raises CurrentCellDirtyStateChanged: there a typed code is taken
+            // when its cell's edit ends.
+            dtgv.CellEndEdit += (sender, e) => { if (!mCodeEvent) DataGridViewCellEdited(dtgv[e.ColumnIndex, e.RowIndex]); };
 			dtgv.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(dtgv_RowHeaderMouseClick);
 			dtgv.DataError += new DataGridViewDataErrorEventHandler(dtgv_DataError);
 			dtgv.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dtgv_EditingControlShowing);

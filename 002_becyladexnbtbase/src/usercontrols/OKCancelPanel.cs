@@ -38,7 +38,9 @@ namespace be.cyladex.nbtbase.usercontrols
                 Dock = DockStyle.Fill,
                 FlowDirection = FlowDirection.RightToLeft,
                 WrapContents = false,
-                Padding = new Padding(3)
+                Padding = new Padding(3),
+                // Under Mono a filling child gives an auto-sized panel no height: the buttons give it.
+                AutoSize = true
             };
             _buttons.Controls.Add(CancelButton);
             _buttons.Controls.Add(OKButton);

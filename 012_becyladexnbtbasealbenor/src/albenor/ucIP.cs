@@ -54,9 +54,10 @@ namespace be.cyladex.nbtbase.albenor.albenor
             btnAddDevice.Click += new System.EventHandler(this.btnAddDevice_Click);
 
             // A new panel with no devices opens the device picker straight away, so the installer
-            // starts with a selection instead of an empty panel.
+            // starts with a selection instead of an empty panel. It opens once the panel is in place:
+            // the picker may rebuild the outputs, which then reuse this panel instead of making another.
             if (mOutput.mDevices.Count == 0)
-                this.btnAddDevice_Click(btnAddDevice, EventArgs.Empty);
+                formAV_Soft.BeginInvoke(new EventHandler(this.btnAddDevice_Click), btnAddDevice, EventArgs.Empty);
         }
         #endregion
 

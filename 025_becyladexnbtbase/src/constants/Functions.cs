@@ -874,7 +874,7 @@ namespace be.cyladex.nbtbase.constants
         FNC_CLIMA_ZONE = CONTROLLER_VIRTUAL_SENSOR,
         FNC_DOOR_LOCK = CONTROLLER_VIRTUAL_TC_LIGHT,
         FNC_GAR_OP = COVERNEXT,
-        GUI = COVERPREC,
+        GUI = GUI_TABLE, // "the same" (DoipTable.GetDisplayString); FixGuiTableFunctionType gives GUI tables this code, built as 55
         IR_AmplStuurZone = DimmerController,
         LocalMode = EmailService,
         MOTORLEVEL = FanCeiling,

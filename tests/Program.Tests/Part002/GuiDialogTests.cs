@@ -23,11 +23,11 @@ namespace Program.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
         // While a modal dialog runs, answers the newest open form of the given type (message boxes
         // are closed).
-        private static Timer Answer(string formType, Action<Form> answer)
+        internal static Timer Answer(string formType, Action<Form> answer)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -126,18 +126,23 @@ namespace Program.Tests
                 }
                 var library = new SerialBrand("Brand");
                 library.mTypes.Add("TV", Type("library", cyladexType));
-                SerialLibrary.mSerialBrands.Clear();
-                SerialLibrary.mSerialBrands.Add("Brand", library);
+                // The library the program read at its start comes back for the tests after this one.
+                var shipped = SerialLibrary.mSerialBrands;
+                SerialLibrary.mSerialBrands = new SortedList<string, SerialBrand> { { "Brand", library } };
                 var imported = new SerialBrand("Brand");
                 imported.mTypes.Add("TV", Type("file", false));
                 var duplicates = new SortedList<string, SerialBrand> { { "Brand", imported } };
 
-                using (Answer(nameof(FormDuplicateSerialType), f => Field<Button>(f, button).PerformClick()))
-                    typeof(FormMain).GetMethod("File_IRDB_Duplicates_Read", Any)
-                        .Invoke(main, new object[] { duplicates, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable });
+                try
+                {
+                    using (Answer(nameof(FormDuplicateSerialType), f => Field<Button>(f, button).PerformClick()))
+                        typeof(FormMain).GetMethod("File_IRDB_Duplicates_Read", Any)
+                            .Invoke(main, new object[] { duplicates, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable });
 
-                var held = string.Join(" ", SerialLibrary.mSerialBrands["Brand"].mTypes.Select(t => t.Key + "=" + t.Value.mComments[0]));
-                Assert.Equal(string.Format(expected, DateTime.Now.ToShortDateString()), held);
+                    var held = string.Join(" ", SerialLibrary.mSerialBrands["Brand"].mTypes.Select(t => t.Key + "=" + t.Value.mComments[0]));
+                    Assert.Equal(string.Format(expected, DateTime.Now.ToShortDateString()), held);
+                }
+                finally { SerialLibrary.mSerialBrands = shipped; }
             });
         }
 
@@ -199,6 +204,41 @@ namespace Program.Tests
                     Directory.Delete(folder, true);
                     foreach (var f in Directory.GetFiles(GuiImageLibrary.GetLibraryPathForIcon("Lights"), "Imported-S-*")) File.Delete(f);
                 }
+            });
+        }
+
+        // GUI screens come back with the project after it is saved and opened again, and the GUI
+        // designer opens on them.
+        [Fact]
+        public void GuiScreensComeBackWithTheProject()
+        {
+            MainWindow.Run(main =>
+            {
+                var file = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N") + ".nbt5");
+                main.NewNBT(SystemType.DOMUS, "House");
+                foreach (var name in new[] { "Living", "Kitchen" })
+                {
+                    var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = 15102 };
+                    gui.SetName(name);
+                    gui.mPages.Add(new GuiPage("Page", 0));
+                    ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.AddGUI(gui);
+                }
+                void Pump(System.Threading.Tasks.Task task)
+                {
+                    for (int i = 0; i < 400 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                }
+                Pump((System.Threading.Tasks.Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file }));
+                main.NewNBT(SystemType.DOMUS, "Other");
+                // The workspace's file reader opens one file a minute: that minute starts anew
+                // around this read, so the tests' reads don't wait on each other.
+                var reader = Field<object>(ProsoftWorkspaceContext.Current, "_fileReader");
+                reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                Pump(main.OpenFile(file, true));
+                reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+
+                typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                var list = Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
+                Assert.Equal(new[] { "Living", "Kitchen" }, list.Items.Cast<object>().Select(i => { list.SelectedItem = i; return main.GetActiveGui().GetName(); }));
             });
         }
 

@@ -1,8 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.albenor;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.userControls;
+using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.irtable.irtable;
 using be.cyladex.irtable.irtable.serialtype;
 using be.cyladex.nbtbase.albenor.albenor.forms;
@@ -15,6 +23,69 @@ namespace Program.Tests
 {
     public class AvSoftTests
     {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Field<T>(object o, string name) => GuiDialogTests.Field<T>(o, name);
+
+        // Pumps the main window's messages until the condition holds, or 10 s have passed.
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(25);
+            }
+            Assert.True(done());
+        }
+
+        // New on the AV tab with the IP interface chosen; the device picker that opens for it is
+        // answered by the steps given, and the dialogs after it by any answers already running.
+        private static FrmALBENOR NewIpInterface(FormMain main, Action<Form> picker)
+        {
+            main.GetType().GetMethod("tsbIRsoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+            var panel = Field<FrmALBENOR>(main, "pnlAlbeNor");
+            // A dialog that an earlier test closed may have left the main window disabled.
+            main.Enabled = true;
+            var answered = false;
+            using (GuiDialogTests.Answer("FormSelectInterface", f =>
+            {
+                var tree = Field<TreeView>(f, "trvTypes");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 240);
+                Field<Button>(f, "btnOk").PerformClick();
+            }))
+            using (GuiDialogTests.Answer("FrmSelectDevice", f => { picker(f); answered = true; }))
+            {
+                typeof(FrmALBENOR).GetMethod("btnNew_Click", Any).Invoke(panel, new object[] { null, EventArgs.Empty });
+                Pump(() => answered && Application.OpenForms.Cast<Form>().All(f => f == main || !f.Visible));
+            }
+            return panel;
+        }
+
+        // Picks a brand's type in the device picker and confirms it.
+        private static void Choose(Form picker, string brand, string type)
+        {
+            Field<ListView>(picker, "lsvBrandType").Items.Cast<ListViewItem>().First(i => i.Group.Header == brand && i.Text == type).Selected = true;
+            Field<OKCancelPanel>(picker, "okCancelPanel1").OKButton.PerformClick();
+        }
+
+        // Types a code into the first row of the record form's code list, as a user types it.
+        private static DataGridView TypeFirstCode(Form record, string code)
+        {
+            var grid = (DataGridView)Field<TabControl>(record, "tbcCodes").TabPages[0].Controls[0];
+            grid.CurrentCell = grid[2, 0];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = code;
+            grid.EndEdit();
+            return grid;
+        }
+
+        // Confirms the interface being edited with the IP address given.
+        private static void Confirm(FrmALBENOR panel, string ip)
+        {
+            Field<TextBox>(Field<InterfaceDefinition>(panel, "interfaceDefinition"), "txtIpAddress").Text = ip;
+            typeof(FrmALBENOR).GetMethod("btnOK_Click", Any).Invoke(panel, new object[] { null, EventArgs.Empty });
+        }
+
         // The AV tab lists the AV interfaces and opens one for editing by switching the rows of
         // its table panel, whose row styles come from FrmALBENOR.resx.
         [Fact]
@@ -63,6 +134,179 @@ namespace Program.Tests
                 Assert.Equal(new[] { DedicatedDriver.BOSE, DedicatedDriver.DENON_HEOS, DedicatedDriver.NUVO_PX, DedicatedDriver.SONOS }, drivers.ToArray());
             }
             finally { SerialLibrary.mSerialBrands = saved; }
+        }
+            // A brand created in the device picker of a new IP interface: the amplifier's typed code
+        // is saved in the custom device database, the interface takes the new device and can be
+        // confirmed.
+        [Fact]
+        public void ANewIpInterfaceTakesABrandCreatedInItsPicker()
+        {
+            var custom = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "custom3.6.irdb");
+            var held = File.Exists(custom) ? File.ReadAllText(custom) : null;
+            try
+            {
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    using (GuiDialogTests.Answer(nameof(FrmNewDevice), f =>
+                    {
+                        ((FrmNewDevice)f).cmbBrand.Text = "Acme";
+                        ((FrmNewDevice)f).txbType.Text = "Amp";
+                        Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                    }))
+                    using (GuiDialogTests.Answer(nameof(FrmRecord), f =>
+                    {
+                        TypeFirstCode(f, "PWRON");
+                        Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                    }))
+                    {
+                        var panel = NewIpInterface(main, f =>
+                        {
+                            Field<Button>(f, "btnBrandType").PerformClick();
+                            Choose(f, "Acme", "Amp");
+                        });
+                        Assert.Contains("SETUP;Acme;Amp;IPASCII;AMP;", File.ReadAllText(custom));
+                        Assert.Contains(";80;87;82;79;78;", File.ReadAllText(custom));
+                        Assert.Equal("AV Acme Amp ()", panel.GetSelectedInterface().Name);
+                        Assert.True(Field<Button>(panel, "btnOK").Enabled, "OK enabled");
+                        Confirm(panel, "127.0.0.1");
+                        Assert.True(panel.lsbAudInterfaces.Enabled, "list enabled");
+                    }
+                });
+            }
+            finally
+            {
+                SerialLibrary.mSerialBrands.Remove("Acme");
+                if (held != null) File.WriteAllText(custom, held);
+            }
+        }
+
+        // The serial-over-IP tester connects to the interface's address at the device type's
+        // port; once connected, the typed code selected in the list is sent with its button.
+        [Fact]
+        public void TheIpTesterSendsTheSelectedCode()
+        {
+            var device = new TcpListener(IPAddress.Loopback, 0);
+            device.Start();
+            try
+            {
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    var ii = ProsoftWorkspaceContext.Current.DoipTableManager.CreateInputInterface(240, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    ii.BusAddress.IpAddress = "127.0.0.1";
+                    var type = new SerialTypeAmplifier("Amp", CarrierType.IP) { IPPortNr = ((IPEndPoint)device.LocalEndpoint).Port.ToString() };
+                    var accepted = device.AcceptTcpClientAsync();
+                    var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, ii, null);
+                    record.Show();
+                    try
+                    {
+                        var grid = TypeFirstCode(record, "PWRON");
+                        grid.CurrentCell = grid[2, 1];
+                        grid.CurrentCell = grid[2, 0];
+                        var send = Field<Button>(Field<ucTelnetDisplay>(record, "ucTelnetDisplay1"), "sendButton");
+                        Pump(() => send.Enabled);
+                        send.PerformClick();
+                        var received = new StringBuilder();
+                        var stream = accepted.Result.GetStream();
+                        var buffer = new byte[64];
+                        Pump(() =>
+                        {
+                            if (stream.DataAvailable) received.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                            return received.ToString().Contains("PWRON");
+                        });
+                        // The OK that closes the form is shown, not squeezed out by the list.
+                        Assert.True(Field<OKCancelPanel>(record, "okCancelPanel1").Height >= ((Button)record.AcceptButton).Bottom);
+                    }
+                    // OK closes the form and its connection.
+                    finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
+                });
+            }
+            finally { device.Stop(); }
+        }
+
+        // Sonos and Denon players added as new IP interfaces take their driver's room name and
+        // come back with the project after it is saved and opened again.
+        [Fact]
+        public void IpPlayersComeBackWithTheProject()
+        {
+            MainWindow.Run(main =>
+            {
+                var file = Path.Combine(Path.GetTempPath(), "av-" + Guid.NewGuid().ToString("N") + ".nbt5");
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (GuiDialogTests.Answer("FrmSonosConfig", f =>
+                {
+                    Field<TextBox>(f, "txbRoomname").Text = "Kitchen";
+                    Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                }))
+                    Confirm(NewIpInterface(main, f => Choose(f, "SONOS", "Player")), "127.0.0.5");
+                using (GuiDialogTests.Answer("FrmDenonConfig", f =>
+                {
+                    Field<TextBox>(f, "txbRoomname").Text = "Living";
+                    Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                }))
+                    Confirm(NewIpInterface(main, f => Choose(f, "DENON", "HEOS")), "127.0.0.3");
+                var save = (System.Threading.Tasks.Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file });
+                Pump(() => save.IsCompleted);
+                main.NewNBT(SystemType.DOMUS, "Other");
+
+                // The workspace's file reader opens one file a minute: that minute starts anew
+                // around this read, so the tests' reads don't wait on each other.
+                var reader = Field<object>(ProsoftWorkspaceContext.Current, "_fileReader");
+                reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                var open = main.OpenFile(file, true);
+                Pump(() => open.IsCompleted);
+                reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                var names = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Select(i => i.Name).OrderBy(n => n);
+                Assert.Equal(new[] { "AV DENON HEOS (Living)", "AV SONOS Player (Kitchen)" }, names);
+            });
+        }
+            // Delete on the AV tab removes the chosen AV interface once its question is answered OK.
+        [Fact]
+        public void TheAvTabDeletesTheChosenInterface()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                foreach (var kind in new[] { 60, 240 })
+                    manager.AddInputInterface(manager.CreateInputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                main.GetType().GetMethod("tsbIRsoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                var panel = Field<FrmALBENOR>(main, "pnlAlbeNor");
+                panel.lsbAudInterfaces.SelectedIndex = 0;
+                var deleted = panel.GetSelectedInterface().Name;
+                using (GuiDialogTests.Answer("MessageBoxForm", f => f.AcceptButton.PerformClick()))
+                    typeof(FrmALBENOR).GetMethod("btnDeleteAv_Click", Any).Invoke(panel, new object[] { null, EventArgs.Empty });
+                var left = manager.DoipTable.InputInterfaces.Values.Where(i => i.IsAlbeNorInterface()).Select(i => i.Name).ToList();
+                Assert.Single(left);
+                Assert.DoesNotContain(deleted, left);
+                Assert.Single(panel.lsbAudInterfaces.Items);
+            });
+        }
+
+        // A feedback code of an IP device, defined from a sample of what the device sends, is kept
+        // on the device type.
+        [Fact]
+        public void AFeedbackCodeIsDefinedFromItsSample()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+                using (var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, null))
+                using (GuiDialogTests.Answer("FrmReceiveCodes", f =>
+                {
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        Field<TextBox>(d, "txbSerialCodeName").Text = "PWRFB";
+                        Field<TextBox>(d, "txbSampleCode").Text = "PWR1";
+                        Field<OKCancelPanel>(d, "pnlOKCancel").OKButton.PerformClick();
+                    }))
+                        f.GetType().GetMethod("btnNew_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    f.GetType().GetMethod("btnOK_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                }))
+                    typeof(FrmRecord).GetMethod("btnDefineFeedBackCodes_Click", Any).Invoke(record, new object[] { null, EventArgs.Empty });
+                Assert.Equal("PWRFB", type.mRcvCodes.Single().GetStringDispName());
+            });
         }
     }
 }

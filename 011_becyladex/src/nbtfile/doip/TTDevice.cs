@@ -21,7 +21,8 @@ namespace be.cyladex.nbtfile.doip
         /// <summary>
         /// Type codes written as "fnc" in the diagnostics table: the function code of the device
         /// kind, and for the TVS types the list group of an input interface (ProsoftClass.GetListGroup:
-        /// 8 for inputs, 4 for audio/video inputs).
+        /// 8 for inputs). No kind's group is given for the audio inputs: group 4 holds the AV
+        /// interfaces, which have no inputs (InpStart -1).
         /// </summary>
         public enum TTSetType
         {
@@ -38,7 +39,7 @@ namespace be.cyladex.nbtfile.doip
             TENERGY_TYPE_PV = Functions.SOLAR_PANEL,
             TENERGY_TYPE_SB = Functions.SMART_BATTERY,
             TVS_TYPE_INPUT = 8,
-            TVS_TYPE_INPUT_AUDIO = 4
+            TVS_TYPE_INPUT_AUDIO = 3 // a list group no kind has
         }
 
         /// <summary>

@@ -24,10 +24,6 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
         Thread mReceiveThread;
         private AudioIpConnStatus mConnStatus;
         private string[] audioIpConnStatusTypes;
-        // The status changes on socket threads; the bindings are updated on the thread that made
-        // the communicator.
-        private readonly SynchronizationContext mContext = SynchronizationContext.Current;
-        private readonly Thread mThread = Thread.CurrentThread;
         #endregion Fields
 
         #region Events
@@ -257,11 +253,6 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
 
         private void OnPropertyChanged(string propertyName)
         {
-            if (mContext != null && Thread.CurrentThread != mThread)
-            {
-                mContext.Post(state => OnPropertyChanged(propertyName), null);
-                return;
-            }
             try
             {
                 this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));

@@ -73,6 +73,11 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 			// The IP box is editable only while connecting is possible, and is tied to the same
 			// property as the connect button.
 			ipTextBox.DataBindings.Add("Enabled", Communicator, "ConnectButtonAvailable");
+			// Mono's bindings follow only <Property>Changed events, not INotifyPropertyChanged: the
+			// communicator's changes, made on its socket threads too, are read into them on this
+			// control's thread.
+			((TelnetCommunicator)Communicator).PropertyChanged += (sender, e) => NotifyPropertyChanged(e.PropertyName);
+			PropertyChanged += (sender, e) => { foreach (Control control in new Control[] { statusTextBox, ipTextBox, connectButton, sendButton }) foreach (Binding binding in control.DataBindings) binding.ReadValue(); };
 		}
 
 		/// <summary>
