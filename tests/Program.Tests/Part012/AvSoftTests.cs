@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -186,17 +184,16 @@ namespace Program.Tests
         [Fact]
         public void TheIpTesterSendsTheSelectedCode()
         {
-            var device = new TcpListener(IPAddress.Loopback, 0);
-            device.Start();
-            try
-            {
+            // The serial-over-IP device stand-in (stubs/SerialDevice) records what it receives and answers with it.
+            var received = Path.GetTempFileName();
+            File.Delete(received);
+            using (new StandIn("SerialDevice", "5017 " + received))
                 MainWindow.Run(main =>
                 {
                     main.NewNBT(SystemType.DOMUS, "House");
                     var ii = ProsoftWorkspaceContext.Current.DoipTableManager.CreateInputInterface(240, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
                     ii.BusAddress.IpAddress = "127.0.0.1";
-                    var type = new SerialTypeAmplifier("Amp", CarrierType.IP) { IPPortNr = ((IPEndPoint)device.LocalEndpoint).Port.ToString() };
-                    var accepted = device.AcceptTcpClientAsync();
+                    var type = new SerialTypeAmplifier("Amp", CarrierType.IP) { IPPortNr = "5017" };
                     var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, ii, null);
                     record.Show();
                     try
@@ -204,25 +201,21 @@ namespace Program.Tests
                         var grid = TypeFirstCode(record, "PWRON");
                         grid.CurrentCell = grid[2, 1];
                         grid.CurrentCell = grid[2, 0];
-                        var send = Field<Button>(Field<ucTelnetDisplay>(record, "ucTelnetDisplay1"), "sendButton");
+                        var tester = Field<ucTelnetDisplay>(record, "ucTelnetDisplay1");
+                        var send = Field<Button>(tester, "sendButton");
                         Pump(() => send.Enabled);
                         send.PerformClick();
-                        var received = new StringBuilder();
-                        var stream = accepted.Result.GetStream();
-                        var buffer = new byte[64];
-                        Pump(() =>
-                        {
-                            if (stream.DataAvailable) received.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
-                            return received.ToString().Contains("PWRON");
-                        });
+                        // The code arrives on the device, and its answer shows in the tester after the code sent.
+                        Pump(() => File.Exists(received) && File.ReadAllText(received).Contains("50 57 52 4F 4E"));
+                        var console = Field<RichTextBox>(tester, "telnetTextBox");
+                        Pump(() => console.Text.Split(new[] { "PWRON" }, StringSplitOptions.None).Length > 2);
                         // The OK that closes the form is shown, not squeezed out by the list.
                         Assert.True(Field<OKCancelPanel>(record, "okCancelPanel1").Height >= ((Button)record.AcceptButton).Bottom);
                     }
                     // OK closes the form and its connection.
                     finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
                 });
-            }
-            finally { device.Stop(); }
+            File.Delete(received);
         }
 
         // Sonos and Denon players added as new IP interfaces take their driver's room name and
