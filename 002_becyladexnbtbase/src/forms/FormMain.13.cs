@@ -575,6 +575,23 @@ namespace be.cyladex.nbtbase.forms {
         }
 
         /// <summary>
+        /// The day panels and their clocks cover tlpWeek: their mouse events go to its handlers,
+        /// in tlpWeek's coordinates.
+        /// </summary>
+        private void ForwardMouseToWeek(Control control) {
+            MouseEventArgs week(object s, MouseEventArgs e) {
+                Point p = tlpWeek.PointToClient(((Control)s).PointToScreen(e.Location));
+                return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
+            }
+            control.MouseClick += (s, e) => tlpWeek_MouseClick(tlpWeek, week(s, e));
+            control.MouseDoubleClick += (s, e) => panel_MouseDoubleClick(tlpWeek, week(s, e));
+            control.MouseDown += (s, e) => panel_MouseDown(tlpWeek, week(s, e));
+            control.MouseMove += (s, e) => panel_MouseMove(tlpWeek, week(s, e));
+            control.MouseUp += (s, e) => panel_MouseUp(tlpWeek, week(s, e));
+            control.ControlAdded += (s, e) => ForwardMouseToWeek(e.Control);
+        }
+
+        /// <summary>
         /// double click event van de panels in de tlpWeek:
         /// Het popup menu toont de editclock
         /// </summary>

@@ -227,8 +227,10 @@ namespace be.cyladex.nbtbase.forms
             mDayPanels[5] = this.pnlSaturDay;
             mDayPanels[6] = this.pnlSunday;
 
-            foreach (TIMESOFT_Day_Panel pnl in mDayPanels)
+            foreach (TIMESOFT_Day_Panel pnl in mDayPanels) {
                 pnl.setFormMain(this);
+                ForwardMouseToWeek(pnl);
+            }
 
             // With OwnerDrawAll the DrawNode handler must draw every node completely, text
             // included.

@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.prosoft.usercontrols;
 using Xunit;
@@ -16,9 +17,10 @@ namespace Program.Tests
 {
     public class CardSoftTests
     {
-        // Users and groups: the context menu adds a group and a user through their edit forms,
-        // the page lists both, and the access rules of the group open in the card reader dialog
-        // (whose rule grid row comes from AccessRuleListVisual.resx).
+        // Users and groups: a new project has its default group and guest user; the context menu
+        // adds a group and a user through their edit forms (a second user of the same name is
+        // refused), the page lists both, and the access rules of the group open in the card
+        // reader dialog (whose rule grid row comes from AccessRuleListVisual.resx).
         [Fact]
         public void AGroupAndAUserAddedOnTheUsersPageAreListedAndTheGroupsRulesOpen()
         {
@@ -27,6 +29,7 @@ namespace Program.Tests
                 main.NewNBT(SystemType.DOMUS, "House");
                 var flags = BindingFlags.Instance | BindingFlags.NonPublic;
                 var page = new UserTableManagement();
+                string refused = null;
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
@@ -36,11 +39,19 @@ namespace Program.Tests
                         ((TextBox)typeof(FormAddEditGroup).GetField("txtName", flags).GetValue(group)).Text = "Family";
                         typeof(FormAddEditGroup).GetMethod("btnSave_Click", flags).Invoke(group, new object[] { null, EventArgs.Empty });
                     }
+                    else if (top is FormAddEditUser again && refused != null)
+                        again.Close();
                     else if (top is FormAddEditUser user)
                     {
                         ((TextBox)typeof(FormAddEditUser).GetField("txtName", flags).GetValue(user)).Text = "Alice";
-                        ((ComboBox)typeof(FormAddEditUser).GetField("cmbGroup", flags).GetValue(user)).SelectedIndex = 0;
-                        typeof(FormAddEditUser).GetMethod("btnSave_Click", flags).Invoke(user, new object[] { null, EventArgs.Empty });
+                        ((ComboBox)typeof(FormAddEditUser).GetField("cmbGroup", flags).GetValue(user)).SelectedIndex = 1;
+                        // Saved after this tick: a refused name opens a message box, which the next tick answers.
+                        user.BeginInvoke((Action)(() => typeof(FormAddEditUser).GetMethod("btnSave_Click", flags).Invoke(user, new object[] { null, EventArgs.Empty })));
+                    }
+                    else if (top.GetType().Name == "MessageBoxForm")
+                    {
+                        refused = (string)top.GetType().GetField("msgbox_text", flags).GetValue(top);
+                        top.Close();
                     }
                     else if (top != main)
                         top.Close();
@@ -49,12 +60,112 @@ namespace Program.Tests
                 var menu = ((DataGridView)typeof(UserTableManagement).GetField("dgrUsers", flags).GetValue(page)).ContextMenuStrip;
                 menu.Items[1].PerformClick();
                 menu.Items[0].PerformClick();
+                menu.Items[0].PerformClick();
                 timer.Stop();
                 var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
-                Assert.Equal(new[] { "Family", "Alice" }, ((DataGridView)typeof(UserTableManagement).GetField("dgrUsers", flags).GetValue(page)).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-                var family = table.UserTable.Groups.Values.Single();
+                Assert.NotNull(refused);
+                Assert.Equal(new[] { "No Group Assigned", "Guest", "Family", "Alice" }, ((DataGridView)typeof(UserTableManagement).GetField("dgrUsers", flags).GetValue(page)).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                var family = table.UserTable.Groups.Values.Single(x => x.Name == "Family");
                 using (new FormCardSoft(main, family.getAccessRulesList(table), family)) { }
                 page.Dispose();
+            });
+        }
+
+        // Access control: a group's rules set to all readers and then to no access with the card
+        // reader dialog's OK come back as no access, and the group keeps no global access item.
+        [Fact]
+        public void NoAccessChosenForAGroupComesBackAsNoAccess()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                table.UserTable.AddGroup("Family");
+                var family = table.UserTable.Groups.Values.Single(x => x.Name == "Family");
+                var shown = new System.Collections.Generic.List<int>();
+                var choice = 1;
+                typeof(FormMain).GetMethod("tsbCardsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                var soft = (MainUserSoft)typeof(FormMain).GetField("userSoft", flags).GetValue(main);
+                typeof(MainUserSoft).GetMethod("btnAccessControl_Click", flags).Invoke(soft, new object[] { null, EventArgs.Empty });
+                var page = soft.accessControl;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormCardSoft>().FirstOrDefault();
+                        if (form == null || !form.Visible) return;
+                        var visual = typeof(FormCardSoft).GetField("accesRuleVisual1", flags).GetValue(form);
+                        var readers = (TTComboBox)visual.GetType().GetField("cmbReader", flags).GetValue(visual);
+                        shown.Add(readers.SelectedKey);
+                        readers.SelectedKey = choice;
+                        var panel = typeof(FormCardSoft).GetField("okCancelPanel1", flags).GetValue(form);
+                        ((Button)panel.GetType().GetProperty("OKButton").GetValue(panel)).PerformClick();
+                    };
+                    timer.Start();
+                    var groups = (ListBox)typeof(AccessControl).GetField("lstGroups", flags).GetValue(page);
+                    void Edit()
+                    {
+                        Application.DoEvents();
+                        groups.SelectedItem = family;
+                        typeof(AccessControl).GetMethod("btnEdit_Click", flags).Invoke(page, new object[] { null, EventArgs.Empty });
+                    }
+                    Edit();
+                    Assert.Contains(table.GlobalAccessItems.Values, x => x.UserOrGroupId.Equals(family.Address));
+                    choice = 0;
+                    Edit();
+                    Edit();
+                }
+                Assert.Equal(new[] { 1, 1, 0 }, shown);
+                Assert.DoesNotContain(table.GlobalAccessItems.Values, x => x.UserOrGroupId.Equals(family.Address));
+                typeof(FormMain).GetMethod("tsbProsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
+        // Extra > Options > Activate user functions, then the user functions page: it lists the
+        // project's users and card readers, and a flag picked for a user at a reader is the user's
+        // function there.
+        [Fact]
+        public void AUserGetsAFunctionAtACardReader()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                manager.AddInputInterface(manager.CreateInputInterface(35, unit));
+                var flag = manager.CreateFlag(unit.Nr);
+                manager.AddFlag(flag);
+                var alice = manager.CreateUser();
+                alice.Name = "Alice";
+                manager.AddUser(alice);
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormOption>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        ((CheckBox)typeof(FormOption).GetField("chkActivateUserFunctions", flags).GetValue(form)).Checked = true;
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("Options_Click", flags).Invoke(main, new object[] { null, null });
+                }
+                typeof(FormMain).GetMethod("tsbCardsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                var soft = (MainUserSoft)typeof(FormMain).GetField("userSoft", flags).GetValue(main);
+                typeof(MainUserSoft).GetMethod("btnNavUserFunctions_Click", flags).Invoke(soft, new object[] { null, EventArgs.Empty });
+                var users = (ListBox)typeof(UserFunctions).GetField("lbUsers", flags).GetValue(soft.userFunctions);
+                var readers = (DataGridView)typeof(UserFunctions).GetField("dgrAccessControls", flags).GetValue(soft.userFunctions);
+                Assert.Equal(new[] { "Alice" }, users.Items.Cast<object>().Select(x => x.ToString()));
+                readers.Rows[0].Selected = true;
+                var selector = (FncSelector)typeof(UserFunctions).GetField("fncSelector", flags).GetValue(soft.userFunctions);
+                selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
+                typeof(UserFunctions).GetMethod("fncSelector_Changed", flags).Invoke(soft.userFunctions, new object[] { selector });
+                var reader = manager.DoipTable.GetFunctionList<TTAccessControl>(Functions.ACCESS_CONTROL, false).Select(x => x.Value).Single();
+                Assert.Equal(flag.Address, reader.UserFunctionItems.Single(x => x.UserId.Equals(alice.Address)).Function.GetSourceAdres());
+                typeof(FormMain).GetMethod("tsbProsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }
 

@@ -6,7 +6,10 @@ using System.Reflection;
 using System.Threading.Tasks;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Extensions;
 using Xunit;
 
 namespace Program.Tests
@@ -39,7 +42,8 @@ namespace Program.Tests
         // argument (OnLoad → OpenFile). It holds a fan module, a fan-coil module (whose ventilation
         // fans the writer lists apart from its fan coils) and input modules whose writers need the
         // arrows and interface definitions that ship with the program (OLED, TFT, Sense, 4/6 Temp,
-        // ceiling sensor, ModBus). (The workspace's file reader opens one file a minute.)
+        // ceiling sensor, ModBus), and a workday clock that switches a local mood. (The
+        // workspace's file reader opens one file a minute.)
         [Fact]
         public void ASavedProjectFileOpensAgain()
         {
@@ -54,6 +58,12 @@ namespace Program.Tests
                 var inputKinds = new[] { 48, 51, 52, 54, 67, 68, 82 };
                 foreach (var kind in inputKinds)
                     manager.AddInputInterface(manager.CreateInputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                var mood = manager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                mood.Name = "Evening";
+                manager.AddLocalMood(mood);
+                var clock = manager.CreateClockLine(ClockTableTypes.LST_WORKD, mood.Centrale, DateTime.Today.AddHours(22));
+                clock.mOutput = new TTFncSet(mood.Address.mFnc, mood.Address.mNr, mood.Centrale, Actions.ALL, 0xFF, 0);
+                manager.AddClockLine(clock);
                 // Saved as File > Save saves it, with the project's password (none for a new one).
                 Pump((Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
                 form.NewNBT(SystemType.DOMUS, "Other");
@@ -63,6 +73,11 @@ namespace Program.Tests
                 Assert.Equal(file, form.Filename);
                 Assert.Equal(new[] { 203, 205 }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values.Select(x => x.GetKind()).OrderBy(x => x));
                 Assert.Equal(inputKinds, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Select(x => x.GetKind()).OrderBy(x => x));
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                var reopened = table.ClockLines.Values.Single();
+                Assert.Equal(ClockTableTypes.LST_WORKD, reopened.ClockList);
+                Assert.Equal(22, reopened.Date.Hour);
+                Assert.Equal("Evening", table.GetFunctionList<TTLocalMood>(Functions.LMD, false).Select(x => x.Value).Single(x => x.Address.Equals(reopened.mOutput.GetSourceAdres())).Name);
             });
         }
     }

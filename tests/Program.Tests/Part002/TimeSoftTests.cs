@@ -104,6 +104,43 @@ namespace Program.Tests
                 Assert.False(line.GetExecuteOnDay((int)DayOfWeek.Sunday));
                 var shown = (SortedList<int, TTClockLine>)typeof(FormMain).GetMethod("GetClocksForCurrentView", Any).Invoke(main, null);
                 Assert.Single(shown);
+                Assert.True(main.Enabled);
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
+        // Dragging a switching time (E7): the mouse goes down on a workday clock's marker, which
+        // covers the week grid, and comes up at noon: the clock switches at noon.
+        [Fact]
+        public void AClockDraggedOnItsMarkerSwitchesWhereItIsDropped()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var mood = manager.CreateLocalMood(unit);
+                manager.AddLocalMood(mood);
+                var line = manager.CreateClockLine(ClockTableTypes.LST_WORKD, unit, DateTime.Today.AddHours(22));
+                line.mOutput = new TTFncSet(mood.Address.mFnc, mood.Address.mNr, unit, Actions.ALL, 0xFF, 0);
+                manager.AddClockLine(line);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                var monday = (TIMESOFT_Day_Panel)typeof(FormMain).GetField("pnlMonday", Any).GetValue(main);
+                var marker = monday.Controls.OfType<TIMESOFT_ClockPanel>().Single();
+                // The noon mark on the day panel; the marker gets its events at its own place, as
+                // it moves with the drag.
+                var noon = (int)(10 + (float)typeof(TIMESOFT_Day_Panel).GetMethod("GetInterval", Any).Invoke(monday, null) * 13);
+                void Mouse(string name, int x) =>
+                    typeof(Control).GetMethod(name, Any).Invoke(marker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x - marker.Left, 10, 0) });
+                // A click selects the clock, a press on it grabs it.
+                Mouse("OnMouseDown", marker.Left + 1);
+                Mouse("OnMouseUp", marker.Left + 1);
+                Mouse("OnMouseDown", marker.Left + 1);
+                Mouse("OnMouseMove", noon);
+                Mouse("OnMouseUp", noon);
+                Assert.Equal(12, manager.DoipTable.ClockLines.Values.Single().Date.Hour);
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }
     }

@@ -57,7 +57,46 @@ namespace Program.Tests
                 File.Delete(path);
 
                 Assert.Contains("User Carl's email is removed", warning);
-                Assert.Equal(new[] { "Anna anna@example.org", "Carl " }, users.Users.Values.Select(x => x.Name + " " + x.EmailAddress));
+                Assert.Equal(new[] { "Guest ", "Anna anna@example.org", "Carl " }, users.Users.Values.Select(x => x.Name + " " + x.EmailAddress));
+            });
+        }
+
+        // Users > Export: the file chosen in the save dialog holds a row for each user but the
+        // guest (user 0), under the import's header.
+        [Fact]
+        public void ExportedUsersAreWrittenToTheChosenFile()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                foreach (var name in new[] { "Anna", "Carl" })
+                {
+                    var user = manager.CreateUser();
+                    user.Name = name;
+                    manager.AddUser(user);
+                }
+                var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            var dialog = form.GetType().GetFields(Any).Select(x => x.GetValue(form)).OfType<SaveFileDialog>().FirstOrDefault();
+                            if (dialog == null) continue;
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("exportUsersToolStripMenuItem_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                }
+                var lines = File.ReadAllLines(path);
+                File.Delete(path);
+
+                Assert.StartsWith("Name;", lines[0]);
+                Assert.Equal(new[] { "Anna", "Carl" }, lines.Skip(1).Select(x => x.Split(';')[0]));
             });
         }
 

@@ -20,7 +20,8 @@ namespace be.cyladex.nbtfile.doip
         /// Fills a new project with what a loaded one gets from AddMissingRegimes: the system
         /// regimes, the default regime group and the system clock tables, the "None" room 0
         /// that the readers expect first, and from CheckRoomSections the default room section
-        /// that every room's group points at.
+        /// that every room's group points at, and from FixDefaultUsersAndGroups the default user
+        /// group and guest user.
         /// </summary>
         public void InitTabel()
         {
@@ -31,6 +32,7 @@ namespace be.cyladex.nbtfile.doip
             AddRegimes();
             AddClockTables();
             this.CheckRoomSections();
+            this.FixDefaultUsersAndGroups();
         }
 
         /// <summary>

@@ -200,7 +200,7 @@ namespace be.cyladex.nbtfile.doip
 
         /// <summary>
         /// Applies access rules to the table. A rule with reader key 1 updates only the global
-        /// items and stops there; a rule with reader key 0 stops before any change; otherwise
+        /// items and stops there; a rule with reader key 0 removes the group's items; otherwise
         /// no-action rules delete items and the rest add or update them.
         /// </summary>
         public void 
@@ -240,9 +240,15 @@ namespace be.cyladex.nbtfile.doip
 
             // Checked only after the key-1 branch, so a list holding both keys is handled as a
             // global update.
-            if (accessRules.FirstOrDefault(x => x.ReaderKey == 0) != null)
+            var noAccess = accessRules.FirstOrDefault(x => x.ReaderKey == 0);
+            if (noAccess != null)
             {
-                /* No changes required for the all readers access group */
+                // No access: the group keeps no access item, neither global nor at a reader.
+                foreach (var key in DoipTable.GlobalAccessItems.Where(x => x.Value.UserOrGroupId.Equals(noAccess.GroupOrUserid)).Select(x => x.Key).ToList())
+                    DoipTable.GlobalAccessItems.Remove(key);
+                foreach (var accessControl in DoipTable.GetFunctionList<TTAccessControl>(Functions.AccessControl).Select(x => x.Value))
+                    foreach (var accessItem in accessControl.AccessItems.Where(x => x.UserOrGroupId.Equals(noAccess.GroupOrUserid)).ToList())
+                        accessControl.AccessItems.Remove(accessItem);
                 return;
             }
 

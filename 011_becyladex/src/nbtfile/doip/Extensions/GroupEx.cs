@@ -85,7 +85,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // Behaviour 1 with access at every reader collapses to one allow-all rule with reader
             // key 1. An empty reader list also passes All, so it gives this rule too.
             if (accessRulesListForReaders.All(x => x.UserHasAccess) && groep.AccessRuleBehavior == 1)
-                accessRuleList2.Add(new AccessRule(1, true, TTFncSet.Empty.Clone(), TTFncSet.Empty.Clone()));
+                accessRuleList2.Add(new AccessRule(1, true, TTFncSet.Empty.Clone(), TTFncSet.Empty.Clone()) { GroupOrUserid = groep.Address });
             else
             {
                 if (accessRulesListForReaders.Any(x => x.UserHasAccess))

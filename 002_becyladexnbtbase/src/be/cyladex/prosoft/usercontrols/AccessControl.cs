@@ -58,6 +58,9 @@ namespace be.cyladex.prosoft.usercontrols
 			}
 
 			manager.UpdateAccessRules(rules);
+			// The group keeps the reader choice made in the dialog (no access, all readers, several
+			// readers or one reader's key), which getAccessRulesList reads back.
+			group.AccessRuleBehavior = rules.Count > 1 ? AccessRule.READER_MULTIPLE : rules[0].ReaderKey;
 			SaveNeeded?.Invoke();
 		}
 

@@ -32,6 +32,10 @@ namespace be.cyladex.prosoft.usercontrols
         public UserFunctions()
         {
             InitializeComponent();
+            // The page binds its user list and reader grid in its own context, as a user control
+            // does once asked for one: Mono tells no bound child when the page is later put on a
+            // parent that already has a context, so the lists would stay unbound and empty.
+            BindingContext = new BindingContext();
             fncSelector.setParentFnc(58);
 
             fncSelector.New_Button_Clicked += fncSelector_New_Button_Clicked;
