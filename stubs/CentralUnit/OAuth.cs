@@ -60,29 +60,32 @@ public static class OAuth
             Tokens.TryRemove(http.Request.Form["token_id"].ToString(), out _) ? Results.Ok() : Results.Unauthorized());
     }
 
-    // The server certificate for 127.0.0.1, issued by a CA the stand-in makes once (beside the
-    // program) and adds to Mono's trust store of the user (cert-sync), as a unit's CA is trusted.
+    // The server certificate for the unit's address, issued by a CA the stand-in makes once for the
+    // user (beside Mono's store, so every copy of the stand-in shares it) and adds to Mono's trust
+    // store of the user (cert-sync), as a unit's CA is trusted. cert-sync keeps only the CAs it is
+    // given and never replaces a file of the same subject, so each CA's subject is its own.
     public static X509Certificate2 Certificate()
     {
-        var caFile = Path.Combine(AppContext.BaseDirectory, "ca.pfx");
+        var folder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "central-unit-stand-in")).FullName;
+        var caFile = Path.Combine(folder, "ca.pfx");
         if (!File.Exists(caFile))
         {
-            var request = new CertificateRequest("CN=Central unit stand-in CA", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            var request = new CertificateRequest($"CN=Central unit stand-in CA {DateTime.UtcNow:yyyyMMddHHmmssfff}", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             request.CertificateExtensions.Add(new X509BasicConstraintsExtension(true, false, 0, true));
             request.CertificateExtensions.Add(new X509KeyUsageExtension(X509KeyUsageFlags.KeyCertSign | X509KeyUsageFlags.CrlSign, true));
             File.WriteAllBytes(caFile, request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(10)).Export(X509ContentType.Pfx));
         }
         var ca = new X509Certificate2(caFile, (string)null, X509KeyStorageFlags.Exportable);
-        var caPem = Path.Combine(AppContext.BaseDirectory, "ca.crt");
+        var caPem = Path.Combine(folder, "ca.crt");
         File.WriteAllText(caPem, ca.ExportCertificatePem());
         Process.Start(new ProcessStartInfo("cert-sync", new[] { "--user", "--quiet", caPem }) { RedirectStandardOutput = true })?.WaitForExit();
 
         var key = RSA.Create(2048);
-        var server = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var server = new CertificateRequest("CN=" + Program.Address, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
         // Mono reads no IP entries, so the address is a DNS name too.
-        names.AddDnsName("127.0.0.1");
-        names.AddIpAddress(System.Net.IPAddress.Loopback);
+        names.AddDnsName(Program.Address.ToString());
+        names.AddIpAddress(Program.Address);
         server.CertificateExtensions.Add(names.Build());
         server.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid("1.3.6.1.5.5.7.3.1") }, false));
         using var issued = server.Create(ca, DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1), RandomNumberGenerator.GetBytes(8));

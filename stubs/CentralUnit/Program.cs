@@ -44,7 +44,8 @@ public static class Program
         Write("/cyladex/config/serialnumber", Options["serial"] + "\n", true);
         Write("/cyladex/config/tdstype", Options["type"] + "\n", true);
         Write("/etc/timezone", "Europe/Brussels\n");
-        Write("/home/app/config/updates.json", "{\n  \"version\": 1,\n  \"updates\": []\n}\n");
+        // The operating system's build, which the program reads as hex: 0x1350000 = 20250624, a current one.
+        Write("/home/app/config/updates.json", "{\n  \"version\": 1350000,\n  \"updates\": []\n}\n");
         foreach (var package in new[] { "doip-bundle:5.0.0", "firmware-bundle:5.0.0", "tunnel-bundle:1.0.0", "tunnel:1.0.0", "m4fw-tds10300:1.0.0" })
             Write("/var/lib/rpm/installed/" + package.Split(':')[0], package.Split(':')[1] + "\n");
         Directory.CreateDirectory(Local(Shell.Environment()["LOG_STORE"]));
@@ -70,8 +71,8 @@ public static class Program
         OAuth.Map(app);
         app.MapGrpcService<ConnectionEndpoint>();
         await app.StartAsync();
-        var ssh = Ssh.RunAsync(Address, Port);
         if (!IPAddress.IsLoopback(Address)) _ = Ssdp.RunAsync(Address);
+        var ssh = Ssh.RunAsync(Address, Port);
         await Task.WhenAny(ssh, app.WaitForShutdownAsync());
         if (ssh.IsFaulted) await ssh;
     }

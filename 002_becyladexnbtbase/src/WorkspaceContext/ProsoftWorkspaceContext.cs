@@ -2363,8 +2363,10 @@ namespace be.cyladex.nbtbase.WorkspaceContext
             }
             else if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                this._subscirptions.Dispose();
-                this._subscirptions = new CompositeDisposable();
+                // The subscriptions AddApprovalForConnection made go, as it makes them again below;
+                // the workspace's own (approvals and prompts reaching the window) stay.
+                this._configurationChanges.Dispose();
+                this._configurationChanges = new CompositeDisposable();
 
                 foreach (var oldConnection in _centraleConnections)
                 {

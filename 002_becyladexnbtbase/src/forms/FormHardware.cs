@@ -696,14 +696,16 @@ namespace be.cyladex.nbtbase.forms
             {
                 String tdsType = "";
                 // A disabled, checked type button means a locked unit, so discovery is limited to
-                // that type's Tag. For units added here, tdsType is left empty.
+                // that type: rdbPicos's Tag, or for rdbDoip, which stands for every type other than
+                // PICOS (a DOMUS unit is TDS10309), the unit's own. For units added here, tdsType is
+                // left empty.
                 if (rdbPicos.Checked && !rdbPicos.Enabled)
                 {
                     tdsType = rdbPicos.Tag as string;
                 }
                 if (rdbDoip.Checked && !rdbDoip.Enabled)
                 {
-                    tdsType = rdbDoip.Tag as string;
+                    tdsType = mCentrale.TdsType.ToString();
                 } 
 
                 FormSearchCU formSearchCU = cuDiscovery.startDiscovery(tdsType);

@@ -80,7 +80,8 @@ namespace Cyladex.Doip.Connection.Ssdp
                 }
                 observable = observable.Merge(NotificationStream(set));
             }
-            return observable;
+            // A PC without a gateway on any interface (e.g. cabled straight to the unit) hears no notifications.
+            return observable ?? Observable.Never<Tuple<SsdpNotificationType, ApiGatewayInfo>>();
         }
 
         public static IObservable<Tuple<SsdpNotificationType, ApiGatewayInfo>> NotificationStream(IPAddress ip)

@@ -229,5 +229,169 @@ namespace Program.Tests
                     Assert.NotEqual(ConnectionStatus.RUNNING, connection.ConnectionStatus);
                 });
         }
+
+        private static void Click(object o, string handler) =>
+            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+
+        // While the search dialog runs, selects the unit at the unit's end of the veth pair once
+        // it is listed, and clicks Select.
+        private static Timer SelectTheUnitFound()
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var search = Application.OpenForms.OfType<FormSearchCU>().FirstOrDefault();
+                var found = search?.cuList.Items.OfType<CUDiscoveryResult>().FirstOrDefault(x => x.Ip == CentralUnitStandIn.VethAddress);
+                if (found == null) return;
+                timer.Stop();
+                search.cuList.SelectedItem = found;
+                search.selectButton.PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // While Extra > Central units runs, does the steps in it and closes it.
+        private static void InCentralUnits(FormMain main, Action<FormHardware> steps)
+        {
+            using (var answer = new Timer { Interval = 200 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<FormHardware>().FirstOrDefault();
+                    if (form == null) return;
+                    answer.Stop();
+                    steps(form);
+                    form.Close();
+                };
+                answer.Start();
+                Click(main, "tsmCentralUnits_Click");
+            }
+        }
+
+        // C4 Extra > Central units > Search: the unit answering on the network is listed, and
+        // selecting it fills its address, serial number and MAC address.
+        [Fact]
+        public void SearchFillsTheAddressSerialAndMacOfTheUnitFound()
+        {
+            using (var unit = new CentralUnitStandIn("--serial 4242 --mac 02:00:00:00:42:42", CentralUnitStandIn.VethAddress))
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    string[] shown = null;
+                    using (SelectTheUnitFound())
+                        InCentralUnits(main, form =>
+                        {
+                            Click(form, "btnSearch_Click");
+                            shown = new[] { "txbIPAdres", "txbSerialNumber", "txbMacAdres" }.Select(x => Field<TextBox>(form, x).Text).ToArray();
+                        });
+                    Assert.Equal(new[] { CentralUnitStandIn.VethAddress, "000004242", "02:00:00:00:42:42" }, shown);
+                });
+        }
+
+        // C3 Communication > Production: the unit the search finds is bound to the project's unit,
+        // connected and programmed, and the round is logged with its serial number.
+        [Fact]
+        public void ProductionProgramsTheUnitFound()
+        {
+            using (var unit = new CentralUnitStandIn("--serial 4242", CentralUnitStandIn.VethAddress))
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    try
+                    {
+                        using (SelectTheUnitFound())
+                        using (var production = new FormProduction(main))
+                        {
+                            production.Show();
+                            Click(production, "btnProgram_Click");
+                            var log = Field<ListView>(production, "lsvLog");
+                            WaitFor(() => log.Items.Count > 0, 180);
+                            Assert.Equal(new[] { "000004242", "OK" }, log.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(x => x.Text));
+                            Assert.True(File.Exists(unit.Local("/cyladex/doip/config/local.ini")));
+                        }
+                    }
+                    finally
+                    {
+                        var stop = ProsoftWorkspaceContext.Current.Disconnect();
+                        WaitFor(() => stop.IsCompleted, 10);
+                    }
+                });
+        }
+
+        // C9 Extra > Central units > Configure: the unit's web page, at its address, goes to the browser.
+        [Fact]
+        public void ConfigureOpensTheUnitsWebPage()
+        {
+            var log = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N") + ".txt");
+            var tests = Path.GetDirectoryName(typeof(CentralUnitTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("BROWSER", Path.GetFullPath(Path.Combine(tests, "../../../../../stubs/Browser/browser")));
+            Environment.SetEnvironmentVariable("BROWSER_LOG", log);
+            MainWindow.Run(main =>
+            {
+                NewProjectAtTheStandIn(main);
+                InCentralUnits(main, form => Click(form, "btnConfigure_Click"));
+            });
+            for (int i = 0; i < 40 && !File.Exists(log); i++)
+                Thread.Sleep(250);
+            Assert.Equal("http://127.0.0.1", File.ReadAllText(log).Trim());
+        }
+
+        // A unit of another serial number than the project's: the user is asked, with the unit's
+        // serial, and answering No refuses the connection.
+        [Fact]
+        public void AUnitOfAnotherSerialIsConnectedOnlyWhenTheUserAgrees()
+        {
+            using (var unit = new CentralUnitStandIn("--serial 4242"))
+                MainWindow.Run(main =>
+                {
+                    var connection = NewProjectAtTheStandIn(main);
+                    connection.CentralUnit.SerialNumber = "000001111";
+                    string asked = null;
+                    using (var answer = new Timer { Interval = 200 })
+                    {
+                        answer.Tick += (s, e) =>
+                        {
+                            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                            if (box == null) return;
+                            answer.Stop();
+                            asked = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                            box.DialogResult = DialogResult.No;
+                        };
+                        answer.Start();
+                        var connect = ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null, new KeyValuePair<string, object>("maximumRetries", 1));
+                        WaitFor(() => connect.IsCompleted, 30);
+                        Assert.Contains("000004242", asked);
+                        Assert.IsType<DifferentCentalUnitSerialNumberException>(Assert.IsType<AggregateException>(connect.Exception.InnerException).InnerExceptions.Single());
+                    }
+                });
+        }
+
+        // A wrong account: the unit refuses it, the program drops it and takes the account the
+        // unit announces on the network, and connects.
+        [Fact]
+        public void ARefusedAccountGivesWayToTheOneTheUnitAnnounces()
+        {
+            using (var unit = new CentralUnitStandIn("", CentralUnitStandIn.VethAddress))
+                MainWindow.Run(main =>
+                {
+                    var connection = NewProjectAtTheStandIn(main);
+                    connection.CentralUnit.IpAdres = CentralUnitStandIn.VethAddress;
+                    connection.CentralUnit.User = "installer";
+                    connection.CentralUnit.Password = "wrong";
+                    try
+                    {
+                        ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null);
+                        WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING);
+                        Assert.Equal(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                        Assert.Equal("prosoft", connection.CentralUnit.User);
+                    }
+                    finally
+                    {
+                        var stop = ProsoftWorkspaceContext.Current.Disconnect();
+                        WaitFor(() => stop.IsCompleted, 10);
+                    }
+                });
+        }
     }
 }

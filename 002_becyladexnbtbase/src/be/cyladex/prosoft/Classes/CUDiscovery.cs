@@ -76,6 +76,13 @@ namespace be.cyladex.prosoft.Classes
 
         private void addFoundDevices(BusAdres device)
         {
+            // A unit that answers after the dialog has closed is dropped: without a window handle,
+            // BeginInvoke would throw on the search thread.
+            if (!mFormSearchCU.IsHandleCreated)
+            {
+                return;
+            }
+
             // Called from the discovery thread; list controls may only be touched on the UI
             // thread, so the call is re-queued there.
             if (mFormSearchCU.InvokeRequired)
