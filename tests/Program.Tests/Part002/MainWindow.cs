@@ -31,14 +31,6 @@ namespace Program.Tests
                         .GetProperty("G3_doip_prosoft_private_key", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                         .GetValue(null);
                     var startupPath = Path.GetDirectoryName(program.Location);
-                    // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
-                    // An install ships a package in each: empty placeholders of the versions the
-                    // central-unit stand-in has installed, so a connected unit is offered no upgrade.
-                    foreach (var bundle in new[] { "doip-bundle-5.0.0", "firmware-bundle-5.0.0", "tunnel-bundle-1.0.0" })
-                    {
-                        var folder = Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle.Substring(0, bundle.LastIndexOf('-'))));
-                        File.WriteAllText(Path.Combine(folder.FullName, bundle + "-1.noarch.rpm"), "");
-                    }
                     // Program.Main passes the program's own name and version (Application.ProductName, ProductVersion:
                     // the assembly's informational version).
                     WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", startupPath, () => key, program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, true);
