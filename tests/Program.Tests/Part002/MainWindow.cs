@@ -59,12 +59,12 @@ namespace Program.Tests
             main.Invoke((Action)(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(context);
-                // A dialog that no step answers would wait for a click forever: after a minute it
+                // A modal dialog that no step answers would wait for a click forever: after a minute it
                 // is closed and the test fails with its text.
                 var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
                 watchdog.Tick += (s, e) =>
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.Modal).ToList())
                     {
                         var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
                         leftOpen += form.GetType().Name + " \"" + form.Text + "\" " + message + Environment.NewLine;
