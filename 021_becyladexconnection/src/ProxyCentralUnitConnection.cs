@@ -25,7 +25,7 @@ namespace be.cyladex.connection
     /// subscribe once to the proxy's streams and keep receiving from every inner connection that
     /// replaces the old one.
     /// </summary>
-    public class ProxyCentralUnitConnection : ICentraleConnectionManager
+    public class ProxyCentralUnitConnection : ICentraleConnectionManager, ILogProvider
     {
         #region Init
         private ICentraleConnectionManager _currentConnection;

@@ -60,6 +60,7 @@ public static class Program
         var builder = WebApplication.CreateBuilder();
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         builder.Services.AddGrpc();
+        builder.Services.AddSingleton<Grpc.AspNetCore.Server.Model.IServiceMethodProvider<Outputs>, Outputs>();
         var certificate = OAuth.Certificate();
         builder.WebHost.ConfigureKestrel(kestrel =>
         {
@@ -68,7 +69,10 @@ public static class Program
         });
         var app = builder.Build();
         OAuth.Map(app);
+        Diagnostics.Map(app);
         app.MapGrpcService<ConnectionEndpoint>();
+        app.MapGrpcService<InterfaceEndpoint>();
+        app.MapGrpcService<ProjectInfoEndpoint>();
         await app.StartAsync();
         var ssh = Ssh.RunAsync(Address, Port);
         if (!IPAddress.IsLoopback(Address)) _ = Ssdp.RunAsync(Address);

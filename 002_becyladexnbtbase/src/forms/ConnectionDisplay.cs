@@ -754,8 +754,8 @@ namespace be.cyladex.nbtbase.forms
 
         /// <summary>
         /// Only acts in local (IP) mode. An emptied box gets the stored address back, and text containing
-        /// the unit name is not applied. Any other text becomes the new address with the unit's
-        /// existing port.
+        /// the unit name or the stored address is not applied. Any other text becomes the new address
+        /// with the unit's existing port.
         /// </summary>
         private void txbIpAdres_Leave(object sender, EventArgs e)
         {
@@ -765,7 +765,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     this.txbIpAdres.Text = Connection.CentralUnit.IpAdres;
                 }
-                else if (!txbIpAdres.Text.Trim().Contains(Connection.CentralUnit.Name))
+                else if (!txbIpAdres.Text.Trim().Contains(Connection.CentralUnit.Name) && txbIpAdres.Text.Trim() != Connection.CentralUnit.IpAdres)
                 {
                     _connection.ChangeConnectionInfo(txbIpAdres.Text.Trim(), Connection.CentralUnit.PortNr);
                 }

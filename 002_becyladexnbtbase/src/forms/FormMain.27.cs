@@ -334,8 +334,8 @@ namespace be.cyladex.nbtbase.forms
 
 		private void OnCentralUnitConnectionStatusChanged(Tuple<CentralUnit, ConnectionStatus> connectionUpdate)
 		{
-			// Only CONNECTED enables diagnostics; every other status disables them.
-			this.DiagnosticIsDisabled = !(connectionUpdate.Item2 == ConnectionStatus.CONNECTED);
+			// Only CONNECTED and RUNNING enable diagnostics; every other status disables them.
+			this.DiagnosticIsDisabled = !(connectionUpdate.Item2 == ConnectionStatus.CONNECTED || connectionUpdate.Item2 == ConnectionStatus.RUNNING);
 
 			this.LatestConnectionStatus = connectionUpdate.Item2;
 		}

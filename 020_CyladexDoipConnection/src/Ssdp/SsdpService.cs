@@ -80,7 +80,8 @@ namespace Cyladex.Doip.Connection.Ssdp
                 }
                 observable = observable.Merge(NotificationStream(set));
             }
-            return observable;
+            // With no address to listen on (no network with a gateway) no notification comes.
+            return observable ?? Observable.Empty<Tuple<SsdpNotificationType, ApiGatewayInfo>>();
         }
 
         public static IObservable<Tuple<SsdpNotificationType, ApiGatewayInfo>> NotificationStream(IPAddress ip)
