@@ -60,8 +60,8 @@ public static class OAuth
             Tokens.TryRemove(http.Request.Form["token_id"].ToString(), out _) ? Results.Ok() : Results.Unauthorized());
     }
 
-    // The server certificate for 127.0.0.1, issued by a CA the stand-in makes once (beside the
-    // program) and adds to Mono's trust store of the user (cert-sync), as a unit's CA is trusted.
+    // The server certificate for the unit's address, issued by a CA the stand-in makes once (beside
+    // the program) and adds to Mono's trust store of the user (cert-sync), as a unit's CA is trusted.
     public static X509Certificate2 Certificate()
     {
         var caFile = Path.Combine(AppContext.BaseDirectory, "ca.pfx");
@@ -81,8 +81,8 @@ public static class OAuth
         var server = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
         // Mono reads no IP entries, so the address is a DNS name too.
-        names.AddDnsName("127.0.0.1");
-        names.AddIpAddress(System.Net.IPAddress.Loopback);
+        names.AddDnsName(Program.Options["address"]);
+        names.AddIpAddress(Program.Address);
         server.CertificateExtensions.Add(names.Build());
         server.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid("1.3.6.1.5.5.7.3.1") }, false));
         using var issued = server.Create(ca, DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1), RandomNumberGenerator.GetBytes(8));

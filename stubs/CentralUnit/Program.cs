@@ -47,6 +47,7 @@ public static class Program
         Write("/home/app/config/updates.json", "{\n  \"version\": 1,\n  \"updates\": []\n}\n");
         foreach (var package in new[] { "doip-bundle:5.0.0", "firmware-bundle:5.0.0", "tunnel-bundle:1.0.0", "tunnel:1.0.0", "m4fw-tds10300:1.0.0" })
             Write("/var/lib/rpm/installed/" + package.Split(':')[0], package.Split(':')[1] + "\n");
+        Write(FactoryReset.Tester, "connection tester\n");
         Directory.CreateDirectory(Local(Shell.Environment()["LOG_STORE"]));
         Directory.CreateDirectory(Local("/tmp"));
         Directory.CreateDirectory(Local("/backup/dump"));

@@ -139,7 +139,10 @@ public static class Shell
                 return 0;
             case "reboot":
                 GoAway(TimeSpan.FromSeconds(5));
+                FactoryReset.Boot();
                 return 0;
+            case "curl" or "java":
+                return FactoryReset.Command(args, output);
             case "sh":
                 return Script(Path.GetFileName(operands[0]), operands.Skip(1).ToList(), output);
             default:

@@ -43,8 +43,8 @@ namespace be.cyladex.nbtbase.forms
 
             this.Text = this.Text + " do not interrupt this process";
             
-            TftpServerDirectory = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                                         @"\CYLADEX\PROSOFT\DOWNLOADS";
+            TftpServerDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                                         "CYLADEX", "PROSOFT", "DOWNLOADS");
 
             if (!Directory.Exists(TftpServerDirectory))
             {

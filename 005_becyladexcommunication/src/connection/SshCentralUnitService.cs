@@ -670,9 +670,7 @@ namespace be.cyladex.communication.connection
 
         public async Task<bool> IsTftpConnectionCheckerPresent()
         {
-            // This checks for TFTPConnectionTester.jar, while the one run when present is
-            // TFTConnectionTester.jar.
-            var command = SshClientProvider().CreateCommand("ls /cyladex/firmware/bin/tds10300/TFTPConnectionTester.jar");
+            var command = SshClientProvider().CreateCommand("ls /cyladex/firmware/bin/tds10300/TFTConnectionTester.jar");
             var output = await Task.Factory.FromAsync(command.BeginExecute(), x => command.EndExecute(x));
             
             _logStream.OnNext(new LogEntry(Origin.CUCommunication, 
