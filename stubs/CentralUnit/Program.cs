@@ -69,6 +69,8 @@ public static class Program
         var app = builder.Build();
         OAuth.Map(app);
         app.MapGrpcService<ConnectionEndpoint>();
+        app.MapGrpcService<InterfaceEndpoint>();
+        app.MapGrpcService<ProjectInfoEndpoint>();
         await app.StartAsync();
         var ssh = Ssh.RunAsync(Address, Port);
         if (!IPAddress.IsLoopback(Address)) _ = Ssdp.RunAsync(Address);

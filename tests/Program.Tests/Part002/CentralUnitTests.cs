@@ -35,7 +35,7 @@ namespace Program.Tests
             return connection;
         }
 
-        private static void WaitFor(Func<bool> condition, int seconds = 60)
+        internal static void WaitFor(Func<bool> condition, int seconds = 60)
         {
             for (int i = 0; i < seconds * 40 && !condition(); i++)
             {
@@ -52,7 +52,7 @@ namespace Program.Tests
 
         // Runs the steps with the project's unit connected to the stand-in and running; the
         // connection is stopped before the stand-in.
-        private static void Connected(FormMain main, Action<ICentraleConnectionManager> steps)
+        internal static void Connected(FormMain main, Action<ICentraleConnectionManager> steps)
         {
             var connection = NewProjectAtTheStandIn(main);
             ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null);
@@ -85,7 +85,7 @@ namespace Program.Tests
                 }));
         }
 
-        private static T Field<T>(object o, string name) =>
+        internal static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         // Communication > Transmit or Receive, started as its button starts it, to its end.
