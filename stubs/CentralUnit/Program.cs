@@ -44,9 +44,11 @@ public static class Program
         Write("/cyladex/config/serialnumber", Options["serial"] + "\n", true);
         Write("/cyladex/config/tdstype", Options["type"] + "\n", true);
         Write("/etc/timezone", "Europe/Brussels\n");
-        Write("/home/app/config/updates.json", "{\n  \"version\": 1,\n  \"updates\": []\n}\n");
+        // The operating system's build, which the program reads as hex: 0x1350000 = 20250624, a current one.
+        Write("/home/app/config/updates.json", "{\n  \"version\": 1350000,\n  \"updates\": []\n}\n");
         foreach (var package in new[] { "doip-bundle:5.0.0", "firmware-bundle:5.0.0", "tunnel-bundle:1.0.0", "tunnel:1.0.0", "m4fw-tds10300:1.0.0" })
             Write("/var/lib/rpm/installed/" + package.Split(':')[0], package.Split(':')[1] + "\n");
+        Write(FactoryReset.Tester, "connection tester\n");
         Directory.CreateDirectory(Local(Shell.Environment()["LOG_STORE"]));
         Directory.CreateDirectory(Local("/tmp"));
         Directory.CreateDirectory(Local("/backup/dump"));
@@ -60,6 +62,7 @@ public static class Program
         var builder = WebApplication.CreateBuilder();
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         builder.Services.AddGrpc();
+        builder.Services.AddSingleton<Grpc.AspNetCore.Server.Model.IServiceMethodProvider<Outputs>, Outputs>();
         var certificate = OAuth.Certificate();
         builder.WebHost.ConfigureKestrel(kestrel =>
         {
@@ -68,10 +71,13 @@ public static class Program
         });
         var app = builder.Build();
         OAuth.Map(app);
+        Diagnostics.Map(app);
         app.MapGrpcService<ConnectionEndpoint>();
+        app.MapGrpcService<InterfaceEndpoint>();
+        app.MapGrpcService<ProjectInfoEndpoint>();
         await app.StartAsync();
-        var ssh = Ssh.RunAsync(Address, Port);
         if (!IPAddress.IsLoopback(Address)) _ = Ssdp.RunAsync(Address);
+        var ssh = Ssh.RunAsync(Address, Port);
         await Task.WhenAny(ssh, app.WaitForShutdownAsync());
         if (ssh.IsFaulted) await ssh;
     }
