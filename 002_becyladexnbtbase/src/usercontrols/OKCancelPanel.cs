@@ -32,13 +32,10 @@ namespace be.cyladex.nbtbase.usercontrols
             OKButton = new Button { Name = "btnOK", Text = "OK", Size = new Size(75, 23), UseVisualStyleBackColor = true, TabIndex = 0 };
             CancelButton = new Button { Name = "btnCancel", Text = "Cancel", Size = new Size(75, 23), UseVisualStyleBackColor = true, TabIndex = 1, DialogResult = DialogResult.Cancel };
 
-            // Right to left, so Cancel sits in the corner and OK to its left. The panel sizes to
-            // its buttons, so a dialog that sizes this control to its content shows them.
+            // Right to left, so Cancel sits in the corner and OK to its left.
             _buttons = new FlowLayoutPanel
             {
                 Dock = DockStyle.Fill,
-                AutoSize = true,
-                AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 FlowDirection = FlowDirection.RightToLeft,
                 WrapContents = false,
                 Padding = new Padding(3),

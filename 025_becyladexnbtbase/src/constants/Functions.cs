@@ -299,7 +299,7 @@ namespace be.cyladex.nbtbase.constants
         LightSensor = Lightsensor,
         LocMood = LMD,
         NO_FUNCTION = NO,
-        OUTPUT = Output,
+        OUTPUT = 172,
         Process = PROCESS,
         REGIMEGROUP = REGIME_GROUP,
         RGBDIMMER = RGB_Dimmer,
@@ -422,7 +422,7 @@ namespace be.cyladex.nbtbase.constants
         MotorGroupFunction = MOTORGROUP, // FillNoOutpustList: MotorGroups
         NotActive = 1162,
         OtherDevice = OTHERSERIALDEV, // TTOtherDevice address FncType.COM_OR_OTHER (OTHERSERIALDEV)
-        Output = 172,
+        Output = DIM, // FormGMD: its dimmer sets (found again by mFnc 2) and the dimmer provider's fade values
         PHOTO_DETECTOR = 1163,
         PROCESFNC = PROCES, // FormList: combo (int)PROCESFNC, case 3 // PROCESFNC
         PVSmartPower = SOLAR_PANEL, // FillHList: LIST_INVERTORS node, GetFunctionList SolarPanel (address 81)
@@ -860,7 +860,7 @@ namespace be.cyladex.nbtbase.constants
         /// </summary>
         Button = Lightsensor,
         CLOCKLINE = CLKFNC, // TTClockLine address 69
-        CONDITIONAL_FUNCTION = Output,
+        CONDITIONAL_FUNCTION = OUTPUT,
         CS_READ_FUNCTION = Timesoft,
         ClockSignal = TimesoftMotor,
         Controller = TransparentFunction,

@@ -1,12 +1,16 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Resources;
 using System.Drawing;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.albenor;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.userControls;
 using Cyladex.Doip.Connection;
@@ -74,6 +78,62 @@ namespace Program.Tests
                         Assert.True(bounds.Width + 10 <= 1600 && bounds.Height + 40 <= 1000, type.Name + " " + key + " " + bounds);
                 }
             }
+        }
+
+        // The dialogs the issue found too tall, opened from the main window as a user opens them (Extra > Options,
+        // Edit > Functions, Outputs and Inputs > New), fit a 1600x1000 screen with their OK and Cancel inside them.
+        [Fact]
+        public void DialogsFitTheScreenWithTheirButtons()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(be.cyladex.nbtbase.constants.SystemType.DOMUS, "House");
+                var checkedForms = new List<string>();
+                var faults = new List<string>();
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                Form shown = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().Last();
+                    if (f == main || f is FormList || !f.Visible) return;
+                    if (f is FormSelectInterface)
+                    {
+                        var tree = (TreeView)f.GetType().GetField("trvTypes", flags).GetValue(f);
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First();
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    // Looked at on the tick after it shows, once its own code has laid it out.
+                    if (shown != f) { shown = f; return; }
+                    checkedForms.Add(f.GetType().Name);
+                    if (f.Width > 1600 || f.Height > 1000) faults.Add(f.GetType().Name + " " + f.Size);
+                    foreach (var button in new[] { f.AcceptButton as Control, f.CancelButton as Control })
+                    {
+                        if (button == null || !button.Visible || !f.ClientRectangle.Contains(f.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))))
+                            faults.Add(f.GetType().Name + " " + button?.Name + " outside " + f.ClientRectangle);
+                    }
+                    f.DialogResult = DialogResult.Cancel;
+                    f.Close();
+                };
+                timer.Start();
+                try
+                {
+                    typeof(FormMain).GetMethod("Options_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                    foreach (var job in new[] { new[] { 206, 8 }, new[] { 206, 5 }, new[] { 206, 60 }, new[] { 206, 27 }, new[] { 204, 207 }, new[] { 203, 211 } })
+                        using (var list = new FormList(main, job[0]))
+                        {
+                            list.Show();
+                            var combo = (ComboBox)typeof(FormList).GetField("cmbList", flags).GetValue(list);
+                            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == job[1]);
+                            typeof(FormList).GetMethod("btnNew_Click", flags).Invoke(list, new object[] { null, EventArgs.Empty });
+                        }
+                }
+                catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                finally { timer.Dispose(); }
+                Assert.Equal(new[] { "FormOption", "FormLMD", "FormTwoFnc", "FormCondition", "FormAstroClock", "FormOutputDef", "FormInputDef" }, checkedForms);
+                Assert.Empty(faults);
+            });
         }
 
         // A message box, tooltip or error text (msb.../tt... keys, keys naming an error, warning or need) reads as a
