@@ -739,6 +739,9 @@ namespace be.cyladex.nbtbase.forms
 
             // Raised so the checkbox and fade handlers fired by the updates below ignore them.
             mEventStarted = true;
+            // Mono keeps the selected index through Items.Clear() and reads that item when the
+            // index changes next, so the selection is dropped before the list is cleared.
+            this.dudRLevel.SelectedIndex = -1;
             // Aantal items in de listbox zijn geselecteerd
             DataGridViewSelectedRowCollection indices = dtgRList.SelectedRows;
             // With nothing selected, level editing is locked.
@@ -802,6 +805,7 @@ namespace be.cyladex.nbtbase.forms
         private void dtgDimmer_SelectionChanged(object sender, EventArgs e)
         {
             mEventStarted = true;
+            this.dudDLevel.SelectedIndex = -1;
             // Aantal items in de listbox zijn geselecteerd
             DataGridViewSelectedRowCollection indices = dtgDList.SelectedRows;
             if (indices.Count == 0)
@@ -900,6 +904,7 @@ namespace be.cyladex.nbtbase.forms
         private void dtgMList_SelectionChanged(object sender, EventArgs e)
         {
             mEventStarted = true;
+            this.dudMLevel.SelectedIndex = -1;
             // Aantal items in de listbox zijn geselecteerd
             DataGridViewSelectedRowCollection indices = dtgMList.SelectedRows;
             if (indices.Count == 0)
@@ -959,6 +964,7 @@ namespace be.cyladex.nbtbase.forms
         private void dtgTList_SelectionChanged(object sender, EventArgs e)
         {
             mEventStarted = true;
+            this.dudTLevel.SelectedIndex = -1;
             // Aantal items in de listbox zijn geselecteerd
             DataGridViewSelectedRowCollection indices = dtgTList.SelectedRows;
             if (indices.Count == 0)
@@ -1055,6 +1061,7 @@ namespace be.cyladex.nbtbase.forms
         private void dtgRgbList_SelectionChanged(object sender, EventArgs e)
         {
             mEventStarted = true;
+            this.dudRgbLevel.SelectedIndex = -1;
             // Aantal items in de listbox zijn geselecteerd
             DataGridViewSelectedRowCollection indices = dtgRgbList.SelectedRows;
             if (indices.Count == 0)

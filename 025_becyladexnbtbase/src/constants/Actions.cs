@@ -1519,7 +1519,7 @@ namespace be.cyladex.nbtbase.constants
         STANDARD_ACTION_ON_ON = 193,
         STANDARD_ACTION_ROOM_SELECT = 194,
         Store = 195,
-        Switch_Level = 196,
+        Switch_Level = SET, // FormGMD: the level a general mood sets each output to, asked of the dimmer and tunable-white providers
         Temp = 197,
         Thermostat_pXX_ChangeSetpoint = 198,
         Undefined = 199,
@@ -1576,7 +1576,7 @@ namespace be.cyladex.nbtbase.constants
         HVACMETHODFANCOIL_SET_OK = 261,
         HVACMETHOD_SET = 15,
         INFRA_MULTI = 262,
-        LEVEL = 158,
+        LEVEL = DIMLVL, // DimmerActionProvider's set level (0 to 101), with DIMLVL's fade-in and fade-out
         MEMORY_CALL = 263,
         MOOD_SET = 264,
         MOTOR_CHANGE_DIR = 265,
@@ -2206,7 +2206,7 @@ namespace be.cyladex.nbtbase.constants
         TTSTART_TEMPERATURE_GROUP = 862,
         TTSTART_VALUE = 863,
         TWB = 864,
-        TWInfrared = 865,
+        TWInfrared = TWDIMLVL, // TunableWhiteActionProvider's set level (0 to 101), with TWDIMLVL's fades
         TWTemp = 866,
         T_Down = 867,
         T_Min = 868,

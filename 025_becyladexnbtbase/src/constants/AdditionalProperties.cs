@@ -25,9 +25,9 @@ namespace be.cyladex.nbtbase.constants
         // Names the action providers and the DoIP table extensions use; where the name gives no
         // number, one no other member uses.
         ClearChannelMask = 1 << 11,
-        DaylightSchedule = 1 << 12,
-        FadeIn = 1 << 13,
-        FadeOut = 1 << 14,
+        DaylightSchedule = HumanCentralicLight,
+        FadeIn = FadeInSpeed,
+        FadeOut = FadeOutSpeed,
         FadeSpeedDown = 1 << 15,
         FadeSpeedUp = 1 << 16,
         FromLvl = 1 << 17,
@@ -42,21 +42,23 @@ namespace be.cyladex.nbtbase.constants
         Value = 1 << 26,
 
         // Names the function-set writer, the moods and the function selector test; the bits past
-        // 31 are why the enum is long. No aliases here: the action providers walk
-        // Enum.GetValues, which would list an alias twice.
-        AdditionalProperty1 = 1L << 27,
-        AdditionalProperty2 = 1L << 28,
+        // 31 are why the enum is long. The fade names here and FadeIn, FadeOut, DaylightSchedule
+        // above are other names of the attributes' FadeInSpeed, FadeOutSpeed and
+        // HumanCentralicLight, so a value set under one is read under the other (Enum.GetValues
+        // lists such a name twice, on the same dictionary key).
+        AdditionalProperty1 = FadeInSpeed,
+        AdditionalProperty2 = FadeOutSpeed,
         RED = 1L << 29,
         BLUE = 1L << 30,
         DIMMING = 1L << 31,
-        FadeInFadeOut = 1L << 32,
+        FadeInFadeOut = FadeInSpeed, // the writer's test for an action with fades: each carries both
         HoldTime = 1L << 33,
         LIST = 1L << 34,
         LISTADRESSED = 1L << 35,
         MOTORINST = 1L << 36,
         SELECTFUNCTION = 1L << 37,
-        SpeedLower = 1L << 38,
-        SpeedUpper = 1L << 39,
+        SpeedLower = FadeOutSpeed,
+        SpeedUpper = FadeInSpeed,
         TimeOut = 1L << 40
     }
 }

@@ -347,5 +347,66 @@ namespace Program.Tests
                 Assert.Contains(names, n => n.Contains("Away"));
             });
         }
+
+        // Edit > Functions > general mood > New: a dimmer gets a level and a fade-in; OK keeps them,
+        // the editor shows them again, and the project saves and opens again with them.
+        [Fact]
+        public void AGeneralMoodKeepsTheLevelOfADimmer()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var module = manager.CreateOutputInterface(204, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                module.mDimmers.Values[0].Name = "Spots";
+                manager.AddOutputInterface(module);
+                string error = null, shown = null;
+                // An editor that fails shows its error in a message box.
+                Action<Form> edit = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var top = Application.OpenForms.Cast<Form>().Last();
+                    if (top.GetType().Name.Contains("MessageBox")) { error = (string)top.GetType().GetField("msgbox_text", Any)?.GetValue(top); top.Close(); }
+                    else if (top is FormGMD) { var answer = edit; edit = null; answer?.Invoke(top); }
+                };
+                using (timer)
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    timer.Start();
+                    ListRows(list, (int)Functions.GMD);
+                    edit = f =>
+                    {
+                        // The Dimmer tab shows its list (selecting the first row again), and the row is clicked.
+                        Field<TabControl>(f, "tabGeneralMood").SelectedTab = Field<TabPage>(f, "tabDimmer");
+                        Application.DoEvents();
+                        Field<DataGridView>(f, "dtgDList").Rows[0].Selected = true;
+                        // The arrows step from Uncoupled to ON first, then down to 40 %.
+                        var level = Field<DomainUpDown>(f, "dudDLevel");
+                        level.SelectedIndex = 1;
+                        level.SelectedIndex = level.Items.IndexOf(level.Items.Cast<CmbObject>().First(x => x.Index == 40));
+                        Field<ComboBox>(f, "cmbDimFadeIn").SelectedIndex = 3;
+                        Click(f, "btnOK_Click");
+                    };
+                    Click(list, "btnNew_Click");
+                    Assert.Null(error);
+                    edit = f =>
+                    {
+                        var row = Field<DataGridView>(f, "dtgDList").Rows[0];
+                        shown = ((CmbObject)row.Cells[0].Value).Index + "|" + ((CmbObject)row.Cells[1].Value).Index;
+                        Click(f, "btnCancel_Click");
+                    };
+                    var moods = Field<DataGridView>(list, "dtgList");
+                    moods.CurrentCell = moods.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Click(list, "btnEdit_Click");
+                }
+                Assert.Null(error);
+                Assert.Equal("40|" + 0x30, shown);
+                SaveAndReopen(main);
+                var set = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Generalmoods.Values.Single().DimmerFunctionSets.Single();
+                Assert.Equal(new[] { 40, 0x30 }, new[] { (int)set.Lvl, (int)set.Opt });
+            });
+        }
     }
 }
