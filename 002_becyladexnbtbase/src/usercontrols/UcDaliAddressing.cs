@@ -613,6 +613,8 @@ namespace be.cyladex.nbtbase.usercontrols
             else
             {
                 if (DaliService == null) return;
+                // A blink still running would go on through the disposed service.
+                _token.Cancel();
                 DaliService.Dispose();
                 btnExport_Click(this, EventArgs.Empty);
             }
@@ -684,6 +686,8 @@ namespace be.cyladex.nbtbase.usercontrols
                 daliTableEx.Versie = 0x02;
                 anInterface.mDaliTable = daliTableEx;
                 WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.AddOutputInterface(anInterface);
+                // A later export (leaving the tab) names the ballasts in this interface instead of adding another.
+                Current = anInterface;
             }
         }
 

@@ -60,7 +60,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
             }
             foreach(KeyValuePair<byte, IApiGateway> wrapper in this.mConnections)
             {
-                if((wrapper.Value)?.Status.First() == ApiGatewayStatus.CONNECTED)
+                if((wrapper.Value)?.Status.First() == ApiGatewayStatus.RUNNING)
                 {
                     var observable = await wrapper.Value.TdsInterface.ListenAsync();
                     _subscriptions.Add(observable.OfType<E.IrResponse>().Where(x => CurrentAddress != null).Where(x => x.InterfaceAddress.BusNumber == CurrentAddress.Autobus && x.InterfaceAddress.AddressNumber == CurrentAddress.AutobusAddress && x.InterfaceAddress.CentralUnitNumber == CurrentAddress.CentralUnit).Subscribe(x => { TdsPort_InterfaceMessageReport(x); }, () => {           

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.irtable.irtable;
+using be.cyladex.irtable.irtable.serialtype;
+using be.cyladex.nbtbase.albenor;
+using be.cyladex.nbtbase.albenor.albenor.communication;
+using be.cyladex.nbtbase.albenor.albenor.forms;
+using be.cyladex.nbtbase.albenor.albenor.userControls;
+using Cyladex.Doip.Connection;
+using Timer = System.Windows.Forms.Timer;
+using Xunit;
+
+namespace Program.Tests
+{
+    // Learning and testing IR codes of a device type in the AV tab's record dialog, through the IR
+    // interface module of the central-unit stand-in.
+    public class IrLearningTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static string Hex(byte[] bytes) => BitConverter.ToString(bytes).Replace("-", "");
+
+        private static string[] Lines(CentralUnitStandIn unit, string path) =>
+            File.Exists(unit.Local(path)) ? File.ReadAllLines(unit.Local(path)) : new string[0];
+
+        // The record dialog of a new IR device type, opened with the AV tab's connections to the
+        // project's unit at the stand-in, once the unit's IR interface is chosen in it.
+        private static void InTheRecordDialog(Action<SerialType, FrmRecord, ucTestIR, CentralUnitStandIn> steps)
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+                {
+                    main.GetType().GetMethod("tsbIRsoft_Click", Private).Invoke(main, new object[] { main, EventArgs.Empty });
+                    var albenor = CentralUnitTests.Field<FrmALBENOR>(main, "pnlAlbeNor");
+                    var ports = (IDictionary<byte, IApiGateway>)albenor.GetType().GetMethod("GetTdsPortList", Private).Invoke(albenor, null);
+                    var type = new SerialTypeOther("Remote", CarrierType.IR);
+                    var brand = new SerialBrand("Learned");
+                    brand.mTypes.Add(type.mName, type);
+                    using (var record = new FrmRecord(type, brand, true, null, ports))
+                    {
+                        record.Show();
+                        var tester = CentralUnitTests.Field<ucTestIR>(record, "ucTestIR1");
+                        CentralUnitTests.WaitFor(() => ((IrCommunicator)tester.Communicator).CurrentAddress != null, 20);
+                        steps(type, record, tester, unit);
+                    }
+                }));
+        }
+
+        private static DataGridViewRow Row(FrmRecord record, int index)
+        {
+            var tabs = CentralUnitTests.Field<TabControl>(record, "tbcCodes");
+            var grid = (DataGridView)tabs.SelectedTab.Controls[0];
+            grid.ClearSelection();
+            grid.Rows[index].Selected = true;
+            return grid.Rows[index];
+        }
+
+        // The code's bytes in the device type, as the unit is sent them.
+        private static byte[] Code(SerialType type, int number) => type.GetSerialCodePart("CODE " + number, 1).GetCodeBytes();
+
+        // H5: a code learned by the unit's IR module lands in the selected code of the device type.
+        [Fact]
+        public void ALearnedCodeLandsInTheDeviceType()
+        {
+            InTheRecordDialog((type, record, tester, unit) =>
+            {
+                Row(record, 0);
+                using (var answer = new Timer { Interval = 200 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null) box.DialogResult = DialogResult.OK;
+                    };
+                    answer.Start();
+                    record.GetType().GetMethod("mSerialTester_ButtonRecord_Clicked", Private).Invoke(record, new object[] { tester });
+                }
+                var learned = Assert.Single(Lines(unit, "/cyladex/ir/learned"));
+                Assert.EndsWith(learned, Hex(Code(type, 1)));
+            });
+        }
+
+        // H5 in a batch: each press learns a code, for the selected code and the ones after it.
+        [Fact]
+        public void ABatchLearnsTheCodesFromTheSelectedOneOn()
+        {
+            InTheRecordDialog((type, record, tester, unit) =>
+            {
+                Row(record, 1);
+                using (var press = new Timer { Interval = 200 })
+                {
+                    press.Tick += (s, e) =>
+                    {
+                        var batch = Application.OpenForms.OfType<FormBatchRecord>().FirstOrDefault();
+                        var status = batch?.GetType().GetField("mCurrentStatus", Private).GetValue(batch).ToString();
+                        if (status != "NotStarted" && status != "Paused") return;
+                        if (batch.RecordedCodes.Count == 2) batch.Close();
+                        else batch.GetType().GetMethod("FormBatchRecord_PreviewKeyDown", Private).Invoke(batch, new object[] { batch, new PreviewKeyDownEventArgs(Keys.Space) });
+                    };
+                    press.Start();
+                    record.GetType().GetMethod("mSerialTester_ButtonBatchRecord_Clicked", Private).Invoke(record, new object[] { tester });
+                }
+                var learned = Lines(unit, "/cyladex/ir/learned");
+                Assert.Equal(2, learned.Length);
+                Assert.Null(Code(type, 1));
+                Assert.EndsWith(learned[0], Hex(Code(type, 2)));
+                Assert.EndsWith(learned[1], Hex(Code(type, 3)));
+            });
+        }
+
+        // H6: testing a code sends it through the unit to its IR module.
+        [Fact]
+        public void ATestedCodeIsSentByTheIrModule()
+        {
+            InTheRecordDialog((type, record, tester, unit) =>
+            {
+                var code = new byte[] { 38, 0, 0x03, 0x84, 0x01, 0xC2, 0x00, 0x38 };
+                ((SerialCode)Row(record, 0).Tag).SetCodeBytesForSerialCodePart(1, code);
+                record.GetType().GetMethod("mSerialTester_ButtonTest_Clicked", Private).Invoke(record, new object[] { tester });
+                CentralUnitTests.WaitFor(() => Lines(unit, "/cyladex/ir/sent").Length > 0, 20);
+                Assert.Equal(new[] { "0006" + Hex(code) }, Lines(unit, "/cyladex/ir/sent"));
+            });
+        }
+    }
+}
