@@ -129,9 +129,12 @@ public partial class InterfaceEndpoint
 
     private static void Save()
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(Program.Local("/cyladex/dali/ballasts")));
-        File.WriteAllLines(Program.Local("/cyladex/dali/ballasts"),
+        var path = Program.Local("/cyladex/dali/ballasts");
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        // Written aside and moved in place, so a reader never sees a half-written line.
+        File.WriteAllLines(path + ".new",
             Ballasts.Select(b => $"long {b.Long:X6} short {(b.Short == None ? "-" : b.Short.ToString())} level {b.Level}")
                 .Append("session " + (session ? "open" : "closed")));
+        File.Move(path + ".new", path, true);
     }
 }

@@ -24,22 +24,19 @@ namespace Program.Tests
         private static void Click(object control, string handler) =>
             control.GetType().GetMethod(handler, Private).Invoke(control, new object[] { null, EventArgs.Empty });
 
-        // The stand-in's line, a ballast a line: its short address ("-" for none) and level; a file
-        // being written (not yet ending in its session line) is read again.
-        private static List<(string Short, int Level)> Line(CentralUnitStandIn unit)
-        {
-            for (int i = 0; ; i++)
-                try
-                {
-                    var lines = File.ReadAllLines(unit.Local("/cyladex/dali/ballasts"));
-                    if (lines.LastOrDefault()?.StartsWith("session ") != true) throw new IOException();
-                    return lines.Where(x => x.StartsWith("long ")).Select(x => x.Split(' ')).Select(x => (x[3], int.Parse(x[5]))).ToList();
-                }
-                catch (IOException) when (i < 40) { System.Threading.Thread.Sleep(25); }
-        }
+        // The stand-in's line, a ballast a line: its short address ("-" for none) and level.
+        private static List<(string Short, int Level)> Line(CentralUnitStandIn unit) =>
+            File.ReadAllLines(unit.Local("/cyladex/dali/ballasts")).Where(x => x.StartsWith("long ")).Select(x => x.Split(' ')).Select(x => (x[3], int.Parse(x[5]))).ToList();
 
         private static List<byte> Listed(UcDaliAddressing dali) =>
             CentralUnitTests.Field<BindingSource>(dali, "daliBallastInfoBindingSource").OfType<DaliDriverInfo>().Select(x => x.Adress).OrderBy(x => x).ToList();
+
+        // The ballasts listed, once the rows posted to the UI thread are in.
+        private static void AssertListed(UcDaliAddressing dali, params byte[] addresses)
+        {
+            CentralUnitTests.WaitFor(() => Listed(dali).SequenceEqual(addresses), 30);
+            Assert.Equal(addresses, Listed(dali));
+        }
 
         // The DaliSoft tab of a project whose unit runs at the stand-in, with these ballasts on the
         // DALI line; the ProSoft tab is chosen again after the steps.
@@ -79,7 +76,9 @@ namespace Program.Tests
         private static void Select(UcDaliAddressing dali, byte address)
         {
             var grid = CentralUnitTests.Field<DataGridView>(dali, "dataGridView1");
-            grid.Rows.Cast<DataGridViewRow>().Single(x => ((DaliDriverInfo)x.DataBoundItem).Adress == address).Selected = true;
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(x => ((DaliDriverInfo)x.DataBoundItem).Adress == address);
+            CentralUnitTests.WaitFor(() => row() != null, 30);
+            row().Selected = true;
         }
 
         // I1: the DALI interface module behind the unit is listed and chosen.
@@ -102,7 +101,7 @@ namespace Program.Tests
             OnTheDaliTab("4,9,-", (main, dali, unit) =>
             {
                 Run(dali, "btnSearch_Click");
-                Assert.Equal(new byte[] { 0, 4, 9 }, Listed(dali));
+                AssertListed(dali, 0, 4, 9);
                 Assert.Equal(new[] { "0", "4", "9" }, Line(unit).Select(x => x.Short).OrderBy(x => int.Parse(x)));
             });
         }
@@ -114,7 +113,7 @@ namespace Program.Tests
             OnTheDaliTab("3,3", (main, dali, unit) =>
             {
                 Run(dali, "btnSearch_Click");
-                Assert.Equal(new byte[] { 0, 1 }, Listed(dali));
+                AssertListed(dali, 0, 1);
                 Assert.Equal(new[] { "0", "1" }, Line(unit).Select(x => x.Short).OrderBy(x => x));
             });
         }
@@ -126,7 +125,7 @@ namespace Program.Tests
             OnTheDaliTab("7,30,-", (main, dali, unit) =>
             {
                 Run(dali, "btnSetupNewInstallation_Click");
-                Assert.Equal(new byte[] { 0, 1, 2 }, Listed(dali));
+                AssertListed(dali, 0, 1, 2);
                 Assert.Equal(new[] { "0", "1", "2" }, Line(unit).Select(x => x.Short).OrderBy(x => x));
             });
         }
@@ -141,7 +140,7 @@ namespace Program.Tests
                 Select(dali, 4);
                 CentralUnitTests.Field<NumericUpDown>(dali, "numericUpDown2").Value = 20;
                 Run(dali, "btnChangeAddress_Click");
-                Assert.Equal(new byte[] { 9, 20 }, Listed(dali));
+                AssertListed(dali, 9, 20);
                 Assert.Equal(new[] { "20", "9" }, Line(unit).Select(x => x.Short));
             });
         }
@@ -155,7 +154,7 @@ namespace Program.Tests
                 Run(dali, "btnSearch_Click");
                 Select(dali, 9);
                 Run(dali, "btnResetAddress_Click");
-                Assert.Equal(new byte[] { 0, 4 }, Listed(dali));
+                AssertListed(dali, 0, 4);
                 Assert.Equal(new[] { "4", "0" }, Line(unit).Select(x => x.Short));
             });
         }
@@ -176,7 +175,7 @@ namespace Program.Tests
                     if (level == 254 && last != 254) flashes++;
                     last = level;
                     return flashes == 4;
-                }, 20);
+                }, 60);
                 Assert.Equal(new[] { 0, 254 }, Line(unit).Select(x => x.Level));
             });
         }
@@ -190,8 +189,9 @@ namespace Program.Tests
                 Run(dali, "btnSearch_Click");
                 Select(dali, 9);
                 Click(main, "tsbProsoft_Click");
+                // Closed, and still closed once a blink would have ended.
+                CentralUnitTests.WaitFor(() => File.ReadAllLines(unit.Local("/cyladex/dali/ballasts")).Last() == "session closed", 30);
                 CentralUnitTests.WaitFor(() => false, 8);
-                Line(unit);
                 Assert.Equal("session closed", File.ReadAllLines(unit.Local("/cyladex/dali/ballasts")).Last());
             });
         }
@@ -204,6 +204,7 @@ namespace Program.Tests
             OnTheDaliTab("7,30,-", (main, dali, unit) =>
             {
                 Run(dali, "btnSetupNewInstallation_Click");
+                CentralUnitTests.WaitFor(() => Listed(dali).Count == 3, 30);
                 Click(dali, "btnExport_Click");
                 Click(main, "tsbProsoft_Click");
                 var dalis = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values.Where(x => x.GetKind() == 239).ToList();

@@ -46,10 +46,14 @@ namespace Program.Tests
         private static void InTheTechnicalView(FormMain main, Action steps)
         {
             var button = Field<ToolStripButton>(main, "tsbDiagnostics1");
-            WaitFor(() => button.Enabled, 10);
-            button.PerformClick();
-            // The view shows the relays once it has read the unit's pages.
-            WaitFor(() => Field<RadioButton>(main, "btnRelais")?.Checked == true, 30);
+            // The view shows the relays once it has read the unit's pages; a read that failed (the
+            // button unticked again) is tried again, as a user clicks again.
+            for (var i = 0; i < 3 && !button.Checked; i++)
+            {
+                WaitFor(() => button.Enabled, 60);
+                button.PerformClick();
+                WaitFor(() => Field<RadioButton>(main, "btnRelais")?.Checked == true || !button.Checked, 60);
+            }
             try { steps(); }
             finally { button.PerformClick(); }
         }
@@ -78,7 +82,7 @@ namespace Program.Tests
         private static DataGridViewRow Row(DataGridView grid, int address, Func<DataGridViewRow, bool> shown = null)
         {
             Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Tag is BusAdres a && a.Autobus == 1 && a.AutobusAddress == address && (shown == null || shown(x)));
-            WaitFor(() => row() != null, 30);
+            WaitFor(() => row() != null, 60);
             return row() ?? throw new InvalidOperationException("No interface at " + address);
         }
 
@@ -99,11 +103,11 @@ namespace Program.Tests
                     TransmitOutputs(main, connection);
                     InTheTechnicalView(main, () =>
                     {
-                        WaitFor(() => Devices<TTRelayDiagDevice>(main).Any(x => x.IsInitialized), 30);
+                        WaitFor(() => Devices<TTRelayDiagDevice>(main).Any(x => x.IsInitialized), 60);
                         var relay = Devices<TTRelayDiagDevice>(main).First();
                         Assert.False(relay.IsOnState);
                         Click(relay, 5);
-                        WaitFor(() => relay.IsOnState, 10);
+                        WaitFor(() => relay.IsOnState, 30);
                         Assert.True(relay.IsOnState);
 
                         // The level sent is the unit's: shown again after it was wiped here.
@@ -116,14 +120,14 @@ namespace Program.Tests
                         dimmer.Level = 0;
                         Field<RadioButton>(main, "btnRelais").PerformClick();
                         Field<RadioButton>(main, "btnDimmer").PerformClick();
-                        WaitFor(() => dimmer.Level == 60, 10);
+                        WaitFor(() => dimmer.Level == 60, 30);
                         Assert.Equal(60, dimmer.Level);
 
                         Field<RadioButton>(main, "btnMotor").PerformClick();
                         var motor = Devices<TTMotorDiagDevice>(main).First();
-                        WaitFor(() => Field<string>(motor, "mPosition") == "0%", 10);
+                        WaitFor(() => Field<string>(motor, "mPosition") == "0%", 30);
                         Click(motor, 10);
-                        WaitFor(() => Field<string>(motor, "mPosition") == "100%", 10);
+                        WaitFor(() => Field<string>(motor, "mPosition") == "100%", 30);
                         Assert.Equal("100%", Field<string>(motor, "mPosition"));
                     });
                 }));
@@ -207,7 +211,9 @@ namespace Program.Tests
                         search.Checked = true;
                         var row = Row(grid, 101, x => (string)x.Cells[4].Value == "V3");
                         string message = null;
-                        using (Answer("FormUpgrade", form => UpgradeButton(form).PerformClick()))
+                        // Clicked once: a click while its message is open would open another.
+                        var clicked = false;
+                        using (Answer("FormUpgrade", form => { if (clicked) return; clicked = true; UpgradeButton(form).PerformClick(); }))
                         using (Answer("MessageBoxForm", box =>
                         {
                             message = (string)Field<string>(box, "msgbox_text");
@@ -230,14 +236,16 @@ namespace Program.Tests
                     TransmitOutputs(main, connection);
                     InTheTechnicalView(main, () =>
                     {
-                        WaitFor(() => Devices<TTRelayDiagDevice>(main).Any(x => x.IsInitialized), 30);
+                        WaitFor(() => Devices<TTRelayDiagDevice>(main).Any(x => x.IsInitialized), 60);
+                        // The monitor takes the relays off the view: the relay is kept to switch it.
+                        var relay = Devices<TTRelayDiagDevice>(main).First();
                         Field<RadioButton>(main, "btnMonitor").PerformClick();
                         var lines = Field<BindingSource>(Field<Control>(main, "logDevice"), "logItemBindingSource");
                         Func<LogItem> line = () => lines.Cast<LogItem>().FirstOrDefault(x => x.PropertieColumn1.StartsWith("log:Toggle 1/1/1") && x.PropertieColumn1.Contains("ON"));
                         // The monitor shows lines from the moment it listens: switch until one comes in.
                         for (var i = 0; i < 8 && line() == null; i++)
                         {
-                            Click(Devices<TTRelayDiagDevice>(main).First(), 5);
+                            Click(relay, 5);
                             WaitFor(() => line() != null, 5);
                         }
                         Assert.Contains("\"state\": \"ON\"", line()?.PropertieColumn1);

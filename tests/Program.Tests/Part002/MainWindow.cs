@@ -61,11 +61,14 @@ namespace Program.Tests
                 SynchronizationContext.SetSynchronizationContext(context);
                 // A modal dialog that no step answers would wait for a click forever: after a minute it
                 // is closed and the test fails with its text.
-                var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+                var watchdog = new System.Windows.Forms.Timer { Interval = 1000 };
+                var opened = new System.Collections.Generic.Dictionary<Form, DateTime>();
                 watchdog.Tick += (s, e) =>
                 {
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.Modal).ToList())
                     {
+                        if (!opened.ContainsKey(form)) opened[form] = DateTime.Now;
+                        if (DateTime.Now - opened[form] < TimeSpan.FromMinutes(1)) continue;
                         var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
                         leftOpen += form.GetType().Name + " \"" + form.Text + "\" " + message + Environment.NewLine;
                         form.Close();

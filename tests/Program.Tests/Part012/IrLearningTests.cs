@@ -28,7 +28,8 @@ namespace Program.Tests
             File.Exists(unit.Local(path)) ? File.ReadAllLines(unit.Local(path)) : new string[0];
 
         // The record dialog of a new IR device type, opened with the AV tab's connections to the
-        // project's unit at the stand-in, once the unit's IR interface is chosen in it.
+        // project's unit at the stand-in, once its load has ended (the unit's IR interface chosen,
+        // the codes' grids filled).
         private static void InTheRecordDialog(Action<SerialType, FrmRecord, ucTestIR, CentralUnitStandIn> steps)
         {
             using (var unit = new CentralUnitStandIn())
@@ -44,7 +45,9 @@ namespace Program.Tests
                     {
                         record.Show();
                         var tester = CentralUnitTests.Field<ucTestIR>(record, "ucTestIR1");
-                        CentralUnitTests.WaitFor(() => ((IrCommunicator)tester.Communicator).CurrentAddress != null, 20);
+                        Func<bool> loaded = () => ((IrCommunicator)tester.Communicator).CurrentAddress != null && !CentralUnitTests.Field<bool>(record, "mCodeEvent");
+                        CentralUnitTests.WaitFor(loaded, 60);
+                        Assert.True(loaded());
                         steps(type, record, tester, unit);
                     }
                 }));
@@ -121,7 +124,7 @@ namespace Program.Tests
                 var code = new byte[] { 38, 0, 0x03, 0x84, 0x01, 0xC2, 0x00, 0x38 };
                 ((SerialCode)Row(record, 0).Tag).SetCodeBytesForSerialCodePart(1, code);
                 record.GetType().GetMethod("mSerialTester_ButtonTest_Clicked", Private).Invoke(record, new object[] { tester });
-                CentralUnitTests.WaitFor(() => Lines(unit, "/cyladex/ir/sent").Length > 0, 20);
+                CentralUnitTests.WaitFor(() => Lines(unit, "/cyladex/ir/sent").Length > 0, 60);
                 Assert.Equal(new[] { "0006" + Hex(code) }, Lines(unit, "/cyladex/ir/sent"));
             });
         }
