@@ -231,13 +231,14 @@ namespace Program.Tests
                     InTheTechnicalView(main, () =>
                     {
                         WaitFor(() => Devices<TTRelayDiagDevice>(main).Any(x => x.IsInitialized), 30);
+                        var relay = Devices<TTRelayDiagDevice>(main).First();
                         Field<RadioButton>(main, "btnMonitor").PerformClick();
                         var lines = Field<BindingSource>(Field<Control>(main, "logDevice"), "logItemBindingSource");
                         Func<LogItem> line = () => lines.Cast<LogItem>().FirstOrDefault(x => x.PropertieColumn1.StartsWith("log:Toggle 1/1/1") && x.PropertieColumn1.Contains("ON"));
                         // The monitor shows lines from the moment it listens: switch until one comes in.
                         for (var i = 0; i < 8 && line() == null; i++)
                         {
-                            Click(Devices<TTRelayDiagDevice>(main).First(), 5);
+                            Click(relay, 5);
                             WaitFor(() => line() != null, 5);
                         }
                         Assert.Contains("\"state\": \"ON\"", line()?.PropertieColumn1);
