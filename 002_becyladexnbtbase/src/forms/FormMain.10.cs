@@ -333,7 +333,7 @@ namespace be.cyladex.nbtbase.forms
             // Listeners are attached before adding, so the copy reacts to mouse events like any
             // placed item.
             addEventListeners(clonedGuiButton);
-            AddGuiItem(clonedGuiButton);
+            AddGuiItem(clonedGuiButton, null);
             Saved = false;
         }
 

@@ -14,6 +14,7 @@ using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.forms.gui;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtfile.doip;
 using Xunit;
 
 namespace Program.Tests
@@ -207,8 +208,10 @@ namespace Program.Tests
             });
         }
 
-        // GUI screens come back with the project after it is saved and opened again, and the GUI
-        // designer opens on them.
+        // GUI screens come back with the project after it is saved and opened again, with the items
+        // dropped on them from the designer's room list: still buttons of the size the screen's
+        // items take, a smart screen refusing a second button for one function, a floor plan
+        // keeping a copied item; the GUI designer opens on them.
         [Fact]
         public void GuiScreensComeBackWithTheProject()
         {
@@ -216,13 +219,48 @@ namespace Program.Tests
             {
                 var file = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N") + ".nbt5");
                 main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var room = manager.AddRoom(new TTRoom("Hall", 0));
+                var relays = manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit)).mRelays;
+                foreach (var name in new[] { "Spot", "Lamp" })
+                {
+                    var relay = relays[name == "Spot" ? 0 : 1];
+                    relay.Name = name;
+                    relay.Room = manager.DoipTable.Rooms.First(x => x.Value == room).Key;
+                    relay.Icon = (int)Icons.LIGHT;
+                }
                 foreach (var name in new[] { "Living", "Kitchen" })
                 {
-                    var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = 15102 };
+                    var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = name == "Living" ? 15102 : 15105 };
                     gui.SetName(name);
-                    gui.mPages.Add(new GuiPage("Page", 0));
-                    ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.AddGUI(gui);
+                    gui.mPages.Add(new GuiPage("Page", gui.GetNextPageIndex()));
+                    manager.DoipTable.AddGUI(gui);
                 }
+                typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                var list = Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
+                var panel = Field<Control>(main, "pnlGUI");
+                // The category buttons stand beside the page, so drops reach it.
+                Assert.False(Field<Control>(main, "pnlGuiIcons").Bounds.IntersectsWith(Field<Control>(main, "pnlGuiScreen").Bounds));
+                // Drops a room-list item on the page as the drag from the list delivers it.
+                void Drop(string name, int y)
+                {
+                    var item = Field<ListView>(main, "lsvGuiRoomItems").Items.Cast<ListViewItem>().Select(i => (GuiButton)i.Tag).First(b => b.ButtonText == name);
+                    var at = panel.PointToScreen(new Point(100, y));
+                    main.panel_DragDrop(panel, new DragEventArgs(new DataObject(item), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                }
+                list.SelectedIndex = 0;
+                Drop("Spot", 30);
+                Drop("Lamp", 80);
+                using (Answer("none", f => { }))
+                    Drop("Spot", 130);
+                list.SelectedIndex = 1;
+                // The floor plan's page stands clear of the screen's inaccessible strips.
+                Assert.DoesNotContain(Field<List<InAccessiblePanel>>(main, "RechtHoeken"), p => p.Bounds.IntersectsWith(panel.Bounds));
+                Drop("Spot", 30);
+                Drop("Lamp", 80);
+                typeof(FormMain).GetField("mActiveButton", Any).SetValue(main, main.GetActiveGui().mPages[0].mItems.Last());
+                typeof(FormMain).GetMethod("copyGuiItemToolStripMenuItem_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+
                 void Pump(System.Threading.Tasks.Task task)
                 {
                     for (int i = 0; i < 400 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
@@ -235,10 +273,16 @@ namespace Program.Tests
                 reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
                 Pump(main.OpenFile(file, true));
                 reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                File.Delete(file);
 
                 typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
-                var list = Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
-                Assert.Equal(new[] { "Living", "Kitchen" }, list.Items.Cast<object>().Select(i => { list.SelectedItem = i; return main.GetActiveGui().GetName(); }));
+                list = Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
+                var screens = list.Items.Cast<object>().Select(i =>
+                {
+                    list.SelectedItem = i;
+                    return main.GetActiveGui().GetName() + ": " + string.Join(", ", main.GetActiveGui().mPages[0].mItems.Select(b => b.ButtonText + " " + b.Width + "x" + b.Height));
+                });
+                Assert.Equal(new[] { "Living: Spot 226x40, Lamp 226x40", "Kitchen: Spot 32x32, Lamp 32x32, Lamp 32x32" }, screens);
             });
         }
 
