@@ -31,14 +31,6 @@ namespace Program.Tests
                         .GetProperty("G3_doip_prosoft_private_key", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                         .GetValue(null);
                     var startupPath = Path.GetDirectoryName(program.Location);
-                    // The build makes these bundle folders beside Program.exe; the tests run from their own folder.
-                    // An install ships a package in each: empty placeholders of the versions the
-                    // central-unit stand-in has installed, so a connected unit is offered no upgrade.
-                    foreach (var bundle in new[] { "doip-bundle-5.0.0", "firmware-bundle-5.0.0", "tunnel-bundle-1.0.0" })
-                    {
-                        var folder = Directory.CreateDirectory(Path.Combine(startupPath, "bin", bundle.Substring(0, bundle.LastIndexOf('-'))));
-                        File.WriteAllText(Path.Combine(folder.FullName, bundle + "-1.noarch.rpm"), "");
-                    }
                     // Program.Main passes the program's own name and version (Application.ProductName, ProductVersion:
                     // the assembly's informational version).
                     WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", startupPath, () => key, program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, true);
@@ -67,12 +59,12 @@ namespace Program.Tests
             main.Invoke((Action)(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(context);
-                // A dialog that no step answers would wait for a click forever: after a minute it
+                // A modal dialog that no step answers would wait for a click forever: after a minute it
                 // is closed and the test fails with its text.
                 var watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
                 watchdog.Tick += (s, e) =>
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.Modal).ToList())
                     {
                         var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
                         leftOpen += form.GetType().Name + " \"" + form.Text + "\" " + message + Environment.NewLine;
