@@ -2627,7 +2627,6 @@ namespace be.cyladex.nbtbase.albenor
             // 
             // FrmRecord
             // 
-            this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(815, 768);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.okCancelPanel1);

@@ -628,7 +628,7 @@ namespace be.cyladex.nbtbase.forms
         {
             try
             {
-                GuiLabel gl = (GuiLabel)sender;
+                Label gl = (Label)sender;
 
                 GuiButton gb = (GuiButton)gl.Tag;
                 var pos = new Point(-gb.Left, -gb.Top);

@@ -14,6 +14,7 @@ using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.forms.gui;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.doip;
 using Xunit;
 
@@ -218,26 +219,7 @@ namespace Program.Tests
             MainWindow.Run(main =>
             {
                 var file = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N") + ".nbt5");
-                main.NewNBT(SystemType.DOMUS, "House");
-                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
-                var room = manager.AddRoom(new TTRoom("Hall", 0));
-                var relays = manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit)).mRelays;
-                foreach (var name in new[] { "Spot", "Lamp" })
-                {
-                    var relay = relays[name == "Spot" ? 0 : 1];
-                    relay.Name = name;
-                    relay.Room = manager.DoipTable.Rooms.First(x => x.Value == room).Key;
-                    relay.Icon = (int)Icons.LIGHT;
-                }
-                foreach (var name in new[] { "Living", "Kitchen" })
-                {
-                    var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = name == "Living" ? 15102 : 15105 };
-                    gui.SetName(name);
-                    gui.mPages.Add(new GuiPage("Page", gui.GetNextPageIndex()));
-                    manager.DoipTable.AddGUI(gui);
-                }
-                typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
-                var list = Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
+                var list = House(main, "Spot", "Lamp");
                 var panel = Field<Control>(main, "pnlGUI");
                 // The category buttons stand beside the page, so drops reach it.
                 Assert.False(Field<Control>(main, "pnlGuiIcons").Bounds.IntersectsWith(Field<Control>(main, "pnlGuiScreen").Bounds));
@@ -251,6 +233,11 @@ namespace Program.Tests
                 list.SelectedIndex = 0;
                 Drop("Spot", 30);
                 Drop("Lamp", 80);
+                // A right click on an item's label opens the item's menu, as one on the item does.
+                var lamp = main.GetActiveGui().mPages[0].mItems.Last();
+                main.IconButtonLabel_MouseDown(lamp.mLabel, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
+                Assert.Same(lamp, Field<GuiButton>(main, "mActiveButton"));
+                Field<ContextMenuStrip>(main, "cmsGuiItem").Close();
                 using (Answer("none", f => { }))
                     Drop("Spot", 130);
                 list.SelectedIndex = 1;
@@ -263,7 +250,8 @@ namespace Program.Tests
 
                 void Pump(System.Threading.Tasks.Task task)
                 {
-                    for (int i = 0; i < 400 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    for (int i = 0; i < 1200 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    Assert.True(task.IsCompleted, "saved or opened within 30 s");
                 }
                 Pump((System.Threading.Tasks.Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file }));
                 main.NewNBT(SystemType.DOMUS, "Other");
@@ -283,6 +271,125 @@ namespace Program.Tests
                     return main.GetActiveGui().GetName() + ": " + string.Join(", ", main.GetActiveGui().mPages[0].mItems.Select(b => b.ButtonText + " " + b.Width + "x" + b.Height));
                 });
                 Assert.Equal(new[] { "Living: Spot 226x40, Lamp 226x40", "Kitchen: Spot 32x32, Lamp 32x32, Lamp 32x32" }, screens);
+            });
+        }
+
+        // A new project with lit relays, the first two in the Hall and the others in the Kitchen,
+        // and two screens, Living (smart) and Kitchen (floor plan), shown in the GUI designer.
+        private static ToolStripComboBox House(FormMain main, params string[] lights)
+        {
+            main.NewNBT(SystemType.DOMUS, "House");
+            var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+            var rooms = new[] { manager.AddRoom(new TTRoom("Hall", 0)), manager.AddRoom(new TTRoom("Kitchen", 0)) };
+            var relays = manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit)).mRelays;
+            for (int i = 0; i < lights.Length; i++)
+            {
+                relays[i].Name = lights[i];
+                relays[i].Room = manager.DoipTable.Rooms.First(x => x.Value == rooms[i / 2]).Key;
+                relays[i].Icon = (int)Icons.LIGHT;
+            }
+            foreach (var name in new[] { "Living", "Kitchen" })
+            {
+                var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = name == "Living" ? 15102 : 15105 };
+                gui.SetName(name);
+                gui.mPages.Add(new GuiPage("Page", gui.GetNextPageIndex()));
+                manager.DoipTable.AddGUI(gui);
+            }
+            typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+            return Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox");
+        }
+
+        // Opening the GUI designer on a project without screens offers to make one: the manual
+        // smart screen made there with a page is listed and the designer opens on it.
+        [Fact]
+        public void TheDesignerOffersAFirstScreen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                Timer newGui = null, smart = null;
+                using (Answer("MessageBoxForm", f =>
+                {
+                    newGui = Answer("FormNewGui", g =>
+                    {
+                        Field<RadioButton>(g, "rdbManualGui").Checked = true;
+                        Field<OKCancelPanel>(g, "okCancelPanel1").OKButton.PerformClick();
+                    });
+                    smart = Answer(nameof(FormSmartGui), g =>
+                    {
+                        Field<TextBox>(g, "txbGuiName").Text = "Living";
+                        g.GetType().GetMethod("txbGuiName_Leave", Any).Invoke(g, new object[] { null, EventArgs.Empty });
+                        Field<Button>(g, "btnNew").PerformClick();
+                        Field<Button>(g, "btnOK").PerformClick();
+                    });
+                    f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }))
+                    typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                newGui?.Dispose();
+                smart?.Dispose();
+                Assert.Equal("Living", main.GetActiveGui().GetName());
+                Assert.Single(main.GetActiveGui().mPages);
+            });
+        }
+
+        // The screen's properties from the designer: a name another screen has is refused, a free
+        // one is stored and listed.
+        [Fact]
+        public void GuiPropertiesRenameTheScreen()
+        {
+            MainWindow.Run(main =>
+            {
+                var list = House(main);
+                list.SelectedIndex = 0;
+                var stillOpen = new List<bool>();
+                using (Answer("none", f => { }))
+                using (Answer(nameof(FormSmartGui), f =>
+                {
+                    foreach (var name in new[] { "Kitchen", "Lounge" })
+                    {
+                        Field<TextBox>(f, "txbGuiName").Text = name;
+                        f.GetType().GetMethod("txbGuiName_Leave", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                        Field<Button>(f, "btnOK").PerformClick();
+                        stillOpen.Add(!f.IsDisposed);
+                    }
+                }))
+                    typeof(FormMain).GetMethod("GuiProperties_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { true, false }, stillOpen);
+                Assert.Equal(new[] { "Lounge", "Kitchen" }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis.Values.Select(g => g.GetName()));
+                Assert.Contains("Lounge", list.Items[0].ToString());
+            });
+        }
+
+        // Delete GUI removes the chosen screen once its question is answered OK.
+        [Fact]
+        public void DeleteGuiRemovesTheChosenScreen()
+        {
+            MainWindow.Run(main =>
+            {
+                var list = House(main);
+                list.SelectedIndex = 1;
+                using (Answer("MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()))
+                    typeof(FormMain).GetMethod("DeleteGuitoolStripButton_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "Living" }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis.Values.Select(g => g.GetName()));
+                Assert.Single(list.Items);
+            });
+        }
+
+        // The designer's function list shows the chosen room's functions of the chosen category.
+        [Fact]
+        public void TheFunctionListFollowsRoomAndCategory()
+        {
+            MainWindow.Run(main =>
+            {
+                House(main, "Spot", "Lamp", "Wall", "Desk");
+                var rooms = Field<ComboBox>(main, "cmbRooms");
+                var items = Field<ListView>(main, "lsvGuiRoomItems");
+                string Listed() => string.Join(", ", items.Items.Cast<ListViewItem>().Select(i => ((GuiButton)i.Tag).ButtonText));
+                rooms.SelectedIndex = rooms.Items.Cast<object>().ToList().FindIndex(r => r.ToString() == "Kitchen");
+                Assert.Equal("Wall, Desk", Listed());
+                Field<RadioButton>(main, "rdbDevice").Checked = true;
+                Assert.Equal("", Listed());
+                Field<RadioButton>(main, "rdbLight").Checked = true;
             });
         }
 

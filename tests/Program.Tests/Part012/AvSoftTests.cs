@@ -211,6 +211,9 @@ namespace Program.Tests
                         Pump(() => console.Text.Split(new[] { "PWRON" }, StringSplitOptions.None).Length > 2);
                         // The OK that closes the form is shown, not squeezed out by the list.
                         Assert.True(Field<OKCancelPanel>(record, "okCancelPanel1").Height >= ((Button)record.AcceptButton).Bottom);
+                        // The port box and the feedback codes' button stand on the IP tab.
+                        var tab = Field<TabPage>(record, "tabProtocol");
+                        Assert.All(new[] { "txbPortNr", "btnReceiveCodes" }, n => Assert.True(tab.ClientRectangle.Contains(Field<Control>(record, n).Bounds), n));
                     }
                     // OK closes the form and its connection.
                     finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
