@@ -343,14 +343,15 @@ namespace be.cyladex.connection
                 processReport.Report(CommunicationState.Connected);
             });
 
-            if (!TdsCentralUnitService.IsStarted)
-            {
-                await TdsCentralUnitService.Start(cancel).ConfigureAwait(false);
-            }
             // Amb follows whichever status shows up first. CONNECTED_PROXY (the gateway reached its
-            // broker) means it is ready for the tunnel request, and STOPPED means setup failed.
-            var result = await TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.CONNECTED_PROXY).FirstAsync()
-                    .Amb(TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.STOPPED).FirstAsync()).FirstAsync();
+            // broker) means it is ready for the tunnel request, and STOPPED means setup failed. It
+            // is watched before the start, which passes CONNECTED_PROXY on its way and goes on
+            // connecting (and retrying) by itself. Each attempt starts it: a failed attempt
+            // cancels the token its start ran on.
+            var ready = TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.CONNECTED_PROXY).FirstAsync()
+                    .Amb(TdsCentralUnitService.Status.Where(x => x == ApiGatewayStatus.STOPPED).FirstAsync()).FirstAsync().RunAsync(cancel);
+            _ = TdsCentralUnitService.Start(cancel);
+            var result = await ready;
             if (result == ApiGatewayStatus.STOPPED)
             {
                 if (TdsCentralUnitService.LastException != null)

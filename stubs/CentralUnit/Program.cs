@@ -6,6 +6,7 @@
 // it also answers the SSDP search.
 //   dotnet run --project stubs/CentralUnit -- --root <folder> [--port 55955] [--user prosoft --password prosoft]
 //     [--serial 123456] [--type 10309] [--mac 02:00:00:00:00:01]
+//     [--installation <cloud id>] [--number 1] [--broker amqp://...] [--cloud http://...] [--relay 127.0.0.1] (Amqp.cs)
 using System.Net;
 
 namespace CentralUnit;
@@ -72,6 +73,7 @@ public static class Program
         await app.StartAsync();
         var ssh = Ssh.RunAsync(Address, Port);
         if (!IPAddress.IsLoopback(Address)) _ = Ssdp.RunAsync(Address);
+        _ = Amqp.RunAsync();
         await Task.WhenAny(ssh, app.WaitForShutdownAsync());
         if (ssh.IsFaulted) await ssh;
     }

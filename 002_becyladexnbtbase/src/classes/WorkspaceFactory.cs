@@ -33,6 +33,7 @@ namespace be.cyladex.nbtbase.Classes
 
         private static XsrfTokenSupplier _tokenSupplier;
         private static CredentialManager _credentialManager;
+        private static SshRelayServerRepository _sshRelayServerRepository;
 
         /// <summary>
         /// Creates a workspace; with setAsCurrent it becomes ProsoftWorkspaceContext.Current.
@@ -85,7 +86,8 @@ namespace be.cyladex.nbtbase.Classes
                 systemRepository, systemRepository, interfaceRepository,
                 new ExternalHvacSensorIdConverterRepository(), systemRepository, systemRepository);
 
-            var sshRelayServerRepository = new SshRelayServerRepository(cloudService);
+            // The relay servers are loaded at sign-in, so they are shared with the sign-in.
+            var sshRelayServerRepository = _sshRelayServerRepository ??= new SshRelayServerRepository(cloudService);
             var iconConfigurationsFile = Path.Combine(startupPath, "GUI Icons", "IconConfigurations.xml");
 
             var workspace = new ProsoftWorkspaceContext(

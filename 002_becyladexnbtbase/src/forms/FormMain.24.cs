@@ -144,9 +144,9 @@ namespace be.cyladex.nbtbase.forms
 
         private void cloudToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // While a central unit connection is active, only a message is shown. "D9" pads the ID
-            // to nine digits, so 12345 shows as 000012345.
-            if (LatestConnectionStatus != ConnectionStatus.NOT_CONNECTED && LatestConnectionStatus != ConnectionStatus.FAILED_TO_CONNECT)
+            // Without a central unit connection only a message is shown. "D9" pads the ID to nine
+            // digits, so 12345 shows as 000012345.
+            if (LatestConnectionStatus == ConnectionStatus.NOT_CONNECTED || LatestConnectionStatus == ConnectionStatus.FAILED_TO_CONNECT)
             {
                 long cloudIdentifier = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier;
                 if (cloudIdentifier == 0L)

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using be.cyladex.cloud;
 using be.cyladex.cloud.Rest;
 using be.cyladex.communication;
+using be.cyladex.connection;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
@@ -92,36 +93,69 @@ namespace Program.Tests
                 });
         }
 
-        // L3: Communication > Cloud creates the project's installation with its central unit; a
-        // central unit added to the project is added to it, one removed from the project is
-        // removed from it; then the installation is deleted. (The transmit the program offers
-        // after each change is declined.)
+        // A project's unit at the central-unit stand-in (on its port), connected and running.
+        private static void Connect(CentralUnit centralUnit, int port = CentralUnitStandIn.Port)
+        {
+            centralUnit.IpAdres = "127.0.0.1";
+            centralUnit.PortNr = port;
+            centralUnit.User = "prosoft";
+            centralUnit.Password = "prosoft";
+            var connection = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single(x => x.CentralUnit.Nr == centralUnit.Nr);
+            ProsoftWorkspaceContext.Current.Connect(centralUnit.Nr, null);
+            WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING);
+        }
+
+        // A new project whose unit is the central-unit stand-in, connected (its serial read from it),
+        // with the default group and guest a project read from a file or from the unit has (a new
+        // one has no group, which the installation needs).
+        private static DoipTable NewProjectConnectedToTheUnit(FormMain main, string name)
+        {
+            main.NewNBT(SystemType.DOMUS, name);
+            var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+            Connect(table.Centrales.Values[0]);
+            table.FixDefaultUsersAndGroups();
+            return table;
+        }
+
+        // Communication > Cloud makes the project's installation and, answered OK, sends the project
+        // to its unit at once (it lands with the installation's id).
+        private static void MakeTheInstallationAndSendIt(FormMain main, CentralUnitStandIn unit)
+        {
+            Answer(() => Call(main, "cloudToolStripMenuItem_Click", main, EventArgs.Empty),
+                f => f is FormInstallation && ((Control)Field(f, "pnlNotConnected")).Visible && Click(f, "btnAddToCloud"),
+                f => Message(f, out var text) && text.Contains("Send it to the central unit") && Press(f, "OK"));
+            var id = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier;
+            Assert.Contains("project_installation_id=" + id, File.ReadAllText(unit.Local("/cyladex/doip/project.inf")));
+        }
+
+        // L3: Communication > Cloud (only with the project's central units connected) creates the
+        // project's installation with its central unit and sends the project to it; a central unit
+        // added to the project is added to it, one removed from the project is removed from it;
+        // then the installation is deleted. (The transmit the program offers after those changes
+        // is declined.)
         [Fact]
         public void CloudInstallationIsCreatedChangedWithTheProjectAndDeleted()
         {
             using (var cloud = new CloudStandIn())
+            using (var unit = new CentralUnitStandIn("--serial 123456789"))
+            using (new CentralUnitStandIn("--serial 987654321 --port 55965"))
                 MainWindow.Run(main =>
                 {
                     Pump(ProsoftWorkspaceContext.Current.CredentialManager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
                     try
                     {
-                        main.NewNBT(SystemType.DOMUS, "Home");
-                        var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
-                        // The unit's serial, and the default group and guest a project read from a file
-                        // or from the unit has (a new one has no group, which the installation needs).
-                        table.Centrales.Values[0].SerialNumber = "123456789";
-                        table.FixDefaultUsersAndGroups();
+                        var table = NewProjectConnectedToTheUnit(main, "Home");
                         Func<Form, bool> noTransmit = f => Message(f, out var text) && text.Contains("Send it to the central unit") && Press(f, "Cancel");
                         Func<int[]> serials = () => cloud.Call("GET", $"installation/{table.NbtMetaData.CloudIdentifier}/")["centralUnits"].Select(x => (int)x["serialNumber"]).OrderBy(x => x).ToArray();
 
-                        Answer(() => Call(main, "cloudToolStripMenuItem_Click", main, EventArgs.Empty),
-                            f => f is FormInstallation && ((Control)Field(f, "pnlNotConnected")).Visible && Click(f, "btnAddToCloud"),
-                            noTransmit);
+                        MakeTheInstallationAndSendIt(main, unit);
                         Assert.Equal("Home", (string)cloud.Call("GET", $"installation/{table.NbtMetaData.CloudIdentifier}/")["name"]);
                         Assert.Equal(new[] { 123456789 }, serials());
 
-                        // A central unit found with its serial, as Extra > Central units > New and Search add it.
-                        table.AddCentralUnit(2, new CentralUnit(2, (int)SystemType.NANOS, "PALAS") { SerialNumber = "987654321" });
+                        // A second central unit, connected: its serial is read from it.
+                        table.AddCentralUnit(2, new CentralUnit(2, table.Centrales.Values[0].Type, "PALAS"));
+                        Connect(table.Centrales[2], 55965);
+                        WaitFor(() => ProsoftWorkspaceContext.Current.GetCentralConnectionServices().All(x => x.ConnectionStatus == ConnectionStatus.RUNNING));
                         Answer(() => Call(main, "cloudToolStripMenuItem_Click", main, EventArgs.Empty),
                             f => Message(f, out var text) && text.Contains("Add them to the installation") && Press(f, "OK"),
                             noTransmit);
@@ -145,17 +179,19 @@ namespace Program.Tests
                     finally
                     {
                         ProsoftWorkspaceContext.Current.CredentialManager.RemoveCredentials();
+                        Pump(ProsoftWorkspaceContext.Current.Disconnect());
                     }
                 });
         }
 
-        // L4: File > Open location lists the integrator's installations; opening one starts the
-        // remote connection to its central unit (here cancelled: its broker and relay side is the
-        // central unit stand-in's).
+        // L4: File > Open location lists the integrator's installations; opening one connects to
+        // its central unit through the broker, which the unit refuses without an active remote
+        // connection subscription (the cloud stand-in's installations have none).
         [Fact]
-        public void OpenLocationListsTheInstallationsOfTheIntegrator()
+        public void OpenLocationIsRefusedWithoutASubscription()
         {
             using (var cloud = new CloudStandIn())
+            using (new RelayStandIn())
                 MainWindow.Run(main =>
                 {
                     var workspace = ProsoftWorkspaceContext.Current;
@@ -163,34 +199,103 @@ namespace Program.Tests
                     try
                     {
                         main.NewNBT(SystemType.DOMUS, "Home");
-                        var centralUnit = new be.cyladex.cloud.Models.CentralUnitInfo { IdInProsoft = 1, SerialNumber = 123456789, TdsNumber = 10309 };
-                        Pump(workspace.CloudService.AddInstallationAsync("Villa", workspace.CredentialManager.Device.User, new List<be.cyladex.cloud.Models.InstallationUser>(), new List<be.cyladex.cloud.Models.InstallationGroup>(), new List<be.cyladex.cloud.Models.CentralUnitInfo> { centralUnit }));
+                        var centralUnit = new be.cyladex.cloud.Models.CentralUnitInfo { IdInProsoft = 1, SerialNumber = 123456, TdsNumber = 10309 };
+                        var installation = workspace.CloudService.AddInstallationAsync("Villa", workspace.CredentialManager.Device.User, new List<be.cyladex.cloud.Models.InstallationUser>(), new List<be.cyladex.cloud.Models.InstallationGroup>(), new List<be.cyladex.cloud.Models.CentralUnitInfo> { centralUnit });
+                        Pump(installation);
                         main.SetSaved(true);
                         var openLocation = (ToolStripMenuItem)Field(main, "openLocationToolstrip");
                         WaitFor(() => openLocation.Enabled);
 
-                        string[] listed = null;
-                        string connecting = null;
-                        Answer(() => openLocation.PerformClick(),
-                            f =>
-                            {
-                                var list = f is FormInstallationsOfIntegrator ? (ListView)Field(f, "lsvInstallations") : null;
-                                if (list == null || list.Items.Count == 0) return false;
-                                listed = list.Items.Cast<ListViewItem>().Select(x => x.Text).ToArray();
-                                list.Items[0].Selected = true;
-                                return Click(f, "btnOpen");
-                            },
-                            f => f is FormRemoteConnection && (connecting = ((Control)Field(f, "grbInstallation")).Text) != null && Click(f, "btnCancel"));
+                        using (new CentralUnitStandIn("--installation " + installation.Result.InstallationId))
+                        {
+                            string[] listed = null;
+                            string refused = null;
+                            Answer(() => openLocation.PerformClick(),
+                                f =>
+                                {
+                                    var list = f is FormInstallationsOfIntegrator ? (ListView)Field(f, "lsvInstallations") : null;
+                                    if (list == null || list.Items.Count == 0) return false;
+                                    listed = list.Items.Cast<ListViewItem>().Select(x => x.Text).ToArray();
+                                    list.Items[0].Selected = true;
+                                    return Click(f, "btnOpen");
+                                },
+                                f => f is FormRemoteConnection && (refused = ((Control)Field(f, "lblMessage")).Text) != "" && Click(f, "btnCancel"));
 
-                        Assert.Equal(new[] { "Villa" }, listed);
-                        Assert.Equal("Villa", connecting);
-                        Assert.Same(workspace, ProsoftWorkspaceContext.Current);
+                            Assert.Equal(new[] { "Villa" }, listed);
+                            Assert.Contains("no active subscription for remote connections", refused);
+                            Assert.Same(workspace, ProsoftWorkspaceContext.Current);
+                        }
                     }
                     finally
                     {
                         workspace.CredentialManager.RemoveCredentials();
                     }
                 });
+        }
+
+        // L3 and L4: the installation made with Communication > Cloud is sent to its central unit
+        // at once; with the remote connection subscription active (the test's own call to the
+        // cloud stand-in), File > Open location connects to that unit through the broker and the
+        // relay and opens the project received from it.
+        [Fact]
+        public void OpenLocationReceivesTheProjectSentToTheUnit()
+        {
+            using (var cloud = new CloudStandIn())
+            using (new RelayStandIn())
+            using (var unit = new CentralUnitStandIn())
+            {
+                long id = 0;
+                MainWindow.Run(main =>
+                {
+                    Pump(ProsoftWorkspaceContext.Current.CredentialManager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
+                    var table = NewProjectConnectedToTheUnit(main, "Villa");
+                    var key = (short)(table.Rooms.Keys.Max() + 1);
+                    table.Rooms.Add(key, new TTRoom("Winter garden", key));
+                    MakeTheInstallationAndSendIt(main, unit);
+                    Pump(ProsoftWorkspaceContext.Current.Disconnect());
+                    id = table.NbtMetaData.CloudIdentifier;
+                    cloud.Call("POST", $"stub/installation/{id}/service_subscription/", "{\"service\":{\"serviceName\":\"remote_prosoft_connection\"}}");
+                });
+                MainWindow.Run(main =>
+                {
+                    var local = ProsoftWorkspaceContext.Current;
+                    try
+                    {
+                        main.SetSaved(true);
+                        var openLocation = (ToolStripMenuItem)Field(main, "openLocationToolstrip");
+                        WaitFor(() => openLocation.Enabled);
+                        Answer(() => openLocation.PerformClick(),
+                            f =>
+                            {
+                                var list = f is FormInstallationsOfIntegrator ? (ListView)Field(f, "lsvInstallations") : null;
+                                if (list == null || list.Items.Count == 0) return false;
+                                list.Items[0].Selected = true;
+                                return Click(f, "btnOpen");
+                            });
+
+                        var remote = ProsoftWorkspaceContext.Current;
+                        Assert.NotSame(local, remote);
+                        Assert.Equal(id, remote.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier);
+                        Assert.Contains(remote.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                    }
+                    finally
+                    {
+                        var remote = ProsoftWorkspaceContext.Current;
+                        Pump(remote.Disconnect());
+                        remote.CredentialManager.RemoveCredentials();
+                        if (remote != local)
+                        {
+                            // Open location made its workspace with the running program's name and version:
+                            // the test runner's. The next tests get one as the program's start makes it.
+                            var program = typeof(FormMain).Assembly;
+                            var key = (string)program.GetType("be.cyladex.prosoft.Properties.Resources").GetProperty("G3_doip_prosoft_private_key", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+                            ProsoftWorkspaceContext.Current = WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", Path.GetDirectoryName(program.Location), () => key, program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, false);
+                            remote.Dispose();
+                            main.NewNBT(SystemType.DOMUS, "House");
+                        }
+                    }
+                });
+            }
         }
 
         private static bool LogIn(Form form, string password)
