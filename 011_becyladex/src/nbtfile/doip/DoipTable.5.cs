@@ -20,7 +20,8 @@ namespace be.cyladex.nbtfile.doip
         /// Fills a new project with what a loaded one gets from AddMissingRegimes: the system
         /// regimes, the default regime group and the system clock tables, the "None" room 0
         /// that the readers expect first, and from CheckRoomSections the default room section
-        /// that every room's group points at.
+        /// that every room's group points at, and from FixDefaultUsersAndGroups the default user
+        /// group and guest user.
         /// </summary>
         public void InitTabel()
         {
@@ -31,6 +32,7 @@ namespace be.cyladex.nbtfile.doip
             AddRegimes();
             AddClockTables();
             this.CheckRoomSections();
+            this.FixDefaultUsersAndGroups();
         }
 
         /// <summary>
@@ -213,13 +215,14 @@ namespace be.cyladex.nbtfile.doip
         private const int LastOutputBusAddress = 199;
 
         /// <summary>
-        /// The busses of a central unit that take modules, in order; the system bus is left out.
+        /// The busses of a central unit that take modules, in order; the system bus is left out,
+        /// and for input modules the internal bus too (the autobusses the input editor offers).
         /// A unit without configured busses uses bus 0.
         /// </summary>
-        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit)
+        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit, bool output)
         {
             return centralUnit.Autobusses.Values
-                .Where(x => x.BusType != BusType.SYSTEM_BUS)
+                .Where(x => x.BusType != BusType.SYSTEM_BUS && (output || x.BusType != BusType.INTERNAL_BUS))
                 .Select(x => (int)x.Number)
                 .OrderBy(x => x)
                 .DefaultIfEmpty(0)
@@ -235,7 +238,7 @@ namespace be.cyladex.nbtfile.doip
         {
             int first = output ? FirstOutputBusAddress : FirstInputBusAddress;
             int last = output ? LastOutputBusAddress : LastInputBusAddress;
-            foreach (int bus in GetModuleBusses(centralUnit))
+            foreach (int bus in GetModuleBusses(centralUnit, output))
             {
                 for (int address = first; address + extraCount <= last; address++)
                 {
