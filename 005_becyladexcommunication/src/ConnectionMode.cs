@@ -1,7 +1,9 @@
 namespace be.cyladex.communication
 {
     /// <summary>
-    /// Undifined is the first member and so the default value of an unset field.
+    /// Undifined is the first member and so the default value of an unset field. Remote, the mode
+    /// of a workspace opened from a cloud installation, is its reverse-tunnel connections' Tunnel:
+    /// the workspace reads its mode back from its connections.
     /// </summary>
     public enum ConnectionMode
     {
@@ -9,7 +11,7 @@ namespace be.cyladex.communication
         Local,
         Relay,
         Tunnel,
-        Remote,
+        Remote = Tunnel,
         NbtFile,
         Cloud,
         Doip

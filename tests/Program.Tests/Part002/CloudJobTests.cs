@@ -236,7 +236,7 @@ namespace Program.Tests
         // L3 and L4: the installation made with Communication > Cloud is sent to its central unit
         // at once; with the remote connection subscription active (the test's own call to the
         // cloud stand-in), File > Open location connects to that unit through the broker and the
-        // relay and opens the project received from it.
+        // relay and opens the project received from it, staying connected.
         [Fact]
         public void OpenLocationReceivesTheProjectSentToTheUnit()
         {
@@ -277,6 +277,8 @@ namespace Program.Tests
                         Assert.NotSame(local, remote);
                         Assert.Equal(id, remote.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier);
                         Assert.Contains(remote.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                        // The received project keeps the connection through the relay.
+                        WaitFor(() => remote.GetCentralConnectionServices().All(x => x.ConnectionStatus == ConnectionStatus.RUNNING));
                     }
                     finally
                     {
