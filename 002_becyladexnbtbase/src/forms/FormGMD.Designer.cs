@@ -245,7 +245,7 @@ namespace be.cyladex.nbtbase.forms
             this.dtgRList.Name = "dtgRList";
             this.dtgRList.ReadOnly = true;
             this.dtgRList.RowHeadersVisible = false;
-            this.dtgRList.RowTemplate.Height = 18;
+            this.dtgRList.RowTemplate.Height = 22;
             this.dtgRList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgRList.SelectionChanged += new System.EventHandler(this.dtgRList_SelectionChanged);
             // 
@@ -367,7 +367,7 @@ namespace be.cyladex.nbtbase.forms
             this.NameDim});
             this.dtgDList.Name = "dtgDList";
             this.dtgDList.RowHeadersVisible = false;
-            this.dtgDList.RowTemplate.Height = 18;
+            this.dtgDList.RowTemplate.Height = 22;
             this.dtgDList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgDList.SelectionChanged += new System.EventHandler(this.dtgDimmer_SelectionChanged);
             // 
@@ -424,7 +424,7 @@ namespace be.cyladex.nbtbase.forms
             this.dataGridViewTextBoxColumn2});
             this.dtgMList.Name = "dtgMList";
             this.dtgMList.RowHeadersVisible = false;
-            this.dtgMList.RowTemplate.Height = 18;
+            this.dtgMList.RowTemplate.Height = 22;
             this.dtgMList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgMList.SelectionChanged += new System.EventHandler(this.dtgMList_SelectionChanged);
             // 
@@ -528,7 +528,7 @@ namespace be.cyladex.nbtbase.forms
             this.dataGridViewTextBoxColumn4});
             this.dtgTList.Name = "dtgTList";
             this.dtgTList.RowHeadersVisible = false;
-            this.dtgTList.RowTemplate.Height = 18;
+            this.dtgTList.RowTemplate.Height = 22;
             this.dtgTList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgTList.SelectionChanged += new System.EventHandler(this.dtgTList_SelectionChanged);
             // 
@@ -614,7 +614,7 @@ namespace be.cyladex.nbtbase.forms
             this.dataGridViewTextBoxColumn6});
             this.dtgRgbList.Name = "dtgRgbList";
             this.dtgRgbList.RowHeadersVisible = false;
-            this.dtgRgbList.RowTemplate.Height = 18;
+            this.dtgRgbList.RowTemplate.Height = 22;
             this.dtgRgbList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dtgRgbList.SelectionChanged += new System.EventHandler(this.dtgRgbList_SelectionChanged);
             // 
