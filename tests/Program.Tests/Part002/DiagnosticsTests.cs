@@ -241,6 +241,9 @@ namespace Program.Tests
                         var relay = Devices<TTRelayDiagDevice>(main).First();
                         Field<RadioButton>(main, "btnMonitor").PerformClick();
                         var lines = Field<BindingSource>(Field<Control>(main, "logDevice"), "logItemBindingSource");
+                        // The real-time window starts five minutes before the main window was made: the
+                        // start time is typed, as a user does in a window open longer than that.
+                        Field<TextBox>(Field<Control>(main, "logDevice"), "startTime").Text = DateTime.Now.AddMinutes(-1).ToString("HH:mm:ss");
                         Func<LogItem> line = () => lines.Cast<LogItem>().FirstOrDefault(x => x.PropertieColumn1.StartsWith("log:Toggle 1/1/1") && x.PropertieColumn1.Contains("ON"));
                         // The monitor shows lines from the moment it listens: switch until one comes in.
                         for (var i = 0; i < 8 && line() == null; i++)
