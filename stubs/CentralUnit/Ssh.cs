@@ -29,7 +29,13 @@ public static class Ssh
         server.Credentials = new SshServerCredentials(SshAlgorithms.PublicKey.ECDsaSha2Nistp256.GenerateKeyPair());
         server.SessionAuthenticating += (s, e) =>
         {
-            var ok = DateTime.Now >= Program.AwayUntil && e.Username == Program.Options["user"] && (
+            // A unit going down drops the session; it does not refuse the account.
+            if (DateTime.Now < Program.AwayUntil)
+            {
+                e.AuthenticationTask = ((SshSession)s).CloseAsync(SshDisconnectReason.ByApplication, "going down").ContinueWith(_ => (System.Security.Claims.ClaimsPrincipal)null);
+                return;
+            }
+            var ok = e.Username == Program.Options["user"] && (
                 e.AuthenticationType == SshAuthenticationType.ClientPassword && e.Password == Program.Options["password"] ||
                 (e.AuthenticationType == SshAuthenticationType.ClientPublicKey || e.AuthenticationType == SshAuthenticationType.ClientPublicKeyQuery)
                     && e.PublicKey.GetPublicKeyBytes(null).Equals(projectKey.GetPublicKeyBytes(null)));
