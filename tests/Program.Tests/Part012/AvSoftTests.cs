@@ -129,7 +129,7 @@ namespace Program.Tests
                 var file = Path.Combine(Path.GetDirectoryName(typeof(MainWindow).Assembly.Location), "IR-data", "cyladex.irdb");
                 new SerialLibrary().ReadIrdbFile(new StreamReader(file), true);
                 var drivers = SerialLibrary.mSerialBrands.Values.SelectMany(b => b.mTypes.Values).Select(t => t.mDriver).ToList();
-                Assert.Equal(new[] { DedicatedDriver.BOSE, DedicatedDriver.DENON_HEOS, DedicatedDriver.NUVO_PX, DedicatedDriver.SONOS }, drivers.ToArray());
+                Assert.Equal(new[] { DedicatedDriver.BOSE, DedicatedDriver.UNCONTROLLED_SOURCE, DedicatedDriver.DENON_HEOS, DedicatedDriver.NUVO_PX, DedicatedDriver.SONOS }, drivers.ToArray());
             }
             finally { SerialLibrary.mSerialBrands = saved; }
         }
@@ -219,6 +219,28 @@ namespace Program.Tests
                     finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
                 });
             File.Delete(received);
+        }
+
+        // The ID row of a new IP interface adds an uncontrolled source each time, shown as a source row.
+        [Fact]
+        public void TheIdRowAddsUncontrolledSources()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                FrmALBENOR panel;
+                using (GuiDialogTests.Answer("FrmSonosConfig", f =>
+                {
+                    Field<TextBox>(f, "txbRoomname").Text = "Hall";
+                    Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                }))
+                    panel = NewIpInterface(main, f => Choose(f, "NUVO", "Player"));
+                var id = Field<System.Collections.Generic.SortedList<int, ucAudioOutput>>(panel, "mAudioOutputUserControls")[2];
+                for (var i = 0; i < 2; i++)
+                    Field<Button>(id, "btnAddDevice").PerformClick();
+                Assert.Equal(2, Field<TableLayoutPanel>(id, "tlpSources").Controls.OfType<ucSrcDevice>().Count());
+                Confirm(panel, "127.0.0.6");
+            });
         }
 
         // Sonos and Denon players added as new IP interfaces take their driver's room name and
