@@ -123,7 +123,8 @@ public static class Amqp
         Console.WriteLine($"amqp: {key} {Header(properties, "grpcendpoint")}");
         try
         {
-            if (DateTime.Now < Program.AwayUntil) return;
+            // While the unit restarts, what comes in waits in its queue until it is back.
+            while (DateTime.Now < Program.AwayUntil) await Task.Delay(100);
             switch (key)
             {
                 case "oauth.req_new_token_for_device":

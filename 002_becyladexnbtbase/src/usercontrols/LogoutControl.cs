@@ -73,13 +73,9 @@ namespace be.cyladex.nbtbase.usercontrols
             }, _cancellationTokenSource.Token, TaskCreationOptions.None, TaskScheduler.Default);
         }
 
-        private void OnLoggedOut()
+        private void OnLoggedOut(ConnectionMode previousConnectionMode, InstallationInfo previousInstallation)
         {
             IsLoggingOut = false;
-            // Read before the Doip branch disposes and replaces the current workspace, so the
-            // event reports the previous connection.
-            var previousConnectionMode = ProsoftWorkspaceContext.Current.ConnectionMode;
-            var previousInstallation = ProsoftWorkspaceContext.Current.Installation;
 
             if(ProsoftWorkspaceContext.Current.ConnectionMode == ConnectionMode.Doip)
             {
@@ -169,11 +165,16 @@ namespace be.cyladex.nbtbase.usercontrols
         private void lnkLogOut_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             IsLoggingOut = true;
+            // Read before the logout, which switches a remote workspace to local mode, and before
+            // the Doip branch disposes and replaces the current workspace, so the event reports
+            // the previous connection.
+            var previousConnectionMode = ProsoftWorkspaceContext.Current.ConnectionMode;
+            var previousInstallation = ProsoftWorkspaceContext.Current.Installation;
             // The continuation runs on the UI context captured here, and it runs even if
             // RemoveCredentials throws.
             Task.Factory.StartNew(ProsoftWorkspaceContext.Current.CredentialManager.RemoveCredentials)
                 .ContinueWith(x => {
-                    OnLoggedOut();
+                    OnLoggedOut(previousConnectionMode, previousInstallation);
                 }, CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
         }
 

@@ -68,26 +68,40 @@ namespace Program.Tests
                 });
         }
 
-        // L2: Log out: the device is deleted from the cloud, the login panel is back and the
-        // remote workspace of Open location (shares the sign-in) stops its remote connections.
+        // L2: Log out: the device is deleted from the cloud, the login panel is back and, in the
+        // remote workspace of Open location (shares the sign-in), the start screen is back and the
+        // remote connections are stopped.
         [Fact]
         public void LogOutDeletesTheDeviceAndStopsRemoteConnections()
         {
             using (var cloud = new CloudStandIn())
                 MainWindow.Run(main =>
                 {
-                    var manager = ProsoftWorkspaceContext.Current.CredentialManager;
+                    var local = ProsoftWorkspaceContext.Current;
+                    var manager = local.CredentialManager;
                     Pump(manager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
                     var device = manager.Device;
                     var remote = WorkspaceFactory.CreateNewWorkspaceContext("PROSOFT", Path.GetDirectoryName(typeof(FormMain).Assembly.Location), () => null, "5.0.0.0", false);
+                    remote.Installation = new be.cyladex.cloud.Models.InstallationInfo { Name = "Villa" };
                     remote.ChangeConnectionMode(ConnectionMode.Remote, new List<int>(), false);
                     var logout = (Control)Field(main, "logOutControl");
                     WaitFor(() => logout.Parent != null);
 
-                    Call(logout, "lnkLogOut_LinkClicked", logout, new LinkLabelLinkClickedEventArgs(null));
-                    WaitFor(() => ((Control)Field(main, "logInControl")).Parent != null && remote.ConnectionMode == ConnectionMode.Local);
-                    remote.Dispose();
-
+                    try
+                    {
+                        ProsoftWorkspaceContext.Current = remote;
+                        Answer(() => Call(logout, "lnkLogOut_LinkClicked", logout, new LinkLabelLinkClickedEventArgs(null)),
+                            f => f is FormOpen && f.BeginInvoke((Action)(() => Click(f, "btnNewDomus"))) != null,
+                            f => f is MessageBoxProjectname name && (name.ProjectName = "House") != null && Click(f, "btnOk"));
+                        WaitFor(() => remote.ConnectionMode != ConnectionMode.Remote);
+                    }
+                    finally
+                    {
+                        ProsoftWorkspaceContext.Current = local;
+                        remote.Dispose();
+                        main.NewNBT(SystemType.DOMUS, "House");
+                    }
+                    WaitFor(() => ((Control)Field(main, "logInControl")).Parent != null);
                     Assert.Null(manager.Device);
                     Assert.DoesNotContain(cloud.Call("GET", "device/"), x => (long)x["deviceID"] == device.DeviceId);
                 });
