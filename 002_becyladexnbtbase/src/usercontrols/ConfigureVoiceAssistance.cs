@@ -129,6 +129,9 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 itemVoiceRoomItemViewModelBindingSource.Add(z);
             }
+            // Replacing the rooms changes no selection, so the items grid is bound again here and
+            // shows no functions of the rooms it replaced.
+            dgrRooms_SelectionChanged(dgrRooms, EventArgs.Empty);
 
             // Each call adds a handler. Handlers from earlier calls are not removed.
             foreach (var z in roomItems.SelectMany(x => x.FuntionsForRooms))

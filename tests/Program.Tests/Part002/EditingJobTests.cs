@@ -217,6 +217,37 @@ namespace Program.Tests
             });
         }
 
+        // Voice Assistance: Delete, confirmed with a room selected whose function is ticked and
+        // named, clears the name, also on screen, and the program goes on.
+        [Fact]
+        public void VoiceConfigurationIsDeletedWithARoomSelected()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var kitchen = manager.AddRoom(new TTRoom("Kitchen", 0));
+                manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                Set(manager.DoipTable.OutputInterfaces.Values.First(x => x.GetKind() == 152).mRelays[0], "Kitchen light", kitchen, Icons.LIGHT);
+
+                Click(main, "tsbVoiceAssistance_click");
+                var voice = Field<object>(main, "ucVoiceAssistance");
+                var rooms = Field<DataGridView>(voice, "dgrRooms");
+                var items = Field<DataGridView>(voice, "dgrItems");
+                rooms.CurrentCell = rooms.Rows[0].Cells[0];
+                var function = (ItemVoiceSelectionFunctionItemViewModel)items.Rows[0].DataBoundItem;
+                function.IsEnabled = true;
+                function.VoiceFriendlyName = "kitchen light";
+                using (Reply("OK"))
+                    Click(main, "DeleteVoiceConfig_Click");
+
+                var table = manager.DoipTable.InputInterfaces.Values.OfType<VoiceInterface<VoiceTable.VoiceTable>>().Single().Table;
+                Assert.DoesNotContain(table.Rooms.SelectMany(x => x.Funtions), x => !string.IsNullOrEmpty(x.Name));
+                Assert.DoesNotContain(items.Rows.Cast<DataGridViewRow>(), r => !string.IsNullOrEmpty(((ItemVoiceSelectionFunctionItemViewModel)r.DataBoundItem).VoiceFriendlyName));
+                Click(main, "tsbProsoft_Click");
+            });
+        }
+
         private static void Set(TTScreenDevice output, string name, TTRoom room, Icons icon)
         {
             output.Name = name;

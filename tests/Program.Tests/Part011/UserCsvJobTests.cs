@@ -48,19 +48,26 @@ namespace Program.Tests
             anna.PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Tag, Number = 12 });
             source.AddUser(anna);
             source.AddUser(new User { Name = " " });
+            // A lone card goes to the card column and comes back a card.
+            var bert = new User { Name = "Bert", Group = source.Groups.Values.Last().Address };
+            bert.PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Card, Number = 42 });
+            source.AddUser(bert);
 
             var rows = source.Users.Values.Where(x => x.Address.mNr != 0).Select(x => x.SortPortaItems().ConvertTo<UserCsv, User>()).ToList();
             new ExportCsv().ExportToCsv(UserTableExportChecker.ValidateUserData(rows), _path);
             var users = Import(TableWithGroup(), out var logs);
 
             // The blank-named user is left out; the no-access role is written by its enum name.
-            Assert.Equal(2, File.ReadAllLines(_path).Length);
+            Assert.Equal(3, File.ReadAllLines(_path).Length);
+            Assert.StartsWith("Bert;;42;", File.ReadAllLines(_path)[2]);
             Assert.Equal("NoAccess", File.ReadAllLines(_path)[1].Split(';')[6]);
             Assert.Empty(logs);
-            var user = Assert.Single(users);
+            Assert.Equal(2, users.Count);
+            var user = users[0];
             Assert.Equal(new[] { "Anna", "anna@example.org", "1234", "0-249-1" }, new[] { user.Name, user.EmailAddress, user.Pincode, user.Group.ToString() });
             Assert.True(user.HasPin && user.AllowLogging);
             Assert.Equal(new[] { "Card:34", "Tag:12" }, user.PortaAccessItems.Select(x => x.ItemType + ":" + x.Number));
+            Assert.Equal(new[] { "Card:42" }, users[1].PortaAccessItems.Select(x => x.ItemType + ":" + x.Number));
         }
 
         // A bad value is taken out of the row (the user stays: access items / e-mail / group

@@ -44,15 +44,17 @@ namespace be.cyladex.nbtfile.csv.extensions
                 {
                     IList list = null;
                     // A list-typed source supplies one element per destination string, picked by
-                    // IndexValue. For example, IndexValue 2 takes the third element.
+                    // IndexValue. For example, IndexValue 2 takes the third element. Access items
+                    // are picked by type: IndexValue 0 takes the tag, 1 the card, so a lone card
+                    // still reaches the card column.
                     if (destProps[prop.Item1.PositionValue].PropertyType.GetInterfaces().Any(x => x == typeof(IList)))
                     {
                         list = (IList)destProps[prop.Item1.PositionValue].GetValue(model);
-                        // An index past the end of the list, or a null list or element, is
-                        // swallowed, and the destination string keeps its default.
+                        // An index past the end of the list, a missing access item, or a null list
+                        // or element, is swallowed, and the destination string keeps its default.
                         try
                         {
-                            var item = list[prop.Item1.IndexValue];
+                            var item = list is List<PortaAccessItem> items ? items.First(x => x.ItemType == (prop.Item1.IndexValue == 0 ? PortaAccessItem.Type.Tag : PortaAccessItem.Type.Card)) : list[prop.Item1.IndexValue];
                             prop.Item2.SetValue(dest, item.ToString());
                         }
                         catch (Exception)
