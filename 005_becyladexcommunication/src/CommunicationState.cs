@@ -9,8 +9,8 @@ namespace be.cyladex.communication
     public enum CommunicationState
     {
         /// <summary>
-        /// Initializing, Disconnected and WaitingForRetry have no resource text and no attached
-        /// flow, unlike the other states.
+        /// Initializing and Disconnected have no resource text and no attached flow, unlike the
+        /// other states; WaitingForRetry has a resource text and no attached flow.
         /// </summary>
         Initializing = 0,
 
@@ -58,6 +58,7 @@ namespace be.cyladex.communication
             
         Disconnected = 99,
 
+        [ResourceLocationAttribute("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ConnectionState", "be_cyladex_prosoft_ComInterfaces_State_WaitingForRetry")]
         WaitingForRetry = 100
     }
 }

@@ -89,7 +89,7 @@ namespace be.cyladex.nbtbase.forms
             cu.User = found.Model.ProsoftUser;
             cu.Password = found.Model.ProsoftPW;
             // A unit that does not answer ends the round after three attempts, as in FormRemoteConnection.
-            await workspace.Connect(cu.Nr, new Progress<CommunicationState>(x => { if (_busy) lblState.Text = x.ToString(); }), new KeyValuePair<string, object>("maximumRetries", 3));
+            await workspace.Connect(cu.Nr, new Progress<CommunicationState>(x => { if (_busy) lblState.Text = x.GetResourceString(workspace.TranslationResourceService); }), new KeyValuePair<string, object>("maximumRetries", 3));
 
             var progress = new Progress<TransmitReport>(x => { if (_busy) lblState.Text = x.TransmitPart.GetResourceString(workspace.TranslationResourceService); });
             var backup = workspace.WriteBackupAsync(found.SerialNumber);

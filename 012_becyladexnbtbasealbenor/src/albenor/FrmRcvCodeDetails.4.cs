@@ -403,7 +403,6 @@ namespace be.cyladex.nbtbase.albenor.albenor
             // interpretation, run before closing.
             pnlOKCancel.OKButton.Focus();
             DialogResult = DialogResult.OK;
-            Close();
         }
       
         /// <summary>

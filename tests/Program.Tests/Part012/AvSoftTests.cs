@@ -326,5 +326,44 @@ namespace Program.Tests
                 Assert.Equal("PWRFB", type.mRcvCodes.Single().GetStringDispName());
             });
         }
+
+        // OK without a code name is refused with a message that asks for one, and the details
+        // dialog stays open with what was typed.
+        [Fact]
+        public void AFeedbackCodeWithoutANameIsRefusedAndKeepsWhatWasTyped()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+                string message = null;
+                bool open = false;
+                string sample = null;
+                using (var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, null))
+                using (GuiDialogTests.Answer("FrmReceiveCodes", f =>
+                {
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        Field<TextBox>(d, "txbSampleCode").Text = "PWR1";
+                        using (GuiDialogTests.Answer("MessageBoxForm", box =>
+                        {
+                            message = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
+                            box.AcceptButton.PerformClick();
+                        }))
+                            Field<OKCancelPanel>(d, "pnlOKCancel").OKButton.PerformClick();
+                        Application.DoEvents();
+                        open = d.Visible;
+                        sample = Field<TextBox>(d, "txbSampleCode").Text;
+                        d.Close();
+                    }))
+                        f.GetType().GetMethod("btnNew_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    f.Close();
+                }))
+                    typeof(FrmRecord).GetMethod("btnDefineFeedBackCodes_Click", Any).Invoke(record, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Enter a code name.", message);
+                Assert.True(open);
+                Assert.Equal("PWR1", sample);
+                Assert.Empty(type.mRcvCodes);
+            });
+        }
     }
 }
