@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.classes;
 
 namespace be.cyladex.nbtbase.forms
 {
@@ -68,7 +69,7 @@ namespace be.cyladex.nbtbase.forms
                 return;
             try
             {
-                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+                WebLink.Open(path);
             }
             catch (Exception ex)
             {

@@ -224,6 +224,7 @@ namespace Program.Tests
                         {
                             string[] listed = null;
                             string refused = null;
+                            var whole = false;
                             Answer(() => openLocation.PerformClick(),
                                 f =>
                                 {
@@ -233,10 +234,20 @@ namespace Program.Tests
                                     list.Items[0].Selected = true;
                                     return Click(f, "btnOpen");
                                 },
-                                f => f is FormRemoteConnection && (refused = ((Control)Field(f, "lblMessage")).Text) != "" && Click(f, "btnCancel"));
+                                f =>
+                                {
+                                    var message = f is FormRemoteConnection ? (Label)Field(f, "lblMessage") : null;
+                                    if (message == null || (refused = message.Text) == "") return false;
+                                    // The whole reason shows, and the whole Close button.
+                                    var close = (Control)Field(f, "btnCancel");
+                                    whole = message.GetPreferredSize(new System.Drawing.Size(message.Width, 0)).Height <= message.Height
+                                        && f.ClientRectangle.Contains(f.RectangleToClient(close.RectangleToScreen(close.ClientRectangle)));
+                                    return Click(f, "btnCancel");
+                                });
 
                             Assert.Equal(new[] { "Villa" }, listed);
                             Assert.Contains("no active subscription for remote connections", refused);
+                            Assert.True(whole, "the refusal or its Close button is cut");
                             Assert.Same(workspace, ProsoftWorkspaceContext.Current);
                         }
                     }

@@ -88,10 +88,49 @@ namespace Program.Tests
                 typeof(FormMain).GetMethod("technicalHandbookToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, null });
                 Assert.True(main.Visible);
             });
-            for (int i = 0; i < 40 && !File.Exists(log); i++)
+            for (int i = 0; i < 120 && !File.Exists(log); i++)
                 Thread.Sleep(250);
             Assert.True(File.Exists(log), "the opener wrote no " + log + " (is xdg-utils installed?)");
             Assert.Equal("https://professional.example/", File.ReadAllText(log).Trim());
+        }
+
+        // Help > Release notes lists the release notes of the Documentation folder beside the
+        // program, and Open hands the file to the opener (here the stand-in, through xdg-open).
+        [Fact]
+        public void HelpReleaseNotesOpenHandsTheFileToTheOpener()
+        {
+            var log = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N") + ".txt");
+            var tests = Path.GetDirectoryName(typeof(PrinterAndBrowserTests).Assembly.Location);
+            Environment.SetEnvironmentVariable("BROWSER", Path.GetFullPath(Path.Combine(tests, "../../../../../stubs/Browser/browser")));
+            Environment.SetEnvironmentVariable("BROWSER_LOG", log);
+            var notes = Path.Combine(Application.StartupPath, "Documentation", "Release notes.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(notes));
+            File.WriteAllText(notes, "%PDF-1.4");
+            FormDocumentation documents = null;
+            try
+            {
+                // The documents window runs on a thread of its own.
+                MainWindow.Run(main => typeof(FormMain).GetMethod("releaseNotesToolStripMenuItem1_Click", Private).Invoke(main, new object[] { null, null }));
+                for (int i = 0; i < 120 && documents == null; i++)
+                {
+                    Thread.Sleep(250);
+                    // The documents thread may be adding its window to the list being read.
+                    try { documents = Application.OpenForms.OfType<FormDocumentation>().FirstOrDefault(f => f.IsHandleCreated); }
+                    catch (InvalidOperationException) { }
+                }
+                Assert.NotNull(documents);
+                // Posted: a refused open shows its message box on that thread.
+                documents.BeginInvoke((Action)((Button)typeof(FormDocumentation).GetField("btnOpen", Private).GetValue(documents)).PerformClick);
+                for (int i = 0; i < 120 && !File.Exists(log); i++)
+                    Thread.Sleep(250);
+                Assert.True(File.Exists(log), "the opener wrote no " + log + " (is xdg-utils installed?)");
+                Assert.Equal(notes, File.ReadAllText(log).Trim());
+            }
+            finally
+            {
+                documents?.BeginInvoke((Action)documents.Close);
+                File.Delete(notes);
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using be.cyladex.connection.Interfaces;
 using be.cyladex.nbtbase;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.resources.Resources;
@@ -134,9 +135,7 @@ namespace be.cyladex.prosoft.forms
                 }
 
                 // open the zip file
-                var p = new Process();
-                p.StartInfo.FileName = newValues.Item1;
-                p.Start();
+                WebLink.Open(newValues.Item1);
 
                 btnGetLogs.Text = "Close";
                 // The old handler is removed first, so a later click only closes the form and does
