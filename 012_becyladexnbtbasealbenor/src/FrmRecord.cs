@@ -90,6 +90,7 @@ namespace be.cyladex.nbtbase.albenor
         public FrmRecord(SerialType at, SerialBrand ab, bool newDev, SerialOutput output, InputInterface inputInterface, IDictionary<byte, IApiGateway> connectionInfo)
 		{
 			InitializeComponent();
+			be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
 		    AcceptButton = okCancelPanel1.OKButton;
 			CancelButton = okCancelPanel1.CancelButton;
             this.okCancelPanel1.OKButton.Click += new System.EventHandler(this.btnOK_Click);

@@ -59,6 +59,7 @@ namespace be.cyladex.nbtbase.cardsoft
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
 
             // Any close other than OK restores the model. Edits go straight into the model while
             // the dialog is open.

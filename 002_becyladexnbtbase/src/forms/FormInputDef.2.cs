@@ -97,6 +97,7 @@ namespace be.cyladex.nbtbase.forms
                 mNewII = true;
 
             InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
 
             AURUS_Motion_Detector1.PropertyChanged +=AURUS_Motion_Detector1_PropertyChanged;
           

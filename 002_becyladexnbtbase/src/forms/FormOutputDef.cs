@@ -311,6 +311,7 @@ namespace be.cyladex.nbtbase.forms
             mOldKey = key;
             FrmList = parent;
             InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
 
             // Needs the buttons from InitializeComponent. All sixteen start hidden, and SetButtons
             // shows only the ones the kind uses.

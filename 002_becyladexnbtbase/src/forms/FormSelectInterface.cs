@@ -18,6 +18,7 @@ namespace be.cyladex.nbtbase.forms
         public FormSelectInterface(List<InterfaceGroup> groups, string title, string label, int height)
         {
             InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
             Text = title;
             lblCaption.Text = label;
             if (height > 0)

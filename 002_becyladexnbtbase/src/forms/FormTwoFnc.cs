@@ -83,6 +83,7 @@ namespace be.cyladex.nbtbase.forms
         private void Initialize()
         {
             InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
 
             AcceptButton = okCancelPanel1.OKButton;
             CancelButton = okCancelPanel1.CancelButton;

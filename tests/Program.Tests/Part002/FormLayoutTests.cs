@@ -81,7 +81,8 @@ namespace Program.Tests
         }
 
         // The dialogs the issue found too tall, opened from the main window as a user opens them (Extra > Options,
-        // Edit > Functions, Outputs and Inputs > New), fit a 1600x1000 screen with their OK and Cancel inside them.
+        // Edit > Functions, Outputs and Inputs > New), fit a 1600x1000 screen with their OK and Cancel inside them,
+        // and open wholly on the screen each of five times (Mono places each new window lower than the last).
         [Fact]
         public void DialogsFitTheScreenWithTheirButtons()
         {
@@ -97,6 +98,10 @@ namespace Program.Tests
                 {
                     var f = Application.OpenForms.Cast<Form>().Last();
                     if (f == main || f is FormList || !f.Visible) return;
+                    // Looked at on the tick after it shows, once its own code has laid it out and placed it.
+                    if (shown != f) { shown = f; return; }
+                    if (!Screen.FromControl(f).WorkingArea.Contains(f.Bounds))
+                        faults.Add(f.GetType().Name + " " + f.Bounds + " off " + Screen.FromControl(f).WorkingArea);
                     if (f is FormSelectInterface)
                     {
                         var tree = (TreeView)f.GetType().GetField("trvTypes", flags).GetValue(f);
@@ -104,8 +109,6 @@ namespace Program.Tests
                         f.DialogResult = DialogResult.OK;
                         return;
                     }
-                    // Looked at on the tick after it shows, once its own code has laid it out.
-                    if (shown != f) { shown = f; return; }
                     checkedForms.Add(f.GetType().Name);
                     if (f.Width > 1600 || f.Height > 1000) faults.Add(f.GetType().Name + " " + f.Size);
                     foreach (var button in new[] { f.AcceptButton as Control, f.CancelButton as Control })
@@ -119,19 +122,22 @@ namespace Program.Tests
                 timer.Start();
                 try
                 {
-                    typeof(FormMain).GetMethod("Options_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
-                    foreach (var job in new[] { new[] { 206, 8 }, new[] { 206, 5 }, new[] { 206, 60 }, new[] { 206, 27 }, new[] { 204, 207 }, new[] { 203, 211 } })
-                        using (var list = new FormList(main, job[0]))
-                        {
-                            list.Show();
-                            var combo = (ComboBox)typeof(FormList).GetField("cmbList", flags).GetValue(list);
-                            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == job[1]);
-                            typeof(FormList).GetMethod("btnNew_Click", flags).Invoke(list, new object[] { null, EventArgs.Empty });
-                        }
+                    for (var opening = 0; opening < 5; opening++)
+                    {
+                        typeof(FormMain).GetMethod("Options_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                        foreach (var job in new[] { new[] { 206, 8 }, new[] { 206, 5 }, new[] { 206, 60 }, new[] { 206, 27 }, new[] { 204, 207 }, new[] { 203, 211 } })
+                            using (var list = new FormList(main, job[0]))
+                            {
+                                list.Show();
+                                var combo = (ComboBox)typeof(FormList).GetField("cmbList", flags).GetValue(list);
+                                combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == job[1]);
+                                typeof(FormList).GetMethod("btnNew_Click", flags).Invoke(list, new object[] { null, EventArgs.Empty });
+                            }
+                    }
                 }
                 catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
                 finally { timer.Dispose(); }
-                Assert.Equal(new[] { "FormOption", "FormLMD", "FormTwoFnc", "FormCondition", "FormAstroClock", "FormOutputDef", "FormInputDef" }, checkedForms);
+                Assert.Equal(Enumerable.Repeat(new[] { "FormOption", "FormLMD", "FormTwoFnc", "FormCondition", "FormAstroClock", "FormOutputDef", "FormInputDef" }, 5).SelectMany(x => x), checkedForms);
                 Assert.Empty(faults);
             });
         }

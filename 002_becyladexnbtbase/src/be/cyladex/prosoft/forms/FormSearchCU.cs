@@ -20,6 +20,7 @@ namespace be.cyladex.prosoft.forms
 		public FormSearchCU()
 		{
 			InitializeComponent();
+			be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
 			// CUDiscovery replaces this line when the first unit answers.
 			cuList.Items.Add("Searching for central units...");
 		}
