@@ -34,17 +34,21 @@ namespace be.cyladex.nbtbase.forms
 			{
 				BusAdres adres = new BusAdres((byte)upgradeReport.Address.CentralUnitNumber, upgradeReport.Address.BusNumber, upgradeReport.Address.AddressNumber);
 				
-				// Reports for addresses not in the grid are ignored.
-				if (!mStatusList.ContainsKey(adres))
+				bool shownInDialog = currentUpgradeForm != null && currentUpgradeForm.Status.mAdres.Equals(adres);
+
+				// Reports for addresses not in the grid are ignored, but not those of the open
+				// upgrade dialog: its module may be lost from the grid while it restarts at the
+				// end of its upgrade, and the search reports that apart from the upgrade reports.
+				if (!mStatusList.ContainsKey(adres) && !shownInDialog)
 				{
 					return;
 				}
 
-				InterfaceStatus status = mStatusList[adres];
+				InterfaceStatus status = mStatusList.ContainsKey(adres) ? mStatusList[adres] : null;
 
 				// While the upgrade dialog for this address is open, reports update the status
 				// that dialog shows.
-				if (currentUpgradeForm != null && currentUpgradeForm.Status.mAdres.Equals(adres))
+				if (shownInDialog)
 				{
 					status = currentUpgradeForm.Status;
 				}
@@ -123,6 +127,11 @@ namespace be.cyladex.nbtbase.forms
 					if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.Ok)
 					{
 						part.SetBootPhase(Bootloader.BOOT_FINISH);
+						// The upgrade has finished once every part of it has: its dialog closes.
+						if (status.UpgradeParts.All(x => x.UpgradeFinished()))
+						{
+							status.FireFinishEvent(adres);
+						}
 					}
 					else if (upgradeReport.CompleteInfo.UpgradeResult == global::be.cyladex.g3.proto.endpoints.CompletedInfo.Types.UpgradeResultType.WrongDataSizeError)
 					{

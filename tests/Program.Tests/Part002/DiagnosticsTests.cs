@@ -28,11 +28,9 @@ namespace Program.Tests
         private static void TransmitOutputs(FormMain main, ICentraleConnectionManager connection)
         {
             var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
-            // On autobus 1, at 101, 102 and 103.
+            // On the unit's autobus 1 (the bus the search asks), at 101, 102 and 103.
             foreach (var kind in new[] { Interfaces.MODULE_RELAY_RB_V1_1, Interfaces.UDI_PF_DOUBLE_CHANNEL_DIMMER, Interfaces.MTD_MOTOR_USING_TIMERS })
                 manager.AddOutputInterface(manager.CreateOutputInterface((int)kind, manager.DoipTable.Centrales.Values.First()));
-            foreach (var module in manager.DoipTable.OutputInterfaces.Values)
-                module.BusAddress.Autobus = 1;
             var restarted = false;
             connection.PropertyChanged += (s, e) => restarted |= connection.ConnectionStatus == ConnectionStatus.NOT_CONNECTED;
             Assert.Equal("Transmit completed.", Communicate(main, true));
@@ -190,21 +188,20 @@ namespace Program.Tests
                         Assert.Equal(2, clicks);
                         Assert.Equal("Upgrade", Row(grid, 101).Cells[4].Value);
 
-                        // The cancelled part is ticked again.
-                        InterfaceStatus upgraded = null;
+                        // The cancelled part is ticked again; the dialog closes by itself once the
+                        // unit reports the upgrade finished, its progress bar full.
+                        int? progress = null;
+                        var started = false;
                         using (Answer("FormUpgrade", form =>
                         {
-                            if (upgraded == null)
-                            {
-                                Field<CheckBox>(Field<Control>(form, "flpInterfaceUpgradeParts").Controls.OfType<InterfaceUpgradePart>().Single(), "chkInclude").Checked = true;
-                                UpgradeButton(form).PerformClick();
-                            }
-                            upgraded = Status(form);
-                            if (upgraded.UpgradeParts.All(x => x.Label == "Finished"))
-                                form.Close();
+                            if (started) return;
+                            started = true;
+                            Field<CheckBox>(Field<Control>(form, "flpInterfaceUpgradeParts").Controls.OfType<InterfaceUpgradePart>().Single(), "chkInclude").Checked = true;
+                            form.FormClosing += (s, e) => progress = Field<ProgressBar>(form, "pgbTotal").Value;
+                            UpgradeButton(form).PerformClick();
                         }))
                             CellClick(main, Row(grid, 101), 4);
-                        Assert.Equal(100, upgraded.TotalUpgradeProgress);
+                        Assert.Equal(100, progress);
 
                         var search = Field<RadioButton>(main, "btnSearchInterfaces");
                         search.Checked = false;

@@ -85,8 +85,8 @@ namespace be.cyladex.nbtbase.diagnostics.Views {
                 this.SetCancel();
             }
 
-            // The progress bar follows TotalProgress through data binding, so no manual updates
-            // are needed.
+            // The progress bar follows TotalProgress through data binding (read again on each
+            // change, see Status_PropertyChanged).
             this.pgbTotal.DataBindings.Add("Value", this.Status, InterfaceStatus.TotalProgressPropertyName);
 
             this.Status.UpgradeFinishedEvent += this.mStatus_UpgradeFinishedEvent;
@@ -114,8 +114,13 @@ namespace be.cyladex.nbtbase.diagnostics.Views {
         }
 
         private void Status_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-            // Only queue position changes switch the button mode. Progress arrives through the
-            // binding instead.
+            // Progress reaches the bar through its binding, read again here: Mono's simple binding
+            // does not follow PropertyChanged.
+            if(e.PropertyName == InterfaceStatus.TotalProgressPropertyName) {
+                this.pgbTotal.DataBindings["Value"].ReadValue();
+            }
+
+            // Only queue position changes switch the button mode.
             if(e.PropertyName != nameof(InterfaceStatus.QueuePosition)) {
                 return;
             }

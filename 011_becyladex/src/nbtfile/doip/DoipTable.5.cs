@@ -215,14 +215,14 @@ namespace be.cyladex.nbtfile.doip
         private const int LastOutputBusAddress = 199;
 
         /// <summary>
-        /// The busses of a central unit that take modules, in order; the system bus is left out,
-        /// and for input modules the internal bus too (the autobusses the input editor offers).
+        /// The busses of a central unit that take modules, in order: the autobusses the module
+        /// editors offer and the diagnostics search (the system and internal busses left out).
         /// A unit without configured busses uses bus 0.
         /// </summary>
-        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit, bool output)
+        private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit)
         {
             return centralUnit.Autobusses.Values
-                .Where(x => x.BusType != BusType.SYSTEM_BUS && (output || x.BusType != BusType.INTERNAL_BUS))
+                .Where(x => x.BusType != BusType.SYSTEM_BUS && x.BusType != BusType.INTERNAL_BUS)
                 .Select(x => (int)x.Number)
                 .OrderBy(x => x)
                 .DefaultIfEmpty(0)
@@ -238,7 +238,7 @@ namespace be.cyladex.nbtfile.doip
         {
             int first = output ? FirstOutputBusAddress : FirstInputBusAddress;
             int last = output ? LastOutputBusAddress : LastInputBusAddress;
-            foreach (int bus in GetModuleBusses(centralUnit, output))
+            foreach (int bus in GetModuleBusses(centralUnit))
             {
                 for (int address = first; address + extraCount <= last; address++)
                 {
