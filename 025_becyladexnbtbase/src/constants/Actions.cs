@@ -1446,12 +1446,12 @@ namespace be.cyladex.nbtbase.constants
         Stop = STOP,
         DIM_DOWN = DIMDOWN,
         Off = OFF,
-        On = ON,
+        On = SET_STATE, // the relay and service providers' set level (Level.ON / OFF)
         OnOff = ONOFF,
         SetColor = SET_COLOR,
         MUTE = Mute,
         DIM_UP = DIMUP,
-        Down = DOWN,
+        Down = MOTOR_DOWN_STOP, // the motor provider's direction actions: "go towards" the motor type's end texts
         GOTO_page = GOTO_PAGE,
         Geen_Actie = GeenActie,
         Invalid = INVALID,
@@ -1485,7 +1485,7 @@ namespace be.cyladex.nbtbase.constants
         SetPower = SET_POWER,
         Start = START,
         UNDEFINED = Undefined,
-        Up = UP,
+        Up = MOTOR_UP_STOP, // see Down
         Up_Down = UP_DOWN,
 
         /// <summary>
@@ -1606,7 +1606,7 @@ namespace be.cyladex.nbtbase.constants
         ShowHumidityFunction = 287,
         ShowTempertureFunction = 288,
         Snapshot = 159,
-        Status = 289,
+        Status = TOGGLE_STATE, // the relay and service providers' toggle, with Level.TOGGLE_STATE as its value
         THERMOSTAT_SET = 126,
         THERMOSTAT_SET_OK = 127,
         THERMOSTAT_SET_OK_2 = 128,
@@ -1784,7 +1784,7 @@ namespace be.cyladex.nbtbase.constants
         A_TT6_TEMP_COMFORT_MODE = 447,
         A_TT6_TEMP_ROOM_SETTEMP_DOWN = 448,
         A_TT6_TEMP_ROOM_SETTEMP_UP = 449,
-        Action3 = 450,
+        Action3 = TOGGLE_STATE, // the flag provider's action 3: toggle
         AddEventGroup = 451,
         Alarm_Rf_Toggle = 452,
         Alarm_Rf_Toggle_Combo = 453,
@@ -1951,8 +1951,8 @@ namespace be.cyladex.nbtbase.constants
         LedControl = 613,
         LedInterface = 614,
         Level_Confort_Combo_On = 615,
-        Level_Confort_Off = 616,
-        Level_Confort_On = 617,
+        Level_Confort_Off = MOTOR_CONTINUOUS_DOWN_STOP, // the motor provider's continuous "go towards" the end texts
+        Level_Confort_On = MOTOR_CONTINUOUS_UP_STOP,
         Level_Confort_Toggle = 618,
         LightingControl_Get_Level_Status = 619,
         LimitSwitch = 620,

@@ -348,6 +348,53 @@ namespace Program.Tests
             });
         }
 
+        // B4: Edit > Functions > local mood > New: the rows offer the project's relays, dimmers
+        // and motors; a relay held ON, a dimmer at 40 % and a motor started are kept through OK
+        // and through save and reopen.
+        [Fact]
+        public void ALocalMoodHoldsARelayADimmerLevelAndAMotor()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                foreach (var kind in new[] { 159, 204, 201 })
+                {
+                    var module = manager.CreateOutputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    if (kind == 159) module.mRelays.Values[0].Name = "Lamp";
+                    else if (kind == 204) module.mDimmers.Values[0].Name = "Spots";
+                    else module.mMotors.Values[0].Name = "Shade";
+                    manager.AddOutputInterface(module);
+                }
+                var rows = new[] { Tuple.Create((int)Functions.REL, "Lamp", "Dim Set Level", "ON"), Tuple.Create((int)Functions.DIM, "Spots", "Dim Set Level", "40 %"), Tuple.Create((int)Functions.MOTOR, "Shade", "Start stop", "ON") };
+                using (Answer("FormLMD", f =>
+                {
+                    var selectors = Field<System.Collections.Generic.SortedList<int, be.cyladex.nbtbase.usercontrols.FncSelector>>(f, "functionSelectors");
+                    for (int i = 0; i < rows.Length; i++)
+                    {
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(selectors[i], "cmbFunction")).SelectKey(rows[i].Item1);
+                        var loads = Field<ComboBox>(selectors[i], "cmbLoad");
+                        loads.SelectedIndex = loads.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(rows[i].Item2));
+                        var action = Field<ComboBox>(selectors[i], "cmbAction");
+                        action.SelectedIndex = action.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == rows[i].Item3);
+                        var level = Field<ComboBox>(selectors[i], "cmbLevel");
+                        level.SelectedIndex = level.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == rows[i].Item4);
+                    }
+                    Click(f, "btnOK_Click");
+                }))
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.LMD);
+                    Click(list, "btnNew_Click");
+                }
+                SaveAndReopen(main);
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                var outputs = table.Localmoods.Values.Single().mOutput;
+                Assert.Equal(new[] { "Lamp 255", "Spots 40", "Shade 255" }, outputs.Take(3).Select(x => table.GetDevice<TTScreenDevice>(x.GetSourceAdres()).Name + " " + x.Lvl));
+            });
+        }
+
         // Edit > Functions > general mood > New: a dimmer gets a level and a fade-in; OK keeps them,
         // the editor shows them again, and the project saves and opens again with them.
         [Fact]

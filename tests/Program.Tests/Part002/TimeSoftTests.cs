@@ -109,6 +109,57 @@ namespace Program.Tests
             });
         }
 
+        // E2: workday clocks switch a relay ON at 7:00 and OFF at 22:00 and dim a dimmer to 40 %:
+        // the picker offers the output's set-level action and its levels, and the week view lists
+        // the three clocks with them.
+        [Fact]
+        public void WorkdayClocksSwitchARelayOnAndOffAndDimADimmer()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                foreach (var kind in new[] { 159, 204 })
+                {
+                    var module = manager.CreateOutputInterface(kind, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    if (kind == 159) module.mRelays.Values[0].Name = "Lamp";
+                    else module.mDimmers.Values[0].Name = "Spots";
+                    manager.AddOutputInterface(module);
+                }
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                var shown = new List<string>();
+                foreach (var job in new[] { Tuple.Create((int)Functions.REL, 7, "ON"), Tuple.Create((int)Functions.REL, 22, "OFF"), Tuple.Create((int)Functions.DIM, 19, "40") })
+                    using (var timer = new Timer { Interval = 200 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            if (!(Application.OpenForms.Cast<Form>().Last() is FormClock clock) || !clock.Visible) return;
+                            timer.Stop();
+                            var selector = (FncSelector)typeof(FormClock).GetField("fncSelector1", Any).GetValue(clock);
+                            ((TTComboBox)typeof(FncSelector).GetField("cmbFunction", Any).GetValue(selector)).SelectKey(job.Item1);
+                            var loads = (ComboBox)typeof(FncSelector).GetField("cmbLoad", Any).GetValue(selector);
+                            loads.SelectedIndex = loads.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(job.Item1 == (int)Functions.REL ? "Lamp" : "Spots"));
+                            var action = (ComboBox)typeof(FncSelector).GetField("cmbAction", Any).GetValue(selector);
+                            var level = (ComboBox)typeof(FncSelector).GetField("cmbLevel", Any).GetValue(selector);
+                            action.SelectedIndex = action.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == "Dim Set Level");
+                            level.SelectedIndex = level.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Trim(' ', '%') == job.Item3);
+                            shown.Add(action.Text + "|" + level.Text);
+                            ((DateTimePicker)typeof(FormClock).GetField("dateTimePicker2", Any).GetValue(clock)).Value = DateTime.Today.AddHours(job.Item2);
+                            var panel = typeof(FormClock).GetField("okCancelPanel1", Any).GetValue(clock);
+                            clock.BeginInvoke((Action)((IButtonControl)panel.GetType().GetProperty("OKButton").GetValue(panel)).PerformClick);
+                        };
+                        timer.Start();
+                        typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
+                    }
+
+                var lines = ((SortedList<int, TTClockLine>)typeof(FormMain).GetMethod("GetClocksForCurrentView", Any).Invoke(main, null)).Values.OrderBy(x => x.Date.Hour).ToList();
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.All(shown, x => Assert.StartsWith("Dim Set Level|", x));
+                Assert.Equal(new[] { "7 1 255", "19 2 40", "22 1 0" }, lines.Select(x => x.Date.Hour + " " + x.mOutput.mFnc + " " + x.mOutput.Lvl));
+                Assert.All(lines, x => Assert.Equal(Actions.On, x.mOutput.Act));
+            });
+        }
+
         // Dragging a switching time (E7): the mouse goes down on a workday clock's marker, which
         // covers the week grid, and comes up at noon: the clock switches at noon.
         [Fact]

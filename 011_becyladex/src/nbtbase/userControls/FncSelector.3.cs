@@ -236,6 +236,10 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.COSEC_CMD:
                 case (int)Functions.CARDSOFT: // access rules (ReaderVisual)
                 case (int)Functions.NO: // protected items (FormAddEditPermissionRules)
+                case (int)Functions.LMD: // local moods (FormLMD)
+                case (int)Functions.TIMED: // timed functions (FormTwoFnc)
+                case (int)Functions.ASTRO_CLOCK: // astro clocks (FormAstroClock)
+                case (int)Functions.COND: // conditions (FormCondition)
                 case (int)Functions.BLIND_CTR9:
                 case (int)Functions.RGBW_CTR40:
                     // Here the parent option is compared with a function value, not with a

@@ -36,32 +36,32 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     // Status has one fixed level, so the user has nothing to pick.
                     return new SinglePossibleValue<Level>((Level)103);
                 case Actions.On:
-                    // Unfiltered Advanced view offers four pairs: Up/Down, Off/Off, Off/Up and
-                    // Up/Up; with DontAddUpDownStop only Up/Down and Up/Up remain.
+                    // Unfiltered Advanced view offers four pairs: On/Off, Off/Off, Off/On and
+                    // On/On; with DontAddUpDownStop only On/Off and On/On remain.
                     if (view == Views.Advanced && !levelFilters.HasFlag(LevelFilters.DontAddUpDownStop))
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
+                        new Tuple<Level, Level>(Level.ON, Level.OFF),
 
                         new Tuple<Level, Level>(Level.OFF, Level.OFF),
-                        new Tuple<Level, Level>(Level.OFF, Level.UP),
-                        new Tuple<Level, Level>(Level.UP, Level.UP)
+                        new Tuple<Level, Level>(Level.OFF, Level.ON),
+                        new Tuple<Level, Level>(Level.ON, Level.ON)
                         });
                     }
                     else if (view == Views.Advanced)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new Tuple<Level, Level>[]
                         {
-                        new Tuple<Level, Level>(Level.UP, Level.DOWN),
-                        new Tuple<Level, Level>(Level.UP, Level.UP)
+                        new Tuple<Level, Level>(Level.ON, Level.OFF),
+                        new Tuple<Level, Level>(Level.ON, Level.ON)
                         });
                     }
                     else
                     {
                         // Outside the Advanced view the values are bare Levels, so SetValue keeps
                         // whatever opposite level was stored.
-                        return new ArrayPossibleValuesT<Level>(new[] { Level.UP, Level.DOWN });
+                        return new ArrayPossibleValuesT<Level>(new[] { Level.ON, Level.OFF });
                     }
             }
 
@@ -89,7 +89,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             switch (action)
             {
                 case ConditionPropertie.Status:
-                    return new ArrayPossibleValuesT<Level>(new[] { Level.UP, Level.DOWN });
+                    return new ArrayPossibleValuesT<Level>(new[] { Level.ON, Level.OFF });
             }
 
             throw new NotImplementedException("");
