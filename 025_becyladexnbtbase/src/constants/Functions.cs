@@ -869,8 +869,8 @@ namespace be.cyladex.nbtbase.constants
         DIRECT_FUNCTION = CONTROLLER_LIGHT_SENSOR,
         DOIP_IL_SetLoadState_RGB = CONTROLLER_VIRTUAL_FLAG,
         DOIP_IL_TC = CONTROLLER_VIRTUAL_MOTOR,
-        Dummy4 = CONTROLLER_VIRTUAL_MOTOR_REGIME,
-        Dummy7 = CONTROLLER_VIRTUAL_RGBLIGHT,
+        Dummy4 = GROUP, // AddPermissionRules and the guest user: rules of user groups
+        Dummy7 = USER, // AddPermissionRules and the guest user: rules of users
         FNC_CLIMA_ZONE = CONTROLLER_VIRTUAL_SENSOR,
         FNC_DOOR_LOCK = CONTROLLER_VIRTUAL_TC_LIGHT,
         FNC_GAR_OP = COVERNEXT,

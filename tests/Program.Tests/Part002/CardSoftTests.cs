@@ -11,6 +11,7 @@ using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.prosoft.usercontrols;
+using be.cyladex.prosoft.usercontrols.ViewModels;
 using Xunit;
 
 namespace Program.Tests
@@ -190,6 +191,48 @@ namespace Program.Tests
                     Assert.Contains((int)Functions.REL, kinds);
                     Assert.Contains((int)Functions.LMD, kinds);
                 }
+            });
+        }
+
+        // CardSoft > Permissions > Add protected item: a flag denied to the group Family is listed
+        // as denied for Family, and so it comes back after the project is saved and opened again.
+        [Fact]
+        public void ADenyOnAProtectedItemIsShownAndKept()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                manager.AddFlag(flag);
+                manager.DoipTable.UserTable.AddGroup("Family");
+                typeof(FormMain).GetMethod("tsbCardsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                var soft = (MainUserSoft)typeof(FormMain).GetField("userSoft", flags).GetValue(main);
+                bool? FamilyAllowed()
+                {
+                    typeof(MainUserSoft).GetMethod("btnNavPermissons_Click", flags).Invoke(soft, new object[] { null, EventArgs.Empty });
+                    var rows = (BindingSource)typeof(ProtectedItems).GetField("itemPermissionsViewBindingSource", flags).GetValue(soft.protectedItems);
+                    return rows.OfType<ItemPermissionsView>().SingleOrDefault(x => x.GroupName == "Family")?.IsAllowed;
+                }
+                using (GuiDialogTests.Answer(nameof(FormAddEditPermissionRules), form =>
+                {
+                    var selector = (FncSelector)typeof(FormAddEditPermissionRules).GetField("fncSelectorItem", flags).GetValue(form);
+                    selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
+                    typeof(FormAddEditPermissionRules).GetMethod("FncSelectorItem_Changed", flags).Invoke(form, new object[] { selector });
+                    var groups = (DataGridView)typeof(FormAddEditPermissionRules).GetField("dgrGroups", flags).GetValue(form);
+                    var family = groups.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Family");
+                    family.Cells[2].Value = true;
+                    ((Button)form.AcceptButton).PerformClick();
+                }))
+                {
+                    FamilyAllowed();
+                    typeof(ProtectedItems).GetMethod("btnAddProtectedItem_Click", flags).Invoke(soft.protectedItems, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Equal(false, FamilyAllowed());
+                EditingJobTests.SaveAndReopen(main);
+                Assert.Equal(false, FamilyAllowed());
+                typeof(FormMain).GetMethod("tsbProsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }
     }

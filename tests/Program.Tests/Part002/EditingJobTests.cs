@@ -76,7 +76,7 @@ namespace Program.Tests
         }
 
         // File > Save to a new file, then the file opened again as the start opens one.
-        private static void SaveAndReopen(FormMain main)
+        internal static void SaveAndReopen(FormMain main)
         {
             var file = Path.Combine(Path.GetTempPath(), "editing-" + Guid.NewGuid().ToString("N") + ".nbt5");
             Pump((Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file }));

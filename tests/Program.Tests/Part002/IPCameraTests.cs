@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtbase.WorkspaceContext;
 using Xunit;
 
 namespace Program.Tests
@@ -70,6 +72,54 @@ namespace Program.Tests
                     Assert.True(enabled, "Test video stays disabled");
                     Assert.True(shown == new Size(320, 240), "no picture; status: " + status);
                 });
+        }
+
+        // Extra > IP cameras > New, twice: the cameras stand side by side, come back after the
+        // project is saved and opened again, and a third one joins them there.
+        [Fact]
+        public void NewCamerasStandSideBySideAndComeBack()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                string[] Add(params string[] names)
+                {
+                    var left = new System.Collections.Generic.Queue<string>(names);
+                    bool opening = false, typed = false;
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.Cast<Form>().Last();
+                        switch (form.GetType().Name)
+                        {
+                            case "FormIPCamera" when !typed:
+                                typed = true;
+                                opening = false;
+                                Field<TextBox>(form, "txbName").Focus();
+                                Field<TextBox>(form, "txbName").Text = left.Dequeue();
+                                var ok = Field<OKCancelPanel>(form, "okCancelPanel1").OKButton;
+                                form.BeginInvoke((Action)(() => ok.PerformClick()));
+                                break;
+                            case "FormList" when left.Count > 0 && !opening:
+                                opening = true;
+                                typed = false;
+                                var add = Field<Button>(form, "btnNew");
+                                form.BeginInvoke((Action)(() => add.PerformClick()));
+                                break;
+                            case "FormList" when left.Count == 0 && !opening:
+                                form.Close();
+                                break;
+                        }
+                    };
+                    timer.Start();
+                    Field<ToolStripMenuItem>(main, "iPCamerasToolStripMenuItem").PerformClick();
+                    timer.Dispose();
+                    return ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.VideoDoorPhones.Values.Select(x => x.Name).OrderBy(x => x).ToArray();
+                }
+                Assert.Equal(new[] { "Front door", "Garden" }, Add("Front door", "Garden"));
+                EditingJobTests.SaveAndReopen(main);
+                Assert.Equal(new[] { "Back door", "Front door", "Garden" }, Add("Back door"));
+            });
         }
     }
 }

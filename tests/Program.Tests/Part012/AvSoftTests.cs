@@ -279,6 +279,48 @@ namespace Program.Tests
                 Assert.Equal(new[] { "AV DENON HEOS (Living)", "AV SONOS Player (Kitchen)" }, names);
             });
         }
+
+        // An IP interface that takes a device type of the user's comes back with the project after
+        // it is saved and opened again.
+        [Fact]
+        public void AnIpInterfaceWithAUsersTypeComesBackWithTheProject()
+        {
+            var custom = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "custom3.6.irdb");
+            var held = File.Exists(custom) ? File.ReadAllText(custom) : null;
+            try
+            {
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    using (GuiDialogTests.Answer(nameof(FrmNewDevice), f =>
+                    {
+                        ((FrmNewDevice)f).cmbBrand.Text = "V84Proj";
+                        ((FrmNewDevice)f).txbType.Text = "PJIP";
+                        Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                    }))
+                    using (GuiDialogTests.Answer(nameof(FrmRecord), f =>
+                    {
+                        TypeFirstCode(f, "PWRON");
+                        Field<OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                    }))
+                        Confirm(NewIpInterface(main, f =>
+                        {
+                            Field<Button>(f, "btnBrandType").PerformClick();
+                            Choose(f, "V84Proj", "PJIP");
+                        }), "127.0.0.4");
+                    // Opened again in the same session, the project's copy of the new type may differ
+                    // from the library's (its baud rate); the question which to keep keeps the library's.
+                    using (GuiDialogTests.Answer("FormDuplicateSerialType", f => f.Close()))
+                        EditingJobTests.SaveAndReopen(main);
+                    Assert.Equal(new[] { "AV V84Proj PJIP ()" }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Select(i => i.Name));
+                });
+            }
+            finally
+            {
+                SerialLibrary.mSerialBrands.Remove("V84Proj");
+                if (held != null) File.WriteAllText(custom, held);
+            }
+        }
             // Delete on the AV tab removes the chosen AV interface once its question is answered OK.
         [Fact]
         public void TheAvTabDeletesTheChosenInterface()

@@ -195,7 +195,7 @@ namespace be.cyladex.nbtfile.doip
 			// create camera
 			var load = GetNextFreeVideoDoorPhoneLoad(centralUnit);
 			var name = String.Format("Camera {0}", load);
-			var camera = new TTVideoDoorPhone(name, load);
+			var camera = new TTVideoDoorPhone(name, load, centralUnit);
 			// Every room except key 0 is added to the camera.
 			camera.Room.AddRange(from x in DoipTable.Rooms.Keys where x != 0 select x);
 			return (camera);

@@ -315,8 +315,7 @@ namespace be.cyladex.nbtfile.doip
 		{
 			// Normalises the URL before copying so the clone gets the scheme-prefixed form.
 			CheckUrl();
-			// The central unit is not passed, so the clone gets central unit 0.
-			var result = new TTVideoDoorPhone(string.Copy(Name), Address.mNr);
+			var result = new TTVideoDoorPhone(string.Copy(Name), Address.mNr, Centrale);
 			foreach (int room in Room)
 			{
 				result.Room.Add(room);

@@ -1247,6 +1247,21 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.AppendLine(inputInterface.BusAddress.UUID);
             }
 
+            var driver = inputInterface.GetAudioDriver();
+
+            // Only these six drivers have zones, sources and sync groups written here. An
+            // interface with any other driver (a device type of the user's) keeps its address
+            // line and is written on like the other kinds.
+            if (driver != (DedicatedDriver)4
+                && driver != (DedicatedDriver)3
+                && driver != (DedicatedDriver)2
+                && driver != (DedicatedDriver)1
+                && driver != (DedicatedDriver)6
+                && driver != (DedicatedDriver)7)
+            {
+                return null;
+            }
+
             builder.Append("c");
             builder.Append(";");
             builder.Append("mz");
@@ -1300,22 +1315,6 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
             builder.Remove(builder.Length - 1, 1); // trailing ;
             builder.AppendLine();
-
-            var driver = inputInterface.GetAudioDriver();
-
-            // Only these six drivers are written. Any other driver throws, and the catch in
-            // WriteInputInterfaces records it as a failure of this interface. By that point the
-            // "sp", "mz" and "ms" lines have already been appended to this interface's own
-            // builder, which is then discarded.
-            if (driver != (DedicatedDriver)4
-                && driver != (DedicatedDriver)3
-                && driver != (DedicatedDriver)2
-                && driver != (DedicatedDriver)1
-                && driver != (DedicatedDriver)6
-                && driver != (DedicatedDriver)7)
-            {
-                throw new NotImplementedException("Audiodriver not supported in PROSOFT 5: " + inputInterface.Name + " CYLADEX");
-            }
 
             // Lists every interface using the same driver, this one included, each with the
             // address of its first zone. An interface of that driver with no zones makes First
