@@ -217,6 +217,53 @@ namespace Program.Tests
             });
         }
 
+        // J1: in the Voice Assistance tab the voice name of a room's function is shown whole beside
+        // its Enabled box, a name typed there after ticking Enabled is the function's name, and the
+        // tab opens again with it ticked.
+        [Fact]
+        public void AVoiceNameIsSeenAndTyped()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var kitchen = manager.AddRoom(new TTRoom("Kitchen", 0));
+                manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                Set(manager.DoipTable.OutputInterfaces.Values.First(x => x.GetKind() == 152).mRelays[0], "Kitchen light", kitchen, Icons.LIGHT);
+
+                Click(main, "tsbVoiceAssistance_click");
+                Application.DoEvents();
+                var voice = Field<object>(main, "ucVoiceAssistance");
+                var grid = Field<DataGridView>(voice, "dgrItems");
+                var rooms = Field<DataGridView>(voice, "dgrRooms");
+                // The user picks the room.
+                rooms.CurrentCell = rooms.Rows[0].Cells[0];
+                Application.DoEvents();
+                var name = Field<DataGridViewColumn>(voice, "voiceFriendlyNameDataGridViewTextBoxColumn");
+                var enabled = Field<DataGridViewColumn>(voice, "isEnabledDataGridViewCheckBoxColumn");
+                var shown = grid.GetCellDisplayRectangle(name.Index, 0, false);
+                Assert.True(grid.ClientRectangle.Contains(shown) && shown.Width >= TextRenderer.MeasureText(name.HeaderText, grid.Font).Width,
+                    "voice name shown " + shown + " in " + grid.ClientRectangle);
+
+                grid.CurrentCell = grid.Rows[0].Cells[enabled.Index];
+                grid.BeginEdit(false);
+                ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+                typeof(DataGridView).GetMethod("OnCellContentClick", Any).Invoke(grid, new object[] { new DataGridViewCellEventArgs(enabled.Index, 0) });
+                Assert.Same(grid.Rows[0].Cells[name.Index], grid.CurrentCell);
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "ceiling";
+                grid.EndEdit();
+                var function = (ItemVoiceSelectionFunctionItemViewModel)grid.Rows[0].DataBoundItem;
+                Assert.Equal("ceiling", function.VoiceFriendlyName);
+                Assert.Equal("ceiling", ((VoiceTable.Function)function.Model).Name);
+                // Back in the tab later, the named function is ticked.
+                Click(main, "tsbProsoft_Click");
+                Click(main, "tsbVoiceAssistance_click");
+                Assert.Equal(true, grid.Rows[0].Cells[enabled.Index].Value);
+                Click(main, "tsbProsoft_Click");
+            });
+        }
+
         private static void Set(TTScreenDevice output, string name, TTRoom room, Icons icon)
         {
             output.Name = name;

@@ -39,7 +39,8 @@ namespace Program.Tests
         }
 
         // The layouts of part 002's number dialog, part 011's colour temperature dialog and part 012's
-        // device selection (table panels nested in group boxes) come from their embedded .resx.
+        // device selection and HVAC brand/type (table panels nested in group boxes) come from their
+        // embedded .resx.
         [Fact]
         public void LocalizedFormsOpenWithTheirLayout()
         {
@@ -47,7 +48,8 @@ namespace Program.Tests
             MainWindow.Run(main =>
             {
                 foreach (var form in new Form[] { new FormNumber(), new TemperatureColorSelectorDialog(),
-                    new FrmSelectDevice(null, 0, false, new Dictionary<byte, IApiGateway>(), null) })
+                    new FrmSelectDevice(null, 0, false, new Dictionary<byte, IApiGateway>(), null),
+                    new FrmNewDevice(be.cyladex.irtable.irtable.serialtype.SerialFunctionType.HVAC, null, new Dictionary<byte, IApiGateway>()) })
                 {
                     using (form)
                     {

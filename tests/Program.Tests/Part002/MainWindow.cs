@@ -47,6 +47,10 @@ namespace Program.Tests
                     SynchronizationContext.SetSynchronizationContext(context);
                     main.Show();
                     ready.Set();
+                    // When the runner ends, Mono aborts this thread wherever it is; an abort caught in a
+                    // window procedure would otherwise exit the application, whose closing asks to save
+                    // the open project and waits for an answer that never comes.
+                    Application.ThreadException += (s, e) => { if (!(e.Exception is ThreadAbortException)) Application.Exit(); };
                     Application.Run();
                 });
                 ui.SetApartmentState(ApartmentState.STA);

@@ -143,5 +143,37 @@ namespace Program.Tests
                 typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }
+
+        // E6: Prev Week and Next Week in the View Timesoft group are clicked where a user sees them
+        // on entering TimeSoft: the control under the mouse gets the click, and the week shown moves.
+        [Fact]
+        public void PrevAndNextWeekChangeTheWeekShown()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                var monday = (Label)typeof(FormMain).GetField("lblMonday", Any).GetValue(main);
+                void Click(string name)
+                {
+                    var button = (Button)typeof(FormMain).GetField(name, Any).GetValue(main);
+                    var point = button.PointToScreen(new Point(button.Width / 2, button.Height / 2));
+                    // The topmost visible control under the mouse, from the main window down.
+                    Control under = main;
+                    for (Control child; (child = under.GetChildAtPoint(under.PointToClient(point), GetChildAtPointSkip.Invisible)) != null; )
+                        under = child;
+                    Assert.Equal(name, under.Name);
+                    ((IButtonControl)under).PerformClick();
+                }
+                var start = DateTime.Parse(monday.Text.Split('\n')[1]);
+                Click("btnNextWeek");
+                Assert.Equal(start.AddDays(7), DateTime.Parse(monday.Text.Split('\n')[1]));
+                Click("btnPrevWeek");
+                Click("btnPrevWeek");
+                Assert.Equal(start.AddDays(-7), DateTime.Parse(monday.Text.Split('\n')[1]));
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
     }
 }
