@@ -172,11 +172,11 @@ namespace be.cyladex.nbtbase.usercontrols
             // 
             this.isEnabledDataGridViewCheckBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.isEnabledDataGridViewCheckBoxColumn.DataPropertyName = "IsEnabled";
-            this.isEnabledDataGridViewCheckBoxColumn.FalseValue = false;
+            this.isEnabledDataGridViewCheckBoxColumn.FalseValue = "False";
             resources.ApplyResources(this.isEnabledDataGridViewCheckBoxColumn, "isEnabledDataGridViewCheckBoxColumn");
             this.isEnabledDataGridViewCheckBoxColumn.Name = "isEnabledDataGridViewCheckBoxColumn";
             this.isEnabledDataGridViewCheckBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.isEnabledDataGridViewCheckBoxColumn.TrueValue = true;
+            this.isEnabledDataGridViewCheckBoxColumn.TrueValue = "True";
             // 
             // voiceFriendlyNameDataGridViewTextBoxColumn
             // 

@@ -129,9 +129,6 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 itemVoiceRoomItemViewModelBindingSource.Add(z);
             }
-            // Replacing the rooms changes no selection, so the items grid is bound again here and
-            // shows no functions of the rooms it replaced.
-            dgrRooms_SelectionChanged(dgrRooms, EventArgs.Empty);
 
             // Each call adds a handler. Handlers from earlier calls are not removed.
             foreach (var z in roomItems.SelectMany(x => x.FuntionsForRooms))
@@ -149,7 +146,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 // A non-empty name ticks the box. An empty name never unticks it here.
                 if (!string.IsNullOrEmpty(fy.VoiceFriendlyName))
                 {
-                    dcb.Value  = dcb.TrueValue;
+                    dcb.Value  = true;
                 }
                 EnableCell(dgrItems.Rows[dcb.RowIndex].Cells[voiceFriendlyNameDataGridViewTextBoxColumn.Index], !string.IsNullOrEmpty(fy.VoiceFriendlyName));
             }

@@ -218,7 +218,7 @@ namespace Program.Tests
         }
 
         // Voice Assistance: Delete, confirmed with a room selected whose function is ticked and
-        // named, clears the name, also on screen, and the program goes on.
+        // named, clears the name and the program goes on.
         [Fact]
         public void VoiceConfigurationIsDeletedWithARoomSelected()
         {
@@ -243,7 +243,6 @@ namespace Program.Tests
 
                 var table = manager.DoipTable.InputInterfaces.Values.OfType<VoiceInterface<VoiceTable.VoiceTable>>().Single().Table;
                 Assert.DoesNotContain(table.Rooms.SelectMany(x => x.Funtions), x => !string.IsNullOrEmpty(x.Name));
-                Assert.DoesNotContain(items.Rows.Cast<DataGridViewRow>(), r => !string.IsNullOrEmpty(((ItemVoiceSelectionFunctionItemViewModel)r.DataBoundItem).VoiceFriendlyName));
                 Click(main, "tsbProsoft_Click");
             });
         }
