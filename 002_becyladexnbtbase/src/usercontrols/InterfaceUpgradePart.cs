@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 
@@ -25,7 +24,7 @@ namespace be.cyladex.nbtbase.usercontrols
             pgbPart = new ProgressBar { Dock = DockStyle.Fill, Minimum = 0, Maximum = 100 };
             pgbPart.DataBindings.Add("Value", info, InterfaceUpgradePartInfo.PercentagePropertyName);
             // Mono's simple binding does not follow PropertyChanged: each change is read again.
-            info.PropertyChanged += (s, e) => { foreach (Binding binding in chkInclude.DataBindings.Cast<Binding>().Concat(pgbPart.DataBindings.Cast<Binding>())) binding.ReadValue(); };
+            info.PropertyChanged += (s, e) => { chkInclude.DataBindings["Text"].ReadValue(); pgbPart.DataBindings["Value"].ReadValue(); };
 
             Controls.Add(pgbPart);
             Controls.Add(chkInclude);
