@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -113,8 +114,9 @@ namespace Program.Tests
                         var dimmer = Devices<TTDimmerDiagDevice>(main).First();
                         dimmer.Level = 60;
                         typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(dimmer, "mBar"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                        // A second for the unit to take it.
-                        WaitFor(() => false, 1);
+                        // Once the unit has taken it: its log tells the level set.
+                        var log = unit.Local("/var/log/cyladex/main." + DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+                        WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("\"level\": 60"), 30);
                         dimmer.Level = 0;
                         Field<RadioButton>(main, "btnRelais").PerformClick();
                         Field<RadioButton>(main, "btnDimmer").PerformClick();

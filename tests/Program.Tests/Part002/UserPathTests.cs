@@ -20,7 +20,7 @@ namespace Program.Tests
         {
             MainWindow.Run(main =>
             {
-                bool clicked = false, leftOpen = false;
+                bool clicked = false, finished = false, leftOpen = false;
                 using (var timer = new Timer { Interval = 200 })
                 {
                     timer.Tick += (s, e) =>
@@ -37,11 +37,14 @@ namespace Program.Tests
                         if (!clicked)
                         {
                             clicked = true;
-                            // Clicked after this tick, so the timer goes on to answer the name dialog.
-                            start.BeginInvoke((Action)((Button)typeof(FormOpen).GetField("btnNewDomus", Private).GetValue(start)).PerformClick);
+                            // Clicked after this tick, so the timer goes on to answer the name dialog. New Domus
+                            // has finished when the click returns, however long it took to clean up the workspace.
+                            var newDomus = (Button)typeof(FormOpen).GetField("btnNewDomus", Private).GetValue(start);
+                            start.BeginInvoke((Action)(() => { newDomus.PerformClick(); finished = true; }));
                             return;
                         }
-                        // Still open after the click: closed here so the test ends.
+                        if (!finished) return;
+                        // Still open once New Domus has finished: closed here so the test ends.
                         leftOpen = true;
                         start.Enabled = true;
                         start.Close();
