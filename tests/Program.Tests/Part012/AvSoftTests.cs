@@ -308,11 +308,13 @@ namespace Program.Tests
                             Field<Button>(f, "btnBrandType").PerformClick();
                             Choose(f, "V84Proj", "PJIP");
                         }), "127.0.0.4");
-                    // Opened again in the same session, the project's copy of the new type may differ
-                    // from the library's (its baud rate); the question which to keep keeps the library's.
-                    using (GuiDialogTests.Answer("FormDuplicateSerialType", f => f.Close()))
+                    // Opened again in the same session, the project's copy of the new type is the
+                    // library's: no question which to keep.
+                    var asked = false;
+                    using (GuiDialogTests.Answer("FormDuplicateSerialType", f => { asked = true; f.Close(); }))
                         EditingJobTests.SaveAndReopen(main);
                     Assert.Equal(new[] { "AV V84Proj PJIP ()" }, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Select(i => i.Name));
+                    Assert.False(asked, "duplicate-type question");
                 });
             }
             finally

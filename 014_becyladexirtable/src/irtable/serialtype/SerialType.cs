@@ -198,9 +198,14 @@ namespace be.cyladex.irtable.irtable.serialtype
 				CarrierType.IP => "IPASCII",
 				_ => mProtocolAsString,
 			};
-			mDataFileEncoding = PROT_UNI_1;
-			mBaudRate = SerialType.BAUD_19200;
-			mResendCycles = 1;
+			// An IP type's setup line carries no encoding, baud rate or resend count: read back, it
+			// has 0 for each, so a new IP type keeps 0 too.
+			if (CarrierType != CarrierType.IP)
+			{
+				mDataFileEncoding = PROT_UNI_1;
+				mBaudRate = SerialType.BAUD_19200;
+				mResendCycles = 1;
+			}
 			mQuerryCount = 0;
 			mRecMessageCount = 0;
 			mCyladex = false;
