@@ -20,6 +20,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         public FormIPCamera(FormList formList, TTVideoDoorPhone videoDoorPhone) {
             InitializeComponent();
+            be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
 
             toolTip1.SetToolTip(btnAdvanced, "An option that only applies to the stream directly before it and that overrides previous settings");
 
