@@ -93,7 +93,10 @@ namespace be.cyladex.nbtbase.forms
         {
             var doipTable = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
             _rows.Clear();
-            foreach (var rule in rules)
+            // The no-group row (0, 249, 0) is left out: the table itself denies that group on each
+            // item given a rule (DoipTableManager.PermissionRules_CollectionChanged), so an Allow
+            // ticked for it would not be kept.
+            foreach (var rule in rules.Where(x => x.UserGroupId.mNr != 0))
             {
                 _rows.Add(rule.ToAddEditItemPermissionsView(doipTable));
             }

@@ -874,6 +874,8 @@ namespace be.cyladex.nbtbase.constants
         NoChange = 145,
         None = 146,
         NotAction = 147,
+        // A flag or mood set; no other level has its value, so it carries its text, ON, as Zero reads as OFF.
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON")]
         One = 1,
         PERCENTILE_VALUE = 148,
         PRIORITY_MAX = 149,

@@ -195,7 +195,9 @@ namespace Program.Tests
         }
 
         // CardSoft > Permissions > Add protected item: a flag denied to the group Family is listed
-        // as denied for Family, and so it comes back after the project is saved and opened again.
+        // as denied for Family and allowed for Friends, left on Allow, and so it comes back after
+        // the project is saved and opened again. The no-group row, which the table denies itself,
+        // is not offered.
         [Fact]
         public void ADenyOnAProtectedItemIsShownAndKept()
         {
@@ -207,13 +209,15 @@ namespace Program.Tests
                 var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
                 manager.AddFlag(flag);
                 manager.DoipTable.UserTable.AddGroup("Family");
+                manager.DoipTable.UserTable.AddGroup("Friends");
+                string[] offered = null;
                 typeof(FormMain).GetMethod("tsbCardsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
                 var soft = (MainUserSoft)typeof(FormMain).GetField("userSoft", flags).GetValue(main);
-                bool? FamilyAllowed()
+                bool? Allowed(string group)
                 {
                     typeof(MainUserSoft).GetMethod("btnNavPermissons_Click", flags).Invoke(soft, new object[] { null, EventArgs.Empty });
                     var rows = (BindingSource)typeof(ProtectedItems).GetField("itemPermissionsViewBindingSource", flags).GetValue(soft.protectedItems);
-                    return rows.OfType<ItemPermissionsView>().SingleOrDefault(x => x.GroupName == "Family")?.IsAllowed;
+                    return rows.OfType<ItemPermissionsView>().SingleOrDefault(x => x.GroupName == group)?.IsAllowed;
                 }
                 using (GuiDialogTests.Answer(nameof(FormAddEditPermissionRules), form =>
                 {
@@ -221,17 +225,19 @@ namespace Program.Tests
                     selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
                     typeof(FormAddEditPermissionRules).GetMethod("FncSelectorItem_Changed", flags).Invoke(form, new object[] { selector });
                     var groups = (DataGridView)typeof(FormAddEditPermissionRules).GetField("dgrGroups", flags).GetValue(form);
+                    offered = groups.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
                     var family = groups.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Family");
                     family.Cells[2].Value = true;
                     ((Button)form.AcceptButton).PerformClick();
                 }))
                 {
-                    FamilyAllowed();
+                    Allowed("Family");
                     typeof(ProtectedItems).GetMethod("btnAddProtectedItem_Click", flags).Invoke(soft.protectedItems, new object[] { null, EventArgs.Empty });
                 }
-                Assert.Equal(false, FamilyAllowed());
+                Assert.Equal(new[] { "Family", "Friends" }, offered);
+                Assert.Equal(new bool?[] { false, true }, new[] { Allowed("Family"), Allowed("Friends") });
                 EditingJobTests.SaveAndReopen(main);
-                Assert.Equal(false, FamilyAllowed());
+                Assert.Equal(new bool?[] { false, true }, new[] { Allowed("Family"), Allowed("Friends") });
                 typeof(FormMain).GetMethod("tsbProsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }

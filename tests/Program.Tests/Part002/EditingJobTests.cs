@@ -425,6 +425,62 @@ namespace Program.Tests
             });
         }
 
+        // B4: Edit > Functions > condition > New: the top row takes the flag "Absent" at OFF (its
+        // level box lists ON and OFF); after save and open the condition shows it on the top row
+        // at OFF again.
+        [Fact]
+        public void AFlagConditionKeepsItsLevelAndRow()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                flag.Name = "Absent";
+                manager.AddFlag(flag);
+                string[] levels = null, shown = null;
+                // The editor's five rows as they stand on screen, top first.
+                Func<Form, be.cyladex.nbtbase.usercontrols.FncSelector[]> rows = f => Enumerable.Range(1, 5)
+                    .Select(n => Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelector" + n)).OrderBy(x => x.Top).ToArray();
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.CONDITION);
+                    using (Answer("FormCondition", f =>
+                    {
+                        var top = rows(f)[0];
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(top, "cmbFunction")).SelectKey((int)Functions.FLAG);
+                        var loads = Field<ComboBox>(top, "cmbLoad");
+                        loads.SelectedIndex = loads.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains("Absent"));
+                        var level = Field<ComboBox>(top, "cmbLevel");
+                        levels = level.Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                        level.SelectedIndex = Array.IndexOf(levels, "OFF");
+                        Click(f, "btnOK_Click");
+                    }))
+                        Click(list, "btnNew_Click");
+                }
+                SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.CONDITION);
+                    using (Answer("FormCondition", f =>
+                    {
+                        shown = rows(f).Select(x => Field<ComboBox>(x, "cmbLoad").Text + "|" + Field<ComboBox>(x, "cmbLevel").Text).ToArray();
+                        Click(f, "btnCancel_Click");
+                    }))
+                    {
+                        var conditions = Field<DataGridView>(list, "dtgList");
+                        conditions.CurrentCell = conditions.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Click(list, "btnEdit_Click");
+                    }
+                }
+                Assert.Equal(new[] { "ON", "OFF" }, levels);
+                Assert.EndsWith("Absent|OFF", shown[0]);
+                Assert.All(shown.Skip(1), x => Assert.Equal("|", x));
+            });
+        }
+
         // B4: Edit > Functions > local mood > New: the rows offer the project's relays, dimmers
         // and motors; a relay held ON, a dimmer at 40 % and a motor started are kept through OK
         // and through save and reopen.
