@@ -479,7 +479,10 @@ namespace be.cyladex.nbtbase.forms
                 else if (e.Data.GetDataPresent(typeof(GuiButton)) &&
                         e.AllowedEffect == DragDropEffects.Move)
                 {
-                    gi = (e.Data.GetData(typeof(GuiButton)) as GuiButton);
+                    // The button moved is the one the press on the page started the drag with: under
+                    // Mono a drop that follows the press at once (a click) may still carry the data of
+                    // the drag before, the room list's entry.
+                    gi = mActiveButton;
                     if (gi != null)
                     {
                         // FrmDrag.Top is in visible coordinates, and adding the scroll offset

@@ -576,12 +576,13 @@ namespace be.cyladex.nbtbase.forms {
 
         /// <summary>
         /// The day panels and their clocks cover tlpWeek: their mouse events go to its handlers,
-        /// in tlpWeek's coordinates.
+        /// Y in tlpWeek's coordinates (the day rows), X in a day panel's own (the handlers match
+        /// it with the clocks and the hour grid drawn in a day panel).
         /// </summary>
         private void ForwardMouseToWeek(Control control) {
             MouseEventArgs week(object s, MouseEventArgs e) {
                 Point p = tlpWeek.PointToClient(((Control)s).PointToScreen(e.Location));
-                return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
+                return new MouseEventArgs(e.Button, e.Clicks, p.X - pnlMonday.Left, p.Y, e.Delta);
             }
             control.MouseClick += (s, e) => tlpWeek_MouseClick(tlpWeek, week(s, e));
             control.MouseDoubleClick += (s, e) => panel_MouseDoubleClick(tlpWeek, week(s, e));

@@ -274,6 +274,36 @@ namespace Program.Tests
             });
         }
 
+        // G7: a press on an item placed on a manual smart screen's page starts its move; under Mono
+        // the drop that follows a click may still carry the room list's entry of the drag before.
+        // The pressed item moves, the page keeps its own items, each with its label.
+        [Fact]
+        public void APlacedSmartItemMovesOnItsPage()
+        {
+            MainWindow.Run(main =>
+            {
+                House(main, "Spot", "Lamp").SelectedIndex = 0;
+                var panel = Field<Control>(main, "pnlGUI");
+                var entries = Field<ListView>(main, "lsvGuiRoomItems").Items.Cast<ListViewItem>().Select(i => (GuiButton)i.Tag).ToList();
+                void Drop(GuiButton data, int y, DragDropEffects effect)
+                {
+                    var at = panel.PointToScreen(new Point(100, y));
+                    main.panel_DragDrop(panel, new DragEventArgs(new DataObject(data), 0, at.X, at.Y, effect, effect));
+                }
+                Drop(entries[0], 30, DragDropEffects.Copy);
+                Drop(entries[1], 80, DragDropEffects.Copy);
+                var page = main.GetActiveGui().mPages[0];
+                var spot = page.mItems[0];
+                // A right press makes the item the active one as a left press does, without the drag.
+                main.IconButton_MouseDown(spot, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
+                Field<ContextMenuStrip>(main, "cmsGuiItem").Close();
+                Drop(entries[1], spot.Top + 100, DragDropEffects.Move);
+                Assert.Equal(new[] { "Lamp", "Spot" }, page.mItems.OrderBy(b => b.Top).Select(b => b.ButtonText));
+                Assert.Empty(page.mItems.Intersect(entries));
+                Assert.All(page.mItems, b => Assert.True(panel.Controls.Contains(b) && panel.Controls.Contains(b.mLabel)));
+            });
+        }
+
         // A new project with lit relays, the first two in the Hall and the others in the Kitchen,
         // and two screens, Living (smart) and Kitchen (floor plan), shown in the GUI designer.
         private static ToolStripComboBox House(FormMain main, params string[] lights)

@@ -184,10 +184,10 @@ namespace Program.Tests
                 var noon = (int)(10 + (float)typeof(TIMESOFT_Day_Panel).GetMethod("GetInterval", Any).Invoke(monday, null) * 13);
                 void Mouse(string name, int x) =>
                     typeof(Control).GetMethod(name, Any).Invoke(marker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x - marker.Left, 10, 0) });
-                // A click selects the clock, a press on it grabs it.
-                Mouse("OnMouseDown", marker.Left + 1);
-                Mouse("OnMouseUp", marker.Left + 1);
-                Mouse("OnMouseDown", marker.Left + 1);
+                // A click on the marker's middle selects the clock, a press there grabs it.
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
+                Mouse("OnMouseUp", marker.Left + marker.Width / 2);
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
                 Mouse("OnMouseMove", noon);
                 Mouse("OnMouseUp", noon);
                 Assert.Equal(12, manager.DoipTable.ClockLines.Values.Single().Date.Hour);
