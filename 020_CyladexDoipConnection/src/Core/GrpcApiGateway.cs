@@ -688,6 +688,9 @@ namespace Cyladex.Doip.Connection.Core
                 retryObs = Observable.Return(100L);
 
             await retryObs.FirstAsync();
+            // A gateway disposed during the wait opens no new channel: nothing would shut it down,
+            // and its open call would hold gRPC's shutdown at the program's exit.
+            if (_isDisposed) return;
             try
             {
                 await InitializePingPongStream(CancellationToken.None).ConfigureAwait(false);
