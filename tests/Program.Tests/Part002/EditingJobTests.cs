@@ -124,6 +124,55 @@ namespace Program.Tests
             });
         }
 
+        // B3: Edit > Inputs & others > New TDS12117: input 1 shows the button's function tab, its short
+        // press is given a relay and an action, and after save and reopen its editor shows them again.
+        [Fact]
+        public void AKeyInputIsGivenAFunctionThatIsKeptThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var relays = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                relays.mRelays.Values[0].Name = "Lamp";
+                manager.AddOutputInterface(relays);
+                string tabs = null, shown = null;
+                Func<Form, be.cyladex.nbtbase.usercontrols.FncSelector> shortPress = f => Field<be.cyladex.nbtbase.userControls.DualFncSelector>(f, "dualFncSelectorButton").fncSelector1;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 63, "FormInputDef", f =>
+                    {
+                        tabs = string.Join(",", Field<TabControl>(f, "TBC_functions").TabPages.Cast<TabPage>().Select(t => t.Name));
+                        var selector = shortPress(f);
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(selector, "cmbFunction")).SelectKey((int)Functions.REL);
+                        var loads = Field<ComboBox>(selector, "cmbLoad");
+                        loads.SelectedIndex = loads.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains("Lamp"));
+                        var action = Field<ComboBox>(selector, "cmbAction");
+                        action.SelectedIndex = action.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == "Dim Set Level");
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                Assert.Contains("tab_buttonFncs", tabs);
+                SaveAndReopen(main);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    var inputs = ListRows(list, 214);
+                    var rows = Field<DataGridView>(list, "dtgList");
+                    rows.CurrentCell = rows.Rows[Array.FindIndex(inputs, x => x.Contains("INP 1|"))].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    using (Answer("FormInputDef", f =>
+                    {
+                        var selector = shortPress(f);
+                        shown = Field<ComboBox>(selector, "cmbLoad").Text + "|" + Field<ComboBox>(selector, "cmbAction").Text;
+                        Click(f, "btnCancel_Click");
+                    }))
+                        Click(list, "btnEdit_Click");
+                }
+                Assert.Matches("Lamp\\|Dim Set Level$", shown);
+            });
+        }
+
         // Edit > Outputs > New: relay, dimmer, motor and fan-coil modules; the first load of each
         // named, with a room and (relay, dimmer) a category; the project saves and opens again
         // with them.
@@ -464,6 +513,20 @@ namespace Program.Tests
                     list.Show();
                     ListRows(list, (int)Functions.LMD);
                     Click(list, "btnNew_Click");
+                    // The editor opened again shows the rows' actions and levels as they were picked.
+                    string shown = null;
+                    using (Answer("FormLMD", f =>
+                    {
+                        var selectors = Field<System.Collections.Generic.SortedList<int, be.cyladex.nbtbase.usercontrols.FncSelector>>(f, "functionSelectors");
+                        shown = string.Join(",", Enumerable.Range(0, 3).Select(i => Field<ComboBox>(selectors[i], "cmbAction").Text + " " + Field<ComboBox>(selectors[i], "cmbLevel").Text));
+                        Click(f, "btnOK_Click");
+                    }))
+                    {
+                        var moods = Field<DataGridView>(list, "dtgList");
+                        moods.CurrentCell = moods.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Click(list, "btnEdit_Click");
+                    }
+                    Assert.Equal(string.Join(",", rows.Select(r => r.Item3 + " " + r.Item4)), shown);
                 }
                 SaveAndReopen(main);
                 var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;

@@ -487,13 +487,18 @@ namespace be.cyladex.nbtbase.usercontrols
                         var val = cmbLevel.Items[i] as CmbObjectT<Object>;
                         if (val != null)
                         {
-                            // Three matches are tried in order: exact equality, the first byte of
-                            // a byte pair, and a byte value widened to int. The widening is needed
-                            // because a boxed byte never equals a boxed int.
+                            // Four matches are tried in order: exact equality, the first byte of
+                            // a byte pair, the first item of a stored pair (a row with an opposite
+                            // level) against a single entry, and a byte value widened to int. The
+                            // widening is needed because a boxed byte never equals a boxed int.
                             var fncFound = val.DataObject.Equals(fncvalue);
                             if (!fncFound && val.DataObject is Tuple<Byte, Byte>)
                             {
                                 fncFound = ((Tuple<Byte, Byte>)val.DataObject).Item1.Equals(fncvalue);
+                            }
+                            if (!fncFound && fncvalue is ITuple pair && !(val.DataObject is ITuple))
+                            {
+                                fncFound = val.DataObject.Equals(pair[0]);
                             }
                             if (!fncFound && fncvalue is Byte)
                             {

@@ -16,21 +16,22 @@ namespace be.cyladex.nbtfile.doip
         PULSE,
         MOTION,
         EXTRA,
-        None,
         PIR,
         IR,
         AURUS_SENSE,
-        ButtonFunction,
         HEATING,
         COOLING,
         VENTILATION,
         Galaxy,
         PULSE_COUNTERS,
         PulseCounter,
-        Output,
         CuOutput,
         Disabled,
         NoFunctionAssigned,
-        AllowStartingLight
+        AllowStartingLight,
+        // The names the interfaces give a key's functions (the button tab) stand for BUTTON.
+        None = BUTTON,
+        ButtonFunction = BUTTON,
+        Output = BUTTON
     }
 }
