@@ -164,12 +164,12 @@ namespace Program.Tests
                     using (Answer("FormInputDef", f =>
                     {
                         var selector = shortPress(f);
-                        shown = Field<ComboBox>(selector, "cmbLoad").Text + "|" + Field<ComboBox>(selector, "cmbAction").Text;
+                        shown = Field<ComboBox>(selector, "cmbFunction").Text + "|" + Field<ComboBox>(selector, "cmbLoad").Text + "|" + Field<ComboBox>(selector, "cmbAction").Text;
                         Click(f, "btnCancel_Click");
                     }))
                         Click(list, "btnEdit_Click");
                 }
-                Assert.Matches("Lamp\\|Dim Set Level$", shown);
+                Assert.Matches("^Relais Fnc\\|.*Lamp\\|Dim Set Level$", shown);
             });
         }
 

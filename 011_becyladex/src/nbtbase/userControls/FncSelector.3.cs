@@ -240,6 +240,8 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.TIMED: // timed functions (FormTwoFnc)
                 case (int)Functions.ASTRO_CLOCK: // astro clocks (FormAstroClock)
                 case (int)Functions.COND: // conditions (FormCondition)
+                case (int)Functions.DIGITAL_INPUT: // keys and inputs (FormInputDef: the button's function)
+                case (int)Functions.TPKEY:
                 case (int)Functions.BLIND_CTR9:
                 case (int)Functions.RGBW_CTR40:
                     // Here the parent option is compared with a function value, not with a
