@@ -173,6 +173,48 @@ namespace Program.Tests
             });
         }
 
+        // Edit > Inputs & others > New TDS12150: its sensor input is made a temperature sensor, which
+        // follows the project's heating and cooling types, and after save and reopen its editor
+        // shows it again.
+        [Fact]
+        public void ANewTemperatureSensorIsDefinedAndKeptThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                Action<Form> sensorInput = f => f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[0], EventArgs.Empty });
+                string shown = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 67, "FormInputDef", f =>
+                    {
+                        sensorInput(f);
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                SaveAndReopen(main);
+                var sensor = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().Sensors.Values.Single();
+                Assert.True(sensor.IsCyladexTemperatureSensor() && sensor.UseDefaultHeatingType && sensor.UseDeafultCoolingType);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    var rows = Field<DataGridView>(list, "dtgList");
+                    rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    using (Answer("FormInputDef", f =>
+                    {
+                        sensorInput(f);
+                        shown = Field<ComboBox>(f, "cmbSensorType").Text + "|" + Field<ComboBox>(f, "cmbHeating").SelectedIndex;
+                        Click(f, "btnCancel_Click");
+                    }))
+                        Click(list, "btnEdit_Click");
+                }
+                // The heating type shows the list's first entry, the project's default.
+                Assert.Equal("Temp Sensor|0", shown);
+            });
+        }
+
         // Edit > Outputs > New: relay, dimmer, motor and fan-coil modules; the first load of each
         // named, with a room and (relay, dimmer) a category; the project saves and opens again
         // with them.

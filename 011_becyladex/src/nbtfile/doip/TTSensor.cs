@@ -248,10 +248,11 @@ namespace be.cyladex.nbtfile.doip
         public DryingSystemType DryingSystemType { get; set; }
 
         /// <summary>
-        /// When set the sensor follows the project's global heating or cooling type.
+        /// When set the sensor follows the project's global heating or cooling type, as a new
+        /// sensor does until a type of its own is chosen.
         /// </summary>
-        public bool UseDefaultHeatingType { get; set; }
-        public bool UseDeafultCoolingType { get; set; }
+        public bool UseDefaultHeatingType { get; set; } = true;
+        public bool UseDeafultCoolingType { get; set; } = true;
 
         public bool AllowHeating { get; set; }
         public bool AllowCooling { get; set; }
@@ -448,6 +449,9 @@ namespace be.cyladex.nbtfile.doip
             bool integer = !temperature && mDecimals == 0;
             string unit = temperature || string.IsNullOrEmpty(mUnit) ? null : mUnit;
 
+            // Mono's up/down keeps its selected index through Items.Clear, and the next selection
+            // then reads that stale index and throws; the selection is dropped first.
+            dud.SelectedIndex = -1;
             dud.Items.Clear();
             int count = GetPresetStepCount(min, max);
             for (int i = 0; i < count; i++)

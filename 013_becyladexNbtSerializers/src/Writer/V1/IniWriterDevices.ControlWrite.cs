@@ -575,10 +575,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             stringBuilder.AppendLine();
 
             // Only one ss line is written, even when more than one of heating, cooling and venting
-            // uses passthrough. It comes before any output section.
+            // uses passthrough. It comes before any output section. A sensor that never allowed
+            // ventilation has no venting type (the reader takes one only from a "pv" line).
             if (sensor.HeatingSystemType.SystemType == "passthrough"
                 || sensor.CoolingSystemType.SystemType == "passthrough"
-                || sensor.VentingSystemType.SystemType == "passthrough")
+                || sensor.VentingSystemType?.SystemType == "passthrough")
             {
                 stringBuilder.Append("M");
                 stringBuilder.Append(";");
