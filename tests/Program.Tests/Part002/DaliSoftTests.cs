@@ -77,7 +77,8 @@ namespace Program.Tests
         {
             var grid = CentralUnitTests.Field<DataGridView>(dali, "dataGridView1");
             Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(x => ((DaliDriverInfo)x.DataBoundItem).Adress == address);
-            CentralUnitTests.WaitFor(() => row() != null, 30);
+            // Selected once the grid takes a click, also when the main window is held a moment by a dialog.
+            CentralUnitTests.WaitFor(() => row() != null && grid.Enabled, 30);
             row().Selected = true;
         }
 
@@ -90,6 +91,7 @@ namespace Program.Tests
                 var device = Assert.IsType<AutoBusDeviceInfo>(CentralUnitTests.Field<ComboBox>(dali, "cmbDaliDevices").SelectedItem);
                 Assert.True(device.IsAlive);
                 Assert.Equal(new BusAdres(1, 1, 20), device.InterfaceInfo.BusAdres);
+                CentralUnitTests.WaitFor(() => CentralUnitTests.Field<Button>(dali, "btnSearch").Enabled, 30);
                 Assert.True(CentralUnitTests.Field<Button>(dali, "btnSearch").Enabled);
             });
         }

@@ -37,6 +37,7 @@ namespace Program.Tests
                 Assert.True(offered > 1);
                 Assert.Equal("Europe/Brussels", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getTimeZone());
                 // The dialog's OK gives the main window back.
+                CentralUnitTests.WaitFor(() => main.Enabled, 30);
                 Assert.True(main.Enabled);
             });
         }

@@ -81,6 +81,7 @@ namespace Program.Tests
                     typeof(FormMain).GetMethod("roomsToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
                 }
                 Assert.True(grid.RowTemplate.Height >= grid.Font.Height + 5);
+                CentralUnitTests.WaitFor(() => main.Enabled, 30);
                 Assert.True(main.Enabled);
             });
         }
