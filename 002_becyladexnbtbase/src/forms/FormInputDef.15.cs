@@ -123,7 +123,7 @@ namespace be.cyladex.nbtbase.forms
             // it.
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TempInputInterfaces.Remove(InputInterface.GetHashCode());
 
-            Dispose();
+            Close();
         }
 
         private void btnEditHVACDevice_Click(object sender, EventArgs e)
