@@ -48,8 +48,9 @@ namespace Program.Tests
                     var open = Application.OpenForms.Cast<Form>().Where(f => f != main).ToList();
                     var print = open.OfType<FormPrint>().FirstOrDefault();
                     var dialog = open.FirstOrDefault(f => !(f is FormPrint));
+                    // A dialog without an OK (the printing status while the pages go out) is left to close itself.
                     if (dialog != null)
-                        dialog.AcceptButton.PerformClick();
+                        dialog.AcceptButton?.PerformClick();
                     else if (print != null && !printClicked)
                     {
                         printClicked = true;
