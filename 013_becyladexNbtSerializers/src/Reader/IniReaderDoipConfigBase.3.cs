@@ -23,9 +23,9 @@ namespace be.cyladex.NbtSerializers.Reader
         /// </summary>
         private void ApplyConfigurations(string[] configuration, TTFncSet functionSet, object lastInterfaceOrDevice)
         {
-            // Access control lines are handled only in this branch. A line of any kind other than
-            // "u" on an access control device falls through without error and is silently ignored.
-            if (lastInterfaceOrDevice is TTAccessControl)
+            // The "u" lines of an access control are handled in this branch. Its other lines (the
+            // fades of an item's function, for one) change the function set as on any device below.
+            if (lastInterfaceOrDevice is TTAccessControl && configuration[1] == "u")
             {
                 if (configuration[1] == "u")
                 {
@@ -71,7 +71,8 @@ namespace be.cyladex.NbtSerializers.Reader
                             {
                                 groupItem = new TTAccessControl.AccessItem(address)
                                 {
-                                    IsGlobalRule = isGeneralRule
+                                    IsGlobalRule = isGeneralRule,
+                                    Padress = accessControlDevice.Address
                                 };
                                 accessControlDevice.AccessItems.Add(groupItem);
                             }

@@ -123,6 +123,97 @@ namespace Program.Tests
             });
         }
 
+        // Access control > Edit access rules for a group: the card reader dialog opens, the step
+        // works in it and OK closes it.
+        private static void EditAccessRules(FormMain main, be.cyladex.nbtfile.users.Group group, Action<object> step)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(FormMain).GetMethod("tsbCardsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+            var soft = (MainUserSoft)typeof(FormMain).GetField("userSoft", flags).GetValue(main);
+            typeof(MainUserSoft).GetMethod("btnAccessControl_Click", flags).Invoke(soft, new object[] { null, EventArgs.Empty });
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<FormCardSoft>().FirstOrDefault();
+                    if (form == null || !form.Visible) return;
+                    timer.Stop();
+                    step(typeof(FormCardSoft).GetField("accesRuleVisual1", flags).GetValue(form));
+                    ((Button)form.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Application.DoEvents();
+                ((ListBox)typeof(AccessControl).GetField("lstGroups", flags).GetValue(soft.accessControl)).SelectedItem = group;
+                typeof(AccessControl).GetMethod("btnEdit_Click", flags).Invoke(soft.accessControl, new object[] { null, EventArgs.Empty });
+            }
+            typeof(FormMain).GetMethod("tsbProsoft_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+        }
+
+        // Access control: a group given all readers keeps its Deny on a protected item, also after
+        // the project is saved and opened again.
+        [Fact]
+        public void AllReadersForAGroupKeepsItsDenyOnAProtectedItem()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                manager.AddFlag(flag);
+                manager.DoipTable.UserTable.AddGroup("Family");
+                var family = manager.DoipTable.UserTable.Groups.Values.Single(x => x.Name == "Family");
+                var deny = new be.cyladex.nbtfile.users.PermissionRule(family.Address, be.cyladex.nbtfile.users.PermissionRule.Type.Denied, flag.Address);
+                manager.DoipTable.PermmissionsTable.PermissionRules.Add(deny.GetHashCode(), deny);
+                bool Denied() => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PermmissionsTable.PermissionRules.Values.Contains(deny);
+                EditAccessRules(main, family, visual => ((TTComboBox)visual.GetType().GetField("cmbReader", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(visual)).SelectedKey = 1);
+                Assert.True(Denied());
+                EditingJobTests.SaveAndReopen(main);
+                Assert.True(Denied());
+            });
+        }
+
+        // Access control: a rule for all readers, whose function dims a dimmer with fades, comes
+        // back as set after the project, which has a card reader, is saved and opened again.
+        [Fact]
+        public void AnAllReadersRuleIsKeptThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                manager.AddInputInterface(manager.CreateInputInterface(35, unit));
+                var dimmer = manager.AddOutputInterface(manager.CreateOutputInterface(204, unit)).mDimmers.Values[0].Address;
+                var set = new TTFncSet(dimmer, Actions.DIMLVL, 255, 0);
+                set.SetFadeIn(FadeSpeed.Fade2);
+                set.SetFadeOut(FadeSpeed.Fade4);
+                manager.DoipTable.UserTable.AddGroup("Family");
+                int reader = -1;
+                TTFncSet shown = null;
+                FncSelector Function(object visual)
+                {
+                    var readerVisual = visual.GetType().GetField("readerVisual1", flags).GetValue(visual);
+                    return (FncSelector)typeof(ReaderVisual).GetField("fncSelectorFunction", flags).GetValue(readerVisual);
+                }
+                EditAccessRules(main, manager.DoipTable.UserTable.Groups.Values.Single(x => x.Name == "Family"), visual =>
+                {
+                    ((TTComboBox)visual.GetType().GetField("cmbReader", flags).GetValue(visual)).SelectedKey = 1;
+                    Function(visual).setFncSet(set);
+                    typeof(ReaderVisual).GetMethod("fncSelectorFunction_Changed", flags).Invoke(visual.GetType().GetField("readerVisual1", flags).GetValue(visual), new object[] { Function(visual) });
+                });
+                EditingJobTests.SaveAndReopen(main);
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                EditAccessRules(main, table.UserTable.Groups.Values.Single(x => x.Name == "Family"), visual =>
+                {
+                    reader = ((TTComboBox)visual.GetType().GetField("cmbReader", flags).GetValue(visual)).SelectedKey;
+                    shown = Function(visual).GetTTFncSet();
+                });
+                Assert.Equal(1, reader);
+                Assert.Equal(new object[] { dimmer, Actions.DIMLVL, FadeSpeed.Fade2, FadeSpeed.Fade4 }, new object[] { shown.GetSourceAdres(), shown.Act, shown.GetFadeIn(), shown.GetFadeOut() });
+            });
+        }
+
         // Extra > Options > Activate user functions, then the user functions page: it lists the
         // project's users and card readers, and a flag picked for a user at a reader is the user's
         // function there.

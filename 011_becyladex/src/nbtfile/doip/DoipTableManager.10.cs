@@ -195,13 +195,13 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
                 foreach (var ac in DoipTable.GetDevices<TTAccessControl>())
                 {
                     // An item made global is removed from every access-control device and its
-                    // permission rules are dropped, so it is not held both globally and per
-                    // device.
+                    // permission rules (those on the access control that held it, Padress) are
+                    // dropped, so it is not held both globally and per device.
                     foreach (var ai in ac.AccessItems.Where(x => x.Equals(item.Item2)).ToList())
                         ac.AccessItems.Remove(ai);
                 }
 
-                foreach (var x in DoipTable.PermmissionsTable.PermissionRules.Where(x => x.Value.UserGroupId.Equals(item.Item2.UserOrGroupId)).ToList())
+                foreach (var x in DoipTable.PermmissionsTable.PermissionRules.Where(x => x.Value.ComponentAddress.Equals(item.Item2.Padress)).ToList())
                 {
                     DoipTable.PermmissionsTable.PermissionRules.Remove(x.Key);
                 }

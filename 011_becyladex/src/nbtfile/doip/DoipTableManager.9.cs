@@ -305,7 +305,8 @@ namespace be.cyladex.nbtfile.doip
                         var newAccessItem = new TTAccessControl.AccessItem(item.GroupOrUserid)
                         {
                             Condition = item.Condition,
-                            GroupFunction = item.Function
+                            GroupFunction = item.Function,
+                            Padress = accessControl.Address
                         };
 
                         accessControl.AccessItems.Add(newAccessItem);

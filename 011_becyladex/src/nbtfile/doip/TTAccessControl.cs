@@ -159,6 +159,12 @@ namespace be.cyladex.nbtfile.doip
             public bool IsGlobalRule { get; set; }
 
             /// <summary>
+            /// Address of the access control that holds the item: the component its permission
+            /// rules name. Made global, the item drops the rules on that address.
+            /// </summary>
+            public TTAdres Padress { get; set; }
+
+            /// <summary>
             /// Id of an item that matches every card; with Mask and Chop 0 it covers all items.
             /// </summary>
             public const int IdMatchAllItems = -1;
@@ -171,7 +177,7 @@ namespace be.cyladex.nbtfile.doip
 
             public object Clone()
             {
-                return new AccessItem(UserOrGroupId) { Condition = Condition.Clone(), GroupFunction = GroupFunction.Clone(), Mask = Mask, Chop = Chop, Id = Id };
+                return new AccessItem(UserOrGroupId) { Condition = Condition.Clone(), GroupFunction = GroupFunction.Clone(), Mask = Mask, Chop = Chop, Id = Id, Padress = Padress };
             }
         }
     }

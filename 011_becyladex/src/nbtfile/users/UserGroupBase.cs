@@ -102,7 +102,7 @@ namespace be.cyladex.nbtfile.users
 
                 if (inputInterface != null)
                 {
-                    AccessItem accessItem = new AccessItem(Address) { IsGlobalRule = false };
+                    AccessItem accessItem = new AccessItem(Address) { IsGlobalRule = false, Padress = inputInterface.mAccesssControls[0].Address };
                     // The item goes into the first access control of the reader only.
                     inputInterface.mAccesssControls[0].AccessItems.Add(accessItem);
                     return new Tuple<AccessItem, AccessRule>(accessItem, ar);

@@ -177,7 +177,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 						!doip.PermmissionsTable.PermissionRules.Values.Any(x => x.UserGroupId.Equals(group.Address) && x.ComponentAddress.Equals(reader.Address) && x.PermissionRuleType == PermissionRule.Type.Denied) // no denied rule for this reader
 						)
 					{
-						TTAccessControl.AccessItem item = new TTAccessControl.AccessItem(group.Address);
+						TTAccessControl.AccessItem item = new TTAccessControl.AccessItem(group.Address) { Padress = reader.Address };
 						reader.AccessItems.Add(item);
 					}
 				}
@@ -193,7 +193,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 					if (!accessController.AccessItems.Any(x => x.UserOrGroupId.Equals(accessItem.UserOrGroupId)) && //does not have access item
 						!doip.PermmissionsTable.PermissionRules.Values.Any(x => x.UserGroupId.Equals(accessItem.UserOrGroupId) && x.ComponentAddress.Equals(accessController.Address) && x.PermissionRuleType == PermissionRule.Type.Denied))
 					{
-						TTAccessControl.AccessItem item = new TTAccessControl.AccessItem(accessItem.UserOrGroupId);
+						TTAccessControl.AccessItem item = new TTAccessControl.AccessItem(accessItem.UserOrGroupId) { Padress = accessController.Address };
 						accessController.AccessItems.Add(item);
 					}
 				}
@@ -1416,25 +1416,10 @@ namespace be.cyladex.nbtfile.doip.Extensions
 				}
 			}
 
-			//spread global rules to all access controllers without a conflict
-			foreach (var globalRule in doipTable.GlobalAccessItems.Values.ToList())
-			{
-				// A global rule is copied to every access controller that has no Conflict rule for
-				// its user or group. The rule leaves the global table and its global flag is
-				// cleared, so GlobalAccessItems is empty afterwards.
-				var conflicts = doipTable.PermmissionsTable.PermissionRules.Values.Where(x => x.PermissionRuleType is PermissionRule.Type.Conflict && x.UserGroupId.Equals(globalRule.UserOrGroupId)).ToList();
-
-				globalRule.IsGlobalRule = false;
-				doipTable.GlobalAccessItems.Remove(globalRule.GetHashCode());
-				foreach (var ac in accesControl.Where(x => !conflicts.Any(y => y.ComponentAddress.Equals(x.Address))))
-				{
-					if (!ac.AccessItems.Any(y => y.UserOrGroupId.Equals(globalRule.UserOrGroupId)))
-					{
-						ac.AccessItems.Add((TTAccessControl.AccessItem)globalRule.Clone());
-					}
-				}
-			}
-
+			// The global rules stay in the global rule table, where FillGlobalRules took them from
+			// when the table was written and where the access rules of a group read them ("All
+			// readers"); spreading them back to the access controllers as their own items made a
+			// rule set for all readers come back as one rule per reader.
 			return doipTable;
 
 		}

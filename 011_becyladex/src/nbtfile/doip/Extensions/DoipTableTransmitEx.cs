@@ -1027,7 +1027,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     control.AccessItems.Add(new TTAccessControl.AccessItem(accessControl.UserOrGroupId) {
                         Condition=accessControl.Condition.Clone(),
                         GroupFunction=accessControl.GroupFunction.Clone(),
-                        IsGlobalRule = true
+                        IsGlobalRule = true,
+                        Padress = control.Address
                     });
                 }
             }
