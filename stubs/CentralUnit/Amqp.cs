@@ -1,14 +1,17 @@
 // The unit's remote side, through the cloud's AMQP broker (RabbitMQ), for the program's remote
 // connections (File > Open location): once its project names an installation (or given
 // --installation), it takes what the program publishes on the installation's exchange X.{id}.IN
-// for its number (--number, 1) and answers on X.{id}.OUT:
+// for its number (--number, else the one its project gives it, else 1) and answers on X.{id}.OUT:
 // tokens (only while the installation has an active remote_prosoft_connection subscription in the
 // cloud, --cloud), the connection handshake and its pongs (also on {id}.{nr}.sys.kal), calls by
 // their grpcendpoint header on the same services as its gRPC side, and the tunnel: on a start it
-// posts the relay (--relay, 127.0.0.1) and its SSH port and account to the cloud, as a unit whose
-// reverse tunnel is up. It logs in to the broker as --broker (amqp://cloud:cloud@127.0.0.1:5672/).
+// posts the relay (--relay, 127.0.0.1), the port on 127.0.0.1 where its reverse tunnel ends (leading
+// to its SSH port) and its account to the cloud, as a unit whose reverse tunnel is up. It logs in to
+// the broker as --broker (amqp://cloud:cloud@127.0.0.1:5672/).
 using System.Collections.Concurrent;
+using System.Net;
 using System.Net.Http.Json;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -37,7 +40,8 @@ public static class Amqp
         // A unit joins the installation its project names (project.inf), unless told one.
         while ((installation = Option("installation", ProjectInfo("project_installation_id"))) is null or "" or "0")
             await Task.Delay(1000);
-        number = Option("number", "1");
+        // Its number in the installation is the one its project's gateway settings give it ("S;cu;2").
+        number = Option("number", GatewaySetting("cu") ?? "1");
         cloud.BaseAddress = new Uri(Option("cloud", "http://127.0.0.1:8080/"));
         var factory = new ConnectionFactory { Uri = new Uri(Option("broker", "amqp://cloud:cloud@127.0.0.1:5672/")) };
         // The installation's exchanges are the cloud's: wait until they are there.
@@ -86,6 +90,14 @@ public static class Amqp
     {
         var file = Program.Local("/cyladex/doip/project.inf");
         return File.Exists(file) ? File.ReadLines(file).FirstOrDefault(l => l.StartsWith(key + "="))?.Substring(key.Length + 1).Trim() : null;
+    }
+
+    // A value of the gateway settings on the unit (an "S;key;value" line), or null.
+    private static string GatewaySetting(string key)
+    {
+        var environment = Shell.Environment();
+        var file = Program.Local(environment["GATEWAY_CONFIG_HOME"] + "/" + environment["API_GATEWAY_SETTINGS_INI_FILE_NAME"]);
+        return File.Exists(file) ? File.ReadLines(file).Select(l => l.Split(';')).FirstOrDefault(f => f.Length > 2 && f[0] == "S" && f[1] == key)?[2].Trim() : null;
     }
 
     private static string ProjectId() => ProjectInfo("project_identifier") ?? Guid.Empty.ToString();
@@ -149,12 +161,13 @@ public static class Amqp
             if (key == "tunnel.req_start_tunnel" || key == "tunnel.req_release_tunnel")
             {
                 var open = key.EndsWith("start_tunnel");
-                // The reverse tunnel: the relay forwards to this unit's SSH port.
+                // The reverse tunnel: the relay forwards to its own loopback, where the tunnel's end
+                // leads to this unit's SSH port.
                 await cloud.PutAsJsonAsync($"stub/central_unit/{Program.Options["serial"]}/", new
                 {
                     connected = true,
                     sshTunnelHost = open ? Option("relay", "127.0.0.1") : "",
-                    sshTunnelPort = Program.Port,
+                    sshTunnelPort = TunnelPort(),
                     prosoftUser = open ? Program.Options["user"] : "",
                     prosoftUserPassword = open ? Program.Options["password"] : "",
                 });
@@ -175,6 +188,35 @@ public static class Amqp
         {
             Console.WriteLine($"amqp: {routingKey} failed: {ex}");
             Error(properties, ex.Message, status: ex is RpcException rpc ? rpc.StatusCode : StatusCode.Internal);
+        }
+    }
+
+    // The end of the unit's reverse tunnel on the relay's side (same machine): a port of its own on
+    // 127.0.0.1, opened at the first tunnel start, that carries each connection to the unit's SSH port.
+    private static TcpListener tunnel;
+
+    private static int TunnelPort()
+    {
+        lock (cloud)
+        {
+            if (tunnel != null) return ((IPEndPoint)tunnel.LocalEndpoint).Port;
+            tunnel = new TcpListener(IPAddress.Loopback, 0);
+            tunnel.Start();
+            _ = Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var relay = await tunnel.AcceptTcpClientAsync();
+                    _ = Task.Run(async () =>
+                    {
+                        using var from = relay;
+                        using var unit = new TcpClient();
+                        await unit.ConnectAsync(Program.Address, Program.Port);
+                        await Task.WhenAny(relay.GetStream().CopyToAsync(unit.GetStream()), unit.GetStream().CopyToAsync(relay.GetStream()));
+                    });
+                }
+            });
+            return ((IPEndPoint)tunnel.LocalEndpoint).Port;
         }
     }
 

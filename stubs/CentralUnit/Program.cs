@@ -8,6 +8,7 @@
 //     [--serial 123456] [--type 10309] [--mac 02:00:00:00:00:01]
 //     [--installation <cloud id>] [--number 1] [--broker amqp://...] [--cloud http://...] [--relay 127.0.0.1] (Amqp.cs)
 using System.Net;
+using System.Security.Cryptography;
 
 namespace CentralUnit;
 
@@ -50,6 +51,16 @@ public static class Program
         foreach (var package in new[] { "doip-bundle:5.0.0", "firmware-bundle:5.0.0", "tunnel-bundle:1.0.0", "tunnel:1.0.0", "m4fw-tds10300:1.0.0" })
             Write("/var/lib/rpm/installed/" + package.Split(':')[0], package.Split(':')[1] + "\n");
         Write(FactoryReset.Tester, "connection tester\n");
+        // The unit's own key pair, made once for its serial (as the program pads it): the public half
+        // lies where the program reads it and where the other units' keys land.
+        var environment = Shell.Environment();
+        var serial = int.Parse(Options["serial"]).ToString("000000000");
+        if (!File.Exists(Local($"{environment["REMOTE_CENTRALUNIT_CERTIFICATE_HOME"]}/{serial}_public_key.pem")))
+        {
+            using var key = RSA.Create(2048);
+            Write($"{environment["CENTRALUNIT_CERTIFICATE_HOME"]}/{serial}_private_key.pem", key.ExportRSAPrivateKeyPem(), true);
+            Write($"{environment["REMOTE_CENTRALUNIT_CERTIFICATE_HOME"]}/{serial}_public_key.pem", key.ExportSubjectPublicKeyInfoPem(), true);
+        }
         Directory.CreateDirectory(Local(Shell.Environment()["LOG_STORE"]));
         Directory.CreateDirectory(Local("/tmp"));
         Directory.CreateDirectory(Local("/backup/dump"));

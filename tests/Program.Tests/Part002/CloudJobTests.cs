@@ -258,16 +258,17 @@ namespace Program.Tests
                 });
         }
 
-        // L3 and L4: the installation made with Communication > Cloud is sent to its central unit
-        // at once; with the remote connection subscription active (the test's own call to the
-        // cloud stand-in), File > Open location connects to that unit through the broker and the
-        // relay and opens the project received from it, staying connected.
+        // L3 and L4: the installation made with Communication > Cloud is sent to its two central
+        // units at once (each gets the other's public key); with the remote connection subscription
+        // active (the test's own call to the cloud stand-in), File > Open location connects to them
+        // through the broker and the relay and opens the project received, staying connected to both.
         [Fact]
         public void OpenLocationReceivesTheProjectSentToTheUnit()
         {
             using (var cloud = new CloudStandIn())
             using (new RelayStandIn())
-            using (var unit = new CentralUnitStandIn())
+            using (var unit = new CentralUnitStandIn("--serial 123456789"))
+            using (var second = new CentralUnitStandIn("--serial 987654321 --port 55965"))
             {
                 long id = 0;
                 MainWindow.Run(main =>
@@ -276,7 +277,11 @@ namespace Program.Tests
                     var table = NewProjectConnectedToTheUnit(main, "Villa");
                     var key = (short)(table.Rooms.Keys.Max() + 1);
                     table.Rooms.Add(key, new TTRoom("Winter garden", key));
+                    table.AddCentralUnit(2, new CentralUnit(2, table.Centrales.Values[0].Type, "PALAS"));
+                    Connect(table.Centrales[2], 55965);
                     MakeTheInstallationAndSendIt(main, unit);
+                    const string publicKey = "/cyladex/certificates/remote/123456789_public_key.pem";
+                    Assert.Equal(File.ReadAllText(unit.Local(publicKey)), File.ReadAllText(second.Local(publicKey)));
                     Pump(ProsoftWorkspaceContext.Current.Disconnect());
                     id = table.NbtMetaData.CloudIdentifier;
                     cloud.Call("POST", $"stub/installation/{id}/service_subscription/", "{\"service\":{\"serviceName\":\"remote_prosoft_connection\"}}");
