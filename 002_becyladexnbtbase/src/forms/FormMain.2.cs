@@ -35,6 +35,7 @@ namespace be.cyladex.nbtbase.forms
                 this._activeInterfaceSubscription.Dispose();
                 this._activeInterfaceSubscription = new CompositeDisposable();
                 this._upgradeStreamSubscription.Dispose();
+                this._passiveInterfaceSubscription.Dispose();
 
                 // Leaving -1 stops the interface search in the background, so the setter does not
                 // wait for it. If there is no gateway, nothing is stopped.

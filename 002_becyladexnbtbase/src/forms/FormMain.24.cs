@@ -818,6 +818,9 @@ namespace be.cyladex.nbtbase.forms
             catch (Exception)
             {
             }
+            // The technical view is closed before the workspace, as before the other jobs: its
+            // search streams end, and its teardown (with DoEvents) runs now, not after the quit.
+            SetTechGuiInvisible();
             ((ProsoftWorkspaceContext)ProsoftWorkspaceContext.Current).Dispose();
         }
     }
