@@ -168,8 +168,8 @@ namespace be.cyladex.nbtbase.forms
             lblModbusId.Visible = chargingPoint;
             txbModbusId.Visible = chargingPoint;
 
-            // Hard cast to IR_Cookie_HVAC whenever ircookiehvac is true. The edit button is only
-            // ever switched on here, never off.
+            // Hard cast to IR_Cookie_HVAC whenever ircookiehvac is true. The edit button starts
+            // hidden (FormInputDef.resx) and is only ever switched on here, never off.
             if (ircookiehvac && !((IR_Cookie_HVAC)InputInterface).Cyladex)
             {
                 btnEditHVACDevice.Visible = true;

@@ -233,6 +233,38 @@ namespace Program.Tests
         private static void Click(object o, string handler) =>
             o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
 
+        // B11 Extra > Licenses after a receive: the unit's licence that the transmit wrote with no
+        // signature (TDS15011) is refused and dropped, as under .NET Framework, and the dialog opens.
+        [Fact]
+        public void LicencesOpenAfterAReceiveAndDropTheUnsignedLicence()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main =>
+                {
+                    Connected(main, connection => Assert.Equal("Transmit completed.", Communicate(main, true)));
+                    Connected(main, connection => Assert.Equal("Receive completed.", Communicate(main, false)));
+                    var licences = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties;
+                    Assert.Contains(licences, x => x.GetLicType() == "TDS15011");
+                    string[] listed = null;
+                    using (var answer = new Timer { Interval = 200 })
+                    {
+                        answer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<be.cyladex.nbtbase.forms.gui.FormLicentie>().FirstOrDefault();
+                            if (form == null) return;
+                            answer.Stop();
+                            listed = Field<ListView>(form, "lsvLicenties").Items.Cast<ListViewItem>().Select(x => x.Text).ToArray();
+                            form.Close();
+                        };
+                        answer.Start();
+                        Click(main, "GuiLicensestoolStripMenuItem_Click");
+                    }
+                    Assert.NotNull(listed);
+                    Assert.DoesNotContain("TDS15011", listed);
+                    Assert.DoesNotContain(licences, x => x.GetLicType() == "TDS15011");
+                });
+        }
+
         // While the search dialog runs, selects the unit at the unit's end of the veth pair once
         // it is listed, and clicks Select.
         private static Timer SelectTheUnitFound()

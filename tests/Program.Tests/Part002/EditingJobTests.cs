@@ -124,6 +124,29 @@ namespace Program.Tests
             });
         }
 
+        // B3: Edit > Inputs & others > New TDS12020, TDS12117, TDS12150: the editor shows no Edit
+        // HVAC Device button, which only an IR HVAC module (TDS14065) shows.
+        [Fact]
+        public void AnInputModuleHasNoEditHvacDeviceButton()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var shown = new System.Collections.Generic.List<bool>();
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    foreach (var kind in new[] { 50, 63, 67 })
+                        NewModule(list, kind, "FormInputDef", f =>
+                        {
+                            shown.Add(Field<Button>(f, "btnEditHVACDevice").Visible);
+                            Click(f, "btnCancel_Click");
+                        });
+                }
+                Assert.Equal(new[] { false, false, false }, shown);
+            });
+        }
+
         // B3: Edit > Inputs & others > New TDS12117: input 1 shows the button's function tab, its short
         // press is given a relay and an action, and after save and reopen its editor shows them again.
         [Fact]

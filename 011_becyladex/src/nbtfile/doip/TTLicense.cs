@@ -62,7 +62,8 @@ namespace be.cyladex.nbtfile.doip
 
 			byte[] HashValue = Encoding.ASCII.GetBytes(mLicense);
 			byte[] signature = Convert.FromBase64String(mSignature);
-			return sign.VerifyData(HashValue, "SHA1", signature);
+			// An empty signature is refused: .NET Framework's VerifyData returns false for it, Mono's throws.
+			return signature.Length > 0 && sign.VerifyData(HashValue, "SHA1", signature);
 		}
 
 		public String GetLicType()
