@@ -25,6 +25,9 @@ public static class Ssh
         var config = new SshSessionConfiguration();
         // The program signs its key with SHA-1 ("ssh-rsa"), which the library leaves out by default.
         config.PublicKeyAlgorithms.Add(new RsaSha1());
+        // A refused account fails five tries (none, the key under its three signature names, the
+        // password): a unit answers the last as a failure (OpenSSH allows 6); the library's 5 drops the session.
+        config.MaxClientAuthenticationAttempts = 6;
         server = new SshServer(config, new System.Diagnostics.TraceSource("ssh"));
         server.Credentials = new SshServerCredentials(SshAlgorithms.PublicKey.ECDsaSha2Nistp256.GenerateKeyPair());
         server.SessionAuthenticating += (s, e) =>

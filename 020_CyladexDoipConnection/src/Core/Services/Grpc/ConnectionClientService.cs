@@ -112,12 +112,12 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 
 		this.connnectionSubscription = tempSubscriptions;
 
-		// Publish and RefCount share one read loop over the response stream among all the filters
-		// below; the call is read once, not once per subscriber.
+		// Publish shares one read loop over the response stream among all the filters below; the
+		// call is read once, not once per subscriber. It is connected once the caller watches the
+		// pongs (below), so the pong configuration the unit sends at once is not read unseen.
 		var connectObservable = connection
 			.AsObservable()
-			.Publish()
-			.RefCount();
+			.Publish();
 
 		// Only this subscription handles a stream error: it fails and disposes the ping subject,
 		// which in turn disposes the duplex call through the ping subscription.
@@ -187,9 +187,10 @@ internal class ConnectionClientService : ServiceBase, ITdsConnection, IConnectio
 			});
 		// Pong replies are returned to the caller, who feeds pings through pingRequest and watches
 		// this observable for the answers.
-		return connectObservable
+		var pongs = connectObservable
 			.Where(x => x.MessageCase == FromDoipCommandRequest.MessageOneofCase.Pong)
 			.Select(x => x.Pong);
+		return Observable.Create<PongResultReport>(x => { var subscription = pongs.Subscribe(x); connectObservable.Connect(); return subscription; });
 	}
 
 	private void OnCloudStateChanged(CloudState newState)
