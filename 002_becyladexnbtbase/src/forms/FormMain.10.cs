@@ -724,7 +724,18 @@ namespace be.cyladex.nbtbase.forms
                     yCor = e.Y;
                     pnlGuiWithIconsRooms.Focus();
                     // DoDragDrop blocks until the drop or cancel finishes.
+                    mDraggingActiveButton = true;
                     mActiveButton.DoDragDrop(mActiveButton, DragDropEffects.Move);
+                    // Under Mono the release of a click may bring no drop at all, and the drop of a
+                    // longer drag comes only after DoDragDrop returns: until a drop, the item shows
+                    // again where it was.
+                    if (mDraggingActiveButton)
+                    {
+                        mDraggingActiveButton = false;
+                        mActiveButton.Visible = true;
+                        if (mActiveButton.mLabel != null)
+                        { mActiveButton.mLabel.Visible = true; }
+                    }
                 }
             }
             else if (e.Button == MouseButtons.Right)

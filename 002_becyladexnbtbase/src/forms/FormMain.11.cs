@@ -211,6 +211,14 @@ namespace be.cyladex.nbtbase.forms
             {
                 return;
             }
+            // The drop of a drag a press on a placed item started moves that item, as under Windows:
+            // under Mono the drop that follows a click comes without data, or with the data and
+            // effect of the drag before (the room list's entry).
+            if (mDraggingActiveButton)
+            {
+                mDraggingActiveButton = false;
+                e = new DragEventArgs(new DataObject(mActiveButton), e.KeyState, e.X, e.Y, DragDropEffects.Move, e.Effect);
+            }
 
             // The drag preview is removed before anything is painted, so it does not end up in the
             // panel bitmap.

@@ -120,6 +120,7 @@ namespace be.cyladex.nbtbase.forms
         private int mLeftPage;
         private int mNumberPages = 0;
         private GuiButton mActiveButton;
+        private bool mDraggingActiveButton;
         public ImageList mImg64;
         public ImageList mImg32;
         private List<InAccessiblePanel> RechtHoeken;

@@ -399,6 +399,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
             mDevice = Device;
             mRcvCodeID = RcvCodeID;
             this.InitializeComponent();
+            ScreenPlacement.KeepOnScreen(this);
             // Set after InitializeComponent because pnlOKCancel is created there; pressing Enter
             // on the form then acts as a click on OK.
             this.AcceptButton = pnlOKCancel.OKButton;

@@ -304,6 +304,47 @@ namespace Program.Tests
             });
         }
 
+        // G7: a click on an item placed on a smart (0) or floor-plan (1) screen starts its move; under Mono
+        // the release brings a drop without data, or no drop at all. The page keeps its items where they
+        // were, each shown.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void AClickOnAPlacedItemLeavesThePageAsItWas(int screen)
+        {
+            MainWindow.Run(main =>
+            {
+                House(main, "Spot", "Lamp").SelectedIndex = screen;
+                var panel = Field<Control>(main, "pnlGUI");
+                var entries = Field<ListView>(main, "lsvGuiRoomItems").Items.Cast<ListViewItem>().Select(i => (GuiButton)i.Tag).ToList();
+                DragEventArgs Drop(IDataObject data, Point at, DragDropEffects effect) => new DragEventArgs(data, 0, at.X, at.Y, effect, effect);
+                main.panel_DragDrop(panel, Drop(new DataObject(entries[0]), panel.PointToScreen(new Point(100, 30)), DragDropEffects.Copy));
+                main.panel_DragDrop(panel, Drop(new DataObject(entries[1]), panel.PointToScreen(new Point(100, 130)), DragDropEffects.Copy));
+                var page = main.GetActiveGui().mPages[0];
+                var before = page.mItems.Select(b => b.ButtonText + b.Bounds).OrderBy(b => b).ToList();
+                foreach (var dropped in new[] { true, false })
+                {
+                    var spot = page.mItems[0];
+                    // The release, while the press's drag runs: an Escape posted to the window ends Mono's drag loop.
+                    using (var release = new Timer { Interval = 100 })
+                    {
+                        release.Tick += (s, e) =>
+                        {
+                            release.Stop();
+                            var forms = typeof(Form).Assembly;
+                            forms.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+                                .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4).Invoke(null, new object[] { main.Handle, Enum.ToObject(forms.GetType("System.Windows.Forms.Msg"), 0x100), (IntPtr)27, IntPtr.Zero });
+                            if (dropped) main.panel_DragDrop(panel, Drop(null, spot.PointToScreen(new Point(5, 5)), DragDropEffects.Move));
+                        };
+                        release.Start();
+                        main.IconButton_MouseDown(spot, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    }
+                }
+                Assert.Equal(before, page.mItems.Select(b => b.ButtonText + b.Bounds).OrderBy(b => b));
+                Assert.All(page.mItems, b => Assert.True(b.Visible && panel.Controls.Contains(b) && b.mLabel?.Visible != false));
+            });
+        }
+
         // A new project with lit relays, the first two in the Hall and the others in the Kitchen,
         // and two screens, Living (smart) and Kitchen (floor plan), shown in the GUI designer.
         private static ToolStripComboBox House(FormMain main, params string[] lights)
