@@ -208,8 +208,9 @@ namespace be.cyladex.connection
 
         private void _currentConnection_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Events are forwarded with the inner connection as sender, not this proxy.
-            foreach(var handler in _propertyChangedHandlers)
+            // Events are forwarded with the inner connection as sender, not this proxy. They come
+            // on the connection's threads while handlers are added on the UI thread: a copy is read.
+            foreach(var handler in _propertyChangedHandlers.ToList())
             {
                 handler.Invoke(sender, e);
             }
