@@ -42,8 +42,6 @@ namespace be.cyladex.nbtfile.users
         {
             Denied,
             Allow,
-            // A rule that overrides the global rules for its user or group on its component.
-            Conflict,
         }
 
         /// <summary>
