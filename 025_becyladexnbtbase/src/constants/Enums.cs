@@ -703,7 +703,7 @@ namespace be.cyladex.nbtbase.constants
         RemoteControlLatus_Extra = 457,
         SENSOR_8DX = 458,
         SInput = DIGINPFB, // DigitalInputInterface.GetTDS: 12127, the digital input kind with feedback (34)
-        TA5120 = 460,
+        TA5120 = PROXIMITY, // CardInputInterface (GetTDS 12142, its picture and print) is made only for kind 35
         TC3_BUS = 461,
         TDSINTERFACE_MODBUS_KOZC__IBASIC485_RTU_MASTER = 462,
         TELETOUCH_3 = 463,

@@ -124,26 +124,29 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12020, TDS12117, TDS12150: the editor shows no Edit
-        // HVAC Device button, which only an IR HVAC module (TDS14065) shows.
+        // B3: Edit > Inputs & others > New TDS12142 (reader), TDS12117 (push buttons), TDS12150
+        // (sensor): the editor names the module's type and shows none of the fields that only
+        // other modules show (number of addresses, RGB zone, Modbus, HVAC, CP).
         [Fact]
-        public void AnInputModuleHasNoEditHvacDeviceButton()
+        public void AnInputModuleShowsNoFieldsOfOtherModules()
         {
             MainWindow.Run(main =>
             {
                 main.NewNBT(SystemType.DOMUS, "House");
-                var shown = new System.Collections.Generic.List<bool>();
+                var shown = new System.Collections.Generic.List<string>();
+                var others = new[] { "cmbAantalAdr", "cmbRgbZone", "txbModbusId", "txbHvacType", "lblModbusSlaveType", "lblCPType", "btnEditHVACDevice" };
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
-                    foreach (var kind in new[] { 50, 63, 67 })
+                    foreach (var kind in new[] { 35, 63, 67 })
                         NewModule(list, kind, "FormInputDef", f =>
                         {
-                            shown.Add(Field<Button>(f, "btnEditHVACDevice").Visible);
+                            var type = Field<ComboBox>(f, "cmbInterfaces").Text.Split(':')[0];
+                            shown.Add(string.Join(" ", new[] { type }.Concat(others.Where(n => Field<Control>(f, n).Visible))));
                             Click(f, "btnCancel_Click");
                         });
                 }
-                Assert.Equal(new[] { false, false, false }, shown);
+                Assert.Equal(new[] { "TDS12142", "TDS12117", "TDS12150" }, shown);
             });
         }
 
