@@ -1041,7 +1041,7 @@ namespace be.cyladex.nbtbase.forms
 		/// </summary>
 		private void RecalDud(DomainUpDown dud, float val, bool dudObject)
 		{
-			if (dud.SelectedItem == null)
+			if (dud.SelectedItem == null || dud.Text != dud.SelectedItem.ToString())
 			{
 				try
 				{

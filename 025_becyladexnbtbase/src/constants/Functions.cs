@@ -423,7 +423,7 @@ namespace be.cyladex.nbtbase.constants
         NotActive = 1162,
         OtherDevice = OTHERSERIALDEV, // TTOtherDevice address FncType.COM_OR_OTHER (OTHERSERIALDEV)
         Output = DIM, // FormGMD: its dimmer sets (found again by mFnc 2) and the dimmer provider's fade values
-        PHOTO_DETECTOR = 1163,
+        PHOTO_DETECTOR = VENTILATION, // FormList case 19 lists them beside VENTILATION_SYS: the Modbus ventilations (TTVentilation address 33), whose engines DoipTableManager makes
         PROCESFNC = PROCES, // FormList: combo (int)PROCESFNC, case 3 // PROCESFNC
         PVSmartPower = SOLAR_PANEL, // FillHList: LIST_INVERTORS node, GetFunctionList SolarPanel (address 81)
         Pauze = 1166,

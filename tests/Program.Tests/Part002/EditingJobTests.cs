@@ -496,6 +496,32 @@ namespace Program.Tests
             });
         }
 
+        // B4: Edit > Functions with two central units: each type of the combo lists its functions;
+        // the ventilation system lists the fan functions and the Modbus ventilations.
+        [Fact]
+        public void EachFunctionTypeIsListedWithTwoCentralUnits()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (Answer("FormHardware", f => { Field<Button>(f, "btnNew").PerformClick(); f.Close(); }))
+                    Click(main, "tsmCentralUnits_Click");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                manager.AddFanFunction(manager.CreateFanFunction(1));
+                var modbus = (ModBusInterface)manager.CreateInputInterface((int)Interfaces.TDS15301, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                modbus.TypeOfModbusInterface = ModBusInterface.ModBusInterfaceType.VENTILATION;
+                modbus.CreateVentilationEngine();
+                manager.AddInputInterface(modbus);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    foreach (var type in Field<ComboBox>(list, "cmbList").Items.OfType<CmbObject>().ToList())
+                        ListRows(list, type.Index);
+                    Assert.Equal(new[] { "CSF A 1", "VNT A 2" }, ListRows(list, (int)Functions.VENTILATION_SYS).Select(x => x.Split('|')[0]).OrderBy(x => x));
+                }
+            });
+        }
+
         // Edit > Functions > new timed function: the editor offers its icons by name.
         [Fact]
         public void TheTimedFunctionEditorNamesItsIcons()

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -39,6 +40,33 @@ namespace Program.Tests
                 // The dialog's OK gives the main window back.
                 CentralUnitTests.WaitFor(() => main.Enabled, 30);
                 Assert.True(main.Enabled);
+            });
+        }
+
+        // B7: Extra > Options > Sensor: a frost temperature typed in (Mono's box shows the text and
+        // keeps its item selected) is the project's after OK and comes back from the saved file.
+        [Fact]
+        public void ATypedFrostTemperatureIsKeptThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormOption>().FirstOrDefault();
+                        if (form == null) return;
+                        timer.Stop();
+                        ((DomainUpDown)typeof(FormOption).GetField("dudFrost", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "7.5";
+                        typeof(FormOption).GetMethod("dudFrost_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("Options_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+                }
+                EditingJobTests.SaveAndReopen(main);
+                Assert.Equal(7.5f + 273f, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getVriesTempVal());
             });
         }
     }
