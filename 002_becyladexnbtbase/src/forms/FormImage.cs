@@ -78,7 +78,12 @@ namespace be.cyladex.nbtbase.forms
         {
             if (lsvIcons.SelectedItems.Count != 1)
                 return;
+            // The item keeps its own icon category, as an icon dropped from the library does
+            // (GuiButton(GuiIcon, int)): the page shows items by category, and the icon's folder
+            // comes with the image.
+            int icon = _button.mIcon;
             _button.SetImage((GuiIcon)lsvIcons.SelectedItems[0].Tag);
+            _button.mIcon = icon;
             DialogResult = DialogResult.OK;
             Close();
         }

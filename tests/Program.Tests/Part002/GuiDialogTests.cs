@@ -345,6 +345,68 @@ namespace Program.Tests
             });
         }
 
+        // G9: a floor plan's light item given an image from another library folder (Change Image >
+        // Devices) keeps it, and stays on its page, through a switch of screen, Save and a fresh start.
+        [Fact]
+        public void AnImageFromAnotherFolderStaysOnTheItem()
+        {
+            MainWindow.Run(main =>
+            {
+                var list = House(main, "Spot");
+                list.SelectedIndex = 1;
+                var panel = Field<Control>(main, "pnlGUI");
+                var entry = (GuiButton)Field<ListView>(main, "lsvGuiRoomItems").Items[0].Tag;
+                var at = panel.PointToScreen(new Point(100, 30));
+                main.panel_DragDrop(panel, new DragEventArgs(new DataObject(entry), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                // File > Import GUI Images > Devices: a Fan-on.gif / Fan-off.gif pair of the user's own.
+                var folder = Path.Combine(Path.GetTempPath(), "icons-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var source = Path.GetDirectoryName(Field<SortedList<string, GuiIcon>>(main, "mGuiIcons").Values.First(i => i.mName == "WallSocket001-S").mPath);
+                foreach (var state in new[] { "on", "off" })
+                    File.Copy(Path.Combine(source, "WallSocket001-S-" + state + ".gif"), Path.Combine(folder, "Fan-" + state + ".gif"));
+                try
+                {
+                    typeof(FormMain).GetMethod("importGuiImageToLib", Any).Invoke(main, new object[] { Path.Combine(folder, "Fan-on.gif"), false, "Devices" });
+                    typeof(FormMain).GetMethod("ReadGuiIcons", Any).Invoke(main, null);
+                    typeof(FormMain).GetMethod("fillGuiIconImageLists", Any).Invoke(main, null);
+                    main.IconButton_MouseDown(main.GetActiveGui().mPages[0].mItems.Single(), new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
+                    using (Answer(nameof(FormImage), f =>
+                    {
+                        Field<ComboBox>(f, "cmbFolder").SelectedItem = "Devices";
+                        Field<ListView>(f, "lsvIcons").Items.Cast<ListViewItem>().Single(i => i.Text == "Fan").Selected = true;
+                        Field<Button>(f, "btnOK").PerformClick();
+                    }))
+                        Field<ToolStripMenuItem>(main, "changeImageToolStripMenuItem").PerformClick();
+                    Field<ContextMenuStrip>(main, "cmsGuiItem").Close();
+                    string Shown() => string.Join(", ", panel.Controls.OfType<GuiButton>().Select(b => b.mName));
+                    list.SelectedIndex = 0;
+                    list.SelectedIndex = 1;
+                    Assert.Equal("Fan", Shown());
+
+                    var file = Path.Combine(folder, "plan.nbt5");
+                    void Pump(System.Threading.Tasks.Task task)
+                    {
+                        for (int i = 0; i < 1200 && !task.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                        Assert.True(task.IsCompleted, "saved or opened within 30 s");
+                    }
+                    Pump((System.Threading.Tasks.Task)typeof(FormMain).GetMethod("SaveNBT", Any).Invoke(main, new object[] { file }));
+                    main.NewNBT(SystemType.DOMUS, "Other");
+                    var reader = Field<object>(ProsoftWorkspaceContext.Current, "_fileReader");
+                    reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                    Pump(main.OpenFile(file, true));
+                    reader.GetType().GetField("timestamp", Any).SetValue(reader, DateTime.MinValue);
+                    typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                    Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox").SelectedIndex = 1;
+                    Assert.Equal("Fan", Shown());
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                    foreach (var f in Directory.GetFiles(GuiImageLibrary.GetLibraryPathForIcon("Devices"), "Fan-*")) File.Delete(f);
+                }
+            });
+        }
+
         // A new project with lit relays, the first two in the Hall and the others in the Kitchen,
         // and two screens, Living (smart) and Kitchen (floor plan), shown in the GUI designer.
         private static ToolStripComboBox House(FormMain main, params string[] lights)
