@@ -214,6 +214,46 @@ namespace Program.Tests
             });
         }
 
+        // Access control: a group switched from no access to all readers, twice, keeps the rule it
+        // is given for all readers, and another group keeps its own, also after the project is
+        // saved and opened again.
+        [Fact]
+        public void AGroupSwitchedFromNoAccessToAllReadersKeepsItsRuleAndAnothersStays()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                manager.AddInputInterface(manager.CreateInputInterface(35, unit));
+                var dimmers = manager.AddOutputInterface(manager.CreateOutputInterface(204, unit)).mDimmers.Values.Select(x => x.Address).ToList();
+                manager.DoipTable.UserTable.AddGroup("Family");
+                manager.DoipTable.UserTable.AddGroup("Guests");
+                be.cyladex.nbtfile.users.Group Group(string name) => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.UserTable.Groups.Values.Single(x => x.Name == name);
+                void Choose(string group, int reader, TTAdres dimmer) => EditAccessRules(main, Group(group), visual =>
+                {
+                    ((TTComboBox)visual.GetType().GetField("cmbReader", flags).GetValue(visual)).SelectedKey = reader;
+                    if (dimmer == null) return;
+                    var readerVisual = visual.GetType().GetField("readerVisual1", flags).GetValue(visual);
+                    var function = (FncSelector)typeof(ReaderVisual).GetField("fncSelectorFunction", flags).GetValue(readerVisual);
+                    function.setFncSet(new TTFncSet(dimmer, Actions.DIMLVL, 255, 0));
+                    typeof(ReaderVisual).GetMethod("fncSelectorFunction_Changed", flags).Invoke(readerVisual, new object[] { function });
+                });
+                object[] Rules() => new[] { "Family", "Guests" }.Select(x => Group(x).getAccessRulesList(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable).Single())
+                    .SelectMany(x => new object[] { x.ReaderKey, x.Function.GetSourceAdres() }).ToArray();
+                Choose("Guests", 1, dimmers[1]);
+                for (int i = 0; i < 2; i++)
+                {
+                    Choose("Family", 0, null);
+                    Choose("Family", 1, dimmers[0]);
+                }
+                Assert.Equal(new object[] { 1, dimmers[0], 1, dimmers[1] }, Rules());
+                EditingJobTests.SaveAndReopen(main);
+                Assert.Equal(new object[] { 1, dimmers[0], 1, dimmers[1] }, Rules());
+            });
+        }
+
         // Extra > Options > Activate user functions, then the user functions page: it lists the
         // project's users and card readers, and a flag picked for a user at a reader is the user's
         // function there.

@@ -138,10 +138,11 @@ namespace be.cyladex.nbtfile.doip
                 var accessControls = DoipTable.GetDevices<TTAccessControl>().Where(x => x.ControlMode).ToList();
                 foreach (var toDenieAccessControl in accessControls)
                 {
-                    // An existing Allowed rule for this group and access item is flipped in place
-                    // rather than duplicated. Rules are looked up by content, not by key.
+                    // An existing rule for this group and access item, Allowed or Denied, is set to
+                    // Denied in place rather than added a second time. Rules are looked up by
+                    // content, not by key.
                     var pr = DoipTable.PermmissionsTable.PermissionRules.Values.FirstOrDefault(x =>
-                        x.UserGroupId.Equals(group.Address) && x.PermissionRuleType == PermissionRule.Type.Allow &&
+                        x.UserGroupId.Equals(group.Address) &&
                         x.ComponentAddress.mFnc == (int)PermissionRule.ComponentType.AccessControlReader &&
                         x.ComponentAddress.Equals(toDenieAccessControl.Address));
                     if (pr != null)
@@ -151,15 +152,13 @@ namespace be.cyladex.nbtfile.doip
                     else
                     {
                         var pr1 = new PermissionRule(group.Address,PermissionRule.Type.Denied, toDenieAccessControl.Address);
-                        // Rules are keyed by their own hash code. Adding a second rule with the
-                        // same hash throws from Dictionary.Add.
                         DoipTable.PermmissionsTable.PermissionRules.Add(pr1.GetHashCode(), pr1);
                     }
                 }
 
                 // FirstOrDefault on a dictionary returns a default KeyValuePair when nothing
                 // matches, so the check below tests Value for null instead of the pair itself.
-                var globalItem = DoipTable.GlobalAccessItems.FirstOrDefault(x =>
+                var globalItem = DoipTable.GlobalAccessItems.FirstOrDefault(x => x.Value.UserOrGroupId.Equals(group.Address) &&
                         x.Value.Mask == 0 && x.Value.Chop == 0 && x.Value.Id ==
                         TTAccessControl.AccessItem.IdMatchAllItems);
                 if (globalItem.Value != null)
@@ -190,7 +189,7 @@ namespace be.cyladex.nbtfile.doip
 
                     }
 
-                    var globalItem = DoipTable.GlobalAccessItems.FirstOrDefault(x =>
+                    var globalItem = DoipTable.GlobalAccessItems.FirstOrDefault(x => x.Value.UserOrGroupId.Equals(group.Address) &&
                         x.Value.Mask == 0 && x.Value.Chop == 0 && x.Value.Id ==
                         TTAccessControl.AccessItem.IdMatchAllItems);
                     if (globalItem.Value != null)
@@ -205,7 +204,7 @@ namespace be.cyladex.nbtfile.doip
                 {
                     {
                         var pr = DoipTable.PermmissionsTable.PermissionRules.Values.FirstOrDefault(x =>
-                            x.UserGroupId.Equals(group.Address) && x.PermissionRuleType == PermissionRule.Type.Allow &&
+                            x.UserGroupId.Equals(group.Address) &&
                             x.ComponentAddress.mFnc == (int)PermissionRule.ComponentType.AccessControlReader &&
                             x.ComponentAddress.Equals(accessControl.Address));
                         if (pr == null)

@@ -57,10 +57,11 @@ namespace be.cyladex.prosoft.usercontrols
 					return;
 			}
 
-			manager.UpdateAccessRules(rules);
 			// The group keeps the reader choice made in the dialog (no access, all readers, several
-			// readers or one reader's key), which getAccessRulesList reads back.
+			// readers or one reader's key), which getAccessRulesList reads back. It is set before the
+			// rules are written: the change clears the group's rules of its former choice.
 			group.AccessRuleBehavior = rules.Count > 1 ? AccessRule.READER_MULTIPLE : rules[0].ReaderKey;
+			manager.UpdateAccessRules(rules);
 			SaveNeeded?.Invoke();
 		}
 
