@@ -425,7 +425,13 @@ namespace be.cyladex.nbtbase.usercontrols
                 var ballastInfo = dataGridView1.SelectedRows[0].DataBoundItem as DaliDriverInfo;
                 oldAddress = ballastInfo.Adress;
                 // numericUpDown2 allows 0..63, the DALI short-address range, so the cast to byte
-                // cannot overflow.
+                // cannot overflow. Mono's UpDownBase leaves its ChangingText flag set when its text
+                // is set to the same text, and then takes the next typed change (one key, as 3) for
+                // its own, so Value keeps the earlier number: the text shown is set again through a
+                // real change, which the control parses and clamps as typed.
+                var typed = numericUpDown2.Text;
+                numericUpDown2.Text = "";
+                numericUpDown2.Text = typed;
                 var newAddress = (byte) numericUpDown2.Value;
 
                 // Returning here still runs the finally block and re-enables the controls.

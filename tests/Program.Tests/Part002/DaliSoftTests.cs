@@ -147,6 +147,25 @@ namespace Program.Tests
             });
         }
 
+        // I4: an address typed into the box (one key, as 3) is the one a Change gives, each time.
+        [Fact]
+        public void ATypedAddressIsTakenEachTime()
+        {
+            OnTheDaliTab("4,9", (main, dali, unit) =>
+            {
+                Run(dali, "btnSearch_Click");
+                var typed = CentralUnitTests.Field<NumericUpDown>(dali, "numericUpDown2").Controls.OfType<TextBox>().Single();
+                Select(dali, 4);
+                typed.Text = "3";
+                Run(dali, "btnChangeAddress_Click");
+                Select(dali, 9);
+                typed.Text = "5";
+                Run(dali, "btnChangeAddress_Click");
+                AssertListed(dali, 3, 5);
+                Assert.Equal(new[] { "3", "5" }, Line(unit).Select(x => x.Short));
+            });
+        }
+
         // I5: a reset ballast loses its address and is found again at the lowest free one.
         [Fact]
         public void AResetBallastGetsTheLowestFreeAddress()
