@@ -350,10 +350,10 @@ namespace be.cyladex.NbtSerializers.Reader
 
         private object ApplyFunctionSet(string[] functionSet, TTDaliTcDimmer dimmer)
         {
-            // "-;O;221;centrale;load;d": the one DALI output of the dimmer.
+            // "-;O;221;centrale;load;d": the one DALI output of the dimmer. The writer puts 221 where
+            // the function stands; the output keeps its dimmer function (2), which couples it to its dimmer.
             if (functionSet[1] == "O")
             {
-                dimmer.DaliDimmer.mFnc = byte.Parse(functionSet[2]);
                 dimmer.DaliDimmer.Centrale = byte.Parse(functionSet[3]);
                 dimmer.DaliDimmer.Load = short.Parse(functionSet[4]);
                 return Skip;
@@ -382,10 +382,10 @@ namespace be.cyladex.NbtSerializers.Reader
 
         private object ApplyFunctionSet(string[] functionSet, TTDaliRGBDimmer dimmer)
         {
-            // "-;O;221;centrale;load;d": the one DALI output of the dimmer.
+            // "-;O;221;centrale;load;d": the one DALI output of the dimmer. The writer puts 221 where
+            // the function stands; the output keeps its dimmer function (2), which couples it to its dimmer.
             if (functionSet[1] == "O")
             {
-                dimmer.DaliDimmer.mFnc = byte.Parse(functionSet[2]);
                 dimmer.DaliDimmer.Centrale = byte.Parse(functionSet[3]);
                 dimmer.DaliDimmer.Load = short.Parse(functionSet[4]);
                 return Skip;

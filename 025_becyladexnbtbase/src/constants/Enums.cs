@@ -392,6 +392,8 @@ namespace be.cyladex.nbtbase.constants
         Cardreader = CARDREADER,
         Daikin = DAIKIN,
         Mitsubishi = MITSUBISHI,
+        DALI2 = TDS13621, // the DALI interface with RGB and tunable white (IniReader kind 239, ValidateDali2DimmersAndCoupledFunctions)
+        DALMX = TDS13620, // the other DALI interface (BCM_100_DIM), a DaliTable without RGB or tunable white
 
         /// <summary>
         /// Names used by part 002 whose number no file gives: each takes a number no other member
@@ -421,8 +423,6 @@ namespace be.cyladex.nbtbase.constants
         Cbus_Going_Output = 94,
         Cbus_Going_Touch_Panel = 95,
         DALI = 96,
-        DALI2 = 97,
-        DALMX = 98,
         DIGITAL_INPUT = 8, // FormList: the list group GetListGroup gives the digital input kinds (DoipTable: group 8)
         DMX_4CH = 100,
         DUALPROTOCOL_EXTERNAL = 107,

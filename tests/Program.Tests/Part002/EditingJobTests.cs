@@ -283,6 +283,49 @@ namespace Program.Tests
             });
         }
 
+        // Edit > Outputs > New > TDS13621 (DALI): a dimmer with a ballast, a name and RGB support; the
+        // project saves and opens again, and Edit opens the interface on its DALI layout with them.
+        [Fact]
+        public void ADaliInterfaceKeepsItsDimmerThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    NewModule(list, 239, "FormOutputDef", f =>
+                    {
+                        Click(f, "btnAddDimmer_Click");
+                        Field<DataGridView>(f, "dtgBallasts").Rows[2].Cells[0].Value = true;
+                        Field<TextBox>(Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "daliOutputLoadList")[0], "txbName0").Text = "Hall";
+                        Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkRgbSupport").Checked = true;
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                SaveAndReopen(main);
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    string[] dimmers = null, ballast = null;
+                    var rgb = false;
+                    var rows = Field<DataGridView>(list, "dtgList");
+                    rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    using (Answer("FormOutputDef", f =>
+                    {
+                        dimmers = Field<ListBox>(f, "lsbDaliDimmers").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                        ballast = Field<DataGridView>(f, "dtgBallasts").Rows.Cast<DataGridViewRow>().Where(r => (bool)r.Cells[0].Value).Select(r => r.Cells[1].Value.ToString()).ToArray();
+                        rgb = Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkRgbSupport").Checked;
+                        Click(f, "btnCancel_Click");
+                    }))
+                        Click(list, "btnEdit_Click");
+                    Assert.EndsWith("Hall", Assert.Single(dimmers));
+                    Assert.Equal(new[] { "BAL  2" }, ballast);
+                    Assert.True(rgb);
+                }
+            });
+        }
+
         // Voice Assistance: rooms with a light relay, a device relay and a dimmer are offered, the
         // names given are exported to the clipboard and kept in the saved project; Delete asks
         // first and, confirmed, clears them.

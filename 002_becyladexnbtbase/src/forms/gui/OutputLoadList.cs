@@ -75,13 +75,18 @@ namespace be.cyladex.nbtbase.forms.gui
             }
         }
 
-        /// <summary>The output of the active item; setting it makes the item showing it active.</summary>
+        /// <summary>The output of the active item; setting it makes the item showing it active. A list of
+        /// one load that shows another output (FormOutputDef's DALI dimmer) shows the one set.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public TTOutput ActiveOutput
         {
             get { return _activeOutputLoadItem?.Output; }
-            set { ActiveOutputLoadItem = value == null ? null : this[value]; }
+            set
+            {
+                if (value != null && _items.Count == 1 && this[value] == null) _items[0].Output = value;
+                ActiveOutputLoadItem = value == null ? null : this[value];
+            }
         }
 
         [Browsable(false)]
