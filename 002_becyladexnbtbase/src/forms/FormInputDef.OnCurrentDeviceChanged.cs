@@ -18,7 +18,9 @@ namespace be.cyladex.nbtbase.forms
         {
             if (CurrentDevice == null)
             {
-                txtNode.Text = null;
+                // Empty, not null: Mono raises TextChanged for null on an empty box, and its handler
+                // needs a ventilation.
+                txtNode.Text = "";
                 txbCPConnectorName.Text = null;
                 return;
             }

@@ -609,12 +609,12 @@ namespace be.cyladex.nbtbase.constants
         /// </summary>
         AIRCONDITIONER_OVER_IP = 366,
         ATS400 = AURUS_TFT, // AURUS_TFT_Interface (built only for kind 51) keeps its screen table and screensaver for this kind; BinaryWriterTftConfig writes both
-        ATS4300 = 368,
-        ATS622 = 369,
-        ATS624 = 370,
-        ATS628 = 371,
-        ATS628PLUS = 372,
-        ATS640 = 373,
+        ATS4300 = AURUS_1, // AURUSInterface.GetTDS gives 12019, the FormList catalog kind 61
+        ATS622 = TPMEC_1, // AURUSInterface.GetTDS gives 12401, the FormList catalog kind 71
+        ATS624 = TPMEC_3, // AURUSInterface.GetTDS gives 12403, the FormList catalog kind 73
+        ATS628 = TPMEC_2, // AURUSInterface.GetTDS gives 12402, the FormList catalog kind 72
+        ATS628PLUS = AURUS_4_XL, // AURUSInterface.GetTDS gives 12021, the FormList catalog kind 47
+        ATS640 = AURUS_4_S, // AURUSInterface.GetTDS gives 12024, the FormList catalog kind 53
         AURUS19 = 374,
         AURUS19_WLAN = 375,
         AURUS24_OLED_SERIAL = 376,
@@ -683,7 +683,7 @@ namespace be.cyladex.nbtbase.constants
         MTD_MOTOR_USING_PULSES = MOTORDC, // OutputInterface.GetTDS gives "TDS13525", the FormList catalog kind 202
         MTD_MOTOR_USING_PULSES_AN = MOTORMOD, // OutputInterface.GetTDS gives "TDS13524", the FormList catalog kind 201
         MTD_MOTOR_USING_TIMERS = TDS13526, // OutputInterface.GetTDS gives "TDS13526", the FormList catalog kind 206
-        OLED20_MASTER = 440,
+        OLED20_MASTER = AURUS_2, // AURUSInterface.GetTDS gives 12020, the FormList catalog kind 50
         Output4 = 441,
         P1 = 442,
         PICOS2 = 443,

@@ -436,7 +436,7 @@ namespace be.cyladex.nbtbase.constants
         RVVaux_Function = FAN_COIL, // FillHList: LIST_FANCOIL node, GetFunctionList FANCOIL (TTFanCoil address 22)
         Relais = 1174,
         RgbGroupFunction = RGBGROUP, // FillNoOutpustList: RgbGroups
-        SENS = 1176,
+        SENS = SENSOR, // FormList: the sensor rows' short name, ShortNames.FncShort[20] ("SEN")
         Scenario = 43,
         Scene = 44,
         Screen = 45,

@@ -125,8 +125,9 @@ namespace Program.Tests
         }
 
         // B3: Edit > Inputs & others > New TDS12142 (reader), TDS12117 (push buttons), TDS12150
-        // (sensor): the editor names the module's type and shows none of the fields that only
-        // other modules show (number of addresses, RGB zone, Modbus, HVAC, CP).
+        // (sensor), TDS12020 and TDS12401 (touch panels): the editor names the module's type and
+        // shows none of the fields that only other modules show (number of addresses, RGB zone,
+        // Modbus, HVAC, CP).
         [Fact]
         public void AnInputModuleShowsNoFieldsOfOtherModules()
         {
@@ -138,7 +139,7 @@ namespace Program.Tests
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
-                    foreach (var kind in new[] { 35, 63, 67 })
+                    foreach (var kind in new[] { 35, 63, 67, 50, 71 })
                         NewModule(list, kind, "FormInputDef", f =>
                         {
                             var type = Field<ComboBox>(f, "cmbInterfaces").Text.Split(':')[0];
@@ -146,7 +147,7 @@ namespace Program.Tests
                             Click(f, "btnCancel_Click");
                         });
                 }
-                Assert.Equal(new[] { "TDS12142", "TDS12117", "TDS12150" }, shown);
+                Assert.Equal(new[] { "TDS12142", "TDS12117", "TDS12150", "TDS12020", "TDS12401" }, shown);
             });
         }
 
@@ -238,6 +239,35 @@ namespace Program.Tests
                 }
                 // The heating type shows the list's first entry, the project's default.
                 Assert.Equal("Temp Sensor|0", shown);
+            });
+        }
+
+        // Edit > Inputs & others > New TDS12401: its third sensor, which has no input of its
+        // number, is made a humidity sensor and named; after save and reopen the sensor list shows it.
+        [Fact]
+        public void ATouchPanelsSensorIsListedAfterSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 71, "FormInputDef", f =>
+                    {
+                        f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[2], EventArgs.Empty });
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.HumiditySensor);
+                        Field<TextBox>(f, "txbSensorName").Text = "Hall hum";
+                        Click(f, "txbSensName_Leave");
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                SaveAndReopen(main);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    Assert.Equal(new[] { "SEN 3|Hall hum" }, ListRows(list, 213));
+                }
             });
         }
 
