@@ -906,21 +906,13 @@ namespace Cyladex.Doip.Connection.Core
             _logStream.OnNext(new InternalLogEntry($"Starting tds connection to {ConnectedAddress}", LogLevel.Info));
             if (_registration == default(CancellationTokenRegistration))
             {
-                _registration = cancel.Register(async () => {
+                _registration = cancel.Register(() => {
                     _registration = default(CancellationTokenRegistration);
                     _onDisconnectSubscription.Dispose();
 
-                    if (_channel != null)
-                    {
-                        try
-                        {
-                            await _channel.ShutdownAsync().ConfigureAwait(false);
-                        }
-                        catch (Exception)
-                        {
-                        }
-                        _channel = null;
-                    }
+                    // The channel is shut, and the services made on it go with it: the reconnect
+                    // loop outlives this token and makes a new channel and new services.
+                    OnConnectionAddressChanged();
                 });
             }
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using be.cyladex.connection;
 using be.cyladex.connection.Exceptions;
 using be.cyladex.connection.Interfaces;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
@@ -161,6 +162,50 @@ namespace Program.Tests
         }
 
         private const string LogLevelFile = "/cyladex/cyladex-haskell/log-settings/overruled-log-level.txt";
+
+        // B8 Extra > Central units, one of two running units deleted, then OK: the other unit's
+        // connection gets pongs again on a stream opened after the OK, and shows Running.
+        [Fact]
+        public void DeletingAUnitLeavesTheOtherRunning()
+        {
+            using (new CentralUnitStandIn())
+            using (new CentralUnitStandIn("--port 55965"))
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                    table.AddCentralUnit(2, new CentralUnit(2, table.Centrales.Values[0].Type, "PALAS"));
+                    var second = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single(x => x.CentralUnit.Nr == 2);
+                    second.CentralUnit.IpAdres = "127.0.0.1";
+                    second.CentralUnit.PortNr = 55965;
+                    second.CentralUnit.User = "prosoft";
+                    second.CentralUnit.Password = "prosoft";
+                    ProsoftWorkspaceContext.Current.Connect(2, null);
+                    WaitFor(() => second.ConnectionStatus == ConnectionStatus.RUNNING);
+                    // The connection's log replays what came before: only what follows the OK counts.
+                    var ok = false;
+                    var opened = false;
+                    var pongs = 0;
+                    using (connection.LogStream.Subscribe(x =>
+                    {
+                        opened |= ok && x.Message.StartsWith("Starting connection stream");
+                        if (opened && x.Message.StartsWith("Received pong")) pongs++;
+                    }))
+                    {
+                        InCentralUnits(main, form =>
+                        {
+                            var grid = Field<DataGridView>(form, "dtgCentralUnits");
+                            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(x => ((CmbObject)x.Cells[0].Value).Index == 2).Cells[0];
+                            Click(form, "btnDelete_Click");
+                            WaitFor(() => second.ConnectionStatus == ConnectionStatus.NOT_CONNECTED, 10);
+                            ok = true;
+                            Click(form, "btnOK_Click");
+                        });
+                        WaitFor(() => pongs > 0 && StatusLabel(main) == "127.0.0.1 | Running");
+                        Assert.True(pongs > 0, "no pong on a stream opened after the OK");
+                        Assert.Equal("127.0.0.1 | Running", StatusLabel(main));
+                    }
+                }));
+        }
 
         // C6 Reboot: after the confirmation the unit goes down, and the connection comes back to it.
         [Fact]
