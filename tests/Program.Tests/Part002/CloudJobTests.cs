@@ -176,10 +176,13 @@ namespace Program.Tests
                         Assert.Equal(new[] { 123456789, 987654321 }, serials());
 
                         table.Centrales.Remove(2);
+                        string replace = null;
                         Answer(() => Call(main, "cloudToolStripMenuItem_Click", main, EventArgs.Empty),
                             f => Message(f, out var text) && text.Contains("do not match") && Press(f, "Yes"),
-                            f => Message(f, out _) && Press(f, "Yes"),
+                            f => Message(f, out replace) && Press(f, "Yes"),
                             noTransmit);
+                        // The question says what its Yes did: the installation's units are now the project's.
+                        Assert.Contains("Replace the central units of the cloud installation with those of this project?", replace);
                         Assert.Equal(new[] { 123456789 }, serials());
 
                         var id = table.NbtMetaData.CloudIdentifier;

@@ -144,6 +144,60 @@ namespace Program.Tests
             });
         }
 
+        // The Locations window of the start screen's Open Location and the log window of Help > Open log open wholly
+        // on the screen, each of five times.
+        [Fact]
+        public void LocationsAndLogWindowsOpenOnTheScreen()
+        {
+            MainWindow.Run(main =>
+            {
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                var log = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".log");
+                System.IO.File.WriteAllText(log, "");
+                var dialog = (OpenFileDialog)typeof(FormMain).GetField("DlgOpen", flags).GetValue(main);
+                var checkedForms = new List<string>();
+                var faults = new List<string>();
+                Form shown = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().Last();
+                    if (f == main || !f.Visible) return;
+                    if (f is FormOpen)
+                    {
+                        // Open Location, once; then the start screen is left.
+                        if (checkedForms.Count % 2 == 0) f.BeginInvoke((Action)(() => typeof(FormOpen).GetMethod("btnLocations_Click", flags).Invoke(f, new object[] { null, EventArgs.Empty })));
+                        else f.Close();
+                        return;
+                    }
+                    if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = log;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                        return;
+                    }
+                    if (shown != f) { shown = f; return; }
+                    if (!Screen.FromControl(f).WorkingArea.Contains(f.Bounds))
+                        faults.Add(f.GetType().Name + " " + f.Bounds + " off " + Screen.FromControl(f).WorkingArea);
+                    checkedForms.Add(f.GetType().Name);
+                    f.Close();
+                };
+                timer.Start();
+                try
+                {
+                    for (var opening = 0; opening < 5; opening++)
+                    {
+                        main.ShowStartScreen();
+                        typeof(FormMain).GetMethod("openLogToolStripMenuItem_Click", flags).Invoke(main, new object[] { null, EventArgs.Empty });
+                        for (var i = 0; i < 1600 && checkedForms.Count < 2 * opening + 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    }
+                }
+                finally { timer.Dispose(); }
+                Assert.Equal(Enumerable.Repeat(new[] { "FormInstallationsOfIntegrator", "FormLogViewer" }, 5).SelectMany(x => x), checkedForms);
+                Assert.Empty(faults);
+            });
+        }
+
         // A message box, tooltip or error text (msb.../tt... keys, keys naming an error, warning or need) reads as a
         // sentence, not as its own key name.
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,6 +80,35 @@ namespace Program.Tests
                 Assert.Equal(22, reopened.Date.Hour);
                 Assert.Equal("Evening", table.GetFunctionList<TTLocalMood>(Functions.LMD, false).Select(x => x.Value).Single(x => x.Address.Equals(reopened.mOutput.GetSourceAdres())).Name);
             });
+        }
+
+        // The program, started as its start does with a saved project, ends when an exception no handler caught
+        // closes its main window from within a dialog: Extra > Licenses > Import of an activation file whose
+        // first line has no "/" (tests/LicenceImport clicks it), as File > Exit ends it.
+        [Fact]
+        public void TheProgramEndsWhenAnExceptionClosesItsMainWindow()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid().ToString("N") + ".nbt5");
+            var act = Path.ChangeExtension(file, ".act");
+            File.WriteAllLines(act, new[] { "no type or code", "0" });
+            MainWindow.Run(form =>
+            {
+                form.NewNBT(SystemType.DOMUS, "House");
+                Pump((Task)typeof(FormMain).GetMethod("SaveNBT", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file }));
+            });
+            var root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "../../../../.."));
+            using (var program = Process.Start(new ProcessStartInfo("mono", $"{root}/tests/LicenceImport/bin/Debug/net48/LicenceImport.exe \"{file}\" \"{act}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            }))
+            {
+                var output = program.StandardOutput.ReadToEndAsync();
+                var ended = program.WaitForExit(60000);
+                if (!ended) program.Kill();
+                Assert.Contains("IndexOutOfRangeException", output.Result);
+                Assert.True(ended, "the program runs on without its main window");
+            }
         }
     }
 }

@@ -24,6 +24,7 @@ namespace be.cyladex.nbtbase.forms.cloud
             _cloudService = cloudService;
             _main = main;
             InitializeComponent();
+            be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
         }
 
         protected override async void OnLoad(EventArgs e)

@@ -51,6 +51,7 @@ namespace be.cyladex.prosoft.forms
 		public FormLogViewer()
 		{
             InitializeComponent();
+            be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
 		}
 
 		protected override void  OnLoad(EventArgs e)
