@@ -440,7 +440,7 @@ namespace be.cyladex.nbtbase.constants
         EnergyMeterAlt = 123,
         EnergyReader = 124,
         EnergyReaderAlt = 125,
-        FAN = 126,
+        FAN = CEILING_FAN, // FormOutputDef: its fans (VentFncs) and picture TDS13522, the catalog kind 203 whose fans DoipTableManager makes
         GATEWAY_DX = 128,
         GENERIC_PENTUS = 129,
         GV1 = 130,
@@ -467,11 +467,11 @@ namespace be.cyladex.nbtbase.constants
         LUNOS_DALI = 165,
         LUNOS_IR_RESPONSE = 166,
         LogicController = 167,
-        MODBUS = 168,
-        MODBUS_DEVICE = 169,
+        MODBUS = TDS15301, // FormInputDef adds its Modbus components and casts it to ModBusInterface, built only for kind 68
+        MODBUS_DEVICE = TDS15301, // FormInputDef: the TDS15301 (kind 68) entry picks its device first (GetOrCreateModbusDevice)
         MobileDim255 = 170,
         ModBusSlave = 171,
-        ModBusconnection = 172,
+        ModBusconnection = TDS15301, // GetOrCreateModbusDevice casts the module it makes to ModBusInterface, built only for kind 68
         NTIF_TYPE_AIR_QUALITY_GENERATION_1 = 173,
         NTIF_TYPE_AIR_QUALITY_GENERATION_2 = 174,
         NTIF_TYPE_HVAC = 175,
@@ -1303,7 +1303,7 @@ namespace be.cyladex.nbtbase.constants
         GenericTotalAmount = 140,
         Brightness_Light = 141,
         Proximity_Light = 142,
-        Heating_Cooling_Status = 143,
+        Heating_Cooling_Status = AIR_QUALITY_INDICATOR, // DoipTableManager.CreateSensor(byte, ...) makes only ventilation engines' air-quality sensors (VentilationQAir_AirQualitySensor)
         Limited = 144,
         SENSOR_WF = 145,
         SENSOR_QUALITY = 146

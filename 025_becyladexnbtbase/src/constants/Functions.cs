@@ -361,7 +361,7 @@ namespace be.cyladex.nbtbase.constants
         BTW = TW, // FormList lists TunableWhites; TTCDimmerBase address 220
         BattSmartPower = SMART_BATTERY, // FillHList: LIST_INVERTORS node, GetFunctionList SmartBattery (address 82)
         CALC = CALCULATION, // FormList lists Calculations; TTCalculation address 23
-        CEILINGFAN = 1111,
+        CEILINGFAN = FAN, // FormList list 219 (ceiling fans) keeps the fans of this function: TTFan address 19 (DoipTableManager.FillFanFunctions)
         CONDITION = COND, // FormList: combo (int)CONDITION, case 60 // CONDITION; TTCondition address 60
         CardInsert1 = 1113,
         CardSwipe1 = 1114,
@@ -383,7 +383,7 @@ namespace be.cyladex.nbtbase.constants
         FNC_SENSTYPE_IR_EMITTER = SENSOR, // GetFunctionList<TTSensor>
         FN_STEREO1_SCREEN = AUDZONE, // GetFunctionList<TTAudioZone>
         FN_VIVID_PRESET = SENSOR, // GetFunctionList<TTSensor>
-        F_MYFUNC_UP_DOWN = 1128,
+        F_MYFUNC_UP_DOWN = VENTILATION, // FormVentilationEngine locks an output of this (byte) function: the Modbus ventilations (address 33), whose engines DoipTableManager makes
         F_SENSOR = SENSOR, // GetFunctionList<TTSensor>
         FanCoilFunction = FAN_COIL, // FillNoOutpustList: FanCoilFncs (TTFanCoil address 22)
         FanOutput = EXHAUST, // FillNoOutpustList: FanFncs (TTFanFnc address 7)
@@ -412,7 +412,7 @@ namespace be.cyladex.nbtbase.constants
         Ixstream = 38,
         LCD_PROG = SENSOR, // GetFunctionList<TTSensor>
         Lckt = 1155,
-        Lightsensor = 170,
+        Lightsensor = SENSOR, // FormCLC: GetFunctionList<TTSensor>(Lightsensor) offers its light sensors; TTSensor address 20
         MAPS = MESSAGE, // FormList: combo (int)MAPS, case 54 // MAPS
         MTG = MOTORGROUP, // FormList: combo (int)MTG, case 40 // MTG
         MTN = MOTION, // FormList: combo (int)MTN, case 12 // MTN
@@ -436,7 +436,7 @@ namespace be.cyladex.nbtbase.constants
         RVVaux_Function = FAN_COIL, // FillHList: LIST_FANCOIL node, GetFunctionList FANCOIL (TTFanCoil address 22)
         Relais = 1174,
         RgbGroupFunction = RGBGROUP, // FillNoOutpustList: RgbGroups
-        SENS = 1176,
+        SENS = SENSOR, // FormList sensor list: FncShort[SENS] (256 entries) names the sensors, FncShort[20] as in DoipTableManager.CreateSensor
         Scenario = 43,
         Scene = 44,
         Screen = 45,

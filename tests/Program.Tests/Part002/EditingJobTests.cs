@@ -525,6 +525,133 @@ namespace Program.Tests
             });
         }
 
+        // Edit > Inputs & others > New TDS15301: the device dialog picks a ventilation, the editor
+        // adds a second engine; both are ventilation system functions after Save and reopen.
+        [Fact]
+        public void AModbusVentilationFromTheEditorKeepsItsEnginesThroughSaveAndReopen()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 203))
+                using (Answer("FrmSelectDevice", f =>
+                {
+                    Field<RadioButton>(f, "rdbVentilation").Checked = true;
+                    Field<ListView>(f, "lsvBrandType").Items[0].Selected = true;
+                    Field<be.cyladex.nbtbase.usercontrols.OKCancelPanel>(f, "okCancelPanel1").OKButton.PerformClick();
+                }))
+                {
+                    list.Show();
+                    NewModule(list, 68, "FormInputDef", f =>
+                    {
+                        Field<TextBox>(f, "txbIpAdres").Text = "127.0.0.1";
+                        Click(f, "txbIpAdres_Leave");
+                        Click(f, "btnAddExternalSensor_Click");
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    Assert.Equal(new[] { "VNT 01", "VNT 02" }, ListRows(list, (int)Functions.VENTILATION_SYS).Select(x => x.Split('|')[0]).OrderBy(x => x));
+                }
+            });
+        }
+
+        // Edit > Functions > Ventilation Engine > Edit, on the engine of a Modbus ventilation: its
+        // output stays the ventilation (the selector is locked) and the name given is the ventilation's.
+        [Fact]
+        public void AModbusVentilationEngineKeepsItsOutputAndNamesTheVentilation()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var modbus = (ModBusInterface)manager.CreateInputInterface((int)Interfaces.TDS15301, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                modbus.TypeOfModbusInterface = ModBusInterface.ModBusInterfaceType.VENTILATION;
+                modbus.CreateVentilationEngine();
+                manager.AddInputInterface(modbus);
+                var locked = false;
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.VENTILATION_ENGINE);
+                    var rows = Field<DataGridView>(list, "dtgList");
+                    rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    using (Answer("FormVentilationEngine", f =>
+                    {
+                        locked = !Field<Control>(f, "fncSelector1").Enabled;
+                        var header = Field<Control>(f, "interfaceFunctionDisplayHeader1");
+                        Field<TextBox>(header, "txbName0").Text = "Living";
+                        Click(header, "txbName0_Lostfocus");
+                        Click(f, "btnOk_Click");
+                    }))
+                        Click(list, "btnEdit_Click");
+                }
+                Assert.True(locked);
+                Assert.Equal("Living", modbus.mVentilation.Values.Single().Name);
+            });
+        }
+
+        // Edit > Outputs > New TDS13522: its outputs are its two fans; the name given to the first
+        // is the fan's, and the ceiling fan list shows it.
+        [Fact]
+        public void ACeilingFanModuleNamesItsFansAndListsThem()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    NewModule(list, (int)Interfaces.CEILING_FAN, "FormOutputDef", f =>
+                    {
+                        Field<TextBox>(Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "normalOutputLoadList")[0], "txbName0").Text = "Kitchen fan";
+                        Click(f, "btnOK_Click");
+                    });
+                    ListRows(list, 219);
+                    var names = Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value?.ToString());
+                    Assert.Equal(new[] { "", "Kitchen fan" }, names.OrderBy(x => x));
+                }
+            });
+        }
+
+        // Edit > Inputs & others > New TDS12150, its sensor input made a light sensor: the sensor
+        // zone list shows it, and Edit > Functions > new CLC offers it as the light sensor.
+        [Fact]
+        public void ALightSensorIsListedAndOfferedToAConstantLightControl()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                object[] offered = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 67, "FormInputDef", f =>
+                    {
+                        f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[0], EventArgs.Empty });
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.LightSensor);
+                        Click(f, "btnOK_Click");
+                    });
+                    Assert.Single(ListRows(list, 213));
+                }
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.CLC);
+                    using (Answer("FormCLC", f =>
+                    {
+                        offered = Field<ComboBox>(f, "cmbLightSensor").Items.Cast<object>().ToArray();
+                        Click(f, "btnCancel_Click");
+                    }))
+                        Click(list, "btnNew_Click");
+                }
+                Assert.Single(offered);
+            });
+        }
+
         // Edit > Functions > new timed function: the editor offers its icons by name.
         [Fact]
         public void TheTimedFunctionEditorNamesItsIcons()
