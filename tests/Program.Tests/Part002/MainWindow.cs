@@ -63,6 +63,10 @@ namespace Program.Tests
             main.Invoke((Action)(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(context);
+                // Each test starts with the main window enabled: under Mono a dialog closed from inside its
+                // own modal loop can leave its owner disabled (seen once in three full runs after the Central
+                // units dialog's OK), which would otherwise fail every later test that reads it.
+                main.Enabled = true;
                 // A modal dialog that no step answers would wait for a click forever: after a minute it
                 // is closed and the test fails with its text.
                 var watchdog = new System.Windows.Forms.Timer { Interval = 1000 };
