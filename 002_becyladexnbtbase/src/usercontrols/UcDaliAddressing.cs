@@ -62,6 +62,9 @@ namespace be.cyladex.nbtbase.usercontrols
         public UcDaliAddressing()
         {
             InitializeComponent();
+            // The box only picks a listed interface: Mono's ComboBox drops its selection on any key
+            // typed into it (Enter too) without SelectedIndexChanged, while the entry's name stays.
+            cmbDaliDevices.KeyPress += (s, e) => e.Handled = true;
             FillResources();
             resource = new ResourceManager("be.cyladex.dalitable.Properties.Resources",
                 typeof(DaliDriverInfo).Assembly);

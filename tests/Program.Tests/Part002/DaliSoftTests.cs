@@ -108,6 +108,21 @@ namespace Program.Tests
             });
         }
 
+        // I1: a key pressed in the Devices box (Enter) leaves the interface shown chosen, and the
+        // search still lists the ballasts.
+        [Fact]
+        public void TheSearchListsTheBallastsAfterAKeyInTheDevicesBox()
+        {
+            OnTheDaliTab("4,9", (main, dali, unit) =>
+            {
+                // The key as the window system hands it to the box (WM_CHAR).
+                var box = CentralUnitTests.Field<ComboBox>(dali, "cmbDaliDevices");
+                typeof(ComboBox).GetMethod("WndProc", Private).Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)'\r', IntPtr.Zero) });
+                Run(dali, "btnSearch_Click");
+                AssertListed(dali, 4, 9);
+            });
+        }
+
         // A search splits two ballasts that answer at one address (a double address).
         [Fact]
         public void TheSearchSplitsADoubleAddress()
