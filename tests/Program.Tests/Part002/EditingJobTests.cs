@@ -127,7 +127,7 @@ namespace Program.Tests
         // B3: Edit > Inputs & others > New TDS12142 (reader), TDS12117 (push buttons), TDS12150
         // (sensor), TDS12020 and TDS12401 (touch panels): the editor names the module's type and
         // shows none of the fields that only other modules show (number of addresses, RGB zone,
-        // Modbus, HVAC, CP).
+        // Modbus, HVAC, CP); the touch panel's Advanced tab names its LEDs' brightness "Leds On".
         [Fact]
         public void AnInputModuleShowsNoFieldsOfOtherModules()
         {
@@ -135,6 +135,7 @@ namespace Program.Tests
             {
                 main.NewNBT(SystemType.DOMUS, "House");
                 var shown = new System.Collections.Generic.List<string>();
+                string leds = null;
                 var others = new[] { "cmbAantalAdr", "cmbRgbZone", "txbModbusId", "txbHvacType", "lblModbusSlaveType", "lblCPType", "btnEditHVACDevice" };
                 using (var list = new FormList(main, 203))
                 {
@@ -144,10 +145,13 @@ namespace Program.Tests
                         {
                             var type = Field<ComboBox>(f, "cmbInterfaces").Text.Split(':')[0];
                             shown.Add(string.Join(" ", new[] { type }.Concat(others.Where(n => Field<Control>(f, n).Visible))));
+                            if (type == "TDS12020")
+                                leds = Field<Label>(f, "LblLedsOn").Text;
                             Click(f, "btnCancel_Click");
                         });
                 }
                 Assert.Equal(new[] { "TDS12142", "TDS12117", "TDS12150", "TDS12020", "TDS12401" }, shown);
+                Assert.Equal("Leds On", leds);
             });
         }
 
@@ -318,12 +322,14 @@ namespace Program.Tests
 
         // Edit > Outputs > New > TDS13621 (DALI): a dimmer with a ballast, a name and RGB support; the
         // project saves and opens again, and Edit opens the interface on its DALI layout with them.
+        // The option that follows the day's light curve reads "Human centric lighting".
         [Fact]
         public void ADaliInterfaceKeepsItsDimmerThroughSaveAndReopen()
         {
             MainWindow.Run(main =>
             {
                 main.NewNBT(SystemType.DOMUS, "House");
+                string option = null;
                 using (var list = new FormList(main, 204))
                 {
                     list.Show();
@@ -333,6 +339,7 @@ namespace Program.Tests
                         Field<DataGridView>(f, "dtgBallasts").Rows[2].Cells[0].Value = true;
                         Field<TextBox>(Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "daliOutputLoadList")[0], "txbName0").Text = "Hall";
                         Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkRgbSupport").Checked = true;
+                        option = Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkCTCoption").Text;
                         Click(f, "btnOK_Click");
                     });
                 }
@@ -355,6 +362,7 @@ namespace Program.Tests
                     Assert.EndsWith("Hall", Assert.Single(dimmers));
                     Assert.Equal(new[] { "BAL  2" }, ballast);
                     Assert.True(rgb);
+                    Assert.Equal("Human centric lighting", option);
                 }
             });
         }
