@@ -571,9 +571,16 @@ namespace be.cyladex.nbtbase.forms
 
         private void dataSheetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The documentation window runs its own message loop on a separate STA thread, which
-            // Windows Forms requires; as a background thread it does not keep the process alive
-            // after the main window exits.
+            // The documentation window runs its own message loop on a separate STA thread; as a
+            // background thread it does not keep the process alive after the main window exits.
+            // Under Mono it is shown by the main window's loop instead: Mono's X11 driver shares
+            // one display connection among the loops of all threads, and a folder scrolling open
+            // waits for an expose event that the main loop may take first, which froze the program.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                new FormDocumentation(1, new ResourceManager("be.cyladex.resources.NBTRes.Docs", typeof(ProsoftNames).Assembly).GetString("Data_Sheets")).Show();
+                return;
+            }
             Thread t = new Thread(() =>
             {
                 ResourceManager docRM = new ResourceManager("be.cyladex.resources.NBTRes.Docs", typeof(ProsoftNames).Assembly);
@@ -591,6 +598,13 @@ namespace be.cyladex.nbtbase.forms
 
         private void releaseNotesToolStripMenuItem1_Click(object sender, EventArgs e)
         {
+            // As the data sheets; under Mono a second loop also shares the driver's mouse-hover
+            // timer, and both loops stopping it at once ended the program.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                new FormDocumentation(4, "Release notes.pdf").Show();
+                return;
+            }
             Thread t = new Thread(() =>
             {
                 Application.Run(new FormDocumentation(4, "Release notes.pdf"));

@@ -26,7 +26,7 @@ namespace Program.Tests
     public class CentralUnitTests
     {
         // A project's unit at the stand-in's address, with the account the unit announces (as the search sets it).
-        private static ICentraleConnectionManager NewProjectAtTheStandIn(FormMain main)
+        internal static ICentraleConnectionManager NewProjectAtTheStandIn(FormMain main)
         {
             main.NewNBT(SystemType.DOMUS, "House");
             var connection = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();

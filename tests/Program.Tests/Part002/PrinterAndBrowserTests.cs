@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using be.cyladex.connection;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
@@ -110,17 +111,9 @@ namespace Program.Tests
             FormDocumentation documents = null;
             try
             {
-                // The documents window runs on a thread of its own.
-                MainWindow.Run(main => typeof(FormMain).GetMethod("releaseNotesToolStripMenuItem1_Click", Private).Invoke(main, new object[] { null, null }));
-                for (int i = 0; i < 120 && documents == null; i++)
-                {
-                    Thread.Sleep(250);
-                    // The documents thread may be adding its window to the list being read.
-                    try { documents = Application.OpenForms.OfType<FormDocumentation>().FirstOrDefault(f => f.IsHandleCreated); }
-                    catch (InvalidOperationException) { }
-                }
+                documents = OpenDocuments("releaseNotesToolStripMenuItem1_Click");
                 Assert.NotNull(documents);
-                // Posted: a refused open shows its message box on that thread.
+                // Posted: a refused open shows its message box on the window's thread.
                 documents.BeginInvoke((Action)((Button)typeof(FormDocumentation).GetField("btnOpen", Private).GetValue(documents)).PerformClick);
                 for (int i = 0; i < 120 && !File.Exists(log); i++)
                     Thread.Sleep(250);
@@ -132,6 +125,62 @@ namespace Program.Tests
                 documents?.BeginInvoke((Action)documents.Close);
                 File.Delete(notes);
             }
+        }
+
+        // Help > Documentation > Data Sheets with the project's unit running: its folder opens and
+        // closes again and again (toggled as a click on its "+" toggles it), and the main window
+        // answers on (a second loop on a thread of its own froze the program under Mono).
+        [Fact]
+        public void HelpDataSheetsOpensItsFolderWithAUnitRunning()
+        {
+            var sheet = Path.Combine(Application.StartupPath, "Documentation", "Data Sheets", "Relais", "TDS13504 r.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(sheet));
+            File.WriteAllText(sheet, "%PDF-1.4");
+            using (var unit = new CentralUnitStandIn())
+            {
+                FormMain window = null;
+                MainWindow.Run(main =>
+                {
+                    window = main;
+                    var connection = CentralUnitTests.NewProjectAtTheStandIn(main);
+                    ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null);
+                    CentralUnitTests.WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING);
+                    Assert.Equal(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                });
+                var documents = OpenDocuments("dataSheetsToolStripMenuItem_Click");
+                var folder = ((TreeView)typeof(FormDocumentation).GetField("trvDocuments", Private).GetValue(documents)).Nodes[0];
+                Assert.Equal("Relais", folder.Text);
+                // Waited for from here, so that a window that no longer answers fails the test.
+                for (int i = 0; i < 21; i++)
+                {
+                    Assert.True(documents.BeginInvoke((Action)folder.Toggle).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the folder did not toggle, at " + i);
+                    Assert.True(window.BeginInvoke((Action)(() => { })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the main window no longer answers, at " + i);
+                }
+                Assert.True(folder.IsExpanded);
+                MainWindow.Run(main =>
+                {
+                    documents.Close();
+                    var stop = ProsoftWorkspaceContext.Current.Disconnect();
+                    CentralUnitTests.WaitFor(() => stop.IsCompleted, 10);
+                });
+            }
+            File.Delete(sheet);
+        }
+
+        // Clicks a Help menu item and returns the documents window it opens. Under Mono the main
+        // window's loop shows it; on Windows it runs on a thread of its own, which may be adding it
+        // to the list being read.
+        private static FormDocumentation OpenDocuments(string menuItemClick)
+        {
+            MainWindow.Run(main => typeof(FormMain).GetMethod(menuItemClick, Private).Invoke(main, new object[] { null, null }));
+            FormDocumentation documents = null;
+            for (int i = 0; i < 120 && documents == null; i++)
+            {
+                try { documents = Application.OpenForms.OfType<FormDocumentation>().FirstOrDefault(f => f.IsHandleCreated); }
+                catch (InvalidOperationException) { }
+                if (documents == null) Thread.Sleep(250);
+            }
+            return documents;
         }
     }
 }
