@@ -221,7 +221,10 @@ namespace Program.Tests
                     NewModule(list, 67, "FormInputDef", f =>
                     {
                         sensorInput(f);
-                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
+                        // Temp, Hum and Temp again: the compensation list is filled a second time.
+                        var type = (be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType");
+                        foreach (var key in new[] { TTMemoryMap.SensType.TemperatureSensor, TTMemoryMap.SensType.HumiditySensor, TTMemoryMap.SensType.TemperatureSensor })
+                            type.SelectKey((int)key);
                         Click(f, "btnOK_Click");
                     });
                 }

@@ -466,6 +466,8 @@ namespace be.cyladex.nbtfile.doip
         /// </summary>
         public void InitCompensationPresetUpDownControl(System.Windows.Forms.DomainUpDown dud)
         {
+            // The stale index of Mono's up/down is dropped first, as in InitPresetUpDownControl.
+            dud.SelectedIndex = -1;
             dud.Items.Clear();
             for (int halfSteps = 15; halfSteps >= -15; halfSteps--)
             {
