@@ -47,9 +47,10 @@ public static class Amqp
         // The installation's exchanges are the cloud's: wait until they are there.
         while (true)
         {
+            IConnection connection = null;
             try
             {
-                var connection = factory.CreateConnection();
+                connection = factory.CreateConnection();
                 channel = connection.CreateModel();
                 var queue = channel.QueueDeclare($"CU.{installation}.{number}", false, true, true).QueueName;
                 channel.QueueBind(queue, $"X.{installation}.IN", $"{installation}.{number}.#");
@@ -64,6 +65,9 @@ public static class Amqp
             }
             catch (Exception ex) when (ex is RabbitMQ.Client.Exceptions.BrokerUnreachableException or RabbitMQ.Client.Exceptions.OperationInterruptedException)
             {
+                // A try that failed ends its connection: the queue it declared is exclusive to it and
+                // would lock out every later try.
+                connection?.Dispose();
                 Console.WriteLine("amqp: waiting for the broker and installation " + installation + ": " + ex.Message);
                 await Task.Delay(2000);
             }

@@ -65,35 +65,7 @@ namespace be.cyladex.nbtbase.forms
 
 			ListenToCentralUnitConnectionStatusUpdatesForActiveCentralUnit();
 			WorkspaceContext.ProsoftWorkspaceContext.Current.UserInteractionStream.OfType<RequestPassword>().ObserveOn(UISynchronisationContext).Subscribe(x => askForPassword(x));
-			WorkspaceContext.ProsoftWorkspaceContext.Current.UserInteractionStream.OfType<HandleIrdbDuplicates>().ObserveOn(UISynchronisationContext).Subscribe(x =>
-			{
-				try
-				{
-					this.File_IRDB_Duplicates_Read(x.Duplicates, x.DoipTable);
-					// Any exception still answers false, so the waiting requester always receives
-					// a result.
-					x.SetResult(true);
-				}
-				catch
-				{
-					x.SetResult(false);
-				}
-			});
-			WorkspaceContext.ProsoftWorkspaceContext.Current.UserInteractionStream.OfType<HandleDuplicateImages>().ObserveOn(UISynchronisationContext).Subscribe(x =>
-			{
-				try
-				{
-					FormDuplicateImage Action = new FormDuplicateImage(x.Duplicates, x.FromImport);
-					Action.ShowDialog(this);
-					x.SetResult(Action.mOldToNewNames);
-				}
-				catch 
-				{ 
-					// On failure an empty old-to-new name map is returned, meaning no renames.
-					x.SetResult(new SortedList<string, string>());
-				}
-
-			});
+			AnswerReadQuestions(WorkspaceContext.ProsoftWorkspaceContext.Current.UserInteractionStream);
 
 			WorkspaceContext.ProsoftWorkspaceContext.Current.UserInteractionStream.OfType<NotifyIncompleteConfigurations>().ObserveOn(UISynchronisationContext).Subscribe(x =>
 			{
@@ -126,6 +98,46 @@ namespace be.cyladex.nbtbase.forms
 				};
 
 
+		}
+		/// <summary>
+		/// Answers the questions a read asks on the stream (IR brands and GUI images that stand twice)
+		/// on the main window's thread: the current workspace's, and the remote one's while Open location
+		/// reads it.
+		/// </summary>
+		internal IDisposable AnswerReadQuestions(IObservable<object> userInteractionStream)
+		{
+			return new CompositeDisposable
+			{
+				userInteractionStream.OfType<HandleIrdbDuplicates>().ObserveOn(UISynchronisationContext).Subscribe(x =>
+				{
+					try
+					{
+						this.File_IRDB_Duplicates_Read(x.Duplicates, x.DoipTable);
+						// Any exception still answers false, so the waiting requester always receives
+						// a result.
+						x.SetResult(true);
+					}
+					catch
+					{
+						x.SetResult(false);
+					}
+				}),
+				userInteractionStream.OfType<HandleDuplicateImages>().ObserveOn(UISynchronisationContext).Subscribe(x =>
+				{
+					try
+					{
+						FormDuplicateImage Action = new FormDuplicateImage(x.Duplicates, x.FromImport);
+						Action.ShowDialog(this);
+						x.SetResult(Action.mOldToNewNames);
+					}
+					catch 
+					{ 
+						// On failure an empty old-to-new name map is returned, meaning no renames.
+						x.SetResult(new SortedList<string, string>());
+					}
+
+				})
+			};
 		}
 		private void DoipTableManager_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{

@@ -41,6 +41,7 @@ namespace be.cyladex.nbtbase.forms
         private bool _isRecieving;
         private int _receiveProgressCount;
         private IDisposable _incompleteConfigurationsSubscription;
+        private IDisposable _readQuestionsSubscription;
         private ComponentResourceManager _formResources = new ComponentResourceManager(typeof(FormRemoteConnection));
 
         /// <summary>
@@ -407,6 +408,7 @@ namespace be.cyladex.nbtbase.forms
         {
             // Ends the marshalling subscription so no message box is posted to a closed form.
             _incompleteConfigurationsSubscription?.Dispose();
+            _readQuestionsSubscription?.Dispose();
             base.OnFormClosed(e);
         }
 
@@ -511,6 +513,8 @@ namespace be.cyladex.nbtbase.forms
         {
             base.OnLoad(e);
             grbInstallation.Text = _remoteWorkspace.Installation.Name;
+            // The read's questions reach the user through the main window, as in a local receive.
+            _readQuestionsSubscription = ((FormMain)Owner).AnswerReadQuestions(_remoteWorkspace.UserInteractionStream);
             await BuildRemoteConnections();
         }
 

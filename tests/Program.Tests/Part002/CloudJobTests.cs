@@ -265,12 +265,15 @@ namespace Program.Tests
         // units at once (each gets the other's public key); with the remote connection subscription
         // active (the test's own call to the cloud stand-in), File > Open location connects to them
         // through the broker and the relay and opens the project received, staying connected to both.
+        // The first unit looks for the installation on the broker before the cloud has made it (as a
+        // unit does that got a project saved with the id of an installation of another cloud): the id
+        // the cloud stand-in gives the one made here, after its user and this PC's device.
         [Fact]
         public void OpenLocationReceivesTheProjectSentToTheUnit()
         {
             using (var cloud = new CloudStandIn())
             using (new RelayStandIn())
-            using (var unit = new CentralUnitStandIn("--serial 123456789"))
+            using (var unit = new CentralUnitStandIn("--serial 123456789 --installation 3"))
             using (var second = new CentralUnitStandIn("--serial 987654321 --port 55965"))
             {
                 long id = 0;
