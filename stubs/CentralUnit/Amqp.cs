@@ -1,7 +1,8 @@
 // The unit's remote side, through the cloud's AMQP broker (RabbitMQ), for the program's remote
 // connections (File > Open location): once its project names an installation (or given
-// --installation), it takes what the program publishes on the installation's exchange X.{id}.IN
-// for its number (--number, else the one its project gives it, else 1) and answers on X.{id}.OUT:
+// --installation; a later project that names another moves it there), it takes what the program
+// publishes on the installation's exchange X.{id}.IN for its number (--number, else the one its
+// project gives it, else 1) and answers on X.{id}.OUT:
 // tokens (only while the installation has an active remote_prosoft_connection subscription in the
 // cloud, --cloud), the connection handshake and its pongs (also on {id}.{nr}.sys.kal), calls by
 // their grpcendpoint header on the same services as its gRPC side, and the tunnel: on a start it
@@ -37,17 +38,29 @@ public static class Amqp
 
     public static async Task RunAsync()
     {
+        cloud.BaseAddress = new Uri(Option("cloud", "http://127.0.0.1:8080/"));
+        var factory = new ConnectionFactory { Uri = new Uri(Option("broker", "amqp://cloud:cloud@127.0.0.1:5672/")) };
+        // A project sent later may name another installation: the unit then leaves and joins that one.
+        while (true)
+            await JoinAsync(factory);
+    }
+
+    private static string Installation() => Option("installation", ProjectInfo("project_installation_id"));
+
+    private static bool ProjectNamesAnother() => Installation() is { } named && named is not ("" or "0") && named != installation;
+
+    private static async Task JoinAsync(ConnectionFactory factory)
+    {
         // A unit joins the installation its project names (project.inf), unless told one.
-        while ((installation = Option("installation", ProjectInfo("project_installation_id"))) is null or "" or "0")
+        while ((installation = Installation()) is null or "" or "0")
             await Task.Delay(1000);
         // Its number in the installation is the one its project's gateway settings give it ("S;cu;2").
         number = Option("number", GatewaySetting("cu") ?? "1");
-        cloud.BaseAddress = new Uri(Option("cloud", "http://127.0.0.1:8080/"));
-        var factory = new ConnectionFactory { Uri = new Uri(Option("broker", "amqp://cloud:cloud@127.0.0.1:5672/")) };
         // The installation's exchanges are the cloud's: wait until they are there.
+        IConnection connection;
         while (true)
         {
-            IConnection connection = null;
+            connection = null;
             try
             {
                 connection = factory.CreateConnection();
@@ -70,16 +83,19 @@ public static class Amqp
                 connection?.Dispose();
                 Console.WriteLine("amqp: waiting for the broker and installation " + installation + ": " + ex.Message);
                 await Task.Delay(2000);
+                if (ProjectNamesAnother()) return;
             }
         }
         Console.WriteLine($"amqp: installation {installation}, unit {number}");
         // The unit's keep-alive: a pong each interval, for every connection of the installation.
-        while (true)
+        while (!ProjectNamesAnother())
         {
             await Task.Delay(TimeSpan.FromSeconds(PongInterval));
             if (DateTime.Now >= Program.AwayUntil)
                 Publish($"{installation}.{number}.sys.kal", null, new Dictionary<string, object>(), Pong(false));
         }
+        lock (channel)
+            connection.Dispose();
     }
 
     private static byte[] Pong(bool configuration) => new FromDoipCommandRequest
