@@ -641,7 +641,7 @@ namespace be.cyladex.nbtbase.forms
 
             if (sensor.UseDeafultCoolingType)
             {
-                cmbCooling.SelectedItem = defaultHeatType;
+                cmbCooling.SelectedItem = cmbCooling.Items.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>().FirstOrDefault();
                 sensor.CoolingSystemType = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.koeling;
             }
             else if(sensor.GetSensType() != (int)eSensType.SensType_ExternalThermostat)

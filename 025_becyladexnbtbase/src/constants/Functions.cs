@@ -420,7 +420,7 @@ namespace be.cyladex.nbtbase.constants
         Motor05 = 171,
         MotorFunction = MOTOR, // FillNoOutpustList: MotorFncs; TTMotorFnc address 6
         MotorGroupFunction = MOTORGROUP, // FillNoOutpustList: MotorGroups
-        NotActive = 1162,
+        NotActive = NO, // FormInputDef: the arrangement list's None (0)
         OtherDevice = OTHERSERIALDEV, // TTOtherDevice address FncType.COM_OR_OTHER (OTHERSERIALDEV)
         Output = DIM, // FormGMD: its dimmer sets (found again by mFnc 2) and the dimmer provider's fade values
         PHOTO_DETECTOR = VENTILATION, // FormList case 19 lists them beside VENTILATION_SYS: the Modbus ventilations (TTVentilation address 33), whose engines DoipTableManager makes
@@ -469,16 +469,16 @@ namespace be.cyladex.nbtbase.constants
         VentilationFunction = FAN, // FillNoOutpustList: VentFncs (TTFan address 19)
         VideoAudioDoorPhone = IP_VIDEO_DOORPHONE, // FormList: list 218 handled under (int)VideoAudioDoorPhone; TTVideoDoorPhone address 218
         ZONES = AUDZONE, // GetFunctionList<TTAudioZone>
-        fncFullIncrementalFanCoilUnit = 1199,
-        fnc_clima_opentherm_blower = 1200,
-        fnc_fcu_1pipe_2pos_slim_e = 1201,
-        fnc_fcu_2pipe = 1202,
-        fnc_fcu_4pipe = 1203,
-        fnc_ir_cookie = 1204,
-        fnc_relayswitch = 1205,
-        fnc_threecomponentValve = 1206,
-        fnc_threecomponentValveFcu = 1207,
-        fnc_variablerelay = 1208,
+        fncFullIncrementalFanCoilUnit = FAN_COIL, // FormInputDef: the arrangement list's FanCoilUnit (22), one output labelled FanCoilUnit
+        fnc_clima_opentherm_blower = FLAG, // FormInputDef: the arrangement list's Flag (15), one output
+        fnc_fcu_1pipe_2pos_slim_e = LMD, // FormInputDef: the arrangement list's LocalMood (8), one output
+        fnc_fcu_2pipe = SPEED2OR, // FormInputDef: the arrangement list's Steps2OR (141), outputs 1 and 3 as the reader fills them
+        fnc_fcu_4pipe = SPEED2AND, // FormInputDef: the arrangement list's Steps2AND (140), outputs 1 and 3
+        fnc_ir_cookie = IR_COOKIE, // FormInputDef: one output labelled IR Cookie
+        fnc_relayswitch = REL, // FormInputDef: the arrangement list's StandardRelay (1)
+        fnc_threecomponentValve = SPEED3OR, // FormInputDef: the arrangement list's StepsOR (57), three outputs
+        fnc_threecomponentValveFcu = SPEED3AND, // FormInputDef: the arrangement list's StepsAND (56), three outputs
+        fnc_variablerelay = DIM, // FormInputDef: the arrangement list's AnalogControl (2), its analog output 2
 
         /// <summary>
         /// Names used by part 007 whose number no file gives: each takes a number no other member
@@ -526,17 +526,17 @@ namespace be.cyladex.nbtbase.constants
         FncERROR = 1214,
         FncSCREEN = 1215,
         FncVTHERM = 1216,
-        FunctionCookie = 1217,
-        FunctionFlag = 1218,
-        FunctionHVAC3 = 1219,
-        Functions2State = 1220,
-        Functions4State = 1221,
-        FunctionsAnd2 = 1222,
-        FunctionsAnd3 = 1223,
-        FunctionsMood = 1224,
-        FunctionsOr2 = 1225,
-        FunctionsOr3 = 1226,
-        FunctionsProtected = 1227,
+        FunctionCookie = IR_COOKIE, // TTSensorEx: OutputType.IrCookie
+        FunctionFlag = FLAG, // TTSensorEx: OutputType.Flag, the arrangement list's Flag (15)
+        FunctionHVAC3 = HVAC, // TTSensorEx: OutputType.Hvac
+        Functions2State = REL, // TTSensorEx: OutputType.StandardRelay, the arrangement list's StandardRelay (1)
+        Functions4State = DIM, // TTSensorEx: OutputType.AnalogControl, the arrangement list's AnalogControl (2)
+        FunctionsAnd2 = SPEED2AND, // TTSensorEx: OutputType.TwoSetsAnd, the arrangement list's Steps2AND (140)
+        FunctionsAnd3 = SPEED3AND, // TTSensorEx: OutputType.ThreeSetsAnd, the arrangement list's StepsAND (56)
+        FunctionsMood = LMD, // TTSensorEx: OutputType.LocalMood, the arrangement list's LocalMood (8)
+        FunctionsOr2 = SPEED2OR, // TTSensorEx: OutputType.TwoStepsOr, the arrangement list's Steps2OR (141)
+        FunctionsOr3 = SPEED3OR, // TTSensorEx: OutputType.ThreeStepsOr, the arrangement list's StepsOR (57)
+        FunctionsProtected = FAN_COIL, // TTSensorEx: OutputType.FanCoilUnit, the arrangement list's FanCoilUnit (22)
         GENERICCALLBACK = 191,
         HALL = 192,
         HOOGLAAGTHRESHOLD = 193,
@@ -676,7 +676,7 @@ namespace be.cyladex.nbtbase.constants
         ENABLE_MEM_65000 = 1299,
         FADE = 1300,
         FANCOILFNC = EXHAUST, // GetFunctionList kind of FanFncs; TTFanFnc address 7
-        FCU = 1302,
+        FCU = FAN_COIL, // IniReader: a fan-coil output (function 22) makes the heating method FCU
         FEEDBACK_CURVE = 1303,
         FIdAccessControl = ACCESS_CONTROL, // GetFunctionList<TTAccessControl>; address 58
         FNC_ACCESS_CONTROL = ACCESS_CONTROL, // AccessControlActionProvider; TTAccessControl address 58
@@ -712,7 +712,7 @@ namespace be.cyladex.nbtbase.constants
         F_MOM_OS_INV = 1326,
         F_MOM_OS_ON = 1327,
         F_SWITCHPANEL = 1328,
-        FanAuto_Single_Save_Analog = 1329,
+        FanAuto_Single_Save_Analog = HVAC, // TTSensorEx: the method of new HVAC sensors (101, 104), written as OutputType.Hvac
         FanCoilSetFanSpeed = FAN_COIL, // FanCoilActionProvider; TTFanCoil address 22
         GENFNC = 1331,
         GOTO_PAGE_INDEX = 1332,
@@ -814,10 +814,10 @@ namespace be.cyladex.nbtbase.constants
         SetDim256 = 159,
         SmartBatteryDevice = 1418,
         SmartBatteryInverter = SMART_BATTERY, // GetFunctionList<TTSmartBatteryDevice>; address 82
-        SmartDiff_PlusPlusMinus_Save = 1419,
+        SmartDiff_PlusPlusMinus_Save = HVAC, // TTSensorEx: the method of new HVAC sensors (106), read back as SystemHVAC
         SolarPanelDevice = 1420,
         Sys_MotionDetector = MOTION, // GetFunctionList<TTMotionDetector>
-        SystemHVAC = 1423,
+        SystemHVAC = HVAC, // IniReader: the method of HVAC sensors (106) read back, written as OutputType.Hvac
         TEMP = SENSOR, // GetFunctionList kind of Sensors; TTSensor address (byte)SENSOR
         TIMEDFUNC = TIMED, // GetFunctionList kind of TimedFncs; TTTimedFnc address 5
         TIMED_LOCAL_MOOD_FNC = TLM, // TimedLocalMoodActionProvider
@@ -839,7 +839,7 @@ namespace be.cyladex.nbtbase.constants
         TunableWhiteControlExtend = 166,
         USER_GROUP = GROUP, // user groups: Group builds its address as (0, 0xf9, id)
         U_null = 167,
-        Unknown = 1438,
+        Unknown = HVAC, // IniReader: the method of HVAC sensors (101, 104) read back, written as OutputType.Hvac
         VENT = FAN, // GetFunctionList kind of VentFncs; TTFan address 19
         VENTIL = VENTILATION, // VentilationActionProvider; TTVentilation address 33
         VOIP = 1441,

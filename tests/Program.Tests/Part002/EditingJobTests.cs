@@ -225,12 +225,16 @@ namespace Program.Tests
                         var type = (be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType");
                         foreach (var key in new[] { TTMemoryMap.SensType.TemperatureSensor, TTMemoryMap.SensType.HumiditySensor, TTMemoryMap.SensType.TemperatureSensor })
                             type.SelectKey((int)key);
+                        // Heating by a standard relay (1) on the heating type "Heat air", cooling in two OR steps (141).
+                        foreach (var (combo, value) in new[] { ("cmbArrangementH", 1), ("cmbArrangementC", 141), ("cmbHeating", 1) })
+                            Field<ComboBox>(f, combo).SelectedItem = Field<ComboBox>(f, combo).Items.Cast<CmbObject>().Last(x => x.Index == value);
                         Click(f, "btnOK_Click");
                     });
                 }
                 SaveAndReopen(main);
                 var sensor = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().Sensors.Values.Single();
-                Assert.True(sensor.IsCyladexTemperatureSensor() && sensor.UseDefaultHeatingType && sensor.UseDeafultCoolingType);
+                Assert.True(sensor.IsCyladexTemperatureSensor() && !sensor.UseDefaultHeatingType && sensor.UseDeafultCoolingType);
+                Assert.Equal("1|141|1", (int)sensor.HeatingControlMethode + "|" + (int)sensor.CoolingControlMethode + "|" + sensor.HeatingSystemType.Id);
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
@@ -239,13 +243,15 @@ namespace Program.Tests
                     using (Answer("FormInputDef", f =>
                     {
                         sensorInput(f);
-                        shown = Field<ComboBox>(f, "cmbSensorType").Text + "|" + Field<ComboBox>(f, "cmbHeating").SelectedIndex;
+                        shown = string.Join("|", new[] { "cmbSensorType", "cmbArrangementH", "cmbArrangementC", "cmbHeating", "cmbCooling" }.Select(c => Field<ComboBox>(f, c).Text))
+                            + "|" + string.Join(",", Field<ComboBox>(f, "cmbHeating").Items.Cast<object>()) + "|" + string.Join(",", Field<ComboBox>(f, "cmbCooling").Items.Cast<object>());
                         Click(f, "btnCancel_Click");
                     }))
                         Click(list, "btnEdit_Click");
                 }
-                // The heating type shows the list's first entry, the project's default.
-                Assert.Equal("Temp Sensor|0", shown);
+                // The arrangements and the heating type are selected again; cooling shows its list's own default.
+                Assert.Equal("Temp Sensor|Standard Relay|Steps 2 OR|Heat air|Default|Default,Heat standard,Heat air,Heat radiator15,Heat radiator20,Heat underfloor,HVAC"
+                    + "|Default,Cool standard,Cool air10,Cool air15,Cool floor20,Cool floor30,HVAC", shown);
             });
         }
 

@@ -254,8 +254,8 @@ namespace be.cyladex.nbtfile.doip
         public bool UseDefaultHeatingType { get; set; } = true;
         public bool UseDeafultCoolingType { get; set; } = true;
 
-        public bool AllowHeating { get; set; }
-        public bool AllowCooling { get; set; }
+        public bool AllowHeating { get; set; } = true;
+        public bool AllowCooling { get; set; } = true;
         public bool AllowVentilation { get; set; }
         public bool AllowDry { get; set; }
         public bool AllowAutoMode { get; set; }
@@ -554,17 +554,17 @@ namespace be.cyladex.nbtfile.doip
         }
 
         /// <summary>
-        /// The climate control modes the sensor offers: heating and cooling when it controls them
-        /// or allows them, ventilation and drying when allowed, and auto only when the project
+        /// The climate control modes the sensor offers: heating and cooling when it controls and
+        /// allows them, ventilation and drying when allowed, and auto only when the project
         /// enables auto mode and the sensor uses it.
         /// </summary>
         public IEnumerable<ClimateControlMode> GetClimateControlModes(TTGlobalVar settings)
         {
-            if (IsHeating() || AllowHeating)
+            if (IsHeating() && AllowHeating)
             {
                 yield return ClimateControlMode.HEAT;
             }
-            if (IsCooling() || AllowCooling)
+            if (IsCooling() && AllowCooling)
             {
                 yield return ClimateControlMode.COOL;
             }
