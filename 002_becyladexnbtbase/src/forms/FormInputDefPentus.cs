@@ -313,6 +313,7 @@ namespace be.cyladex.nbtbase.forms
 				mNewII = true;
 			}
 			InitializeComponent();
+			ScreenPlacement.KeepOnScreen(this);
 			okCancelPanel.OKButton.Click += btnOK_Click;
 			okCancelPanel.CancelButton.Click += btnCancel_Click;
 			AcceptButton = okCancelPanel.OKButton;

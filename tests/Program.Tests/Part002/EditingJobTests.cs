@@ -278,6 +278,47 @@ namespace Program.Tests
             });
         }
 
+        // B3: Edit > Inputs & others > New TDS12045: button 1's description panel is reached below its function
+        // tabs (scrolled down to, as a user scrolls), and the description and engraving typed there are the
+        // button's after OK.
+        [Fact]
+        public void APentusButtonsDescriptionIsReachedAndKept()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var reached = new System.Collections.Generic.List<bool>();
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 83, "FormInputDefPentus", f =>
+                    {
+                        Field<System.Collections.Generic.List<Button>>(f, "mSwitchButtons")[0].PerformClick();
+                        var properties = Field<Panel>(f, "pnlInputProperties");
+                        var description = Field<Control>(f, "inputDescription");
+                        foreach (var name in new[] { "txbDescription", "txbEngraveTop" })
+                        {
+                            var box = Field<TextBox>(description, name);
+                            properties.AutoScrollPosition = new System.Drawing.Point(0, properties.PointToClient(box.PointToScreen(System.Drawing.Point.Empty)).Y - properties.AutoScrollPosition.Y);
+                            // Scrolled to, the box shows whole inside each control that holds it.
+                            var area = box.RectangleToScreen(box.ClientRectangle);
+                            var shown = box.Visible;
+                            for (var c = box.Parent; c != null; c = c.Parent)
+                                shown &= c.RectangleToScreen(c.ClientRectangle).Contains(area);
+                            reached.Add(shown);
+                            box.Text = name == "txbDescription" ? "Hall door" : "Hall";
+                        }
+                        Click(f, "txbInfo_Leave");
+                        Click(f, "txbEngraveTop_Leave");
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                var button = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().GetButtonAtIndex(0);
+                Assert.Equal(new[] { true, true }, reached);
+                Assert.Equal("Hall door|Hall", button.Comment + "|" + button.EngravingTop);
+            });
+        }
+
         // Edit > Outputs > New: relay, dimmer, motor and fan-coil modules; the first load of each
         // named, with a room and (relay, dimmer) a category; the project saves and opens again
         // with them.
