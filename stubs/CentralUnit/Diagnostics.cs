@@ -44,11 +44,14 @@ public static class Installation
         foreach (var metadata in Directory.GetFiles(folder, "metadata.json", SearchOption.AllDirectories))
         {
             var fields = File.ReadAllLines(metadata).Select(x => x.Split(':', 2)).Where(x => x.Length == 2).ToDictionary(x => x[0].Trim(), x => x[1].Trim());
-            // The folder is named by the hash of the interface's bus address: unit, bus and address.
-            var hash = int.Parse(fields["busAddress"]);
+            // The folder is named by the hash of the interface's bus address (unit, bus and address),
+            // or of a GUI panel's component address (unit, function and number).
+            var bus = fields.TryGetValue("busAddress", out var key);
+            var hash = int.Parse(bus ? key : fields["componentAddress"]);
             yield return (new ConfigurationInfo
             {
-                Address = new Address { BusAddress = new BusAddress { CentralUnitNumber = hash >> 12, BusNumber = (hash >> 8) & 0xF, AddressNumber = hash & 0xFF } },
+                Address = bus ? new Address { BusAddress = new BusAddress { CentralUnitNumber = hash >> 12, BusNumber = (hash >> 8) & 0xF, AddressNumber = hash & 0xFF } }
+                    : new Address { DeviceAddress = new DeviceAddress { CentralUnitNumber = (hash >> 24) & 0xFF, ComponentType = (hash >> 16) & 0xFF, Load = (short)hash } },
                 Tds = fields["tds"], Name = fields["name"], CentralUnitNumber = Bus.Unit,
                 LastEditedSinceEpochInMs = ulong.Parse(fields.GetValueOrDefault("lastEditedSinceEpochInMilliseconds", "0")),
             }, Path.Combine(Path.GetDirectoryName(metadata), fields["configFileName"]));

@@ -89,7 +89,7 @@ public static class Shell
         var tool = Process.Start(start);
         var stdout = new MemoryStream();
         var copied = Task.WhenAll(tool.StandardOutput.BaseStream.CopyToAsync(stdout), tool.StandardError.BaseStream.CopyToAsync(stdout));
-        if (args[0] == "tar" && args.Contains("-")) input.CopyTo(tool.StandardInput.BaseStream);
+        if (args[0] == "tar" && args.Contains("-") && !args.Any(a => a.StartsWith("-c"))) input.CopyTo(tool.StandardInput.BaseStream);
         tool.StandardInput.Close();
         copied.Wait();
         tool.WaitForExit();

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using be.cyladex.connection;
 using be.cyladex.connection.Exceptions;
 using be.cyladex.connection.Interfaces;
+using be.cyladex.guitable.guilibrary;
+using be.cyladex.guitable.guitable;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
@@ -116,27 +118,94 @@ namespace Program.Tests
                 }));
         }
     
-        // C2 Receive: a configuration transmitted from one project opens in another with its rooms.
+        // C2 Receive: a configuration transmitted from one project opens in another with its rooms
+        // and its GUI screen, whose button shows an image imported into the library; the image
+        // comes back from the unit with the screen (the library has lost it in between).
         [Fact]
         public void ReceiveOpensTheConfigurationOnTheUnit()
         {
+            var library = Path.Combine(GuiImageLibrary.GetLibraryPathForIcon("Lights"), "Imported-S-on.gif");
             using (var unit = new CentralUnitStandIn())
                 MainWindow.Run(main =>
                 {
-                    Connected(main, connection =>
+                    try
                     {
-                        var rooms = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms;
-                        var key = (short)(rooms.Keys.Max() + 1);
-                        rooms.Add(key, new TTRoom("Winter garden", key));
-                        Assert.Equal("Transmit completed.", Communicate(main, true));
-                    });
-                    Connected(main, connection =>
+                        Connected(main, connection =>
+                        {
+                            var rooms = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms;
+                            var key = (short)(rooms.Keys.Max() + 1);
+                            rooms.Add(key, new TTRoom("Winter garden", key));
+                            ScreenWithAnImportedImage(main, unit.Root);
+                            Assert.Equal("Transmit completed.", Communicate(main, true));
+                        });
+                        var image = File.ReadAllBytes(library);
+                        foreach (var f in Directory.GetFiles(Path.GetDirectoryName(library), "Imported-S-*")) File.Delete(f);
+                        Connected(main, connection =>
+                        {
+                            Assert.DoesNotContain(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                            Assert.Equal("Receive completed.", Communicate(main, false));
+                            Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
+                            var button = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis.Values.Single().mPages[0].mItems.Single();
+                            Assert.Equal("Imported-S", button.mName);
+                            Assert.Equal(image, File.ReadAllBytes(library));
+                        });
+                    }
+                    finally
                     {
-                        Assert.DoesNotContain(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
-                        Assert.Equal("Receive completed.", Communicate(main, false));
-                        Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.Values, r => r.Name == "Winter garden");
-                    });
+                        foreach (var f in Directory.GetFiles(Path.GetDirectoryName(library), "Imported-S-*")) File.Delete(f);
+                    }
                 });
+        }
+
+        // A floor-plan screen (TDS 15105) with a relay's button, whose image is a pair imported
+        // by File > Import GUI images > Lights (the file dialog answered with the pair's on image).
+        private static void ScreenWithAnImportedImage(FormMain main, string folder)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+            var relay = manager.AddOutputInterface(manager.CreateOutputInterface(152, ProsoftWorkspaceContext.Current.ActiveCentralUnit)).mRelays[0];
+            relay.Name = "Lamp";
+            relay.Room = manager.DoipTable.Rooms.Keys.Max();
+            relay.Icon = (int)Icons.LIGHT;
+            var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = 15105 };
+            gui.SetName("Kitchen");
+            gui.mPages.Add(new GuiPage("Page", gui.GetNextPageIndex()));
+            manager.DoipTable.AddGUI(gui);
+            typeof(FormMain).GetMethod("tsbGuisoft_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
+            GuiDialogTests.Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox").SelectedIndex = 0;
+            var panel = GuiDialogTests.Field<Control>(main, "pnlGUI");
+            var item = GuiDialogTests.Field<ListView>(main, "lsvGuiRoomItems").Items.Cast<ListViewItem>().Select(i => (GuiButton)i.Tag).Single(b => b.ButtonText == "Lamp");
+            var at = panel.PointToScreen(new System.Drawing.Point(100, 30));
+            main.panel_DragDrop(panel, new DragEventArgs(new DataObject(item), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+
+            var spot = Path.Combine(Application.StartupPath, "GUI Icons", "Cyladex", "Lights", "SpotLight001-S");
+            File.Copy(spot + "-on.gif", Path.Combine(folder, "Imported-S-on.gif"));
+            File.Copy(spot + "-off.gif", Path.Combine(folder, "Imported-S-off.gif"));
+            using (GuiDialogTests.Answer("none", f => { }))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        var dialog = form.GetType().GetFields(any).Select(x => x.GetValue(form)).OfType<OpenFileDialog>().FirstOrDefault();
+                        if (dialog == null) continue;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(dialog)).Text = Path.Combine(folder, "Imported-S-on.gif");
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", any).GetValue(dialog)).PerformClick();
+                    }
+                };
+                timer.Start();
+                typeof(FormMain).GetMethod("lightsToolStripMenuItem_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
+            }
+            // The item's menu > Change image, the imported image chosen.
+            typeof(FormMain).GetField("mActiveButton", any).SetValue(main, gui.mPages[0].mItems.Single());
+            using (GuiDialogTests.Answer(nameof(FormImage), f =>
+            {
+                GuiDialogTests.Field<ListView>(f, "lsvIcons").Items.Cast<ListViewItem>().Single(i => ((GuiIcon)i.Tag).mName == "Imported-S").Selected = true;
+                GuiDialogTests.Field<Button>(f, "btnOK").PerformClick();
+            }))
+                typeof(FormMain).GetMethod("changeImageToolStripMenuItem_Click", any).Invoke(main, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Imported-S", gui.mPages[0].mItems.Single().mName);
         }
     
         // The connection panel of the unit in the transmit dialog.
