@@ -39,6 +39,7 @@ namespace be.cyladex.connection
         private IDisposable _logSubscription;
         private IDictionary<string, object> _currentRuntimeInfo;
         private CancellationTokenSource _cancellationToken;
+        private readonly SemaphoreSlim _retryLoop = new SemaphoreSlim(1, 1);
         public string Id => _inner.Id;
         public CentralUnitCloudConnectionStatus CloudConnectionStatus => _inner.CloudConnectionStatus;
         public CentralUnitVersion CentralUnitVersion => _inner.CentralUnitVersion;
@@ -121,8 +122,10 @@ namespace be.cyladex.connection
         public async Task StartAsync(CancellationToken cancel, IDictionary<string, object> runtimeInfo, IProgress<communication.CommunicationState> processReport)
         {
             // Makes StartAsync reentrancy-safe. A second call while a retry loop is running
-            // returns at once instead of starting a parallel loop.
-            if(_isRetrying) { return; }
+            // returns at once instead of starting a parallel loop; a loop already cancelled is
+            // waited for to end, so the call that cancelled it is not lost.
+            if(_isRetrying && !_cancellationToken.IsCancellationRequested) { return; }
+            await _retryLoop.WaitAsync().ConfigureAwait(false);
             _isRetrying = true;
 
             // Linking to the caller's token lets StopAsync cancel this loop without needing the
@@ -292,6 +295,7 @@ namespace be.cyladex.connection
                 // Cleared last, because the StopAsync above also resets it and a reconnect must be
                 // allowed again afterwards.
                 _isRetrying = false;
+                _retryLoop.Release();
             }
         }
 

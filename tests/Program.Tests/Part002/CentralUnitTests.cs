@@ -311,15 +311,15 @@ namespace Program.Tests
         }
 
         // While the search dialog runs, selects the unit at the unit's end of the veth pair once
-        // it is listed, and clicks Select.
-        private static Timer SelectTheUnitFound()
+        // it is listed (and ready, when given, says so), and clicks Select.
+        private static Timer SelectTheUnitFound(Func<bool> ready = null)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 var search = Application.OpenForms.OfType<FormSearchCU>().FirstOrDefault();
                 var found = search?.cuList.Items.OfType<CUDiscoveryResult>().FirstOrDefault(x => x.Ip == CentralUnitStandIn.VethAddress);
-                if (found == null) return;
+                if (found == null || ready != null && !ready()) return;
                 timer.Stop();
                 search.cuList.SelectedItem = found;
                 search.selectButton.PerformClick();
@@ -363,6 +363,44 @@ namespace Program.Tests
                             shown = new[] { "txbIPAdres", "txbSerialNumber", "txbMacAdres" }.Select(x => Field<TextBox>(form, x).Text).ToArray();
                         });
                     Assert.Equal(new[] { CentralUnitStandIn.VethAddress, "000004242", "02:00:00:00:42:42" }, shown);
+                });
+        }
+
+        // A project whose unit is still retried at its saved address (not on the network, no
+        // account known), then Extra > Central units > Search > OK while an attempt is looking up
+        // the old address's account: the one OK binds the unit found and it runs.
+        [Fact]
+        public void OneOkBindsTheUnitFoundWhileTheOldAddressIsRetried()
+        {
+            using (new CentralUnitStandIn("", CentralUnitStandIn.VethAddress))
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    var connection = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
+                    connection.CentralUnit.IpAdres = "10.55.0.83";
+                    bool listed = false, attempt = false;
+                    System.ComponentModel.PropertyChangedEventHandler connecting = (s, e) =>
+                        attempt |= listed && e.PropertyName == nameof(connection.ConnectionStatus) && connection.ConnectionStatus == ConnectionStatus.CONNECTING;
+                    connection.PropertyChanged += connecting;
+                    try
+                    {
+                        ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, null);
+                        // Select and OK as soon as an attempt on the old address begins after the unit is listed.
+                        using (SelectTheUnitFound(() => { listed = true; return attempt; }))
+                            InCentralUnits(main, form =>
+                            {
+                                Click(form, "btnSearch_Click");
+                                Click(form, "btnOK_Click");
+                            });
+                        WaitFor(() => connection.ConnectionStatus == ConnectionStatus.RUNNING);
+                        Assert.Equal(ConnectionStatus.RUNNING, connection.ConnectionStatus);
+                    }
+                    finally
+                    {
+                        connection.PropertyChanged -= connecting;
+                        var stop = ProsoftWorkspaceContext.Current.Disconnect();
+                        WaitFor(() => stop.IsCompleted, 10);
+                    }
                 });
         }
 
