@@ -45,7 +45,8 @@ public static class Bus
         {
             var own = new[] { (new BusAddress { CentralUnitNumber = Unit, BusNumber = 1, AddressNumber = 10 }, 14065, InterfaceType.Ir), (new BusAddress { CentralUnitNumber = Unit, BusNumber = 1, AddressNumber = 20 }, 13621, InterfaceType.Dali) };
             var listed = Installation.Interfaces().Where(x => x.Address.AddressNumber <= 199).Select(x => (x.Address, x.Tds, x.Address.AddressNumber < 100 ? InterfaceType.Input : InterfaceType.Output));
-            return listed.Concat(own).GroupBy(x => x.Item1).Select(x => x.First())
+            // A listed module stands at its address; listed with the TDS of the unit's own module there, it is that module (IR, DALI).
+            return listed.Concat(own).GroupBy(x => x.Item1).Select(x => x.Last(y => y.Item2 == x.First().Item2))
                 .Select(x => Known.TryGetValue(x.Item1, out var known) && known.Tds == x.Item2 ? known : Known[x.Item1] = new Module { Address = x.Item1, Tds = x.Item2, Type = x.Item3 }).ToList();
         }
     }

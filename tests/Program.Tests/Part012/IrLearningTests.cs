@@ -10,6 +10,10 @@ using be.cyladex.nbtbase.albenor;
 using be.cyladex.nbtbase.albenor.albenor.communication;
 using be.cyladex.nbtbase.albenor.albenor.forms;
 using be.cyladex.nbtbase.albenor.albenor.userControls;
+using be.cyladex.connection;
+using be.cyladex.nbtbase.doip;
+using be.cyladex.nbtbase.doip.interfaces.audio;
+using be.cyladex.nbtbase.WorkspaceContext;
 using Cyladex.Doip.Connection;
 using Timer = System.Windows.Forms.Timer;
 using Xunit;
@@ -29,18 +33,33 @@ namespace Program.Tests
 
         // The record dialog of a new IR device type, opened with the AV tab's connections to the
         // project's unit at the stand-in, once its load has ended (the unit's IR interface chosen,
-        // the codes' grids filled).
-        private static void InTheRecordDialog(Action<SerialType, FrmRecord, ucTestIR, CentralUnitStandIn> steps)
+        // the codes' grids filled). Transmitted first, the project has the unit's IR interface
+        // (TDS14065AV, bus 1, address 10) with that type as its device.
+        private static void InTheRecordDialog(Action<SerialType, FrmRecord, ucTestIR, CentralUnitStandIn> steps, bool transmitted = false)
         {
             using (var unit = new CentralUnitStandIn())
                 MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
                 {
-                    main.GetType().GetMethod("tsbIRsoft_Click", Private).Invoke(main, new object[] { main, EventArgs.Empty });
-                    var albenor = CentralUnitTests.Field<FrmALBENOR>(main, "pnlAlbeNor");
-                    var ports = (IDictionary<byte, IApiGateway>)albenor.GetType().GetMethod("GetTdsPortList", Private).Invoke(albenor, null);
                     var type = new SerialTypeOther("Remote", CarrierType.IR);
                     var brand = new SerialBrand("Learned");
                     brand.mTypes.Add(type.mName, type);
+                    if (transmitted)
+                    {
+                        SerialLibrary.mSerialBrands[brand.mName] = brand;
+                        var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                        var ir = (IR_Cookie_AV)manager.CreateInputInterface(60, manager.DoipTable.Centrales.Values.First());
+                        ir.BusAddress = new BusAdres(1, 1, 10);
+                        ir.IRtable.mOutputs[0].mDevices.Add(new TTSerialDevice(brand.mName, type.mName));
+                        manager.AddInputInterface(ir);
+                        var restarted = false;
+                        connection.PropertyChanged += (s, e) => restarted |= connection.ConnectionStatus == ConnectionStatus.NOT_CONNECTED;
+                        try { Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true)); }
+                        finally { SerialLibrary.mSerialBrands.Remove(brand.mName); }
+                        CentralUnitTests.WaitFor(() => restarted && connection.ConnectionStatus == ConnectionStatus.RUNNING, 60);
+                    }
+                    main.GetType().GetMethod("tsbIRsoft_Click", Private).Invoke(main, new object[] { main, EventArgs.Empty });
+                    var albenor = CentralUnitTests.Field<FrmALBENOR>(main, "pnlAlbeNor");
+                    var ports = (IDictionary<byte, IApiGateway>)albenor.GetType().GetMethod("GetTdsPortList", Private).Invoke(albenor, null);
                     using (var record = new FrmRecord(type, brand, true, null, ports))
                     {
                         record.Show();
@@ -65,9 +84,12 @@ namespace Program.Tests
         // The code's bytes in the device type, as the unit is sent them.
         private static byte[] Code(SerialType type, int number) => type.GetSerialCodePart("CODE " + number, 1).GetCodeBytes();
 
-        // H5: a code learned by the unit's IR module lands in the selected code of the device type.
-        [Fact]
-        public void ALearnedCodeLandsInTheDeviceType()
+        // H5: a code learned by the unit's IR module lands in the selected code of the device type,
+        // also once the unit holds the project with that IR interface.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ALearnedCodeLandsInTheDeviceType(bool transmitted)
         {
             InTheRecordDialog((type, record, tester, unit) =>
             {
@@ -84,7 +106,7 @@ namespace Program.Tests
                 }
                 var learned = Assert.Single(Lines(unit, "/cyladex/ir/learned"));
                 Assert.EndsWith(learned, Hex(Code(type, 1)));
-            });
+            }, transmitted);
         }
 
         // H5 in a batch: each press learns a code, for the selected code and the ones after it.
