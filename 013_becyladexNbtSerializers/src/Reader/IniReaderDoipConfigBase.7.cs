@@ -591,6 +591,13 @@ namespace be.cyladex.NbtSerializers.Reader
                 inputInterface.AccessControlStart = int.Parse(options[10]);
                 inputInterface.MotionStart = int.Parse(options[11]);
                 inputInterface.VentilationStart = int.Parse(options[12]);
+                // A Pentus's keys are placeholders the writer leaves out: its offsets build them
+                // again, before its table puts its favourites on them.
+                if (inputInterface is PentusInterface)
+                {
+                    inputInterface.SetStartOffsets(new InputStartOffsets(options.Skip(2).Select(int.Parse).Concat(new[] { 0 }).ToArray()));
+                    inputInterface.Initialize();
+                }
             }
             else if (options[1] == "b")
             {

@@ -322,6 +322,10 @@ namespace Program.Tests
                 var button = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().GetButtonAtIndex(0);
                 Assert.Equal(new[] { true, true }, reached);
                 Assert.Equal("Hall door|Hall", button.Comment + "|" + button.EngravingTop);
+                // Reopened, the module has its eight keys again, from its first input on.
+                SaveAndReopen(main);
+                var pentus = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single();
+                Assert.Equal(Enumerable.Range(pentus.InpStart, 8), Enumerable.Range(0, pentus.GetButtonCount()).Select(i => (int)pentus.GetButtonAtIndex(i).Address.mNr));
             });
         }
 
