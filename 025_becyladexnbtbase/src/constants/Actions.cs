@@ -2232,7 +2232,7 @@ namespace be.cyladex.nbtbase.constants
         TunableWhite = 888,
         TuneMoodEventGroups = 889,
         TurnOff = 890,
-        TurnOn = 891,
+        TurnOn = SET_STATE, // GetOutputBinding/GetOpposite: a relay, flag or mood set to Lvl 255 (on) or 0 (off), as the reader sets a thermostat's outputs (action 40)
         UPNP = 892,
         UPnP_2 = 893,
         Unknown = 894,

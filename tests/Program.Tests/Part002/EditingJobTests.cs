@@ -213,6 +213,9 @@ namespace Program.Tests
             MainWindow.Run(main =>
             {
                 main.NewNBT(SystemType.DOMUS, "House");
+                var relays = ProsoftWorkspaceContext.Current.DoipTableManager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                relays.mRelays.Values[0].Name = "Lamp";
+                ProsoftWorkspaceContext.Current.DoipTableManager.AddOutputInterface(relays);
                 Action<Form> sensorInput = f => f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[0], EventArgs.Empty });
                 string shown = null;
                 using (var list = new FormList(main, 203))
@@ -228,6 +231,9 @@ namespace Program.Tests
                         // Heating by a standard relay (1) on the heating type "Heat air", cooling in two OR steps (141).
                         foreach (var (combo, value) in new[] { ("cmbArrangementH", 1), ("cmbArrangementC", 141), ("cmbHeating", 1) })
                             Field<ComboBox>(f, combo).SelectedItem = Field<ComboBox>(f, combo).Items.Cast<CmbObject>().Last(x => x.Index == value);
+                        // The standard relay's output lists the relays: the lamp is chosen.
+                        var loads = Field<ComboBox>(Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelH1"), "cmbLoad");
+                        loads.SelectedItem = loads.Items.Cast<object>().First(x => x.ToString().Contains("Lamp"));
                         Click(f, "btnOK_Click");
                     });
                 }
@@ -244,14 +250,15 @@ namespace Program.Tests
                     {
                         sensorInput(f);
                         shown = string.Join("|", new[] { "cmbSensorType", "cmbArrangementH", "cmbArrangementC", "cmbHeating", "cmbCooling" }.Select(c => Field<ComboBox>(f, c).Text))
+                            + "|" + Field<ComboBox>(Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelH1"), "cmbLoad").Text
                             + "|" + string.Join(",", Field<ComboBox>(f, "cmbHeating").Items.Cast<object>()) + "|" + string.Join(",", Field<ComboBox>(f, "cmbCooling").Items.Cast<object>());
                         Click(f, "btnCancel_Click");
                     }))
                         Click(list, "btnEdit_Click");
                 }
-                // The arrangements and the heating type are selected again; cooling shows its list's own default.
-                Assert.Equal("Temp Sensor|Standard Relay|Steps 2 OR|Heat air|Default|Default,Heat standard,Heat air,Heat radiator15,Heat radiator20,Heat underfloor,HVAC"
-                    + "|Default,Cool standard,Cool air10,Cool air15,Cool floor20,Cool floor30,HVAC", shown);
+                // The arrangements, the heating output and the heating type are selected again; cooling shows its list's own default.
+                Assert.Matches("^Temp Sensor\\|Standard Relay\\|Steps 2 OR\\|Heat air\\|Default\\|.*Lamp\\|Default,Heat standard,Heat air,Heat radiator15,Heat radiator20,Heat underfloor,HVAC"
+                    + "\\|Default,Cool standard,Cool air10,Cool air15,Cool floor20,Cool floor30,HVAC$", shown);
             });
         }
 

@@ -237,8 +237,33 @@ namespace be.cyladex.nbtfile.doip
         public float SensMaxTemp { get; set; }
         public float DeltaHeatCool { get; set; }
 
-        public Functions HeatingControlMethode { get; set; }
-        public Functions CoolingControlMethode { get; set; }
+        private Functions mHeatingControlMethode;
+        private Functions mCoolingControlMethode;
+
+        /// <summary>
+        /// The heating and cooling methods (the editor's arrangement lists); each gives its three
+        /// outputs the functions whose loads the output selectors list (SetOutputFunctions).
+        /// </summary>
+        public Functions HeatingControlMethode
+        {
+            get { return mHeatingControlMethode; }
+            set
+            {
+                mHeatingControlMethode = value;
+                SetOutputFunctions(value, HeatingOutput1, HeatingOutput2, HeatingOutput3);
+            }
+        }
+
+        public Functions CoolingControlMethode
+        {
+            get { return mCoolingControlMethode; }
+            set
+            {
+                mCoolingControlMethode = value;
+                SetOutputFunctions(value, CoolingOutput1, CoolingOutput2, CoolingOutput3);
+            }
+        }
+
         public Functions VentingControlMethode { get; set; }
         public Functions DryingControlMethode { get; set; }
 
@@ -579,6 +604,29 @@ namespace be.cyladex.nbtfile.doip
             if (settings != null && settings.AutoModeEnabled && ExternalAutoMode)
             {
                 yield return ClimateControlMode.AUTO;
+            }
+        }
+
+        /// <summary>
+        /// A method's single output takes its function (relay, local mood, flag, fan coil, IR
+        /// cookie), as does Analog Control's analog output 2; the other outputs are relays. An
+        /// output of another function starts empty, switched on at 255 and off at 0, as the reader
+        /// sets the outputs of the steps.
+        /// </summary>
+        private static void SetOutputFunctions(Functions method, params TTFncSet[] outputs)
+        {
+            for (int i = 0; i < outputs.Length; i++)
+            {
+                var single = i == 0 && (method == Functions.REL || method == Functions.LMD || method == Functions.FLAG || method == Functions.FAN_COIL || method == Functions.IR_COOKIE);
+                var fnc = (byte)(single || i == 1 && method == Functions.DIM ? method : Functions.REL);
+                if (outputs[i].mFnc != fnc)
+                {
+                    outputs[i].mFnc = fnc;
+                    outputs[i].Load = 0;
+                    outputs[i].Act = Actions.TurnOn;
+                    outputs[i].Lvl = 255;
+                    outputs[i].OppositLvl = new byte[1];
+                }
             }
         }
 
