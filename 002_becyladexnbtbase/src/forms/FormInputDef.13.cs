@@ -313,7 +313,7 @@ namespace be.cyladex.nbtbase.forms
                     lblCurrentDefaultCoolingType.Text = defaultCoolingType.ToString();
                     // Follows the cooling row's visibility so the default name never shows while
                     // cooling is inactive.
-                    lblCurrentDefaultCoolingType.Visible = lblCooling.Visible;
+                    lblCurrentDefaultCoolingType.Visible = cmbArrangementC.SelectedIndex > 0;
                 }
                 else
                 {

@@ -239,10 +239,10 @@ namespace be.cyladex.nbtbase.forms
                             cmbCooling.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
 
                             lblHeating.Visible = cmbHeating.Visible;
-                            lblCooling.Visible = cmbCooling.Visible;
+                            lblCooling.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
 
                             lblCurrentDefaultHeatingType.Visible = lblHeating.Visible;
-                            lblCurrentDefaultCoolingType.Visible = lblCooling.Visible;
+                            lblCurrentDefaultCoolingType.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
 
                             if (cmbArrangementH.SelectedItem == null)
                             {

@@ -462,7 +462,7 @@ namespace be.cyladex.nbtbase.constants
         Impuls_Counter = 148,
         InputModule = 149,
         InputModule_2F = 150,
-        IrHvacControl = 163,
+        IrHvacControl = IR_COOKIE_HVAC, // FormInputDef: the TDS14065 HVAC (kind 59) offers the IR cookie sensor (TTSensorEx: type 106 is on an IR_Cookie_HVAC)
         LIBBY_TP = 164,
         LUNOS_DALI = 165,
         LUNOS_IR_RESPONSE = 166,
