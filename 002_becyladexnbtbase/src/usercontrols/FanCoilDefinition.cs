@@ -4,20 +4,24 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.doip.viewModels;
 using be.cyladex.nbtfile.doip;
 
 namespace be.cyladex.nbtbase.usercontrols
 {
     /// <summary>
-    /// Edits the settings of a fan coil unit: pipe type, number of speeds, which modes it may run,
-    /// the switch delays and the valve and fan options. Every change goes straight into the unit.
+    /// Edits the settings of a fan coil unit through its TTFanCoilModel: name, pipe type, number of
+    /// speeds, which modes it may run, the switch delays and the valve and fan options. Every change
+    /// goes straight into the unit.
     /// </summary>
     public class FanCoilDefinition : UserControl
     {
-        private TTFanCoil mFanCoil;
+        private TTFanCoilModel mModel;
         private bool mInit;
         private IContainer components;
         private TableLayoutPanel tlpMain;
+        private Label lblName;
+        private TextBox txbName;
         private Label lblType;
         private ComboBox cmbType;
         private Label lblSpeeds;
@@ -26,9 +30,9 @@ namespace be.cyladex.nbtbase.usercontrols
         private CheckBox chbCooling;
         private CheckBox chbVentilation;
         private Label lblSwitchOnDelay;
-        private NumericUpDown nudSwitchOnDelay;
+        private DateTimePicker dtpSwitchOnDelay;
         private Label lblSwitchOffDelay;
-        private NumericUpDown nudSwitchOffDelay;
+        private DateTimePicker dtpSwitchOffDelay;
         private CheckBox chbValveProtection;
         private CheckBox chbFanCoolingAlwaysOn;
         private CheckBox chbFanHeatingAlwaysOn;
@@ -41,19 +45,22 @@ namespace be.cyladex.nbtbase.usercontrols
         public void SetFanCoilFunction(TTFanCoil fanCoil)
         {
             mInit = true;
-            mFanCoil = fanCoil;
+            mModel = new TTFanCoilModel(fanCoil);
 
-            FillCombo(cmbType, fanCoil.ControlTypes, (int)fanCoil.VentilationControlType);
-            FillCombo(cmbSpeeds, TTFanCoil.mSupportedSpeeds, (int)fanCoil.SupportedFanSpeeds);
+            txbName.Text = mModel.Name;
+            FillCombo(cmbType, fanCoil.ControlTypes, mModel.ControlType);
+            FillCombo(cmbSpeeds, TTFanCoil.mSupportedSpeeds, mModel.SupportedSpeeds);
 
-            chbHeating.Checked = fanCoil.mAllowHeating;
-            chbCooling.Checked = fanCoil.mAllowCooling;
-            chbVentilation.Checked = fanCoil.mAllowVentilation;
-            nudSwitchOnDelay.Value = Math.Max(nudSwitchOnDelay.Minimum, Math.Min(nudSwitchOnDelay.Maximum, fanCoil.mSwitchOnDelay));
-            nudSwitchOffDelay.Value = Math.Max(nudSwitchOffDelay.Minimum, Math.Min(nudSwitchOffDelay.Maximum, fanCoil.mSwitchOffDelay));
-            chbValveProtection.Checked = fanCoil.ValveProtection;
-            chbFanCoolingAlwaysOn.Checked = fanCoil.FanCoolingAlwaysOn;
-            chbFanHeatingAlwaysOn.Checked = fanCoil.FanHeatingAlwaysOn;
+            chbHeating.Text = mModel.Modes[0].Name;
+            chbCooling.Text = mModel.Modes[1].Name;
+            chbHeating.Checked = mModel.Modes[0].ModeEnabled;
+            chbCooling.Checked = mModel.Modes[1].ModeEnabled;
+            chbVentilation.Checked = mModel.GetModeEnabled((int)ClimateControlMode.VENT);
+            dtpSwitchOnDelay.Value = mModel.SwitchOnDelay;
+            dtpSwitchOffDelay.Value = mModel.SwitchOffDelay;
+            chbValveProtection.Checked = mModel.ValveProtection;
+            chbFanCoolingAlwaysOn.Checked = mModel.FanCoolingAlwaysOn;
+            chbFanHeatingAlwaysOn.Checked = mModel.FanHeatingAlwaysOn;
             mInit = false;
         }
 
@@ -73,26 +80,27 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private void Setting_Changed(object sender, EventArgs e)
         {
-            if (mInit || mFanCoil == null)
+            if (mInit || mModel == null)
             {
                 return;
             }
+            mModel.Name = txbName.Text;
             if (cmbType.SelectedItem != null)
             {
-                mFanCoil.VentilationControlType = (FanControlType)((CmbObject)cmbType.SelectedItem).Index;
+                mModel.ControlType = ((CmbObject)cmbType.SelectedItem).Index;
             }
             if (cmbSpeeds.SelectedItem != null)
             {
-                mFanCoil.SupportedFanSpeeds = (FanSupportedSpeeds)((CmbObject)cmbSpeeds.SelectedItem).Index;
+                mModel.SupportedSpeeds = ((CmbObject)cmbSpeeds.SelectedItem).Index;
             }
-            mFanCoil.mAllowHeating = chbHeating.Checked;
-            mFanCoil.mAllowCooling = chbCooling.Checked;
-            mFanCoil.mAllowVentilation = chbVentilation.Checked;
-            mFanCoil.mSwitchOnDelay = (int)nudSwitchOnDelay.Value;
-            mFanCoil.mSwitchOffDelay = (int)nudSwitchOffDelay.Value;
-            mFanCoil.ValveProtection = chbValveProtection.Checked;
-            mFanCoil.FanCoolingAlwaysOn = chbFanCoolingAlwaysOn.Checked;
-            mFanCoil.FanHeatingAlwaysOn = chbFanHeatingAlwaysOn.Checked;
+            mModel.Modes[0].ModeEnabled = chbHeating.Checked;
+            mModel.Modes[1].ModeEnabled = chbCooling.Checked;
+            mModel.SetModeEnabled((int)ClimateControlMode.VENT, chbVentilation.Checked);
+            mModel.SwitchOnDelay = dtpSwitchOnDelay.Value;
+            mModel.SwitchOffDelay = dtpSwitchOffDelay.Value;
+            mModel.ValveProtection = chbValveProtection.Checked;
+            mModel.FanCoolingAlwaysOn = chbFanCoolingAlwaysOn.Checked;
+            mModel.FanHeatingAlwaysOn = chbFanHeatingAlwaysOn.Checked;
         }
 
         protected override void Dispose(bool disposing)
@@ -116,16 +124,19 @@ namespace be.cyladex.nbtbase.usercontrols
             return box;
         }
 
-        private NumericUpDown NewDelay(string name)
+        private DateTimePicker NewDelay(string name)
         {
-            NumericUpDown nud = new NumericUpDown { Name = name, Maximum = 255, Minimum = 0, Width = 60 };
-            nud.ValueChanged += new EventHandler(this.Setting_Changed);
-            return nud;
+            DateTimePicker dtp = new DateTimePicker { Name = name, Format = DateTimePickerFormat.Custom, CustomFormat = "mm:ss", ShowUpDown = true, Width = 60 };
+            dtp.ValueChanged += new EventHandler(this.Setting_Changed);
+            return dtp;
         }
 
         private void InitializeComponent()
         {
             this.tlpMain = new System.Windows.Forms.TableLayoutPanel();
+            this.lblName = NewLabel("lblName", "Name");
+            this.txbName = new System.Windows.Forms.TextBox { Name = "txbName", Width = 180 };
+            this.txbName.TextChanged += new System.EventHandler(this.Setting_Changed);
             this.lblType = NewLabel("lblType", "Type");
             this.cmbType = new System.Windows.Forms.ComboBox();
             this.lblSpeeds = NewLabel("lblSpeeds", "Speeds");
@@ -134,9 +145,9 @@ namespace be.cyladex.nbtbase.usercontrols
             this.chbCooling = NewCheckBox("chbCooling", "Cooling");
             this.chbVentilation = NewCheckBox("chbVentilation", "Ventilation");
             this.lblSwitchOnDelay = NewLabel("lblSwitchOnDelay", "Switch on delay");
-            this.nudSwitchOnDelay = NewDelay("nudSwitchOnDelay");
+            this.dtpSwitchOnDelay = NewDelay("dtpSwitchOnDelay");
             this.lblSwitchOffDelay = NewLabel("lblSwitchOffDelay", "Switch off delay");
-            this.nudSwitchOffDelay = NewDelay("nudSwitchOffDelay");
+            this.dtpSwitchOffDelay = NewDelay("dtpSwitchOffDelay");
             this.chbValveProtection = NewCheckBox("chbValveProtection", "Valve protection");
             this.chbFanCoolingAlwaysOn = NewCheckBox("chbFanCoolingAlwaysOn", "Fan always on when cooling");
             this.chbFanHeatingAlwaysOn = NewCheckBox("chbFanHeatingAlwaysOn", "Fan always on when heating");
@@ -157,23 +168,25 @@ namespace be.cyladex.nbtbase.usercontrols
             this.tlpMain.ColumnCount = 2;
             this.tlpMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.AutoSize));
             this.tlpMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tlpMain.Controls.Add(this.lblType, 0, 0);
-            this.tlpMain.Controls.Add(this.cmbType, 1, 0);
-            this.tlpMain.Controls.Add(this.lblSpeeds, 0, 1);
-            this.tlpMain.Controls.Add(this.cmbSpeeds, 1, 1);
-            this.tlpMain.Controls.Add(this.chbHeating, 1, 2);
-            this.tlpMain.Controls.Add(this.chbCooling, 1, 3);
-            this.tlpMain.Controls.Add(this.chbVentilation, 1, 4);
-            this.tlpMain.Controls.Add(this.lblSwitchOnDelay, 0, 5);
-            this.tlpMain.Controls.Add(this.nudSwitchOnDelay, 1, 5);
-            this.tlpMain.Controls.Add(this.lblSwitchOffDelay, 0, 6);
-            this.tlpMain.Controls.Add(this.nudSwitchOffDelay, 1, 6);
-            this.tlpMain.Controls.Add(this.chbValveProtection, 1, 7);
-            this.tlpMain.Controls.Add(this.chbFanCoolingAlwaysOn, 1, 8);
-            this.tlpMain.Controls.Add(this.chbFanHeatingAlwaysOn, 1, 9);
+            this.tlpMain.Controls.Add(this.lblName, 0, 0);
+            this.tlpMain.Controls.Add(this.txbName, 1, 0);
+            this.tlpMain.Controls.Add(this.lblType, 0, 1);
+            this.tlpMain.Controls.Add(this.cmbType, 1, 1);
+            this.tlpMain.Controls.Add(this.lblSpeeds, 0, 2);
+            this.tlpMain.Controls.Add(this.cmbSpeeds, 1, 2);
+            this.tlpMain.Controls.Add(this.chbHeating, 1, 3);
+            this.tlpMain.Controls.Add(this.chbCooling, 1, 4);
+            this.tlpMain.Controls.Add(this.chbVentilation, 1, 5);
+            this.tlpMain.Controls.Add(this.lblSwitchOnDelay, 0, 6);
+            this.tlpMain.Controls.Add(this.dtpSwitchOnDelay, 1, 6);
+            this.tlpMain.Controls.Add(this.lblSwitchOffDelay, 0, 7);
+            this.tlpMain.Controls.Add(this.dtpSwitchOffDelay, 1, 7);
+            this.tlpMain.Controls.Add(this.chbValveProtection, 1, 8);
+            this.tlpMain.Controls.Add(this.chbFanCoolingAlwaysOn, 1, 9);
+            this.tlpMain.Controls.Add(this.chbFanHeatingAlwaysOn, 1, 10);
             this.tlpMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlpMain.Name = "tlpMain";
-            this.tlpMain.RowCount = 10;
+            this.tlpMain.RowCount = 11;
             // 
             // FanCoilDefinition
             // 

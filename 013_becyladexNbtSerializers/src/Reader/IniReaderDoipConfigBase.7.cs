@@ -192,7 +192,7 @@ namespace be.cyladex.NbtSerializers.Reader
                                     ttSensor.HeatingOutput2.Lvl = 100;
                                     ttSensor.HeatingOutput2.OppositLvl = new byte[] { 0 };
                                 }
-                                else if (ttSensor.HeatingControlMethode == nbtbase.constants.Functions.DIMMED_CONTROL)
+                                else if (ttSensor.HeatingControlMethode == nbtbase.constants.Functions.DIMMED_CONTROL || ttSensor.HeatingControlMethode == nbtbase.constants.Functions.FAN_COIL)
                                 {
                                     var outputAdres = new TTAdres(byte.Parse(parts[7]), byte.Parse(parts[6]), short.Parse(parts[8]));
                                     ttSensor.HeatingOutput1.SetSourceAddress(outputAdres);
@@ -209,7 +209,7 @@ namespace be.cyladex.NbtSerializers.Reader
                                     ttSensor.CoolingOutput2.Lvl = 100;
                                     ttSensor.CoolingOutput2.OppositLvl = new byte[] { 0 };
                                 }
-                                else if (ttSensor.CoolingControlMethode == nbtbase.constants.Functions.DIMMED_CONTROL)
+                                else if (ttSensor.CoolingControlMethode == nbtbase.constants.Functions.DIMMED_CONTROL || ttSensor.CoolingControlMethode == nbtbase.constants.Functions.FAN_COIL)
                                 {
                                     var outputAdres = new TTAdres(byte.Parse(parts[7]), byte.Parse(parts[6]), short.Parse(parts[8]));
                                     ttSensor.CoolingOutput1.SetSourceAddress(outputAdres);

@@ -425,9 +425,6 @@ namespace be.cyladex.NbtSerializers.Reader
             if (configuration[1] == "l") //led settings
             {
                 var ledsNight = byte.Parse(configuration[2]);
-                var ledsOn = byte.Parse(configuration[3]);
-                var irEnable = bool.Parse(configuration[4]);
-                var irBeep = bool.Parse(configuration[5]);
 
                 inputInterface.setLedsNight(ledsNight);
                 return;
