@@ -17,7 +17,8 @@ namespace be.cyladex.nbtbase.Classes
     /// <summary>
     /// The New and Edit buttons of a function selector open the editor of the selected function,
     /// the same editors the function list opens. Each returns the device the editor confirmed
-    /// (GetNewDevice), or null when it was cancelled. A function without an editor here throws
+    /// (GetNewDevice), or null when it was cancelled (Edit of a dimmer group or a constant light
+    /// control: null, their editors put it into the table). A function without an editor here throws
     /// NotSupportedException; the TryHandle variant returns null for it instead.
     /// </summary>
     public static class FunctionSelectorButtonHandler
@@ -95,14 +96,16 @@ namespace be.cyladex.nbtbase.Classes
                     return Show(new FormMotorGroup { FrmList = formList, MotorGroup = (TTMotorGroup)device }, f => f.GetNewDevice());
                 case (int)Functions.TWG:
                     return Show(new FormTWGroup { FrmList = formList, TwGroup = (TTTCDimmerGroup)device }, f => f.GetNewDevice());
+                // The dimmer group's and the constant light control's OK put the device into the
+                // table themselves; the list adds what Edit returns, and has no add for these.
                 case (int)Functions.DIMG:
-                    return Show(new FormDimGroup { FrmList = formList, DimGroup = (TTDimGroup)device }, f => f.GetNewDevice());
+                    return Show(new FormDimGroup { FrmList = formList, DimGroup = (TTDimGroup)device }, f => null);
                 case (int)Functions.BTW:
                     return Show(new FormTunableWhite(formList) { BasicTcDimmer = (TTBasicTcDimmer)device }, f => f.GetNewDevice());
                 case (int)Functions.RGBG:
                     return Show(new FormRgbGroup { FrmList = formList, RgbDimmerGroup = (TTRgbDimmerGroup)device }, f => f.GetNewDevice());
                 case (int)Functions.CLC:
-                    return Show(new FormCLC(formList) { TTCLCFunction = (TTCLCFunction)device }, f => f.GetNewDevice());
+                    return Show(new FormCLC(formList) { TTCLCFunction = (TTCLCFunction)device }, f => null);
                 case (int)Functions.VENTILATION_ENGINE:
                     return Show(new FormVentilationEngine(formList) { VentilationEngine = (TTVentilationEngine)device }, f => f.GetNewDevice());
                 default:

@@ -125,6 +125,7 @@ namespace be.cyladex.nbtbase.constants
         Gate = 43,
         Flag = 44,
         FLAG = Flag,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_LightOn")]
         LightOn = 45,
         Light_on = LightOn,
         LightOff = 46,
@@ -137,10 +138,15 @@ namespace be.cyladex.nbtbase.constants
         Doll = 53,
         Silence = 54,
         Radio = 55,
-        Door = 56,
+        // FormRgbGroup lists RGB and INFRA_RED, FormTWGroup Door and Light_on. A new group of each
+        // carries icon 0 (TTRgbDimmerGroup, TTTCDimmerGroup), as a new motor group carries the 6 of
+        // a FormMotorGroup row: INFRA_RED and Door, which no other code names, are that 0 (RGB is a
+        // category of its own in the opus table).
+        Door = NONE,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_RGB")]
         RGB = 57,
         RGBW = 58,
-        INFRA_RED = 59,
+        INFRA_RED = NONE,
         TUNABLE_WHITE = 60,
         MOTOR_DOWN = 61,
         MOTOR_UP = 62,

@@ -520,7 +520,7 @@ namespace be.cyladex.nbtbase.constants
         DIMMED_CONTROL = 1212,
         DISHWASHMTR = 90,
         DM = 1213,
-        DimmerController = 187,
+        DimmerController = DIM_GROUP, // IniWriterFunctionSet writes it as a dimmer, as the reader reads 13 with 2 (DIM)
         EmailService = EMAIL, // IniWriterFunctionSet: WriteFunctionSetForEmail
         FanCeiling = 190,
         FncERROR = 1214,
@@ -875,7 +875,7 @@ namespace be.cyladex.nbtbase.constants
         FNC_DOOR_LOCK = CONTROLLER_VIRTUAL_TC_LIGHT,
         FNC_GAR_OP = COVERNEXT,
         GUI = GUI_TABLE, // "the same" (DoipTable.GetDisplayString); FixGuiTableFunctionType gives GUI tables this code, built as 55
-        IR_AmplStuurZone = DimmerController,
+        IR_AmplStuurZone = 187,
         LocalMode = EmailService,
         MOTORLEVEL = FanCeiling,
         MRGB_LED_DIMMER = RGB, // iniReader.5: new TTRGBDimmer (address 217) at the next free MRGB_LED_DIMMER address
