@@ -654,7 +654,7 @@ namespace be.cyladex.nbtbase.constants
         ChargingPointSensor = 1282,
         ClockFunction = 1283,
         Condition_Step = 1284,
-        Conditional = 1285,
+        Conditional = COND, // FncSelector's Condition entry; TTIfElseFnc's condition set (function 60)
         ConstantLightControl = CLC, // ConstantLightControlActionProvider; TTCLCFunction address 25
         Cover = 1287,
         DALI_GROUP_OFF = 1288,

@@ -179,7 +179,9 @@ namespace be.cyladex.nbtbase.usercontrols
         {
             try
             {
-                if (((CmbObject)Items[e.Index]).AddingSeparator)
+                // Mono's drop-down counts a page in ItemHeight rows, so taller separator rows make it
+                // scroll to row -1 and leave the last rows out of reach: there every row has one height.
+                if (((CmbObject)Items[e.Index]).AddingSeparator && Type.GetType("Mono.Runtime") == null)
                 {
                     // Separator items are one and a half times the normal height; an index out of
                     // range falls back to the normal height.

@@ -305,6 +305,11 @@ namespace be.cyladex.nbtbase.usercontrols
                     break;
             }
 
+            // The If row of an if-then-else function (FormTwoFnc) picks one of the project's
+            // conditions.
+            if (mParentFnc == (int)Functions.IF_ELSE && mParentIndex == 0)
+                functionsToInclude = new List<Functions> { Functions.COND };
+
             //Only available in demo projects
             if (!DoipTableManager.DoipTable.GlbVar.nameKl.StartsWith("DEMO"))
                 functionsToInclude.Remove(Functions.OA_DALI_RETURN);
