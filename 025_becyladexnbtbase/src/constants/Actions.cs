@@ -1404,11 +1404,23 @@ namespace be.cyladex.nbtbase.constants
         /// another action.
         /// </summary>
         NONE = 133,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "AUTO")]
+        [FunctionConstraint(Functions.REGIME)]
         AUTO = 134,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "AUTO_ONE_BTN")]
+        [FunctionConstraint(Functions.REGIME)]
         AUTO_ONE_BTN = 135,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DAY_REGIME")]
+        [FunctionConstraint(Functions.REGIME)]
         DAY_REGIME = 136,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "WEND_REGIME")]
+        [FunctionConstraint(Functions.REGIME)]
         WEND_REGIME = 137,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "WEND_REGIME2")]
+        [FunctionConstraint(Functions.REGIME)]
         WEND_REGIME2 = 138,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PRESS_REGIME")]
+        [FunctionConstraint(Functions.REGIME)]
         PRESS_REGIME = 139,
         WASHING_MACHINE_START = 140,
         DRYING_MACHINE_START = 141,
@@ -1486,7 +1498,9 @@ namespace be.cyladex.nbtbase.constants
         Start = START,
         UNDEFINED = Undefined,
         Up = MOTOR_UP_STOP, // see Down
-        Up_Down = UP_DOWN,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Up_Down")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Up_Down = MOTOR_UP_DOWN, // the motor provider's up/down, with Level.MOTOR_UP_DOWN as its value
 
         /// <summary>
         /// Names used by part 002 whose number no file gives: each takes a number no other member
@@ -1786,17 +1800,21 @@ namespace be.cyladex.nbtbase.constants
         A_TT6_TEMP_ROOM_SETTEMP_UP = 449,
         Action3 = TOGGLE_STATE, // the flag provider's action 3: toggle
         AddEventGroup = 451,
-        Alarm_Rf_Toggle = 452,
-        Alarm_Rf_Toggle_Combo = 453,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Alarm_Rf_Toggle")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Alarm_Rf_Toggle = 162, // the motor provider's RF alarm toggle
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Alarm_Rf_Toggle_Combo")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Alarm_Rf_Toggle_Combo = 181, // the motor provider's RF alarm combo
         BACKGROUND = 454,
         BACKGROUND_IMAGE_ADVANCED = 455,
         BACKGROUND_LEVEL_ADVANCED = 456,
         BACKGROUND_SELECT = 457,
         BACKLIGHT_INTENSITY_SELECT = 458,
         BASS = 459,
-        BBMEnableBoostMode = 460,
-        BBMSetChargeControlMode = 461,
-        BBMSetChargeLimitsAbsolute = 462,
+        BBMEnableBoostMode = SET_MAX_CHARGE_DISCHARGE_POWER, // the smart battery provider's power (a short)
+        BBMSetChargeControlMode = SET_CHARGE_DISCHARGE_MODE, // the smart battery provider's charge/discharge mode
+        BBMSetChargeLimitsAbsolute = SET_LOW_DISCHARGE_LIMIT, // the smart battery provider's charge limits
         BIS_STABLE_FUNCTION = 463,
         BLIND_PERC = 464,
         BLIND_POS = 465,
@@ -1827,10 +1845,16 @@ namespace be.cyladex.nbtbase.constants
         CLEAR_OPPOSITE_ACTION = 490,
         CLOSEBUTTON = 491,
         CURRENT_WEATHER_PAGE = 492,
-        CUST_WRITE_VAR_DATA = 493,
-        Cancel = 494,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "CUST_WRITE_VAR_DATA")]
+        [FunctionConstraint(Functions.TOUCH_SCREEN_FNC)]
+        CUST_WRITE_VAR_DATA = 158, // the touch screen provider's variable data
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Cancel")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        Cancel = 162, // the RGB provider's cancel
         ChangeFlags = 495,
-        ChangeGroupRegime = 496,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ChangeGroupRegime")]
+        [FunctionConstraint(Functions.REGIME_GROUP)]
+        ChangeGroupRegime = 196, // the regime group provider's comfort or economy
         ChangeOverloadLevel = 497,
         ChangeProgram = 498,
         ChangeSource = 499,
@@ -1853,14 +1877,22 @@ namespace be.cyladex.nbtbase.constants
         DFLT_TEXT = 516,
         DIM_STEP_UP = 517,
         DIM_Toccata = 518,
-        Decrement = 519,
-        DevFunc1 = 520,
-        DevFunc2 = 521,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Decrement")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Decrement = 158, // the motor provider's decrement by a percentage
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DevFunc1")]
+        [FunctionConstraint(Functions.TRANS)]
+        DevFunc1 = 196, // the transparent function provider's first device function
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DevFunc2")]
+        [FunctionConstraint(Functions.TRANS)]
+        DevFunc2 = 158, // the transparent function provider's second device function
         DevNot = 522,
         DigitalInput = 162,
         DimValue = 523,
         Dimmer = 524,
-        Disable = 525,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Disable")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        Disable = 159, // the RGB provider's disable
         Disimmu = 526,
         DisplayAudioS_1 = 527,
         DisplayAudioS_2 = 528,
@@ -1876,8 +1908,12 @@ namespace be.cyladex.nbtbase.constants
         EVENT_INFORMATION = 538,
         Email = 539,
         Empty13 = 540,
-        Empty6 = 541,
-        Enable = 542,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Empty6")]
+        [FunctionConstraint(Functions.MOTION)]
+        Empty6 = 196, // the motion provider's third action, next to trigger (242) and start (16)
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Enable")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        Enable = TRIGGER, // the message and motion providers' trigger (TRIGGER, TRIGGER_MOTION); the RGB provider's enable
         EnableDisable = 543,
         Enable_Motion = 544,
         Event = 545,
@@ -1906,7 +1942,9 @@ namespace be.cyladex.nbtbase.constants
         Forced_Refresh_3_Html = 568,
         FormatStrStatus = 569,
         GOTO_standalone_DALI_page = 570,
-        GO_TO_LOCAL_MOOD = 571,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "GO_TO_LOCAL_MOOD")]
+        [FunctionConstraint(Functions.TLM)]
+        GO_TO_LOCAL_MOOD = 158, // the timed local mood provider's go to local mood
         GO_To_Position = 572,
         G_MOTION = 573,
         G_SCENARIO = 574,
@@ -1937,12 +1975,14 @@ namespace be.cyladex.nbtbase.constants
         Hi = 599,
         INPUT_PAGE = 600,
         INVALID = 601,
-        INVERTED_SET_LEVEL = 602,
+        INVERTED_SET_LEVEL = TOGGLE_STATE, // the process provider's inverted level, with Level.TOGGLE_STATE as its value
         Immuni = 603,
         Increase = 604,
-        Increment = 605,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Increment")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Increment = 159, // the motor provider's increment by a percentage
         Jazz = 606,
-        LIGHTNESS_TO = 607,
+        LIGHTNESS_TO = SET_STATE, // the timed and step functions' set level (Level 100 / 0)
         LIMIT = 608,
         LOAD_PROJECT_DOWN = 609,
         LVL_75_FADE = 610,
@@ -1950,10 +1990,14 @@ namespace be.cyladex.nbtbase.constants
         LcdText = 30, // the panels write the LCD text line as "+;1;30;…" (GuiInput, Pentus)
         LedControl = 613,
         LedInterface = 614,
-        Level_Confort_Combo_On = 615,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Level_Confort_Combo_On")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Level_Confort_Combo_On = 180, // the motor provider's comfort level combo
         Level_Confort_Off = MOTOR_CONTINUOUS_DOWN_STOP, // the motor provider's continuous "go towards" the end texts
         Level_Confort_On = MOTOR_CONTINUOUS_UP_STOP,
-        Level_Confort_Toggle = 618,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Level_Confort_Toggle")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Level_Confort_Toggle = 196, // the motor provider's comfort level toggle
         LightingControl_Get_Level_Status = 619,
         LimitSwitch = 620,
         LocalMood = 621,
@@ -2049,8 +2093,10 @@ namespace be.cyladex.nbtbase.constants
         RAMP_TO_LEVEL = 705,
         RECALL_PREV = 706,
         REVERSE_TOGGLE = 707,
-        RGBFade = 708,
-        RGBSet = 709,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGBFade")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        RGBFade = 169, // the RGB provider's fade to a percentage
+        RGBSet = SET_RGB_COLOR, // the RGB provider's set colour
         RGBW_HSV = 710,
         RGBW_RGB = 711,
         ROLLER_DOWN = 712,
@@ -2081,13 +2127,19 @@ namespace be.cyladex.nbtbase.constants
         SETSTANDBY = 737,
         SETWINDOWOPEN = 738,
         SET_DISPLAY_TIMEOUT = 739,
-        SET_LEVEL = 740,
+        SET_LEVEL = SET_STATE, // the process provider's set level (Level.ON / OFF), as TTFncSetEx's SetLevel
         SET_OPPOSITE_ACTION = 741,
-        SET_OSD_LOCAL_NAME = 742,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SET_OSD_LOCAL_NAME")]
+        [FunctionConstraint(Functions.TOUCH_SCREEN_FNC)]
+        SET_OSD_LOCAL_NAME = 159, // the touch screen provider's OSD name
         SET_PRESENCE_SENSOR_THERMOSTAT_ON = 743,
-        SET_SCREEN_PAGE = 744,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SET_SCREEN_PAGE")]
+        [FunctionConstraint(Functions.TOUCH_SCREEN_FNC)]
+        SET_SCREEN_PAGE = 162, // the touch screen provider's screen page
         SET_THERMOSTAT_COOLING = 745,
-        SET_VAR_INSIDE_VAR_DATA_NAME = 746,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SET_VAR_INSIDE_VAR_DATA_NAME")]
+        [FunctionConstraint(Functions.TOUCH_SCREEN_FNC)]
+        SET_VAR_INSIDE_VAR_DATA_NAME = 169, // the touch screen provider's variable name
         SHUTDOWN_SYSTEM = 747,
         SLAT = 748,
         SOUND_ENHANCEMENT = 749,
@@ -2116,16 +2168,20 @@ namespace be.cyladex.nbtbase.constants
         SRC_STOP = 772,
         SRC_VOLUME = 773,
         SRC_VOLUME_INCREMENT = 774,
-        STEP_LIGHTNESS = 775,
+        STEP_LIGHTNESS = CYCLE_STEP, // the step provider's step up / down
         SWITCHGET = 776,
         SWITCH_LIGHT_EXECUTE_FUNCTION = 777,
         S_O_Verwarming_Manual = 778,
         SaveMotionDetector = 779,
         SavePreset = 780,
-        ScenarioBlink = 781,
-        ScenarioChoose = 782,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ScenarioBlink")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        ScenarioBlink = 158, // the RGB provider's scenario blink
+        ScenarioChoose = TOGGLE_RGB_COLOR, // the RGB provider's colour / black pair: toggle between a colour and off
         ScenarioFanCoilSetFanSpeed = 783,
-        ScenarioToggle = 784,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ScenarioToggle")]
+        [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
+        ScenarioToggle = 196, // the RGB provider's scenario toggle
         SceneSet = 785,
         Send_Message = 786,
         ServiceToggle = 787,
@@ -2143,10 +2199,16 @@ namespace be.cyladex.nbtbase.constants
         SetFanStep = TurnOn, // GetOutputBinding/GetOpposite: a fan step is its relay turned on at Lvl 255, off at OppositLvl 0
         SetHvacMode = 800,
         SetHvacTemperature = 801,
-        SetMaxMode = 802,
-        SetMixedStageAndOffMode = 803,
-        SetOffMode = 804,
-        SetOnMode = 805,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetMaxMode")]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        SetMaxMode = 159, // the ventilation engine provider's max mode
+        SetMixedStageAndOffMode = SET_MODE_ENGINE, // the ventilation engine provider's engine mode
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetOffMode")]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        SetOffMode = 196, // the ventilation engine provider's off mode
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetOnMode")]
+        [FunctionConstraint(Functions.VENTILATION_CONTROL)]
+        SetOnMode = 158, // the ventilation engine provider's on mode
         SetSchedualeWhite = 806,
         SetStep = 807,
         SetTimer = 808,
@@ -2170,32 +2232,72 @@ namespace be.cyladex.nbtbase.constants
         StartTimedSceneMin = 826,
         StartUpDelay = 827,
         StateChangeGroupRegime = 828,
-        StopFadingToStatusFromOtherAddress = 829,
-        StopFadingToStatusFromThisAddress = 830,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "StopFadingToStatusFromOtherAddress")]
+        [FunctionConstraint(Functions.SERVICE)]
+        StopFadingToStatusFromOtherAddress = 158, // the system service provider's stop fading (Level 251)
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "StopFadingToStatusFromThisAddress")]
+        [FunctionConstraint(Functions.SERVICE)]
+        StopFadingToStatusFromThisAddress = 196, // the system service provider's stop fading (Level 251)
         SunMode = 831,
         Switch = 832,
         SwitchValueIs = 833,
         THERMOSTAT_EXECUTE_TEMPERATURE = 834,
-        TOGGLE_LIGHTNESS = 835,
+        TOGGLE_LIGHTNESS = TOGGLE_STATE, // the timed function's toggle, with Level.TOGGLE_STATE as its value
         TSTAT_COR = 836,
-        TSensorActEnergy = 837,
-        TSensorAirQuality = 838,
-        TSensorAlarm = 839,
-        TSensorCurrent = 840,
-        TSensorData = 841,
-        TSensorFlow = 842,
-        TSensorFlowOne = 843,
-        TSensorFlowTwo = 844,
-        TSensorLightSens = 845,
-        TSensorMaxWS = 846,
-        TSensorPWM = 847,
-        TSensorPWMOne = 848,
-        TSensorPWMTwo = 849,
-        TSensorPower = 850,
-        TSensorPress = 851,
-        TSensorTH = 852,
-        TSensorWater = 853,
-        TSensorWindDir = 854,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorActEnergy")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorActEnergy = 196, // the sensor provider's active energy value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorAirQuality")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorAirQuality = 206, // the sensor provider's air quality value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorAlarm")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorAlarm = 204, // the sensor provider's alarm value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorCurrent")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorCurrent = 180, // the sensor provider's current value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorData")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorData = 159, // the sensor provider's data value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorFlow")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorFlow = 197, // the sensor provider's flow value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorFlowOne")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorFlowOne = 181, // the sensor provider's flow 1 value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorFlowTwo")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorFlowTwo = 183, // the sensor provider's flow 2 value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorLightSens")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorLightSens = 205, // the sensor provider's light sensor value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorMaxWS")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorMaxWS = 203, // the sensor provider's maximum wind speed value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorPWM")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorPWM = 190, // the sensor provider's PWM value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorPWMOne")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorPWMOne = 193, // the sensor provider's PWM 1 value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorPWMTwo")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorPWMTwo = 74, // the sensor provider's PWM 2 value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorPower")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorPower = 169, // the sensor provider's power value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorPress")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorPress = 162, // the sensor provider's pressure value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorTH")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorTH = 158, // the sensor provider's temperature / humidity value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorWater")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorWater = 192, // the sensor provider's water value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TSensorWindDir")]
+        [FunctionConstraint(Functions.SENSOR)]
+        TSensorWindDir = 189, // the sensor provider's wind direction value
         TTSTART_BLIND_VALUE = 855,
         TTSTART_CHANGE = 856,
         TTSTART_CLIMATE = 857,
@@ -2224,8 +2326,10 @@ namespace be.cyladex.nbtbase.constants
         ToggleBlinking = 880,
         ToggleMono = 881,
         ToggleShorpress = 882,
-        Toggle_Block_Level_Confort = 883,
-        Toggle_Level_Confort = 884,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Toggle_Block_Level_Confort")]
+        [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
+        Toggle_Block_Level_Confort = 169, // the motor provider's comfort level block, on or off
+        Toggle_Level_Confort = TOGGLE_MOTOR_POSITION, // the motor provider's toggle between two positions
         Toogl = 885,
         TransparentOff = 886,
         TrebleGain = 887,
@@ -2242,14 +2346,16 @@ namespace be.cyladex.nbtbase.constants
         UpdatedOperationMode = 898,
         UseDfltContent = 899,
         UsePowerFunction = 900,
-        VARIABLE_CONTROL = 901,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "VARIABLE_CONTROL")]
+        [FunctionConstraint(Functions.TLM, Functions.TOUCH_SCREEN_FNC)]
+        VARIABLE_CONTROL = 196, // the timed local mood and touch screen providers' variable control
         VENTILATION_ECO = 902,
         VENTILATION_IN = 903,
         VENTILATION_OUT = 904,
         VENTILATION_SLC_COMFORT = 905,
         VENTIL_COND_TIMER = 906,
-        VENTIL_SET = 907,
-        VENTIL_TOGGLE = 908,
+        VENTIL_SET = SET_STATE_VENTILATION, // the ventilation provider's set state
+        VENTIL_TOGGLE = TOGGLE_STATE_VENTILATION_STATE, // the ventilation provider's toggle state
         VOICE_NEXT_MESSAGE = 909,
         VOICE_PAUSE_PLAY = 910,
         VOICE_RECORD = 911,

@@ -822,7 +822,7 @@ namespace be.cyladex.nbtbase.constants
         TIMEDFUNC = TIMED, // GetFunctionList kind of TimedFncs; TTTimedFnc address 5
         TIMED_LOCAL_MOOD_FNC = TLM, // TimedLocalMoodActionProvider
         TOGGLE = MOTOR, // function picker: motors
-        TOUCH_SCREEN_FNC = 1428,
+        TOUCH_SCREEN_FNC = TOUCHSCREEN_FUNCTIONS, // TouchScreenActionProvider and the function picker's touch screen functions (216)
         TRANSLOCAL = TRANS, // GetFunctionList kind of TransparentFncs; TTTransFnc address 11
         TTFncLListAudio = AUDZONE, // GetFunctionList<TTAudioZone>
         TTFncScenarioSensor = SENSOR, // GetFunctionList<TTSensor>
