@@ -1510,6 +1510,8 @@ namespace be.cyladex.nbtbase.constants
         GeenActie = 184,
         LONGPRESS_START = 185,
         Microphone = 186,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MUTE")]
+        [FunctionConstraint(Functions.AUDZONE)]
         Mute = 187,
         Nothing = 188,
         PRESS_AND_RELEASE = 189,
@@ -1705,10 +1707,14 @@ namespace be.cyladex.nbtbase.constants
         /// of this enum uses.
         /// </summary>
         ACCESS_CONTROL_READ_RFID_BUS = 372,
-        ACTION_CALL_MATRIX = 373,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ACTION_CALL_MATRIX")]
+        [FunctionConstraint(Functions.LCD)]
+        ACTION_CALL_MATRIX = 160,
         ACTION_SENSOR_BLIND = 374,
-        ACTION_VECTOR = 375,
-        ACT_ACCESS_USE = 376,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ACTION_VECTOR")]
+        [FunctionConstraint(Functions.LCD)]
+        ACTION_VECTOR = 161,
+        ACT_ACCESS_USE = MOCK_ACCESS_CONTROL, // the access control provider's use of an access code
         ACT_ACM = 377,
         ACT_CLOCKLINE = 378,
         ACT_COMMAND = 379,
@@ -1716,16 +1722,28 @@ namespace be.cyladex.nbtbase.constants
         ACT_SET = 381,
         ACT_SETTINGS = 382,
         ACT_TOP_ACTION_MODE_NEW_SEQUENCE_FUNCTION = 383,
-        ALARM = 384,
+        ALARM = TRIGGER, // the e-mail provider's send with a priority
         ALIGN_FOR_BLIND = 385,
         ALL_SCROLLING = 386,
         ALL_SCROLLING_STOP = 387,
-        ANIMATION_ADVANCED = 388,
-        ANIMATION_DOWN = 389,
-        ANIMATION_LEFT = 390,
-        ANIMATION_RIGHT = 391,
-        ANIMATION_STOP_ADVANCED = 160,
-        ANIMATION_UP = 392,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_ADVANCED")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_ADVANCED = 162,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_DOWN")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_DOWN = 163,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_LEFT")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_LEFT = 164,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_RIGHT")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_RIGHT = 165,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_STOP_ADVANCED")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_STOP_ADVANCED = 166,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ANIMATION_UP")]
+        [FunctionConstraint(Functions.LCD)]
+        ANIMATION_UP = 167,
         AUDIO_EXTRA_VOLUME = 393,
         AUDIO_MODE = 394,
         AUDIO_MUTE_HOLD = 395,
@@ -1785,14 +1803,22 @@ namespace be.cyladex.nbtbase.constants
         A_TT6_TEMP_ROOM_SETTEMP_DOWN = 448,
         A_TT6_TEMP_ROOM_SETTEMP_UP = 449,
         Action3 = TOGGLE_STATE, // the flag provider's action 3: toggle
-        AddEventGroup = 451,
+        AddEventGroup = TOGGLE_STATE, // the local mood provider's toggle (Level.TOGGLE_STATE)
         Alarm_Rf_Toggle = 452,
         Alarm_Rf_Toggle_Combo = 453,
-        BACKGROUND = 454,
-        BACKGROUND_IMAGE_ADVANCED = 455,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BACKGROUND")]
+        [FunctionConstraint(Functions.LCD)]
+        BACKGROUND = 168,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BACKGROUND_IMAGE_ADVANCED")]
+        [FunctionConstraint(Functions.LCD)]
+        BACKGROUND_IMAGE_ADVANCED = 169,
         BACKGROUND_LEVEL_ADVANCED = 456,
-        BACKGROUND_SELECT = 457,
-        BACKLIGHT_INTENSITY_SELECT = 458,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BACKGROUND_SELECT")]
+        [FunctionConstraint(Functions.LCD)]
+        BACKGROUND_SELECT = 170,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BACKLIGHT_INTENSITY_SELECT")]
+        [FunctionConstraint(Functions.LCD)]
+        BACKLIGHT_INTENSITY_SELECT = 171,
         BASS = 459,
         BBMEnableBoostMode = 460,
         BBMSetChargeControlMode = 461,
@@ -1802,9 +1828,13 @@ namespace be.cyladex.nbtbase.constants
         BLIND_POS = 465,
         BLIND_Z_M_TILT_POS = 466,
         BOOST_ON = 467,
-        BRIGHTNESS_SELECT = 468,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BRIGHTNESS_SELECT")]
+        [FunctionConstraint(Functions.LCD)]
+        BRIGHTNESS_SELECT = 172,
         Backlight_Toccata = 469,
-        BassGain = 470,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "BassGain")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        BassGain = 160,
         Big_Movement = 471,
         Bistable_MELD_CONDITION_EN_RESET = 472,
         Blinking = 473,
@@ -1823,7 +1853,7 @@ namespace be.cyladex.nbtbase.constants
         BtnUp = 486,
         Burst = 487,
         Button_on = 488,
-        BuzzerVolumeChange = 489,
+        BuzzerVolumeChange = TRIGGER_BUZZER, // the buzzer provider's beep count 1..200
         CLEAR_OPPOSITE_ACTION = 490,
         CLOSEBUTTON = 491,
         CURRENT_WEATHER_PAGE = 492,
@@ -1831,19 +1861,31 @@ namespace be.cyladex.nbtbase.constants
         Cancel = 494,
         ChangeFlags = 495,
         ChangeGroupRegime = 496,
-        ChangeOverloadLevel = 497,
-        ChangeProgram = 498,
-        ChangeSource = 499,
-        ChangeStatus = 500,
-        ChangeVolume = 501,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ChangeOverloadLevel")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        ChangeOverloadLevel = 161,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ChangeProgram")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        ChangeProgram = 162,
+        ChangeSource = PLAY_SOURCE, // the audio zone provider's play of one of its sources
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ChangeStatus")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        ChangeStatus = 163,
+        ChangeVolume = SET_VOLUME, // the audio zone provider's volume 0..101
         Changed = 502,
-        ClearChannelMask = 503,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ClearChannelMask")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        ClearChannelMask = 164,
         ClearSource = 504,
         ComputerShortcutInteger = 505,
         Condition = 506,
         ConditionBlock = 507,
-        ConditionOnChange = 508,
-        CondtionIsEqual = 509,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ConditionOnChange")]
+        [FunctionConstraint(Functions.FAN)]
+        ConditionOnChange = 163,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "CondtionIsEqual")]
+        [FunctionConstraint(Functions.FAN)]
+        CondtionIsEqual = 164,
         ConstantLightControlToggle = 510,
         ConstantLightSetScene = 511,
         Control = 512,
@@ -1861,7 +1903,9 @@ namespace be.cyladex.nbtbase.constants
         DimValue = 523,
         Dimmer = 524,
         Disable = 525,
-        Disimmu = 526,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Disimmu")]
+        [FunctionConstraint(Functions.LMD)]
+        Disimmu = 160,
         DisplayAudioS_1 = 527,
         DisplayAudioS_2 = 528,
         DisplayTimeOut = 529,
@@ -1887,16 +1931,30 @@ namespace be.cyladex.nbtbase.constants
         FLAG_RESET = 549,
         FLAG_TOGGLE = 550,
         FORCAST_WEATHER_PAGE = 551,
-        FORGROUND = 552,
-        FORGROUND_SELECT = 553,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FORGROUND")]
+        [FunctionConstraint(Functions.LCD)]
+        FORGROUND = 173,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FORGROUND_SELECT")]
+        [FunctionConstraint(Functions.LCD)]
+        FORGROUND_SELECT = 174,
         FUNCTION_KEY_STATE = 554,
-        FadingDown = 555,
-        FadingUp = 556,
-        FanCoilSetFanSpeed = 557,
-        FanCoilSetFanSpeedСtrl = 558,
-        FanOff = 559,
-        FanOn = 560,
-        FanToggle = 561,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FadingDown")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        FadingDown = 165,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FadingUp")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        FadingUp = 166,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanCoilSetFanSpeed")]
+        [FunctionConstraint(Functions.FAN_COIL)]
+        FanCoilSetFanSpeed = 160,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanCoilSetFanSpeedСtrl")]
+        [FunctionConstraint(Functions.FAN_COIL)]
+        FanCoilSetFanSpeedСtrl = 161,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanOff")]
+        [FunctionConstraint(Functions.FAN)]
+        FanOff = 160,
+        FanOn = FANLVL, // the fan provider's set fan speed
+        FanToggle = TOGGLE_FAN, // the fan provider's toggle fan speed / OFF
         FavNext = 562,
         FavPrev = 563,
         FctCoolStart = 564,
@@ -1916,7 +1974,9 @@ namespace be.cyladex.nbtbase.constants
         GetCountDark = 578,
         GetCountDown = 579,
         GetData_resp = 580,
-        GetDimmerLvl = 581,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "GetDimmerLvl")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        GetDimmerLvl = 160,
         GetEvent = 582,
         GetEventLedState = 583,
         GetHvac = 584,
@@ -1934,17 +1994,23 @@ namespace be.cyladex.nbtbase.constants
         HISTORY_WEATHER_PAGE = 596,
         HardStop = 597,
         Heating = 598,
-        Hi = 599,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Hi")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        Hi = 161,
         INPUT_PAGE = 600,
         INVALID = 601,
         INVERTED_SET_LEVEL = 602,
-        Immuni = 603,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Immuni")]
+        [FunctionConstraint(Functions.LMD)]
+        Immuni = 161,
         Increase = 604,
         Increment = 605,
         Jazz = 606,
         LIGHTNESS_TO = 607,
         LIMIT = 608,
-        LOAD_PROJECT_DOWN = 609,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LOAD_PROJECT_DOWN")]
+        [FunctionConstraint(Functions.LCD)]
+        LOAD_PROJECT_DOWN = 175,
         LVL_75_FADE = 610,
         Last_Source = 611,
         LcdText = 30, // the panels write the LCD text line as "+;1;30;…" (GuiInput, Pentus)
@@ -1956,7 +2022,7 @@ namespace be.cyladex.nbtbase.constants
         Level_Confort_Toggle = 618,
         LightingControl_Get_Level_Status = 619,
         LimitSwitch = 620,
-        LocalMood = 621,
+        LocalMood = SET_STATE, // the local mood provider's set mood (Top / Min)
         LogicReturnLevel = 622,
         LongImpulse = 623,
         MANU = 624,
@@ -1975,13 +2041,19 @@ namespace be.cyladex.nbtbase.constants
         MOTOR_STOP = 168,
         MOTOR_TOGGLE = 632,
         MOTOR_UP = 633,
-        MasterVolume = 634,
-        MaxPower = 635,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "MasterVolume")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        MasterVolume = 167,
+        MaxPower = SET_POWER_LIMIT, // the charging point provider's power limit
         MeasuredValue = 636,
         MessageBox_CLEAR_measured_sensor = 637,
         MessageBox_Clear = 638,
-        Min = 639,
-        Mono = 640,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Min")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        Min = 162,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Mono")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        Mono = 168,
         MoodLevel = 641,
         MoodPrev = 642,
         Motor = 643,
@@ -1990,15 +2062,21 @@ namespace be.cyladex.nbtbase.constants
         NEXT_DIM_STEP = 646,
         NEXT_LONG = 647,
         NO_ACTION = 648,
-        NextSource = 649,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "NextSource")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        NextSource = 169,
         NightMode = 650,
         OA_DALI_CMD = 651,
         OA_DALI_RETURN = 652,
         OA_DALI_RETURN_BACNET = 653,
         OA_DALI_RETURN_KNX = 654,
-        OPT_CO2 = 655,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OPT_CO2")]
+        [FunctionConstraint(Functions.EXHAUST)]
+        OPT_CO2 = 160,
         OPT_ENABLED = 656,
-        OPT_SETTINGS = 657,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OPT_SETTINGS")]
+        [FunctionConstraint(Functions.EXHAUST)]
+        OPT_SETTINGS = 161,
         O_I_Dimwaarde_Aan = 658,
         O_I_Dimwaarde_Aan_Uit_Toggle = 659,
         O_I_Donkerder = 660,
@@ -2008,7 +2086,9 @@ namespace be.cyladex.nbtbase.constants
         O_I_Stemming_Aan = 664,
         O_I_Stemming_Doven = 665,
         O_I_Stemming_Toggle = 666,
-        PING = 667,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PING")]
+        [FunctionConstraint(Functions.LCD)]
+        PING = 176,
         PLAY = 668,
         PLAYMP3 = 669,
         PLAY_ON_TOP = 670,
@@ -2037,14 +2117,22 @@ namespace be.cyladex.nbtbase.constants
         Pause = 693,
         Perm = 694,
         PlayPause = 695,
-        PowerOn = 696,
-        PowerOnVolume = 697,
-        PowerToggle = 698,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PowerOn")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        PowerOn = 170,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PowerOnVolume")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        PowerOnVolume = 171,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PowerToggle")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        PowerToggle = 172,
         Preset10 = 699,
         Preset11 = 700,
         Preset12 = 701,
         PrevSource = 702,
-        PreviousSource = 703,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "PreviousSource")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        PreviousSource = 173,
         Program = 704,
         RAMP_TO_LEVEL = 705,
         RECALL_PREV = 706,
@@ -2059,7 +2147,9 @@ namespace be.cyladex.nbtbase.constants
         RegimeVariant = 715,
         RegimeVariantTemporary = 716,
         Relay_DC_Bistability_State_Toggle = 717,
-        RemoveEventGroup = 718,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RemoveEventGroup")]
+        [FunctionConstraint(Functions.LMD)]
+        RemoveEventGroup = 162,
         RepeatOff = 719,
         RepeatOn = 720,
         ReplaceGcbeByGpos = 721,
@@ -2088,7 +2178,9 @@ namespace be.cyladex.nbtbase.constants
         SET_SCREEN_PAGE = 744,
         SET_THERMOSTAT_COOLING = 745,
         SET_VAR_INSIDE_VAR_DATA_NAME = 746,
-        SHUTDOWN_SYSTEM = 747,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SHUTDOWN_SYSTEM")]
+        [FunctionConstraint(Functions.LCD)]
+        SHUTDOWN_SYSTEM = 177,
         SLAT = 748,
         SOUND_ENHANCEMENT = 749,
         SRC_ASPECTRATIO = 750,
@@ -2108,12 +2200,12 @@ namespace be.cyladex.nbtbase.constants
         SRC_INPUT = 764,
         SRC_INPUT_INCREMENT = 765,
         SRC_PAUSE = 766,
-        SRC_PLAY = 767,
+        SRC_PLAY = AUDIOSRC_PLAY, // the source's PLAY code (SerialTypeAV.GetCodeForSourceAction)
         SRC_POWER = 768,
         SRC_SATURATION = 769,
         SRC_SKIPBACK = 770,
         SRC_SKIPFORWARD = 771,
-        SRC_STOP = 772,
+        SRC_STOP = AUDIOSRC_STOP, // the source's STOP code (SerialTypeAV.GetCodeForSourceAction)
         SRC_VOLUME = 773,
         SRC_VOLUME_INCREMENT = 774,
         STEP_LIGHTNESS = 775,
@@ -2124,13 +2216,17 @@ namespace be.cyladex.nbtbase.constants
         SavePreset = 780,
         ScenarioBlink = 781,
         ScenarioChoose = 782,
-        ScenarioFanCoilSetFanSpeed = 783,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ScenarioFanCoilSetFanSpeed")]
+        [FunctionConstraint(Functions.FAN_COIL)]
+        ScenarioFanCoilSetFanSpeed = 162,
         ScenarioToggle = 784,
         SceneSet = 785,
         Send_Message = 786,
         ServiceToggle = 787,
-        SetAlarmLevel = 788,
-        SetAlarmLevelAndTime = 789,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetAlarmLevel")]
+        [FunctionConstraint(Functions.ALARM)]
+        SetAlarmLevel = 160,
+        SetAlarmLevelAndTime = SET_STATE, // the alarm provider's set level (ON / OFF)
         SetBackgroundColor = 790,
         SetBackgroundImage = 791,
         SetBrightnessWhite = 792,
@@ -2138,8 +2234,12 @@ namespace be.cyladex.nbtbase.constants
         SetColorHUEWhite = 794,
         SetColorTempUltradimmerWhite = 795,
         SetColorTemperatureWhite = 796,
-        SetFanSpeedDown = 797,
-        SetFanSpeedUp = 798,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetFanSpeedDown")]
+        [FunctionConstraint(Functions.FAN_COIL)]
+        SetFanSpeedDown = 163,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetFanSpeedUp")]
+        [FunctionConstraint(Functions.FAN_COIL)]
+        SetFanSpeedUp = 164,
         SetFanStep = TurnOn, // GetOutputBinding/GetOpposite: a fan step is its relay turned on at Lvl 255, off at OppositLvl 0
         SetHvacMode = 800,
         SetHvacTemperature = 801,
@@ -2168,13 +2268,17 @@ namespace be.cyladex.nbtbase.constants
         SourceSelect = 824,
         Speaker = 825,
         StartTimedSceneMin = 826,
-        StartUpDelay = 827,
-        StateChangeGroupRegime = 828,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "StartUpDelay")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        StartUpDelay = 174,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "StateChangeGroupRegime")]
+        [FunctionConstraint(Functions.COND, Functions.REGIME_GROUP)]
+        StateChangeGroupRegime = 209,
         StopFadingToStatusFromOtherAddress = 829,
         StopFadingToStatusFromThisAddress = 830,
         SunMode = 831,
         Switch = 832,
-        SwitchValueIs = 833,
+        SwitchValueIs = SET_STATE, // the if-then-else provider's set level (ON / OFF)
         THERMOSTAT_EXECUTE_TEMPERATURE = 834,
         TOGGLE_LIGHTNESS = 835,
         TSTAT_COR = 836,
@@ -2208,9 +2312,15 @@ namespace be.cyladex.nbtbase.constants
         TWB = 864,
         TWInfrared = TWDIMLVL, // TunableWhiteActionProvider's set level (0 to 101), with TWDIMLVL's fades
         TWTemp = 866,
-        T_Down = 867,
-        T_Min = 868,
-        T_Up = 869,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "T_Down")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        T_Down = 163,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "T_Min")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        T_Min = 164,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "T_Up")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        T_Up = 165,
         TargetedCall = 870,
         TargetedCallExtended = 871,
         TextAudio = 872,
@@ -2219,18 +2329,26 @@ namespace be.cyladex.nbtbase.constants
         TextUp = 875,
         TextVideo = 876,
         Thermo = 877,
-        TimerValueIs = 878,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TimerValueIs")]
+        [FunctionConstraint(Functions.IFELSE)]
+        TimerValueIs = 160,
         Toccata_SET_language = 879,
         ToggleBlinking = 880,
-        ToggleMono = 881,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ToggleMono")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        ToggleMono = 175,
         ToggleShorpress = 882,
         Toggle_Block_Level_Confort = 883,
         Toggle_Level_Confort = 884,
         Toogl = 885,
         TransparentOff = 886,
-        TrebleGain = 887,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TrebleGain")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        TrebleGain = 176,
         TunableWhite = 888,
-        TuneMoodEventGroups = 889,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TuneMoodEventGroups")]
+        [FunctionConstraint(Functions.LMD)]
+        TuneMoodEventGroups = 163,
         TurnOff = 890,
         TurnOn = SET_STATE, // GetOutputBinding/GetOpposite: a relay, flag or mood set to Lvl 255 (on) or 0 (off), as the reader sets a thermostat's outputs (action 40)
         UPNP = 892,
@@ -2259,8 +2377,12 @@ namespace be.cyladex.nbtbase.constants
         VOLUME_UP_LONG = 915,
         VOL_CHANGE = 916,
         VOL_SET = 917,
-        VentilationOff = 918,
-        VentilationOn = 919,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "VentilationOff")]
+        [FunctionConstraint(Functions.FAN)]
+        VentilationOff = 161,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "VentilationOn")]
+        [FunctionConstraint(Functions.FAN)]
+        VentilationOn = 162,
         VentilationRegime = 920,
         VentilationRegimeForced = 921,
         Voice_ADC_Pause = 922,
@@ -2279,12 +2401,22 @@ namespace be.cyladex.nbtbase.constants
         _7 = 935,
         _8 = 936,
         _9 = 937,
-        fncAllLevelsOff = 938,
-        fncSetGroute = 939,
-        fncSetHighEnd = 940,
-        fncSetLuxLevel = 941,
-        fncSetOff = 942,
-        fncSetOn = 943,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "fncAllLevelsOff")]
+        [FunctionConstraint(Functions.CLC)]
+        fncAllLevelsOff = 160,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "fncSetGroute")]
+        [FunctionConstraint(Functions.CLC)]
+        fncSetGroute = 161,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "fncSetHighEnd")]
+        [FunctionConstraint(Functions.CLC)]
+        fncSetHighEnd = 162,
+        fncSetLuxLevel = TARGET_CLC_LIGHT, // the constant light control provider's lux target
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "fncSetOff")]
+        [FunctionConstraint(Functions.CLC)]
+        fncSetOff = 163,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "fncSetOn")]
+        [FunctionConstraint(Functions.CLC)]
+        fncSetOn = 164,
         sweep = 944,
         t_02_Down = 945,
         t_02_Up = 946,
@@ -2303,6 +2435,26 @@ namespace be.cyladex.nbtbase.constants
         ttGotoPage = 959,
         ttIncrStart = 960,
         ttStop = 961,
-        ttSwitchOn = 962
+        ttSwitchOn = 962,
+
+        /// <summary>
+        /// Texts for first-commit actions that a provider offers where the member has none for the
+        /// provider's function; each carries the value of the member it names.
+        /// </summary>
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        DIMMER_ON = ON,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OFF")]
+        [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
+        DIMMER_OFF = OFF,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RESET")]
+        [FunctionConstraint(Functions.LCD)]
+        DISPLAY_RESET = RESET,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "IDS_PowerOff")]
+        [FunctionConstraint(Functions.AUDZONE)]
+        AUDIO_ZONE_POWER_OFF = POWER_OFF,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON_OFF")]
+        [FunctionConstraint(Functions.EXHAUST)]
+        EXHAUST_ON_OFF = ONOFF,
     }
 }
