@@ -447,6 +447,11 @@ namespace be.cyladex.nbtbase.forms
                     pnlInputProperties.Controls.Clear();
                     pnlInputProperties.Controls.Add(itemSelection);
                     break;
+                case 240: //audio over IP: AlbeNorInterface writes its IP address and port, and is edited in AlbeNor
+                    SetInputPropertiesPanelsVisibility(false, false, false, false, true, false, false);
+                    SetInterfaceOptionsVisibility(false);
+                    SetIpAddressVisibility(true, true);
+                    break;
                 case 60: //display empty button
                     SetInputPropertiesPanelsVisibility(false, false, false, false, true, false, false);
                     SetInterfaceOptionsVisibility(false);

@@ -481,7 +481,7 @@ namespace be.cyladex.nbtbase.constants
         NTIF_TYPE_THERMOSTAT_GEN25 = 179,
         NTIF_TYPE_THERMOSTAT_GEN2_INP4OUT4 = 180,
         OLED_92_630_70 = 181,
-        OPUS_OFF__TCP = 182,
+        OPUS_OFF__TCP = TDS12070, // FormInputDef.HandleOK asks it no IP address: its layout (kind 260) shows none; OpusInterface draws "TDS12070"
         Opus = 183,
         PENTUS_MOOD_TITAN = 184,
         PENTUS_VIDEO_DOORCAM = 185,

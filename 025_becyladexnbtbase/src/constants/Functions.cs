@@ -543,7 +543,7 @@ namespace be.cyladex.nbtbase.constants
         HVACMETHOD = 194,
         HVAC_IGNORE = 195,
         IR_Koker = 1228,
-        KLM = 196,
+        KLM = SENSOR, // InitDoipConfigWriter: the sensors it lists, keyed by their addresses, whose function is the sensor's
         LOCKVALUE = 197,
         Lighting = 1229,
         MOOD = 91,
@@ -581,7 +581,7 @@ namespace be.cyladex.nbtbase.constants
         THERMOSTAT_SET = 235,
         TIMERINTERVALREAD = 236,
         TT_RELAYOUTPUT = 1241,
-        Temp_Sensor = 237,
+        Temp_Sensor = SENSOR, // InitDoipConfigWriter writes a listed sensor's (KLM) address under it, as the sensor it is
         Temperatuursensor = SENSOR, // GetFunctionList<TTSensor>
         TmMessage = MESSAGE, // IniWriterFunctionSet: WriteFunctionSetForMessage
         TunableWhiteController = 239,
@@ -883,7 +883,7 @@ namespace be.cyladex.nbtbase.constants
         NORMAL_LED_DIMMER = DIM, // iniReader.5 RGB channels; IniReader.6 builds the same channels with (byte)Functions.Dimmer; TTRGBDimmer channel fnc 0x02
         Notes = HVACMETHOD,
         Presence = HVAC_IGNORE,
-        ProgramSplitter = KLM,
+        ProgramSplitter = 196,
         REC_CONFIG = LOCKVALUE,
         REGIME_SELECTION = MOTORCHANGEDIRECTION,
         RGB_COLOR = MSTERMOTORSTOP,

@@ -73,7 +73,8 @@ namespace be.cyladex.nbtfile.doip
         /// <summary>
         /// Adds the system clock tables that are missing, one per list type; RestoreClockTableLinks
         /// needs all five. Only the continuous table starts by itself, the others run under their
-        /// regime.
+        /// regime. The system clock table, which the transmit's trim lines of totals and charts
+        /// are filed in, has a list type of its own so that no clock list looks it up.
         /// </summary>
         public void AddClockTables()
         {
@@ -82,6 +83,7 @@ namespace be.cyladex.nbtfile.doip
             AddClockTable(TTAdresses.WeekendClockTable, ClockTableTypes.LST_WKEND, false);
             AddClockTable(TTAdresses.PresenceSimulationClockTable, ClockTableTypes.LST_SIMU, false);
             AddClockTable(TTAdresses.SpecialClockTable, ClockTableTypes.LST_SPEC, false);
+            AddClockTable(TTAdresses.SystemClockTable, ClockTableTypes.LST_DAYS, true);
         }
 
         private void AddClockTable(TTAdres address, ClockTableTypes type, bool autoStart)

@@ -58,7 +58,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
 			// Gateway types that only callers name; numbered on from the values above.
 			AggIO = 4,
 			CombinedPower = 5,
-			ControlPanel = 6,
+			ControlPanel = CHARGING_POINT, // the config writer's "mu" line of charging-point connectors, which the reader's "mu" reads back
 			Ecarimpact = 7,
 			EXPOpen = 8,
 			Galaxy = 9,
