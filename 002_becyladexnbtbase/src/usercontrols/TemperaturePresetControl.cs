@@ -169,6 +169,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private void FillMaximumTemperature()
         {
+            txtMaxTemperature.SelectedIndex = -1;
             txtMaxTemperature.Items.Clear();
             float stepSize = (float)CurrentSensor.StepSizeResolution;
 
@@ -214,6 +215,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private void FillMinimumTemperature()
         {
+            txtMinTemperature.SelectedIndex = -1;
             txtMinTemperature.Items.Clear();
             float stepSize = (float)CurrentSensor.StepSizeResolution;
 

@@ -237,7 +237,16 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.CARDSOFT: // access rules (ReaderVisual)
                 case (int)Functions.NO: // protected items (FormAddEditPermissionRules)
                 case (int)Functions.LMD: // local moods (FormLMD)
+                case (int)Functions.TLM: // timed local moods (FormLMD)
+                case (int)Functions.STEP: // step functions (FormLMD)
                 case (int)Functions.TIMED: // timed functions (FormTwoFnc)
+                case (int)Functions.PROCESFNC: // process, if/else, fan, transparent and motion functions (FormTwoFnc)
+                case (int)Functions.IF_ELSE:
+                case (int)Functions.FANFNC:
+                case (int)Functions.TRANS:
+                case (int)Functions.MTN:
+                case (int)Functions.CALCULATION: // calculations (FormCalculation)
+                case (int)Functions.SENSOR: // a sensor's output (FormInputDef)
                 case (int)Functions.ASTRO_CLOCK: // astro clocks (FormAstroClock)
                 case (int)Functions.COND: // conditions (FormCondition)
                 case (int)Functions.DIGITAL_INPUT: // keys and inputs (FormInputDef: the button's function)

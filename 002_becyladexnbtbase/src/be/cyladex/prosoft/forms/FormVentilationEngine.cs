@@ -26,6 +26,7 @@ namespace be.cyladex.prosoft.forms
             _parent = parent;
 
             InitializeComponent();
+            be.cyladex.nbtbase.classes.ScreenPlacement.KeepOnScreen(this);
 
             // Keeps the green border panel as tall as the auto-sized summary table. For example,
             // 150 + 16 (pnlSuccess padding) + 2 (border padding) gives 168.
