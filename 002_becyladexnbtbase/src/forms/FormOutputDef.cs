@@ -1874,6 +1874,7 @@ namespace be.cyladex.nbtbase.forms
             if (!rdbUseForDSI.Checked)
                 return;
 
+            dudDaliRange.SelectedIndex = -1; // Mono keeps the old index through Clear
             dudDaliRange.Items.Clear();
             dudDaliRange.Items.Add(1); // hard coded also in output legacy interface
             dudDaliRange.SelectedItem = dudDaliRange.Items.OfType<int>().First();
@@ -2316,11 +2317,11 @@ namespace be.cyladex.nbtbase.forms
 
         /// <summary>
         /// Reacts to a change of the reserved DALI range. It returns when fired before
-        /// MakeTempOInterface has created the interface.
+        /// MakeTempOInterface has created the interface, and when no item is selected.
         /// </summary>
         private void dudDaliRange_SelectedItemChanged(object sender, EventArgs e)
         {
-            if (OutputInterface == null)
+            if (OutputInterface == null || dudDaliRange.SelectedItem == null)
                 return;
 
             // dimMax is one past the end of the requested range. With DimStart 10 and a range of

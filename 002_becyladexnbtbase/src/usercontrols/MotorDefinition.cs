@@ -239,7 +239,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private static Label NewLabel(string name)
         {
-            return new Label { Name = name, AutoSize = true, Anchor = AnchorStyles.Left };
+            return new Label { Name = name, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(3, 6, 3, 0) };
         }
 
         private static TableLayoutPanel NewTable(string name)

@@ -1581,7 +1581,7 @@ namespace be.cyladex.nbtbase.constants
         MOOD_SET = 264,
         MOTOR_CHANGE_DIR = 265,
         MULTI_FIRST_PAGE = 266,
-        MULTI_GOTO = 267,
+        MULTI_GOTO = A_GOTO_PROSOFT_GUI_PAGE, // the item editor's "Go to page" action, which the GUI reader gives a page jump
         MULTI_PREVIOUS_PAGE = 268,
         NOVOTRANSCEIVER_Settings_Temp_add = 269,
         OVERRIDE_STATUS = 59,
