@@ -2185,8 +2185,12 @@ namespace be.cyladex.nbtbase.constants
         [FunctionConstraint(Functions.RGB, Functions.RGBGROUP)]
         RGBFade = 169, // the RGB provider's fade to a percentage
         RGBSet = SET_RGB_COLOR, // the RGB provider's set colour
-        RGBW_HSV = 710,
-        RGBW_RGB = 711,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGBW_HSV")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        RGBW_HSV = 158, // the tunable-white provider's colour as hue, saturation and value
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGBW_RGB")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        RGBW_RGB = 159, // the tunable-white provider's colour as red, green and blue
         ROLLER_DOWN = 712,
         ROLLER_UP = 713,
         RegimeActivate = 714,
@@ -2285,11 +2289,19 @@ namespace be.cyladex.nbtbase.constants
         SetAlarmLevelAndTime = SET_STATE, // the alarm provider's set level (ON / OFF)
         SetBackgroundColor = 790,
         SetBackgroundImage = 791,
-        SetBrightnessWhite = 792,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetBrightnessWhite")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        SetBrightnessWhite = 160, // the tunable-white provider's brightness
         SetClimateControlMode = 793,
-        SetColorHUEWhite = 794,
-        SetColorTempUltradimmerWhite = 795,
-        SetColorTemperatureWhite = 796,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorHUEWhite")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        SetColorHUEWhite = 161, // the tunable-white provider's colour hue
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorTempUltradimmerWhite")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        SetColorTempUltradimmerWhite = 162, // the tunable-white provider's ultradimmer colour temperature
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorTemperatureWhite")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        SetColorTemperatureWhite = 163, // the tunable-white provider's colour temperature
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetFanSpeedDown")]
         [FunctionConstraint(Functions.FAN_COIL)]
         SetFanSpeedDown = 163,
@@ -2309,7 +2321,9 @@ namespace be.cyladex.nbtbase.constants
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetOnMode")]
         [FunctionConstraint(Functions.VENTILATION_CONTROL)]
         SetOnMode = 158, // the ventilation engine provider's on mode
-        SetSchedualeWhite = 806,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetSchedualeWhite")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        SetSchedualeWhite = 164, // the tunable-white provider's level pair on a daylight schedule
         SetStep = 807,
         SetTimer = 808,
         SetVal = 809,
@@ -2411,9 +2425,13 @@ namespace be.cyladex.nbtbase.constants
         TTSTART_SCENARIO_GROUP = 861,
         TTSTART_TEMPERATURE_GROUP = 862,
         TTSTART_VALUE = 863,
-        TWB = 864,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TWB")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        TWB = 165, // the tunable-white provider's brightness step
         TWInfrared = TWDIMLVL, // TunableWhiteActionProvider's set level (0 to 101), with TWDIMLVL's fades
-        TWTemp = 866,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TWTemp")]
+        [FunctionConstraint(Functions.tunablewhite)]
+        TWTemp = 166, // the tunable-white provider's temperature step
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "T_Down")]
         [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
         T_Down = 163,

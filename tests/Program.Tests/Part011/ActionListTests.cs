@@ -46,6 +46,7 @@ namespace Program.Tests
                     ["IFThenElse"] = () => manager.CreateIfThenElseFunction(cen),
                     ["Alarm"] = () => manager.CreateAlarm(cen),
                     ["Email"] = () => manager.CreateEmail(cen),
+                    ["TunableWhite"] = () => new be.cyladex.nbtfile.devices.TTBasicTcDimmer("White", 1, cen),
                 };
                 var providers = typeof(IActionProvider).Assembly.GetTypes()
                     .Where(t => t.Namespace == typeof(IActionProvider).Namespace && typeof(IActionProvider).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && t != typeof(ActionProvider))
