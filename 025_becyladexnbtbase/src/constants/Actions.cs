@@ -1504,7 +1504,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 002 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         ALL = 169,
         APP_501 = 170,
@@ -1545,7 +1545,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 007 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         ACTION_GENERIC_FUNCTION = 203,
         ACTION_GOTO_MAIN_PAGE = 204,
@@ -1559,7 +1559,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 009 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         MLocalDown = 216,
         MLocalUp = 217,
@@ -1578,7 +1578,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 013 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         Add = 246,
         Alert = 256,
@@ -1634,7 +1634,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 014 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         ALL_AMP_SELECT_SRC1 = 293,
         ALL_AMP_SELECT_SRC2 = 294,
@@ -1718,7 +1718,7 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names used by part 011 whose number no file gives: each takes a number no other member
-        /// of this enum uses.
+        /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
         ACCESS_CONTROL_READ_RFID_BUS = 372,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ACTION_CALL_MATRIX")]
