@@ -777,6 +777,8 @@ namespace be.cyladex.nbtbase.constants
         [NotPartOfGroupConstraint]
         [FunctionConstraint(Functions.REGIME)]
         OFF_REGIME = 0x00,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON")]
+        [FunctionConstraint(Functions.TIMED)]
         LEVEL100 = 100,
         [Description("Toggle of the state like relay between ON OFF. Used as a dummy to be able to display something in the level box")]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "ON_OFF")]

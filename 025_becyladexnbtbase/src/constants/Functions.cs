@@ -759,7 +759,7 @@ namespace be.cyladex.nbtbase.constants
         MasterProgrammable = 144,
         Messages = MESSAGE, // MessageActionProvider
         ModBus_Interface = 68, // interface kind: CreateInputInterface builds a ModBusInterface for 68 (Interfaces.TDS15301)
-        MotionFunction = 1373,
+        MotionFunction = MOTION, // DoipTableManager.GetNextFreeMotionFunctionLoad takes loads of motion detectors; TTMotionDetector address 12
         NOTHING1 = 1374,
         NOT_DEFINED = 1375,
         NavigatorCommand = CP_CONNECTOR, // GetFunctionList<TTCPConnector>; TTCPConnector address 80
