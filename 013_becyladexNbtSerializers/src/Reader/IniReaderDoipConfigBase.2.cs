@@ -16,6 +16,7 @@ using be.cyladex.nbtbase.interfaces;
 
 
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Extensions;
 
 using be.cyladex.nbtfile.doip.motors;
 
@@ -995,6 +996,9 @@ namespace be.cyladex.NbtSerializers.Reader
                 clc.IsCLCAlwaysOnEnabled = bool.Parse(configuration[13]);
 
                 clc.IsCLCOffAfterDelayEnabled = bool.Parse(configuration[14]);
+
+                // The default target; the "-;l" line read after this one takes it over.
+                clc.LightSensor.SetLuxValue(float.Parse(configuration[15], ProsoftClass.floatFormatter));
 
 
 

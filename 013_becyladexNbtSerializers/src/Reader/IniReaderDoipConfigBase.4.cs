@@ -294,6 +294,8 @@ namespace be.cyladex.NbtSerializers.Reader
             if (functionSet[1] == "l")
             {
                 var conditionFunctionSet = _iniReadFunctionSet.GetConditionFunctionSet(functionSet);
+                // The line carries no lux value: the target comes from field 15 of "c;f".
+                conditionFunctionSet.SetLuxValue(clc.LightSensor.GetLuxValue());
                 clc.LightSensor = conditionFunctionSet;
 
                 return conditionFunctionSet;

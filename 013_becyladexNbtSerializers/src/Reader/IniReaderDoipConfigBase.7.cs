@@ -303,6 +303,8 @@ namespace be.cyladex.NbtSerializers.Reader
                     return ApplyOptions(parts, ttCDimmerBase);
                 case TTTCDimmerGroup ttTCDimmerGroup:
                     return ApplyOptions(parts, ttTCDimmerGroup);
+                case TTRgbDimmerGroup ttRgbDimmerGroup:
+                    return ApplyOptions(parts, ttRgbDimmerGroup);
                 case DigitalInputButton digitalInputButton:
                     return ApplyOptions(parts, digitalInputButton);
                 case TTButton ttButton:
@@ -753,6 +755,23 @@ namespace be.cyladex.NbtSerializers.Reader
             }
 
             return tunableWhiteGroup;
+        }
+
+        private TTRgbDimmerGroup ApplyOptions(String[] options, TTRgbDimmerGroup rgbGroup)
+        {
+            // Written as the tunable white group's: icon, room and a fixed False.
+            if (options[1] == "p")
+            {
+                rgbGroup.Icon = int.Parse(options[2]);
+                rgbGroup.Room = int.Parse(options[3]);
+            }
+            else
+            {
+                throw new NotImplementedException("Unknown options " + options[1] +
+                                                  " to apply to rgb group " + rgbGroup.Name);
+            }
+
+            return rgbGroup;
         }
 
         private TTRGBDimmerBase ApplyOptions(String[] options, TTRGBDimmerBase rgb)

@@ -26,7 +26,7 @@ namespace Program.Tests
 
         // Runs a list button; while its dialog is open, the newest open form of the given type is
         // answered (message boxes are closed).
-        private static void Run(FormList list, string button, string formType, Action<Form> answer)
+        internal static void Run(FormList list, string button, string formType, Action<Form> answer)
         {
             using (var timer = new Timer { Interval = 100 })
             {
@@ -44,7 +44,7 @@ namespace Program.Tests
         }
 
         // Shows the function list's sub-list of the function and selects the row of the given name.
-        private static void SelectRow(FormList list, Functions fnc, string name)
+        internal static void SelectRow(FormList list, Functions fnc, string name)
         {
             var combo = Field<ComboBox>(list, "cmbList");
             combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == (int)fnc);
@@ -178,7 +178,7 @@ namespace Program.Tests
 
         // Edit > Inputs & others > New TDS12160 (kind 65): sensor 1 is made a light sensor
         // ("Light Sens Normal") named "Light10".
-        private static void NewLightSensor(FormMain main)
+        internal static void NewLightSensor(FormMain main)
         {
             using (var list = new FormList(main, 203))
             using (var timer = new Timer { Interval = 100 })
