@@ -1944,6 +1944,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
             }
+            // The presets are read again from the first dimmer as it is now, not kept from an
+            // earlier add or from the opening of the dialog.
+            _daliPresetRgbSupported = null;
+            _daliPresetTcSupported = null;
             // These two fields are set only while FillLsbDimmers selects the new dimmer.
             // AfterOutputChanged uses them to recognise a freshly added dimmer and pass it the RGB
             // and tunable-white presets. They are cleared once the selection is done.

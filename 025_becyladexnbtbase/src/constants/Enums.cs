@@ -557,10 +557,10 @@ namespace be.cyladex.nbtbase.constants
         TDS14080 = 317,
         TDS14081 = 318,
         TDS_INTERFACE = 319,
-        TIDO13526 = 320,
+        TIDO13526 = TDS13526, // FormOutputDef shows it the picture "TDS13526", the FormList catalog kind 206
         TIDO22110 = 321,
-        TIDO_13610 = 322,
-        TIDO_13611 = 323,
+        TIDO_13610 = TLREL, // FormOutputDef: the relay part of a TDS13610, one address above its dimmer part, made with GetNextLatch(249); FormList pairs kind 249 with the address below
+        TIDO_13611 = TDS13611, // FormOutputDef shows it the picture "TDS13611", the FormList catalog kind 259
         TLX12116 = 324,
         TPM1 = 325,
         TPM2_EC = 326,

@@ -451,6 +451,8 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                         var key = img.Substring(0, img.LastIndexOf('-'));
 
                         GuiButton guiButton = new GuiButton(icon, key);
+                        // A motor picture is written in its "opened" state, as for a function item above.
+                        guiButton.mMotor = img.Substring(img.LastIndexOf('-')).Contains("opened");
                         CheckGuiButtonImage(guiButton, dirinf);
                         RecallGuiButtonItemFnc(guiButton, fnc, act);
                         // The target is kept as text until RecallGotoIndexToPage resolves it into
