@@ -43,7 +43,7 @@ public static class Bus
     {
         lock (Known)
         {
-            var own = new[] { (new BusAddress { CentralUnitNumber = Unit, BusNumber = 1, AddressNumber = 10 }, 14065, InterfaceType.Ir), (new BusAddress { CentralUnitNumber = Unit, BusNumber = 1, AddressNumber = 20 }, 13621, InterfaceType.Dali) };
+            var own = new[] { (new BusAddress { CentralUnitNumber = Unit, BusNumber = 1, AddressNumber = 10 }, 14065, InterfaceType.Ir), (InterfaceEndpoint.DaliModule, 13621, InterfaceType.Dali) };
             var listed = Installation.Interfaces().Where(x => x.Address.AddressNumber <= 199).Select(x => (x.Address, x.Tds, x.Address.AddressNumber < 100 ? InterfaceType.Input : InterfaceType.Output));
             // A listed module stands at its address; listed with the TDS of the unit's own module there, it is that module (IR, DALI).
             return listed.Concat(own).GroupBy(x => x.Item1).Select(x => x.Last(y => y.Item2 == x.First().Item2))

@@ -15,7 +15,9 @@ namespace CentralUnit;
 
 public partial class InterfaceEndpoint
 {
-    public static readonly BusAddress DaliModule = new() { CentralUnitNumber = 1, BusNumber = 1, AddressNumber = 20 };
+    // The module stands where the configuration sent puts the DALI interface (TDS13621); before one is sent, at output address 120 (O20).
+    public static BusAddress DaliModule => Installation.Interfaces().Where(x => x.Tds == 13621).Select(x => x.Address).FirstOrDefault()
+        ?? new BusAddress { CentralUnitNumber = 1, BusNumber = 1, AddressNumber = 120 };
 
     private const int None = 0xFF;
 

@@ -257,9 +257,10 @@ namespace be.cyladex.communication.connection
                     content.Append($"Not downloaded: {file}");
                 }
             }
-            // This path gathers only log text: it goes in as one log file, process and disk info stay empty.
+            // This path gathers only log text: it goes in as one log file, under the name asked without its folders and with a log's extension; process and disk info stay empty.
+            var logName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(logfile), "log");
             var logFilesParts = new LogFilesParts("processes.txt", new byte[0], "disk.txt", new byte[0],
-                new Dictionary<string, LogFilesParts.FileInfo> { { logfile, new LogFilesParts.FileInfo(logfile, Encoding.Default.GetBytes(content.ToString())) } }, new Dictionary<string, LogFilesParts.FileInfo>());
+                new Dictionary<string, LogFilesParts.FileInfo> { { logName, new LogFilesParts.FileInfo(logName, Encoding.Default.GetBytes(content.ToString())) } }, new Dictionary<string, LogFilesParts.FileInfo>());
             return logFilesParts;
         }
 

@@ -21,14 +21,14 @@ namespace Program.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        private static void Click(object control, string handler) =>
+        internal static void Click(object control, string handler) =>
             control.GetType().GetMethod(handler, Private).Invoke(control, new object[] { null, EventArgs.Empty });
 
         // The stand-in's line, a ballast a line: its short address ("-" for none) and level.
         private static List<(string Short, int Level)> Line(CentralUnitStandIn unit) =>
             File.ReadAllLines(unit.Local("/cyladex/dali/ballasts")).Where(x => x.StartsWith("long ")).Select(x => x.Split(' ')).Select(x => (x[3], int.Parse(x[5]))).ToList();
 
-        private static List<byte> Listed(UcDaliAddressing dali) =>
+        internal static List<byte> Listed(UcDaliAddressing dali) =>
             CentralUnitTests.Field<BindingSource>(dali, "daliBallastInfoBindingSource").OfType<DaliDriverInfo>().Select(x => x.Adress).OrderBy(x => x).ToList();
 
         // The ballasts listed, once the rows posted to the UI thread are in.
@@ -53,7 +53,7 @@ namespace Program.Tests
 
         // A button's job, started as its click starts it, to its end (the critical section left);
         // its confirmation is answered OK.
-        private static void Run(UcDaliAddressing dali, string handler)
+        internal static void Run(UcDaliAddressing dali, string handler)
         {
             var done = false;
             System.ComponentModel.PropertyChangedEventHandler left = (s, e) => done |= !dali.IsExecutingCriticalSection;
@@ -90,7 +90,7 @@ namespace Program.Tests
             {
                 var device = Assert.IsType<AutoBusDeviceInfo>(CentralUnitTests.Field<ComboBox>(dali, "cmbDaliDevices").SelectedItem);
                 Assert.True(device.IsAlive);
-                Assert.Equal(new BusAdres(1, 1, 20), device.InterfaceInfo.BusAdres);
+                Assert.Equal(new BusAdres(1, 1, 120), device.InterfaceInfo.BusAdres);
                 CentralUnitTests.WaitFor(() => CentralUnitTests.Field<Button>(dali, "btnSearch").Enabled, 30);
                 Assert.True(CentralUnitTests.Field<Button>(dali, "btnSearch").Enabled);
             });
@@ -245,7 +245,7 @@ namespace Program.Tests
                 Click(main, "tsbProsoft_Click");
                 var dalis = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values.Where(x => x.GetKind() == 239).ToList();
                 var exported = Assert.Single(dalis);
-                Assert.Equal(new BusAdres(1, 1, 20), exported.BusAddress);
+                Assert.Equal(new BusAdres(1, 1, 120), exported.BusAddress);
                 Assert.Equal(new[] { 0, 1, 2 }, exported.mDaliTable.UnassignedBallastNames.Keys);
             });
         }
