@@ -104,7 +104,7 @@ namespace be.cyladex.nbtbase.constants
         ClockAlarm = 27,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_VentilationEngine")]
         VentilationEngine = 28,
-        Tools = 29,
+        Tools = LIGHT, // FormDimGroup's second icon item, (byte) 2
         Curtain = 30,
         OUTDOOR = 31,
         INDOOR = 32,
@@ -657,7 +657,7 @@ namespace be.cyladex.nbtbase.constants
         IF_NTSLEV = TDS12310, // AnalogInputInterface.GetTDS gives 12310, the FormList catalog kind 246
         IF_NTSP = 406,
         IF_NTSPLUS = 407,
-        IF_NTSTEMP = 408,
+        IF_NTSTEMP = TDS12311, // AnalogInputInterface.GetTDS gives 12311, the FormList catalog kind 258
         IF_NTSx2 = 409,
         IF_NTSx2B = 410,
         IF_NTSx2C = 411,

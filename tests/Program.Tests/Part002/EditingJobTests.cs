@@ -200,7 +200,7 @@ namespace Program.Tests
                     }))
                         Click(list, "btnEdit_Click");
                 }
-                Assert.Matches("^Relais Fnc\\|.*Lamp\\|Dim Set Level$", shown);
+                Assert.Matches("^Relay\\|.*Lamp\\|Dim Set Level$", shown);
             });
         }
 

@@ -170,7 +170,7 @@ namespace Program.Tests
                             Click(f, f is FormCalculation ? "CancelButton_Click" : "btnCancel_Click");
                         });
                     }
-                Assert.Equal(Enumerable.Repeat("Relais Fnc|True", kinds.Length), shown);
+                Assert.Equal(Enumerable.Repeat("Relay|True", kinds.Length), shown);
             });
         }
 
