@@ -204,8 +204,12 @@ namespace be.cyladex.nbtbase.forms
         private void FillInterfaceTypesInCmbModbusSlave(List<TdsInterfaceTypeDefinition> supportedInterfaceTypes)
         {
             FillInterfaceTypeDefinitions(supportedInterfaceTypes);
+            // Showing the type the module already has is no change of type: its zones stay.
+            var busy = mBusy;
+            mBusy = true;
             cmbModbusSlave.SelectedItem =
                 cmbModbusSlave.Items.OfType<ResourceCmbObjectT<TdsInterfaceTypeDefinition>>().Where(item => item.DataObject == _interfaceTypeDefinition).FirstOrDefault();
+            mBusy = busy;
         }
 
 

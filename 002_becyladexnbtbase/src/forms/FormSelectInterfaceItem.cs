@@ -310,7 +310,7 @@ namespace be.cyladex.nbtbase.forms
             // tblMainContent
             // 
             resources.ApplyResources(tblMainContent, "tblMainContent");
-            tblMainContent.Controls.Add(pnlCheckBoxes, 0, 0);
+            tblMainContent.Controls.Add(pnlCheckBoxes, 1, 0);
             tblMainContent.Controls.Add(lsvInterfaces, 0, 0);
             tblMainContent.Name = "tblMainContent";
             // 

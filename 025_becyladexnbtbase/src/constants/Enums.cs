@@ -453,7 +453,7 @@ namespace be.cyladex.nbtbase.constants
         GV1_OC = 132,
         GV2G3 = 133,
         HVAC = 134,
-        HVAC_Daikin = 135,
+        HVAC_Daikin = TDS15200, // FormInputDef shows its zone id and brand through kind 256's HVACConfiguration
         HVAC_Processor = 136,
         IC4_INPUT = 137,
         ICI1 = 138,
@@ -480,7 +480,7 @@ namespace be.cyladex.nbtbase.constants
         ModBusconnection = TDS15301, // GetOrCreateModbusDevice casts the module it makes to ModBusInterface, built only for kind 68
         NTIF_TYPE_AIR_QUALITY_GENERATION_1 = 173,
         NTIF_TYPE_AIR_QUALITY_GENERATION_2 = 174,
-        NTIF_TYPE_HVAC = 175,
+        NTIF_TYPE_HVAC = TDS15200, // FormInputDef shows its zone id through kind 256's HVACConfiguration driver
         NTIF_TYPE_RFU_OUTPUTS_ONLY = 176,
         NTIF_TYPE_RFU_THERMOSTAT_GEN4_WITH_INPUTS_ONLY = 177,
         NTIF_TYPE_ROOM_THERMOSTAT = 178,
@@ -556,7 +556,7 @@ namespace be.cyladex.nbtbase.constants
         TDS14066 = 316,
         TDS14080 = 317,
         TDS14081 = 318,
-        TDS_INTERFACE = 319,
+        TDS_INTERFACE = TDS15200, // FormInputDef creates the FormList catalog kind 256 (TDS15200) through its PossibleTdsInterfaceTypes
         TIDO13526 = 320,
         TIDO22110 = 321,
         TIDO_13610 = 322,
@@ -572,7 +572,7 @@ namespace be.cyladex.nbtbase.constants
         TSH_13502 = 332,
         TTB_LED_CONTROL = 333,
         TdsAx = 334,
-        TdsBasedHvacInterface = 335,
+        TdsBasedHvacInterface = TDS15200, // FormInputDef gives its sensor the type that kind 256's HVACConfiguration names
         TdsDx = 336,
         TempDisplaySense = 337,
         TiDO20910 = 338,
@@ -613,7 +613,7 @@ namespace be.cyladex.nbtbase.constants
         /// Names used by part 011 whose number no file gives: each takes a number no other member
         /// of this enum uses.
         /// </summary>
-        AIRCONDITIONER_OVER_IP = 366,
+        AIRCONDITIONER_OVER_IP = TDS15200, // DoipTableReceiveEx restores its sensor count from the kind 256 PossibleTdsInterfaceTypes, as DoipTableManager's RestoreSensorCount does
         ATS400 = AURUS_TFT, // AURUS_TFT_Interface (built only for kind 51) keeps its screen table and screensaver for this kind; BinaryWriterTftConfig writes both
         ATS4300 = AURUS_1, // AURUSInterface.GetTDS gives 12019, the FormList catalog kind 61
         ATS622 = TPMEC_1, // AURUSInterface.GetTDS gives 12401, the FormList catalog kind 71
@@ -624,7 +624,7 @@ namespace be.cyladex.nbtbase.constants
         AURUS19 = 374,
         AURUS19_WLAN = 375,
         AURUS24_OLED_SERIAL = 376,
-        AirConditioning = 377,
+        AirConditioning = TDS15200, // HVACInputInterface (built for kind 256) gives 15200 for it in GetTDS
         BCMXXXRELAY_RB = 378,
         BCM_100_DIM = TDS13620, // OutputInterface.GetTDS gives "TDS13620", the FormList catalog kind 242
         BCM_100_RELAYS = TDS13621, // OutputInterface.GetTDS gives "TDS13621", the FormList catalog kind 239

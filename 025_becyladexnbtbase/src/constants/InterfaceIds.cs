@@ -8,7 +8,7 @@ namespace be.cyladex.nbtbase.constants
     {
         public const int KnxInterfaceID = 1001;
         public const int BacNetIP = 1002;
-        public const int HdBaseT = 1003;
+        public const int HdBaseT = (int)Interfaces.TDS15200; // the branch that shows kind 256's PossibleTdsInterfaceTypes and HVACConfiguration
         public const int touch_panel_interface = 1004;
         public const int OpenTherm = 1005;
         public const int modbus = 1006;

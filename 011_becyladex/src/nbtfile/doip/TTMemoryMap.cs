@@ -21,7 +21,7 @@ namespace be.cyladex.nbtfile.doip
             LightSensor = Sensors.DIM,
             GH3 = Sensors.DIM,
             SunshineSensor = Sensors.SUN,
-            DaikinSensor = Sensors.AIRZ,
+            DaikinSensor = Sensors.IPSensor, // the climate gateways' sensor: TTSensorEx and FormInputDef take its zone id through the HVACConfiguration driver
             AnalogSensor = Sensors.ANALOG,
             PulseSensor = Sensors.PULSE_REALTIME,
             PowerSensor = Sensors.POWER_REALTIME,

@@ -20,10 +20,10 @@ namespace be.cyladex.nbtfile.enums
         SensType_ParticleMatterUltraFine = Sensors.PMU_SENSOR,
         SensType_ParticleMatterFine = Sensors.PMF_SENSOR,
         SensType_ParticleMatterGross = Sensors.PMG_SENSOR,
-        SensType_ExternalThermostat = Sensors.IPSensor,
+        SensType_ExternalThermostat = 60, // free
         SensType_Daikin_Universal = Sensors.Modbus,
         SensType_FloorThermostat = Sensors.UnderFloor,
-        SensType_FloorThermostat_HVAC = 60, // free
+        SensType_FloorThermostat_HVAC = Sensors.IPSensor, // the climate gateways' sensor: the editor shows its zone id through the HVACConfiguration driver, as TTSensorEx sets it
         SensType_HumidityLevelSensor = 61, // free
         SensType_ZAMELSensor = 62, // free
         SensType_GenericIOSensor = 63, // free
