@@ -130,8 +130,8 @@ namespace Program.Tests
                 }
                 Assert.Equal(3, rows.Length);
                 Assert.Contains(rows, r => r.Contains("MOD A 1"));
-                Assert.Matches("^Beweging11\\|Relais Fnc\\|.*Lamp1$", shown[0]);
-                Assert.Matches("^Beweging12\\|Relais Fnc\\|.*Lamp2$", shown[1]);
+                Assert.Matches("^Beweging11\\|Relay\\|.*Lamp1$", shown[0]);
+                Assert.Matches("^Beweging12\\|Relay\\|.*Lamp2$", shown[1]);
             });
         }
 
