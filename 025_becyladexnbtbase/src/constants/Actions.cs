@@ -1506,7 +1506,7 @@ namespace be.cyladex.nbtbase.constants
         /// Names used by part 002 whose number no file gives: each takes a number no other member
         /// without a FunctionConstraint uses (an action of one function may share it).
         /// </summary>
-        ALL = 169,
+        ALL = SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL, // FormClock: a new clock in a thermostat zone, a zone clock from the start
         APP_501 = 170,
         APP_502 = 171,
         APP_601 = 172,
@@ -1537,7 +1537,7 @@ namespace be.cyladex.nbtbase.constants
         Store = 195,
         Switch_Level = SET, // FormGMD: the level a general mood sets each output to, asked of the dimmer and tunable-white providers
         Temp = 197,
-        Thermostat_pXX_ChangeSetpoint = 198,
+        Thermostat_pXX_ChangeSetpoint = TSensorData, // TIMESOFT_ThermostatClockPanel: the sensor's preset, its level the Presets value (1 day, 2 standby, 3 night)
         Undefined = 199,
         VIDEODOORPHONE = 200,
         ZeroCrossToggle = 201,
@@ -2208,8 +2208,8 @@ namespace be.cyladex.nbtbase.constants
         SDAYNIGHT = 724,
         SELECT = 725,
         SELECTED_SOURCE = 726,
-        SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL = 727,
-        SEND_CUR_AND_SET_HEATING_TMP_SELECTED_ON_CHANNEL = 728,
+        SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL = TSensorData, // a thermostat zone's clock (TTClockLine.IsThermoStatActionClock): the sensor's preset
+        SEND_CUR_AND_SET_HEATING_TMP_SELECTED_ON_CHANNEL = TSensorCurrent, // and the sensor's set temperature
         SETAUTO = 729,
         SETDAY = 730,
         SETFANSPEEDAUTO = 731,

@@ -36,11 +36,12 @@ namespace be.cyladex.nbtbase.constants
         Weekday = LST_WORKD,
 
         // The temperature tables and regimes, and the kinds the clock tree colours; no file gives
-        // their number, so each takes one no other member uses.
+        // their number, so each takes one no other member uses, except the two tables that
+        // TTClockLine.OnDay runs as the work-day and weekend lists.
         Current_Week = LST_WORKD, // AddClockLine checks these two against the work and weekend days
         General = LST_WKEND,
-        TABLE_ACTIVE_ON_MONDAY_TO_FRIDAY = 7,
-        TABLE_ACTIVE_ON_SATURDAY_TO_SUNDAY = 8,
+        TABLE_ACTIVE_ON_MONDAY_TO_FRIDAY = LST_WORKD, // TTClockLine.OnDay: runs on its days when they are work days
+        TABLE_ACTIVE_ON_SATURDAY_TO_SUNDAY = LST_WKEND, // and on its days when they are not
         TABLE_10K_SETPOINT = 9,
         TABLE_CURRENT_TEMPERATURE_REGIME = 10,
         TABLE_MANUAL_SETPOINT = 11,

@@ -452,7 +452,7 @@ namespace be.cyladex.nbtbase.constants
         Tele_basismodule = 1185,
         Teleruptor = 1186,
         Temperature = 47,
-        Temperature_sensor = 1187,
+        Temperature_sensor = SENSOR, // TIMESOFT_Day_Panel: GetFunctionList<TTSensor>, the sensors a zone clock may name
         Thermostat = 48,
         ThermostatGroup = SENSOR, // GetFunctionList<TTSensor>
         TimedFunction = TIMED, // FillNoOutpustList: TimedFncs
@@ -856,12 +856,13 @@ namespace be.cyladex.nbtbase.constants
 
         /// <summary>
         /// Names that callers cast to a byte while every number up to 255 is taken: each shares the
-        /// number of another added name that no file numbers either and no case label uses.
+        /// number of another added name that no file numbers either and no case label uses, or,
+        /// where its callers show it, the number of the member it stands for.
         /// </summary>
-        Button = Lightsensor,
+        Button = TPKEY, // ConstraintsEx.ToParentFunction: a key's address (52; digital inputs 28 have their own provider)
         CLOCKLINE = CLKFNC, // TTClockLine address 69
         CONDITIONAL_FUNCTION = OUTPUT,
-        CS_READ_FUNCTION = Timesoft,
+        CS_READ_FUNCTION = SENSOR, // TTClockLine.IsTempSensorClock: the clock's output names the TTSensor it looks up
         ClockSignal = TimesoftMotor,
         Controller = TransparentFunction,
         CoolingDevice = Annunciator,
