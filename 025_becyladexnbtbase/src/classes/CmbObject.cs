@@ -42,9 +42,13 @@ namespace be.cyladex.nbtbase.classes
 			return null;
 		}
 
+		/// <summary>
+		/// An entry without a name reads as empty text, as Windows shows it (Mono's combo box
+		/// cannot make its window with a null text).
+		/// </summary>
 		public override string ToString()
 		{
-			return Name;
+			return Name ?? "";
 		}
 	}
 

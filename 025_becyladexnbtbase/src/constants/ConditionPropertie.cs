@@ -304,8 +304,8 @@ namespace be.cyladex.nbtbase.constants
         TunableWhite = 59,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         TunableWhiteTemperatureColor = 60,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
-        Value = 61,
+        // The flag, general mood and motion detector condition: State, whose functions they are.
+        Value = State,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         VALUE = 62,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
