@@ -1424,7 +1424,7 @@ namespace be.cyladex.nbtbase.constants
         PRESS_REGIME = 139,
         WASHING_MACHINE_START = 140,
         DRYING_MACHINE_START = 141,
-        STORE_NORMAL_LEVEL = 142,
+        STORE_NORMAL_LEVEL = TARGET_MANUAL_TEMPERATURE, // the readers' float target (sensor temperature, CLC lux)
         MIXED_MODE = 143,
         MISCELLANEOUSS = 144,
         MISCELLANEOUSS2 = 145,
@@ -1613,7 +1613,7 @@ namespace be.cyladex.nbtbase.constants
         SelectSrcForATrackAndPlaylist = 278,
         SelectTrackInASourcePlayList = 279,
         SetAudioTrackViaSource = 280,
-        SetCLCLuxValue = 281,
+        SetCLCLuxValue = TARGET_CLC_LIGHT, // the writers' float target (CLC lux, sensor temperature)
         SetDisplaySlideShowFunctionSets = 282,
         SetPowerControlPowerRange = 283,
         SetSmartBatteryPowerRange = 284,

@@ -117,10 +117,11 @@ namespace be.cyladex.nbtbase.usercontrols
                     case MainFunctions.colorxyChip:
                     case MainFunctions.FadeColorTempWarmCold:
                     case MainFunctions.Dali_custom_fade_colortemp:
-                    case (byte)Functions.REL: // relays, dimmers, motors and flags take their levels from their action providers
+                    case (byte)Functions.REL: // relays, dimmers, motors, flags and sensors take their levels from their action providers
                     case (byte)Functions.DIM:
                     case (byte)Functions.MOTOR:
                     case (byte)Functions.FLAG:
+                    case (byte)Functions.SENSOR:
                         // Outside the Logic view the action item's data is a tuple of (action,
                         // possible levels, additional-property dictionary). In the Logic view slot
                         // 0 holds a condition property and slot 2 holds the operator list, so each
