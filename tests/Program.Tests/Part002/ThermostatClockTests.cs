@@ -129,5 +129,86 @@ namespace Program.Tests
                 Check();
             }));
         }
+
+        // A zone clock's preset (Day, Standby, Night) is chosen in the clock dialog's level box and
+        // kept through Transmit, save and reopen.
+        [Fact]
+        public void AZoneClocksPresetIsChosenAndKept()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var module = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                module.mRelays.Values[0].Name = "Heater";
+                manager.AddOutputInterface(module);
+                using (var list = new FormList(main, 203))
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    list.Show();
+                    timer.Tick += (s, e) =>
+                    {
+                        var top = Application.OpenForms.Cast<Form>().Last();
+                        if (top is FormSelectInterface select)
+                        {
+                            var tree = Field<TreeView>(select, "trvTypes");
+                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 67);
+                            select.DialogResult = DialogResult.OK;
+                        }
+                        else if (top.GetType().Name == "FormInputDef")
+                        {
+                            timer.Stop();
+                            top.GetType().GetMethod("BtnSensor_Click", Any).Invoke(top, new object[] { Field<List<Button>>(top, "mSensorButtons")[0], EventArgs.Empty });
+                            ((TTComboBox)Field<ComboBox>(top, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
+                            var arrangement = Field<ComboBox>(top, "cmbArrangementH");
+                            arrangement.SelectedItem = arrangement.Items.Cast<CmbObject>().First(x => x.Index == 1);
+                            var loads = Field<ComboBox>(Field<FncSelector>(top, "fncSelH1"), "cmbLoad");
+                            loads.SelectedItem = loads.Items.Cast<object>().First(x => x.ToString().Contains("Heater"));
+                            Click(top, "btnOK_Click");
+                        }
+                    };
+                    timer.Start();
+                    Click(list, "btnNew_Click");
+                }
+                ShowZone(main);
+                var levels = new List<string>();
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!(Application.OpenForms.Cast<Form>().Last() is FormClock clock) || !clock.Visible) return;
+                        timer.Stop();
+                        var selector = Field<FncSelector>(clock, "fncSelector1");
+                        var action = Field<ComboBox>(selector, "cmbAction");
+                        action.SelectedIndex = action.Items.Cast<CmbObject>().ToList().FindIndex(x => x.Index == (int)Actions.SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL);
+                        var level = Field<ComboBox>(selector, "cmbLevel");
+                        levels.Add(level.Visible + ":" + level.Enabled + ":" + level.Items.Count);
+                        if (level.Enabled) level.SelectedIndex = level.Items.Count - 1;
+                        Field<DateTimePicker>(clock, "dateTimePicker2").Value = DateTime.Today.AddHours(6);
+                        var panel = Field<object>(clock, "okCancelPanel1");
+                        clock.BeginInvoke((Action)((IButtonControl)panel.GetType().GetProperty("OKButton").GetValue(panel)).PerformClick);
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
+                }
+                // The preset action's level box offers Day, Standby and Night; Night is taken.
+                Assert.Equal(new[] { "True:True:3" }, levels);
+
+                void Check()
+                {
+                    var zone = Shown(main).Values.Select(x => x.mOutput).ToList();
+                    Assert.Equal(new[] { Actions.SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL + " " + (byte)Presets.NIGHT }, zone.Select(x => x.Act + " " + x.Lvl));
+                }
+                Check();
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = Directory.GetFiles(unit.Root, "*.ini", SearchOption.AllDirectories).SelectMany(File.ReadAllLines)
+                    .Where(x => x.StartsWith("-;a;17;" + cen + ";")).Select(x => string.Join(";", x.Split(';').Skip(5))).ToList();
+                Assert.Equal(new[] { (byte)Actions.SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL + ";" + (byte)Presets.NIGHT }, sent);
+                EditingJobTests.SaveAndReopen(main);
+                ShowZone(main);
+                Check();
+            }));
+        }
     }
 }
