@@ -830,7 +830,7 @@ namespace be.cyladex.NbtSerializers.Reader
         private TTLocalMood ApplyOptions(String[] options, TTLocalMood localMood)
         {
             // Icon and room for every mood; a local mood also writes toggle and dimmable.
-            if (options[1] == "p")
+            if (options[1] == "p" || options[1] == "pt")
             {
                 localMood.Icon = int.Parse(options[2]);
                 localMood.Room = int.Parse(options[3]);

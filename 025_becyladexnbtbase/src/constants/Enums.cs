@@ -132,11 +132,17 @@ namespace be.cyladex.nbtbase.constants
         LightDimmed = 47,
         Home = 48,
         Parents = 49,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Play")]
         Play = 50,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Rock")]
         Rock = 51,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Movie")]
         Movie = 52,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Doll")]
         Doll = 53,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Silence")]
         Silence = 54,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Radio")]
         Radio = 55,
         // FormRgbGroup lists RGB and INFRA_RED, FormTWGroup Door and Light_on. A new group of each
         // carries icon 0 (TTRgbDimmerGroup, TTTCDimmerGroup), as a new motor group carries the 6 of
