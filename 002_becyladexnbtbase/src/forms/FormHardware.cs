@@ -419,6 +419,8 @@ namespace be.cyladex.nbtbase.forms
                 if (((CmbObject)dtgCentralUnits.Rows[i].Cells[0].Value).Index == index)
                 {
                     dtgCentralUnits.Rows[i].Selected = true;
+                    // The current cell moves with it, so the row Mono selected first is no longer selected too.
+                    dtgCentralUnits.CurrentCell = dtgCentralUnits.Rows[i].Cells[0];
                     break;
                 }
             }

@@ -328,6 +328,8 @@ namespace be.cyladex.nbtbase.forms
                     && data.Item2.Address.Equals(addres))
                 {
                     this.dtgList.Rows[i].Selected = true;
+                    // Made current too: Edit acts on the current row.
+                    this.dtgList.CurrentCell = this.dtgList.Rows[i].Cells[0];
                     // Past row 10 the match is shown five rows below the top: row 30 makes row 25
                     // the first visible one.
                     if (i > 10)
@@ -1216,6 +1218,8 @@ namespace be.cyladex.nbtbase.forms
             // RowComparer copies ClsGlb.sortorder in its constructor, so sortorder must be final
             // before this line.
             this.dtgList.Sort(new RowComparer(this.dtgList.Columns[2].Visible, sortOption, this));
+            // Mono's Sort keeps the selected row but drops the current cell, which Edit acts on.
+            if (this.dtgList.SelectedRows.Count > 0) this.dtgList.CurrentCell = this.dtgList.SelectedRows[0].Cells[0];
 
             for (int i = 0; i < this.dtgList.Columns.Count; i++)
             {

@@ -381,7 +381,7 @@ namespace Program.Tests
 
         // While the search dialog runs, selects the unit at the unit's end of the veth pair once
         // it is listed (and ready, when given, says so), and clicks Select.
-        private static Timer SelectTheUnitFound(Func<bool> ready = null)
+        internal static Timer SelectTheUnitFound(Func<bool> ready = null)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
