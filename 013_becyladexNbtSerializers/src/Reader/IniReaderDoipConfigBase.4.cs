@@ -312,10 +312,10 @@ namespace be.cyladex.NbtSerializers.Reader
             if (functionSet[1] == "b")
             {
                 // Field 5 holds the interpolated value; a value of 40 leaves LightSourceArea2
-                // unset.
+                // unset, as does the status line the writer writes for each area before "M;clc".
                 var interpolatedValue = int.Parse(functionSet[5]);
 
-                if (interpolatedValue == 40)
+                if (interpolatedValue == 40 || interpolatedValue == (int)nbtbase.constants.Actions.Status)
                 {
                    return Skip;
                 }

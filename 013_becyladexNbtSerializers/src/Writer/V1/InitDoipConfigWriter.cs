@@ -2590,11 +2590,6 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 stringBuilder.AppendLine(this.devicesWriter.GetVentilationFunction(doiptable.VentFncs.ToList(), getTargetFunction, functionExceptions));
             }
 
-            if (doiptable.VentilationEngines.Any())
-            {
-                stringBuilder.AppendLine(this.devicesWriter.GetConditionFunction(doiptable.Conditions.ToList(), functionExceptions));
-            }
-
             if (doiptable.Calculations.Any())
             {
                 stringBuilder.AppendLine(this.devicesWriter.GetCalclationFunction(doiptable.Calculations.ToList(), getTargetFunction, functionExceptions));
