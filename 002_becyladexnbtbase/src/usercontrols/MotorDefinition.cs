@@ -133,7 +133,6 @@ namespace be.cyladex.nbtbase.usercontrols
 
                 CmbObject level = TTMotorModel.GetCmbObjectFromList(mModel.ValidLevelIndications, mModel.LevelIndication.Index);
                 cmbLevelIndication.SelectedItem = level;
-                dtpCorrectionZero.MaxDate = dtpCorrectionHundred.MaxDate = mModel.MaxCorrection;
                 dtpCorrectionZero.Value = mModel.CorrectionZero;
                 dtpCorrectionHundred.Value = mModel.CorrectionHundred;
                 lblCorrectionZero.Visible = dtpCorrectionZero.Visible = mModel.CorrectionsVisible;
@@ -175,8 +174,10 @@ namespace be.cyladex.nbtbase.usercontrols
                 else if (sender == chbInvertDirection) mModel.InvertDirection = chbInvertDirection.Checked;
                 else if (sender == chbAutomaticallyAdjustRunTimes) mModel.AutoAdjustRunTimes = chbAutomaticallyAdjustRunTimes.Checked;
                 else if (sender == cmbLevelIndication && cmbLevelIndication.SelectedItem != null) mModel.LevelIndication = (CmbObject)cmbLevelIndication.SelectedItem;
-                else if (sender == dtpCorrectionZero) mModel.CorrectionZero = dtpCorrectionZero.Value;
-                else if (sender == dtpCorrectionHundred) mModel.CorrectionHundred = dtpCorrectionHundred.Value;
+                // A correction past the maximum is held at it here, not by the pickers' MaxDate: Mono's picker
+                // takes a typed part past MaxDate and throws from its own key and focus handlers.
+                else if (sender == dtpCorrectionZero) mModel.CorrectionZero = dtpCorrectionZero.Value > mModel.MaxCorrection ? mModel.MaxCorrection : dtpCorrectionZero.Value;
+                else if (sender == dtpCorrectionHundred) mModel.CorrectionHundred = dtpCorrectionHundred.Value > mModel.MaxCorrection ? mModel.MaxCorrection : dtpCorrectionHundred.Value;
                 else if (sender == nudPositionSun) mModel.PositionSun = (int)nudPositionSun.Value;
                 else if (sender == dtpMinimumHoldTimeSun) mModel.MinimumHoldTimeSun = dtpMinimumHoldTimeSun.Value;
                 else if (sender == dtpActionDelay) mModel.ActionDelay = dtpActionDelay.Value;
