@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using be.cyladex.cloud;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.usercontrols;
@@ -103,7 +104,9 @@ namespace Program.Tests
                     output2.BeginInvoke((Action)(() => { step++; Call(output2, "btnOK_Click", null, EventArgs.Empty); }));
                 else if (step == 5 && top is FormList list2) { step++; list2.Close(); }
                 else if (step == 6 && top is FormMain main2) { step++; saved = (Task)Call(main2, "SaveNBT", AppDomain.CurrentDomain.GetData("file")); }
-                else if (step == 7 && saved.IsCompleted) { timer.Stop(); Application.ExitThread(); }
+                // The program's cloud poll would go on in this domain once its window is gone: it ends first.
+                else if (step == 7 && saved.IsCompleted) { step++; ((CloudAvailabilityService)ProsoftWorkspaceContext.Current.CloudAvailabilityService).Stop(); }
+                else if (step == 8 && Field<System.Threading.Thread>(ProsoftWorkspaceContext.Current.CloudAvailabilityService, "runner")?.IsAlive != true) { timer.Stop(); Application.ExitThread(); }
             };
             timer.Start();
         }
