@@ -91,7 +91,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 msgString = RsmText.GetString("msbText2");
             }
-            if (TTMessageBox.Show(msgString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+            if (TTMessageBox.Show(msgString, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
                 // Routed through Save As instead of a plain save so the dated copy gets its own
                 // file name.

@@ -117,20 +117,27 @@ namespace be.cyladex.nbtbase.constants
         Cooling = 36,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_External")]
         External = 37,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Fan")]
         Fan = 38,
         FanAlt = 39,
         Slide = 40,
         SlideAlt = 41,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Volet")]
         Volet = 42,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Gate")]
         Gate = 43,
         Flag = 44,
         FLAG = Flag,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_LightOn")]
         LightOn = 45,
         Light_on = LightOn,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_LightOff")]
         LightOff = 46,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_LightDimmed")]
         LightDimmed = 47,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Home")]
         Home = 48,
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Parents")]
         Parents = 49,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.Resources.ProsoftNames", "ICON_Play")]
         Play = 50,
