@@ -249,7 +249,7 @@ namespace be.cyladex.nbtbase.forms
                 mClock = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.CreateClockLine(Table, WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, dt);
                 if (adr != null)
                 {
-                    mClock.mOutput = new TTFncSet(adr.mFnc, adr.mNr, adr.CentralUnit, Actions.ALL, 0xFF, 0);
+                    mClock.mOutput = new TTFncSet(adr.mFnc, adr.mNr, adr.CentralUnit, Actions.ALL, (byte)Presets.DAY, 0);
                 }
                 mKey = mClock.Address.GetHashCode();
             }

@@ -18,23 +18,62 @@ namespace Program.Tests
     // Issue 80: clocks added in a heated thermostat's TimeSoft zone are that zone's clocks.
     public class ThermostatClockTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
-        private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
+        internal static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        private static SortedList<int, TTClockLine> Shown(FormMain main) =>
+        internal static SortedList<int, TTClockLine> Shown(FormMain main) =>
             (SortedList<int, TTClockLine>)typeof(FormMain).GetMethod("GetClocksForCurrentView", Any).Invoke(main, null);
 
         // TimeSoft > View > Show the thermostat clocks > the one heated zone.
-        private static void ShowZone(FormMain main)
+        internal static void ShowZone(FormMain main)
         {
             Click(main, "tsbTimesoft_Click");
             var zones = Field<ToolStripMenuItem>(main, "showThermostatClocksToolStripMenuItem").DropDownItems;
             Assert.Equal(1, zones.Count);
             zones[0].PerformClick();
             Assert.Equal((int)TimeSoftViewType.Thermostat + " " + zones[0].Text, Field<object>(main, "mViewMode") + " " + Field<TTDevice>(main, "mSensor")?.Name);
+        }
+
+        // Edit > Inputs > New > a TDS12150 whose Temp sensor heats the relay "Heater" of a new
+        // output module: TimeSoft's one heated thermostat zone.
+        internal static OutputInterface AddHeatedZone(FormMain main)
+        {
+            var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+            var module = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+            module.mRelays.Values[0].Name = "Heater";
+            manager.AddOutputInterface(module);
+            using (var list = new FormList(main, 203))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                list.Show();
+                timer.Tick += (s, e) =>
+                {
+                    var top = Application.OpenForms.Cast<Form>().Last();
+                    if (top is FormSelectInterface select)
+                    {
+                        var tree = Field<TreeView>(select, "trvTypes");
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 67);
+                        select.DialogResult = DialogResult.OK;
+                    }
+                    else if (top.GetType().Name == "FormInputDef")
+                    {
+                        timer.Stop();
+                        top.GetType().GetMethod("BtnSensor_Click", Any).Invoke(top, new object[] { Field<List<Button>>(top, "mSensorButtons")[0], EventArgs.Empty });
+                        ((TTComboBox)Field<ComboBox>(top, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
+                        var arrangement = Field<ComboBox>(top, "cmbArrangementH");
+                        arrangement.SelectedItem = arrangement.Items.Cast<CmbObject>().First(x => x.Index == 1);
+                        var loads = Field<ComboBox>(Field<FncSelector>(top, "fncSelH1"), "cmbLoad");
+                        loads.SelectedItem = loads.Items.Cast<object>().First(x => x.ToString().Contains("Heater"));
+                        Click(top, "btnOK_Click");
+                    }
+                };
+                timer.Start();
+                Click(list, "btnNew_Click");
+            }
+            return module;
         }
 
         // E6/E2: a TDS12150 whose Temp sensor heats a relay; in its zone, Add Workday Clock and Add
@@ -49,37 +88,7 @@ namespace Program.Tests
             {
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
-                var module = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
-                module.mRelays.Values[0].Name = "Heater";
-                manager.AddOutputInterface(module);
-                using (var list = new FormList(main, 203))
-                using (var timer = new Timer { Interval = 100 })
-                {
-                    list.Show();
-                    timer.Tick += (s, e) =>
-                    {
-                        var top = Application.OpenForms.Cast<Form>().Last();
-                        if (top is FormSelectInterface select)
-                        {
-                            var tree = Field<TreeView>(select, "trvTypes");
-                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 67);
-                            select.DialogResult = DialogResult.OK;
-                        }
-                        else if (top.GetType().Name == "FormInputDef")
-                        {
-                            timer.Stop();
-                            top.GetType().GetMethod("BtnSensor_Click", Any).Invoke(top, new object[] { Field<List<Button>>(top, "mSensorButtons")[0], EventArgs.Empty });
-                            ((TTComboBox)Field<ComboBox>(top, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
-                            var arrangement = Field<ComboBox>(top, "cmbArrangementH");
-                            arrangement.SelectedItem = arrangement.Items.Cast<CmbObject>().First(x => x.Index == 1);
-                            var loads = Field<ComboBox>(Field<FncSelector>(top, "fncSelH1"), "cmbLoad");
-                            loads.SelectedItem = loads.Items.Cast<object>().First(x => x.ToString().Contains("Heater"));
-                            Click(top, "btnOK_Click");
-                        }
-                    };
-                    timer.Start();
-                    Click(list, "btnNew_Click");
-                }
+                var module = AddHeatedZone(main);
                 var relay = manager.CreateClockLine(ClockTableTypes.LST_WORKD, cen, DateTime.Today.AddHours(7));
                 relay.mOutput = new TTFncSet((byte)Functions.REL, module.mRelays.Values[1].Load, cen, Actions.On, 255, 0);
                 manager.AddClockLine(relay);
@@ -138,39 +147,8 @@ namespace Program.Tests
             using (var unit = new CentralUnitStandIn())
             MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
             {
-                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
-                var module = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
-                module.mRelays.Values[0].Name = "Heater";
-                manager.AddOutputInterface(module);
-                using (var list = new FormList(main, 203))
-                using (var timer = new Timer { Interval = 100 })
-                {
-                    list.Show();
-                    timer.Tick += (s, e) =>
-                    {
-                        var top = Application.OpenForms.Cast<Form>().Last();
-                        if (top is FormSelectInterface select)
-                        {
-                            var tree = Field<TreeView>(select, "trvTypes");
-                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 67);
-                            select.DialogResult = DialogResult.OK;
-                        }
-                        else if (top.GetType().Name == "FormInputDef")
-                        {
-                            timer.Stop();
-                            top.GetType().GetMethod("BtnSensor_Click", Any).Invoke(top, new object[] { Field<List<Button>>(top, "mSensorButtons")[0], EventArgs.Empty });
-                            ((TTComboBox)Field<ComboBox>(top, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
-                            var arrangement = Field<ComboBox>(top, "cmbArrangementH");
-                            arrangement.SelectedItem = arrangement.Items.Cast<CmbObject>().First(x => x.Index == 1);
-                            var loads = Field<ComboBox>(Field<FncSelector>(top, "fncSelH1"), "cmbLoad");
-                            loads.SelectedItem = loads.Items.Cast<object>().First(x => x.ToString().Contains("Heater"));
-                            Click(top, "btnOK_Click");
-                        }
-                    };
-                    timer.Start();
-                    Click(list, "btnNew_Click");
-                }
+                AddHeatedZone(main);
                 ShowZone(main);
                 var levels = new List<string>();
                 using (var timer = new Timer { Interval = 200 })
