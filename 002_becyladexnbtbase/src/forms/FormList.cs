@@ -1603,6 +1603,8 @@ namespace be.cyladex.nbtbase.forms
             // The comparer is created after sortorder is set, since it copies the value in its
             // constructor.
             this.dtgList.Sort(new RowComparer(this.dtgList.Columns[2].Visible, opt, this));
+            // Mono's Sort keeps the selected row but drops the current cell, which Edit acts on.
+            if (this.dtgList.SelectedRows.Count > 0) this.dtgList.CurrentCell = this.dtgList.SelectedRows[0].Cells[0];
             Console.WriteLine("SortStart " + DateTime.Now.ToShortTimeString());
             for (int i = 0; i < this.dtgList.Columns.Count; i++)
             {

@@ -343,7 +343,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     var node = new TreeNode(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(sen, true, true), 2, 2)
                     {
-                        Tag = new[]
+                        Tag = new int[]
                         {
                             sen.Fnc,
                             sen.Load,

@@ -43,7 +43,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
 
             // The internal dimmer is created only when offsets are given; without them mDimmers
             // stays empty and GetDimmer(0) throws.
-            mDimmers.Add(0, new TTDimmer("Internal ceiling sensor dimmer", 0, 0, BusAddress.CentralUnit, (short)DimStart, 0));
+            mDimmers[0] = new TTDimmer("Internal ceiling sensor dimmer", 0, 0, BusAddress.CentralUnit, (short)DimStart, 0);
         }
 
         protected override void InitializeCounts()
