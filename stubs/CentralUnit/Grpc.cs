@@ -15,7 +15,7 @@ public class ConnectionEndpoint : ConnectionService.ConnectionServiceBase
     {
         if (DateTime.Now < Program.AwayUntil) throw new RpcException(new Status(StatusCode.Unavailable, "Not connected to main"));
         var token = context.RequestHeaders.GetValue("authorization")?.Replace("Bearer ", "");
-        if (token == null || !OAuth.Tokens.Values.Contains(token)) throw new RpcException(new Status(StatusCode.Unauthenticated, "Invalid jwt token"));
+        if (token == null || !OAuth.Tokens.Values.Contains(token) && !(OAuth.Replaced.TryGetValue(token, out var until) && DateTime.Now < until)) throw new RpcException(new Status(StatusCode.Unauthenticated, "Invalid jwt token"));
     }
 
     public override Task<Empty> Configure(ConfigurationRequest request, ServerCallContext context)

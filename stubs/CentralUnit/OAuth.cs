@@ -16,6 +16,10 @@ public static class OAuth
     // The tokens handed out, by token id.
     public static readonly ConcurrentDictionary<string, string> Tokens = new();
 
+    // A token a refresh replaced stays valid until its timeout, as on the unit: a call the program
+    // sent with it before the refresh's answer came back still passes.
+    public static readonly ConcurrentDictionary<string, DateTime> Replaced = new();
+
     public static void Map(WebApplication app)
     {
         var clientKey = RSA.Create();
@@ -52,6 +56,7 @@ public static class OAuth
         {
             var id = http.Request.Form["token_id"].ToString();
             if (!Tokens.ContainsKey(id)) return Results.Unauthorized();
+            Replaced[Tokens[id]] = DateTime.Now.AddMilliseconds(60000);
             Tokens[id] = Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
             http.Response.Headers["jwtid"] = id;
             return Results.Text(Tokens[id]);
