@@ -49,6 +49,18 @@ namespace Program.Tests
         private static string Shown(FncSelector row) =>
             Field<ComboBox>(row, "cmbAction").Text + "|" + Field<Button>(row, "btnCondition").Text + "|" + Field<ComboBox>(row, "cmbLevel").Text;
 
+        // A TDS13609 whose first dimmer, and a new flag, take the names given.
+        internal static void AddDimmerAndFlag(string dimmer, string flag)
+        {
+            var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+            var module = manager.CreateOutputInterface(204, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+            module.mDimmers.Values[0].Name = dimmer;
+            manager.AddOutputInterface(module);
+            var added = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+            added.Name = flag;
+            manager.AddFlag(added);
+        }
+
         // B4: Edit > Functions > Condition > New: the top row on the dimmer "Spots" takes the
         // operator after the first (one click on its button) and 40, the next row on the flag
         // "Night" takes OFF; both rows show their condition, operator and value, the unit gets both
@@ -60,12 +72,7 @@ namespace Program.Tests
             MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
             {
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
-                var module = manager.CreateOutputInterface(204, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
-                module.mDimmers.Values[0].Name = "Spots";
-                manager.AddOutputInterface(module);
-                var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
-                flag.Name = "Night";
-                manager.AddFlag(flag);
+                AddDimmerAndFlag("Spots", "Night");
                 // The editor's rows as they stand on screen, top first.
                 Func<Form, FncSelector[]> rows = f => Enumerable.Range(1, 5).Select(n => Field<FncSelector>(f, "fncSelector" + n)).OrderBy(x => x.Top).ToArray();
                 string[] before = null, after = null;

@@ -36,12 +36,7 @@ namespace Program.Tests
             MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
             {
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
-                var module = manager.CreateOutputInterface(204, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
-                module.mDimmers.Values[0].Name = "Spot12A";
-                manager.AddOutputInterface(module);
-                var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
-                flag.Name = "Nacht12";
-                manager.AddFlag(flag);
+                ConditionTests.AddDimmerAndFlag("Spot12A", "Nacht12");
                 manager.AddVentilationEngine(manager.CreateVentilationEngine(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr));
                 FunctionGroupTests.NewLightSensor(main);
                 using (var list = new FormList(main, 206))

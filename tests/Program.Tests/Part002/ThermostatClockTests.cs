@@ -18,17 +18,17 @@ namespace Program.Tests
     // Issue 80: clocks added in a heated thermostat's TimeSoft zone are that zone's clocks.
     public class ThermostatClockTests
     {
-        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
-        internal static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
+        private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        internal static SortedList<int, TTClockLine> Shown(FormMain main) =>
+        private static SortedList<int, TTClockLine> Shown(FormMain main) =>
             (SortedList<int, TTClockLine>)typeof(FormMain).GetMethod("GetClocksForCurrentView", Any).Invoke(main, null);
 
         // TimeSoft > View > Show the thermostat clocks > the one heated zone.
-        internal static void ShowZone(FormMain main)
+        private static void ShowZone(FormMain main)
         {
             Click(main, "tsbTimesoft_Click");
             var zones = Field<ToolStripMenuItem>(main, "showThermostatClocksToolStripMenuItem").DropDownItems;
@@ -39,7 +39,7 @@ namespace Program.Tests
 
         // Edit > Inputs > New > a TDS12150 whose Temp sensor heats the relay "Heater" of a new
         // output module: TimeSoft's one heated thermostat zone.
-        internal static OutputInterface AddHeatedZone(FormMain main)
+        private static OutputInterface AddHeatedZone(FormMain main)
         {
             var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
             var module = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
@@ -140,7 +140,7 @@ namespace Program.Tests
         }
 
         // A zone clock's preset (Day, Standby, Night) is chosen in the clock dialog's level box and
-        // kept through Transmit, save and reopen.
+        // kept through Transmit, save and reopen; a new one holds the DAY its box shows first.
         [Fact]
         public void AZoneClocksPresetIsChosenAndKept()
         {
@@ -161,7 +161,8 @@ namespace Program.Tests
                         var action = Field<ComboBox>(selector, "cmbAction");
                         action.SelectedIndex = action.Items.Cast<CmbObject>().ToList().FindIndex(x => x.Index == (int)Actions.SEND_CURRENT_HEATING_TEMP_SELECTED_ON_CHANNEL);
                         var level = Field<ComboBox>(selector, "cmbLevel");
-                        levels.Add(level.Visible + ":" + level.Enabled + ":" + level.Items.Count);
+                        // The level shown at first is the new clock's own (DAY).
+                        levels.Add(level.Visible + ":" + level.Enabled + ":" + level.Items.Count + ":" + level.Text + ":" + Field<TTClockLine>(clock, "mClock").mOutput.Lvl);
                         if (level.Enabled) level.SelectedIndex = level.Items.Count - 1;
                         Field<DateTimePicker>(clock, "dateTimePicker2").Value = DateTime.Today.AddHours(6);
                         var panel = Field<object>(clock, "okCancelPanel1");
@@ -171,7 +172,7 @@ namespace Program.Tests
                     typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
                 }
                 // The preset action's level box offers Day, Standby and Night; Night is taken.
-                Assert.Equal(new[] { "True:True:3" }, levels);
+                Assert.Equal(new[] { "True:True:3:DAY:" + (byte)Presets.DAY }, levels);
 
                 void Check()
                 {
