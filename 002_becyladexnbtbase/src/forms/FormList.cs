@@ -813,7 +813,7 @@ namespace be.cyladex.nbtbase.forms
                     break;
 
                 case 7:                                        // FANFNC
-                    this.SetupDataGrid(4);
+                    this.SetupDataGrid(2);
                     this.CurrentListeningChanggesCollection = new INotifyCollectionChanged[]
                     {
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.FanFncs

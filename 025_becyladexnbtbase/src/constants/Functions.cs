@@ -826,14 +826,14 @@ namespace be.cyladex.nbtbase.constants
         TRANSLOCAL = TRANS, // GetFunctionList kind of TransparentFncs; TTTransFnc address 11
         TTFncLListAudio = AUDZONE, // GetFunctionList<TTAudioZone>
         TTFncScenarioSensor = SENSOR, // GetFunctionList<TTSensor>
-        TableGroup = 1432,
+        TableGroup = MOTORGROUP, // GetNextFreeMotorGroupFunctionLoad: TTMotorGroup address 40
         TelTyIr = 161,
         TelevisionIr = 162,
         TimeInfo = 163,
         TimeLogic = 164,
         TpDisp = 1433,
         Transform = 1434,
-        Transparant = 1435,
+        Transparant = TRANS, // GetNextFreeTransparentLoad: TTTransFnc address 11
         Transparent = TRANS, // TransparentFunctionActionProvider; TTTransFnc address 11
         TunableWhiteControl = 165,
         TunableWhiteControlExtend = 166,

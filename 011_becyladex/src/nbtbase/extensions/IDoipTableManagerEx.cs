@@ -75,6 +75,9 @@ namespace be.cyladex.nbtbase.extensions
             if (device is TTMotorGroup motorgroup)
                 return doipTableManager.AddMotorGroup(motorgroup);
 
+            if (device is TTDimGroup dimmergroup)
+                return doipTableManager.AddDimmerGroup(dimmergroup);
+
             if (device is TTFanFnc fanexhaustfunction)
                 return doipTableManager.AddFanExhaustFunction(fanexhaustfunction);
 

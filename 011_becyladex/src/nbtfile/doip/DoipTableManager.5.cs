@@ -51,7 +51,7 @@ namespace be.cyladex.nbtfile.doip
 
         private short GetNextFreeFanFunctionLoad(byte centralUnit)
         {
-            var nextFunctionAdresses = DoipTable.GetNextFunctionAdresses((short)Functions.Fan, centralUnit, 1, true, 1);
+            var nextFunctionAdresses = DoipTable.GetNextFunctionAdresses((short)Functions.FanExhaust, centralUnit, 1, true, 1);
             var nextLoad = nextFunctionAdresses[0];
             if (nextLoad == -1)
             {
