@@ -14,7 +14,8 @@ namespace be.cyladex.nbtbase.forms
     /// <summary>
     /// Sets, for one protected item, which user groups may use it. Opened with the rules of an
     /// item it edits that item; opened without rules the item is picked first. Each group row is
-    /// either allowed or denied; OK replaces the item's stored rules with one rule per group.
+    /// either allowed or denied; OK replaces the item's stored rules with one rule per group, and
+    /// when editing sets the type of the rules it was handed, so the list showing them follows.
     /// </summary>
     public class FormAddEditPermissionRules : Form
     {
@@ -23,6 +24,7 @@ namespace be.cyladex.nbtbase.forms
         private readonly Button btnOK = new Button { Text = "OK" };
         private readonly Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
         private readonly BindingList<AddEditItemPermissionsView> _rows = new BindingList<AddEditItemPermissionsView>();
+        private readonly IList<PermissionRule> _rules;
 
         /// <summary>
         /// The address of the protected item; null in add mode until an item is picked.
@@ -37,6 +39,7 @@ namespace be.cyladex.nbtbase.forms
         public FormAddEditPermissionRules(IList<PermissionRule> rules)
         {
             InitializeComponent();
+            _rules = rules;
             var doipTable = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
             if (rules != null && rules.Count > 0)
             {
@@ -157,9 +160,13 @@ namespace be.cyladex.nbtbase.forms
             }
             var manager = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager;
             manager.RemovePermissionsOfItem(Adres);
-            manager.AddPermissionRules(_rows
-                .Select(x => new PermissionRule(x.Model.UserGroupId, x.IsDenied ? PermissionRule.Type.Denied : PermissionRule.Type.Allow, Adres))
-                .ToList());
+            var rules = _rows
+                .Select(x => _rules?.FirstOrDefault(r => r.UserGroupId.Equals(x.Model.UserGroupId)) ?? new PermissionRule(x.Model.UserGroupId, PermissionRule.Type.Denied, Adres))
+                .ToList();
+            // A group that is not allowed is denied.
+            for (int i = 0; i < rules.Count; i++)
+                rules[i].PermissionRuleType = _rows[i].IsAllowed ? PermissionRule.Type.Allow : PermissionRule.Type.Denied;
+            manager.AddPermissionRules(rules);
             DialogResult = DialogResult.OK;
             Close();
         }

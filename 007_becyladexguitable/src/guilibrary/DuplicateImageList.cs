@@ -221,8 +221,10 @@ namespace be.cyladex.guitable.guilibrary
                 }
             }
             // With overwrite, new_name still equals mName, so the stored image is replaced under
-            // the same name.
-            GuiImageLibrary.AddImageToLibrary(mSourceDir, mName, new_name, mMotor, mImageIcon,IconImport);
+            // the same name. An icon import takes whole file names, as importGuiImageToLib gives.
+            if (!IconImport)
+                extension = "";
+            GuiImageLibrary.AddImageToLibrary(mSourceDir, mName + extension, new_name + extension, mMotor, mImageIcon,IconImport);
             return new_name;
 
         }
