@@ -638,7 +638,7 @@ namespace be.cyladex.nbtbase.constants
         BUTTONS = 1266,
         Battery = SMART_BATTERY, // SmartBatteryActionProvider; TTSmartBatteryDevice address 82
         BatteryStack = 1268,
-        BusSensor = 1269,
+        BusSensor = SENSOR, // GetNextFreeSensorLoad: a block of sensor numbers, as FormInputDef asks 20 for a module's SensStart
         BuzzerLvl = TPBEEP, // BuzzerActionProvider; TTBuzzer address 51
         CD = 1271,
         CHANNEL_TIMEPROGRAM = TIMED, // the function picker's case lists name the kinds they offer: a time program, a timed function

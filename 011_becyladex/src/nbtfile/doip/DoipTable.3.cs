@@ -38,6 +38,7 @@ namespace be.cyladex.nbtfile.doip
                 case 15: return GetNextFlagStart(amount, startAddress);
                 case 18: return GetNextVentilationEngineStart(amount, cen, startAddress);
                 case 19: return GetNextVentilation(amount, cen, startAddress);
+                case 20: return SensorsTaken(cen, includeTempFunctions).GetNextStart(GetMaxSensor() + startAddress, amount, startAddress);
                 case 22: return GetNextFanCoil(amount, cen, startAddress);
                 case 23: return GetNextCalculationStart(amount, startAddress);
                 case 25: return GetNextCLCStart(amount, cen, startAddress);
@@ -47,6 +48,9 @@ namespace be.cyladex.nbtfile.doip
                 case 60: return GetNextConditionStart(amount, startAddress);
                 case 63: return GetNextChartStart(amount, startAddress);
                 case 69: return GetNextClockLineStart(amount, startAddress);
+                // HVAC numbers fans (19), fan coils (22) and a climate gateway's zone sensors (20): a block none of them holds
+                case 71: return SensorsTaken(cen, includeTempFunctions).Concat(VentilationTaken(cen)).Concat(FanCoilTaken(cen).Select(x => (int)x))
+                        .GetNextStart(Math.Min(GetMaxVent(), GetMaxSensor()) + startAddress, amount, startAddress);
                 case 100: return GetNextInputInterfaceStart(amount, startAddress);
                 case 105: return GetNextOutputInterfaceStart(amount, startAddress);
             }
@@ -125,7 +129,11 @@ namespace be.cyladex.nbtfile.doip
 
         private short[] GetNextFanCoil(int amount, byte cen, int startrange)
         {
-            var max = GetMaxFanCoil();
+            return FanCoilTaken(cen).GetNextStart(GetMaxFanCoil() + startrange, amount, startrange);
+        }
+
+        private List<short> FanCoilTaken(byte cen)
+        {
             // Taken fan-coil numbers on this central unit come from three places: standalone fan
             // coils, pending temporary functions with code 22, and fan coils nested under input
             // and output interfaces. The nested ones are appended after Distinct and OrderBy, so
@@ -133,13 +141,16 @@ namespace be.cyladex.nbtfile.doip
             var taken = FanCoilFncs.Values.Where(x => x.Address.CentralUnit == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x => x.Fnc == 22 && x.Centrale == cen).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).ToList();
             taken.AddRange(this.InputInterfaces.Values.SelectMany(x => x.mFans.Values).OfType<TTFanCoil>().Where(x => x.Address.CentralUnit == cen ).Select(x => x.Load));
             taken.AddRange(this.OutputInterfaces.Values.SelectMany(x => x.mFans.Values).OfType<TTFanCoil>().Where(x => x.Address.CentralUnit == cen).Select(x => x.Load));
-            return taken.GetNextStart(max + startrange, amount, startrange);
+            return taken;
         }
 
         private short[] GetNextVentilation(int amount, byte cen, int startrange)
         {
-            var max = GetMaxVent();
+            return VentilationTaken(cen).GetNextStart(GetMaxVent() + startrange, amount, startrange);
+        }
 
+        private List<int> VentilationTaken(byte cen)
+        {
             // Existing ventilation functions and pending temporary ones with code 19 count as
             // taken only when they sit on the same central unit.
             var taken = VentFncs.Values.Where(x => x.Centrale == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x => x.Fnc == 19 && x.Centrale == cen).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).Select(x => (int)x).ToList();
@@ -157,7 +168,20 @@ namespace be.cyladex.nbtfile.doip
 
             taken.AddRange(OutputInterfaces.Where(x => x.Value.VentilationStart > 0).Where(x => x.Value.BusAddress.CentralUnit == cen).SelectMany(x => Enumerable.Range(x.Value.VentilationStart, x.Value.VentilationCount)));
 
-            return taken.GetNextStart(max + startrange, amount, startrange);
+            return taken;
+        }
+
+        /// <summary>
+        /// The sensor numbers GetNextILatch sees as taken: each module's reserved sensor range on
+        /// this central unit and the sensors made (the table's, and pending ones when asked).
+        /// </summary>
+        private IEnumerable<int> SensorsTaken(byte cen, bool includeTempFunctions)
+        {
+            return OutputInterfaces.Values.Select(x => (Interface)x).Union(InputInterfaces.Values)
+                .Where(x => x.Kind != Interfaces.MInterface && x.BusAddress.CentralUnit == cen && x.SensStart > 0 && x.SensCount > 0)
+                .SelectMany(x => Enumerable.Range(x.SensStart, x.SensCount))
+                .Concat(Sensors.Values.Select(x => (int)x.Load))
+                .Concat(TempFunctions.Values.Where(x => includeTempFunctions && x.Fnc == 20).Select(x => (int)x.Address.mNr));
         }
 
         private short[] GetNextProcessStart(int amount, int startrange)

@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Definitions;
+using be.cyladex.nbtfile.doip.interfaces;
+using Xunit;
+
+namespace Program.Tests
+{
+    // Issue 94: a climate gateway's zones made beside a TDS12150, and a ventilation system made beside
+    // a TDS13522's two fans, each take sensor and fan numbers no other item holds.
+    public class SensorAndFanNumberTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
+
+        // Runs a list's New: the kind and type dialogs are answered, then the editor.
+        private static void New(FormList list, int kind, string editorType, Action<Form> edit)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var top = Application.OpenForms.Cast<Form>().Last();
+                if (top is FormSelectInterface select)
+                {
+                    var tree = Field<TreeView>(select, "trvTypes");
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == kind);
+                    select.DialogResult = DialogResult.OK;
+                }
+                else if (top is FormSelectInterfaceItem)
+                {
+                    var types = Field<ListView>(top, "lsvInterfaces");
+                    types.Items.Cast<ListViewItem>().First(i => ((TdsInterfaceTypeDefinition)i.Tag).Id == 56).Selected = true;
+                    Click(top, "buttonOK_Click");
+                }
+                else if (top.GetType().Name == editorType) { timer.Stop(); edit(top); }
+            };
+            timer.Start();
+            Click(list, "btnNew_Click");
+            timer.Dispose();
+        }
+
+        // Shows the list's sub-list with the given code and returns the rows' first cells.
+        private static string[] ListRows(FormList list, int code)
+        {
+            var combo = Field<ComboBox>(list, "cmbList");
+            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
+            return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "").ToArray();
+        }
+
+        // B3/B4: a TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
+        // L1.101; a TDS13522, then a ventilation system beside its two fans. The sensor zone
+        // list shows three sensors and the ventilation system list three rows; the unit is sent one
+        // sensor line per number and one fan line per number.
+        [Fact]
+        public void GatewayZonesAndAVentilationSystemTakeNumbersOfTheirOwn()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                string[] sensors, fans;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    New(list, 67, "FormInputDef", f =>
+                    {
+                        f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[0], EventArgs.Empty });
+                        ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
+                        Click(f, "btnOK_Click");
+                    });
+                    New(list, 256, "FormInputDef", f =>
+                    {
+                        Field<Control>(f, "txbIpAdres").Text = "10.55.0.20";
+                        Click(f, "txbIpAdres_Leave");
+                        foreach (var zone in new[] { "L1.100", "L1.101" })
+                        {
+                            Click(f, "btnAddExternalSensor_Click");
+                            Field<Control>(f, "txbDaikinZoneNr").Text = zone;
+                            Click(f, "txbDaikinZoneNr_Leave");
+                        }
+                        Click(f, "btnOK_Click");
+                    });
+                    sensors = ListRows(list, 213);
+                }
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    New(list, (int)Interfaces.CEILING_FAN, "FormOutputDef", f => Click(f, "btnOK_Click"));
+                }
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    ListRows(list, (int)Functions.VENTILATION_SYS);
+                    // What the ventilation system dialog's New and OK do (its speed selectors offer no
+                    // output under parent function 19, so its OK refuses the empty outputs).
+                    var manager = be.cyladex.nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager;
+                    manager.AddFanFunction(manager.CreateFanFunction(1));
+                    fans = ListRows(list, (int)Functions.VENTILATION_SYS);
+                }
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var lines = System.IO.File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini"));
+                // "+;index;function;number;unit;name" for a module's item, "F;function;number;unit;name" for a function.
+                var sensorNumbers = lines.Where(x => x.StartsWith("+;") && x.Split(';')[2] == "20").Select(x => x.Split(';')[3]).ToList();
+                var fanNumbers = lines.Where(x => x.StartsWith("+;") && x.Split(';')[2] == "19").Select(x => x.Split(';')[3])
+                    .Concat(lines.Where(x => x.StartsWith("F;19;")).Select(x => x.Split(';')[2])).ToList();
+                Assert.True(sensors.Length == 3 && sensorNumbers.Count == 3 && sensorNumbers.Distinct().Count() == 3, "sensor zones " + string.Join(",", sensors) + "; sent " + string.Join(",", sensorNumbers));
+                Assert.True(fans.Length == 3 && fanNumbers.Count == 3 && fanNumbers.Distinct().Count() == 3, "ventilation systems " + string.Join(",", fans) + "; sent " + string.Join(",", fanNumbers));
+            }));
+        }
+    }
+}
