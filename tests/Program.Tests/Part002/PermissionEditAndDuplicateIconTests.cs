@@ -90,8 +90,9 @@ namespace Program.Tests
             {
                 main.NewNBT(SystemType.DOMUS, "House");
                 // Guisoft on a screen of this project, whose icon list the import refreshes.
-                var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                var gui = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr) { TDS = 15105 };
                 gui.SetName("Kitchen");
+                gui.mPages.Add(new GuiPage("Page", gui.GetNextPageIndex()));
                 ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.AddGUI(gui);
                 typeof(FormMain).GetMethod("tsbGuisoft_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
                 GuiDialogTests.Field<ToolStripComboBox>(main, "ListGuitoolStripComboBox").SelectedIndex = 0;
