@@ -1,6 +1,6 @@
 // Stand-in for a central unit (G3 DoIP) on the local network, for running the program's jobs
-// without one: SSH with exec, SCP and an SFTP directory listing at --port (default 55955), the
-// OAuth challenge login over HTTPS at port - 2, gRPC (h2c) at port - 1, and an SSDP responder.
+// without one: SSH with exec, a shell, SCP and an SFTP directory listing at --port (default 55955),
+// the OAuth challenge login over HTTPS at port - 2, gRPC (h2c) at port - 1, and an SSDP responder.
 // Its file system is the folder given as --root: the absolute paths the program names live under
 // it. It listens on 127.0.0.1 only, or on --address inside a network namespace a test made, where
 // it also answers the SSDP search.

@@ -124,6 +124,11 @@ public static class Shell
                 return 0;
             case "rpm":
                 // Installed packages are files under /var/lib/rpm/installed holding their version.
+                // An upgrade (-U) installs each package file by the name-version-release in its lead
+                // (66 bytes from byte 10).
+                if (args[1].StartsWith("-U"))
+                    foreach (var nvr in operands.SelectMany(Local).Select(f => Encoding.ASCII.GetString(File.ReadAllBytes(f), 10, 66).TrimEnd('\0').Split('-')))
+                        File.WriteAllText(Program.Local("/var/lib/rpm/installed/" + string.Join("-", nvr[..^2])), nvr[^2] + "\n");
                 var package = Program.Local("/var/lib/rpm/installed/" + operands.LastOrDefault());
                 if (!args.Contains("-q") && !args.Contains("-qi")) return 0;
                 if (!File.Exists(package)) { Write(output, $"package {operands.LastOrDefault()} is not installed\n"); return 1; }

@@ -1,5 +1,6 @@
-// SSH at the unit's port: password or the project's key (stubs/keys), exec requests answered by
-// Shell, SCP (scp -t / scp -f) on the files under the root, and the SFTP subsystem (Sftp).
+// SSH at the unit's port: password or the project's key (stubs/keys), exec requests and a shell's
+// lines (after its pty) answered by Shell, SCP (scp -t / scp -f) on the files under the root, and
+// the SFTP subsystem (Sftp).
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -61,7 +62,12 @@ public static class Ssh
                     r.IsAuthorized = true;
                     r.ResponseContinuation = m => { _ = Task.Run(() => Sftp.Serve(e.Channel, stream)); return Task.CompletedTask; };
                 }
-                else r.IsAuthorized = r.RequestType == "env";
+                else if (r.RequestType == "shell")
+                {
+                    r.IsAuthorized = true;
+                    r.ResponseContinuation = m => { _ = Task.Run(() => RunShell(e.Channel, stream)); return Task.CompletedTask; };
+                }
+                else r.IsAuthorized = r.RequestType is "env" or "pty-req";
             };
         };
         server.ExceptionRaised += (s, e) => Console.Error.WriteLine("ssh: " + e.Message);
@@ -95,6 +101,20 @@ public static class Ssh
             status = 1;
         }
         await channel.CloseAsync(status);
+    }
+
+    // A shell: each line (ended by Enter's \r or by \n) runs as an exec command does, until the
+    // client closes it.
+    private static async Task RunShell(SshChannel channel, SshStream stream)
+    {
+        for (string line; (line = ReadLine(stream)) != null;)
+        {
+            var output = new MemoryStream();
+            try { Shell.Run(line, stream, output); }
+            catch (Exception ex) { output.Write(Encoding.UTF8.GetBytes(ex.Message + "\n")); }
+            await stream.WriteAsync(output.ToArray());
+        }
+        await channel.CloseAsync();
     }
 
     // The SCP protocol's sink (-t) and source (-f) sides for one file at a time.
@@ -143,7 +163,8 @@ public static class Ssh
         return 0;
     }
 
-    // A line ended by \n; with first, just the client's one \0 that starts a download.
+    // A line ended by \n (or a terminal's \r); with first, just the client's one \0 that starts a
+    // download.
     private static string ReadLine(Stream stream, bool first = false)
     {
         var line = new List<byte>();
@@ -151,7 +172,7 @@ public static class Ssh
         {
             var b = stream.ReadByte();
             if (b < 0) return null;
-            if (first || b == '\n') return Encoding.UTF8.GetString(line.ToArray());
+            if (first || b == '\n' || b == '\r') return Encoding.UTF8.GetString(line.ToArray());
             line.Add((byte)b);
         }
     }

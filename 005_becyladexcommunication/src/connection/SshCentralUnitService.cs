@@ -154,7 +154,7 @@ namespace be.cyladex.communication.connection
             var versionFileInfoTuple = applicationFileProvider();
             var fileInfo = versionFileInfoTuple.Item2;
             
-            using (var scpClient = ScpClientProvider())
+            var scpClient = ScpClientProvider();
             {
                 progress.Report(new TransmitReport(versionFileInfoTuple.Item1, fileInfo, 0));
                 void progressHandler(object s, ScpUploadEventArgs p)
@@ -270,7 +270,7 @@ namespace be.cyladex.communication.connection
 
             progress.Report(new TransmitReport(versionFileInfoTuple.Item1.ToString(), fileInfo.Name));
 
-            using (var scpClient = ScpClientProvider())
+            var scpClient = ScpClientProvider();
             {
                 progress.Report(new TransmitReport(versionFileInfoTuple.Item1, fileInfo, 0));
                 void progressHandler(object s, ScpUploadEventArgs p)
@@ -340,7 +340,7 @@ namespace be.cyladex.communication.connection
             var versionFileInfoTuple = tunnelRpm();
             var fileInfo = versionFileInfoTuple.Item2;
             
-            using (var scpClient = ScpClientProvider())
+            var scpClient = ScpClientProvider();
             {
                 void progressHandler(object s, ScpUploadEventArgs p)
                 {
