@@ -57,9 +57,10 @@ namespace be.cyladex.nbtbase.forms {
             InitFunctionSelector(this.fncSelector2, 1);
         }
         private void InitFunctionSelector(FncSelector fncSelector, int index) {
+            // The parent comes first: setTables fills the type list for the parent it finds.
+            fncSelector.setParentFnc((int)constants.Functions.CALCULATION);
             fncSelector.setTables(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
             fncSelector.Changed += this.FncSelector_Changed;
-            fncSelector.setParentFnc((int)constants.Functions.CALCULATION);
             fncSelector.setParentIndex(index);
             fncSelector.setFncSet(mCalculation.GetFunctionSetAtIndex(index), -1, false, false);
         }

@@ -12,12 +12,13 @@ namespace be.cyladex.nbtbase.constants
         FOUR_STEPS = 4,
         FIVE_STEPS = 5,
 
-        // Other names of the step counts above: the multi-speed fans', the fan coils' (with the
+        // Other names of the step counts above: the multi-speed fans' (off not counted, as TTFan's
+        // speed list, FAN_SPEEDS and the FanSpeed constraints take them), the fan coils' (with the
         // TWO/TREE/FOUR_STEPS texts) and the pentus generator's (zero to four is five steps).
-        FiveSteps = FIVE_STEPS,
-        FourSteps = FOUR_STEPS,
-        TreeSteps = THREE_STEPS,
-        TwoSteps = TWO_STEPS,
+        FiveSteps = FOUR_STEPS,
+        FourSteps = THREE_STEPS,
+        TreeSteps = TWO_STEPS,
+        TwoSteps = ONE_STEPS,
         Speed2 = TWO_STEPS,
         Speed3 = THREE_STEPS,
         Speed4 = FOUR_STEPS,

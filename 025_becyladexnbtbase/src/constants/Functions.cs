@@ -809,7 +809,7 @@ namespace be.cyladex.nbtbase.constants
         ScenarioProgrammable = 150,
         SelectGroupRegime = REGIME_GROUP, // RegimeGroupActionProvider
         Selector = 151,
-        SensorZone = 1416,
+        SensorZone = SENSOR, // function picker: a sensor, as FormInputDef's sensor zone box lists the sensors
         SerialCode = 1417,
         SetDim256 = 159,
         SmartBatteryDevice = 1418,

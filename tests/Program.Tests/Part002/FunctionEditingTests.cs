@@ -133,8 +133,8 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > transparent, motion, fan, process and if/else functions and a
-        // calculation > New: the first row given a relay as its type (if/else: its Then row) shows
+        // B4: Edit > Functions > transparent, motion, fan, process and if/else functions > New:
+        // the first row given a relay as its type (if/else: its Then row) shows
         // it in its type box when the function is opened again with Edit.
         [Fact]
         public void AFunctionsTypeIsShownWhenItIsOpenedAgain()
@@ -143,15 +143,14 @@ namespace Program.Tests
             {
                 main.NewNBT(SystemType.DOMUS, "House");
                 AddRelays("Lamp");
-                var kinds = new[] { (int)Functions.TRANS, (int)Functions.MTN, (int)Functions.FANFNC, (int)Functions.PROCESFNC, (int)Functions.IF_ELSE, (int)Functions.CALC };
+                var kinds = new[] { (int)Functions.TRANS, (int)Functions.MTN, (int)Functions.FANFNC, (int)Functions.PROCESFNC, (int)Functions.IF_ELSE };
                 Func<Form, FncSelector> row = f => Field<FncSelector>(f, f is FormTwoFnc && Field<int>(f, "mType") == (int)Functions.IF_ELSE ? "fncSelector2" : "fncSelector1");
-                Func<int, string> editor = kind => kind == (int)Functions.CALC ? "FormCalculation" : "FormTwoFnc";
                 foreach (var kind in kinds)
                     using (var list = new FormList(main, 206))
                     {
                         list.Show();
                         ShowList(list, kind);
-                        using (Answer(editor(kind), f =>
+                        using (Answer("FormTwoFnc", f =>
                         {
                             PickRelay(row(f), "Lamp");
                             Click(f, f is FormCalculation ? "OKButton_Clicked" : "btnOK_Click");
@@ -164,7 +163,7 @@ namespace Program.Tests
                     {
                         list.Show();
                         ShowList(list, kind);
-                        EditFirst(list, editor(kind), f =>
+                        EditFirst(list, "FormTwoFnc", f =>
                         {
                             shown.Add(TypeBox(row(f)).Text + "|" + Field<ComboBox>(row(f), "cmbLoad").Text.Contains("Lamp"));
                             Click(f, f is FormCalculation ? "CancelButton_Click" : "btnCancel_Click");

@@ -245,7 +245,6 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.FANFNC:
                 case (int)Functions.TRANS:
                 case (int)Functions.MTN:
-                case (int)Functions.CALCULATION: // calculations (FormCalculation)
                 case (int)Functions.SENSOR: // a sensor's output (FormInputDef)
                 case (int)Functions.ASTRO_CLOCK: // astro clocks (FormAstroClock)
                 case (int)Functions.COND: // conditions (FormCondition)
@@ -282,6 +281,9 @@ namespace be.cyladex.nbtbase.usercontrols
                         }
                         AddRS232Function(functionsToInclude);
                     }
+                    break;
+                case (int)Functions.CALCULATION: // calculations (FormCalculation): the writer reads sensors
+                    functionsToInclude.AddRange(new List<Functions> { Functions.OFF, Functions.SensorZone });
                     break;
                 case (int)Functions.RGB_CTR53:
                     functionsToInclude.AddRange(new List<Functions> { Functions.OFF, Functions.ON, Functions.IS_MEM_65000_ENABLED, Functions.IS_MEM_65000_LOW, Functions.IS_MEM_65000_HIGH, Functions.RAW_DATA });

@@ -58,10 +58,10 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
         {
             // Items are keyed by the FanSupportedSpeeds value cast to int, so SelectedKey maps
             // straight back to the enum.
-            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.TWO_STEPS, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("TWO_STEPS"));
-            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.THREE_STEPS, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("TREE_STEPS"));
-            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.FOUR_STEPS, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("FOUR_STEPS"));
-            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.FIVE_STEPS, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("FIVE_STEPS"));            
+            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.TwoSteps, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("TWO_STEPS"));
+            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.TreeSteps, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("TREE_STEPS"));
+            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.FourSteps, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("FOUR_STEPS"));
+            cmbDimmableFan.AddItem((int) FanSupportedSpeeds.FiveSteps, be.cyladex.nbtbase.Classes.Resources.NamesRsm.GetString("FIVE_STEPS"));            
         }
 
         private void AfterFanChange()
