@@ -24,7 +24,7 @@ namespace Program.Tests
 
         private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        private static Timer Answer(string formType, Action<Form> answer)
+        internal static Timer Answer(string formType, Action<Form> answer)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -39,14 +39,14 @@ namespace Program.Tests
             return timer;
         }
 
-        private static void ShowList(FormList list, int code)
+        internal static void ShowList(FormList list, int code)
         {
             var combo = Field<ComboBox>(list, "cmbList");
             combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
         }
 
         // Runs a list's New: the kind dialog gets the kind, then the editor is answered.
-        private static void NewModule(FormList list, int kind, string editorType, Action<Form> edit)
+        internal static void NewModule(FormList list, int kind, string editorType, Action<Form> edit)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -66,7 +66,7 @@ namespace Program.Tests
         }
 
         // Opens the editor of the list's first row and answers it.
-        private static void EditFirst(FormList list, string editorType, Action<Form> answer)
+        internal static void EditFirst(FormList list, string editorType, Action<Form> answer)
         {
             using (Answer(editorType, answer))
             {

@@ -23,42 +23,7 @@ namespace Program.Tests
 
         private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        // Answers the newest open form of the given type, or the kind dialog of a New with kind.
-        private static Timer Answer(string formType, Action<Form> answer, int kind = 0)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var top = Application.OpenForms.Cast<Form>().Last();
-                if (top is FormSelectInterface)
-                {
-                    var tree = Field<TreeView>(top, "trvTypes");
-                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == kind);
-                    top.DialogResult = DialogResult.OK;
-                }
-                else if (top.GetType().Name == formType) { timer.Stop(); answer(top); }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        private static void ShowList(FormList list, int code)
-        {
-            var combo = Field<ComboBox>(list, "cmbList");
-            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
-        }
-
         private static void Pick(ComboBox box, string text) => box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
-
-        private static void EditFirst(FormList list, string editorType, Action<Form> answer)
-        {
-            using (Answer(editorType, answer))
-            {
-                var rows = Field<DataGridView>(list, "dtgList");
-                rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Click(list, "btnEdit_Click");
-            }
-        }
 
         // B4: Edit > Outputs > New TDS13522, its fans given "Four steps"; Edit > Functions >
         // Ventilation System > Edit on a fan opens with "Four steps" and its three speed rows, and
@@ -72,7 +37,7 @@ namespace Program.Tests
                 using (var list = new FormList(main, 204))
                 {
                     list.Show();
-                    using (Answer("FormOutputDef", f =>
+                    FunctionEditingTests.NewModule(list, 203, "FormOutputDef", f =>
                     {
                         var module = (be.cyladex.nbtfile.doip.interfaces.OutputInterface)f.GetType().GetProperty("OutputInterface", Any).GetValue(f);
                         foreach (var each in module.mFans.Values)
@@ -81,8 +46,7 @@ namespace Program.Tests
                             Pick(Field<ComboBox>(Field<GroupBox>(f, "grbOption").Controls[0], "cmbDimmableFan"), "Four steps");
                         }
                         Click(f, "btnOK_Click");
-                    }, 203))
-                        Click(list, "btnNew_Click");
+                    });
                 }
                 Func<string> relays = () => string.Join(" ", ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values.Single()
                     .mFans.Values.Select(x => string.Join(",", x.FunctionSetList.Select(y => y.Key + ":" + y.Value.Load))));
@@ -91,8 +55,8 @@ namespace Program.Tests
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
-                    ShowList(list, (int)Functions.VENTILATION_SYS);
-                    EditFirst(list, "FormVentilation", f =>
+                    FunctionEditingTests.ShowList(list, (int)Functions.VENTILATION_SYS);
+                    FunctionEditingTests.EditFirst(list, "FormVentilation", f =>
                     {
                         shown = Field<ComboBox>(f, "cmbSpeeds").Text + "|" + string.Join(",", Enumerable.Range(1, 4).Select(n => Field<Label>(f, "lblSpeed" + n)).Where(l => l.Visible).Select(l => l.Text));
                         Click(f, "btnOk_Click");
@@ -117,7 +81,7 @@ namespace Program.Tests
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
-                    using (Answer("FormInputDef", f =>
+                    FunctionEditingTests.NewModule(list, 258, "FormInputDef", f =>
                     {
                         for (int i = 0; i < 2; i++)
                         {
@@ -127,8 +91,7 @@ namespace Program.Tests
                             Click(f, "txbSensName_Leave");
                         }
                         Click(f, "btnOK_Click");
-                    }, 258))
-                        Click(list, "btnNew_Click");
+                    });
                 }
                 Func<Form, FncSelector[]> rows = f => new[] { Field<FncSelector>(f, "fncSelector1"), Field<FncSelector>(f, "fncSelector2") };
                 Func<FncSelector, string> shown = r => Field<ComboBox>(r, "cmbFunction").Text + "|" + Field<ComboBox>(r, "cmbLoad").Text;
@@ -136,8 +99,8 @@ namespace Program.Tests
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
-                    ShowList(list, (int)Functions.CALC);
-                    using (Answer("FormCalculation", f =>
+                    FunctionEditingTests.ShowList(list, (int)Functions.CALC);
+                    using (FunctionEditingTests.Answer("FormCalculation", f =>
                     {
                         var row = rows(f);
                         for (int i = 0; i < 2; i++)
@@ -156,8 +119,8 @@ namespace Program.Tests
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
-                    ShowList(list, (int)Functions.CALC);
-                    EditFirst(list, "FormCalculation", f =>
+                    FunctionEditingTests.ShowList(list, (int)Functions.CALC);
+                    FunctionEditingTests.EditFirst(list, "FormCalculation", f =>
                     {
                         after = rows(f).Select(shown).ToArray();
                         Click(f, "CancelButton_Click");
