@@ -57,7 +57,8 @@ namespace Program.Tests
         }
 
         // B3/B4: a TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
-        // L1.101; a TDS13522, then a ventilation system beside its two fans. The sensor zone
+        // L1.101; a TDS13611 and a TDS13522, then a ventilation system (New, a TDS13611 relay for
+        // each speed, OK) beside the TDS13522's two fans. The sensor zone
         // list shows three sensors and the ventilation system list three rows; the unit is sent one
         // sensor line per number and one fan line per number.
         [Fact]
@@ -93,16 +94,26 @@ namespace Program.Tests
                 using (var list = new FormList(main, 204))
                 {
                     list.Show();
+                    // A TDS13611 whose outputs are given names: its relays drive the ventilation system.
+                    New(list, 259, "FormOutputDef", f =>
+                    {
+                        foreach (var load in Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "normalOutputLoadList").GetOuptItems())
+                            Field<TextBox>(load, "txbName0").Text = "Out14 " + load.LoadLabel;
+                        Click(f, "btnOK_Click");
+                    });
                     New(list, (int)Interfaces.CEILING_FAN, "FormOutputDef", f => Click(f, "btnOK_Click"));
                 }
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
                     ListRows(list, (int)Functions.VENTILATION_SYS);
-                    // What the ventilation system dialog's New and OK do (its speed selectors offer no
-                    // output under parent function 19, so its OK refuses the empty outputs).
-                    var manager = be.cyladex.nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager;
-                    manager.AddFanFunction(manager.CreateFanFunction(1));
+                    // New: each speed's selector is given a relay of the module, then OK.
+                    New(list, 0, "FormVentilation", f =>
+                    {
+                        for (int i = 1; i <= 3; i++)
+                            Field<ComboBox>(Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelector" + i), "cmbLoad").SelectedIndex = i - 1;
+                        Click(f, "btnOk_Click");
+                    });
                     fans = ListRows(list, (int)Functions.VENTILATION_SYS);
                 }
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
