@@ -60,7 +60,7 @@ namespace Program.Tests
         }
 
         // Shows the list's sub-list with the given code and returns the rows' first two cells.
-        private static string[] ListRows(FormList list, int code)
+        internal static string[] ListRows(FormList list, int code)
         {
             var combo = Field<ComboBox>(list, "cmbList");
             combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);

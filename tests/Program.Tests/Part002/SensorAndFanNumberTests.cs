@@ -48,14 +48,6 @@ namespace Program.Tests
             timer.Dispose();
         }
 
-        // Shows the list's sub-list with the given code and returns the rows' first cells.
-        private static string[] ListRows(FormList list, int code)
-        {
-            var combo = Field<ComboBox>(list, "cmbList");
-            combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
-            return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "").ToArray();
-        }
-
         // B3/B4: a TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
         // L1.101; a TDS13611 and a TDS13522, then a ventilation system (New, a TDS13611 relay for
         // each speed, OK) beside the TDS13522's two fans. The sensor zone
@@ -89,7 +81,7 @@ namespace Program.Tests
                         }
                         Click(f, "btnOK_Click");
                     });
-                    sensors = ListRows(list, 213);
+                    sensors = FanCoilAndSensorTests.ListRows(list, 213);
                 }
                 using (var list = new FormList(main, 204))
                 {
@@ -106,7 +98,7 @@ namespace Program.Tests
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
-                    ListRows(list, (int)Functions.VENTILATION_SYS);
+                    FanCoilAndSensorTests.ListRows(list, (int)Functions.VENTILATION_SYS);
                     // New: each speed's selector is given a relay of the module, then OK.
                     New(list, 0, "FormVentilation", f =>
                     {
@@ -114,7 +106,7 @@ namespace Program.Tests
                             Field<ComboBox>(Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelector" + i), "cmbLoad").SelectedIndex = i - 1;
                         Click(f, "btnOk_Click");
                     });
-                    fans = ListRows(list, (int)Functions.VENTILATION_SYS);
+                    fans = FanCoilAndSensorTests.ListRows(list, (int)Functions.VENTILATION_SYS);
                 }
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var lines = System.IO.File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini"));
