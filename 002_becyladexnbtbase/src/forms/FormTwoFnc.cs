@@ -160,6 +160,10 @@ namespace be.cyladex.nbtbase.forms
                     SelectIndexInCombobox(cmbSetting1, ((TTProcesFnc) mFunction).GetSetting(1));
                     break;
                 case NbtConstants.FNC_IFELSE: //if then else
+                    // An If saved empty has no kind (OK stores an empty set), so its row gets a new
+                    // function's If, a condition with no load, and lists the conditions as New does.
+                    if (((TTIfElseFnc) mFunction).mCondition.mFnc == 0)
+                        ((TTIfElseFnc) mFunction).mCondition = new TTFncSet((byte)Functions.COND, -1, 0, default(Actions), 255, 0);
                     fncSelector1.setFncSet(((TTIfElseFnc) mFunction).mCondition, -1, false, false);
                     fncSelector2.setFncSet(((TTIfElseFnc) mFunction).mContrue, -1, false, false);
                     fncSelector3.setFncSet(((TTIfElseFnc) mFunction).mConfalse, -1, false, false);
