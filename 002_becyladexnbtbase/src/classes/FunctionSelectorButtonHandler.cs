@@ -157,7 +157,8 @@ namespace be.cyladex.nbtbase.Classes
                 case (int)Functions.TLM:
                 case (int)Functions.STEP:
                     return Show(new FormLMD((byte)fnc, (TTLocalMood)device, formList), f => f.GetNewDevice());
-                case (int)Functions.MTRFNC:
+                // A motor output shares the motor functions' number (6) and has no editor here.
+                case (int)Functions.MTRFNC when !(device is TTMotor):
                     return Show(new FormMotors((TTMotorFnc)device, formList), f => f.GetNewDevice());
                 case (int)Functions.CALC:
                     return Show(new FormCalculation((TTCalculation)device, formList), f => f.GetNewDevice());

@@ -252,7 +252,8 @@ namespace be.cyladex.nbtbase.forms
                             node.Tag = new[]
                             {
                                 6,
-                                load
+                                load,
+                                localInterface.BusAddress.CentralUnit
                             };
 
                             bool found = false;
@@ -292,7 +293,8 @@ namespace be.cyladex.nbtbase.forms
                     node.Tag = new[]
                     {
                         6,
-                        load
+                        load,
+                        motorFnc.Address.CentralUnit
                     };
 
                     bool found = false;

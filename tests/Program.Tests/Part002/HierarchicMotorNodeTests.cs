@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit;
+
+namespace Program.Tests
+{
+    // B5 Extra > Hierarchic list (issue 99): a TDS13526's motor output under the motors node.
+    public class HierarchicMotorNodeTests
+    {
+        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+
+        private static void DoubleClick(FormMain main, TreeNode node)
+        {
+            GuiDialogTests.Field<TreeView>(main, "trvList").SelectedNode = node;
+            typeof(FormMain).GetMethod("trvList_NodeMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+        }
+
+        // A double-click on the motor output opens nothing, as on a relay or a dimmer (a dialog left
+        // open would fail the test), and a mood's node then still opens its editor.
+        [Fact]
+        public void AMotorOutputOpensNothingAndAMoodAfterItOpensItsEditor()
+        {
+            string opened = null;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                var module = manager.CreateOutputInterface(206, cen);
+                module.mMotors.Values[0].Name = "Sluis";
+                manager.AddOutputInterface(module);
+                manager.AddLocalMood(manager.CreateLocalMood(cen.Nr));
+
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+                var tree = GuiDialogTests.Field<TreeView>(main, "trvList");
+                var motors = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == main.RsmText.GetString("LIST_MOTOR"));
+                DoubleClick(main, motors.Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("Sluis")));
+                using (GuiDialogTests.Answer("FormLMD", f => { opened = f.Text; f.Close(); }))
+                    DoubleClick(main, All(tree.Nodes).First(n => n.Tag is int[] t && t[0] == (int)Functions.LMD));
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+            });
+            Assert.NotNull(opened);
+        }
+    }
+}
