@@ -259,12 +259,20 @@ namespace be.cyladex.prosoft.usercontrols
 				var rule = itemRule.Model;
 				// Removes the item from the DoipTableManager, then every row whose address equals
 				// it, across all user groups. ToList is needed because removing from the binding
-				// source while enumerating it would break the enumeration.
+				// source while enumerating it would break the enumeration. The rows go after the
+				// click, as Mono's grid reads the clicked cell once this handler returns, and with the
+				// selection handler off, or it would select again each row the grid deselects before
+				// dropping it.
 				ProsoftWorkspaceContext.Current.DoipTableManager.RemovePermissionsOfItem(rule.ComponentAddress);
-				foreach (var toRemove in itemPermissionsViewBindingSource.OfType<ItemPermissionsView>().Where(x => x.Model.ComponentAddress.Equals (rule.ComponentAddress)).ToList ())
+				BeginInvoke((Action)(() =>
 				{
-					itemPermissionsViewBindingSource.Remove(toRemove);
-				}
+					dgrRulesPerItem.SelectionChanged -= dgrRulesPerItem_SelectionChanged;
+					foreach (var toRemove in itemPermissionsViewBindingSource.OfType<ItemPermissionsView>().Where(x => x.Model.ComponentAddress.Equals (rule.ComponentAddress)).ToList ())
+					{
+						itemPermissionsViewBindingSource.Remove(toRemove);
+					}
+					dgrRulesPerItem.SelectionChanged += dgrRulesPerItem_SelectionChanged;
+				}));
 
 				executeSaveNeeded();
 			}
