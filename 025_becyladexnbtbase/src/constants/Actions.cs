@@ -2335,7 +2335,7 @@ namespace be.cyladex.nbtbase.constants
         ShuffleOn = 815,
         Skip = 816,
         Slide = 817,
-        Slow = 818,
+        Slow = ON, // GetOutputBinding: "Binding to output on" (255), the dimmer provider's ON, shown as On for a dimmer, tunable white or ventilation
         SourceDown = 819,
         SourceFav = 820,
         SourceFav2 = 821,

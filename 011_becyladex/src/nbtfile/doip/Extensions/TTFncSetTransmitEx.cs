@@ -189,14 +189,14 @@ namespace be.cyladex.nbtfile.doip.Extensions
         /// <param name="getTragetFunction">The get tragetFunction.</param>
         public static TTFncSet GetOutputBinding(this TTFncSet fncSet, object parent, Func<TTFncSet, TTDevice> getTragetFunction)
         {
-            // Relay-like function types share one rule. TurnOn 255 or Toggle shows as On, TurnOn 0
+            // Relay-like function types share one rule. TurnOn 255, ON or Toggle shows as On, TurnOn 0
             // shows as Off, and any other action or level throws. The status is always addressed
             // to the command's source.
             if (fncSet.mFnc == 1 || fncSet.mFnc == 3 || fncSet.mFnc == 15 || 
                 fncSet.mFnc == 73 ||fncSet.mFnc == 7 || fncSet.mFnc == 9 ||
                 fncSet.mFnc == 5 || fncSet.mFnc == 59)
             {
-                    if (fncSet.Act == Actions.TurnOn && fncSet.Lvl == 255 || fncSet.Act == Actions.Toggle)
+                    if (fncSet.Act == Actions.TurnOn && fncSet.Lvl == 255 || fncSet.Act == Actions.Toggle || fncSet.Act == Actions.ON)
                     {
                         return new TTFncSet(fncSet.GetSourceAdres(), Actions.On, 255, 0);
                     }
@@ -529,14 +529,15 @@ namespace be.cyladex.nbtfile.doip.Extensions
             }
             else if (fncSet.mFnc == 2 || fncSet.mFnc == 13)
             {
-                // For dimmers, level 0 shows as Off. Any other level is checked exactly only under
-                // an exact-required parent, and as plain On otherwise. The check for 0 must stay
-                // first, or an exact parent would get TurnOn 0 instead of Off.
-                if (fncSet.Act == Actions.TurnOn && fncSet.Lvl == 0)
+                // For dimmers, level 0 or OFF shows as Off. Any other level (TurnOn or the dimmer's
+                // LEVEL) is checked exactly only under an exact-required parent, and as plain On
+                // otherwise. The check for 0 must stay first, or an exact parent would get TurnOn 0
+                // instead of Off.
+                if ((fncSet.Act == Actions.TurnOn || fncSet.Act == Actions.LEVEL) && fncSet.Lvl == 0 || fncSet.Act == Actions.OFF)
                 {
                     return new TTFncSet(fncSet.GetSourceAdres(), Actions.Off, 255, 0);
                 }
-                else if (fncSet.Act == Actions.TurnOn)
+                else if (fncSet.Act == Actions.TurnOn || fncSet.Act == Actions.LEVEL)
                 {
                     if (isExactRequired(parent))
                     {
@@ -547,7 +548,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         return new TTFncSet(fncSet.GetSourceAdres(), Actions.On, 255, 0);
                     }
                 }
-                else if (fncSet.Act == Actions.Slow || fncSet.Act == Actions.Toggle || fncSet.Act == Actions.Perm || fncSet.Act == Actions.Burst)
+                else if (fncSet.Act == Actions.Slow || fncSet.Act == Actions.Toggle || fncSet.Act == Actions.Perm || fncSet.Act == Actions.Burst || fncSet.Act == Actions.Min || fncSet.Act == Actions.Hi || fncSet.Act == Actions.T_Min || fncSet.Act == Actions.T_Up || fncSet.Act == Actions.T_Down)
                 {
                     return new TTFncSet(fncSet.GetSourceAdres(), Actions.On, 255, 0);
                 }
