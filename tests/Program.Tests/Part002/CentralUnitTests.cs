@@ -88,6 +88,15 @@ namespace Program.Tests
                 }));
         }
 
+        // The reopened project's unit, connected with the account the unit announces.
+        internal static void ConnectReopened()
+        {
+            var reopened = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
+            reopened.CentralUnit.User = reopened.CentralUnit.Password = "prosoft";
+            ProsoftWorkspaceContext.Current.Connect(reopened.CentralUnit.Nr, null);
+            WaitFor(() => reopened.ConnectionStatus == ConnectionStatus.RUNNING);
+        }
+
         internal static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 

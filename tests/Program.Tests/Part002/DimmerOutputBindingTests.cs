@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using be.cyladex.connection;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
@@ -74,10 +73,7 @@ namespace Program.Tests
                         Click(f, "btnCancel_Click");
                     });
                 }
-                var reopened = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
-                reopened.CentralUnit.User = reopened.CentralUnit.Password = "prosoft";
-                ProsoftWorkspaceContext.Current.Connect(reopened.CentralUnit.Nr, null);
-                CentralUnitTests.WaitFor(() => reopened.ConnectionStatus == ConnectionStatus.RUNNING);
+                CentralUnitTests.ConnectReopened();
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var lines = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
                 var function = lines.SkipWhile(x => !(x.StartsWith("F;7;") && x.Contains(";Afzuig15B;"))).Skip(1).TakeWhile(x => !x.StartsWith("F;")).ToList();

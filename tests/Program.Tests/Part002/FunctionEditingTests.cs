@@ -9,6 +9,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.Extensions;
 using Xunit;
 
@@ -45,8 +46,9 @@ namespace Program.Tests
             combo.SelectedItem = combo.Items.Cast<object>().First(x => x is CmbObject c && c.Index == code);
         }
 
-        // Runs a list's New: the kind dialog gets the kind, then the editor is answered.
-        internal static void NewModule(FormList list, int kind, string editorType, Action<Form> edit)
+        // Runs a list's New: the kind dialog gets the kind, the type dialog (where one opens) the
+        // type, then the editor is answered.
+        internal static void NewModule(FormList list, int kind, string editorType, Action<Form> edit, int type = 0)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -57,6 +59,11 @@ namespace Program.Tests
                     var tree = Field<TreeView>(top, "trvTypes");
                     tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == kind);
                     top.DialogResult = DialogResult.OK;
+                }
+                else if (top is FormSelectInterfaceItem)
+                {
+                    Field<ListView>(top, "lsvInterfaces").Items.Cast<ListViewItem>().First(i => ((TdsInterfaceTypeDefinition)i.Tag).Id == type).Selected = true;
+                    Click(top, "buttonOK_Click");
                 }
                 else if (top.GetType().Name == editorType) { timer.Stop(); edit(top); }
             };

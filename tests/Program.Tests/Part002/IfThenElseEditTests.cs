@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using be.cyladex.connection;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
@@ -65,11 +64,7 @@ namespace Program.Tests
                     FunctionGroupTests.SelectRow(list, Functions.IF_ELSE, null);
                     FunctionEditingTests.EditFirst(list, "FormTwoFnc", f => { reopened = IfRow(f); Click(f, "btnCancel_Click"); });
                 }
-                // The reopened project's unit, connected with the account the unit announces.
-                var again = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
-                again.CentralUnit.User = again.CentralUnit.Password = "prosoft";
-                ProsoftWorkspaceContext.Current.Connect(again.CentralUnit.Nr, null);
-                CentralUnitTests.WaitFor(() => again.ConnectionStatus == ConnectionStatus.RUNNING);
+                CentralUnitTests.ConnectReopened();
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var ini = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
                 Assert.Equal("Condition|False|Condition| 01  Voorw15A|", onNew);

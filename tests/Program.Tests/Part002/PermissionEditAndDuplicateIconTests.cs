@@ -23,6 +23,20 @@ namespace Program.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        // Add protected item: the flag picked, the group's Allow unticked, OK.
+        internal static void AddProtectedItem(MainUserSoft soft, TTDevice flag, string denied)
+        {
+            using (GuiDialogTests.Answer(nameof(FormAddEditPermissionRules), form =>
+            {
+                var selector = GuiDialogTests.Field<FncSelector>(form, "fncSelectorItem");
+                selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
+                typeof(FormAddEditPermissionRules).GetMethod("FncSelectorItem_Changed", Any).Invoke(form, new object[] { selector });
+                GuiDialogTests.Field<DataGridView>(form, "dgrGroups").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == denied).Cells[1].Value = false;
+                ((Button)form.AcceptButton).PerformClick();
+            }))
+                typeof(ProtectedItems).GetMethod("btnAddProtectedItem_Click", Any).Invoke(soft.protectedItems, new object[] { null, EventArgs.Empty });
+        }
+
         // CardSoft > Permissions: a flag added with Family's Allow unticked is listed at once as
         // denied to Family; its Edit, Family allowed and Friends denied, shows at once, and so
         // the list comes back after the project is saved and opened again.
@@ -50,14 +64,7 @@ namespace Program.Tests
                     set(form, name => groups.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == name));
                     ((Button)form.AcceptButton).PerformClick();
                 });
-                using (Answer((form, row) =>
-                {
-                    var selector = GuiDialogTests.Field<FncSelector>(form, "fncSelectorItem");
-                    selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
-                    typeof(FormAddEditPermissionRules).GetMethod("FncSelectorItem_Changed", Any).Invoke(form, new object[] { selector });
-                    row("Family").Cells[1].Value = false;
-                }))
-                    typeof(ProtectedItems).GetMethod("btnAddProtectedItem_Click", Any).Invoke(soft.protectedItems, new object[] { null, EventArgs.Empty });
+                AddProtectedItem(soft, flag, "Family");
                 Assert.Equal(new[] { false, true }, Shown());
 
                 var grid = GuiDialogTests.Field<DataGridView>(soft.protectedItems, "dgrRulesPerItem");

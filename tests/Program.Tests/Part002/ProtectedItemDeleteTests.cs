@@ -37,16 +37,8 @@ namespace Program.Tests
                 {
                     var flag = manager.CreateFlag(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
                     manager.AddFlag(flag);
-                    using (GuiDialogTests.Answer(nameof(FormAddEditPermissionRules), form =>
-                    {
-                        var selector = GuiDialogTests.Field<FncSelector>(form, "fncSelectorItem");
-                        selector.setFncSet(new TTFncSet(flag.Address.mFnc, flag.Address.mNr, flag.Address.CentralUnit, Actions.ALL, 0xFF, 0), -1, true, false);
-                        typeof(FormAddEditPermissionRules).GetMethod("FncSelectorItem_Changed", Any).Invoke(form, new object[] { selector });
-                        // Family is denied, which makes the flag a protected item.
-                        GuiDialogTests.Field<DataGridView>(form, "dgrGroups").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Family").Cells[1].Value = false;
-                        ((Button)form.AcceptButton).PerformClick();
-                    }))
-                        typeof(ProtectedItems).GetMethod("btnAddProtectedItem_Click", Any).Invoke(soft.protectedItems, new object[] { null, EventArgs.Empty });
+                    // Family is denied, which makes the flag a protected item.
+                    PermissionEditAndDuplicateIconTests.AddProtectedItem(soft, flag, "Family");
                 }
                 var grid = GuiDialogTests.Field<DataGridView>(soft.protectedItems, "dgrRulesPerItem");
                 string Item(DataGridViewRow r) => ((ItemPermissionsView)r.DataBoundItem).ItemName;

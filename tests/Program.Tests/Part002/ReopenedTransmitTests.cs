@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using be.cyladex.connection;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
@@ -75,11 +74,7 @@ namespace Program.Tests
                 };
                 var before = transmit();
                 EditingJobTests.SaveAndReopen(main);
-                // The reopened project's unit, connected with the account the unit announces.
-                var reopened = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
-                reopened.CentralUnit.User = reopened.CentralUnit.Password = "prosoft";
-                ProsoftWorkspaceContext.Current.Connect(reopened.CentralUnit.Nr, null);
-                CentralUnitTests.WaitFor(() => reopened.ConnectionStatus == ConnectionStatus.RUNNING);
+                CentralUnitTests.ConnectReopened();
                 var after = transmit();
                 Assert.Single(after, x => x.StartsWith("F;60;"));
                 Assert.Contains(before, x => x.StartsWith("-;O;25;"));

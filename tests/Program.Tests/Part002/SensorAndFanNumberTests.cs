@@ -6,7 +6,6 @@ using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtfile.doip;
-using be.cyladex.nbtfile.doip.Definitions;
 using be.cyladex.nbtfile.doip.interfaces;
 using Xunit;
 
@@ -21,32 +20,6 @@ namespace Program.Tests
         private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
         private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
-
-        // Runs a list's New: the kind and type dialogs are answered, then the editor.
-        private static void New(FormList list, int kind, string editorType, Action<Form> edit)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var top = Application.OpenForms.Cast<Form>().Last();
-                if (top is FormSelectInterface select)
-                {
-                    var tree = Field<TreeView>(select, "trvTypes");
-                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == kind);
-                    select.DialogResult = DialogResult.OK;
-                }
-                else if (top is FormSelectInterfaceItem)
-                {
-                    var types = Field<ListView>(top, "lsvInterfaces");
-                    types.Items.Cast<ListViewItem>().First(i => ((TdsInterfaceTypeDefinition)i.Tag).Id == 56).Selected = true;
-                    Click(top, "buttonOK_Click");
-                }
-                else if (top.GetType().Name == editorType) { timer.Stop(); edit(top); }
-            };
-            timer.Start();
-            Click(list, "btnNew_Click");
-            timer.Dispose();
-        }
 
         // B3/B4: a TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
         // L1.101; a TDS13611 and a TDS13522, then a ventilation system (New, a TDS13611 relay for
@@ -63,13 +36,13 @@ namespace Program.Tests
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
-                    New(list, 67, "FormInputDef", f =>
+                    FunctionEditingTests.NewModule(list, 67, "FormInputDef", f =>
                     {
                         f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[0], EventArgs.Empty });
                         ((be.cyladex.nbtbase.usercontrols.TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.TemperatureSensor);
                         Click(f, "btnOK_Click");
                     });
-                    New(list, 256, "FormInputDef", f =>
+                    FunctionEditingTests.NewModule(list, 256, "FormInputDef", f =>
                     {
                         Field<Control>(f, "txbIpAdres").Text = "10.55.0.20";
                         Click(f, "txbIpAdres_Leave");
@@ -80,27 +53,27 @@ namespace Program.Tests
                             Click(f, "txbDaikinZoneNr_Leave");
                         }
                         Click(f, "btnOK_Click");
-                    });
+                    }, 56);
                     sensors = FanCoilAndSensorTests.ListRows(list, 213);
                 }
                 using (var list = new FormList(main, 204))
                 {
                     list.Show();
                     // A TDS13611 whose outputs are given names: its relays drive the ventilation system.
-                    New(list, 259, "FormOutputDef", f =>
+                    FunctionEditingTests.NewModule(list, 259, "FormOutputDef", f =>
                     {
                         foreach (var load in Field<be.cyladex.nbtbase.forms.gui.OutputLoadList>(f, "normalOutputLoadList").GetOuptItems())
                             Field<TextBox>(load, "txbName0").Text = "Out14 " + load.LoadLabel;
                         Click(f, "btnOK_Click");
                     });
-                    New(list, (int)Interfaces.CEILING_FAN, "FormOutputDef", f => Click(f, "btnOK_Click"));
+                    FunctionEditingTests.NewModule(list, (int)Interfaces.CEILING_FAN, "FormOutputDef", f => Click(f, "btnOK_Click"));
                 }
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
                     FanCoilAndSensorTests.ListRows(list, (int)Functions.VENTILATION_SYS);
                     // New: each speed's selector is given a relay of the module, then OK.
-                    New(list, 0, "FormVentilation", f =>
+                    FunctionEditingTests.NewModule(list, 0, "FormVentilation", f =>
                     {
                         for (int i = 1; i <= 3; i++)
                             Field<ComboBox>(Field<be.cyladex.nbtbase.usercontrols.FncSelector>(f, "fncSelector" + i), "cmbLoad").SelectedIndex = i - 1;
