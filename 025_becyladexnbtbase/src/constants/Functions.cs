@@ -613,7 +613,7 @@ namespace be.cyladex.nbtbase.constants
         /// of this enum uses.
         /// </summary>
         ACCESS = ACCESS_CONTROL, // GetFunctionList kind of access controls; TTAccessControl address 58
-        ACM_CTR155 = 1249,
+        ACM_CTR155 = TV, // FormIPCamera gives its FncSelector parent 155
         ADVSENSORCTR7 = 1250,
         AD_CHART = 1251,
         AD_MOTOR = 244,
@@ -783,7 +783,7 @@ namespace be.cyladex.nbtbase.constants
         RETURN = 1391,
         RGBW_CTR40 = 1392,
         RGBW_ENUM = 1393,
-        RGB_CTR53 = 1394,
+        RGB_CTR53 = SERVICE, // FormOption gives its FncSelector parents 53
         RGB_ENUM = 1395,
         RGB_FUNCTION = 1396,
         RGBdimmer192CurrentDetect = 148,
