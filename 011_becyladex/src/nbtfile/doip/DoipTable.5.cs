@@ -218,15 +218,11 @@ namespace be.cyladex.nbtfile.doip
 
         /// <summary>
         /// The busses of a central unit that take modules, in order: the autobusses the module
-        /// editors offer and the diagnostics search (the system and internal busses left out).
-        /// A unit without configured busses uses bus 0.
+        /// editors offer for the unit's type. A type without autobusses uses bus 0.
         /// </summary>
         private static IEnumerable<int> GetModuleBusses(CentralUnit centralUnit)
         {
-            return centralUnit.Autobusses.Values
-                .Where(x => x.BusType != BusType.SYSTEM_BUS && x.BusType != BusType.INTERNAL_BUS)
-                .Select(x => (int)x.Number)
-                .OrderBy(x => x)
+            return centralUnit.GetAvailableAutobusNumbers()
                 .DefaultIfEmpty(0)
                 .ToList();
         }
