@@ -2836,8 +2836,6 @@ namespace be.cyladex.nbtbase.forms
 
         private void FormList_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.Dispose();
-            
             try
             {
                 // A failure to write the settings is shown but does not stop the form from
