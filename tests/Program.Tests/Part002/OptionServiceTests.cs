@@ -14,25 +14,11 @@ namespace Program.Tests
     // with parent 53, the system services).
     public class OptionServiceTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
         // Extra > Options with the steps run on the open dialog, which they close.
-        private static void Options(FormMain main, Action<FormOption> steps)
+        private static void Options(FormMain main, Action<Form> steps)
         {
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var form = Application.OpenForms.OfType<FormOption>().FirstOrDefault();
-                    if (form == null) return;
-                    timer.Stop();
-                    steps(form);
-                };
-                timer.Start();
-                typeof(FormMain).GetMethod("Options_Click", Any).Invoke(main, new object[] { null, null });
-            }
+            using (GuiDialogTests.Answer("FormOption", steps))
+                typeof(FormMain).GetMethod("Options_Click", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(main, new object[] { null, null });
         }
 
         // Picks in each of the selector's boxes the entry whose text holds the text.
@@ -40,13 +26,13 @@ namespace Program.Tests
         {
             foreach (var (box, text) in picks)
             {
-                var combo = Field<ComboBox>(selector, box);
+                var combo = GuiDialogTests.Field<ComboBox>(selector, box);
                 combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
             }
         }
 
         private static string Shown(FncSelector selector) =>
-            Field<ComboBox>(selector, "cmbFunction").Text + "|" + Field<ComboBox>(selector, "cmbLoad").Text;
+            GuiDialogTests.Field<ComboBox>(selector, "cmbFunction").Text + "|" + GuiDialogTests.Field<ComboBox>(selector, "cmbLoad").Text;
 
         // Both kind boxes list None and Relay; a relay picked in each is kept after OK, save and
         // reopen, and Transmit writes it under the service's F;53;7 / F;53;8 line.
@@ -64,18 +50,18 @@ namespace Program.Tests
                 string[] startKinds = null, alarmKinds = null;
                 Options(main, f =>
                 {
-                    startKinds = Field<ComboBox>(Field<FncSelector>(f, "fncSelector1"), "cmbFunction").Items.Cast<object>().Select(x => x.ToString()).ToArray();
-                    alarmKinds = Field<ComboBox>(Field<FncSelector>(f, "fncSelector2"), "cmbFunction").Items.Cast<object>().Select(x => x.ToString()).ToArray();
-                    Pick(Field<FncSelector>(f, "fncSelector1"), ("cmbFunction", "Relay"), ("cmbLoad", "Start16"));
-                    Pick(Field<FncSelector>(f, "fncSelector2"), ("cmbFunction", "Relay"), ("cmbLoad", "Rust16"));
+                    startKinds = GuiDialogTests.Field<ComboBox>(GuiDialogTests.Field<FncSelector>(f, "fncSelector1"), "cmbFunction").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                    alarmKinds = GuiDialogTests.Field<ComboBox>(GuiDialogTests.Field<FncSelector>(f, "fncSelector2"), "cmbFunction").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                    Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelector1"), ("cmbFunction", "Relay"), ("cmbLoad", "Start16"));
+                    Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelector2"), ("cmbFunction", "Relay"), ("cmbLoad", "Rust16"));
                     ((Button)f.AcceptButton).PerformClick();
                 });
                 EditingJobTests.SaveAndReopen(main);
                 string start = null, alarm = null;
                 Options(main, f =>
                 {
-                    start = Shown(Field<FncSelector>(f, "fncSelector1"));
-                    alarm = Shown(Field<FncSelector>(f, "fncSelector2"));
+                    start = Shown(GuiDialogTests.Field<FncSelector>(f, "fncSelector1"));
+                    alarm = Shown(GuiDialogTests.Field<FncSelector>(f, "fncSelector2"));
                     ((Button)f.CancelButton).PerformClick();
                 });
                 CentralUnitTests.ConnectReopened();
