@@ -88,13 +88,16 @@ namespace Program.Tests
                 }));
         }
 
-        // The reopened project's unit, connected with the account the unit announces.
+        // The reopened project's units, connected with the account the units announce.
         internal static void ConnectReopened()
         {
-            var reopened = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().Single();
-            reopened.CentralUnit.User = reopened.CentralUnit.Password = "prosoft";
-            ProsoftWorkspaceContext.Current.Connect(reopened.CentralUnit.Nr, null);
-            WaitFor(() => reopened.ConnectionStatus == ConnectionStatus.RUNNING);
+            var reopened = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToList();
+            foreach (var x in reopened)
+            {
+                x.CentralUnit.User = x.CentralUnit.Password = "prosoft";
+                ProsoftWorkspaceContext.Current.Connect(x.CentralUnit.Nr, null);
+            }
+            WaitFor(() => reopened.All(x => x.ConnectionStatus == ConnectionStatus.RUNNING));
         }
 
         internal static T Field<T>(object o, string name) =>

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
-using be.cyladex.connection;
 using Xunit;
 
 namespace Program.Tests
@@ -59,15 +58,9 @@ namespace Program.Tests
                         .Where(x => x.CentralUnit == 2).Select(x => x.Autobus).ToList();
                     Assert.Equal(new[] { 1, 1 }, modules);
 
-                    var units = ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToList();
-                    foreach (var x in units)
-                    {
-                        x.CentralUnit.User = x.CentralUnit.Password = "prosoft";
-                        ProsoftWorkspaceContext.Current.Connect(x.CentralUnit.Nr, null);
-                    }
                     try
                     {
-                        CentralUnitTests.WaitFor(() => units.All(x => x.ConnectionStatus == ConnectionStatus.RUNNING));
+                        CentralUnitTests.ConnectReopened();
                         Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                         var sent = File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini")).Select(x => x.Split(';'))
                             .Where(x => x[0] == "I" && (x[1] == "152" || x[1] == "63") && x[3] == "2").Select(x => x[1] + " bus " + x[4]);
