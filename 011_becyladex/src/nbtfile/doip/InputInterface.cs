@@ -365,7 +365,7 @@ namespace be.cyladex.nbtfile.doip
             iif.mMotionDetectors.Clear();
             iif.SensCount = SensCount;
             iif.SensStart = SensStart;
-            iif.AudZoneStart = AudSourceStart;
+            iif.AudZoneStart = AudZoneStart;
             iif.AudZoneCount = AudZoneCount;
             iif.VentilationStart = VentilationStart;
             iif.VentilationCount = VentilationCount;
