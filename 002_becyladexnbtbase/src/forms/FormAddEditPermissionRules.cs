@@ -167,6 +167,10 @@ namespace be.cyladex.nbtbase.forms
             for (int i = 0; i < rules.Count; i++)
                 rules[i].PermissionRuleType = _rows[i].IsAllowed ? PermissionRule.Type.Allow : PermissionRule.Type.Denied;
             manager.AddPermissionRules(rules);
+            // The rules handed in take the type the table now holds for their group, the no-group
+            // Deny the table adds or drops with the item's rules included.
+            foreach (var rule in _rules ?? new PermissionRule[0])
+                rule.PermissionRuleType = manager.DoipTable.GetPermissionRulesOfItem(Adres).First(x => x.UserGroupId.Equals(rule.UserGroupId)).PermissionRuleType;
             DialogResult = DialogResult.OK;
             Close();
         }
