@@ -23,7 +23,8 @@ namespace be.cyladex.nbtfile.doip
         /// unit, searched from startAddress up; a caller takes [0] as the start of a block. Every
         /// element is -1 when no run is left. Functions with their own number range use the
         /// matching search below; any other function takes the first numbers that no device or
-        /// interface of that function on that central unit uses.
+        /// interface of that function on that central unit uses (RGB and tunable white also skip
+        /// the RGB and TC blocks the unit's interfaces hold).
         /// </summary>
         public short[] GetNextFunctionAdresses(int function, int centralUnitAddress, int countOfAddressesNeeded, bool includeTempFunctions = true, int startAddress = 1)
         {
@@ -68,6 +69,8 @@ namespace be.cyladex.nbtfile.doip
                 .Select(x => (int)x.mNr)
                 .Distinct()
                 .ToList();
+            if (function == (int)Functions.Rgb) taken.AddRange(GetTakenBlocks(cen, includeTempFunctions, x => x.RgbStart, x => x.RgbCount));
+            if (function == (int)Functions.Tw) taken.AddRange(GetTakenBlocks(cen, includeTempFunctions, x => x.TcStart, x => x.TcCount));
             return taken.GetNextStart(short.MaxValue - startAddress, amount, startAddress);
         }
 

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.forms.gui;
+using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit;
+
+namespace Program.Tests
+{
+    // Issue 111: a new RGB and a new tunable white in a project whose DALI interface holds the RGB
+    // and tunable white numbers of its dimmers.
+    public class RgbAndTunableWhiteNumberTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
+
+        private static void Pick(FncSelector selector, string load)
+        {
+            var box = Field<ComboBox>(selector, "cmbLoad");
+            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(load));
+        }
+
+        // The list's rows of the function as "number|name".
+        private static string[] Rows(FormList list, Functions fnc)
+        {
+            FunctionGroupTests.SelectRow(list, fnc, null);
+            return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[3].Value).ToArray();
+        }
+
+        // Edit > Outputs > New TDS13621 with a dimmer supporting RGB and tunable white, and New
+        // TDS13609 with two named dimmers; Functions > Rgb and Tunable white > New on those dimmers:
+        // both get the number after the DALI interface's range, Copy and Delete work on their rows,
+        // and the numbers stay through two saves and opens and reach the unit at Transmit.
+        [Fact]
+        public void ANewRgbAndTunableWhiteTakeNumbersPastTheDaliRangesAndKeepThem()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 239, "FormOutputDef", f =>
+                    {
+                        Click(f, "btnAddDimmer_Click");
+                        Field<DataGridView>(f, "dtgBallasts").Rows[2].Cells[0].Value = true;
+                        Field<TextBox>(Field<OutputLoadList>(f, "daliOutputLoadList")[0], "txbName0").Text = "Hall";
+                        Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkRgbSupport").Checked = true;
+                        Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkCtSupport").Checked = true;
+                        Click(f, "btnOK_Click");
+                    });
+                    FunctionEditingTests.NewModule(list, 204, "FormOutputDef", f =>
+                    {
+                        var loads = Field<OutputLoadList>(f, "normalOutputLoadList").GetOuptItems().ToList();
+                        Field<TextBox>(loads[0], "txbName0").Text = "Rood111";
+                        Field<TextBox>(loads[1], "txbName0").Text = "Groen111";
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                var dali = manager.DoipTable.OutputInterfaces.Values.Single(x => x.GetKind() == 239);
+                Assert.Equal((1, 64, 1, 64), (dali.RgbStart, dali.RgbCount, dali.TcStart, dali.TcCount));
+
+                using (var list = new FormList(main, 206))
+                using (var yes = new Timer { Interval = 100 })
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.RGB, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormRGB", f =>
+                    {
+                        Field<TextBox>(f, "txbName").Text = "Kleur111";
+                        Pick(Field<FncSelector>(f, "fncSelectorRed"), "Rood111");
+                        Pick(Field<FncSelector>(f, "fncSelectorGreen"), "Groen111");
+                        Pick(Field<FncSelector>(f, "fncSelectorBlue"), "Rood111");
+                        Click(f, "btnOK_Click");
+                    });
+                    FunctionGroupTests.SelectRow(list, Functions.BTW, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormTunableWhite", f =>
+                    {
+                        Field<TextBox>(f, "txbName").Text = "Wit111";
+                        f.GetType().GetMethod("txbName_Leave", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                        Pick(Field<FncSelector>(f, "fncSelectorWarmWhite"), "Rood111");
+                        Pick(Field<FncSelector>(f, "fncSelectorColdWhite"), "Groen111");
+                        Click(f, "btnOK_Click");
+                    });
+                    // Copy and Delete of each new row: the copy is listed, and the delete, confirmed, takes it away.
+                    yes.Tick += (s, e) =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null) box.DialogResult = DialogResult.Yes;
+                    };
+                    yes.Start();
+                    foreach (var (fnc, name) in new[] { (Functions.RGB, "Kleur111"), (Functions.BTW, "Wit111") })
+                    {
+                        var before = Rows(list, fnc);
+                        FunctionGroupTests.SelectRow(list, fnc, name);
+                        Assert.True(Field<Button>(list, "btnDelete").Enabled && Field<Button>(list, "btnCopie").Enabled, name + ": Delete or Copy greyed");
+                        Click(list, "btnCopie_Click");
+                        var copied = Rows(list, fnc);
+                        Assert.Equal(before.Length + 1, copied.Length);
+                        var copy = Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Single(r => !before.Contains(r.Cells[0].Value + "|" + r.Cells[3].Value));
+                        Field<DataGridView>(list, "dtgList").CurrentCell = copy.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Click(list, "btnDelete_Click");
+                        Assert.Equal(before, Rows(list, fnc));
+                    }
+                }
+                string[] shown = null;
+                Func<string[]> listed = () =>
+                {
+                    using (var list = new FormList(main, 206))
+                    {
+                        list.Show();
+                        return Rows(list, Functions.RGB).Concat(Rows(list, Functions.BTW)).Where(x => x.Contains("111")).ToArray();
+                    }
+                };
+                var made = listed();
+                Assert.Equal(new[] { "RGB 65|Kleur111", "TC 65|Wit111" }, made);
+                for (int i = 0; i < 2; i++)
+                {
+                    EditingJobTests.SaveAndReopen(main);
+                    shown = listed();
+                    Assert.Equal(made, shown);
+                }
+                CentralUnitTests.ConnectReopened();
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var local = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
+                Assert.Contains("F;217;65;1;Kleur111;r", local);
+                Assert.Contains("F;220;65;1;Wit111;b", local);
+            }));
+        }
+    }
+}
