@@ -635,7 +635,7 @@ namespace be.cyladex.nbtbase.constants
         BIT_MEMORY_CHANGE = 1264,
         BLIND = 247,
         BLIND_CTR9 = 1265,
-        BUTTONS = 1266,
+        BUTTONS = DIGITAL_INPUT, // GetFunctionList's case for a digital input's button: DigitalInputInterface addresses them 28
         Battery = SMART_BATTERY, // SmartBatteryActionProvider; TTSmartBatteryDevice address 82
         BatteryStack = 1268,
         BusSensor = SENSOR, // GetNextFreeSensorLoad: a block of sensor numbers, as FormInputDef asks 20 for a module's SensStart
@@ -768,7 +768,7 @@ namespace be.cyladex.nbtbase.constants
         OFF = NO, // function picker: no function
         OLED_FNC = 1378,
         ON = REL, // function picker: relays
-        ONETOUCH = 1380,
+        ONETOUCH = TPKEY, // GetFunctionList's case for a touch key: the touch panels address them 52
         OPERATION = 1381,
         OledDisplay = 1382,
         PROCESS = PROCES, // ProcessActionProvider
