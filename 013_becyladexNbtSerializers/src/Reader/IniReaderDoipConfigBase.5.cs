@@ -817,6 +817,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 MasterIndexOnInterface = deviceType,
             };
             sensor.SetType(sensorType);
+            sensor.SetSensorDefaults(null, null);
             return sensor;
         }
     }

@@ -286,7 +286,7 @@ namespace Program.Tests
                 using (var list = new FormList(main, 203))
                 {
                     list.Show();
-                    Assert.Equal(new[] { "SEN 3|Hall hum" }, ListRows(list, 213));
+                    Assert.Equal(new[] { "SEN 3 RH|Hall hum" }, ListRows(list, 213));
                 }
             });
         }
