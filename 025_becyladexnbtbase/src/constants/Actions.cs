@@ -2324,7 +2324,7 @@ namespace be.cyladex.nbtbase.constants
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetSchedualeWhite")]
         [FunctionConstraint(Functions.tunablewhite)]
         SetSchedualeWhite = 164, // the tunable-white provider's level pair on a daylight schedule
-        SetStep = 807,
+        SetStep = SET_MODE_ENGINE, // a ventilation engine's motion detector sets the engine to its level; GetOutputBinding's function-18 branch takes it as TurnOn (40)
         SetTimer = 808,
         SetVal = 809,
         SetValue = 810,

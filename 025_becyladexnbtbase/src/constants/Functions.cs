@@ -844,7 +844,7 @@ namespace be.cyladex.nbtbase.constants
         VENTIL = VENTILATION, // VentilationActionProvider; TTVentilation address 33
         VOIP = 1441,
         VentilationSystem = 1442,
-        VentilationSystemOutput = 1443,
+        VentilationSystemOutput = FAN, // a ventilation engine's output kind, captioned IDS_VentilationSystem as VENTILATION_SYS (19); the writer takes a fan (TTFan address 19) with its speed line
         VideoDoorPhone = IP_VIDEO_DOORPHONE, // TTVideoDoorPhone address 218; GetFunctionList kind of VideoDoorPhones
         WEATHER_SENSOR = 1444,
         WHITEDIMMER = TW, // GetFunctionList kind of TunableWhites; TTCDimmerBase address 220

@@ -285,6 +285,9 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.CALCULATION: // calculations (FormCalculation): the writer reads sensors
                     functionsToInclude.AddRange(new List<Functions> { Functions.OFF, Functions.SensorZone });
                     break;
+                case (int)Functions.VENTILATION_CONTROL: // a ventilation engine's output (FormVentilationEngine): the writer takes a fan
+                    functionsToInclude.AddRange(new List<Functions> { Functions.None, Functions.VentilationSystemOutput });
+                    break;
                 case (int)Functions.RGB_CTR53:
                     functionsToInclude.AddRange(new List<Functions> { Functions.OFF, Functions.ON, Functions.IS_MEM_65000_ENABLED, Functions.IS_MEM_65000_LOW, Functions.IS_MEM_65000_HIGH, Functions.RAW_DATA });
                     break;
