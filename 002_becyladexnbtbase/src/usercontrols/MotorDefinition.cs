@@ -1,10 +1,14 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.doip.viewModels;
 using be.cyladex.nbtbase.userControls;
 using be.cyladex.nbtfile.doip;
+using be.cyladex.nbtfile.doip.Extensions;
+using be.cyladex.nbtfile.doip.interfaces;
 
 namespace be.cyladex.nbtbase.usercontrols
 {
@@ -92,14 +96,31 @@ namespace be.cyladex.nbtbase.usercontrols
                 selector.setTables(table);
                 selector.setParentFnc(model.MotorAddress.mFnc);
             }
-            fsLimitSwitchZero.setFncSet(model.FunctionSetLimitSwitchZero);
-            fsLimitSwitchHundred.setFncSet(model.FunctionSetLimitSwitchHundred);
-            fsSun.setFncSet(model.FunctionSetSun);
-            fsWind.setFncSet(model.FunctionSetWind);
+            // A limit switch is one of the project's digital inputs (function 28, the set the motor and
+            // the inputs' short sets read); the sun and wind selectors take a light or a wind sensor as
+            // FormTwoFnc's light sensor selector takes one.
+            var inputs = table.InputInterfaces.Values.OfType<DigitalInputInterface>().SelectMany(x => x.mButtons.Values).Select(x => x.Address).ToList();
+            var sensors = table.GetFunctionList<TTSensor>(Functions.Sensor).Select(x => x.Value);
+            fsLimitSwitchZero.ValidDevices = fsLimitSwitchHundred.ValidDevices = inputs;
+            fsLimitSwitchZero.LayOut = fsLimitSwitchHundred.LayOut = FncSelector.LAYOUT_LOADONLY;
+            fsSun.ValidDevices = sensors.Where(x => x.IsLightSensor()).Select(x => x.Address).ToList();
+            fsWind.ValidDevices = sensors.Where(x => x.IsWindSensor()).Select(x => x.Address).ToList();
+            fsSun.LayOut = fsWind.LayOut = FncSelector.LAYOUT_SENSOR_LVL;
+            fsSun.RequiredCondition = ConditionPropertie.Light;
+            fsLimitSwitchZero.setFncSet(Kind(model.FunctionSetLimitSwitchZero, Functions.CONDITIONAL_FUNCTION));
+            fsLimitSwitchHundred.setFncSet(Kind(model.FunctionSetLimitSwitchHundred, Functions.CONDITIONAL_FUNCTION));
+            fsSun.setFncSet(Kind(model.FunctionSetSun, Functions.Sensor));
+            fsWind.setFncSet(Kind(model.FunctionSetWind, Functions.Sensor));
             mUpdating = false;
 
             mModel.PropertyChanged += Model_PropertyChanged;
             ShowModel();
+        }
+
+        // A set without a device takes the function whose items its selector lists.
+        private static TTFncSet Kind(TTFncSet set, Functions function)
+        {
+            return set.HasDevice() ? set : new TTFncSet((byte)function, -1, set.Centrale);
         }
 
         private void Model_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -2047,7 +2047,7 @@ namespace be.cyladex.nbtbase.constants
         Increment = 159, // the motor provider's increment by a percentage
         Jazz = 606,
         LIGHTNESS_TO = SET_STATE, // the timed and step functions' set level (Level 100 / 0)
-        LIMIT = 608,
+        LIMIT = MOTOR_LIMIT_SWITCH, // the motor's limit switch action, on a digital input's short set
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "LOAD_PROJECT_DOWN")]
         [FunctionConstraint(Functions.LCD)]
         LOAD_PROJECT_DOWN = 175,
@@ -2065,7 +2065,7 @@ namespace be.cyladex.nbtbase.constants
         [FunctionConstraint(Functions.MOTOR, Functions.MOTORGROUP)]
         Level_Confort_Toggle = 196, // the motor provider's comfort level toggle
         LightingControl_Get_Level_Status = 619,
-        LimitSwitch = 620,
+        LimitSwitch = MOTOR_LIMIT_SWITCH,
         LocalMood = SET_STATE, // the local mood provider's set mood (Top / Min)
         LogicReturnLevel = 622,
         LongImpulse = 623,

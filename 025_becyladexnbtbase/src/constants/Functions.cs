@@ -861,7 +861,7 @@ namespace be.cyladex.nbtbase.constants
         /// </summary>
         Button = TPKEY, // ConstraintsEx.ToParentFunction: a key's address (52; digital inputs 28 have their own provider)
         CLOCKLINE = CLKFNC, // TTClockLine address 69
-        CONDITIONAL_FUNCTION = OUTPUT,
+        CONDITIONAL_FUNCTION = DIGITAL_INPUT, // TTMotorBase.GetLimitSwitchFunctionSet: a limit switch's input, looked up as a TTButton
         CS_READ_FUNCTION = SENSOR, // TTClockLine.IsTempSensorClock: the clock's output names the TTSensor it looks up
         ClockSignal = TimesoftMotor,
         Controller = TransparentFunction,
