@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtfile.doip;
 using be.cyladex.nbtfile.doip.Extensions;
 using be.cyladex.nbtfile.users;
 using be.cyladex.prosoft.forms.ViewModels;
@@ -54,6 +55,7 @@ namespace be.cyladex.nbtbase.forms
                 fncSelectorItem.setTables(doipTable);
                 fncSelectorItem.setFncSet(new TTFncSet());
                 fncSelectorItem.Changed += FncSelectorItem_Changed;
+                fncSelectorItem.New_Button_Clicked += fncSelectorItem_New_Button_Clicked;
             }
         }
 
@@ -103,6 +105,12 @@ namespace be.cyladex.nbtbase.forms
             {
                 _rows.Add(rule.ToAddEditItemPermissionsView(doipTable));
             }
+        }
+
+        private TTDevice fncSelectorItem_New_Button_Clicked(FncSelector sender)
+        {
+            return be.cyladex.nbtbase.Classes.FunctionSelectorButtonHandler.Handle_New_Press(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable,
+                new FormList(Application.OpenForms.OfType<FormMain>().FirstOrDefault(), 0), sender.GetTTFncSet().mFnc, null);
         }
 
         private void FncSelectorItem_Changed(FncSelector sender)

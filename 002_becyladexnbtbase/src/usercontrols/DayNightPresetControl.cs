@@ -68,7 +68,8 @@ namespace be.cyladex.nbtbase.usercontrols
         private void InitPresetUpDownControl(DomainUpDown dud, Presets prst, TTSensor sens, float val)
         {
             sens.InitPresetUpDownControl(dud, prst, 1);
-            dud.SelectedItem = dud.Items.OfType<DudObject>().GetNearestValue(val);
+            // The sensor holds the entry's index (for light, a lux byte), so it is found by index.
+            dud.SelectedItem = dud.Items.OfType<DudObject>().Closest(x => x.GetFloatIndex(), val);
         }
 
         /// <summary>
