@@ -1929,7 +1929,7 @@ namespace be.cyladex.nbtbase.constants
         [FunctionConstraint(Functions.TRANS)]
         DevFunc2 = 158, // the transparent function provider's second device function
         DevNot = 522,
-        DigitalInput = 162,
+        DigitalInput = 28, // the digital input function (Functions.DIGITAL_INPUT) that the buttons of touch panels, displays and remotes carry in their addresses
         DimValue = 523,
         Dimmer = 524,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "Disable")]

@@ -252,15 +252,15 @@ public static partial class DoipTableEx
                     .SelectMany(e => e.mAccesssControls.Values)
                     .ToDictionary(e => e.Address.GetHashCode(), e => (T)(object) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, e.Value));
-            // Only buttons that are not one-touch (touch panel) are listed here; ONETOUCH below
-            // takes the touch panel buttons. Buttons carry no feedback flag, so the old feedback
-            // test has no counterpart and the touch panel flag alone splits the two lists.
+            // Each button is listed under the function its address carries, as GetDevice looks it
+            // up: digital inputs (28) here, touch keys (52) under ONETOUCH below. A slot that
+            // DeleteButtonForKey emptied (a null button) is skipped.
             case Functions.BUTTONS:
                 return table.InputInterfaces.Select(e => (Interface)e.Value)
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value))
                     .Union(GetTempInterfaces(table))
                     .SelectMany(e => e.mButtons.Values
-                        .Where(v => !v.IsTouchPanelButton))
+                        .Where(v => v?.Address.mFnc == (byte)Functions.BUTTONS))
                     .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // The ToList calls make the input and output interface lists be read right away, when
@@ -271,7 +271,7 @@ public static partial class DoipTableEx
                     .Union(table.OutputInterfaces.Select(e => (Interface)e.Value).ToList())
                     .Union(GetTempInterfaces(table))
                     .SelectMany(e => e.mButtons.Values
-                        .Where(v => v.IsTouchPanelButton))
+                        .Where(v => v?.Address.mFnc == (byte)Functions.ONETOUCH))
                     .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // Tunable-white dimmers are left out here. WHITEDIMMER lists the TunableWhites table
