@@ -52,7 +52,7 @@ namespace be.cyladex.nbtfile.doip
             UnderTiles = Sensors.UnderFloor,
             IrCookieSensor = Sensors.IR_COOKIE,
             VolatileOrganicCompoundSensor = Sensors.VOC_Sensor,
-            DigInput = 10, // free
+            DigInput = NoSensor, // FormInputDef: the Pulse inputs' list puts it where "no sensor" stands, and key 0 drops a meter and gives the input its button back
             P1DsmrExportCounterTariff2 = 20, // free
             P1DsmrExportCounterTariff1 = 22, // free
             MicroWatt = 33, // free

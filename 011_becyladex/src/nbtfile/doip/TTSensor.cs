@@ -445,7 +445,9 @@ namespace be.cyladex.nbtfile.doip
         {
             if (!IsTemperatureSensor())
             {
-                return Maximum;
+                // A meter's defaults set no range: its presets reach MAX_PULSE, the most a meter's
+                // short presets hold.
+                return IsConsumptionSensor() && Maximum <= Minimum ? (float)Sensors.MAX_PULSE : Maximum;
             }
             return preset == Presets.STANDY ? SensMaxTemp - SensMinTemp : SensMaxTemp;
         }
