@@ -109,8 +109,9 @@ namespace be.cyladex.nbtbase.forms
 
         private TTDevice fncSelectorItem_New_Button_Clicked(FncSelector sender)
         {
-            return be.cyladex.nbtbase.Classes.FunctionSelectorButtonHandler.Handle_New_Press(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable,
-                new FormList(Application.OpenForms.OfType<FormMain>().FirstOrDefault(), 0), sender.GetTTFncSet().mFnc, null);
+            using (var list = new FormList(Application.OpenForms.OfType<FormMain>().FirstOrDefault(), 0))
+                return be.cyladex.nbtbase.Classes.FunctionSelectorButtonHandler.Handle_New_Press(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable,
+                    list, sender.GetTTFncSet().mFnc, null);
         }
 
         private void FncSelectorItem_Changed(FncSelector sender)

@@ -99,7 +99,7 @@ namespace be.cyladex.nbtbase.usercontrols
             // A limit switch is one of the project's digital inputs (function 28, the set the motor and
             // the inputs' short sets read); the sun and wind selectors take a light or a wind sensor as
             // FormTwoFnc's light sensor selector takes one.
-            var inputs = table.InputInterfaces.Values.OfType<DigitalInputInterface>().SelectMany(x => x.mButtons.Values).Select(x => x.Address).ToList();
+            var inputs = table.InputInterfaces.Values.OfType<DigitalInputInterface>().SelectMany(x => x.mButtons.Values).Where(x => x != null).Select(x => x.Address).ToList();
             var sensors = table.GetFunctionList<TTSensor>(Functions.Sensor).Select(x => x.Value);
             fsLimitSwitchZero.ValidDevices = fsLimitSwitchHundred.ValidDevices = inputs;
             fsLimitSwitchZero.LayOut = fsLimitSwitchHundred.LayOut = FncSelector.LAYOUT_LOADONLY;
