@@ -106,6 +106,9 @@ namespace be.cyladex.nbtbase.usercontrols
             fsSun.ValidDevices = sensors.Where(x => x.IsLightSensor()).Select(x => x.Address).ToList();
             fsWind.ValidDevices = sensors.Where(x => x.IsWindSensor()).Select(x => x.Address).ToList();
             fsSun.LayOut = fsWind.LayOut = FncSelector.LAYOUT_SENSOR_LVL;
+            // Like that selector they list the sensor's conditions (the view a condition parent gets).
+            fsSun.setParentFnc((int)Functions.COND);
+            fsWind.setParentFnc((int)Functions.COND);
             fsSun.RequiredCondition = ConditionPropertie.Light;
             fsLimitSwitchZero.setFncSet(Kind(model.FunctionSetLimitSwitchZero, Functions.CONDITIONAL_FUNCTION));
             fsLimitSwitchHundred.setFncSet(Kind(model.FunctionSetLimitSwitchHundred, Functions.CONDITIONAL_FUNCTION));
@@ -218,7 +221,13 @@ namespace be.cyladex.nbtbase.usercontrols
             if (mModel == null || mUpdating) return;
             if (sender == fsLimitSwitchZero) mModel.FunctionSetLimitSwitchZero = sender.GetTTFncSet();
             else if (sender == fsLimitSwitchHundred) mModel.FunctionSetLimitSwitchHundred = sender.GetTTFncSet();
-            else if (sender == fsSun) mModel.FunctionSetSun = sender.GetTTFncSet();
+            // The selector sets no condition for the one it shows: like the motion function's light
+            // condition, the sun's set takes the light condition it is narrowed to.
+            else if (sender == fsSun)
+            {
+                sender.GetTTFncSet().Condition = ConditionPropertie.Light;
+                mModel.FunctionSetSun = sender.GetTTFncSet();
+            }
             else if (sender == fsWind) mModel.FunctionSetWind = sender.GetTTFncSet();
         }
 

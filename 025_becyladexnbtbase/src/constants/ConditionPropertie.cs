@@ -275,7 +275,7 @@ namespace be.cyladex.nbtbase.constants
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         ScenarioValue = 45,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
-        SensorValue = 46,
+        SensorValue = MeasuredValue,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         SensorValue2 = 47,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
@@ -316,10 +316,11 @@ namespace be.cyladex.nbtbase.constants
         AndBeforeEqual = 64,
         DisabledIf = 65,
         GetClosestSceneAddress = 66,
-        IsDimvalueLarger = 67,
-        IsDimvalueSmaller = 68,
-        IsHigherThen = 69,
-        Light = 70,
+        // The function-set writer writes a sensor value under these, which its reader reads as MeasuredValue.
+        IsDimvalueLarger = MeasuredValue,
+        IsDimvalueSmaller = MeasuredValue,
+        IsHigherThen = MeasuredValue,
+        Light = MeasuredValue,
         OFF = 71,
         Overig = 72,
         StartupValue = 73,

@@ -1237,7 +1237,7 @@ namespace be.cyladex.nbtbase.constants
         Energy400 = 35,
         Frequency = 36,
         Interface_TTHVAC_Single = 37,
-        Light = 38,
+        Light = DIM,
         Lux = 39,
         LuxOutdoor = 45,
         LuxRelative = 46,

@@ -24,7 +24,7 @@ namespace Program.Tests
         // The motor editor reads its texts from the entry assembly's resources: the steps run in the
         // program started as its start starts it (Program.Main) in a domain of its own, as
         // MotorCorrectionTests runs it, on its main window's thread once the window is up.
-        private static string InProgram(Func<FormMain, string> steps)
+        internal static string InProgram(Func<FormMain, string> steps)
         {
             var file = Path.Combine(Path.GetTempPath(), "motor-" + Guid.NewGuid().ToString("N") + ".nbt5");
             MainWindow.Run(main =>
@@ -68,7 +68,7 @@ namespace Program.Tests
             string.Join("|", selectors.Select(n => GuiDialogTests.Field<ComboBox>(Selector(output, n), "cmbLoad").Text));
 
         // Edit > Outputs > New TDS13526, output 1 a motor whose selectors are answered.
-        private static void NewMotor(FormMain main, Action<Form> motor)
+        internal static void NewMotor(FormMain main, Action<Form> motor)
         {
             using (var list = new FormList(main, 204))
             {

@@ -203,7 +203,7 @@ namespace be.cyladex.nbtfile.doip
         public float AnalogDelta { get; set; }
         public bool HasMeasuredValue { get; set; } = true;
         public int MasterIndexOnInterface { get; set; }
-        public SensorControlType SensorControlType { get; set; }
+        public SensorControlType SensorControlType => IsControlled() ? SensorControlType.CONTROLLED : SensorControlType.NONE;
 
         #endregion
 
@@ -382,11 +382,11 @@ namespace be.cyladex.nbtfile.doip
         }
 
         /// <summary>
-        /// A thermostat: the sensor controls heating, cooling or both.
+        /// The sensor controls heating, cooling or both, or drives a device through its preset output.
         /// </summary>
         public bool IsControlled()
         {
-            return IsHeating() || IsCooling();
+            return IsHeating() || IsCooling() || PresetOutput1.HasDevice();
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         /// <summary>
         /// The status conditions offer the values GetValue reads back; a sensor value condition
         /// takes a free value tagged with the sensor's own type, in the form GetValue gives for
-        /// that type (the built-in temperature sensor has none).
+        /// that type (the built-in temperature sensor has none, a light sensor its lux levels).
         /// </summary>
         private IPossibleValues GetPossbleValues(ConditionPropertie condition, TTSensor sensor)
         {
@@ -116,6 +116,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     var type = (Sensors)sensor.mSensType;
                     if (type == Sensors.BuiltInTemperatureSensor)
                         return NoPossibleValues.Instance;
+                    // A light sensor offers the lux levels: lux bytes 0 to MAX_LIGHT as lux.
+                    if (sensor.IsLightSensor())
+                        return new ArrayPossibleValuesT<Tuple<float, Sensors>>(Enumerable.Range(0, (int)Sensors.MAX_LIGHT + 1).Select(x => new Tuple<float, Sensors>(ProsoftClass.GetFloatValueFromLuxByte((byte)x), Sensors.Light)).ToArray());
                     if (type == Sensors.Energy || type == Sensors.Energy400 || type == Sensors.Energy380)
                         return new AnyPossibleValueOfT<byte>().Transform(x => new Tuple<byte, Sensors>(x, Sensors.Energy));
                     if (type == Sensors.RelativeHumidity || type == Sensors.VOC || type == Sensors.Current || type == Sensors.Frequency || type == Sensors.Ampere || type == Sensors.Ampere120 || type == Sensors.Ampere230)
