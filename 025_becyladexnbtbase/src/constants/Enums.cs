@@ -494,11 +494,11 @@ namespace be.cyladex.nbtbase.constants
         NTIF_TYPE_AIR_QUALITY_GENERATION_1 = 173,
         NTIF_TYPE_AIR_QUALITY_GENERATION_2 = 174,
         NTIF_TYPE_HVAC = TDS15200, // FormInputDef shows its zone id through kind 256's HVACConfiguration driver
-        NTIF_TYPE_RFU_OUTPUTS_ONLY = 176,
-        NTIF_TYPE_RFU_THERMOSTAT_GEN4_WITH_INPUTS_ONLY = 177,
+        NTIF_TYPE_RFU_OUTPUTS_ONLY = PWII, // FormInputDef: with the other two, the pulse-meter kinds (DigitalInputInterface: Watts, PWII, Watt2, two sensors an input) whose pulse sensor gets its total sensor at input + InpCount
+        NTIF_TYPE_RFU_THERMOSTAT_GEN4_WITH_INPUTS_ONLY = Watt2, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         NTIF_TYPE_ROOM_THERMOSTAT = 178,
         NTIF_TYPE_THERMOSTAT_GEN25 = 179,
-        NTIF_TYPE_THERMOSTAT_GEN2_INP4OUT4 = 180,
+        NTIF_TYPE_THERMOSTAT_GEN2_INP4OUT4 = Watts, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         OLED_92_630_70 = 181,
         OPUS_OFF__TCP = TDS12070, // FormInputDef.HandleOK asks it no IP address: its layout (kind 260) shows none; OpusInterface draws "TDS12070"
         Opus = 183,

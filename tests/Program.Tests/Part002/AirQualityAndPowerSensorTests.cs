@@ -125,7 +125,7 @@ namespace Program.Tests
                 var before = Transmit(main, unit);
                 EditingJobTests.SaveAndReopen(main);
                 var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
-                var sensor = table.InputInterfaces.Values.Single().Sensors.Values.Single();
+                var sensor = table.InputInterfaces.Values.Single().Sensors.Values.Single(x => x.GetSensType() == 9);
                 Assert.Equal("9: 2500, 800", sensor.GetSensType() + ": " + sensor.GetDay() + ", " + sensor.GetNight());
                 Assert.Equal("Boiler", table.GetDevice<TTScreenDevice>(sensor.PresetOutput1.GetSourceAdres())?.Name);
                 CentralUnitTests.ConnectReopened();
@@ -133,6 +133,55 @@ namespace Program.Tests
                 Assert.Contains(before, x => x.StartsWith("+;") && x.Split(';')[2] == "17" && x.Split(';')[3] == sensor.Address.mNr.ToString());
                 Assert.Equal(before, after);
             }));
+        }
+
+        // The time base, total unit and pulses per unit the Pulse tab shows.
+        private static string PulseTab(Form f) =>
+            ((CmbObject)GuiDialogTests.Field<ComboBox>(f, "cmbRealTimeBase").SelectedItem)?.Index + " " +
+            GuiDialogTests.Field<TextBox>(f, "txbTotalUnit").Text + " " + GuiDialogTests.Field<TextBox>(f, "txbPulsesPerUnit").Text;
+
+        // Issue 124: Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes a power sensor
+        // whose Pulse tab offers the four real-time bases and shows its total unit; a time base of
+        // minutes, unit "Wh" and 500 pulses per unit typed in and left are kept through OK and
+        // reopen, and the time base and pulses through File > Save and reopen (where the reader
+        // gives a power sensor "kWh").
+        [Fact]
+        public void APowerSensorsPulseTabKeepsItsTimeBaseUnitAndPulsesPerUnit()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                string offered = null, shown = null, reopened = null, saved = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 63, "FormInputDef", f =>
+                    {
+                        Press(f, "mSwitchButtons", "BtnSwitch_Click", 0);
+                        GuiDialogTests.Field<CheckBox>(GuiDialogTests.Field<Control>(f, "inputDescription"), "chbPulse").Checked = true;
+                        var bases = GuiDialogTests.Field<ComboBox>(f, "cmbRealTimeBase");
+                        offered = string.Join(",", bases.Items.Cast<CmbObject>().Select(x => x.Index));
+                        shown = PulseTab(f);
+                        bases.SelectedItem = bases.Items.Cast<CmbObject>().FirstOrDefault(x => x.Index == (int)TimeBase.Minute);
+                        GuiDialogTests.Field<TextBox>(f, "txbTotalUnit").Text = "Wh";
+                        DaliSoftTests.Click(f, "txbTotalUnit_Leave");
+                        GuiDialogTests.Field<TextBox>(f, "txbPulsesPerUnit").Text = "500";
+                        DaliSoftTests.Click(f, "txbPulsesPerUnit_Leave");
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                    FunctionEditingTests.EditFirst(list, "FormInputDef", f => { reopened = PulseTab(f); DaliSoftTests.Click(f, "btnOK_Click"); });
+                }
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.EditFirst(list, "FormInputDef", f => { saved = PulseTab(f); DaliSoftTests.Click(f, "btnOK_Click"); });
+                }
+                Assert.Equal("1,2,3,4", offered);
+                Assert.Equal("3 kWh 1000", shown);
+                Assert.Equal("2 Wh 500", reopened);
+                Assert.Equal("2 kWh 500", saved);
+            });
         }
     }
 }
