@@ -56,6 +56,10 @@ namespace Program.Tests
                 // The program's cloud poll would go on in this domain once its window is gone: it ends first.
                 ((CloudAvailabilityService)ProsoftWorkspaceContext.Current.CloudAvailabilityService).Stop();
                 CentralUnitTests.WaitFor(() => CentralUnitTests.Field<System.Threading.Thread>(ProsoftWorkspaceContext.Current.CloudAvailabilityService, "runner")?.IsAlive != true);
+                // gRPC's exit hook shuts a domain's channels down, but Mono runs this domain's exit
+                // handlers in the runner's domain: a channel left open here kept its completion-queue
+                // threads, and the runner never exited after its summary. They are shut down first.
+                Wait(Grpc.Core.GrpcEnvironment.ShutdownChannelsAsync());
                 Application.ExitThread();
             };
             timer.Start();
