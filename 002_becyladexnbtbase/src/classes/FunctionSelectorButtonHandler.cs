@@ -29,7 +29,7 @@ namespace be.cyladex.nbtbase.Classes
             (int)Functions.MTG, (int)Functions.TWG, (int)Functions.DIMG, (int)Functions.BTW, (int)Functions.RGBG, (int)Functions.CLC,
             (int)Functions.VENTILATION_ENGINE, (int)Functions.ASC, (int)Functions.LMD, (int)Functions.TLM, (int)Functions.STEP,
             (int)Functions.MTRFNC, (int)Functions.CALC, (int)Functions.PROCESFNC, (int)Functions.IF_ELSE, (int)Functions.TIMFNC,
-            (int)Functions.FANFNC, (int)Functions.TRANS, (int)Functions.MTN, (int)Functions.FLAG, (int)Functions.MAPS, (int)Functions.GMD,
+            (int)Functions.FANFNC, (int)Functions.TRANS, (int)Functions.MTN, (int)Functions.FLAG, (int)Functions.MAPS, (int)Functions.ALARM, (int)Functions.EMAIL, (int)Functions.GMD,
             (int)Functions.CONDITION, (int)Functions.VENTILATION_SYS, (int)Functions.VideoAudioDoorPhone, (int)Functions.RGB,
         };
 
@@ -172,6 +172,8 @@ namespace be.cyladex.nbtbase.Classes
                 case (int)Functions.FLAG:
                     return Show(new FormFlag((TTFlag)device, formList), f => f.GetNewDevice());
                 case (int)Functions.MAPS:
+                case (int)Functions.ALARM:
+                case (int)Functions.EMAIL:
                     return Show(new FormMessage(device, formList), f => f.GetNewDevice());
                 case (int)Functions.GMD:
                     return Show(new FormGMD((TTGeneralMood)device, formList), f => f.GetNewDevice());
