@@ -909,7 +909,7 @@ namespace be.cyladex.nbtbase.constants
         Show = 156,
         STEP_DOWN = 157,
         STEP_UP = 158,
-        T_D_Only = 159,
+        T_D_Only = UNCOUPLED, // a toggle mood's outputs, 254 in FormLMD
         TimerIsOn = 160,
         Top = 163,
         VentilationOff = 164,

@@ -135,16 +135,17 @@ namespace Program.Tests
             }));
         }
 
-        // The time base, total unit and pulses per unit the Pulse tab shows.
+        // The time base, total unit, pulses per unit and total preview the Pulse tab shows.
         private static string PulseTab(Form f) =>
             ((CmbObject)GuiDialogTests.Field<ComboBox>(f, "cmbRealTimeBase").SelectedItem)?.Index + " " +
-            GuiDialogTests.Field<TextBox>(f, "txbTotalUnit").Text + " " + GuiDialogTests.Field<TextBox>(f, "txbPulsesPerUnit").Text;
+            GuiDialogTests.Field<TextBox>(f, "txbTotalUnit").Text + " " + GuiDialogTests.Field<TextBox>(f, "txbPulsesPerUnit").Text + " " +
+            GuiDialogTests.Field<Label>(f, "lblPulseMax2").Text;
 
         // Issue 124: Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes a power sensor
         // whose Pulse tab offers the four real-time bases and shows its total unit; a time base of
         // minutes, unit "Wh" and 500 pulses per unit typed in and left are kept through OK and
         // reopen, and the time base and pulses through File > Save and reopen (where the reader
-        // gives a power sensor "kWh").
+        // gives a power sensor "kWh"); each opening shows the total preview (issue 129).
         [Fact]
         public void APowerSensorsPulseTabKeepsItsTimeBaseUnitAndPulsesPerUnit()
         {
@@ -178,9 +179,9 @@ namespace Program.Tests
                     FunctionEditingTests.EditFirst(list, "FormInputDef", f => { saved = PulseTab(f); DaliSoftTests.Click(f, "btnOK_Click"); });
                 }
                 Assert.Equal("1,2,3,4", offered);
-                Assert.Equal("3 kWh 1000", shown);
-                Assert.Equal("2 Wh 500", reopened);
-                Assert.Equal("2 kWh 500", saved);
+                Assert.Equal("3 kWh 1000 999kWh", shown);
+                Assert.Equal("2 Wh 500 9999Wh", reopened);
+                Assert.Equal("2 kWh 500 999kWh", saved);
             });
         }
     }

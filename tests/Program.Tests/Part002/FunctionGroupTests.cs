@@ -65,7 +65,8 @@ namespace Program.Tests
             return Field<TextBox>(f, "txbName").Text + "|" + string.Join(",", ticked) + "|" + Field<ComboBox>(f, "cmbIcon").Text;
         }
 
-        // Functions > Rgbg and Twg > New: each opens with a category chosen; two members ticked, OK;
+        // Functions > Rgbg and Twg > New: each opens with a category chosen (the Twg member grid
+        // showing no class name, issue 129); two members ticked, OK;
         // after save and reopen each group opens with its members and category, and OK on it
         // confirms again.
         [Fact]
@@ -90,6 +91,7 @@ namespace Program.Tests
                 }
                 var groups = new[] { (Functions.RGBG, "FormRgbGroup", "rgbSelectionItemBindingSource", "Kleur10"), (Functions.TWG, "FormTWGroup", "twSelectionItemcsBindingSource", "Wit10") };
                 var made = new string[2];
+                var cells = new string[2];
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
@@ -103,6 +105,7 @@ namespace Program.Tests
                             foreach (var item in Field<BindingSource>(f, members).List.Cast<object>())
                                 item.GetType().GetProperty("IsSelected").SetValue(item, true);
                             made[i] = Shown(f, members);
+                            cells[i] = string.Join(",", f.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Where(c => c.Visible).Select(c => c.FormattedValue));
                             Click(f, "btnOK_Click");
                         });
                     }
@@ -125,6 +128,7 @@ namespace Program.Tests
                 }
                 Assert.Matches("^Kleur10\\|.*Strip A,.*Strip B\\|None$", made[0]);
                 Assert.Matches("^Wit10\\|.*White A,.*White B\\|None$", made[1]);
+                Assert.DoesNotContain("be.cyladex", cells[1]);
                 Assert.Equal(made, shown);
                 Assert.Equal(2, Table.RgbGroups.Values.Single().RgbDimmers.Count);
             });

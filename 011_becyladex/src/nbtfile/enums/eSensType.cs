@@ -28,7 +28,7 @@ namespace be.cyladex.nbtfile.enums
         SensType_ZAMELSensor = 62, // free
         SensType_GenericIOSensor = 63, // free
         SensType_Dali = 64, // free
-        SensType_DryContact = 65, // free
+        SensType_DryContact = Sensors.POWER_TOTAL, // the pulse case's total preview, UpdateMaxPreview(21)
         SensType_WetContact = 66, // free
         SensType_OuttakeTelegramCounter = 67, // free
         SensType_IPCounter = 68 // free
