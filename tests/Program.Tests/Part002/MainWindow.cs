@@ -1,12 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.Classes;
 using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.WorkspaceContext;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: Xunit.TestFramework("Program.Tests.EndingTestFramework", "Program.Tests")]
 
 namespace Program.Tests
 {
@@ -91,6 +98,26 @@ namespace Program.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
     
+        // After the last test (issue 130): a connection a test left open (only the next project change
+        // disposes one) keeps its gateway, which reconnects on its own; a channel opened after gRPC's
+        // exit hook had shut the channels kept Grpc.Core's completion-queue threads, and the runner
+        // stayed alive after its summary. The connections are stopped and disposed on the window's
+        // thread, and the channels still open are shut down, before the runner ends.
+        internal static void End()
+        {
+            if (main == null) return;
+            main.Invoke((Action)(() =>
+            {
+                foreach (var connection in ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToList())
+                {
+                    connection.StopAsync();
+                    connection.Dispose();
+                }
+                var channels = Grpc.Core.GrpcEnvironment.ShutdownChannelsAsync();
+                CentralUnitTests.WaitFor(() => channels.IsCompleted);
+            }));
+        }
+
         private class UiContext : SynchronizationContext
         {
             private readonly Control pump;
@@ -100,6 +127,39 @@ namespace Program.Tests
             public override void Post(SendOrPostCallback d, object state) => pump.BeginInvoke(d, state);
 
             public override void Send(SendOrPostCallback d, object state) => pump.Invoke(d, state);
+        }
+    }
+
+    // The tests' framework: xunit's own, whose assembly runner ends the shared main window's
+    // connections (MainWindow.End) before the assembly finishes.
+    public class EndingTestFramework : XunitTestFramework
+    {
+        public EndingTestFramework(IMessageSink sink) : base(sink) { }
+
+        protected override ITestFrameworkExecutor CreateExecutor(AssemblyName assembly) =>
+            new Executor(assembly, SourceInformationProvider, DiagnosticMessageSink);
+
+        private class Executor : XunitTestFrameworkExecutor
+        {
+            public Executor(AssemblyName assembly, ISourceInformationProvider source, IMessageSink sink) : base(assembly, source, sink) { }
+
+            protected override async void RunTestCases(IEnumerable<IXunitTestCase> testCases, IMessageSink sink, ITestFrameworkExecutionOptions options)
+            {
+                using (var runner = new Runner(TestAssembly, testCases, DiagnosticMessageSink, sink, options))
+                    await runner.RunAsync();
+            }
+        }
+
+        private class Runner : XunitTestAssemblyRunner
+        {
+            public Runner(ITestAssembly assembly, IEnumerable<IXunitTestCase> testCases, IMessageSink diagnostics, IMessageSink sink, ITestFrameworkExecutionOptions options)
+                : base(assembly, testCases, diagnostics, sink, options) { }
+
+            protected override Task BeforeTestAssemblyFinishedAsync()
+            {
+                Aggregator.Run(MainWindow.End);
+                return base.BeforeTestAssemblyFinishedAsync();
+            }
         }
     }
 }
