@@ -108,11 +108,11 @@ namespace be.cyladex.nbtbase.forms
 
 		private void FillFncSelector(FncSelector fncSel)
 		{
-			fncSel.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 			fncSel.setParentFnc(60);
 			// Selector Tags hold the slot indexes 0 to 4. Logic buttons use 1 to 4, so button n
 			// joins slot n-1 to slot n.
 			fncSel.setParentIndex(int.Parse(fncSel.Tag.ToString()));
+			fncSel.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 			fncSel.Changed += new FncSelectorHandler(this.fncSel_Changed);
 			fncSel.TableChanged += new FncSelectorHandler(this.fncSel_TableChanged);
 			fncSel.New_Button_Clicked += new FncSelectorNewHandler(this.fncSel_New_Button_Clicked);

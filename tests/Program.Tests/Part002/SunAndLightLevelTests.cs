@@ -20,7 +20,7 @@ namespace Program.Tests
 
         // Edit > Inputs & others > New TDS12311, input 1 the light sensor "Licht19" whose Light Sensor
         // tab drives the dimmer "Spots".
-        private static void NewLightSensorOnADimmer(FormMain main)
+        internal static void NewLightSensorOnADimmer(FormMain main)
         {
             ConditionTests.AddDimmerAndFlag("Spots", "Night");
             using (var list = new FormList(main, 203))

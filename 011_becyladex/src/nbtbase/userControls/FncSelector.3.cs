@@ -319,6 +319,10 @@ namespace be.cyladex.nbtbase.usercontrols
                     break;
             }
 
+            // A condition row also takes a sensor's measured value, as the conditions view lists it.
+            if (GetView() == Views.Conditions && functionsToInclude.Count > 0 && !functionsToInclude.Contains(Functions.SensorZone))
+                functionsToInclude.Add(Functions.SensorZone);
+
             // The If row of an if-then-else function (FormTwoFnc) picks one of the project's
             // conditions.
             if (mParentFnc == (int)Functions.IF_ELSE && mParentIndex == 0)
