@@ -198,11 +198,6 @@ namespace be.cyladex.nbtbase.forms
             cmbSetting0.Items.Clear();
             cmbSetting1.Items.Clear();
 
-            //Set Devices
-            fncSelector1.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
-            fncSelector2.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
-            fncSelector3.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
-            fncsLightSensor.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
             //Set events
             fncSelector1.Changed += fncSelector1_Changed;
             fncSelector2.Changed += fncSelector2_Changed;
@@ -228,6 +223,11 @@ namespace be.cyladex.nbtbase.forms
             fncSelector2.setParentIndex(1);
             fncSelector3.setParentIndex(2);
             fncsLightSensor.setParentIndex(3);
+            // The tables come after the parents, so each row's first list is its own parent's.
+            fncSelector1.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+            fncSelector2.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+            fncSelector3.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+            fncsLightSensor.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 
             // These are defaults. Motion detector, if-then-else and process override them below.
             fncsLightSensor.LayOut = "SensorLevel";

@@ -1243,7 +1243,7 @@ namespace be.cyladex.nbtbase.constants
         LuxRelative = 46,
         NTC = 47,
         Power = 48,
-        RelativeHumidity = 49,
+        RelativeHumidity = VOCHT,
         S_ANA_SENSOR = ANALOG,
         S_BIDIRECTIONAL_PULSE_SENSOR = 52,
         S_GAS_SENSOR_REALTIME = GAS_REALTIME,

@@ -7,6 +7,7 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.doip;
 using Xunit;
 
 namespace Program.Tests
@@ -27,18 +28,70 @@ namespace Program.Tests
         private static string Shown(FncSelector row) => string.Join("|", new[] { "cmbFunction", "cmbLoad", "cmbAction" }
             .Select(x => Field<ComboBox>(row, x).Text.Trim())) + "|" + Field<Button>(row, "btnCondition").Text + "|" + Field<ComboBox>(row, "cmbLevel").Text;
 
-        // The editor's top row, as it stands on screen.
-        private static FncSelector TopRow(Form f) => Enumerable.Range(1, 5).Select(n => Field<FncSelector>(f, "fncSelector" + n)).OrderBy(x => x.Top).First();
+        // A row's function Sensor zone, the sensor, its measured value greater than the value.
+        private static void SensorRow(FncSelector row, string sensor, string value)
+        {
+            ((TTComboBox)Field<ComboBox>(row, "cmbFunction")).SelectKey((int)Functions.SensorZone);
+            Pick(row, "cmbLoad", sensor);
+            var condition = Field<ComboBox>(row, "cmbAction");
+            condition.SelectedItem = condition.Items.Cast<CmbObject>().First(x => x.Index == (int)ConditionPropertie.MeasuredValue);
+            DaliSoftTests.Click(row, "btnCondition_Click");
+            var level = Field<ComboBox>(row, "cmbLevel");
+            level.SelectedIndex = level.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == value);
+        }
+
+        // The editor's rows as they stand on screen, top first.
+        private static FncSelector[] Rows(Form f) => Enumerable.Range(1, 5).Select(n => Field<FncSelector>(f, "fncSelector" + n)).OrderBy(x => x.Top).ToArray();
+
+        // Edit > Inputs & others > New TDS12311: input 1 the temperature sensor "Temp17" heating
+        // through relay "Verwarming", input 2 the humidity sensor "Vocht17" switching relay "Ontvochtiger".
+        private static void NewThermostatAndHumiditySensor(FormMain main)
+        {
+            var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+            var relays = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+            relays.mRelays.Values[0].Name = "Verwarming";
+            relays.mRelays.Values[1].Name = "Ontvochtiger";
+            manager.AddOutputInterface(relays);
+            Action<Form, int, TTMemoryMap.SensType, string> input = (f, i, type, name) =>
+            {
+                f.GetType().GetMethod("BtnSensor_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                    .Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[i], EventArgs.Empty });
+                ((TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)type);
+                Field<TextBox>(f, "txbSensorName").Text = name;
+                DaliSoftTests.Click(f, "txbSensName_Leave");
+            };
+            using (var list = new FormList(main, 203))
+            {
+                list.Show();
+                FunctionEditingTests.NewModule(list, 258, "FormInputDef", f =>
+                {
+                    input(f, 0, TTMemoryMap.SensType.TemperatureSensor, "Temp17");
+                    var arrangement = Field<ComboBox>(f, "cmbArrangementH");
+                    arrangement.SelectedItem = arrangement.Items.Cast<CmbObject>().First(x => x.Index == 1);
+                    Pick(Field<FncSelector>(f, "fncSelH1"), "cmbLoad", "Verwarming");
+                    input(f, 1, TTMemoryMap.SensType.HumiditySensor, "Vocht17");
+                    var output = Field<FncSelector>(f, "fncSelectorSens");
+                    ((TTComboBox)Field<ComboBox>(output, "cmbFunction")).SelectKey((int)Functions.REL);
+                    Pick(output, "cmbLoad", "Ontvochtiger");
+                    DaliSoftTests.Click(f, "btnOK_Click");
+                });
+                list.Close();
+            }
+        }
 
         // B4: Edit > Functions > Condition > New: the top row's function Sensor zone, the light
         // sensor "Licht19" (driving the dimmer "Spots"), its measured value greater than 99 lux;
-        // the unit gets the row with its lux, and the editor shows it again after save and open.
+        // the next rows the thermostat "Temp17" greater than 21.5 °C and the humidity sensor
+        // "Vocht17" greater than 55 %; a new Process function's check on the thermostat and a new
+        // If-then-else whose If is that condition; the unit gets the rows with their values, and
+        // the editors show them again after save and open.
         [Fact]
-        public void AConditionRowOnALightSensorKeepsItsLuxAndIsSent()
+        public void ConditionRowsOnSensorsKeepTheirValuesAndAreSent()
         {
             using (var unit = new CentralUnitStandIn())
             MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
             {
+                NewThermostatAndHumiditySensor(main);
                 SunAndLightLevelTests.NewLightSensorOnADimmer(main);
                 string made = null, reopened = null;
                 using (var list = new FormList(main, 206))
@@ -47,18 +100,31 @@ namespace Program.Tests
                     FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
                     FunctionGroupTests.Run(list, "btnNew_Click", "FormCondition", f =>
                     {
-                        var row = TopRow(f);
-                        ((TTComboBox)Field<ComboBox>(row, "cmbFunction")).SelectKey((int)Functions.SensorZone);
-                        Pick(row, "cmbLoad", "Licht19");
-                        var condition = Field<ComboBox>(row, "cmbAction");
-                        condition.SelectedItem = condition.Items.Cast<CmbObject>().First(x => x.Index == (int)ConditionPropertie.MeasuredValue);
-                        DaliSoftTests.Click(row, "btnCondition_Click");
-                        Pick(row, "cmbLevel", "99.0 lux");
-                        made = Shown(row);
+                        Field<TextBox>(f, "txbName").Text = "Warm";
+                        DaliSoftTests.Click(f, "txbName_Leave");
+                        var rows = Rows(f);
+                        foreach (var (row, sensor, value) in new[] { (rows[0], "Licht19", "99.0 lux"), (rows[1], "Temp17", "21.5 °C"), (rows[2], "Vocht17", "55") })
+                            SensorRow(row, sensor, value);
+                        made = string.Join("\n", rows.Take(3).Select(Shown));
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                    // A new Process function's check on the thermostat, a new If-then-else whose If is "Warm".
+                    FunctionGroupTests.SelectRow(list, Functions.PROCESFNC, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormTwoFnc", f =>
+                    {
+                        SensorRow(Field<FncSelector>(f, "fncSelector1"), "Temp17", "21.5 °C");
+                        made += "\n" + Shown(Field<FncSelector>(f, "fncSelector1"));
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                    FunctionGroupTests.SelectRow(list, Functions.IF_ELSE, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormTwoFnc", f =>
+                    {
+                        Pick(Field<FncSelector>(f, "fncSelector1"), "cmbLoad", "Warm");
+                        made += "\n" + Shown(Field<FncSelector>(f, "fncSelector1"));
                         DaliSoftTests.Click(f, "btnOK_Click");
                     });
                 }
-                var set = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Conditions.Values.Single().mOutp[0];
+                var set = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Conditions.Values.Single().mOutp;
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var sent = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
                 EditingJobTests.SaveAndReopen(main);
@@ -70,15 +136,25 @@ namespace Program.Tests
                     grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                     FunctionGroupTests.Run(list, "btnEdit_Click", "FormCondition", f =>
                     {
-                        reopened = Shown(TopRow(f));
+                        reopened = string.Join("\n", Rows(f).Take(3).Select(Shown));
                         DaliSoftTests.Click(f, "btnCancel_Click");
                     });
+                    foreach (var function in new[] { Functions.PROCESFNC, Functions.IF_ELSE })
+                    {
+                        FunctionGroupTests.SelectRow(list, function, null);
+                        FunctionEditingTests.EditFirst(list, "FormTwoFnc", f => { reopened += "\n" + Shown(Field<FncSelector>(f, "fncSelector1")); DaliSoftTests.Click(f, "btnCancel_Click"); });
+                    }
                 }
-                Assert.Matches("^Sensor zone\\|\\d+ +Licht19\\|.+\\|>\\|99.0 lux$", made);
+                Assert.Matches("^Sensor zone\\|\\d+ .*Licht19\\|.+\\|>\\|99.0 lux\nSensor zone\\|\\d+ .*Temp17\\|.+\\|>\\|21.5 °C\nSensor zone\\|\\d+ .*Vocht17\\|.+\\|>\\|55\nSensor zone\\|\\d+ .*Temp17\\|.+\\|>\\|21.5 °C\nCondition\\|\\d+ .*Warm\\|.*$", made);
                 Assert.Equal(made, reopened);
-                // The sensor's measured value (condition 3) greater than (operator 1) the lux, a
-                // float of the light type (4): the writer's sensor branch.
-                Assert.Equal("-;c;20;" + set.Centrale + ";" + set.Load + ";3;1;f;99;4", sent.SkipWhile(x => !x.StartsWith("F;60;")).ElementAt(1));
+                // Each sensor's measured value (condition 3) greater than (operator 1) its value: the
+                // lux a float of the light type (4), the temperature a float of type 1, the humidity
+                // a short of type 2: the writer's sensor branch.
+                Assert.Equal(new[] { "f;99;4", "f;21.5;1", "s;55;2" }.Select((x, i) => "-;c;20;" + set[i].Centrale + ";" + set[i].Load + ";3;1;" + x),
+                    sent.SkipWhile(x => !x.StartsWith("F;60;")).Where(x => x.StartsWith("-;c;")).Take(3));
+                // The Process function's check as the condition's temperature row; the If-then-else's If the condition (function 60).
+                Assert.Equal("-;c;20;" + set[1].Centrale + ";" + set[1].Load + ";3;1;f;21.5;1", sent.SkipWhile(x => !x.StartsWith("F;3;")).ElementAt(1));
+                Assert.StartsWith("-;c;60;", sent.SkipWhile(x => !x.StartsWith("F;4;")).First(x => x.StartsWith("-;c;")));
             }));
         }
     }

@@ -44,8 +44,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
             // Nothing needs to change when the resolved index is already selected. Infrared
             // parents skip this shortcut, so their list is always re-evaluated and reselected.
+            // SelectKey keeps a one-entry list disabled after setFncSet enabled it.
             if (index == cmbFunction.SelectedKey && mParentOpt != (int)HWType.INFRARED)
+            {
+                cmbFunction.SelectKey(index);
                 return;
+            }
 
             List<Functions> functionsToInclude = new List<Functions>();
 

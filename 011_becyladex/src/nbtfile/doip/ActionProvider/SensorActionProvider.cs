@@ -121,7 +121,13 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         return new ArrayPossibleValuesT<Tuple<float, Sensors>>(Enumerable.Range(0, (int)Sensors.MAX_LIGHT + 1).Select(x => new Tuple<float, Sensors>(ProsoftClass.GetFloatValueFromLuxByte((byte)x), Sensors.Light)).ToArray());
                     if (type == Sensors.Energy || type == Sensors.Energy400 || type == Sensors.Energy380)
                         return new AnyPossibleValueOfT<byte>().Transform(x => new Tuple<byte, Sensors>(x, Sensors.Energy));
-                    if (type == Sensors.RelativeHumidity || type == Sensors.VOC || type == Sensors.Current || type == Sensors.Frequency || type == Sensors.Ampere || type == Sensors.Ampere120 || type == Sensors.Ampere230)
+                    // A temperature sensor offers -40 to 80 °C in half degrees, a humidity sensor 0 to 100 %,
+                    // stored as GetValue reads them back and the writer writes them.
+                    if (type == Sensors.TEMP)
+                        return new RangeFloatValue(-40, 240, 0.5f, false).Transform(x => new Tuple<float, Sensors>(x, type));
+                    if (type == Sensors.RelativeHumidity)
+                        return new RangeShortValue(0, (short)Sensors.MAX_HUM).Transform(x => new Tuple<short, Sensors>(x, type));
+                    if (type == Sensors.VOC || type == Sensors.Current || type == Sensors.Frequency || type == Sensors.Ampere || type == Sensors.Ampere120 || type == Sensors.Ampere230)
                         return new AnyPossibleValueOfT<short>().Transform(x => new Tuple<short, Sensors>(x, type));
                     return new AnyPossibleValueOfT<float>().Transform(x => new Tuple<float, Sensors>(x, type));
                 default:
