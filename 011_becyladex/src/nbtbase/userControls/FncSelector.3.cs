@@ -44,8 +44,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
             // Nothing needs to change when the resolved index is already selected. Infrared
             // parents skip this shortcut, so their list is always re-evaluated and reselected.
+            // SelectKey keeps a one-entry list disabled after setFncSet enabled it.
             if (index == cmbFunction.SelectedKey && mParentOpt != (int)HWType.INFRARED)
+            {
+                cmbFunction.SelectKey(index);
                 return;
+            }
 
             List<Functions> functionsToInclude = new List<Functions>();
 
@@ -318,6 +322,10 @@ namespace be.cyladex.nbtbase.usercontrols
                     functionsToInclude.Add(Functions.BIT_MEMORY_CHANGE);
                     break;
             }
+
+            // A condition row also takes a sensor's measured value, as the conditions view lists it.
+            if (GetView() == Views.Conditions && functionsToInclude.Count > 0 && !functionsToInclude.Contains(Functions.SensorZone))
+                functionsToInclude.Add(Functions.SensorZone);
 
             // The If row of an if-then-else function (FormTwoFnc) picks one of the project's
             // conditions.
