@@ -101,21 +101,30 @@ namespace Program.Tests
         // After the last test (issue 130): a connection a test left open (only the next project change
         // disposes one) keeps its gateway, which reconnects on its own; a channel opened after gRPC's
         // exit hook had shut the channels kept Grpc.Core's completion-queue threads, and the runner
-        // stayed alive after its summary. The connections are stopped and disposed on the window's
-        // thread, and the channels still open are shut down, before the runner ends.
+        // stayed alive after its summary. The connections are ended on the window's thread first.
         internal static void End()
         {
             if (main == null) return;
-            main.Invoke((Action)(() =>
+            main.Invoke((Action)EndConnections);
+        }
+
+        // Stops and disposes the domain's central-unit connections, then shuts gRPC's channels until it
+        // holds none (a gateway that was reconnecting can open one while they shut), so no
+        // completion-queue thread outlives the domain's last test.
+        internal static void EndConnections()
+        {
+            foreach (var connection in ProsoftWorkspaceContext.Current.GetCentralConnectionServices())
             {
-                foreach (var connection in ProsoftWorkspaceContext.Current.GetCentralConnectionServices().ToList())
-                {
-                    connection.StopAsync();
-                    connection.Dispose();
-                }
+                connection.StopAsync();
+                connection.Dispose();
+            }
+            var references = typeof(Grpc.Core.GrpcEnvironment).GetMethod("GetRefCount", BindingFlags.Static | BindingFlags.NonPublic);
+            CentralUnitTests.WaitFor(() =>
+            {
                 var channels = Grpc.Core.GrpcEnvironment.ShutdownChannelsAsync();
                 CentralUnitTests.WaitFor(() => channels.IsCompleted);
-            }));
+                return (int)references.Invoke(null, null) == 0;
+            });
         }
 
         private class UiContext : SynchronizationContext

@@ -58,8 +58,8 @@ namespace Program.Tests
                 CentralUnitTests.WaitFor(() => CentralUnitTests.Field<System.Threading.Thread>(ProsoftWorkspaceContext.Current.CloudAvailabilityService, "runner")?.IsAlive != true);
                 // gRPC's exit hook shuts a domain's channels down, but Mono runs this domain's exit
                 // handlers in the runner's domain: a channel left open here kept its completion-queue
-                // threads, and the runner never exited after its summary. They are shut down first.
-                Wait(Grpc.Core.GrpcEnvironment.ShutdownChannelsAsync());
+                // threads, and the runner never exited after its summary. Its connections end first.
+                MainWindow.EndConnections();
                 Application.ExitThread();
             };
             timer.Start();
