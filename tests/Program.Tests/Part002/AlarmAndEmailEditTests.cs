@@ -83,5 +83,26 @@ namespace Program.Tests
                 Assert.Equal("Mail20|a@example.com,b@example.com|Lek21|Water20", string.Join(";", table.Emails.Values.Where(m => m.Name == "Mail20").Select(m => string.Join("|", m.Name, string.Join(",", m.EMailAdressen), m.Subject, m.Body))));
             });
         }
+
+        // Two new emails take the emails' next free numbers, not the alarms': each is kept under its
+        // own number after save and open (issue 136).
+        [Fact]
+        public void TwoNewEmailsKeepTheirOwnNumbers()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionEditingTests.ShowList(list, (int)Functions.MAPS);
+                    New(list, "rdbEmail", f => Set(f, "txbName", "Mail22A"));
+                    New(list, "rdbEmail", f => Set(f, "txbName", "Mail22B"));
+                }
+                EditingJobTests.SaveAndReopen(main);
+                var emails = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails.Values;
+                Assert.Equal("1 Mail22A;2 Mail22B", string.Join(";", emails.Where(m => m.Name.StartsWith("Mail22")).OrderBy(m => m.Load).Select(m => m.Load + " " + m.Name)));
+            });
+        }
     }
 }

@@ -184,11 +184,11 @@ namespace be.cyladex.nbtfile.doip
 
         private short GetNextFreeEmailLoad(byte centralUnit)
         {
-            var nextFunctionAdresses = DoipTable.GetNextFunctionAdresses((short)Functions.Alarm, centralUnit, 1, true, 1);
+            var nextFunctionAdresses = DoipTable.GetNextFunctionAdresses((short)Functions.EMail, centralUnit, 1, true, 1);
             var nextLoad = nextFunctionAdresses[0];
             if (nextLoad == -1)
             {
-                throw new Exception("Could not take a next load number for the new alarm");
+                throw new Exception("Could not take a next load number for the new email");
             }
 
             return nextLoad;
