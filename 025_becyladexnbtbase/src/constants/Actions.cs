@@ -1460,7 +1460,7 @@ namespace be.cyladex.nbtbase.constants
         Off = OFF,
         On = SET_STATE, // the relay and service providers' set level (Level.ON / OFF)
         OnOff = ONOFF,
-        SetColor = SET_COLOR,
+        SetColor = SET_RGB_COLOR, // IniWriterFunctionSet: an RGB row's colour, the RGB provider's set colour
         MUTE = Mute,
         DIM_UP = DIMUP,
         Down = MOTOR_DOWN_STOP, // the motor provider's direction actions: "go towards" the motor type's end texts

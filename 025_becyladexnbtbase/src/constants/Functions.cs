@@ -564,7 +564,7 @@ namespace be.cyladex.nbtbase.constants
         PRESSWITCH = 1233,
         PowerControl = CP_CONNECTOR, // IniWriterFunctionSet: WriteFunctionSetForCPConnector
         Processor = PROCES, // IniWriterFunctionSet: WriteFunctionSetForProcess
-        RgbController = 229,
+        RgbController = RGB, // IniWriterFunctionSet: an RGB light's row and its fade line
         SCENARIORESET = 230,
         SCHEDENDCAT = 1234,
         SCHEDULE_CATEGORY = 1235,
@@ -869,7 +869,7 @@ namespace be.cyladex.nbtbase.constants
         DALI = BUSFEEDBACK,
         DIRECT_FUNCTION = CONTROLLER_LIGHT_SENSOR,
         DOIP_IL_SetLoadState_RGB = CONTROLLER_VIRTUAL_FLAG,
-        DOIP_IL_TC = CONTROLLER_VIRTUAL_MOTOR,
+        DOIP_IL_TC = TW, // FncSelector's colour button: a tunable white (TTCDimmerBase address 220)
         Dummy4 = GROUP, // AddPermissionRules and the guest user: rules of user groups
         Dummy7 = USER, // AddPermissionRules and the guest user: rules of users
         FNC_CLIMA_ZONE = CONTROLLER_VIRTUAL_SENSOR,
@@ -891,7 +891,7 @@ namespace be.cyladex.nbtbase.constants
         RelayFunctionSetWithManualOverride = MSTERVENTILATION,
         RelayLevel = MotorController,
         Rgbb = RGB, // IniReader.6: new TTRGBDimmer (address 217) at the next free Rgbb address
-        TC = PHONECALL,
+        TC = TWGROUP, // FncSelector's colour button: a tunable-white group (TTTCDimmerGroup address 42)
         TEMPERATURE_CONTROLLER = PHONETEST,
         TTTextDisplayNote = PLAYBACKPASSCODE
     }

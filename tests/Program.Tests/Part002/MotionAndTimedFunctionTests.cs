@@ -24,7 +24,7 @@ namespace Program.Tests
 
         // Runs a list button; while its dialog is open, the newest open form of the given type is
         // answered (the kind dialog gets the kind, message boxes are closed).
-        private static void Run(FormList list, string button, string formType, Action<Form> answer, int kind = 0)
+        internal static void Run(FormList list, string button, string formType, Action<Form> answer, int kind = 0)
         {
             using (var timer = new Timer { Interval = 100 })
             {
@@ -66,7 +66,7 @@ namespace Program.Tests
         }
 
         // Picks the entry of a selector's box whose text holds the text.
-        private static void Pick(FncSelector selector, string box, string text)
+        internal static void Pick(FncSelector selector, string box, string text)
         {
             var combo = Field<ComboBox>(selector, box);
             combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));

@@ -4,8 +4,8 @@ namespace be.cyladex.nbtbase.usercontrols
 {
     /// <summary>
     /// Function codes (TTFncSet.mFnc) by which the function selector fills its level list. The
-    /// no-function, timed, mood, fan, scenario and blind codes are those of Functions; no file
-    /// gives the others, so they take the numbers 150 and up, one each.
+    /// no-function, timed, mood, fan, scenario, blind and colour codes are those of Functions; no
+    /// file gives the others, so they take the numbers 150 and up, one each.
     /// </summary>
     public static class MainFunctions
     {
@@ -50,8 +50,8 @@ namespace be.cyladex.nbtbase.usercontrols
         public const byte AdjustableMoteurSensor = 182;
         public const byte PushButton = 183;
         public const byte SensorPushButton = 184;
-        public const byte ColoringLink = 185;
-        public const byte ColorTemperatureFunc = 186;
+        public const byte ColoringLink = (byte)Functions.RGB;
+        public const byte ColorTemperatureFunc = (byte)Functions.TW;
         public const byte TemperatureColoring = 187;
     }
 }

@@ -3320,7 +3320,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append((byte)relationShip.Act);
             builder.Append(";");
-            // Only RgbController writes R, G and B for SetColor. Rgb falls through to Lvl and Opt.
+            // An RGB light writes R, G and B for SetColor.
             if (relationShip.Act == Actions.SetColor && relationShip.mFnc == (byte)Functions.RgbController)
             {
                 builder.Append(relationShip.GetRgbColor().R);

@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using be.cyladex.nbtbase.Classes;
+using be.cyladex.nbtbase.constants;
+using be.cyladex.nbtbase.forms;
+using be.cyladex.nbtbase.forms.gui;
+using be.cyladex.nbtbase.usercontrols;
+using Xunit;
+
+namespace Program.Tests
+{
+    // Issue 137: an RGB light's "Set Color" on a push button takes a colour, keeps it and sends it.
+    public class RgbSetColorRowTests
+    {
+        // Edit > Outputs > New TDS13609 with three named dimmers, Functions > Rgb > New "Kleur137" on
+        // them, Inputs & others > New TDS12020 whose button 2 short press sets Kleur137's colour to
+        // 200, 40, 10 through the colour button; after save and reopen Edit shows the colour, and
+        // Transmit sends the row with its R;G;B.
+        [Fact]
+        public void AnRgbSetColorRowKeepsItsColourAndSendsIt()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                Func<Form, FncSelector> shortPress = f => GuiDialogTests.Field<be.cyladex.nbtbase.userControls.DualFncSelector>(f, "dualFncSelectorButton").fncSelector1;
+                Func<FncSelector, string> shown = s => s.ColorVisible + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbAction").Text + "|" + GuiDialogTests.Field<PictureBox>(s, "picColorPrev").BackColor.ToArgb().ToString("X");
+                string made = null, kept = null;
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 204, "FormOutputDef", f =>
+                    {
+                        var loads = GuiDialogTests.Field<OutputLoadList>(f, "normalOutputLoadList").GetOuptItems().ToList();
+                        for (int i = 0; i < 3; i++)
+                            GuiDialogTests.Field<TextBox>(loads[i], "txbName0").Text = new[] { "Rood137", "Groen137", "Blauw137" }[i];
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.RGB, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormRGB", f =>
+                    {
+                        GuiDialogTests.Field<TextBox>(f, "txbName").Text = "Kleur137";
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorRed"), "cmbLoad", "Rood137");
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorGreen"), "cmbLoad", "Groen137");
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorBlue"), "cmbLoad", "Blauw137");
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    MotionAndTimedFunctionTests.Run(list, "btnNew_Click", "FormInputDef", f =>
+                    {
+                        GuiDialogTests.Field<System.Collections.Generic.List<Button>>(f, "mSwitchButtons")[1].PerformClick();
+                        var selector = shortPress(f);
+                        ((TTComboBox)GuiDialogTests.Field<ComboBox>(selector, "cmbFunction")).SelectKey((int)Functions.RGB);
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", "Kleur137");
+                        var actions = GuiDialogTests.Field<ComboBox>(selector, "cmbAction");
+                        actions.SelectedIndex = actions.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("Set Color");
+                        using (GuiDialogTests.Answer("DialogForm", d =>
+                        {
+                            var dialog = GuiDialogTests.Field<ColorDialog>(d, "owner");
+                            dialog.Color = Color.FromArgb(200, 40, 10);
+                            DaliSoftTests.Click(dialog, "OnClickOkButton");
+                        }))
+                            GuiDialogTests.Field<Button>(selector, "btnColor").PerformClick();
+                        made = shown(selector);
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    }, 50);
+                }
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.EditFirst(list, "FormInputDef", f =>
+                    {
+                        GuiDialogTests.Field<System.Collections.Generic.List<Button>>(f, "mSwitchButtons")[1].PerformClick();
+                        kept = shown(shortPress(f));
+                        DaliSoftTests.Click(f, "btnCancel_Click");
+                    });
+                }
+                CentralUnitTests.ConnectReopened();
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini"));
+                Assert.Equal("True|Set Color|FFC8280A", made);
+                Assert.Equal(made, kept);
+                Assert.Contains("-;k;217;1;1;40;254;200;40;10", sent);
+            }));
+        }
+    }
+}
