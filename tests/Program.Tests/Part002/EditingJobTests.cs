@@ -895,7 +895,8 @@ namespace Program.Tests
 
         // B4: Edit > Functions > local mood > New: the rows offer the project's relays, dimmers
         // and motors; a relay held ON, a dimmer at 40 % and a motor started are kept through OK
-        // and through save and reopen.
+        // and through save and reopen. The mood toggles, so each row's level is shown paired with
+        // the level sent when it is toggled off (issue 134).
         [Fact]
         public void ALocalMoodHoldsARelayADimmerLevelAndAMotor()
         {
@@ -911,7 +912,7 @@ namespace Program.Tests
                     else module.mMotors.Values[0].Name = "Shade";
                     manager.AddOutputInterface(module);
                 }
-                var rows = new[] { Tuple.Create((int)Functions.REL, "Lamp", "Dim Set Level", "ON"), Tuple.Create((int)Functions.DIM, "Spots", "Dim Set Level", "40 %"), Tuple.Create((int)Functions.MOTOR, "Shade", "Start stop", "ON") };
+                var rows = new[] { Tuple.Create((int)Functions.REL, "Lamp", "Dim Set Level", "ON / OFF"), Tuple.Create((int)Functions.DIM, "Spots", "Dim Set Level", "40 % / "), Tuple.Create((int)Functions.MOTOR, "Shade", "Start stop", "ON / ON") };
                 using (Answer("FormLMD", f =>
                 {
                     var selectors = Field<System.Collections.Generic.SortedList<int, be.cyladex.nbtbase.usercontrols.FncSelector>>(f, "functionSelectors");
