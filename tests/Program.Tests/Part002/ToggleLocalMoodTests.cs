@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
@@ -14,12 +13,6 @@ namespace Program.Tests
     // Issue 134: a new toggle local mood reaches the unit with its off lines.
     public class ToggleLocalMoodTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-        private static void Pick(ComboBox box, string text) => box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
-
         // B4 with a relay and a dimmer: Functions > Local mood > New (Toggle ticked), the relay ON
         // and the dimmer at 21 %, OK, Transmit: local.ini holds each row's off line.
         [Fact]
@@ -42,15 +35,15 @@ namespace Program.Tests
                     FunctionGroupTests.SelectRow(list, Functions.LMD, null);
                     FunctionGroupTests.Run(list, "btnNew_Click", "FormLMD", f =>
                     {
-                        var rows = Field<System.Collections.Generic.SortedList<int, FncSelector>>(f, "functionSelectors");
+                        var rows = GuiDialogTests.Field<System.Collections.Generic.SortedList<int, FncSelector>>(f, "functionSelectors");
                         foreach (var (row, fnc, load, level) in new[] { (rows[0], Functions.REL, "Lamp", "ON"), (rows[1], Functions.DIM, "Spots", "21") })
                         {
-                            ((TTComboBox)Field<ComboBox>(row, "cmbFunction")).SelectKey((int)fnc);
-                            Pick(Field<ComboBox>(row, "cmbLoad"), load);
-                            Pick(Field<ComboBox>(row, "cmbAction"), "Dim Set Level");
-                            Pick(Field<ComboBox>(row, "cmbLevel"), level);
+                            ((TTComboBox)GuiDialogTests.Field<ComboBox>(row, "cmbFunction")).SelectKey((int)fnc);
+                            MotionAndTimedFunctionTests.Pick(row, "cmbLoad", load);
+                            MotionAndTimedFunctionTests.Pick(row, "cmbAction", "Dim Set Level");
+                            MotionAndTimedFunctionTests.Pick(row, "cmbLevel", level);
                         }
-                        f.GetType().GetMethod("btnOK_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                        DaliSoftTests.Click(f, "btnOK_Click");
                     });
                 }
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
