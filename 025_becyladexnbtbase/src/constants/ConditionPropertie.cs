@@ -206,13 +206,14 @@ namespace be.cyladex.nbtbase.constants
         UNCOUPLED = 254,
 
         /// <summary>
-        /// The names the project file reader uses: temperature, colour and target conditions are
-        /// the measured value, colour and target value above; a power condition has its own number
-        /// so that the reader can tell it from a temperature condition.
+        /// The names the project file reader uses: temperature and colour conditions are the
+        /// measured value and colour above, a target condition the address the function-set writer
+        /// writes under GetClosestSceneAddress; a power condition has its own number so that the
+        /// reader can tell it from a temperature condition.
         /// </summary>
         TEMPERATURE = MeasuredValue,
         RGB_COLOR = Color,
-        TARGET = TargetValue,
+        TARGET = GetClosestSceneAddress,
         POWER = 16,
 
         /// <summary>
@@ -274,26 +275,21 @@ namespace be.cyladex.nbtbase.constants
         PRCS_STATUS = 44,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         ScenarioValue = 45,
+        // The sensor provider's conditions (SensorValue, SensorValue2, Status...) are the SENSOR members whose values its GetValue gives.
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         SensorValue = MeasuredValue,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
-        SensorValue2 = 47,
+        SensorValue2 = TargetValue,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]
         Slider = 48,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         SourceAddress = 49,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         Status = 50,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        StatusClimatControl = 51,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        StatusClimatControl2 = 52,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        StatusFanSpeed = 53,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        StatusLampData = 54,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        StatusTSensorMode = 55,
+        StatusClimatControl = Mode,
+        StatusClimatControl2 = ActiveMode,
+        StatusFanSpeed = FanMode,
+        StatusLampData = State,
+        StatusTSensorMode = Preset,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         SwitchValue = 56,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP, ConditionalOperator.GREATER_THEN, ConditionalOperator.LESS_THEN, ConditionalOperator.GREATER_OR_EQUALS_THEN, ConditionalOperator.LESS_OR_EQUALS_THEN })]

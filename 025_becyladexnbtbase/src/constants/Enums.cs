@@ -1226,12 +1226,12 @@ namespace be.cyladex.nbtbase.constants
         // and readers number takes their number, any other one no other member uses.
         ActEnergy = 14,
         AirPressure = 15,
-        Ampere = 16,
+        Ampere = CURRENT_L1_REALTIME,
         Ampere120 = 17,
         Ampere230 = 18,
         Atmosphere = 19,
         BuiltInTemperatureSensor = 20,
-        Current = 22,
+        Current = CURRENT_L1_REALTIME,
         Energy = 33,
         Energy380 = 34,
         Energy400 = 35,
@@ -1279,7 +1279,7 @@ namespace be.cyladex.nbtbase.constants
         Temperatur = 83,
         UnitSensor = 84,
         VirtualMiRoomSensor = 85,
-        VOC = 86,
+        VOC = VOC_Sensor,
 
         // Names the YAML writer pairs with the type names above, and the temperature one.
         SENS_POWER_REALTIME = POWER_REALTIME,

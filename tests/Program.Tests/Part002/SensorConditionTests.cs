@@ -79,6 +79,97 @@ namespace Program.Tests
             }
         }
 
+        // Issue 133: Edit > Functions > Condition > New: a Sensor zone row on the thermostat "Temp17"
+        // lists its properties, the humidity sensor "Vocht17" and light sensor "Licht19" their
+        // measured value, each with its text.
+        [Fact]
+        public void ASensorRowListsItsPropertiesWithTheirTexts()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                NewThermostatAndHumiditySensor(main);
+                SunAndLightLevelTests.NewLightSensorOnADimmer(main);
+                var shown = "";
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormCondition", f =>
+                    {
+                        var row = Rows(f)[0];
+                        ((TTComboBox)Field<ComboBox>(row, "cmbFunction")).SelectKey((int)Functions.SensorZone);
+                        foreach (var sensor in new[] { "Temp17", "Vocht17", "Licht19" })
+                        {
+                            Pick(row, "cmbLoad", sensor);
+                            shown += sensor + ": " + string.Join(",", Field<ComboBox>(row, "cmbAction").Items.Cast<object>()) + "\n";
+                        }
+                        DaliSoftTests.Click(f, "btnCancel_Click");
+                    });
+                }
+                Assert.Equal("Temp17: State,PRESET,MODE,Temp State,Is manual target,Temp requested\nVocht17: State,PRESET,Temp State,Is manual target\nLicht19: State,PRESET,Temp State,Is manual target\n", shown);
+            });
+        }
+
+        // Issue 133: Edit > Inputs & others > New TDS12266: input 3 the VOC sensor "VOC-21" switching
+        // relay "Ventilator" (the program gives a CO2 sensor no output); a Condition's row on it
+        // offers its presets' 0 to 500, and "> 250" is sent as a short of type 107 and shown again
+        // after save and open.
+        [Fact]
+        public void AnAirQualitySensorsRowOffersItsRangeAndKeepsItsValue()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var relays = manager.CreateOutputInterface(159, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                relays.mRelays.Values[0].Name = "Ventilator";
+                manager.AddOutputInterface(relays);
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 160, "FormInputDef", f =>
+                    {
+                        f.GetType().GetMethod("BtnSensor_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                            .Invoke(f, new object[] { Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[2], EventArgs.Empty });
+                        ((TTComboBox)Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)TTMemoryMap.SensType.VolatileOrganicCompoundSensor);
+                        Field<TextBox>(f, "txbSensorName").Text = "VOC-21";
+                        DaliSoftTests.Click(f, "txbSensName_Leave");
+                        var output = Field<FncSelector>(f, "fncSelectorSens");
+                        ((TTComboBox)Field<ComboBox>(output, "cmbFunction")).SelectKey((int)Functions.REL);
+                        Pick(output, "cmbLoad", "Ventilator");
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                string made = null, reopened = null;
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormCondition", f =>
+                    {
+                        var row = Rows(f)[0];
+                        SensorRow(row, "VOC-21", "250");
+                        made = string.Join(",", Field<ComboBox>(row, "cmbLevel").Items.Cast<object>()) + "\n" + Shown(row);
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                var set = manager.DoipTable.Conditions.Values.Single().mOutp[0];
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
+                    FunctionEditingTests.EditFirst(list, "FormCondition", f => { reopened = Shown(Rows(f)[0]); DaliSoftTests.Click(f, "btnCancel_Click"); });
+                }
+                Assert.Matches("^0,1,2,.*,500\nSensor zone\\|\\d+ .*VOC-21\\|.+\\|>\\|250$", made);
+                Assert.EndsWith(reopened, made);
+                Assert.Contains("-;c;20;" + set.Centrale + ";" + set.Load + ";3;1;s;250;107", sent);
+            }));
+        }
+
         // B4: Edit > Functions > Condition > New: the top row's function Sensor zone, the light
         // sensor "Licht19" (driving the dimmer "Spots"), its measured value greater than 99 lux;
         // the next rows the thermostat "Temp17" greater than 21.5 °C and the humidity sensor

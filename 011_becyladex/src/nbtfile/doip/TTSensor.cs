@@ -502,7 +502,7 @@ namespace be.cyladex.nbtfile.doip
             }
         }
 
-        private float GetPresetStep()
+        internal float GetPresetStep()
         {
             return StepSizeResolution > 0 ? StepSizeResolution : 1f;
         }

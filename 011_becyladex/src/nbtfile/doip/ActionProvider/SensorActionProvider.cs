@@ -97,8 +97,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         /// <summary>
         /// The status conditions offer the values GetValue reads back; a sensor value condition
-        /// takes a free value tagged with the sensor's own type, in the form GetValue gives for
-        /// that type (the built-in temperature sensor has none, a light sensor its lux levels).
+        /// offers the sensor's values tagged with its own type, in the form GetValue gives for that
+        /// type: a temperature sensor -40 to 80 °C, a light sensor its lux levels, a humidity sensor
+        /// 0 to 100 %, any other kind its presets' values (the built-in temperature sensor none).
         /// </summary>
         private IPossibleValues GetPossbleValues(ConditionPropertie condition, TTSensor sensor)
         {
@@ -123,13 +124,15 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         return new AnyPossibleValueOfT<byte>().Transform(x => new Tuple<byte, Sensors>(x, Sensors.Energy));
                     // A temperature sensor offers -40 to 80 °C in half degrees, a humidity sensor 0 to 100 %,
                     // stored as GetValue reads them back and the writer writes them.
-                    if (type == Sensors.TEMP)
+                    if (sensor.IsTemperatureSensor())
                         return new RangeFloatValue(-40, 240, 0.5f, false).Transform(x => new Tuple<float, Sensors>(x, type));
                     if (type == Sensors.RelativeHumidity)
                         return new RangeShortValue(0, (short)Sensors.MAX_HUM).Transform(x => new Tuple<short, Sensors>(x, type));
+                    // Any other kind offers the values its presets offer, in their steps.
+                    var presets = new RangeFloatValue(sensor.GetSensPresetMin(Presets.DAY, 1), (short)(sensor.GetResolutionCount() - 1), sensor.GetPresetStep(), false);
                     if (type == Sensors.VOC || type == Sensors.Current || type == Sensors.Frequency || type == Sensors.Ampere || type == Sensors.Ampere120 || type == Sensors.Ampere230)
-                        return new AnyPossibleValueOfT<short>().Transform(x => new Tuple<short, Sensors>(x, type));
-                    return new AnyPossibleValueOfT<float>().Transform(x => new Tuple<float, Sensors>(x, type));
+                        return presets.Transform(x => new Tuple<short, Sensors>((short)x, type));
+                    return presets.Transform(x => new Tuple<float, Sensors>(x, type));
                 default:
                     // StatusLampData is on or off.
                     return new ArrayPossibleValuesT<Level>(Level.ON, Level.OFF);
