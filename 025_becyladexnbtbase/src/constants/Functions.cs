@@ -584,7 +584,7 @@ namespace be.cyladex.nbtbase.constants
         Temp_Sensor = SENSOR, // InitDoipConfigWriter writes a listed sensor's (KLM) address under it, as the sensor it is
         Temperatuursensor = SENSOR, // GetFunctionList<TTSensor>
         TmMessage = MESSAGE, // IniWriterFunctionSet: WriteFunctionSetForMessage
-        TunableWhiteController = 239,
+        TunableWhiteController = TW, // IniWriterFunctionSet: a tunable white's row with its fade and colour temperature lines
         UNIHUE = 96,
         UNIHUEV2 = 97,
         UNIHUEV3 = 98,
@@ -740,7 +740,7 @@ namespace be.cyladex.nbtbase.constants
         LIFT = 1352,
         LIST = LMD, // function picker: a list of outputs, a local mood
         LIST_RGB = RGB, // function picker: RGB
-        LIST_RGBW = 1355,
+        LIST_RGBW = TC, // function picker: a tunable white
         LOCK_MEM_CHANNEL = 1356,
         LOGIC_AND_EVENT = 1357,
         LOGIC_EVENT = 1358,

@@ -8,11 +8,14 @@ using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.forms.gui;
 using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.doip.Extensions;
 using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 137: an RGB light's "Set Color" on a push button takes a colour, keeps it and sends it.
+    // Issue 137: an RGB light's "Set Color" on a push button takes a colour, keeps it and sends it;
+    // a tunable white's row in a local mood takes a kelvin, keeps it and sends it.
     public class RgbSetColorRowTests
     {
         // Edit > Outputs > New TDS13609 with three named dimmers, Functions > Rgb > New "Kleur137" on
@@ -91,6 +94,65 @@ namespace Program.Tests
                 Assert.Equal("True|Set Color|FFC8280A", made);
                 Assert.Equal(made, kept);
                 Assert.Contains("-;k;217;1;1;40;254;200;40;10", sent);
+            }));
+        }
+
+        // Functions > Tunable white "Wit137" (as FunctionGroupTests makes one), Local mood > New
+        // whose first row is Wit137's "Tune White" at 3500 K through the colour button; after
+        // save and reopen Edit shows the row with its kelvin, and Transmit sends it with "c;c;3500".
+        [Fact]
+        public void ATunableWhiteRowInALocalMoodKeepsItsKelvinAndSendsIt()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var tw = manager.CreateBasicTcDimmer(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                tw.Name = "Wit137";
+                manager.AddTunableWithWithDimmers(tw);
+                Func<Form, FncSelector> row = f => GuiDialogTests.Field<System.Collections.Generic.SortedList<int, FncSelector>>(f, "functionSelectors")[0];
+                Func<FncSelector, string> shown = s => s.ColorVisible + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbLoad").Text + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbAction").Text + "|" + s.GetTTFncSet().GetTemperatureColor();
+                string made = null, kept = null;
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FanCoilAndSensorTests.ListRows(list, (int)Functions.LMD);
+                    using (GuiDialogTests.Answer("FormLMD", f =>
+                    {
+                        var selector = row(f);
+                        ((TTComboBox)GuiDialogTests.Field<ComboBox>(selector, "cmbFunction")).SelectKey((int)Functions.LIST_RGBW);
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", "Wit137");
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbAction", "Tune White");
+                        using (GuiDialogTests.Answer("TunableWhiteConfigurationDialog", d =>
+                        {
+                            var dialog = (be.cyladex.nbtbase.userControls.TunableWhiteConfigurationDialog)d;
+                            dialog.IsSetColorTemperatureEnabled = true;
+                            dialog.ColorTemperatureInKelvin = 3500;
+                            DaliSoftTests.Click(dialog, "btnOk_Click");
+                        }))
+                            GuiDialogTests.Field<Button>(selector, "btnColor").PerformClick();
+                        made = shown(selector);
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    }))
+                        DaliSoftTests.Click(list, "btnNew_Click");
+                }
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FanCoilAndSensorTests.ListRows(list, (int)Functions.LMD);
+                    FunctionEditingTests.EditFirst(list, "FormLMD", f =>
+                    {
+                        kept = shown(row(f));
+                        DaliSoftTests.Click(f, "btnCancel_Click");
+                    });
+                }
+                CentralUnitTests.ConnectReopened();
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = string.Join("\n", File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini")));
+                Assert.Matches("^True\\|.*Wit137\\|Tune White\\|3500$", made);
+                Assert.Equal(made, kept);
+                Assert.Contains("-;a;220;1;1;40;100\nc;f;1;3\nc;c;3500", sent);
             }));
         }
     }
