@@ -50,15 +50,15 @@ public static class Shell
         return -1;
     }
 
-    public static int Run(string line, Stream input, Stream output)
+    public static int Run(string line, Stream input, Stream output, Stream error)
     {
         var pipe = PipeAt(line);
-        if (pipe < 0) return Command(Split(line), input, output);
+        if (pipe < 0) return Command(Split(line), input, output, error);
         var first = new MemoryStream();
-        Command(Split(line[..pipe]), input, first);
-        var filter = Process.Start(new ProcessStartInfo("/bin/sh", new[] { "-c", line[(pipe + 1)..] + " 2>&1" })
-            { RedirectStandardInput = true, RedirectStandardOutput = true });
-        var copy = filter.StandardOutput.BaseStream.CopyToAsync(output);
+        Command(Split(line[..pipe]), input, first, error);
+        var filter = Process.Start(new ProcessStartInfo("/bin/sh", new[] { "-c", line[(pipe + 1)..] })
+            { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
+        var copy = Task.WhenAll(filter.StandardOutput.BaseStream.CopyToAsync(output), filter.StandardError.BaseStream.CopyToAsync(error));
         filter.StandardInput.BaseStream.Write(first.ToArray());
         filter.StandardInput.Close();
         copy.Wait();
@@ -82,23 +82,25 @@ public static class Shell
 
     // The machine's own file tools, run on the root: paths in the arguments are mapped under it,
     // and out of the output (tar's archive excepted).
-    private static int Tool(List<string> args, Stream input, Stream output)
+    private static int Tool(List<string> args, Stream input, Stream output, Stream error)
     {
         var start = new ProcessStartInfo(args[0]) { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
         foreach (var arg in args.Skip(1).SelectMany(Local)) start.ArgumentList.Add(arg);
         var tool = Process.Start(start);
         var stdout = new MemoryStream();
-        var copied = Task.WhenAll(tool.StandardOutput.BaseStream.CopyToAsync(stdout), tool.StandardError.BaseStream.CopyToAsync(stdout));
+        var stderr = new MemoryStream();
+        var copied = Task.WhenAll(tool.StandardOutput.BaseStream.CopyToAsync(stdout), tool.StandardError.BaseStream.CopyToAsync(stderr));
         if (args[0] == "tar" && args.Contains("-") && !args.Any(a => a.StartsWith("-c"))) input.CopyTo(tool.StandardInput.BaseStream);
         tool.StandardInput.Close();
         copied.Wait();
         tool.WaitForExit();
         if (args[0] == "tar") output.Write(stdout.ToArray());
         else Write(output, Encoding.UTF8.GetString(stdout.ToArray()).Replace(Program.Root, ""));
+        Write(error, Encoding.UTF8.GetString(stderr.ToArray()).Replace(Program.Root, ""));
         return tool.ExitCode;
     }
 
-    private static int Command(List<string> args, Stream input, Stream output)
+    private static int Command(List<string> args, Stream input, Stream output, Stream error)
     {
         while (args.Count > 0 && (args[0] == "sudo" || args[0] == "docker" && args.Count > 2 && args[1] == "exec"))
             args.RemoveRange(0, args[0] == "sudo" ? 1 : 3);
@@ -108,7 +110,7 @@ public static class Shell
         {
             var file = Program.Local(args[redirect + 1]);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            using (var target = File.Create(file)) Command(args.Take(redirect).ToList(), input, target);
+            using (var target = File.Create(file)) Command(args.Take(redirect).ToList(), input, target, error);
             return 0;
         }
         var operands = args.Skip(1).Where(a => !a.StartsWith("-")).ToList();
@@ -118,7 +120,7 @@ public static class Shell
                 Write(output, string.Join(" ", args.Skip(1)) + "\n");
                 return 0;
             case "cat" or "ls" or "md5sum" or "mkdir" or "rm" or "mv" or "cp" or "find" or "grep" or "sed" or "tar" or "head" or "tail" or "touch":
-                return Tool(args, input, output);
+                return Tool(args, input, output, error);
             case "ifconfig":
                 Write(output, "eth0: flags=4163<UP,BROADCAST,RUNNING,MULTICAST>  mtu 1500\n        ether " + Program.Options["mac"] + "  txqueuelen 1000  (Ethernet)\n");
                 return 0;
@@ -154,7 +156,7 @@ public static class Shell
                 if (args[0].StartsWith("/cyladex/scripts/")) return Script(Path.GetFileName(args[0]), operands, output);
                 if (args[0] is "chmod" or "chown" or "sync" or "logrotate" or "helm3") return 0;
                 Console.WriteLine("unknown command: " + string.Join(" ", args));
-                Write(output, $"sh: {args[0]}: command not found\n");
+                Write(error, $"sh: {args[0]}: command not found\n");
                 return 127;
         }
     }

@@ -7,7 +7,9 @@ using System.Text;
 using Microsoft.DevTunnels.Ssh;
 using Microsoft.DevTunnels.Ssh.Algorithms;
 using Microsoft.DevTunnels.Ssh.Events;
+using Microsoft.DevTunnels.Ssh.IO;
 using Microsoft.DevTunnels.Ssh.Messages;
+using Microsoft.DevTunnels.Ssh.Services;
 using Microsoft.DevTunnels.Ssh.Tcp;
 
 namespace CentralUnit;
@@ -29,6 +31,7 @@ public static class Ssh
         // A refused account fails five tries (none, the key under its three signature names, the
         // password): a unit answers the last as a failure (OpenSSH allows 6); the library's 5 drops the session.
         config.MaxClientAuthenticationAttempts = 6;
+        config.AddService(typeof(Stderr), null);
         server = new SshServer(config, new System.Diagnostics.TraceSource("ssh"));
         server.Credentials = new SshServerCredentials(SshAlgorithms.PublicKey.ECDsaSha2Nistp256.GenerateKeyPair());
         server.SessionAuthenticating += (s, e) =>
@@ -90,14 +93,17 @@ public static class Ssh
             else
             {
                 var output = new MemoryStream();
-                status = (uint)Shell.Run(command, stream, output);
+                var error = new MemoryStream();
+                status = (uint)Shell.Run(command, stream, output, error);
+                // The error first: an empty output's write sends the channel's EOF.
+                await Stderr.Send(channel, error.ToArray());
                 await stream.WriteAsync(output.ToArray());
             }
         }
         catch (Exception ex)
         {
             Console.Error.WriteLine("exec failed: " + ex);
-            await stream.WriteAsync(Encoding.UTF8.GetBytes(ex.Message + "\n"));
+            await Stderr.Send(channel, Encoding.UTF8.GetBytes(ex.Message + "\n"));
             status = 1;
         }
         await channel.CloseAsync(status);
@@ -110,7 +116,7 @@ public static class Ssh
         for (string line; (line = ReadLine(stream)) != null;)
         {
             var output = new MemoryStream();
-            try { Shell.Run(line, stream, output); }
+            try { Shell.Run(line, stream, output, output); }
             catch (Exception ex) { output.Write(Encoding.UTF8.GetBytes(ex.Message + "\n")); }
             await stream.WriteAsync(output.ToArray());
         }
@@ -174,6 +180,22 @@ public static class Ssh
             if (b < 0) return null;
             if (first || b == '\n' || b == '\r') return Encoding.UTF8.GetString(line.ToArray());
             line.Add((byte)b);
+        }
+    }
+
+    // A command's stderr as SSH_MSG_CHANNEL_EXTENDED_DATA of type 1, which the library has no call
+    // for: sent by a service of the stand-in's own, as the library sends messages of one's own.
+    [ServiceActivation(SessionRequest = "stderr")]
+    private class Stderr(SshSession session) : SshService(session)
+    {
+        public static Task Send(SshChannel channel, byte[] text) => text.Length == 0 ? Task.CompletedTask :
+            channel.Session.ActivateService<Stderr>().SendMessageAsync(new Message { RecipientChannel = channel.RemoteChannelId, Text = text }, CancellationToken.None);
+
+        private class Message : ChannelMessage
+        {
+            public byte[] Text;
+            public override byte MessageType => 95;
+            protected override void OnWrite(ref SshDataWriter writer) { base.OnWrite(ref writer); writer.Write(1u); writer.WriteBinary(Text); }
         }
     }
 
