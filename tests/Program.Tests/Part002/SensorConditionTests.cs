@@ -18,11 +18,7 @@ namespace Program.Tests
         private static T Field<T>(object o, string name) => GuiDialogTests.Field<T>(o, name);
 
         // Picks the entry of a selector's box whose text holds the text.
-        private static void Pick(FncSelector selector, string box, string text)
-        {
-            var combo = Field<ComboBox>(selector, box);
-            combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
-        }
+        private static void Pick(FncSelector selector, string box, string text) => MotionAndTimedFunctionTests.Pick(selector, box, text);
 
         // A row as the editor shows it: its function, sensor, condition, operator and value.
         private static string Shown(FncSelector row) => string.Join("|", new[] { "cmbFunction", "cmbLoad", "cmbAction" }
