@@ -42,14 +42,14 @@ namespace be.cyladex.nbtbase.constants
         Value = 1 << 26,
 
         // Names the function-set writer, the moods and the function selector test; the bits past
-        // 31 are why the enum is long. The fade names here and FadeIn, FadeOut, DaylightSchedule
-        // above are other names of the attributes' FadeInSpeed, FadeOutSpeed and
-        // HumanCentralicLight, so a value set under one is read under the other (Enum.GetValues
-        // lists such a name twice, on the same dictionary key).
+        // 31 are why the enum is long. The fade names, RED and BLUE here and FadeIn, FadeOut,
+        // DaylightSchedule above are other names of the attributes' FadeInSpeed, FadeOutSpeed,
+        // TemperatureColor and HumanCentralicLight, so a value set under one is read under the
+        // other (Enum.GetValues lists such a name twice, on the same dictionary key).
         AdditionalProperty1 = FadeInSpeed,
         AdditionalProperty2 = FadeOutSpeed,
-        RED = 1L << 29,
-        BLUE = 1L << 30,
+        RED = TemperatureColor, // FillAdditionalProperties: the tunable-white provider's keys show its preview
+        BLUE = HumanCentralicLight,
         DIMMING = 1L << 31,
         FadeInFadeOut = FadeInSpeed, // the writer's test for an action with fades: each carries both
         HoldTime = 1L << 33,

@@ -891,7 +891,7 @@ namespace be.cyladex.nbtbase.constants
         RelayFunctionSetWithManualOverride = MSTERVENTILATION,
         RelayLevel = MotorController,
         Rgbb = RGB, // IniReader.6: new TTRGBDimmer (address 217) at the next free Rgbb address
-        TC = TWGROUP, // FncSelector's colour button: a tunable-white group (TTTCDimmerGroup address 42)
+        TC = TW, // FncSelector's type list: a tunable white (TTCDimmerBase address 220), where a group row (42) shows too
         TEMPERATURE_CONTROLLER = PHONETEST,
         TTTextDisplayNote = PLAYBACKPASSCODE
     }

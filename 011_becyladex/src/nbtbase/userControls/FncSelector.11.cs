@@ -285,7 +285,7 @@ namespace be.cyladex.nbtbase.usercontrols
 					OnEvent();
 				}
 			}
-			else if (mFncset.mFnc == (byte)Functions.TC)
+			else if (mFncset.mFnc == (byte)Functions.TWGROUP)
 			{
 				var device = tabel.GetDevice<TTTCDimmerGroup>(mFncset.GetSourceAdres(), false);
 
