@@ -208,13 +208,13 @@ namespace be.cyladex.nbtbase.constants
         /// <summary>
         /// The names the project file reader uses: temperature and colour conditions are the
         /// measured value and colour above, a target condition the address the function-set writer
-        /// writes under GetClosestSceneAddress; a power condition has its own number so that the
-        /// reader can tell it from a temperature condition.
+        /// writes under GetClosestSceneAddress; a power condition the second value condition, the
+        /// target value (a charging point's power limit).
         /// </summary>
         TEMPERATURE = MeasuredValue,
         RGB_COLOR = Color,
         TARGET = GetClosestSceneAddress,
-        POWER = 16,
+        POWER = TargetValue,
 
         /// <summary>
         /// Names the input forms use for a function set without a condition ("geen" is Dutch for
@@ -223,7 +223,7 @@ namespace be.cyladex.nbtbase.constants
         NoCondition = UNCOUPLED,
         Geen = UNCOUPLED,
 
-        // Conditions the old-file converters and the function selector set; numbered on after POWER.
+        // Conditions the old-file converters and the function selector set; numbered on from 17.
         MOTION = 17,
         CHOICE = 18,
         Boolean = 19,
@@ -283,8 +283,7 @@ namespace be.cyladex.nbtbase.constants
         Slider = 48,
         [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
         SourceAddress = 49,
-        [PossibleConditionalOperators(new[] { ConditionalOperator.EQUALS_OP })]
-        Status = 50,
+        Status = State,
         StatusClimatControl = Mode,
         StatusClimatControl2 = ActiveMode,
         StatusFanSpeed = FanMode,
@@ -312,9 +311,9 @@ namespace be.cyladex.nbtbase.constants
         AndBeforeEqual = 64,
         DisabledIf = 65,
         GetClosestSceneAddress = 66,
-        // The function-set writer writes a sensor value under these, which its reader reads as MeasuredValue.
+        // The function-set writer writes a sensor value under IsDimvalueLarger and IsDimvalueSmaller, which its reader reads as TEMPERATURE and POWER.
         IsDimvalueLarger = MeasuredValue,
-        IsDimvalueSmaller = MeasuredValue,
+        IsDimvalueSmaller = TargetValue,
         IsHigherThen = MeasuredValue,
         Light = MeasuredValue,
         OFF = 71,

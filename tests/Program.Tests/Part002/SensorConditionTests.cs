@@ -24,13 +24,13 @@ namespace Program.Tests
         private static string Shown(FncSelector row) => string.Join("|", new[] { "cmbFunction", "cmbLoad", "cmbAction" }
             .Select(x => Field<ComboBox>(row, x).Text.Trim())) + "|" + Field<Button>(row, "btnCondition").Text + "|" + Field<ComboBox>(row, "cmbLevel").Text;
 
-        // A row's function Sensor zone, the sensor, its measured value greater than the value.
-        private static void SensorRow(FncSelector row, string sensor, string value)
+        // A row's function Sensor zone, the sensor, its measured value (or the condition given) greater than the value.
+        private static void SensorRow(FncSelector row, string sensor, string value, ConditionPropertie property = ConditionPropertie.MeasuredValue)
         {
             ((TTComboBox)Field<ComboBox>(row, "cmbFunction")).SelectKey((int)Functions.SensorZone);
             Pick(row, "cmbLoad", sensor);
             var condition = Field<ComboBox>(row, "cmbAction");
-            condition.SelectedItem = condition.Items.Cast<CmbObject>().First(x => x.Index == (int)ConditionPropertie.MeasuredValue);
+            condition.SelectedItem = condition.Items.Cast<CmbObject>().First(x => x.Index == (int)property);
             DaliSoftTests.Click(row, "btnCondition_Click");
             var level = Field<ComboBox>(row, "cmbLevel");
             level.SelectedIndex = level.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == value);
@@ -163,6 +163,50 @@ namespace Program.Tests
                 Assert.Matches("^0,1,2,.*,500\nSensor zone\\|\\d+ .*VOC-21\\|.+\\|>\\|250$", made);
                 Assert.EndsWith(reopened, made);
                 Assert.Contains("-;c;20;" + set.Centrale + ";" + set.Load + ";3;1;s;250;107", sent);
+            }));
+        }
+
+        // Issue 142: Edit > Functions > Condition > New: the top row on relay "Verwarming" left at
+        // the "ON" it shows, the next the thermostat "Temp17"'s "Is manual target" greater than
+        // 21.5 °C; the unit gets each row with its value, and the editor shows both after save and open.
+        [Fact]
+        public void ARelayRowLeftAtOnAndATargetValueRowAreSentWithTheirValues()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                NewThermostatAndHumiditySensor(main);
+                string made = null, reopened = null;
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormCondition", f =>
+                    {
+                        var rows = Rows(f);
+                        ((TTComboBox)Field<ComboBox>(rows[0], "cmbFunction")).SelectKey((int)Functions.REL);
+                        Pick(rows[0], "cmbLoad", "Verwarming");
+                        SensorRow(rows[1], "Temp17", "21.5 °C", ConditionPropertie.TargetValue);
+                        made = string.Join("\n", rows.Take(2).Select(Shown));
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                var set = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Conditions.Values.Single().mOutp;
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.CONDITION, null);
+                    FunctionEditingTests.EditFirst(list, "FormCondition", f => { reopened = string.Join("\n", Rows(f).Take(2).Select(Shown)); DaliSoftTests.Click(f, "btnCancel_Click"); });
+                }
+                // The relay's state (condition 0) equal to ON (255); the target value (condition 7)
+                // greater than a float of the temperature type (1), under the thermostat's 17.
+                Assert.Equal(new[] { "-;c;1;" + set[0].Centrale + ";" + set[0].Load + ";0;0;b;255", "-;c;17;" + set[1].Centrale + ";" + set[1].Load + ";7;1;f;21.5;1" },
+                    sent.SkipWhile(x => !x.StartsWith("F;60;")).Where(x => x.StartsWith("-;c;")).Take(2));
+                Assert.Matches("^Relay\\|\\d+ .*Verwarming\\|State\\|=\\|ON\nSensor zone\\|\\d+ .*Temp17\\|Is manual target\\|>\\|21.5 °C$", made);
+                Assert.Equal(made, reopened);
             }));
         }
 
