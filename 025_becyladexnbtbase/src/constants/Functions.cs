@@ -552,7 +552,7 @@ namespace be.cyladex.nbtbase.constants
         MSTERHUESTRIP = 142,
         MSTERMOTORSTOP = 199,
         MSTERVENTILATION = 200,
-        MotorController = 205,
+        MotorController = MOTORGROUP, // IniWriterFunctionSet: a motor group's row (TTMotorGroup address 40), written as a motor's
         NOVO = 92,
         OLED = 93,
         OXYTIMER = 1232,
@@ -564,7 +564,7 @@ namespace be.cyladex.nbtbase.constants
         PRESSWITCH = 1233,
         PowerControl = CP_CONNECTOR, // IniWriterFunctionSet: WriteFunctionSetForCPConnector
         Processor = PROCES, // IniWriterFunctionSet: WriteFunctionSetForProcess
-        RgbController = RGB, // IniWriterFunctionSet: an RGB light's row and its fade line
+        RgbController = RGBGROUP, // IniWriterFunctionSet: an RGB group's row (TTRgbDimmerGroup address 41), written as an RGB light's
         SCENARIORESET = 230,
         SCHEDENDCAT = 1234,
         SCHEDULE_CATEGORY = 1235,
@@ -584,7 +584,7 @@ namespace be.cyladex.nbtbase.constants
         Temp_Sensor = SENSOR, // InitDoipConfigWriter writes a listed sensor's (KLM) address under it, as the sensor it is
         Temperatuursensor = SENSOR, // GetFunctionList<TTSensor>
         TmMessage = MESSAGE, // IniWriterFunctionSet: WriteFunctionSetForMessage
-        TunableWhiteController = TW, // IniWriterFunctionSet: a tunable white's row with its fade and colour temperature lines
+        TunableWhiteController = TWGROUP, // IniWriterFunctionSet: a tunable-white group's row (TTTCDimmerGroup address 42), written as a tunable white's
         UNIHUE = 96,
         UNIHUEV2 = 97,
         UNIHUEV3 = 98,
@@ -689,7 +689,7 @@ namespace be.cyladex.nbtbase.constants
         FNC_BLIND = 1310,
         FNC_BLIND_MOOD = 1311,
         FNC_COND = 133,
-        FNC_DIMMER_T = 1312,
+        FNC_DIMMER_T = DIM_GROUP, // ActionProvider: a dimmer group's rows take the dimmer provider (TTDimGroup address 13)
         FNC_DMX = 134,
         FNC_DMX_RGB = 135,
         FNC_GPM = 136,
@@ -699,10 +699,10 @@ namespace be.cyladex.nbtbase.constants
         FNC_MOOD_UPDOWN = 1314,
         FNC_MTR = 139,
         FNC_PANIC = 1315,
-        FNC_RGB_T = 1316,
-        FNC_SELMOTOR_T = 1317,
+        FNC_RGB_T = RGBGROUP, // ActionProvider: an RGB group's rows take the RGB provider (TTRgbDimmerGroup address 41)
+        FNC_SELMOTOR_T = MOTORGROUP, // ActionProvider: a motor group's rows take the motor provider (TTMotorGroup address 40)
         FNC_SENSOR = SENSOR, // GetFunctionList<TTSensor>
-        FNC_TUNABLEWHITE_T = 1319,
+        FNC_TUNABLEWHITE_T = TWGROUP, // ActionProvider: a tunable-white group's rows take the tunable-white provider (TTTCDimmerGroup address 42)
         FNC_VENTILATION_ZONE = 1320,
         FT_AZ = 1321,
         F_AC = 1322,
@@ -714,7 +714,7 @@ namespace be.cyladex.nbtbase.constants
         F_SWITCHPANEL = 1328,
         FanAuto_Single_Save_Analog = HVAC, // TTSensorEx: the method of new HVAC sensors (101, 104), written as OutputType.Hvac
         FanCoilSetFanSpeed = FAN_COIL, // FanCoilActionProvider; TTFanCoil address 22
-        GENFNC = 1331,
+        GENFNC = MOTORGROUP, // FncSelector.fillcmbAction: "40 = GENFNC", a motor group's actions come from its child
         GOTO_PAGE_INDEX = 1332,
         GetSensorLevel = SENSOR, // GetFunctionList<TTSensor>
         HOTELCTR118 = 1333,
@@ -777,7 +777,7 @@ namespace be.cyladex.nbtbase.constants
         PULSE_ON = 1386,
         Possible_bewegingsdetector = MOTION, // GetFunctionList<TTMotionDetector>
         Program = CHARTS, // DoipTableManager.GetNextFreeChartLoad takes loads of FncType.Program (= Functions.Program); TTChart address 63
-        Program16 = 147,
+        Program16 = REL, // FncSelector.MakeSortList: relays are listed by AddLoads
         RAW_DATA = SerialCode, // function picker: serial codes
         READ_FUNCTION_DATA = 1390,
         RETURN = 1391,
@@ -787,7 +787,7 @@ namespace be.cyladex.nbtbase.constants
         RGB_ENUM = 1395,
         RGB_FUNCTION = 1396,
         RGBdimmer192CurrentDetect = 148,
-        RGBdimmerControl = 149,
+        RGBdimmerControl = RGB, // FncSelector.MakeSortList: RGB lights and RGB groups (GetFunctionSelectorFunction folds 41 onto 217)
         ROOM_GROUP = ROOMSECTION, // TTRoomGroup address 152
         ROutput = SENSOR, // GetFunctionList<TTSensor>
         RS232_COMMAND = 1399,
@@ -808,7 +808,7 @@ namespace be.cyladex.nbtbase.constants
         SYSTEM_CLOCK_TABLE = 1414,
         ScenarioProgrammable = 150,
         SelectGroupRegime = REGIME_GROUP, // RegimeGroupActionProvider
-        Selector = 151,
+        Selector = DIM, // FncSelector.MakeSortList: dimmers and dimmer groups are listed by AddLoads (13 folds onto 2)
         SensorZone = SENSOR, // function picker: a sensor, as FormInputDef's sensor zone box lists the sensors
         SerialCode = 1417,
         SetDim256 = 159,
@@ -830,12 +830,12 @@ namespace be.cyladex.nbtbase.constants
         TelTyIr = 161,
         TelevisionIr = 162,
         TimeInfo = 163,
-        TimeLogic = 164,
+        TimeLogic = MOTOR, // FncSelector.MakeSortList: motors and motor groups are listed by AddLoads (40 folds onto 6)
         TpDisp = 1433,
         Transform = 1434,
         Transparant = TRANS, // GetNextFreeTransparentLoad: TTTransFnc address 11
         Transparent = TRANS, // TransparentFunctionActionProvider; TTTransFnc address 11
-        TunableWhiteControl = 165,
+        TunableWhiteControl = TW, // FncSelector.MakeSortList: tunable whites and their groups (42 folds onto 220)
         TunableWhiteControlExtend = 166,
         USER_GROUP = GROUP, // user groups: Group builds its address as (0, 0xf9, id)
         U_null = 167,
@@ -868,7 +868,7 @@ namespace be.cyladex.nbtbase.constants
         CoolingDevice = Annunciator,
         DALI = BUSFEEDBACK,
         DIRECT_FUNCTION = CONTROLLER_LIGHT_SENSOR,
-        DOIP_IL_SetLoadState_RGB = CONTROLLER_VIRTUAL_FLAG,
+        DOIP_IL_SetLoadState_RGB = RGBGROUP, // FncSelector's colour button: an RGB group (TTRgbDimmerGroup address 41), beside the RGB light
         DOIP_IL_TC = TW, // FncSelector's colour button: a tunable white (TTCDimmerBase address 220)
         Dummy4 = GROUP, // AddPermissionRules and the guest user: rules of user groups
         Dummy7 = USER, // AddPermissionRules and the guest user: rules of users
@@ -889,7 +889,7 @@ namespace be.cyladex.nbtbase.constants
         REGIME_SELECTION = MOTORCHANGEDIRECTION,
         RGB_COLOR = MSTERMOTORSTOP,
         RelayFunctionSetWithManualOverride = MSTERVENTILATION,
-        RelayLevel = MotorController,
+        RelayLevel = 205, // TTLocalMoodEx.GetDimmableItems; keeps the number MotorController had, which no other member uses
         Rgbb = RGB, // IniReader.6: new TTRGBDimmer (address 217) at the next free Rgbb address
         TC = TWGROUP, // FncSelector's colour button: a tunable-white group (TTTCDimmerGroup address 42)
         TEMPERATURE_CONTROLLER = PHONETEST,

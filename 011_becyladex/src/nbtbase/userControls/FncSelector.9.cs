@@ -117,8 +117,8 @@ namespace be.cyladex.nbtbase.usercontrols
                     case MainFunctions.colorxyChip:
                     case MainFunctions.FadeColorTempWarmCold:
                     case MainFunctions.Dali_custom_fade_colortemp:
-                    case (byte)Functions.REL: // relays, dimmers, motors, flags and sensors take their levels from their action providers
-                    case (byte)Functions.DIM:
+                    case (byte)Functions.REL: // relays, dimmers and dimmer groups, motors, flags and sensors take their levels from their action providers
+                    case (byte)Functions.DIM: case (byte)Functions.DIM_GROUP:
                     case (byte)Functions.MOTOR:
                     case (byte)Functions.FLAG:
                     case (byte)Functions.SENSOR:
@@ -332,8 +332,8 @@ namespace be.cyladex.nbtbase.usercontrols
                             btnCondition.Tag = conditionOperators.GetValues();
                         }
                         break;
-                    case MainFunctions.ColoringLink:
-                    case MainFunctions.ColorTemperatureFunc:
+                    case MainFunctions.ColoringLink: case (byte)Functions.RGBGROUP:
+                    case MainFunctions.ColorTemperatureFunc: case (byte)Functions.TWGROUP:
                         if (view != Views.Logic)
                         {
                             var dataObject = cmbActionSelectedItem.GetDataObject() as ITuple;

@@ -4,8 +4,8 @@ namespace be.cyladex.nbtbase.usercontrols
 {
     /// <summary>
     /// Function codes (TTFncSet.mFnc) by which the function selector fills its level list. The
-    /// no-function, timed, mood, fan, scenario, blind and colour codes are those of Functions; no
-    /// file gives the others, so they take the numbers 150 and up, one each.
+    /// no-function, timed, mood, fan, scenario, blind, colour and motor-group codes are those of
+    /// Functions; no file gives the others, so they take the numbers 150 and up, one each.
     /// </summary>
     public static class MainFunctions
     {
@@ -47,7 +47,7 @@ namespace be.cyladex.nbtbase.usercontrols
         public const byte colorxyChip = 179;
         public const byte FadeColorTempWarmCold = 180;
         public const byte Dali_custom_fade_colortemp = 181;
-        public const byte AdjustableMoteurSensor = 182;
+        public const byte AdjustableMoteurSensor = (byte)Functions.MOTORGROUP; // its level branch fetches a TTMotorGroup (address 40)
         public const byte PushButton = 183;
         public const byte SensorPushButton = 184;
         public const byte ColoringLink = (byte)Functions.RGB;

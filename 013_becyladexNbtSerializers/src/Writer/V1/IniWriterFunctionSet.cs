@@ -3320,8 +3320,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append((byte)relationShip.Act);
             builder.Append(";");
-            // An RGB light writes R, G and B for SetColor.
-            if (relationShip.Act == Actions.SetColor && relationShip.mFnc == (byte)Functions.RgbController)
+            // An RGB light or an RGB group writes R, G and B for SetColor.
+            if (relationShip.Act == Actions.SetColor && (relationShip.mFnc == (byte)Functions.Rgb || relationShip.mFnc == (byte)Functions.RgbController))
             {
                 builder.Append(relationShip.GetRgbColor().R);
                 builder.Append(";");
