@@ -2186,10 +2186,10 @@ namespace be.cyladex.nbtbase.constants
         RGBFade = 169, // the RGB provider's fade to a percentage
         RGBSet = SET_RGB_COLOR, // the RGB provider's set colour
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGBW_HSV")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         RGBW_HSV = 158, // the tunable-white provider's colour as hue, saturation and value
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "RGBW_RGB")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         RGBW_RGB = 159, // the tunable-white provider's colour as red, green and blue
         ROLLER_DOWN = 712,
         ROLLER_UP = 713,
@@ -2290,17 +2290,17 @@ namespace be.cyladex.nbtbase.constants
         SetBackgroundColor = 790,
         SetBackgroundImage = 791,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetBrightnessWhite")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         SetBrightnessWhite = 160, // the tunable-white provider's brightness
         SetClimateControlMode = 793,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorHUEWhite")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         SetColorHUEWhite = 161, // the tunable-white provider's colour hue
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorTempUltradimmerWhite")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         SetColorTempUltradimmerWhite = 162, // the tunable-white provider's ultradimmer colour temperature
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetColorTemperatureWhite")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         SetColorTemperatureWhite = 163, // the tunable-white provider's colour temperature
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetFanSpeedDown")]
         [FunctionConstraint(Functions.FAN_COIL)]
@@ -2323,7 +2323,7 @@ namespace be.cyladex.nbtbase.constants
         SetOnMode = 158, // the ventilation engine provider's on mode
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetSchedualeWhite")]
         [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         SetSchedualeWhite = 164, // the tunable-white provider's level pair on a daylight schedule
         SetStep = SET_MODE_ENGINE, // a ventilation engine's motion detector sets the engine to its level; GetOutputBinding's function-18 branch takes it as TurnOn (40)
         SetTimer = 808,
@@ -2427,11 +2427,11 @@ namespace be.cyladex.nbtbase.constants
         TTSTART_TEMPERATURE_GROUP = 862,
         TTSTART_VALUE = 863,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TWB")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         TWB = 165, // the tunable-white provider's brightness step
         TWInfrared = TWDIMLVL, // TunableWhiteActionProvider's set level (0 to 101), with TWDIMLVL's fades
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "TWTemp")]
-        [FunctionConstraint(Functions.tunablewhite)]
+        [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
         TWTemp = 166, // the tunable-white provider's temperature step
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "T_Down")]
         [FunctionConstraint(Functions.DIM, Functions.DIM_GROUP)]
