@@ -103,16 +103,40 @@ namespace Program.Tests
         [Fact]
         public void ATunableWhiteRowInALocalMoodKeepsItsKelvinAndSendsIt()
         {
+            var (made, kept, sent) = KelvinRow("Wit137", "Tune White", 3500);
+            Assert.Matches("^True\\|Tunable white\\|.*Wit137\\|Tune White\\|3500\\|", made);
+            Assert.Equal(made, kept);
+            Assert.Contains("-;a;220;1;1;40;100\nc;f;1;3\nc;c;3500", sent);
+        }
+
+        // Issue 141: the same with "Set daylight schedule" at 5222 K: the row shows its type, kelvin
+        // and preview after save and reopen, and Transmit sends it with "c;c;5222".
+        [Fact]
+        public void ADaylightScheduleRowKeepsItsKelvinAndSendsIt()
+        {
+            var (made, kept, sent) = KelvinRow("Wit141", "Set daylight schedule", 5222);
+            Assert.Matches("^True\\|Tunable white\\|.*Wit141\\|Set daylight schedule\\|5222\\|", made);
+            Assert.Equal(made, kept);
+            Assert.Matches("-;a;220;1;1;164;[0-9]+\nc;c;5222", sent);
+        }
+
+        // A tunable white of the name given, a new local mood whose first row is its action given at
+        // the kelvin given through the colour button, save and reopen, Edit, Transmit: the row as
+        // shown when made and when kept (colour button, type, load, action, kelvin, preview) and
+        // the file sent.
+        private static (string made, string kept, string sent) KelvinRow(string name, string action, short kelvin)
+        {
+            string made = null, kept = null, sent = null;
             using (var unit = new CentralUnitStandIn())
             MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
             {
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 var tw = manager.CreateBasicTcDimmer(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
-                tw.Name = "Wit137";
+                tw.Name = name;
                 manager.AddTunableWithWithDimmers(tw);
                 Func<Form, FncSelector> row = f => GuiDialogTests.Field<System.Collections.Generic.SortedList<int, FncSelector>>(f, "functionSelectors")[0];
-                Func<FncSelector, string> shown = s => s.ColorVisible + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbLoad").Text + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbAction").Text + "|" + s.GetTTFncSet().GetTemperatureColor();
-                string made = null, kept = null;
+                Func<FncSelector, string> shown = s => s.ColorVisible + "|" + string.Join("|", new[] { "cmbFunction", "cmbLoad", "cmbAction" }.Select(x => GuiDialogTests.Field<ComboBox>(s, x).Text))
+                    + "|" + s.GetTTFncSet().GetTemperatureColor() + "|" + GuiDialogTests.Field<PictureBox>(s, "picColorPrev").BackColor.ToArgb().ToString("X");
                 using (var list = new FormList(main, 206))
                 {
                     list.Show();
@@ -121,13 +145,13 @@ namespace Program.Tests
                     {
                         var selector = row(f);
                         ((TTComboBox)GuiDialogTests.Field<ComboBox>(selector, "cmbFunction")).SelectKey((int)Functions.LIST_RGBW);
-                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", "Wit137");
-                        MotionAndTimedFunctionTests.Pick(selector, "cmbAction", "Tune White");
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", name);
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbAction", action);
                         using (GuiDialogTests.Answer("TunableWhiteConfigurationDialog", d =>
                         {
                             var dialog = (be.cyladex.nbtbase.userControls.TunableWhiteConfigurationDialog)d;
                             dialog.IsSetColorTemperatureEnabled = true;
-                            dialog.ColorTemperatureInKelvin = 3500;
+                            dialog.ColorTemperatureInKelvin = kelvin;
                             DaliSoftTests.Click(dialog, "btnOk_Click");
                         }))
                             GuiDialogTests.Field<Button>(selector, "btnColor").PerformClick();
@@ -149,11 +173,9 @@ namespace Program.Tests
                 }
                 CentralUnitTests.ConnectReopened();
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
-                var sent = string.Join("\n", File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini")));
-                Assert.Matches("^True\\|.*Wit137\\|Tune White\\|3500$", made);
-                Assert.Equal(made, kept);
-                Assert.Contains("-;a;220;1;1;40;100\nc;f;1;3\nc;c;3500", sent);
+                sent = string.Join("\n", File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini")));
             }));
+            return (made, kept, sent);
         }
     }
 }
