@@ -5,7 +5,8 @@ namespace be.cyladex.nbtbase.classes
 	/// <summary>
 	/// One entry of a DomainUpDown: the value stored in the project (its index) and the value shown
 	/// to the user. The type is a Sensors code: a temperature index is in Kelvin unless delta is
-	/// set, a dark or dim index is a lux byte, any other index is shown as it is. An entry made from
+	/// set (its real value stays Kelvin, the unit the preset controls compare, its text is °C),
+	/// a dark or dim index is a lux byte, any other index is shown as it is. An entry made from
 	/// a byte holds a raw bus value that ProsoftClass.GetFloatValueOld converts.
 	/// </summary>
 	public class DudObject
@@ -76,8 +77,6 @@ namespace be.cyladex.nbtbase.classes
 
 			switch (mType)
 			{
-				case TYPE_TEMPERATURE:
-					return mDelta ? mIndex : mIndex - 273f;
 				case TYPE_DARK:
 				case TYPE_DIM:
 					return GetFloatValueFromLuxByte();
@@ -113,7 +112,7 @@ namespace be.cyladex.nbtbase.classes
 
 		public override string ToString()
 		{
-			float value = getRealValue();
+			float value = mType == TYPE_TEMPERATURE && !mDelta && !mRawByte ? mIndex - 273f : getRealValue();
 			string text = mInteger
 				? ((int)System.Math.Round(value)).ToString(CultureInfo.CurrentCulture)
 				: value.ToString(CultureInfo.CurrentCulture);
