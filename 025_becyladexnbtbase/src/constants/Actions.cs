@@ -2324,6 +2324,7 @@ namespace be.cyladex.nbtbase.constants
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "SetSchedualeWhite")]
         [AdditionalPropertieForAction(AdditionalProperties = AdditionalProperties.TemperatureColor | AdditionalProperties.HumanCentralicLight)]
         [FunctionConstraint(Functions.tunablewhite, Functions.TWGROUP)]
+        [DefaultValue((byte)100)]
         SetSchedualeWhite = 164, // the tunable-white provider's level pair on a daylight schedule
         SetStep = SET_MODE_ENGINE, // a ventilation engine's motion detector sets the engine to its level; GetOutputBinding's function-18 branch takes it as TurnOn (40)
         SetTimer = 808,

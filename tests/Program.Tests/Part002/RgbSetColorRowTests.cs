@@ -110,14 +110,15 @@ namespace Program.Tests
         }
 
         // Issue 141: the same with "Set daylight schedule" at 5222 K: the row shows its type, kelvin
-        // and preview after save and reopen, and Transmit sends it with "c;c;5222".
+        // and preview after save and reopen, and Transmit sends it with "c;c;5222"; issue 147: the
+        // new mood toggles (Toggle is ticked by default), so its off line is sent at once too.
         [Fact]
         public void ADaylightScheduleRowKeepsItsKelvinAndSendsIt()
         {
             var (made, kept, sent) = KelvinRow("Wit141", "Set daylight schedule", 5222);
             Assert.Matches("^True\\|Tunable white\\|.*Wit141\\|Set daylight schedule\\|5222\\|", made);
             Assert.Equal(made, kept);
-            Assert.Matches("-;a;220;1;1;164;[0-9]+\nc;c;5222", sent);
+            Assert.Contains("-;a;220;1;1;164;100\nc;c;5222\nc;i;0\n-;o;220;1;1;164;0\nc;c;5222", sent);
         }
 
         // A tunable white of the name given, a new local mood whose first row is its action given at
