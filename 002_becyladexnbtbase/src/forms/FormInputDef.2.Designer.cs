@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms
                             listItem.ConsumerCategory = 1;
                         }
                         CheckSensorList(true);
-                        List<int> source = _checkedListP1.CheckedItems.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
+                        List<int> source = _checkedListP1.Items.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Where(p1SensorItem => _checkedListP1.GetItemCheckState(_checkedListP1.Items.IndexOf(p1SensorItem)) == CheckState.Checked).Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
                         List<TTAdres> list4 = new List<TTAdres>();
                         foreach (int num11 in source)
                         {

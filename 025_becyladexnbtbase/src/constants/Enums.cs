@@ -421,7 +421,7 @@ namespace be.cyladex.nbtbase.constants
         ACCESS_CONTROL = 6,
         AQUARIUS = 7,
         AUDIOVIDEO = 4, // FormList: the list group ProsoftClass.GetListGroup gives the audio kinds (60, 240)
-        AURUS_4_BIO = 56,
+        AURUS_4_BIO = TDS12340, // FormInputDef makes the P1 channel list (_checkedListP1) for it, which SetActiveInput fills for kind 66
         AURUS_4_TEM = AURUS_4_TEMP, // FormInputDef casts it to AURUS_4_TEMP_Interface, made only for kind 54
         AURUS_6_TEM = AURUS_6_TEMP, // FormInputDef casts it to AURUS_6_TEMP_Interface, made only for kind 82
         AURUS_MOOD_TITAN = 75,
@@ -452,8 +452,8 @@ namespace be.cyladex.nbtbase.constants
         DaliSmall = 116,
         DaliSmallEoSw = 117,
         DaliWithSensorPort = 118,
-        Dry_Contact = 119,
-        ENERGY_METER = 120,
+        Dry_Contact = TDS12340, // FormInputDef: the P1 meter (kind 66) edits its sensors' names without their PostFix and has no total sensor at input + InpCount
+        ENERGY_METER = TDS12340, // FormInputDef: the P1 meter (kind 66) offers Consumption, Injection, Gas and Water on inputs 0, 4, 6 and 8, and its name belongs to the whole meter
         ESversaHvacControl = 121,
         Empty = 122,
         EnergyMeterAlt = 123,
@@ -497,11 +497,11 @@ namespace be.cyladex.nbtbase.constants
         NTIF_TYPE_RFU_OUTPUTS_ONLY = PWII, // FormInputDef: with the other two, the pulse-meter kinds (DigitalInputInterface: Watts, PWII, Watt2, two sensors an input) whose pulse sensor gets its total sensor at input + InpCount
         NTIF_TYPE_RFU_THERMOSTAT_GEN4_WITH_INPUTS_ONLY = Watt2, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         NTIF_TYPE_ROOM_THERMOSTAT = 178,
-        NTIF_TYPE_THERMOSTAT_GEN25 = 179,
+        NTIF_TYPE_THERMOSTAT_GEN25 = TDS12340, // FormInputDef makes the P1 meter's sensors from its ticked channels and casts it to DigitalInputInterface (PowerPhase), built for kind 66
         NTIF_TYPE_THERMOSTAT_GEN2_INP4OUT4 = Watts, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         OLED_92_630_70 = 181,
         OPUS_OFF__TCP = TDS12070, // FormInputDef.HandleOK asks it no IP address: its layout (kind 260) shows none; OpusInterface draws "TDS12070"
-        Opus = 183,
+        Opus = TDS12340, // FormInputDef fills the P1 channel list (consumption 0-3, injection 4-5, gas 6-7, water 8-9) of kind 66
         PENTUS_MOOD_TITAN = 184,
         PENTUS_VIDEO_DOORCAM = 185,
         QUAD_RELAY_INTERFACE = 186,
@@ -557,7 +557,7 @@ namespace be.cyladex.nbtbase.constants
         T50_MK0 = 304,
         T50_MK1_ATM = 305,
         T50_MK1_ATM_ULTRA = 306,
-        TCNet_Interface = 307,
+        TCNet_Interface = TDS12340, // FormInputDef shows the P1 channel list of the current sensor, which SetActiveInput fills for kind 66
         TDR_13622 = 308,
         TDS12016 = TPLCD, // FormList catalog: AddData(69, "TDS12016: ...")
         TDS12116 = DIGINP_16A, // FormList catalog: AddData(30, "TDS12116: ...")
@@ -704,7 +704,7 @@ namespace be.cyladex.nbtbase.constants
         MTD_MOTOR_USING_TIMERS = TDS13526, // OutputInterface.GetTDS gives "TDS13526", the FormList catalog kind 206
         OLED20_MASTER = AURUS_2, // AURUSInterface.GetTDS gives 12020, the FormList catalog kind 50
         Output4 = 441,
-        P1 = 442,
+        P1 = TDS12340, // DoipTableConvertEx rebuilds an old P1 module into the 13-sensor layout DigitalInputInterface gives kind 66
         PICOS2 = 443,
         PRII = TDS12340, // DigitalInputInterface.GetTDS: 12340, the FormList catalog kind 66
         PWII = TDS12117, // DigitalInputInterface.GetTDS: 12117, the FormList catalog kind 63

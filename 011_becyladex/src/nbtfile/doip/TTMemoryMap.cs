@@ -53,8 +53,8 @@ namespace be.cyladex.nbtfile.doip
             IrCookieSensor = Sensors.IR_COOKIE,
             VolatileOrganicCompoundSensor = Sensors.VOC_Sensor,
             DigInput = NoSensor, // FormInputDef: the Pulse inputs' list puts it where "no sensor" stands, and key 0 drops a meter and gives the input its button back
-            P1DsmrExportCounterTariff2 = 20, // free
-            P1DsmrExportCounterTariff1 = 22, // free
+            P1DsmrExportCounterTariff2 = Sensors.POWER_MONTHLY_PEAK, // FormInputDef: the P1 consumption list's "Consumption Average Monthly Peak" (position 3), which the writer sends as 24
+            P1DsmrExportCounterTariff1 = Sensors.POWER_QUARTERLY, // FormInputDef: the P1 consumption list's "Consumption Quarterly" (position 2), which the writer sends as 23
             MicroWatt = 33, // free
             VARSensor = 34, // free
             TotalAmps = 35, // free
