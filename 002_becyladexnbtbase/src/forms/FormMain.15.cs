@@ -131,6 +131,7 @@ namespace be.cyladex.nbtbase.forms
             userSoft.Dock = DockStyle.Fill;
             Graphics grd = this.CreateGraphics();
             SizeF sizef = grd.MeasureString("CARDSOFT", tsbCardsoft.Font);
+            grd.Dispose();
             tsbCardsoft.Image = Properties.Resources.USERSOFT_02;
             tsbProsoft.Image = Properties.Resources.PROSOFT_02;
             tsbTimesoft.Image = Properties.Resources.TIMESOFT_02;

@@ -13,7 +13,6 @@ namespace be.cyladex.nbtbase.diagnostics.Views
     /// </summary>
     public class LabelSlider : TrackBar
     {
-        Graphics mGraphics;
         int mStyle, mType, mSignal, mDecimals, mPulsePerUnit, mRTUnitsPerUnit, mTimeBase;
         float mMin, mMax;
         int mPrevVal = -1;
@@ -79,7 +78,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         private void Initialize()
         {
             // Reading Handle creates the window handle here, before any range or style is applied.
-            mGraphics = Graphics.FromHwnd(this.Handle);
+            _ = this.Handle;
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             // Mouse and key release share one handler, so Changed fires once per release, not on
             // every step of a drag.
