@@ -47,7 +47,7 @@ namespace be.cyladex.nbtbase.forms
                 if (InputInterface.Kind == Interfaces.NTIF_TYPE_THERMOSTAT_GEN25)
                 {
                     TTSensor mainSensor = InputInterface.Sensors[index];
-                    foreach (int num2 in InputInterface.Sensors.Where<KeyValuePair<int, TTSensor>>(s1 => (s1.Value != mainSensor)).Select<KeyValuePair<int, TTSensor>, int>(s => s.Key).ToList<int>())
+                    foreach (int num2 in InputInterface.Sensors.Where<KeyValuePair<int, TTSensor>>(new LinkedSensorFilter { mainSensor = mainSensor, parent = new qj { evx = this, index = index } }.IsLinkedSensor).Select<KeyValuePair<int, TTSensor>, int>(s => s.Key).ToList<int>())
                     {
                         InputInterface.Sensors.Remove(num2);
                     }
@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms
                             listItem.ConsumerCategory = 1;
                         }
                         CheckSensorList(true);
-                        List<int> source = _checkedListP1.Items.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Where(p1SensorItem => _checkedListP1.GetItemCheckState(_checkedListP1.Items.IndexOf(p1SensorItem)) == CheckState.Checked).Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
+                        List<int> source = _checkedListP1.Items.OfType<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>>().Where(p1SensorItem => _checkedListP1.GetItemCheckState(_checkedListP1.Items.IndexOf(p1SensorItem)) != CheckState.Indeterminate).Select<ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>, int>(p1SensorItem => p1SensorItem.Index).ToList<int>();
                         List<TTAdres> list4 = new List<TTAdres>();
                         foreach (int num11 in source)
                         {

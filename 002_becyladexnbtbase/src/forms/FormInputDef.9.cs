@@ -370,7 +370,6 @@ namespace be.cyladex.nbtbase.forms
                         case (int)eSensType.SensType_OuttakeRisingEdgeCounter:
                         case (int)eSensType.SensType_OuttakeTelegramCounter:
                         case (int)eSensType.SensType_ElectricityMeter:
-                        case (int)eSensType.SensType_WaterMeter:
 
                             SetSensDefinitionsVisibility(true, false);
 
