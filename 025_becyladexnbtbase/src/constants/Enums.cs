@@ -497,7 +497,7 @@ namespace be.cyladex.nbtbase.constants
         NTIF_TYPE_RFU_OUTPUTS_ONLY = PWII, // FormInputDef: with the other two, the pulse-meter kinds (DigitalInputInterface: Watts, PWII, Watt2, two sensors an input) whose pulse sensor gets its total sensor at input + InpCount
         NTIF_TYPE_RFU_THERMOSTAT_GEN4_WITH_INPUTS_ONLY = Watt2, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         NTIF_TYPE_ROOM_THERMOSTAT = 178,
-        NTIF_TYPE_THERMOSTAT_GEN25 = TDS12340, // FormInputDef makes the P1 meter's sensors from its ticked channels and casts it to DigitalInputInterface (PowerPhase), built for kind 66
+        NTIF_TYPE_THERMOSTAT_GEN25 = TDS12340, // FormInputDef makes the P1 meter's sensors from its channel list's counter rows and casts it to DigitalInputInterface (PowerPhase), built for kind 66
         NTIF_TYPE_THERMOSTAT_GEN2_INP4OUT4 = Watts, // see NTIF_TYPE_RFU_OUTPUTS_ONLY
         OLED_92_630_70 = 181,
         OPUS_OFF__TCP = TDS12070, // FormInputDef.HandleOK asks it no IP address: its layout (kind 260) shows none; OpusInterface draws "TDS12070"

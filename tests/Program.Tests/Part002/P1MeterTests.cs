@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -38,30 +37,30 @@ namespace Program.Tests
                     {
                         var type = (TTComboBox)GuiDialogTests.Field<ComboBox>(f, "cmbSensorType");
                         var channels = GuiDialogTests.Field<CheckedListBox>(f, "_checkedListP1");
-                        Open(f, 0);
+                        ThermostatPresetTests.Input(f, 0);
                         offered = string.Join(",", type.Items.Cast<object>()) + "|" + string.Join(",", channels.Items.Cast<object>());
                         type.SelectKey((int)TTMemoryMap.SensType.PowerSensor);
                         Tick(channels, 1);
-                        Open(f, 4);
+                        ThermostatPresetTests.Input(f, 4);
                         type.SelectKey((int)TTMemoryMap.SensType.PowerSensor);
-                        Open(f, 6);
+                        ThermostatPresetTests.Input(f, 6);
                         type.SelectKey((int)TTMemoryMap.SensType.P1GasAuxSwitch);
                         Tick(channels, 1);
-                        Open(f, 8);
+                        ThermostatPresetTests.Input(f, 8);
                         type.SelectKey((int)TTMemoryMap.SensType.P1WaterAlert);
-                        Open(f, 4);
+                        ThermostatPresetTests.Input(f, 4);
                         type.SelectKey((int)TTMemoryMap.SensType.NoSensor);
                         afterNoSensor = Keys(f);
                         type.SelectKey((int)TTMemoryMap.SensType.PowerSensor);
-                        Open(f, 0);
-                        Open(f, 8);
+                        ThermostatPresetTests.Input(f, 0);
+                        ThermostatPresetTests.Input(f, 8);
                         DaliSoftTests.Click(f, "btnOK_Click");
                     });
                     FunctionEditingTests.EditFirst(list, "FormInputDef", f =>
                     {
                         foreach (int input in new[] { 0, 6, 8, 8 })
                         {
-                            Open(f, input);
+                            ThermostatPresetTests.Input(f, input);
                             var channels = GuiDialogTests.Field<CheckedListBox>(f, "_checkedListP1");
                             edited.Add(GuiDialogTests.Field<ComboBox>(f, "cmbSensorType").Text + "|" + string.Join(",", channels.CheckedItems.Cast<object>()));
                         }
@@ -83,10 +82,6 @@ namespace Program.Tests
                     Assert.Contains(module, x => x.StartsWith("+;" + sensor.Key + ";20;" + sensor.Value.Address.mNr + ";1;" + sensor.Value.Name + ";4;" + sensor.Value.GetSensType() + ";"));
             }));
         }
-
-        // A click on an input's button.
-        private static void Open(Form f, int input) =>
-            f.GetType().GetMethod("BtnSensor_Click", Any).Invoke(f, new object[] { GuiDialogTests.Field<List<Button>>(f, "mSensorButtons").First(b => (int)b.Tag == input), EventArgs.Empty });
 
         private static void Tick(CheckedListBox channels, int row)
         {

@@ -17,7 +17,8 @@ namespace Program.Tests
     // Issue 146: a thermostat's Day and Night presets keep what the user set.
     public class ThermostatPresetTests
     {
-        private static void Input(Form f, int i) =>
+        // A click on input i's button (its Tag is its position).
+        internal static void Input(Form f, int i) =>
             f.GetType().GetMethod("BtnSensor_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
                 .Invoke(f, new object[] { GuiDialogTests.Field<List<Button>>(f, "mSensorButtons")[i], EventArgs.Empty });
 
