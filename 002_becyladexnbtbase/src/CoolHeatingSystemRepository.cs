@@ -33,9 +33,32 @@ namespace be.cyladex.nbtbase
         /// Opens the four files; the stream constructor closes them.
         /// </summary>
         public CoolHeatingSystemRepository(FileInfo coolingSystemTypeDefinitionFile, FileInfo heatingSystemTypeDefinitionFile, FileInfo ventingSystemTypeDefinitionFile, FileInfo dryingSystemTypeDefinitionFile)
-            : this(coolingSystemTypeDefinitionFile.OpenRead(), heatingSystemTypeDefinitionFile.OpenRead(), ventingSystemTypeDefinitionFile.OpenRead(), dryingSystemTypeDefinitionFile.OpenRead())
+            : this(OpenAll(coolingSystemTypeDefinitionFile, heatingSystemTypeDefinitionFile, ventingSystemTypeDefinitionFile, dryingSystemTypeDefinitionFile))
         {
 
+        }
+
+        private CoolHeatingSystemRepository(Stream[] streams)
+            : this(streams[0], streams[1], streams[2], streams[3])
+        {
+
+        }
+
+        private static Stream[] OpenAll(params FileInfo[] files)
+        {
+            var streams = new Stream[files.Length];
+            try
+            {
+                for (int i = 0; i < files.Length; i++)
+                    streams[i] = files[i].OpenRead();
+            }
+            catch
+            {
+                foreach (var s in streams)
+                    if (s != null) s.Close();
+                throw;
+            }
+            return streams;
         }
         /// <summary>
         /// Takes ownership of the streams: all four are closed even when deserialization throws,
