@@ -24,8 +24,26 @@ public class LampRepository : ILampTypeRepository, ICurveTypeRepository
     /// Each file is opened here and closed by the stream constructor, so no handle is left open.
     /// </summary>
     public LampRepository(FileInfo curveTypeDefinitionFile, FileInfo lampTypeDefinitionFile)
-        : this(curveTypeDefinitionFile.OpenRead(), lampTypeDefinitionFile.OpenRead())
+        : this(curveTypeDefinitionFile.OpenRead(), lampTypeDefinitionFile)
     {
+    }
+
+    private LampRepository(Stream curveTypeDefinitionStream, FileInfo lampTypeDefinitionFile)
+        : this(curveTypeDefinitionStream, OpenReadOrClose(lampTypeDefinitionFile, curveTypeDefinitionStream))
+    {
+    }
+
+    private static Stream OpenReadOrClose(FileInfo file, Stream openedStream)
+    {
+        try
+        {
+            return file.OpenRead();
+        }
+        catch
+        {
+            openedStream.Close();
+            throw;
+        }
     }
 
     /// <summary>
