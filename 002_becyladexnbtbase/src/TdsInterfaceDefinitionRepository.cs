@@ -28,8 +28,30 @@ namespace be.cyladex.nbtbase
         /// closes them.
         /// </summary>
         public TdsInterfaceDefinitionRepository(FileInfo tdsInterfaceDefinitionFile, FileInfo otherInterfaceDefinitionFile, FileInfo tdsInterfaceConfigurationFile, FileInfo hvacConfigurationsFile, ITdsInterfaceCategoryService tdsInterfaceCategoryService) :
-            this(tdsInterfaceDefinitionFile.OpenRead(), otherInterfaceDefinitionFile.OpenRead(), tdsInterfaceConfigurationFile.OpenRead(), hvacConfigurationsFile.OpenRead(), tdsInterfaceCategoryService)
+            this(OpenAll(tdsInterfaceDefinitionFile, otherInterfaceDefinitionFile, tdsInterfaceConfigurationFile, hvacConfigurationsFile), tdsInterfaceCategoryService)
         {
+        }
+
+        private TdsInterfaceDefinitionRepository(Stream[] streams, ITdsInterfaceCategoryService tdsInterfaceCategoryService) :
+            this(streams[0], streams[1], streams[2], streams[3], tdsInterfaceCategoryService)
+        {
+        }
+
+        private static Stream[] OpenAll(params FileInfo[] files)
+        {
+            var streams = new List<Stream>();
+            try
+            {
+                foreach (var file in files)
+                    streams.Add(file.OpenRead());
+                return streams.ToArray();
+            }
+            catch
+            {
+                foreach (var stream in streams)
+                    stream.Close();
+                throw;
+            }
         }
 
         /// <summary>
