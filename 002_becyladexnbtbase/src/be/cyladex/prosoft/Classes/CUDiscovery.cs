@@ -32,6 +32,9 @@ namespace be.cyladex.prosoft.Classes
             mReceiveThread = new Thread(discover);
             mReceiveThread.Name = "SSDP discover thread";
             _requiredTdsNumber = enableOnTdsNumber;
+            // The handle is created here, on the calling UI thread, so results from the
+            // discovery thread are always marshalled to it.
+            IntPtr formHandle = mFormSearchCU.Handle;
             mReceiveThread.Start();
             return mFormSearchCU;
         }
@@ -45,7 +48,7 @@ namespace be.cyladex.prosoft.Classes
             }
             else
             {
-                mFormSearchCU.selectButton.Enabled = true;
+                mFormSearchCU.selectButton.Enabled = ((CUDiscoveryResult)mFormSearchCU.cuList.SelectedItem).Enabled;
             }
         }
 
