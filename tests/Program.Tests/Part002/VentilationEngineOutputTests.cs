@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using be.cyladex.nbtbase.classes;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.usercontrols;
@@ -76,6 +77,46 @@ namespace Program.Tests
                     engine.Where(x => x.Contains(at)));
                 Assert.Equal(3, engine.Count(x => x.StartsWith("-;O;12;")));
             }));
+        }
+
+        // B4 with a TDS12266 whose input 9 is an air quality sensor: Functions > Ventilation engine
+        // > New, "use existing" that sensor, OK: the engine reads it, and no other sensor is added.
+        [Fact]
+        public void AVentilationEngineOnAnExistingSensorAddsNoSensor()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 160, "FormInputDef", f =>
+                    {
+                        f.GetType().GetMethod("BtnSensor_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                            .Invoke(f, new object[] { GuiDialogTests.Field<System.Collections.Generic.List<Button>>(f, "mSensorButtons")[8], EventArgs.Empty });
+                        ((TTComboBox)GuiDialogTests.Field<ComboBox>(f, "cmbSensorType")).SelectKey((int)Sensors.AIR_QUALITY_INDICATOR);
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                var sensor = table.InputInterfaces.Values.Single().Sensors.Values.Single();
+                var sensors = table.Sensors.Count;
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionGroupTests.SelectRow(list, Functions.VENTILATION_ENGINE, null);
+                    FunctionGroupTests.Run(list, "btnNew_Click", "FormVentilationEngine", f =>
+                    {
+                        GuiDialogTests.Field<RadioButton>(f, "rdbUseExising").Checked = true;
+                        var existing = GuiDialogTests.Field<ComboBox>(f, "cmbSensors");
+                        existing.SelectedItem = existing.Items.OfType<CmbObjectT<TTSensor>>().Single(x => x.DataObject.Address.Equals(sensor.Address));
+                        DaliSoftTests.Click(f, "btnOk_Click");
+                    });
+                }
+                var ve = table.GetFunctionList<TTVentilationEngine>(Functions.VentilationEngine).Single().Value;
+                Assert.Equal(sensor.Address, ve.AirQualitySensor.GetSourceAdres());
+                Assert.Equal(sensors, table.Sensors.Count);
+            });
         }
     }
 }

@@ -227,10 +227,13 @@ namespace be.cyladex.prosoft.forms
             // Output is replaced by the selector's result before NbtType is set on it.
             VentilationEngine.Output = fncSelector1.GetTTFncSet();
             VentilationEngine.Output.NbtType = "a";
-            healthSensorControl1.HealthSensor.Name = VentilationEngine.Name;
-            // The edited sensor is stored under its own hash code, replacing any entry with the
-            // same key.
-            ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Sensors[healthSensorControl1.HealthSensor.GetHashCode()] = healthSensorControl1.HealthSensor;
+            if (rdbDefinalNew.Checked)
+            {
+                healthSensorControl1.HealthSensor.Name = VentilationEngine.Name;
+                // The edited sensor is stored under its own hash code, replacing any entry with the
+                // same key.
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Sensors[healthSensorControl1.HealthSensor.GetHashCode()] = healthSensorControl1.HealthSensor;
+            }
             if (VentilationEngine.Output.mFnc == (int)Functions.F_MYFUNC_UP_DOWN)
             {
                 // The up/down output device takes the engine's name as well.
