@@ -125,6 +125,7 @@ namespace be.cyladex.prosoft.usercontrols
         private void btnNavUsersAndGroups_Click(object sender, EventArgs e)
         {
             btnAccessControl.FlatAppearance.BorderColor = drawing.SystemColors.ActiveBorder;
+            btnNavUserFunctions.FlatAppearance.BorderColor = drawing.SystemColors.ActiveBorder;
             btnNavPermissons.FlatAppearance.BorderColor = drawing.SystemColors.ActiveBorder;
             btnNavUsersAndGroups.Font = new drawing.Font(btnNavUsersAndGroups.Font.Name, btnNavUsersAndGroups.Font.Size, drawing.FontStyle.Bold);
             btnAccessControl.Font = new drawing.Font(btnAccessControl.Font.Name, btnAccessControl.Font.Size, drawing.FontStyle.Regular);
@@ -143,6 +144,7 @@ namespace be.cyladex.prosoft.usercontrols
             // While this tab is shown it follows UserTable changes, and the permissions listener
             // is dropped. Each tab click adds only its own listener, and the other tabs remove
             // both.
+            ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged -= UserTable_DoipTable_PropertyChanged;
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged += UserTable_DoipTable_PropertyChanged;
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged -= Permission_DoipTable_PropertyChanged;
         }
@@ -185,6 +187,7 @@ namespace be.cyladex.prosoft.usercontrols
             pnlMain.Padding = new Padding(10, 3, 3, 0);
             pnlMain.Controls.Add(protectedItems);
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged -= UserTable_DoipTable_PropertyChanged;
+            ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged -= Permission_DoipTable_PropertyChanged;
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PropertyChanged += Permission_DoipTable_PropertyChanged;
         }
         private void btnNavUserFunctions_Click(object sender, EventArgs e)
@@ -199,7 +202,7 @@ namespace be.cyladex.prosoft.usercontrols
             btnAccessControl.FlatAppearance.BorderColor = drawing.SystemColors.ActiveBorder;
             btnNavPermissons.FlatAppearance.BorderColor = drawing.SystemColors.ActiveBorder;
             btnNavPermissons.Font = new drawing.Font(btnNavPermissons.Font.Name, btnNavPermissons.Font.Size, drawing.FontStyle.Regular);
-            btnNavUserFunctions.Font = new drawing.Font(btnNavUserFunctions.Font.Name, btnNavUserFunctions.Font.Size, drawing.FontStyle.Regular);
+            btnNavUsersAndGroups.Font = new drawing.Font(btnNavUsersAndGroups.Font.Name, btnNavUsersAndGroups.Font.Size, drawing.FontStyle.Regular);
             btnAccessControl.Font = new drawing.Font(btnAccessControl.Font.Name, btnAccessControl.Font.Size, drawing.FontStyle.Regular);
             btnNavUserFunctions.Font = new drawing.Font(btnNavUserFunctions.Font.Name, btnNavUserFunctions.Font.Size, drawing.FontStyle.Bold);
             btnNavUsersAndGroups.BackColor = drawing.SystemColors.ControlLight;
