@@ -117,9 +117,9 @@ namespace be.cyladex.prosoft.usercontrols
 			if (dgrRulesPerItem.Columns[e.ColumnIndex].DataPropertyName == "IsAllowed")
 			{
 				if (component.IsAllowed)
-					e.Value = Resources.icon_greencheckmark_01;
+					e.Value = allowedImage;
 				else
-					e.Value = Resources.icon_notallowed_01;
+					e.Value = notAllowedImage;
 				e.FormattingApplied = true;
 				return;
 			}
@@ -249,7 +249,7 @@ namespace be.cyladex.prosoft.usercontrols
 			var itemRule = (ItemPermissionsView)componentRule;
 			if (e.ColumnIndex == 3) // Edit rule
 			{
-				var form = new FormAddEditPermissionRules(dgrRulesPerItem.SelectedRows.OfType<DataGridViewRow>()
+				using var form = new FormAddEditPermissionRules(dgrRulesPerItem.SelectedRows.OfType<DataGridViewRow>()
 					.Select(x => x.DataBoundItem).OfType<ItemPermissionsView>().Select(x => x.Model).ToList());
 				form.ShowDialog ();
 				executeSaveNeeded();
@@ -280,7 +280,7 @@ namespace be.cyladex.prosoft.usercontrols
 
 		private void btnAddProtectedItem_Click(object sender, EventArgs e)
 		{
-			var form = new FormAddEditPermissionRules();
+			using var form = new FormAddEditPermissionRules();
 			form.ShowDialog();
 			// A cancelled dialog neither signals a save nor adds rows.
 			if (form.DialogResult == DialogResult.Cancel)
@@ -290,7 +290,7 @@ namespace be.cyladex.prosoft.usercontrols
 			// refreshData rebuilds it.
 			foreach (var itemPermissionsView in ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetPermissionRulesOfItem (form.Adres)
 				.Select (x => ItemPermissionsViewEx.ToItemPermissionsView (x, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable))
-				.OrderBy(x=>x.Model.UserGroupId.mNr == 0).ThenBy(x=>x.Model.ComponentAddress.mNr))
+				.OrderBy(x=>x.Model.UserGroupId.mNr == 0).ThenBy(x=>x.Model.UserGroupId.mNr))
 			{
 				itemPermissionsViewBindingSource.Add(itemPermissionsView);
 			}
@@ -584,6 +584,8 @@ namespace be.cyladex.prosoft.usercontrols
         private IList<PermissionRule> _permissionRules;
 		public static Icon delete;
 		public static Icon edit;
+		private static readonly Image allowedImage = Resources.icon_greencheckmark_01;
+		private static readonly Image notAllowedImage = Resources.icon_notallowed_01;
 
 		private IContainer components;
 		private TableLayoutPanel tblMain;
