@@ -230,9 +230,9 @@ namespace be.cyladex.prosoft.usercontrols.ViewModels
 
         public UserGroupRowView(TTAdres id, string title, bool hasCloudConnection, string pincode, bool hasPorta, bool isSystemIntegrator, INotifyPropertyChanged model, UserGroupRowView parent)
         {
-            // Assigned through the property, whose setter subscribes to the parent's
-            // PropertyChanged.
-            Parent = parent;
+            // Assigned to the field; the subscription to the parent's PropertyChanged
+            // is made below.
+            _parent = parent;
             _id = id;
             _title = title;
             _isGroup = false;
