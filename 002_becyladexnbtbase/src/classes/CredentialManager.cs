@@ -193,14 +193,19 @@ namespace be.cyladex.nbtbase.Classes
             // A length of zero or less yields an empty string.
             int randomNumberIndex;
             string result = "";
-            // Uses the cryptographic generator, taking four fresh bytes for every character.
+            // Uses the cryptographic generator, taking four fresh bytes for every draw.
             using (RandomNumberGenerator randomNumber = RandomNumberGenerator.Create())
             {
                 byte[] buffer = new byte[4];
                 for (int i = 0; i < length; i++)
                 {
-                    randomNumber.GetBytes(buffer);
-                    randomNumberIndex = (int)(BitConverter.ToUInt32(buffer, 0) % (uint)(_validRandomCharacters.Length - 1));
+                    uint value;
+                    do
+                    {
+                        randomNumber.GetBytes(buffer);
+                        value = BitConverter.ToUInt32(buffer, 0);
+                    } while (value >= uint.MaxValue - uint.MaxValue % (uint)_validRandomCharacters.Length);
+                    randomNumberIndex = (int)(value % (uint)_validRandomCharacters.Length);
                     result += _validRandomCharacters[randomNumberIndex];
                 }
             }
