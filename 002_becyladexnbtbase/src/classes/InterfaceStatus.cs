@@ -942,7 +942,7 @@ namespace be.cyladex.nbtbase.classes
                     if (mVersieBytes[i] != 0)
                     {
                         var part = UpgradeParts.FirstOrDefault(x => x.PartNr == i);
-                        if (part != null && part.VersionNumber > mVersieBytes[0])
+                        if (part != null && part.VersionNumber > mVersieBytes[i])
                         {
                             return true;
                         }
