@@ -93,6 +93,7 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         UpdateToolstrip(connection, newStrip);
       }));
 
+      var metaData = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData;
       _subscriptions.Add(Observable.FromEvent<PropertyChangedEventHandler, PropertyChangedEventArgs>(
         handler =>
           new PropertyChangedEventHandler((sender, e) => {
@@ -102,11 +103,11 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         {
           // Attaches to the metadata of the table loaded at subscription time. A table loaded
           // later is not followed by this subscription.
-          ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.PropertyChanged += fsHandler;
+          metaData.PropertyChanged += fsHandler;
         },
         fsHandler =>
         {
-          ((INotifyPropertyChanged)ProsoftWorkspaceContext.Current.DoipTableManager).PropertyChanged -= fsHandler;
+          metaData.PropertyChanged -= fsHandler;
         }
       )
       .Where(x => x.PropertyName == "InstallationName")
@@ -200,7 +201,11 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
         var newDoipLabel = _cloudToolstripBuild.UpdateConnectionStatusToolStrip(connection, cloudLabel);
         newDoipLabel.Tag = "CLOUDSTATUS";
         ReplaceStatusStrip(statusStrip, cloudLabel, newDoipLabel);
+        cloudLabel = newDoipLabel;
       }
+
+      if (cloudLabel == null)
+        return;
 
       if (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.CloudIdentifier <= 0)
       {
