@@ -62,18 +62,21 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 			this.dtgErrors.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			if (FillWeightPerColumn != null)
 			{
-				// Weights are applied by column index. An index with no column, or a weight the
-				// grid rejects, throws, and the error is ignored.
-				foreach (var kv in FillWeightPerColumn)
+				// Weights are applied by column index once the form loads and the columns exist.
+				// An index with no column, or a weight the grid rejects, throws, and the error is ignored.
+				this.Load += (s, args) =>
 				{
-					try
+					foreach (var kv in FillWeightPerColumn)
 					{
-						this.dtgErrors.Columns[kv.Key].FillWeight = kv.Value;
+						try
+						{
+							this.dtgErrors.Columns[kv.Key].FillWeight = kv.Value;
+						}
+						catch (Exception)
+						{
+						}
 					}
-					catch (Exception)
-					{
-					}
-				}
+				};
 			}
 		}
 		private void OKButton_Click(object sender, EventArgs e)
