@@ -90,6 +90,13 @@ namespace be.cyladex.nbtbase.diagnostics.Views {
             this.pgbTotal.DataBindings.Add("Value", this.Status, InterfaceStatus.TotalProgressPropertyName);
 
             this.Status.UpgradeFinishedEvent += this.mStatus_UpgradeFinishedEvent;
+            this.FormClosed += this.FormUpgrade_FormClosed;
+        }
+
+        private void FormUpgrade_FormClosed(object sender, FormClosedEventArgs e) {
+            this.Status.UpgradeFinishedEvent -= this.mStatus_UpgradeFinishedEvent;
+            this.Status.PropertyChanged -= Status_PropertyChanged;
+            this.pgbTotal.DataBindings.Clear();
         }
 
         private void mStatus_UpgradeFinishedEvent(BusAdres adres) {
