@@ -422,17 +422,23 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         {
             // Clears the label band (y 30..45, 200 px wide) so shorter text leaves no old pixels.
             // The layout assumes a control about 200×45.
-            e.Graphics.FillRectangle(new SolidBrush(SystemColors.Control), 0, 30, 200, 15);
-            int minInt = 0;
-            SizeF tb = e.Graphics.MeasureString(this.mCurLabel, new Font("Arial", 8, FontStyle.Bold));
-            // The current label is centred on x = 100 whatever the Width; a 40 px label starts at
-            // 80. The max label is right-aligned to the actual Width.
-            int currentInt = (int)(100 - tb.Width / 2);
-            tb = e.Graphics.MeasureString(this.mMaxLabel, new Font("Arial", 8));
-            int maxInt = (int)(this.Width - tb.Width);
-            e.Graphics.DrawString(mMinLabel, new Font("Arial", 8), new SolidBrush(Color.Black), minInt, 30);
-            e.Graphics.DrawString(mCurLabel, new Font("Arial", 8, FontStyle.Bold), new SolidBrush(Color.Black), currentInt, 30);
-            e.Graphics.DrawString(mMaxLabel, new Font("Arial", 8), new SolidBrush(Color.Black), maxInt, 30);
+            using (SolidBrush controlBrush = new SolidBrush(SystemColors.Control))
+            using (SolidBrush blackBrush = new SolidBrush(Color.Black))
+            using (Font font = new Font("Arial", 8))
+            using (Font boldFont = new Font("Arial", 8, FontStyle.Bold))
+            {
+                e.Graphics.FillRectangle(controlBrush, 0, 30, 200, 15);
+                int minInt = 0;
+                SizeF tb = e.Graphics.MeasureString(this.mCurLabel, boldFont);
+                // The current label is centred on x = 100 whatever the Width; a 40 px label starts at
+                // 80. The max label is right-aligned to the actual Width.
+                int currentInt = (int)(100 - tb.Width / 2);
+                tb = e.Graphics.MeasureString(this.mMaxLabel, font);
+                int maxInt = (int)(this.Width - tb.Width);
+                e.Graphics.DrawString(mMinLabel, font, blackBrush, minInt, 30);
+                e.Graphics.DrawString(mCurLabel, boldFont, blackBrush, currentInt, 30);
+                e.Graphics.DrawString(mMaxLabel, font, blackBrush, maxInt, 30);
+            }
             if (mIsInError)
             {
                 Pen pen = new Pen(Brushes.Red, 3);
@@ -615,6 +621,8 @@ namespace be.cyladex.nbtbase.diagnostics.Views
                     #region GP-counter
                     case 8:
                     case 9:
+                    case 25:
+                    case 27:
                         // Inverse of the counter maximum in Initialize: raw 18000, 1 RT unit, 60 s
                         // and 10 pulses gives 18000*60/36000 = 30. 3600 * mPulsePerUnit is int
                         // arithmetic and overflows above 596523 pulses.
