@@ -118,6 +118,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
             // Blocks until the dialog closes.
             twList.ShowDialog();
 
+            twList.Dispose();
             twList = null;
 
         }
