@@ -103,10 +103,10 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         protected override void OnPaint(PaintEventArgs e) {
             base.OnPaint(e);
 
-            e.Graphics.DrawString(Name, NORMAL_FONT, new SolidBrush(Color.Black), new Point(mNameLeftMargin, mNameTopMargin));
+            e.Graphics.DrawString(Name, NORMAL_FONT, Brushes.Black, new Point(mNameLeftMargin, mNameTopMargin));
             
             if (mIsInError) {
-                e.Graphics.DrawString(mErrorMessage, ERROR_FONT, new SolidBrush(Color.Red), new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
+                e.Graphics.DrawString(mErrorMessage, ERROR_FONT, Brushes.Red, new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
             }
         }
 
