@@ -144,6 +144,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError("SetGeneralError failed: " + ex);
             }
         }   // SetGeneralError
         #endregion        
