@@ -133,6 +133,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
            SortedList<int, int> mjuBarWidth = new SortedList<int, int>() { { 0, 25 }, { 1, 100 }, { 2, 100 } };
             FormErrorDetail what = new FormErrorDetail(daliErrors, mjuBarWidth, null, 0, null);
             what.ShowDialog();
+            what.Dispose();
         }
         
         /// <summary>
