@@ -28,12 +28,12 @@ namespace be.cyladex.nbtbase.diagnostics.Views
             base.OnPaint(e);
             // Gray until initialized, then yellow when on and blue when off. Not being initialized
             // wins over the on state.
-            if (!IsInitialized) e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), 0, 0, mFeedbackZoneWidth, this.Height);
-            else if (mIsOnState) e.Graphics.FillRectangle(new SolidBrush(Color.Yellow), 0, 0, mFeedbackZoneWidth, this.Height);
-            else e.Graphics.FillRectangle(new SolidBrush(Color.Blue), 0, 0, mFeedbackZoneWidth, this.Height);
+            if (!IsInitialized) e.Graphics.FillRectangle(Brushes.LightGray, 0, 0, mFeedbackZoneWidth, this.Height);
+            else if (mIsOnState) e.Graphics.FillRectangle(Brushes.Yellow, 0, 0, mFeedbackZoneWidth, this.Height);
+            else e.Graphics.FillRectangle(Brushes.Blue, 0, 0, mFeedbackZoneWidth, this.Height);
 
             // Height - 1 keeps the bottom border inside the client area.
-            e.Graphics.DrawRectangle(new Pen(Color.Black), 0, 0, mFeedbackZoneWidth, this.Height - 1);
+            e.Graphics.DrawRectangle(Pens.Black, 0, 0, mFeedbackZoneWidth, this.Height - 1);
        
 
            
