@@ -66,14 +66,20 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 		internal override byte[] GetSetting()
 		{
 			TunableWhiteSetMessage message = null;
+			short kelvin;
+			if (!short.TryParse(this.txtKelvin.Text, out kelvin))
+			{
+				// Text that is not a whole number between -32768 and 32767 sends the colour
+				// temperature as -258, the same value used when it is not repeated.
+				kelvin = -258;
+			}
 			if (!this._overruleBrighness.HasValue)
 			{
-				// short.Parse throws if the text is not a whole number between -32768 and 32767.
-				message = new TunableWhiteSetMessage(40, short.Parse(this.txtKelvin.Text), this.sldBrightness.GetValue());
+				message = new TunableWhiteSetMessage(40, kelvin, this.sldBrightness.GetValue());
 			}
 			else
 			{
-				message = new TunableWhiteSetMessage(40, short.Parse(this.txtKelvin.Text), _overruleBrighness.Value);
+				message = new TunableWhiteSetMessage(40, kelvin, _overruleBrighness.Value);
 			}
 
 			if (this._lastReport != null && this._lastReport.CurrentKelvin == message.ColorTemperature)
@@ -547,9 +553,11 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 			// The cross is drawn only while the device reports an error.
 			if (gr != null && mDev.mError)
 			{
-				Pen pn = new Pen(Brushes.Red , 3.0f);
-				gr.DrawLine(pn, new Point(0, 0), new Point(this.Width, this.Height));
-				gr.DrawLine(pn, new Point(0, this.Height), new Point(this.Width, 0));
+				using (Pen pn = new Pen(Brushes.Red , 3.0f))
+				{
+					gr.DrawLine(pn, new Point(0, 0), new Point(this.Width, this.Height));
+					gr.DrawLine(pn, new Point(0, this.Height), new Point(this.Width, 0));
+				}
 			}
 		}
 
