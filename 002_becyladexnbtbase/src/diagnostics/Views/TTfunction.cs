@@ -85,6 +85,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         {
             // For this function code, row clicks do nothing. The button's own Click still works.
             if (mAdres.mFnc == 0x3C) return;
+            if (!mButton.Enabled) return;
             mButton_Click(sender, e);
         }
 
