@@ -132,6 +132,11 @@ namespace be.cyladex.nbtbase.doip.viewModels
                     // before listeners are notified.
                     InitValidLevelIndications();
                     OnPropertyChanged(FUNCTION1_VISIBLE_PROPERTY);
+                    OnPropertyChanged(FUNCTION2_VISIBLE_PROPERTY);
+                    OnPropertyChanged(FUNCTION3_VISIBLE_PROPERTY);
+                    OnPropertyChanged(FUNCTION1_TEXT_PROPERTY);
+                    OnPropertyChanged(FUNCTION2_TEXT_PROPERTY);
+                    OnPropertyChanged(FUNCTION3_TEXT_PROPERTY);
                 }
             }
         }
