@@ -282,10 +282,12 @@ namespace be.cyladex.nbtbase.forms
             {
                 // Each update removes its own entry and appends it again, so after the tables
                 // entry the order is M4, tunnel, firmware, application.
+                mCodeEvent = true;
                 UpdateM4Installation();
                 UpdateTunnelInstallation();
                 UpdateFirmwareInstallation();
                 UpdateApplicationInstallation();
+                mCodeEvent = false;
                 UpdateCurrentLogLevel();
             }
 
@@ -871,8 +873,8 @@ namespace be.cyladex.nbtbase.forms
             Enabled = false;
             try
             {
-                FormGetLogs fgl = new FormGetLogs(Connection);
-                fgl.ShowDialog();
+                using (FormGetLogs fgl = new FormGetLogs(Connection))
+                    fgl.ShowDialog();
             }
             catch (Exception)
             {
@@ -919,6 +921,10 @@ namespace be.cyladex.nbtbase.forms
                 try
                 {
                     await Connection.RebootAsync();
+                }
+                catch (Exception ex)
+                {
+                    TTMessageBox.Show(this, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
