@@ -34,6 +34,15 @@ namespace be.cyladex.nbtbase.forms
             // 120000 ms is 2 minutes, counted from Load. Typing does not reset it.
             t.Interval = 120000;
             t.Tick += t_Tick;
+            FormClosedEventHandler onClosed = null;
+            onClosed = (s, a) =>
+            {
+                t.Stop();
+                t.Tick -= t_Tick;
+                t.Dispose();
+                this.FormClosed -= onClosed;
+            };
+            this.FormClosed += onClosed;
             t.Start();
         }
 
