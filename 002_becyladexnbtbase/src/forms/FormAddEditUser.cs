@@ -195,7 +195,8 @@ namespace be.cyladex.nbtbase.forms {
             if (User.EmailAddress != null && !User.EmailAddress.Contains("@"))
                  User.EmailAddress  = null;
             User.Group          = ((Group)cmbGroup.SelectedItem).Address;
-            User.CloudRole      = CloudRoleBase.GetAllCloudRoles().FirstOrDefault(x => x.GetCloudRole() == ((ResourceCmbObjectEnum<CloudRoles>)cmbCloudAccess.SelectedItem).DataObject);
+            if (cmbCloudAccess.SelectedItem != null)
+                User.CloudRole  = CloudRoleBase.GetAllCloudRoles().FirstOrDefault(x => x.GetCloudRole() == ((ResourceCmbObjectEnum<CloudRoles>)cmbCloudAccess.SelectedItem).DataObject);
             User.IsSystemIntegrator = chkIsSystemIntegrator.Checked;
             User.AllowLogging   = chkLogPortaActifity.Checked;
             User.HasPin         = chkEnablePin.Checked;
