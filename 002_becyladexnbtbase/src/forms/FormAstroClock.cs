@@ -78,10 +78,11 @@ namespace be.cyladex.nbtbase.forms
         private string GetDefaultBrowserPath()
         {
             string urlAssociation = @"htmlfile\shell\open\command";
-            RegistryKey browserPathKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false);
-
-            // get rid of quotes
-            return ((string)browserPathKey.GetValue(null, null)).Split('"')[1];
+            using (RegistryKey browserPathKey = Registry.ClassesRoot.OpenSubKey(urlAssociation, false))
+            {
+                // get rid of quotes
+                return ((string)browserPathKey.GetValue(null, null)).Split('"')[1];
+            }
         }
 
         private string GetUserDefinedBrowserPath()
@@ -100,7 +101,7 @@ namespace be.cyladex.nbtbase.forms
                 // just past the last ".exe".
                 urlHandler = httpKey.GetValue(null).ToString().ToLower().Replace("\"", "");
 
-                if (!urlHandler.EndsWith(".exe"))
+                if (urlHandler.Contains(".exe"))
                 {
                     return urlHandler.Substring(0, urlHandler.LastIndexOf(".exe", StringComparison.Ordinal) + ".exe".Length);
                 }
@@ -113,10 +114,12 @@ namespace be.cyladex.nbtbase.forms
 
         private void OpenURL(string pathToBrowser, string url)
         {
-            var proc = new Process();
-            proc.StartInfo.FileName = pathToBrowser;
-            proc.StartInfo.Arguments = url;
-            proc.Start();
+            using (var proc = new Process())
+            {
+                proc.StartInfo.FileName = pathToBrowser;
+                proc.StartInfo.Arguments = url;
+                proc.Start();
+            }
         }
 
 
@@ -381,6 +384,11 @@ namespace be.cyladex.nbtbase.forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _watcher != null)
+            {
+                _watcher.StatusChanged -= CurrentCoordinates_StatusChanged;
+                _watcher.Dispose();
             }
             base.Dispose(disposing);
         }
