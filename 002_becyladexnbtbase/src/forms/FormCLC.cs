@@ -227,11 +227,11 @@ namespace be.cyladex.nbtbase.forms
                 cmbApplication.SelectedItem = cmbApplication.Items.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>().FirstOrDefault(x => x.Index == (int)TTCLCFunction.ApplicationMode);
                 cmbSensorLocation.SelectedItem = cmbSensorLocation.Items.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>().FirstOrDefault(x => x.Index == (int)TTCLCFunction.SensorLocation);
 
-                if (TTCLCFunction.LightSensor.Lvl == (byte)LuxIndexes.STDLUX2)
+                if (TTCLCFunction.LightSensor != null && TTCLCFunction.LightSensor.Lvl == (byte)LuxIndexes.STDLUX2)
                 {
-                    upDefaultTarget.SelectedIndex = (int)LuxIndexes.STDLUX2;
+                    upDefaultTarget.SelectedIndex = upDefaultTarget.Items.Count - 1 - (int)LuxIndexes.STDLUX2;
                 }
-                else
+                else if (TTCLCFunction.LightSensor != null)
                 {
                     upDefaultTarget.SelectedItem = upDefaultTarget.Items.OfType<DudObject>().FirstOrDefault(x => x.GetFloatValueFromLuxByte() == TTCLCFunction.LightSensor.GetLuxValue()); ;
                 }
@@ -590,6 +590,7 @@ namespace be.cyladex.nbtbase.forms
             // The type from GetClcType is checked again after the general delay changes. A non-"A"
             // result clears the motion-related checks.
             SetMotionTriggerEnabled(this.TTCLCFunction.GetClcType() == "A");
+            SetChkOffEnabled((chkActiveSafetyMode.Checked == true && chkSwitchSafetyOff.Checked == true || chkActiveSafetyMode.Checked == false) && chkCLCAlwaysOn.Checked == false && TTCLCFunction.GetClcType() == "A");
         }
 
         private void upDefaultTarget_SelectedItemChanged(object sender, EventArgs e)
