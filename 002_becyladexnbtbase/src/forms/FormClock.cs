@@ -434,7 +434,7 @@ namespace be.cyladex.nbtbase.forms
             chbDay.Enabled = true;
             // The same method fills the month boxes; with monthly repeat the index is a month
             // index 0..11 and the month flags are read.
-            if (mClock.RepInterval == 4)
+            if (mClock.RepInterval == 4 && chbDay.Parent == tblMonth)
             {
                 chbDay.Checked = mClock.GetExecuteOnMonth(dayofweek);
             }
@@ -447,6 +447,10 @@ namespace be.cyladex.nbtbase.forms
         private void chbDay_CheckedChanged(object sender, System.EventArgs e)
         {
             var sen = (CheckBox)sender;
+            if (sen.CheckState == CheckState.Indeterminate)
+            {
+                return;
+            }
             mClock.SetExecuteOnDay((int)sen.Tag, sen.Checked);
         }
 
@@ -507,7 +511,7 @@ namespace be.cyladex.nbtbase.forms
                 // Month repeat restarts the date at 1 January of this year. January has 31 days,
                 // so every day offered by dudDayOfMonth fits when the date is rebuilt with the
                 // chosen day.
-                mClock.Date = new DateTime(DateTime.Now.Year, 1, 1);
+                mClock.Date = new DateTime(DateTime.Now.Year, 1, 1, mClock.Date.Hour, mClock.Date.Minute, 0);
                 mClock.Days = 1;
             }
             else if (mClock.RepInterval == 1)
@@ -517,7 +521,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else if (mClock.RepInterval == 5)
             {
-                mClock.Date = new DateTime(DateTime.Now.Year, 1, 1);
+                mClock.Date = new DateTime(DateTime.Now.Year, 1, 1, mClock.Date.Hour, mClock.Date.Minute, 0);
             }
             numericUpDown1.Enabled = (mClock.RepInterval != 5);
             UpdateLayOut();
@@ -794,13 +798,12 @@ namespace be.cyladex.nbtbase.forms
         {
             // Year and month are kept, so a day past the month's length, for instance 31 while
             // Date is in a 30-day month, makes the DateTime constructor throw
-            // ArgumentOutOfRangeException. The hour comes from the time picker, the minute from
-            // the stored date.
+            // ArgumentOutOfRangeException. Hour and minute come from the stored date.
             mClock.Date = new DateTime(
                 mClock.Date.Year,
                 mClock.Date.Month,
                 (int)dudDayOfMonth.SelectedItem,
-                dateTimePicker2.Value.Hour,
+                mClock.Date.Hour,
                 mClock.Date.Minute,
                 0
                 );

@@ -226,5 +226,26 @@ namespace Program.Tests
                 typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }
+
+        // A new clock at 7:30 set to repeat every month keeps its 7:30: the month repeat
+        // restarts the date at 1 January, not the time of day.
+        [Fact]
+        public void AClockSetToRepeatMonthlyKeepsItsTime()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var clock = new FormClock(-1, ClockTableTypes.LST_CONT, main))
+                {
+                    var picker = (DateTimePicker)typeof(FormClock).GetField("dateTimePicker2", Any).GetValue(clock);
+                    picker.Value = DateTime.Today.AddHours(7.5);
+                    typeof(FormClock).GetMethod("dateTimePicker2_ValueChanged", Any).Invoke(clock, new object[] { picker, EventArgs.Empty });
+                    var repeat = (ComboBox)typeof(FormClock).GetField("cmbRepeat", Any).GetValue(clock);
+                    repeat.SelectedIndex = repeat.Items.Cast<CmbObject>().ToList().FindIndex(x => x.Index == 4);
+                    var line = (TTClockLine)typeof(FormClock).GetField("mClock", Any).GetValue(clock);
+                    Assert.Equal(new DateTime(DateTime.Now.Year, 1, 1, 7, 30, 0), line.Date);
+                }
+            });
+        }
     }
 }
