@@ -109,7 +109,7 @@ namespace be.cyladex.nbtbase.forms
         {
             int tmpInt = cmbRooms.SelectedIndex;
             // Entry 0 has no room to edit.
-            if (((CmbObject)cmbRooms.SelectedItem).Index != 0)
+            if (cmbRooms.SelectedItem != null && ((CmbObject)cmbRooms.SelectedItem).Index != 0)
             {
                 FormRoom myFormRoom = new FormRoom(FrmList, FrmList.Rsm, FrmList.RsmPS, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]);
                 myFormRoom.ShowDialog();
@@ -161,8 +161,10 @@ namespace be.cyladex.nbtbase.forms
             motorSelectionItemBindingSource.List.OfType<DeviceSelectionItem>().Where(x => x.IsSelected).Select(x => x.DeviceModel)
                 .ToList().ForEach(x => DimGroup.Dimmers.Add(new TTFncSet(x.Address, Actions.None, 0, 0)));
             DimGroup.Name = txbName.Text;
-            DimGroup.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
-            DimGroup.Icon = ((CmbObject)cmbIcon.SelectedItem).Index;
+            if (cmbRooms.SelectedItem != null)
+                DimGroup.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
+            if (cmbIcon.SelectedItem != null)
+                DimGroup.Icon = ((CmbObject)cmbIcon.SelectedItem).Index;
             // GetNewDevice returns null until OK has set this.
             NewDevice = DimGroup;
             ProsoftWorkspaceContext.Current.DoipTableManager.AddDimmerGroup(DimGroup);
