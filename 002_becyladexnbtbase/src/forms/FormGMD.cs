@@ -466,12 +466,13 @@ namespace be.cyladex.nbtbase.forms
                 ushort lower = (ushort)(lvl.Value & 0x0F);
                 // Raised so the fade handlers do not write these positions back into the scene
                 // while they are only being shown.
+                bool wasStarted = mEventStarted;
                 mEventStarted = true;
                 // Each nibble must be below the item count of its list, or setting SelectedIndex
                 // throws ArgumentOutOfRangeException.
                 fadeInSelection.SelectedIndex = upper;
                 fadeOutSelection.SelectedIndex = lower;
-                mEventStarted = false;
+                mEventStarted = wasStarted;
             }
         }
 
@@ -720,6 +721,13 @@ namespace be.cyladex.nbtbase.forms
             // Enkel als alles ontkoppeld is mag naar een andere centrale unit gewisseld worden
             if (mGMD.AreAllUncoupled())
             {
+                int pos = 0;
+                foreach (CentralUnit c in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales.Values)
+                {
+                    if (!cmbCentralUnit.Items.OfType<CmbObject>().Any(x => x.Index == c.Nr))
+                        cmbCentralUnit.Items.Insert(pos, new CmbObject(c.Nr, c.ToLongString()));
+                    pos++;
+                }
                 return;
             }
             else
@@ -751,6 +759,7 @@ namespace be.cyladex.nbtbase.forms
                 this.dudRLevel.Enabled = false;
                 this.chbRUncoupled.Enabled = false;
                 this.dudRLevel.Text = "";
+                mEventStarted = false;
                 return;
             }
             else if (indices.Count > 0)
@@ -814,6 +823,7 @@ namespace be.cyladex.nbtbase.forms
                 this.dudDLevel.Enabled = false;
                 this.chbDUncoupled.Enabled = false;
                 this.dudDLevel.Text = "";
+                mEventStarted = false;
                 return;
             }
             else if (indices.Count > 0)
@@ -913,6 +923,7 @@ namespace be.cyladex.nbtbase.forms
                 this.dudMLevel.Enabled = false;
                 this.chbMUncoupled.Enabled = false;
                 this.dudMLevel.Text = "";
+                mEventStarted = false;
                 return;
             }
             else if (indices.Count > 0)
@@ -973,6 +984,7 @@ namespace be.cyladex.nbtbase.forms
                 this.dudTLevel.Enabled = false;
                 this.chbTUncoupled.Enabled = false;
                 this.dudTLevel.Text = "";
+                mEventStarted = false;
                 return;
             }
             else if (indices.Count > 0)
@@ -1070,6 +1082,7 @@ namespace be.cyladex.nbtbase.forms
                 this.dudRgbLevel.Enabled = false;
                 this.chbRgbUncoupled.Enabled = false;
                 this.dudRgbLevel.Text = "";
+                mEventStarted = false;
                 return;
             }
             else if (indices.Count > 0)
