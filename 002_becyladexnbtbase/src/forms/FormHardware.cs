@@ -473,6 +473,7 @@ namespace be.cyladex.nbtbase.forms
 
             if (dtgCentralUnits.SelectedRows.Count == 0)
             {
+                mSelectionChanging = false;
                 return;
             }
 
@@ -801,6 +802,11 @@ namespace be.cyladex.nbtbase.forms
 
         private async void btnFactoryReset_Click(object sender, EventArgs e)
         {
+            if (dtgCentralUnits.SelectedRows.Count == 0)
+            {
+                return;
+            }
+
             // Assumes a row is selected.
             int selnr = ((CmbObject)dtgCentralUnits.SelectedRows[0].Cells[0].Value).Index;
             CentralUnit cu = tabel.Centrales[selnr];
@@ -833,9 +839,11 @@ namespace be.cyladex.nbtbase.forms
                 }
 
 
-                FormComFactoryReset formComFactoryReset = new FormComFactoryReset(connection);
-                formComFactoryReset.StartPosition = FormStartPosition.CenterParent;
-                formComFactoryReset.ShowDialog();
+                using (FormComFactoryReset formComFactoryReset = new FormComFactoryReset(connection))
+                {
+                    formComFactoryReset.StartPosition = FormStartPosition.CenterParent;
+                    formComFactoryReset.ShowDialog();
+                }
             }
             else
             {
