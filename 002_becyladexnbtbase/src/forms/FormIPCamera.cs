@@ -179,6 +179,7 @@ namespace be.cyladex.nbtbase.forms
         {
             var formSelectRooms = new FormSelectRoom(mIPCamera.Room, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms);
             formSelectRooms.ShowDialog();
+            formSelectRooms.Dispose();
         }
 
         private void btnTestVideo_Click(object sender, EventArgs e) {
@@ -211,6 +212,7 @@ namespace be.cyladex.nbtbase.forms
 
                 cameraPreview.ShowDialog();
             }
+            cameraPreview.Dispose();
         }
 
         private void rdbStillImage_CheckedChanged(object sender, EventArgs e)
