@@ -483,7 +483,7 @@ namespace be.cyladex.nbtbase.forms
 
                     if (pnlPresets.Controls.Count == 0 || pnlPresets.Controls[0] is PulseCounterPresetControl == false ||
                         pnlPresets.Controls[0] is PulseCounterPresetControl &&
-                        ((PulseCounterPresetControl) pnlPresets.Controls[0]).CurrentSensor != CurrentSensor)
+                        ((PulseCounterPresetControl) pnlPresets.Controls[0]).CurrentSensor != sensorWithPreset)
                     {
                         pnlPresets.Controls.Clear();
                         PulseCounterPresetControl tempPresetControl = new PulseCounterPresetControl
