@@ -172,7 +172,7 @@ namespace be.cyladex.nbtbase.forms
 
         private bool CheckExternalSensorAvailable(int groupnr, int zonenr)
         {
-            for (int i = 0; i < InputInterface.Sensors.Count; i++)
+            foreach (int i in InputInterface.Sensors.Keys)
             {
                 if (i != mInputNr && InputInterface.Sensors[i].mExternalZoneNr == zonenr)
                 {

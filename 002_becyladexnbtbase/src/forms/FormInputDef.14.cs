@@ -124,7 +124,7 @@ namespace be.cyladex.nbtbase.forms
     {
         if (((Interface)this.InputInterface).Kind == Interfaces.MODBUS)
         {
-            FormChooseModbusComponentType chooseModbusComponentType = new FormChooseModbusComponentType();
+            using FormChooseModbusComponentType chooseModbusComponentType = new FormChooseModbusComponentType();
             Functions[] possibleComponents = ((ModBusInterface)this.InputInterface).GetPossibleComponents();
             // With several component types the user picks one, and cancelling adds nothing. With
             // exactly one, it is taken without showing the dialog.
@@ -153,7 +153,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                     // The smart meter takes its power phase from the first solar panel on the
                     // interface.
-                    this.AddSmartMeterSensors((ModBusInterface)this.InputInterface, ((IEnumerable<KeyValuePair<int, TTSolarPanelDevice>>)((Interface)this.InputInterface).mSolarPanels).FirstOrDefault<KeyValuePair<int, TTSolarPanelDevice>>().Value.PowerPhase, 6, 7, 8, 9, 10, 11, 12);
+                    this.AddSmartMeterSensors((ModBusInterface)this.InputInterface, ((IEnumerable<KeyValuePair<int, TTSolarPanelDevice>>)((Interface)this.InputInterface).mSolarPanels).FirstOrDefault<KeyValuePair<int, TTSolarPanelDevice>>().Value?.PowerPhase ?? PowerPhase.NONE, 6, 7, 8, 9, 10, 11, 12);
                     break;
                 case Functions.SolarPanel:
                     // Only one solar panel device and one smart battery device are allowed per
@@ -224,8 +224,8 @@ namespace be.cyladex.nbtbase.forms
             int num5 = -1;
             SortedList<int, List<int>> sortedList = new SortedList<int, List<int>>();
             sortedList.Add(this.InputInterface.GetFirstGroupNr(), new List<int>());
-            for (int index = 0; index < ((Interface)this.InputInterface).Sensors.Count; ++index)
-                sortedList[0].Add(((Interface)this.InputInterface).Sensors[index].mExternalZoneNr);
+            foreach (TTSensor ttSensor in ((Interface)this.InputInterface).Sensors.Values)
+                sortedList[0].Add(ttSensor.mExternalZoneNr);
             // Bytes 0 and 1 bound the group numbers, and bytes 2 and 3 bound the zone numbers, all
             // inclusive.
             byte[] groupZoneBounds = ((HVACInputInterface)this.InputInterface).GetGroupZoneBounds();
@@ -395,6 +395,7 @@ namespace be.cyladex.nbtbase.forms
           catch (Exception ex)
           {
             this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+            return;
           }
         }
         try

@@ -106,5 +106,55 @@ namespace Program.Tests
                 Assert.Equal("CoolMasterNet climate gateway|10.55.0.20|L1.100,L1.101|L1.101", shown);
             });
         }
+
+        // B3: a new TDS15200 (CoolMasterNet) gets zones "L1.100" and "L1.101"; the first is chosen in
+        // the list and deleted, and a zone added again takes the freed "L1.100" before "L1.101".
+        [Fact]
+        public void ATDS15200AddsAZoneAfterOneIsDeleted()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                string zones = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    var timer = new Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var top = Application.OpenForms.Cast<Form>().Last();
+                        if (top is FormSelectInterface)
+                        {
+                            var tree = Field<TreeView>(top, "trvTypes");
+                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => (int)n.Tag == 256);
+                            top.DialogResult = DialogResult.OK;
+                        }
+                        else if (top is FormSelectInterfaceItem)
+                        {
+                            var types = Field<ListView>(top, "lsvInterfaces");
+                            types.Items.Cast<ListViewItem>().First(i => ((TdsInterfaceTypeDefinition)i.Tag).Id == 56).Selected = true;
+                            Click(top, "buttonOK_Click");
+                        }
+                        else if (top.GetType().Name == "FormInputDef")
+                        {
+                            timer.Stop();
+                            Click(top, "btnAddExternalSensor_Click");
+                            Zone(top, "L1.100");
+                            Click(top, "btnAddExternalSensor_Click");
+                            Zone(top, "L1.101");
+                            Field<ListBox>(top, "lsbExternalSensors").SelectedIndex = 0;
+                            Click(top, "btnDeleteDaikin_Click");
+                            Click(top, "btnAddExternalSensor_Click");
+                            zones = Zones(top);
+                            Click(top, "btnCancel_Click");
+                        }
+                    };
+                    timer.Start();
+                    Click(list, "btnNew_Click");
+                    timer.Dispose();
+                }
+                Assert.Equal("L1.100,L1.101", zones);
+            });
+        }
     }
 }
