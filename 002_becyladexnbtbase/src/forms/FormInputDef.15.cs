@@ -246,7 +246,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 autoBusAddress = int.Parse(txbAdress.Text);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 txbAdress.Text = InputInterface.BusAddress.AutobusAddress.ToString() ?? "";
 
