@@ -182,7 +182,11 @@ namespace be.cyladex.nbtbase.forms
                         {
                             txbSensorName.Text = ActiveButton.Text;
                         }
-                        listItem = new TTSensor(txbSensorName.Text, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + ((ResourceCmbObjectT<be.cyladex.nbtbase.Classes.ResourceKeyWrapper>)_checkedListP1.SelectedItem).Index));
+                        if (selectedIndex == -1)
+                        {
+                            selectedIndex = mInputNr;
+                        }
+                        listItem = new TTSensor(txbSensorName.Text, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + selectedIndex));
                         AddSensor(listItem, selectedIndex);
                         listItem.MasterIndexOnInterface = mInputNr;
                         listItem.ShowOnDisplay = true;
@@ -463,7 +467,10 @@ namespace be.cyladex.nbtbase.forms
                     {
                         linkedSensor.SetType(0x1d);
                     }
-                    InputInterface.Sensors[index].LinkedSensors.Add(linkedSensor.Address);
+                    if (!InputInterface.Sensors[index].LinkedSensors.Contains(linkedSensor.Address))
+                    {
+                        InputInterface.Sensors[index].LinkedSensors.Add(linkedSensor.Address);
+                    }
                     linkedSensor.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, v1 => ProsoftWorkspaceContext.Current.DoipTableManager.TdsInterfaceService.GetTdsInterfaceDefinition(v1.GetKind()).PossibleTdsInterfaceTypes.First(y => y.Id == v1.Option), (v, d) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(d.HVACConfiguration.DriverName));
                 }
                 OnCurrentSensorChanged();
