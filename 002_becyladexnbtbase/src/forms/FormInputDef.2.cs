@@ -138,6 +138,7 @@ namespace be.cyladex.nbtbase.forms
                 }
 
                 Close();
+                return;
             }
 
             if (InputInterface.Kind == Interfaces.AURUS_4_BIO || (InputInterface.Kind == Interfaces.MODBUS_DEVICE &&
@@ -471,38 +472,40 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private void ShowFormAURUS_4_TEMP(AURUS_OLED_BASE aurus)
         {
-            var aurusSensorSelectionForm = new FormAURUS_4_TEMP(aurus);
-            aurusSensorSelectionForm.ShowDialog();
-            if (aurusSensorSelectionForm.DialogResult != DialogResult.OK)
+            using (var aurusSensorSelectionForm = new FormAURUS_4_TEMP(aurus))
             {
-                return;
-            }
+                aurusSensorSelectionForm.ShowDialog();
+                if (aurusSensorSelectionForm.DialogResult != DialogResult.OK)
+                {
+                    return;
+                }
 
-            switch (aurusSensorSelectionForm.GetResult())
-            {
-                case FormAURUS_4_TEMP.SENSOR_SELECTION.INTERNAL:
-                    SetActiveInput(0, DefForm.SensorDefinition);
-                    // Sensor type key 0 is replaced by 1 for the internal sensor.
-                    if (cmbSensorType.SelectedKey == 0)
-                    {
-                        cmbSensorType.SelectedKey = 1;
-                    }
+                switch (aurusSensorSelectionForm.GetResult())
+                {
+                    case FormAURUS_4_TEMP.SENSOR_SELECTION.INTERNAL:
+                        SetActiveInput(0, DefForm.SensorDefinition);
+                        // Sensor type key 0 is replaced by 1 for the internal sensor.
+                        if (cmbSensorType.SelectedKey == 0)
+                        {
+                            cmbSensorType.SelectedKey = 1;
+                        }
 
-                    if (aurus.Sensors.Count > 0)
-                    {
-                        // The display sensor is stored as the hash code of the first sensor and is
-                        // set only when at least one sensor exists.
-                        aurus.SetDisplaySensor(aurus.Sensors.Values[0].GetHashCode());
-                    }
+                        if (aurus.Sensors.Count > 0)
+                        {
+                            // The display sensor is stored as the hash code of the first sensor and is
+                            // set only when at least one sensor exists.
+                            aurus.SetDisplaySensor(aurus.Sensors.Values[0].GetHashCode());
+                        }
 
-                    break;
-                case FormAURUS_4_TEMP.SENSOR_SELECTION.NONE:
-                    aurus.ClearDisplaySensor();
-                    break;
-                case FormAURUS_4_TEMP.SENSOR_SELECTION.OTHER:
-                    aurus.SetDisplaySensor(aurusSensorSelectionForm.GetSensorKey());
-                    break;
-                default: return;
+                        break;
+                    case FormAURUS_4_TEMP.SENSOR_SELECTION.NONE:
+                        aurus.ClearDisplaySensor();
+                        break;
+                    case FormAURUS_4_TEMP.SENSOR_SELECTION.OTHER:
+                        aurus.SetDisplaySensor(aurusSensorSelectionForm.GetSensorKey());
+                        break;
+                    default: return;
+                }
             }
         }
 

@@ -332,6 +332,7 @@ namespace be.cyladex.nbtbase.forms
 					TTMessageBox.Show(RsmInt.GetString("msbText19"));
 				}
 				Close();
+				return;
 			}
 
 			cmbDisplayBrightness.AddItem(new CmbObject(0, RsmInt.GetString("LEDS_MAX")));
