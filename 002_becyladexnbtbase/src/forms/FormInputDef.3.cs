@@ -483,7 +483,7 @@ using be.cyladex.nbtbase.oled;
                     int ss = int.Parse(sender.Text);
                     if (ss > 0 && ss <= 60)
                     {
-                        ((AURUS_OLED_BASE)InputInterface).SetDisplayTimeOut(ss);
+                        SetDisplayOffTimeoutValue(ss);
                     }
                 }
                 catch (Exception)
@@ -496,7 +496,7 @@ using be.cyladex.nbtbase.oled;
                         if (MessageBox.Show("WARNING: This will shorten the lifetime of your AURUS Touch Panel\nOLED Display lifetime limited to about 1.5 years \nContinue?", "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.OKCancel, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button2) == DialogResult.OK &&
                            MessageBox.Show("Are you really sure?", "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.YesNo, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                         {
-                            ((AURUS_OLED_BASE)InputInterface).SetDisplayTimeOut(0);
+                            SetDisplayOffTimeoutValue(0);
                         }
                     }
                 }
@@ -506,6 +506,17 @@ using be.cyladex.nbtbase.oled;
                     // interface already holds.
                     SelectDisplayOffTimeout();
                 }
+            }
+        }
+        private void SetDisplayOffTimeoutValue(int timeout)
+        {
+            if (InputInterface is AURUS_TFT_Interface tft)
+            {
+                tft.SetDisplayTimeOut(timeout);
+            }
+            else
+            {
+                ((AURUS_OLED_BASE)InputInterface).SetDisplayTimeOut(timeout);
             }
         }
         private void chbOledLedsOff_CheckedChanged(object sender, EventArgs e)
