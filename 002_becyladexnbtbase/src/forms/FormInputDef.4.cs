@@ -24,6 +24,7 @@ namespace be.cyladex.nbtbase.forms {
 			// tabs turn them back on, so they do not stay visible from the previously chosen
 			// model.
 			btnCustomize.Visible=false;
+			btnCustomize.Enabled = true;
 
 			tbcAurusOLED.Visible = false;
 
@@ -883,7 +884,7 @@ namespace be.cyladex.nbtbase.forms {
 
 				// Fallback for any other index: eight buttons in one column, 33 apart from y 78,
 				// at fixed pixel positions not passed through GetWidth/GetHeigth.
-				mSwitchButtons[7].Location = new Point( 22, 309 );
+				mSwitchButtons[7].Location = new Point( 21, 309 );
 				mSwitchButtons[6].Location = new Point( 21, 276 );
 				mSwitchButtons[5].Location = new Point( 21, 243 );
 				mSwitchButtons[4].Location = new Point( 21, 210 );
@@ -895,6 +896,8 @@ namespace be.cyladex.nbtbase.forms {
 
 
 			}
+
+			this.ResumeLayout();
 
 		}
 	}

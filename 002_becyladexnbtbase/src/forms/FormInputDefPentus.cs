@@ -558,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
 				// scaled to the picture.
 				MakeSwitchButtons(8);
 				SetSwitchButtonSize(75, 27);
-				mSwitchButtons[7].Location = new Point(22, 309);
+				mSwitchButtons[7].Location = new Point(21, 309);
 				mSwitchButtons[6].Location = new Point(21, 276);
 				mSwitchButtons[5].Location = new Point(21, 243);
 				mSwitchButtons[4].Location = new Point(21, 210);
@@ -567,6 +567,8 @@ namespace be.cyladex.nbtbase.forms
 				mSwitchButtons[1].Location = new Point(21, 111);
 				mSwitchButtons[0].Location = new Point(21, 78);
 			}
+
+			this.ResumeLayout();
 		}
 
 		private void SetSwitchButtonSize(int w, int h)
