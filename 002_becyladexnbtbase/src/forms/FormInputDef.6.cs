@@ -77,14 +77,14 @@ namespace be.cyladex.nbtbase.forms
         {
             // Scales from a 320-unit reference to the picture height. For example, Height 640 and
             // h 40 give 80.
-            return (int)Math.Round((double)(picInterface.Height * h / 320));
+            return (int)Math.Round((double)picInterface.Height * h / 320);
         }
 
         private int GetWidth(int w)
         {
             // Scales from a 320-unit reference to the picture width. For example, Width 640 and w
             // 40 give 80.
-            return (int)Math.Round((double)(picInterface.Width * w / 320));
+            return (int)Math.Round((double)picInterface.Width * w / 320);
         }
 
         private void MakeSensorButtons(int count)

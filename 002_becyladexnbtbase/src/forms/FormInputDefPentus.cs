@@ -588,18 +588,17 @@ namespace be.cyladex.nbtbase.forms
 		}
 
 		/// <summary>
-		/// The product is divided in integer arithmetic before Math.Round, so fractions are
-		/// dropped. For a picture height of 400 and h of 223, the result is 89200 / 320 = 278.
-		/// Layout coordinates are given on a 320 by 320 reference grid.
+		/// Layout coordinates are given on a 320 by 320 reference grid and rounded to the nearest
+		/// pixel. For a picture height of 400 and h of 223, 89200 / 320 = 278.75 gives 279.
 		/// </summary>
 		private int GetHeigth(int h)
 		{
-			return (int)Math.Round((double)(picInterface.Height * h / 320));
+			return (int)Math.Round((double)picInterface.Height * h / 320);
 		}
 
 		private int GetWidth(int w)
 		{
-			return (int)Math.Round((double)(picInterface.Width * w / 320));
+			return (int)Math.Round((double)picInterface.Width * w / 320);
 		}
 
 		private void MakeSwitchButtons(int count)

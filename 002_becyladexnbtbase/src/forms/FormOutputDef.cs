@@ -1443,17 +1443,16 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// The product is divided as integers before rounding, so the result is truncated. A
-        /// picture 250 high and h 28 give 21, not 22.
+        /// Rounds to the nearest pixel. A picture 250 high and h 28 give 21.875, so 22.
         /// </summary>
         private int GetHeigth(int h)
         {
-            return (int)Math.Round((double)(picOutputType.Height * h / 320));
+            return (int)Math.Round((double)picOutputType.Height * h / 320);
         }
 
         private int GetWidth(int w)
         {
-            return (int)Math.Round((double)(picOutputType.Width * w / 320));
+            return (int)Math.Round((double)picOutputType.Width * w / 320);
         }
 
         #endregion
