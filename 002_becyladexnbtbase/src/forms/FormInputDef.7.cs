@@ -563,6 +563,7 @@ namespace be.cyladex.nbtbase.forms
 					var oledInterface = (AURUS_OLED_Interface) InputInterface;
 					var tmp = new FormOLED(_formList.FrmMain, oledInterface, tbcAurusOLED.SelectedIndex);
 					tmp.ShowDialog();
+					tmp.Dispose();
 					// Page names are re-read into the tab titles after the dialog closes, whatever
 					// its result.
 					for (var i = 0; i < tbcAurusOLED.TabPages.Count; ++i)
@@ -585,6 +586,7 @@ namespace be.cyladex.nbtbase.forms
 					{
 						InputInterface = tmpform3.GetInterface();
 					}
+					tmpform3.Dispose();
 					break;
 				case Interfaces.Cbus_Going_Media_Server:
 					var dialog = new FormCustomDialog(itemSelection);
