@@ -415,6 +415,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                     else if (value != null && !ReferenceEquals(_currentDevice, value))
                     {
+                        if (CurrentSensor != null && !ReferenceEquals(CurrentSensor, value))
+                        {
+                            CurrentSensor = null;
+                        }
                         _currentDevice = value;
                         OnCurrentDeviceChanged();
                     }
