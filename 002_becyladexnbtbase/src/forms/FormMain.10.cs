@@ -264,7 +264,7 @@ namespace be.cyladex.nbtbase.forms
             int index = cmbIcons.SelectedIndex + 1;
             // [2022/03/10] + f047
             if (index == 8) index = 0;
-            if (SelectedIcon != index) cmbIcons.SelectedIndex = SelectedIcon;
+            if (SelectedIcon != index) cmbIcons.SelectedIndex = (SelectedIcon == 0) ? 7 : (SelectedIcon <= 7 ? SelectedIcon - 1 : SelectedIcon);
         }
 
 
@@ -311,6 +311,8 @@ namespace be.cyladex.nbtbase.forms
 
               
             }
+
+            frmGuiItem.Dispose();
 
             // Repaints on both OK and Cancel, because the dialog may have changed the button
             // either way.
@@ -539,11 +541,11 @@ namespace be.cyladex.nbtbase.forms
 
             if (GetActiveGui().IsFloorPlanBased())
             {
-                SetActiveIcon(12, "Audio-on", rdbAudio);
+                SetActiveIcon(12, "Audio-on", (RadioButton)sender);
             }
             else
             {
-                SetActiveIcon(12, "sgAudio-on", rdbAudio);
+                SetActiveIcon(12, "sgAudio-on", (RadioButton)sender);
             }
         }
 

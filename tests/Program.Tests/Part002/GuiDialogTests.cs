@@ -526,6 +526,26 @@ namespace Program.Tests
             });
         }
 
+        // On a floor-plan screen, going to the Controls tab keeps the category chosen on the
+        // Functions tab, also after another screen was shown: Light stays Light.
+        [Fact]
+        public void TheControlsTabKeepsTheChosenCategory()
+        {
+            MainWindow.Run(main =>
+            {
+                var list = House(main, "Spot", "Lamp", "Wall", "Desk");
+                list.SelectedIndex = 1;
+                Assert.True(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[((be.cyladex.nbtbase.classes.CmbObject)list.SelectedItem).Index].IsFloorPlanBased());
+                Field<RadioButton>(main, "rdbDevice").Checked = true;
+                Field<RadioButton>(main, "rdbLight").Checked = true;
+                list.SelectedIndex = 0;
+                list.SelectedIndex = 1;
+                typeof(FormMain).GetMethod("tabControls_Enter", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Assert.Equal(0, Field<ComboBox>(main, "cmbIcons").SelectedIndex);
+                Assert.True(Field<RadioButton>(main, "rdbLight").Checked);
+            });
+        }
+
         // The grid draws a dot every interval from the offset.
         [Fact]
         public void TheGridDrawsItsDots()
