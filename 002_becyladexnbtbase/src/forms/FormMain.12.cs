@@ -484,6 +484,7 @@ namespace be.cyladex.nbtbase.forms
                 else
                     f = new FormClock(-1, lijst, this);
                 f.ShowDialog();
+                f.Dispose();
 
                 // The view is refreshed and marked unsaved whatever the dialog returned.
                 this.UpdateAll();
@@ -511,6 +512,7 @@ namespace be.cyladex.nbtbase.forms
                         f = new FormClock(key, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ClockLines[key].ClockList, this);
                     }
                     f.ShowDialog();
+                    f.Dispose();
 
                     this.UpdateAll();
                     this.Saved = false;
@@ -597,10 +599,11 @@ namespace be.cyladex.nbtbase.forms
             if (DrawingNode || mResizeBusy)
                 return;
             DrawingNode = true;
+            Font drawFont = null;
 
             try
             {
-                Font drawFont = new Font("Courier New", 8, FontStyle.Regular);
+                drawFont = new Font("Courier New", 8, FontStyle.Regular);
 
                 int w = e.Node.TreeView.Width;
                 // Drawing starts from the left edge, one 18-pixel indent per level plus one.
@@ -675,8 +678,8 @@ namespace be.cyladex.nbtbase.forms
                     else
                     {
                         e.Graphics.FillEllipse(br, new Rectangle(x + 5, y + 4, 6, 6));
+                        e.Graphics.DrawString(e.Node.Text, drawFont, Brushes.Black, x + 15, y);
                     }
-                    e.Graphics.DrawString(e.Node.Text, drawFont, Brushes.Black, x + 15, y);
                 }
             }
             catch (Exception)
@@ -684,6 +687,8 @@ namespace be.cyladex.nbtbase.forms
             }
             finally
             {
+                if (drawFont != null)
+                    drawFont.Dispose();
                 DrawingNode = false;
             }
         }
