@@ -199,6 +199,8 @@ namespace be.cyladex.nbtbase.forms {
             // The clock is not among its same-type siblings, so the whole tree is rebuilt.
             if (insertpos == -1) {
                 FillClockTree();
+                DrawingClockTree = false;
+                return;
             }
             //Remove the old TreeNode
             for (int i = 0; i < trvClocks.Nodes[category].Nodes.Count; i++) {
@@ -603,7 +605,7 @@ namespace be.cyladex.nbtbase.forms {
                 return;
             }
             Point p = CheckTlpWeekPoint(e.Location);
-            ShowSelectClock(e.X, e.Y);
+            ShowSelectClock(e.X, p.Y);
             EditClockToolStripButton_Click(null, null);
         }
 
