@@ -374,13 +374,14 @@ namespace be.cyladex.nbtbase.forms
 			SelectNode(e.Node);
 			if (e.Button == MouseButtons.Right)
 			{
-				// The menu is rebuilt on each right-click from the existing edit and delete items,
-				// so they act on the node that SelectNode has just selected.
+				// The menu is rebuilt on each right-click with items that forward to the existing
+				// edit and delete items, so they act on the node that SelectNode has just selected.
 				ContextMenuStrip cms = new ContextMenuStrip()
 				{
-					Items = { editClockToolStripMenuItem,
-							deleteClockToolStripMenuItem }
+					Items = { new ToolStripMenuItem(editClockToolStripMenuItem.Text, editClockToolStripMenuItem.Image, (s, a) => editClockToolStripMenuItem.PerformClick()) { Enabled = editClockToolStripMenuItem.Enabled },
+							new ToolStripMenuItem(deleteClockToolStripMenuItem.Text, deleteClockToolStripMenuItem.Image, (s, a) => deleteClockToolStripMenuItem.PerformClick()) { Enabled = deleteClockToolStripMenuItem.Enabled } }
 				};
+				cms.Closed += (s, a) => this.BeginInvoke(new Action(cms.Dispose));
 				cms.Show(this.trvClocks, e.Location);
 			}
 		}
