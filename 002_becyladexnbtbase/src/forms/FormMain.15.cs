@@ -131,7 +131,6 @@ namespace be.cyladex.nbtbase.forms
             userSoft.Dock = DockStyle.Fill;
             Graphics grd = this.CreateGraphics();
             SizeF sizef = grd.MeasureString("CARDSOFT", tsbCardsoft.Font);
-            grd.Dispose();
             tsbCardsoft.Image = Properties.Resources.USERSOFT_02;
             tsbProsoft.Image = Properties.Resources.PROSOFT_02;
             tsbTimesoft.Image = Properties.Resources.TIMESOFT_02;
@@ -146,14 +145,19 @@ namespace be.cyladex.nbtbase.forms
             // loop below shrinks the font by 0.25 pt until at least 5 px remain, e.g. width 100,
             // image 32 and text 66 leave 2 px and trigger shrinking. Each new font is bold.
             float confbtn3 = confbtn1 - confbtn2 - sizef.Width;
+            Font initialFont = this.tsbCardsoft.Font;
             while (confbtn3 < 5)
             {
+                Font previousFont = this.tsbCardsoft.Font;
                 this.tsbCardsoft.Font = new Font(this.tsbCardsoft.Font.FontFamily, this.tsbCardsoft.Font.Size - 0.25f, FontStyle.Bold);
+                if (previousFont != initialFont)
+                    previousFont.Dispose();
                 sizef = grd.MeasureString("CARDSOFT", this.tsbCardsoft.Font);
                 confbtn1 = this.tsbCardsoft.Width;
                 confbtn2 = this.tsbCardsoft.Image.Width;
                 confbtn3 = confbtn1 - confbtn2 - sizef.Width;
             } // Einde LOOP
+            grd.Dispose();
 
             // Only these four buttons take over the shrunk font; the DaliSoft, voice and energy
             // buttons keep their own.
@@ -422,12 +426,15 @@ namespace be.cyladex.nbtbase.forms
             ReadGuiIcons();
             fillGuiIconImageLists();
 
-            lsvGuiIcons.View = View.Tile;
-            lsvGuiIcons.LargeImageList = mImg32;
-            lsvGuiIcons.SmallImageList = mImg32;
+            this.BeginInvoke(new Action(() =>
+            {
+                lsvGuiIcons.View = View.Tile;
+                lsvGuiIcons.LargeImageList = mImg32;
+                lsvGuiIcons.SmallImageList = mImg32;
 
-            btnLeft.Click += new EventHandler(btnLeft_Click);
-            btnRight.Click += new EventHandler(btnRight_Click);
+                btnLeft.Click += new EventHandler(btnLeft_Click);
+                btnRight.Click += new EventHandler(btnRight_Click);
+            }));
         }
 
         public void ShowStartScreen()
@@ -508,8 +515,8 @@ namespace be.cyladex.nbtbase.forms
         {
             Dictionary<TTAdres, TreeNode> guieditorList = new Dictionary<TTAdres, TreeNode>();
 
-            // Any exception in this block ends the fill without a message, and whatever was built
-            // so far stays in the tree.
+            // Any exception in this block ends the fill with an error message, and whatever was
+            // built so far stays in the tree.
             try
             {
                 SortedList<int, List<int>> fncsWithNoDatapoints = new SortedList<int, List<int>>();
@@ -631,8 +638,14 @@ namespace be.cyladex.nbtbase.forms
                         MessageBoxIcon.Warning);
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                trvList.ResumeLayout();
+                MessageBox.Show(ex.Message,
+                    "CYLADEX " + RsmPro.GetString("Domotic_System"),
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+            }
         }
 
         private void RemoveUnreferencedUnusedRooms()
