@@ -205,10 +205,11 @@ namespace be.cyladex.nbtbase.forms
                     this.Cursor = Cursors.Default;
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                // When opening fails, the button is unticked so it does not show the panel as
-                // open.
+                // When opening fails, the error is logged and the button is unticked so it does not
+                // show the panel as open.
+                ProsoftWorkspaceContext.Current.WriteLog(new be.cyladex.nbtbase.classes.LogEntry(be.cyladex.nbtbase.classes.Origin.Prosoft, "Diagnostics", nameof(FormMain), "Unable to open diagnostics. " + ex.Message, ex.StackTrace, be.cyladex.nbtbase.classes.LogLevel.Error));
                 this.tsbDiagnostics1.Checked = false;
             }
         }
@@ -241,7 +242,8 @@ namespace be.cyladex.nbtbase.forms
 
             // Updates are matched on function, central unit and load against mNr. Updates with no
             // matching device are dropped. ObserveOn(this) applies them on the UI thread. The
-            // empty error handler ends the pipeline silently.
+            // error handler ends the pipeline and marks the subscriptions for rebuilding on the
+            // next open.
             this.errorSubscriptions.Add(this.updateStream.Where(x => this.dTabel.IsDisposed() == false).OfType<ErrorResponse>()
                 .Select(x => new
                 {
@@ -250,7 +252,7 @@ namespace be.cyladex.nbtbase.forms
                 })
                 .Where(x => x.Component is not null)
                 .ObserveOn(this)
-                .Subscribe(x => x.Component!.ApplyError(x.Message), x => { }));
+                .Subscribe(x => x.Component!.ApplyError(x.Message), x => { ProsoftWorkspaceContext.Current.WriteLog(new be.cyladex.nbtbase.classes.LogEntry(be.cyladex.nbtbase.classes.Origin.Prosoft, "Diagnostics", nameof(FormMain), "Error updates ended. " + x.Message, x.StackTrace, be.cyladex.nbtbase.classes.LogLevel.Error)); this._usedConnection = null; }));
 
             this.errorSubscriptions.Add(this.updateStream.Where(x => this.dTabel.IsDisposed() == false).OfType<ResetErrorResponse>()
                 .Select(x => new
@@ -260,7 +262,7 @@ namespace be.cyladex.nbtbase.forms
                 })
                 .Where(x => x.Component is not null)
                 .ObserveOn(this)
-                .Subscribe(x => x.Component!.ApplyError(x.Message), x => { }));
+                .Subscribe(x => x.Component!.ApplyError(x.Message), x => { ProsoftWorkspaceContext.Current.WriteLog(new be.cyladex.nbtbase.classes.LogEntry(be.cyladex.nbtbase.classes.Origin.Prosoft, "Diagnostics", nameof(FormMain), "Error updates ended. " + x.Message, x.StackTrace, be.cyladex.nbtbase.classes.LogLevel.Error)); this._usedConnection = null; }));
         }
     }
 }
