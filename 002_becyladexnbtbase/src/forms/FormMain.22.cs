@@ -362,7 +362,7 @@ namespace be.cyladex.nbtbase.forms {
                     SortedList<int, List<int>> dummyNoOutputs = new SortedList<int, List<int>>();
                     FillNoOutpustList(dummyNoOutputs);
                     // -1 is passed as cen, which the GUI page scan treats as any central unit.
-                    ZoekFunctie(fnc, hashCode, 0, ldNode, -1, new SortedList<int, List<int>>(), dummyNoOutputs, cachedNodes);
+                    ZoekFunctie(fnc, (hashCode & 0xffff), 0, ldNode, -1, new SortedList<int, List<int>>(), dummyNoOutputs, cachedNodes);
                 }
             }
         }

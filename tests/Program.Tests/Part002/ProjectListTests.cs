@@ -50,6 +50,29 @@ namespace Program.Tests
             });
         }
 
+        // A mood without actions that a clock switches stands under "no outputs" with that clock
+        // beneath it.
+        [Fact]
+        public void AMoodWithoutOutputsShowsTheClockThatSwitchesIt()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var created = manager.CreateLocalMood(unit);
+                manager.AddLocalMood(created);
+                var line = manager.CreateClockLine(ClockTableTypes.LST_WORKD, unit, System.DateTime.Today.AddHours(22));
+                line.mOutput = new TTFncSet(created.Address.mFnc, created.Address.mNr, unit, Actions.ALL, 0xFF, 0);
+                manager.AddClockLine(line);
+                main.FillHList();
+                var tree = (TreeView)typeof(FormMain).GetField("trvList", Private).GetValue(main);
+                var mood = tree.Nodes.Cast<TreeNode>().Last().Nodes[0].Nodes[0];
+                Assert.Equal((int)Functions.LMD, ((int[])mood.Tag)[0]);
+                Assert.Equal(69, ((int[])mood.Nodes.Cast<TreeNode>().Single().Tag)[0]);
+            });
+        }
+
         // The log viewer shows central-unit entries that carry a project tag.
         [Fact]
         public void ALogFileLineGivesACentralUnitEntryWithItsFields()
