@@ -128,7 +128,9 @@ namespace be.cyladex.nbtbase.forms
                 formCom.ShowDialog();
             }
             catch (Exception)
-            { }
+            {
+                MessageBox.Show("An error occurred while communicating with the central unit, please try again");
+            }
             mFrmSsh = null;
         }
 
@@ -343,7 +345,9 @@ namespace be.cyladex.nbtbase.forms
                 WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.RemoveDevice(adres);
             }
             catch (Exception)
-            { }
+            {
+                MessageBox.Show("An error occurred while removing the function");
+            }
             // The list is rebuilt whether or not the removal threw.
             FillHList();
         }
@@ -639,7 +643,10 @@ namespace be.cyladex.nbtbase.forms
                     await Task.Delay(60000);
                 }
                 catch (Exception)
-                { }
+                {
+                    Filename = mOldFileName;
+                    MessageBox.Show("An error occurred while opening the file");
+                }
                 finally
                 {
                     this.Cursor = Cursors.Default;
