@@ -351,7 +351,7 @@ namespace be.cyladex.nbtbase.forms
             // The active Nr is read before the dialog, so FillCentralUnits can select the same
             // central unit again after the hardware is edited.
             int activeCentraleUnitNr = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
-            var formHardware = new FormHardware(this);
+            using (var formHardware = new FormHardware(this))
             formHardware.ShowDialog();
 
             Cursor = Cursors.WaitCursor;
@@ -423,8 +423,9 @@ namespace be.cyladex.nbtbase.forms
             }
             #region Catch
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             #endregion Catch
@@ -478,7 +479,7 @@ namespace be.cyladex.nbtbase.forms
                 MessageBox.Show(errorMessage, "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return -1;
             }
-            FormSelectInterface f = new FormSelectInterface(list, RsmList.GetString("SelectInterface"), RsmList.GetString("InterfaceTypes"), height);
+            using (FormSelectInterface f = new FormSelectInterface(list, RsmList.GetString("SelectInterface"), RsmList.GetString("InterfaceTypes"), height))
 
             if ((f.ShowDialog() == DialogResult.OK))
             {
