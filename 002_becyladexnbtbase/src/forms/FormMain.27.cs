@@ -382,7 +382,8 @@ namespace be.cyladex.nbtbase.forms
 			// is set.
 			if (WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable != null && !string.IsNullOrEmpty(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.ReceiveFileName))
 			{
-				this.Filename = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.ReceiveFileName;
+				FileInfo ReceivedFile = new FileInfo(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.ReceiveFileName);
+				this.Filename = Directory.Exists(ReceivedFile.DirectoryName) ? WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.NbtMetaData.ReceiveFileName : ReceivedFile.Name;
 				this.BeginInvoke(new Action(() => { this.Text = Application.ProductName + " - " + Filename; }));
 			}
 		}
