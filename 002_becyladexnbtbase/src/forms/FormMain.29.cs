@@ -474,12 +474,12 @@ namespace be.cyladex.nbtbase.forms
             this.FillCentralUnits(-1);
             this.SetTimeSoftOptions();
 
-            // Replace changes every ".nbt" in the path, not only the extension, so
-            // "C:\old.nbt\plant.nbt" becomes "C:\old.nbt5\plant.nbt5". Saves therefore go to a
+            // Only the trailing ".nbt" extension is changed, so "C:\old.nbt\plant.nbt" becomes
+            // "C:\old.nbt\plant.nbt5". Saves therefore go to a
             // ".nbt5" name.
             if (this.Filename.EndsWith(".nbt"))
             {
-                this.Filename = this.Filename.Replace(".nbt", ".nbt5");
+                this.Filename = this.Filename + "5";
             }
             tabel.NbtMetaData.ReceiveFileName = this.Filename;
 
