@@ -381,7 +381,10 @@ namespace be.cyladex.nbtbase.forms
                                             return be.cyladex.nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.GetCentralConnectionService(be.cyladex.nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.SerialNumber).TdsCentralUnitService;
                                         });
                                     }
-                                    dTabel.AddDevice(iDiagDevices);
+                                    if (iDiagDevices != null)
+                                    {
+                                        dTabel.AddDevice(iDiagDevices);
+                                    }
                                     break;
                                 }
                             case "functions":
