@@ -20,6 +20,7 @@ namespace be.cyladex.nbtbase.forms
 		private void btnOther_Click(object sender, EventArgs e)//Click Other
 		{
 			var mnuFunctions = new ContextMenuStrip();
+			mnuFunctions.Closed += (s, args) => BeginInvoke(new System.Action(mnuFunctions.Dispose));
 
 			var tsMnilmd = new ToolStripMenuItem(RsmPS.GetString("IDS_LMD"));
 			tsMnilmd.Click += tmiLmd_Click;
