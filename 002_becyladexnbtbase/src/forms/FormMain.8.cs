@@ -190,7 +190,7 @@ namespace be.cyladex.nbtbase.forms
             this.rdbVentilation.Size = new Size(57, 57);
             this.rdbVentilation.Location = new Point(0, 586);
             this.rdbVentilation.Visible = false;
-            this.rdbControl.BringToFront();
+            this.rdbVentilation.BringToFront();
 
             // rdbAll shares y 468 with rdbThermostats. Only one of them is made visible for each
             // GUI kind below.
@@ -316,7 +316,7 @@ namespace be.cyladex.nbtbase.forms
                 else if (Directory.Exists(info.DirectoryName + "\\GUI Icons\\User"))
                 {
                     // Moves an old GUI Icons\User folder into the library path, one subfolder at a
-                    // time, then deletes it. Any exception stops the move silently, which can
+                    // time, then deletes it. Any exception stops the move with a message, which can
                     // leave files split between both places.
                     try
                     {
@@ -336,7 +336,7 @@ namespace be.cyladex.nbtbase.forms
                         }
                         Directory.Delete(info.DirectoryName + "\\GUI Icons\\User", true);
                     }
-                    catch (Exception) { }
+                    catch (Exception) { MessageBox.Show("Failed to move user GUI Icons, check the GUI Icons folders", "CYLADEX"); }
                 }
                 // Reads the library after a possible move. Icons already added by an earlier read
                 // keep their entries, since keys already present are skipped.
@@ -544,6 +544,8 @@ namespace be.cyladex.nbtbase.forms
                                 GuiIcon mgi = new GuiIcon(out1 + out2 + refout3, info.Name, img1, type, cyladex, false, animated);
                                 this.mGuiIcons.Add(icon_tag, mgi);
                             }
+                            else { img1.Dispose(); }
+                            img0.Dispose();
                         }
                     }
                     else if (out2.Equals("-opening"))
@@ -576,6 +578,10 @@ namespace be.cyladex.nbtbase.forms
                                 GuiIcon mgi = new GuiIcon(out1 + out2 + refout3, info.Name, imgopening, type, cyladex, true, animated);
                                 this.mGuiIcons.Add(icon_tag, mgi);
                             }
+                            else { imgopening.Dispose(); }
+                            imgopened.Dispose();
+                            imgclosed.Dispose();
+                            imgclosing.Dispose();
                         }
                     }
                 }
@@ -724,7 +730,7 @@ namespace be.cyladex.nbtbase.forms
                         if (this.imgDefaultIcons[icon] != null) { gb.SetImage(imgDefaultIcons[icon]); }
                         gb.mMotor = true;
                     }
-                    else if (this.imgDefaultIcons[icon] != null) { gb.SetImage(imgDefaultIcons[9]); }
+                    else if (this.imgDefaultIcons[9] != null) { gb.SetImage(imgDefaultIcons[9]); }
                 }
                 else if (icon == 5)
                 {
