@@ -576,6 +576,9 @@ namespace be.cyladex.nbtbase.forms
                     }
                 }
 
+                if (!addSuccesfull)
+                    TTMessageBox.Show("One or more images could not be added to the library.", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+
                 if (!mDuplicateGuiIcons.IsEmty())
                     ShowDuplicateGuiIconsForm(true);
                 ReadGuiIcons();
