@@ -530,6 +530,8 @@ namespace be.cyladex.nbtbase.forms
 
         private void fillGuiIconImageLists()
         {
+            mImg64?.Dispose();
+            mImg32?.Dispose();
             mImg64 = new ImageList();
             mImg32 = new ImageList();
 
@@ -553,6 +555,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 System.Drawing.Bitmap b = new System.Drawing.Bitmap(64, 64);
                 pb.DrawToBitmap(b, pb.Bounds); b.MakeTransparent();
+                pb.Dispose();
                 mImg64.Images.Add(b); mImg32.Images.Add(b);
             }
         }
@@ -667,7 +670,7 @@ namespace be.cyladex.nbtbase.forms
             //Eerst alle buttons wegdoen
             foreach (RadioButton b0 in mPageButtons)
             {
-                pnlGuiScreen.Controls.Remove(b0);
+                pnlGuiWithIconsRooms.Controls.Remove(b0);
             }
 
             if (left) mLeftPage = page; else mLeftPage = page - (mNumberPages - 1);
@@ -754,6 +757,11 @@ namespace be.cyladex.nbtbase.forms
                         else
                         {
                             inaccessHeight -= 45;
+                        }
+
+                        if (g.TDS == 15111)
+                        {
+                            width = g.mGuiDescription.mWidth - 300;
                         }
 
                         break;
