@@ -38,8 +38,8 @@ namespace be.cyladex.nbtbase.forms
             // Subscribe connects the shared subscription. When every subscription held in
             // stateSubscriptions has been disposed, the count drops to zero and the shared
             // subscription is released as well. Because the stream is shared, an error from the
-            // source reaches every pipeline at once. Each pipeline then ends through its empty
-            // error handler, and no further updates arrive until SetSubscriptions is called again.
+            // source reaches every pipeline at once. Each pipeline then ends through its error
+            // handler, and no further updates arrive until SetSubscriptions is called again.
             var states = (await connection.State.ListenAsync()).Publish().RefCount();
 
             // The interface search pipeline has no dTabel check, so it keeps working whether or
@@ -90,13 +90,13 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // x.response keeps the static type of its pipeline (RelayResponse here), so
                     // the ApplyUpdate overload is chosen at compile time from that type.
-                    // Exceptions raised in the Where or Select steps arrive at the empty error
-                    // handler below. They are not rethrown, but the pipeline still ends at the
-                    // first one.
+                    // Exceptions raised in the Where or Select steps arrive at the error handler
+                    // below, which logs them. They are not rethrown, but the pipeline still ends
+                    // at the first one.
                     x.device.ApplyUpdate(x.response);
                 }, x =>
                 {
-
+                    WorkspaceContext.ProsoftWorkspaceContext.Current.WriteLog(new be.cyladex.nbtbase.classes.LogEntry(be.cyladex.nbtbase.classes.Origin.Prosoft, "Diagnostics", nameof(FormMain), "State updates ended. " + x.Message, x.StackTrace, be.cyladex.nbtbase.classes.LogLevel.Error));
                 }));
 
             stateSubscriptions.Add(states
