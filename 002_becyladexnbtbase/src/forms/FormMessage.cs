@@ -68,8 +68,8 @@ namespace be.cyladex.nbtbase.forms {
             if (email != null) {
                 txbName.Text = email.Name;
                 // Joins with "; " so btnOk_Click can split on ';' again, e.g. [a, b] -> "a; b".
-                // Aggregate without a seed needs at least one address.
-                txtTo.Text = email.EMailAdressen.Aggregate((x, y) => x + "; " + y);
+                // An empty list gives an empty text.
+                txtTo.Text = String.Join("; ", email.EMailAdressen);
                 txbSubject.Text = email.Subject;
                 txbMailBody.Text = email.Body;
                 rdbEmail.Checked = true;
@@ -238,7 +238,7 @@ namespace be.cyladex.nbtbase.forms {
 
             TTDisplayMessageTemplateBase displayBase = this.oldDevice as TTDisplayMessageTemplateBase;
             if (displayBase != null) {
-                displayBase.Beeps = (int)dudBeeps.SelectedItem;
+                displayBase.Beeps = dudBeeps.SelectedItem != null ? (int)dudBeeps.SelectedItem : displayBase.Beeps;
                 displayBase.Line1 = txbLine1.Text.Trim();
                 displayBase.Line2 = txbLine2.Text.Trim();
                 // Interfaces are rebuilt from scratch with keys 0..n-1, displays first and then
@@ -263,9 +263,9 @@ namespace be.cyladex.nbtbase.forms {
             } else {
                 TTEmail mail = this.oldDevice as TTEmail;
                 if (mail != null) {
-                    // Splitting on ';' gives an empty entry for empty text or a trailing ';', e.g.
-                    // "a; b;" -> [a, b, ""].
-                    mail.EMailAdressen = txtTo.Text.Split(';').Select(x => x.Trim()).ToList();
+                    // Splitting on ';' and dropping blank entries, e.g.
+                    // "a; b;" -> [a, b].
+                    mail.EMailAdressen = txtTo.Text.Split(';').Select(x => x.Trim()).Where(x => x.Length > 0).ToList();
                     mail.Subject = txbSubject.Text.Trim();
                     mail.Body = txbMailBody.Text.Trim();
                 }

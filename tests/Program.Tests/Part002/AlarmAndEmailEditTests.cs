@@ -104,5 +104,32 @@ namespace Program.Tests
                 Assert.Equal("1 Mail22A;2 Mail22B", string.Join(";", emails.Where(m => m.Name.StartsWith("Mail22")).OrderBy(m => m.Load).Select(m => m.Load + " " + m.Name)));
             });
         }
+
+        // An email that Edit turns into an alarm is kept as an alarm of that name: the email had
+        // no beep count selected in the dialog.
+        [Fact]
+        public void AnEmailTurnedIntoAnAlarmByEditBecomesAnAlarm()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    FunctionEditingTests.ShowList(list, (int)Functions.MAPS);
+                    New(list, "rdbEmail", f => Set(f, "txbName", "Mail24"));
+                }
+                EditingJobTests.SaveAndReopen(main);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    Assert.Equal("rdbEmail|Mail24", Edit(list, "Mail24", new[] { "txbName" }, f => GuiDialogTests.Field<RadioButton>(f, "rdbAlarm").Checked = true));
+                }
+                EditingJobTests.SaveAndReopen(main);
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                Assert.Equal("Mail24|0", string.Join(";", table.Alarms.Values.Where(a => a.Name == "Mail24").Select(a => a.Name + "|" + a.Beeps)));
+                Assert.DoesNotContain(table.Emails.Values, m => m.Name == "Mail24");
+            });
+        }
     }
 }
