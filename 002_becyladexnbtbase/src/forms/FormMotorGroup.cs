@@ -113,9 +113,9 @@ namespace be.cyladex.nbtbase.forms
             // afterwards.
             int index = cmbRooms.SelectedIndex;
             // Room index 0 is never opened for editing.
-            if (((CmbObject)cmbRooms.SelectedItem).Index != 0)
+            if (FrmList != null && cmbRooms.SelectedItem is CmbObject selectedRoom && selectedRoom.Index != 0)
             {
-                FormRoom formDevice = new(FrmList, FrmList.Rsm, FrmList.RsmPS, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]);
+                FormRoom formDevice = new(FrmList, FrmList.Rsm, FrmList.RsmPS, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[selectedRoom.Index]);
                 formDevice.ShowDialog();
                 FillRooms();
             }
@@ -129,6 +129,7 @@ namespace be.cyladex.nbtbase.forms
             // A larger item count after FillRooms means a room was added. The new room is then
             // found by its Load, which is used as the room key.
             int count = cmbRooms.Items.Count;
+            if (FrmList == null) return;
             FormRoom formDevice = new(FrmList, FrmList.Rsm, FrmList.RsmPS, null);
 
             formDevice.ShowDialog();
@@ -165,8 +166,8 @@ namespace be.cyladex.nbtbase.forms
 
 
             MotorGroup.Name = txbName.Text;
-            MotorGroup.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
-            MotorGroup.Icon = ((CmbObject)cmbIcon.SelectedItem).Index;
+            if (cmbRooms.SelectedItem is CmbObject selectedRoom) MotorGroup.Room = selectedRoom.Index;
+            if (cmbIcon.SelectedItem is CmbObject selectedIcon) MotorGroup.Icon = selectedIcon.Index;
 
             NewDevice = MotorGroup;
             ProsoftWorkspaceContext.Current.DoipTableManager.AddMotorGroup(MotorGroup);
