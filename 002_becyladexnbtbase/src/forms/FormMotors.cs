@@ -44,9 +44,8 @@ namespace be.cyladex.nbtbase.forms
 
         #endregion
 
-        public FormMotors()
+        public FormMotors() : this(null, null)
         {
-            Initialize();
         }
 
         /// <summary>
@@ -216,8 +215,8 @@ namespace be.cyladex.nbtbase.forms
         {
             if (!IsValid())
             {
-                MessageBox.Show(FrmList.FrmMain.RsmText.GetString("msbText96"),
-                    "CYLADEX " + FrmList.FrmMain.RsmPro.GetString("Domotic_System"));
+                MessageBox.Show(FrmList?.FrmMain.RsmText.GetString("msbText96"),
+                    "CYLADEX " + FrmList?.FrmMain.RsmPro.GetString("Domotic_System"));
                 return;
             }
             // NewDevice is set only on a valid OK, so GetNewDevice returns null after Cancel or
