@@ -616,11 +616,16 @@ namespace be.cyladex.nbtbase.forms
 		private void FillImageList()
 		{
 			lsvIcons.Items.Clear();
+			ImageList oldList = lsvIcons.LargeImageList;
 			ImageList il = new ImageList();
 			il.ImageSize = new Size(22, 28);
 
 			lsvIcons.SmallImageList = il;
 			lsvIcons.LargeImageList = il;
+			if (oldList != null)
+			{
+				oldList.Dispose();
+			}
 		
 			foreach (OLEDIcon value in OLEDLibrary.mOledIcons.Values)
 			{
@@ -1074,7 +1079,7 @@ namespace be.cyladex.nbtbase.forms
 
 				foreach(ListViewItem lvi in lsvIcons.Items)
 				{
-					if(lvi.Text.Equals(this.mButton.ImageName))
+					if(((OLEDIcon)lvi.Tag).mName.Equals(this.mButton.ImageName))
 					{
 						lvi.Selected = true;
 						break;
@@ -1190,8 +1195,10 @@ namespace be.cyladex.nbtbase.forms
 				bp.SetSwitch(((InputInterface)mInterface).GetButtonForKey((index * 8) + (buttons.Keys[a] - 1)));
 				Bitmap img = bp.GetImage();
 				g.DrawImage(img, new Point(buttons.Values[a].X - x, buttons.Values[a].Y - y));
+				img.Dispose();
 			}
 
+			g.Dispose();
 			return bitmapToReturn;
 		}
 
