@@ -673,7 +673,10 @@ namespace be.cyladex.nbtbase.forms
 			}
 			e.Graphics.DrawString(num.ToString() ?? "", lsbColors.Font, Brushes.Black, new PointF(e.Bounds.Left + 3, e.Bounds.Top + (e.Bounds.Height - lsbColors.Font.Height)));
 			Rectangle rectangle = new Rectangle(e.Bounds.Left + 20, e.Bounds.Top, e.Bounds.Width - 30, e.Bounds.Height);
-			e.Graphics.FillRectangle(new SolidBrush(color), rectangle);
+			using (SolidBrush brush = new SolidBrush(color))
+			{
+				e.Graphics.FillRectangle(brush, rectangle);
+			}
 			e.Graphics.DrawRectangle(Pens.Black, rectangle);
 		}
 
@@ -762,7 +765,7 @@ namespace be.cyladex.nbtbase.forms
 				glbVar.setTimeZone("Europe/Brussels");
 				for (int j = 0; j < cmbTimeZone.Items.Count; j++)
 				{
-					if (cmbTimeZone.Items[j].ToString().Equals(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getTimeZone()))
+					if (cmbTimeZone.Items[j].ToString().Equals(glbVar.getTimeZone()))
 					{
 						cmbTimeZone.SelectedIndex = j;
 						break;
@@ -1119,6 +1122,22 @@ namespace be.cyladex.nbtbase.forms
 			else
 			{
 				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen = ((Control)txbRecipients).Text.Replace(" ", "").Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+			}
+			if (rdbSortByRoom.Checked)
+			{
+				ClsGlb.sortorder = 1;
+			}
+			else if (rdbSortByIcon.Checked)
+			{
+				ClsGlb.sortorder = 2;
+			}
+			else if (rdbSortAlphabetical.Checked)
+			{
+				ClsGlb.sortorder = 3;
+			}
+			else
+			{
+				ClsGlb.sortorder = 0;
 			}
 			try
 			{
@@ -1562,12 +1581,18 @@ namespace be.cyladex.nbtbase.forms
 
 		private void btnEnergyManagement_Click(object sender, EventArgs e)
 		{
-			new FormEnergy(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable).ShowDialog();
+			using (FormEnergy formEnergy = new FormEnergy(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable))
+			{
+				formEnergy.ShowDialog();
+			}
 		}
 
 		private void btnCharts_Click(object sender, EventArgs e)
 		{
-			new FormGrafieken(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable).ShowDialog();
+			using (FormGrafieken formGrafieken = new FormGrafieken(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable))
+			{
+				formGrafieken.ShowDialog();
+			}
 		}
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
