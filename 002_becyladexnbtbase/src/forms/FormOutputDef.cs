@@ -387,7 +387,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else
             {
-                foreach (int i in c.GetAvailableAutobusNumbers())
+                foreach (int i in mCentrale.GetAvailableAutobusNumbers())
                 {
                     cmbBusnr.Items.Add(new CmbObject(i, "AUTOBUS " + i));
                 }
@@ -2344,7 +2344,7 @@ namespace be.cyladex.nbtbase.forms
                 }
             }
             //verkleinen
-            if (OutputInterface.mDimmers.Count >= (int)dudDaliRange.SelectedItem)
+            if (OutputInterface.mDimmers.Count > (int)dudDaliRange.SelectedItem)
             {
                 //kan niet
                 dudDaliRange.SelectedItem = dudDaliRange.Items.OfType<int>().First(x => x == OutputInterface.mDimmers.Count);
@@ -2523,8 +2523,8 @@ namespace be.cyladex.nbtbase.forms
                 grbOption.Controls.Add((UserControl)OptionsControl);
             }
             // The preset activation applies only to the dimmer just added by btnAddDimmer_Click,
-            // and only when both presets are known. Every other output gets the plain activation.
-            if (OptionsControl != null && _daliPresetRgbSupported != null && _daliPresetTcSupported != null && _isNewOutput && ReferenceEquals(_newOutput, ActiveOutput))
+            // and only when the RGB preset is known. Every other output gets the plain activation.
+            if (OptionsControl != null && _daliPresetRgbSupported != null && _isNewOutput && ReferenceEquals(_newOutput, ActiveOutput))
             {
                 if (_daliPresetTcSupported == null)
                     OptionsControl.OnActivation(_daliPresetRgbSupported.Value, false);
