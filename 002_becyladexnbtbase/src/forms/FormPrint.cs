@@ -74,7 +74,7 @@ namespace be.cyladex.nbtbase.forms {
         }
 
         /// <summary>
-        /// true loads all printable lists and sets mLists. false leaves clbLists empty and clears
+        /// true loads all printable lists and sets mLists. false loads the input interfaces and clears
         /// mLists, which stops item checks from switching to custom.
         /// </summary>
         private void FillList(bool list) {
@@ -97,6 +97,10 @@ namespace be.cyladex.nbtbase.forms {
                 mLists = true;
             }
             else {
+                DoipTable d = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                for (int i = 0; i < d.InputInterfaces.Count; i++) {
+                    clbLists.Items.Add(new CmbObject(d.InputInterfaces.Keys[i], d.InputInterfaces.Values[i].Name));
+                }
                 mLists = false;
             }
         }

@@ -77,6 +77,60 @@ namespace Program.Tests
             Assert.Contains("Porchlights", text);
         }
 
+        // File > Print, "input interface": the list offers the project's input modules by name, and
+        // the ticked one's page goes to the PDF printer.
+        [Fact]
+        public void FilePrintOfAnInputModuleListsItAndPrintsIt()
+        {
+            var folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var started = DateTime.Now.AddSeconds(-1);
+            string offered = null;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.NANOS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var module = manager.CreateInputInterface(207, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                module.Name = "Hallswitch";
+                manager.AddInputInterface(module);
+
+                var printClicked = false;
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) =>
+                {
+                    var open = Application.OpenForms.Cast<Form>().Where(f => f != main).ToList();
+                    var print = open.OfType<FormPrint>().FirstOrDefault();
+                    // Other dialogs are answered once the print is clicked (the printing status, the print dialog).
+                    var dialog = printClicked ? open.LastOrDefault(f => !(f is FormPrint)) : null;
+                    if (dialog != null)
+                        dialog.AcceptButton?.PerformClick();
+                    else if (print != null && !printClicked)
+                    {
+                        printClicked = true;
+                        ((RadioButton)typeof(FormPrint).GetField("rdbPrintIInterface", Private).GetValue(print)).Checked = true;
+                        var lists = (CheckedListBox)typeof(FormPrint).GetField("clbLists", Private).GetValue(print);
+                        offered = string.Join("|", lists.Items.Cast<object>());
+                        for (int i = 0; i < lists.Items.Count; i++)
+                            lists.SetItemChecked(i, true);
+                        print.BeginInvoke((Action)((Button)typeof(FormPrint).GetField("btnOK", Private).GetValue(print)).PerformClick);
+                    }
+                };
+                answer.Start();
+                typeof(FormMain).GetMethod("printToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, null });
+                answer.Dispose();
+            });
+
+            Assert.Equal("Hallswitch", offered);
+            string pdf = null;
+            for (int i = 0; i < 120 && pdf == null; i++)
+            {
+                Thread.Sleep(250);
+                pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) > started) : null;
+            }
+            Assert.True(pdf != null, "no PDF in " + folder + " (is cupsd running with the PDF printer as default? see .ci/run)");
+            var text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Contains("I - INTERFACES", text);
+        }
+
         // Help > Technical handbook hands its address to the browser, and the main window stays.
         [Fact]
         public void HelpTechnicalHandbookHandsItsAddressToTheBrowser()
