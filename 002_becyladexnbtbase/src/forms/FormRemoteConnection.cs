@@ -244,7 +244,14 @@ namespace be.cyladex.nbtbase.forms
                     .Merge(1)
                     .FirstAsync()
                     .ObserveOn(this)
-                    .Subscribe(x => OnDoipTableReceived(x));
+                    .Subscribe(x => OnDoipTableReceived(x), ex =>
+                    {
+                        // A disposed workspace means the user cancelled, so no message is shown.
+                        if (!_remoteWorkspace.IsDisposed)
+                        {
+                            ShowErrorMessage(new List<Tuple<CentralUnit, CentralConnectionStatusInfo, Exception>> { Tuple.Create(cu, statusInfo, ex) });
+                        }
+                    });
 
                 try
                 {
@@ -440,7 +447,7 @@ namespace be.cyladex.nbtbase.forms
                     _listStatesToShow.Contains(text1))
                 {
                     font = new Font(e.Font, FontStyle.Bold);
-                    brush = new SolidBrush(Color.Black);
+                    brush = Brushes.Black;
 
                     var msgRetry = _remoteWorkspace.TranslationResourceService.GetResourceManager(
                         "be.cyladex.resources.Resources.MainForm"
@@ -461,7 +468,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 else
                 {
-                    brush = new SolidBrush(Color.DarkGray);
+                    brush = Brushes.DarkGray;
                     font = e.Font;
                 }
             }
@@ -481,6 +488,11 @@ namespace be.cyladex.nbtbase.forms
                 }
 
                 DrawCentered(e.Graphics, secondaryText, font, brush, secondaryBounds);
+            }
+
+            if (font != e.Font)
+            {
+                font.Dispose();
             }
         }
 
@@ -546,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
                 StateToShow = TrackingStatusInfo.State.ToString();
 
                 if (lstStatus.InvokeRequired)
-                    lstStatus.Invoke(myDelegate);
+                    lstStatus.BeginInvoke(myDelegate);
                 else
                     lstStatus.Refresh();
             }
