@@ -125,10 +125,11 @@ namespace be.cyladex.nbtbase.forms
         {
             var item = cmbRooms.SelectedIndex;
             // The room with key 0 cannot be edited from here.
-            if (((CmbObject) cmbRooms.SelectedItem).Index != 0)
+            if (cmbRooms.SelectedItem != null && ((CmbObject) cmbRooms.SelectedItem).Index != 0)
             {
                 var frmRoom = new FormRoom(FrmList, FrmList.Rsm, FrmList.RsmPS, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject) cmbRooms.SelectedItem).Index]);
                 frmRoom.ShowDialog();
+                frmRoom.Dispose();
                 FillRooms();
             }
             // FillRooms clears the items, so the previous selection is restored by position.
@@ -141,7 +142,9 @@ namespace be.cyladex.nbtbase.forms
             var count = cmbRooms.Items.Count;
             var frmRoom = new FormRoom(FrmList, FrmList.Rsm, FrmList.RsmPS, null);
             frmRoom.ShowDialog();
-            if (frmRoom.NewDevice == null)
+            var newDevice = frmRoom.NewDevice;
+            frmRoom.Dispose();
+            if (newDevice == null)
             {
                 return;
             }
@@ -152,7 +155,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 for (var i = 0; i < cmbRooms.Items.Count; i++)
                 {
-                    if (((CmbObject) cmbRooms.Items[i]).Index == frmRoom.NewDevice.Load)
+                    if (((CmbObject) cmbRooms.Items[i]).Index == newDevice.Load)
                     {
                         cmbRooms.SelectedIndex = i;
                         return;
@@ -172,10 +175,9 @@ namespace be.cyladex.nbtbase.forms
             rgbSelectionItemBindingSource.List.OfType<RgbSelectionItem>().Where(x => x.IsSelected).Select(x => x.RgbDimmer).ToList().ForEach(x => RgbDimmerGroup.RgbDimmers.Add(x));
 
             RgbDimmerGroup.Name = txbName.Text;
-            // A room and an icon must be selected at this point, because SelectedItem is cast
-            // directly.
-            RgbDimmerGroup.Room = ((CmbObject) cmbRooms.SelectedItem).Index;
-            RgbDimmerGroup.Icon = ((CmbObject) cmbIcon.SelectedItem).Index;
+            // When a combo box has no selection, the group keeps its current room or icon.
+            RgbDimmerGroup.Room = (cmbRooms.SelectedItem as CmbObject)?.Index ?? RgbDimmerGroup.Room;
+            RgbDimmerGroup.Icon = (cmbIcon.SelectedItem as CmbObject)?.Index ?? RgbDimmerGroup.Icon;
             NewDevice = RgbDimmerGroup;
             ProsoftWorkspaceContext.Current.DoipTableManager.AddRgbGroup(RgbDimmerGroup);
             FrmList?.FrmMain.SetSaved(false);

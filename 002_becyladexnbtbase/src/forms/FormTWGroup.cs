@@ -167,7 +167,7 @@ namespace be.cyladex.nbtbase.forms
         {
             var oldIndex = cmbRooms.SelectedIndex;
             // The entry with index 0 is never opened for editing.
-            if (((CmbObject)cmbRooms.SelectedItem).Index != 0)
+            if (cmbRooms.SelectedItem != null && ((CmbObject)cmbRooms.SelectedItem).Index != 0)
             {
                 var frmRoom = new FormRoom(FrmList,
                     FrmList.Rsm, FrmList.RsmPS,

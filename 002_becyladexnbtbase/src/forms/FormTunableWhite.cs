@@ -225,7 +225,7 @@ namespace be.cyladex.nbtbase.forms
             // Refilling resets the selection, so the earlier position is put back. Setting it
             // raises SelectedIndexChanged, which writes the room into the dimmer again.
             int roomIndexTemp = cmbRooms.SelectedIndex;
-            if (((CmbObject)cmbRooms.SelectedItem).Index != 0)
+            if (cmbRooms.SelectedItem != null && ((CmbObject)cmbRooms.SelectedItem).Index != 0)
             {
                 new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, (TTRoom)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]).ShowDialog();
                 FillcmbRooms();
