@@ -54,6 +54,7 @@ namespace be.cyladex.nbtbase.forms
             else
             {
                 //fill the checkboxes
+                UseGroups = true;
                 FillCheckGroups(_interfaceItemDictionary.Keys.ToList());
             }
             //fill the interface list
