@@ -226,10 +226,9 @@ namespace be.cyladex.nbtbase.forms
                                                  .ForEach(x => TwGroup.TcDimmers.Add(x));
 
             TwGroup.Name = txbName.Text;
-            // Both combo boxes need a selection here, because a null SelectedItem cannot be cast
-            // and read.
-            TwGroup.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
-            TwGroup.Icon = ((CmbObject)cmbIcon.SelectedItem).Index;
+            // When a combo box has no selection, the group keeps its current room or icon.
+            TwGroup.Room = (cmbRooms.SelectedItem as CmbObject)?.Index ?? TwGroup.Room;
+            TwGroup.Icon = (cmbIcon.SelectedItem as CmbObject)?.Index ?? TwGroup.Icon;
             // NewDevice is set only on this path, so GetNewDevice returns null after Cancel.
             NewDevice = TwGroup;
 
