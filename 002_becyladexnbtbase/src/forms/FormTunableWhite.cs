@@ -196,6 +196,7 @@ namespace be.cyladex.nbtbase.forms
             //    naar frmRoom;
             FormRoom formRoom = new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, null);
             formRoom.ShowDialog();
+            formRoom.Dispose();
             if (formRoom.NewDevice is null)
                 return;
 
@@ -227,7 +228,8 @@ namespace be.cyladex.nbtbase.forms
             int roomIndexTemp = cmbRooms.SelectedIndex;
             if (cmbRooms.SelectedItem != null && ((CmbObject)cmbRooms.SelectedItem).Index != 0)
             {
-                new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, (TTRoom)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]).ShowDialog();
+                using (FormRoom formRoomEdit = new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, (TTRoom)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]))
+                    formRoomEdit.ShowDialog();
                 FillcmbRooms();
             }
             cmbRooms.SelectedIndex = roomIndexTemp;
@@ -235,6 +237,9 @@ namespace be.cyladex.nbtbase.forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            txbName_Leave(sender, e);
+            TxtWarmWhiteKelvin_Leave(sender, e);
+            TxtColdWhiteKelvin_Leave(sender, e);
             _basicTcDimmer.WarmWhite = fncSelectorWarmWhite.GetTTFncSet();
             _basicTcDimmer.ColdWhite = fncSelectorColdWhite.GetTTFncSet();
             // Only the Kelvin values and the two channel sets wait for OK. Name, room, icon and
