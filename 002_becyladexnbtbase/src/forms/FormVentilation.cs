@@ -118,6 +118,7 @@ public partial class FormVentilation : Form, IInterfaces.INewDeviceScreenT<TTFan
         {
             mVentilationFunction.SupportedFanSpeeds = (FanSupportedSpeeds)cmbSpeeds.SelectedKey;
             mVentilationFunction.UpdateAmountOfRelais();
+            forceReinitRelaisList = false;
         }
     }
 
