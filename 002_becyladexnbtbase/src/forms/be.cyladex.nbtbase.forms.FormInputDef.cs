@@ -253,9 +253,10 @@ namespace be.cyladex.nbtbase.forms
                 return;
             }
 
-            if (UpdateMaxPreview(this.CurrentSensor.GetSensType()))
+            float pulsesPerUnit;
+            if (float.TryParse(txbPulsesPerUnit.Text, out pulsesPerUnit) && UpdateMaxPreview(this.CurrentSensor.GetSensType()))
             {
-                this.CurrentSensor.PulseCountPerTotalUnit = float.Parse(txbPulsesPerUnit.Text);
+                this.CurrentSensor.PulseCountPerTotalUnit = pulsesPerUnit;
                 // For types 8 and 9 the call above checked only the real-time maximum, so this
                 // also refreshes the total preview. Its result is not checked.
                 if (this.CurrentSensor.GetSensType() == 9 || this.CurrentSensor.GetSensType() == 8)
@@ -505,11 +506,12 @@ namespace be.cyladex.nbtbase.forms
                 return;
             }
 
-            if (UpdateMaxPreview(this.CurrentSensor.GetSensType()))
+            float rtUnitsPerUnit;
+            if (float.TryParse(txbRTUnitsPerUnit.Text, out rtUnitsPerUnit) && UpdateMaxPreview(this.CurrentSensor.GetSensType()))
             {
                 // Stored only when the preview fits. On failure the field shows the stored value
                 // again.
-                this.CurrentSensor.RTUnitsPerTotalUnit = float.Parse(txbRTUnitsPerUnit.Text);
+                this.CurrentSensor.RTUnitsPerTotalUnit = rtUnitsPerUnit;
             }
             else
             {
@@ -578,7 +580,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // With 2 connectors and from 3, the suffix is " (3-4)".
                     chargePoint.Name += string.Format(" ({0}-", @from);
-                    for (int i = 1; i < frmSelectDevice.NumberOfConnectorsCp; i++)
+                    for (int i = frmSelectDevice.NumberOfConnectorsCp - 1; i < frmSelectDevice.NumberOfConnectorsCp; i++)
                     {
                         chargePoint.Name += string.Format("{0}", @from + i);
                     }
