@@ -181,6 +181,8 @@ namespace be.cyladex.nbtbase.forms.cloud
                     {
                         var install = await ProsoftWorkspaceContext.Current.CloudService.GetInstallationAsync(newDialog.SelectedInstallationInfo.InstallationId);
                         var selectedInstUser = (await ProsoftWorkspaceContext.Current.CloudService.GetInstallationUsersAsync(newDialog.SelectedInstallationInfo.InstallationId)).Where(x => x.User != null && x.User.Email.Equals(ProsoftWorkspaceContext.Current.CredentialManager.Device.User.Email)).FirstOrDefault();
+                        if (selectedInstUser != null)
+                        {
 
                         // Users sit at address type 248. IdInProsoft is cast to byte before short,
                         // so only its low eight bits are kept; 300 becomes 44.
@@ -209,6 +211,7 @@ namespace be.cyladex.nbtbase.forms.cloud
                             newUser.Group = new TTAdres(0, (byte)249, (short)0);
 
                         ProsoftWorkspaceContext.Current.DoipTableManager.AddUser(newUser);
+                        }
                     }
 
 					// The project changed (its CloudIdentifier, possibly its users), so it is
@@ -341,6 +344,7 @@ namespace be.cyladex.nbtbase.forms.cloud
 						{
 							TTMessageBox.Show(ex.Message);
 							Close();
+							return;
 						}
 					}
 					foreach (var centralUnit in centralUnitsToAdd)
@@ -353,6 +357,7 @@ namespace be.cyladex.nbtbase.forms.cloud
 						{
 							TTMessageBox.Show(ex.Message);
 							Close();
+							return;
 						}
 					}
 					Cursor = Cursors.Default;
@@ -422,8 +427,10 @@ namespace be.cyladex.nbtbase.forms.cloud
 
 		private void LoginAsDifferentUser()
 		{
-			FormLogin formLogin = new FormLogin(ProsoftWorkspaceContext.Current.CloudService, ProsoftWorkspaceContext.Current.CredentialManager);
-			formLogin.ShowDialog();
+			using (FormLogin formLogin = new FormLogin(ProsoftWorkspaceContext.Current.CloudService, ProsoftWorkspaceContext.Current.CredentialManager))
+			{
+				formLogin.ShowDialog();
+			}
 		}
 
 		private async void btnAddToCloud_Click(object sender, EventArgs e)
