@@ -96,9 +96,8 @@ namespace be.cyladex.nbtbase.forms.cloud
 
             try
             {
-                await _credentialManager.Login(new NetworkCredential(infoTextBox1.Text, txbPassword.Text));
-
                 Cursor = Cursors.WaitCursor;
+                await _credentialManager.Login(new NetworkCredential(infoTextBox1.Text, txbPassword.Text));
 
                 btnLogin.Enabled = true;
                 btnOffline.Enabled = true;
@@ -129,7 +128,7 @@ namespace be.cyladex.nbtbase.forms.cloud
         private void LoginOnEnter(object sender, KeyPressEventArgs e)
         {
             // 13 is the carriage-return character produced by the Enter key.
-            if (e.KeyChar != 13)
+            if (e.KeyChar != 13 || !btnLogin.Enabled)
                 return;
 
             // Passes null sender and args, which the click handler never reads.
