@@ -265,7 +265,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             else if (newModel.Temperature < mBar.Minimum / 10)
                 mBar.Value = mBar.Minimum;
             else
-                mBar.Value = (int)newModel.Temperature * 10;
+                mBar.Value = (int)(newModel.Temperature * 10);
         }
 
         public void ApplyUpdate(AirQualitySensorResponse newModel)
@@ -717,7 +717,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             if (mType == 7 || mType == 102 || mType == 11)
                 clone = new TTAnaInput(this.Name, Address.CentralUnit, Address.mNr,
                 mType, mSignalType, mDecimals, mMin, mMax, mUnit, UpdateToParent);
-            else if (mType == 9 || mType == 8 || mType == 21)
+            else if (mType == 9 || mType == 8 || mType == 21 || (mType >= 23 && mType <= 32))
                 clone = new TTAnaInput(this.Name, Address.CentralUnit, Address.mNr,
                 mType, mPulsePerUnit, mUnit, mRTUnit, mDecimals, mShowRealTime, mRTUnitsPerUnit, mTimeBase, UpdateToParent);
             else
