@@ -111,6 +111,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             mIsInError = false;
             lblNowPlaying.Text = "";
             lblNowPlaying.ForeColor = Color.Black;
+            Invalidate();
             // Updates that arrive while in error are dropped, so this replays the last response
             // received before the error. If no response was ever received, the panel stays blank
             // until the next update.
@@ -246,7 +247,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 // Positions are 0-based: position n marks btnSource(n+1) bold, matching the index
                 // each source button sends when clicked.
-                var position = newModel.AudioSourcePositions.Where(x => x.Address.Equals(newModel.ActiveSource.Address)).Select(x => x.Position).FirstOrDefault();
+                var position = newModel.AudioSourcePositions.Where(x => x.Address.Equals(newModel.ActiveSource.Address)).Select(x => (int?)x.Position).FirstOrDefault();
 
                 btnSource1.Font = new Font(btnSource1.Font, position == 0 ? FontStyle.Bold : FontStyle.Regular);
                 btnSource2.Font = new Font(btnSource2.Font, position == 1 ? FontStyle.Bold : FontStyle.Regular);
@@ -556,16 +557,18 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
         private async void btnLinkTo_Click(object sender, EventArgs e)
         {
-            FormSelectAddressList form = new FormSelectAddressList("Audio zone to link");
-            form.CurrentRegistredDevices = _componentAdressList;
-            // The dialog is modal, and nothing is sent unless it closes with OK.
-            form.ShowDialog();
-            if (form.DialogResult == DialogResult.OK)
+            using (FormSelectAddressList form = new FormSelectAddressList("Audio zone to link"))
             {
-                // Entries added in InitializeSources hold a DeviceAddress as Data.
-                var selectedAddress = (DeviceAddress)form.SelectedComponentAdress.Data;
-                // Links this zone with the single zone selected.
-                await _connectionProvider().Audio.GroupWithAsync(_deviceAddress, new[] { selectedAddress });
+                form.CurrentRegistredDevices = _componentAdressList;
+                // The dialog is modal, and nothing is sent unless it closes with OK.
+                form.ShowDialog();
+                if (form.DialogResult == DialogResult.OK)
+                {
+                    // Entries added in InitializeSources hold a DeviceAddress as Data.
+                    var selectedAddress = (DeviceAddress)form.SelectedComponentAdress.Data;
+                    // Links this zone with the single zone selected.
+                    await _connectionProvider().Audio.GroupWithAsync(_deviceAddress, new[] { selectedAddress });
+                }
             }
         }
 
