@@ -210,6 +210,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
       else
       {
           lblClimateControlTemperature.Text = lastTemp;
+          lblClimateControlTemperature.ForeColor = Color.Black;
           mIsInError = false;
           OnResetErrorResponse();
       }
