@@ -65,15 +65,19 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             if (showPulsed)
             {
                 // Schedules one repaint 30 seconds after the pulse, on this control's UI thread,
-                // and only while the control is visible. showPulsed keeps its value until the next
-                // update, so the "P" disappears only after an update without a pulse arrives.
+                // and only while the control is visible. The repaint clears showPulsed once the show
+                // time has passed, so the "P" disappears then or after an update without a pulse.
+                startPusled = System.DateTime.Now;
                 _refresh = Rel::Observable.Where(Rel::ControlObservable
                         .ObserveOn(Rel::Observable.Timer(new TimeSpan(0, 0, pulsedShowTimeInSeconds)), this),
                     x => Visible).Subscribe((x) =>
                 {
+                    if ((System.DateTime.Now - startPusled).TotalSeconds >= pulsedShowTimeInSeconds)
+                    {
+                        showPulsed = false;
+                    }
                     Refresh();
                 });
-                startPusled = System.DateTime.Now;
             }
             else
             {
@@ -94,8 +98,11 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             base.OnPaint(e);
             if (showPulsed)
             {
-                e.Graphics.DrawString("P", new Font("Arial", 10, FontStyle.Bold), 
-                    new SolidBrush(Color.White), new Point(10, 8));
+                using (var font = new Font("Arial", 10, FontStyle.Bold))
+                {
+                    e.Graphics.DrawString("P", font, 
+                        Brushes.White, new Point(10, 8));
+                }
             }
         }
         
