@@ -28,6 +28,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             _connectionProvider = connectionProvider;
             // The level is sent on mouse release, so one drag sends a single command.
             mBar.MouseUp += MBar_ValueChanged;
+            HandleDestroyed += (s, e) => _dimmer1Runner.Dispose();
         }
 
         private async void MBar_ValueChanged(object sender, EventArgs e)
@@ -66,7 +67,17 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
                         .ObserveOn(Rel::Observable.Interval(TimeSpan.FromMilliseconds(newModel
                             .TimeRequiredForOneUnitInMillis
                         )), this),
-                    x => Level + LevelDirectionEx.GetIncrementValue(newModel.Direction)), x =>
+                    x =>
+                    {
+                        var next = Level + LevelDirectionEx.GetIncrementValue(newModel.Direction);
+                        // A step past the target ends the run.
+                        if (!LevelDirectionEx.IsValueValid(newModel.Direction, next, newModel.TargetLevel))
+                        {
+                            _dimmer1Runner.Dispose();
+                        }
+
+                        return next;
+                    }), x =>
                     LevelDirectionEx.IsValueValid(newModel.Direction, x, newModel.TargetLevel)).Subscribe((x) =>
                 {
                     // Reaching the exact target ends the run. That final value is still applied
