@@ -67,7 +67,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
         public override object Clone()
         {
-            return new TTRelayDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
+            return new TTFanExhaustDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
             {
                 IsInitialized = IsInitialized,
                 mIsInError = mIsInError
