@@ -103,7 +103,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             return new TTLocalMoodDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _enableToggle, _connectionProvider)
             {
                 IsInitialized = this.IsInitialized,
-                mIsInError = this.mIsInError
+                mIsInError = this.mIsInError,
+                mErrorMessage = this.mErrorMessage
             };
         }
     }
