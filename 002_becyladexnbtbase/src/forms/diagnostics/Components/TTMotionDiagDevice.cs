@@ -128,7 +128,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             this.tblProperties.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tblProperties.Controls.Add(this.label1, 0, 4);
             this.tblProperties.Controls.Add(this.lblIsConditionMetValue, 1, 3);
-            this.tblProperties.Controls.Add(this.lblIsDelayRunningValue, 0, 4);
+            this.tblProperties.Controls.Add(this.lblIsDelayRunningValue, 1, 4);
             this.tblProperties.Controls.Add(this.lblIsConditionMet, 0, 3);
             this.tblProperties.Controls.Add(this.lblOutputStatusValue, 1, 2);
             this.tblProperties.Controls.Add(this.lblInputStatusValue, 1, 1);
