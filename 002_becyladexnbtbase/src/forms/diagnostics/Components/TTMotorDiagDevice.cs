@@ -23,6 +23,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         protected bool hasWindProtectionEnabled;
         protected bool hasAutoAdjustRuntime;
         private ResourceManager RsmPic = new ResourceManager("be.cyladex.resources.Resources.Pictures", typeof(be.cyladex.resources.Resources.ProsoftNames).Assembly);
+        private Image mArrowDown, mArrowDownWhite, mArrowUp, mArrowUpWhite;
 
         /// <summary>
         /// A null value becomes an empty string, and a missing "%" is appended. For example, "50"
@@ -165,7 +166,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // skips the arrows and the red error cross.
             if (mIsCalibrating)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.Blue), 0, 0, FNC_ZONE_WIDTH, Height);
+                e.Graphics.FillRectangle(Brushes.Blue, 0, 0, FNC_ZONE_WIDTH, Height);
                 DrawCenterText(e.Graphics, "CALIBRATING", Color.White);
                 return;
             }
@@ -174,26 +175,26 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 if (mIsOnState && _isRunningDown)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.Yellow), 0, 0, 30, Height);
-                    e.Graphics.DrawImage((Image)RsmPic.GetObject("diagn_arrow_motor_down"), 3, 5);
+                    e.Graphics.FillRectangle(Brushes.Yellow, 0, 0, 30, Height);
+                    e.Graphics.DrawImage(mArrowDown ?? (mArrowDown = (Image)RsmPic.GetObject("diagn_arrow_motor_down")), 3, 5);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.Blue), 0, 0, 30, Height);
-                    e.Graphics.DrawImage((Image)RsmPic.GetObject("diagn_arrow_motor_down_white"), 3, 5);
+                    e.Graphics.FillRectangle(Brushes.Blue, 0, 0, 30, Height);
+                    e.Graphics.DrawImage(mArrowDownWhite ?? (mArrowDownWhite = (Image)RsmPic.GetObject("diagn_arrow_motor_down_white")), 3, 5);
                 }
-                e.Graphics.DrawRectangle(new Pen(Color.Black), 0, 0, 30, Height - 1);
+                e.Graphics.DrawRectangle(Pens.Black, 0, 0, 30, Height - 1);
                 // With arrows present, the middle area starts at 35 and is 220 - 2*35 = 150 px
                 // wide. That makes it span x 35..185, which matches the toggle click zone.
                 ledSize = 35;
             }
 
             if (mIsOnState)
-                e.Graphics.FillRectangle(new SolidBrush(Color.Yellow), ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height);
+                e.Graphics.FillRectangle(Brushes.Yellow, ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height);
             else
-                e.Graphics.FillRectangle(new SolidBrush(Color.Blue), ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height);
+                e.Graphics.FillRectangle(Brushes.Blue, ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height);
 
-            e.Graphics.DrawRectangle(new Pen(Color.Black), ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height - 1);
+            e.Graphics.DrawRectangle(Pens.Black, ledSize, 0, FNC_ZONE_WIDTH - (2 * ledSize), Height - 1);
 
             if (mIsOnState)
             {
@@ -213,15 +214,15 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 if (mIsOnState && !_isRunningDown)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.Yellow), FNC_ZONE_WIDTH - 30, 0, 30, this.Height);
-                    e.Graphics.DrawImage((Image)RsmPic.GetObject("diagn_arrow_motor_up"), FNC_ZONE_WIDTH - 27, 5);
+                    e.Graphics.FillRectangle(Brushes.Yellow, FNC_ZONE_WIDTH - 30, 0, 30, this.Height);
+                    e.Graphics.DrawImage(mArrowUp ?? (mArrowUp = (Image)RsmPic.GetObject("diagn_arrow_motor_up")), FNC_ZONE_WIDTH - 27, 5);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.Blue), FNC_ZONE_WIDTH - 30, 0, 30, this.Height);
-                    e.Graphics.DrawImage((Image)RsmPic.GetObject("diagn_arrow_motor_up_white"), FNC_ZONE_WIDTH - 27, 5);
+                    e.Graphics.FillRectangle(Brushes.Blue, FNC_ZONE_WIDTH - 30, 0, 30, this.Height);
+                    e.Graphics.DrawImage(mArrowUpWhite ?? (mArrowUpWhite = (Image)RsmPic.GetObject("diagn_arrow_motor_up_white")), FNC_ZONE_WIDTH - 27, 5);
                 }
-                e.Graphics.DrawRectangle(new Pen(Color.Black), FNC_ZONE_WIDTH - 30, 0, 30, Height - 1);
+                e.Graphics.DrawRectangle(Pens.Black, FNC_ZONE_WIDTH - 30, 0, 30, Height - 1);
             }
 
             // The red cross covers the feedback zone (FNC_ZONE_WIDTH), not the whole control.
@@ -239,7 +240,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // The text is centred on the zone's midpoint at a fixed y of 9. For example, a 60 px
             // wide string gives 60/2 = 30, so it is drawn at x = 110 - 30 = 80.
             var widthString = (int)Math.Round(graphics.MeasureString(text, mFont).Width / 2, 0);
-            graphics.DrawString(text, mFont, new SolidBrush(color), new Point(FNC_ZONE_WIDTH / 2 - widthString, 9));
+            using (var brush = new SolidBrush(color))
+                graphics.DrawString(text, mFont, brush, new Point(FNC_ZONE_WIDTH / 2 - widthString, 9));
         }
 
         const int FNC_ZONE_WIDTH = 220;
