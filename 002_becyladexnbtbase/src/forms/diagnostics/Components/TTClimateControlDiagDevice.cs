@@ -353,9 +353,8 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
     }
 
     /// <summary>
-    /// This returns the control's Name, set by the Designer, not the zone name passed to the
-    /// constructor.
+    /// This returns the zone name passed to the constructor, not the control's Name.
     /// </summary>
-    string IDiagDevices.Name => this.Name;
+    string IDiagDevices.Name => _name;
 }
 }

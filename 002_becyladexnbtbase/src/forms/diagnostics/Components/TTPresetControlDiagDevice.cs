@@ -120,18 +120,32 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
                 if (onOffColor == Color.Blue)
                 {
-                    btn.Font = new Font(btn.Font, FontStyle.Regular);
+                    SetButtonFont(btn, FontStyle.Regular);
                     btn.ForeColor = Color.White;
                     return;
                 }
-                btn.Font = new Font(btn.Font, FontStyle.Bold);
+                SetButtonFont(btn, FontStyle.Bold);
                 btn.ForeColor = Color.Black;
                 return;
             }
             btn.BackColor = SystemColors.ButtonFace;
-            btn.Font = new Font(btn.Font, FontStyle.Regular);
+            SetButtonFont(btn, FontStyle.Regular);
             btn.ForeColor = Color.Black;
 
+        }
+
+        private static void SetButtonFont(Button btn, FontStyle style)
+        {
+            Font oldFont = btn.Font;
+            if (oldFont.Style == style)
+            {
+                return;
+            }
+            btn.Font = new Font(oldFont, style);
+            if (oldFont != btn.Parent?.Font && oldFont != Control.DefaultFont)
+            {
+                oldFont.Dispose();
+            }
         }
 
         #region IDiagDeviceComponent
@@ -142,10 +156,9 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         private DeviceAddress _deviceAddress;
         private TTAdres _address;
         /// <summary>
-        /// This returns the control's Name, which InitializeComponent sets to the type name, not
-        /// the name passed to the constructor.
+        /// This returns the name passed to the constructor, not the control's Name.
         /// </summary>
-        string IDiagDevices.Name => this.Name;
+        string IDiagDevices.Name => _name;
 
         public void ApplyUpdate(PresetControlResponse newModel)
         {
@@ -611,7 +624,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 // The message is drawn here in the client area. The cross is drawn later from
                 // WndProc, over whatever was painted.
-                e.Graphics.DrawString(mErrorMessage, ERROR_FONT, new SolidBrush(Color.Red), new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
+                e.Graphics.DrawString(mErrorMessage, ERROR_FONT, Brushes.Red, new Point(mErrorMessageLeftMargin, mErrorMessageTopMargin));
             }
         }
 
