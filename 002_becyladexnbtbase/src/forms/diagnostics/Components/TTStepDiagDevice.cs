@@ -68,7 +68,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
         public override object Clone()
         {
-            return new TTRelayDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
+            return new TTStepDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
             {
                 IsInitialized = IsInitialized,
                 mIsInError = mIsInError
