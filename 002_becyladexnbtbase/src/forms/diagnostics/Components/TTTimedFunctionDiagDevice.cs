@@ -68,7 +68,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
 
         public override object Clone()
         {
-            return new TTFlagDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
+            return new TTTimedFunctionDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
             {
                 IsInitialized = IsInitialized,
                 mIsInError = mIsInError
