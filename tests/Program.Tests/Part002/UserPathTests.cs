@@ -132,5 +132,43 @@ namespace Program.Tests
                 Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CYLADEX", "PROSOFT", "RESTORE"), shown);
             });
         }
+
+        // Help > Open Log on a unit's log whose lines name no project: the viewer lists none of
+        // them, and once it has read the file it says so and its filters can be used.
+        [Fact]
+        public void AnOpenedLogFileFinishesLoading()
+        {
+            MainWindow.Run(main =>
+            {
+                var log = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".log");
+                File.WriteAllLines(log, new[]
+                {
+                    "timestamp:2026-01-03 10:00:00\tlevel:INFO\tcategory:TdsLog\tcomponent:Main\tmessage:Started",
+                    "timestamp:2026-01-03 10:00:01\tlevel:INFO\tcategory:TdsLog\tcomponent:Outputs\tmessage:Ready",
+                });
+                var dialog = (OpenFileDialog)typeof(FormMain).GetField("DlgOpen", Private).GetValue(main);
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!Application.OpenForms.Cast<Form>().Any(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")) return;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = log;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("openLogToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, EventArgs.Empty });
+                }
+                var viewer = Application.OpenForms.OfType<be.cyladex.prosoft.forms.FormLogViewer>().Single();
+                var device = (Control)typeof(be.cyladex.prosoft.forms.FormLogViewer).GetField("ttLogDevice1", Private).GetValue(viewer);
+                var label = (Label)device.GetType().GetField("logModeStatus", Private).GetValue(device);
+                CentralUnitTests.WaitFor(() => label.Text == "File loaded", 30);
+                var status = label.Text;
+                var filters = ((ComboBox)device.GetType().GetField("cmbLevel", Private).GetValue(device)).Enabled;
+                viewer.Close();
+                File.Delete(log);
+                Assert.Equal("File loaded", status);
+                Assert.True(filters);
+            });
+        }
     }
 }

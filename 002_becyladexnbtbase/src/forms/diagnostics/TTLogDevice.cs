@@ -25,6 +25,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
         }
 
         private IDisposable _logSubscription = Disposable.Empty;
+        private IDisposable _tagSubscription = Disposable.Empty;
         private int logLimit = 100000;
         private List<LogItem> _current = new List<LogItem>();
         private HashSet<LogItem> _seen = new HashSet<LogItem>();
@@ -81,7 +82,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
             
             // Tag typing rebuilds at most once per second of quiet. SynchronizationContext.Current
             // is captured here, so the control must be constructed on the UI thread.
-            Observable.FromEvent<EventHandler, EventArgs>(
+            _tagSubscription = Observable.FromEvent<EventHandler, EventArgs>(
                     handler => (sender, e) => handler(e),
                     fsHandler => txtTag.TextChanged += fsHandler,
                     fsHandler => txtTag.TextChanged -= fsHandler)
@@ -140,6 +141,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
         
         private void BuildFilter() {
             try {
+                isBuildingFilter = true;
                 // The level test always applies, and the time window is always added last.
                 Test = filterDefinitions["loglevel"];
                 if (chkCorrelationOnly.Checked)
@@ -220,12 +222,10 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
 
             // The counter sees every raw entry, before the origin and project filters, so it can
             // be compared with NrOfLogLines.
-            _logSubscription = _logStream.Do(x => nrOfLinesForLineCounter ++)
-                .Where(x => x.Origin == Origin.SERVER)
-                .Select(x => ToLogItem(x))
-                .Where(x => x != null)
+            _logSubscription = _logStream
                 .ObserveOn(SynchronizationContext.Current)
                 .Do(x => {
+                        nrOfLinesForLineCounter ++;
                         // The file load ends only when the counter equals NrOfLogLines exactly.
                         // Until then filters stay disabled and grid updates stay suspended.
                         if ((logType == LogType.FILE && nrOfLinesForLineCounter == NrOfLogLines)) {
@@ -235,15 +235,18 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
                             logItemBindingSource.ResetBindings(false);
                         }
                     })
+                .Where(x => x.Origin == Origin.SERVER)
+                .Select(x => ToLogItem(x))
+                .Where(x => x != null)
                 .Where(x => _seen.Add(x))
-                .Do(x => _current.Add(x))
+                .Do(x => { _current.Add(x); LimitLogs(); })
                 .Where(x => Test(x))
                 .Retry()
                 .Subscribe(x => {
                     try {
                         logItemBindingSource.Add(x);
-                        // Called once per added row, so the real-time list never exceeds logLimit
-                        // by more than one.
+                        // Also called once per stored item, so the real-time list never exceeds
+                        // logLimit.
                         LimitLogs();
                         if (follow) {
                             dgrLogs.FirstDisplayedScrollingRowIndex = dgrLogs.RowCount - 1;
@@ -577,6 +580,10 @@ namespace be.cyladex.nbtbase.forms.diagnostics {
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
 
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                _logSubscription.Dispose();
+                _tagSubscription.Dispose();
+            }
             if (disposing && components != null) {
                 components.Dispose();
             }
