@@ -519,7 +519,7 @@ namespace be.cyladex.nbtbase.forms.gui {
         }
       }
       nudImageHeight.Maximum = nudHeight.Value;
-      nudImageWidth.Maximum = nudHeight.Value;
+      nudImageWidth.Maximum = nudWidth.Value;
       mGuiItem.RefreshImage();
     }
 
@@ -1116,6 +1116,7 @@ namespace be.cyladex.nbtbase.forms.gui {
       GuiButton temp = mGuiItem.Clone();
       FormImage frmImg = new FormImage(FrmMain.mGuiIcons, mGuiItem, FrmMain.mImg64, mGuiTable.TDS);
       frmImg.ShowDialog();
+      frmImg.Dispose();
       if (mGuiItem.Image != null) {
         if (!mGuiItem.Image.Equals(temp.Image)) {
           if (mGuiItem.mScaleImage) {
