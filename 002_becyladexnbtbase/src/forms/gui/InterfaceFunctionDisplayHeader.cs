@@ -216,9 +216,11 @@ namespace be.cyladex.nbtbase.forms.gui
             {
                 _selectedLastAddedItem = true;
 
-                FormRoom form = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm);
-                form.ShowDialog();
-                _selectedLastAddedItem = form.NewDevice != null;
+                using (FormRoom form = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm))
+                {
+                    form.ShowDialog();
+                    _selectedLastAddedItem = form.NewDevice != null;
+                }
             }
             catch (Exception)
             {
@@ -241,8 +243,8 @@ namespace be.cyladex.nbtbase.forms.gui
             CmbObjectIdT<int, TTRoom> item = (CmbObjectIdT<int, TTRoom>)cmbRoom0.SelectedItem;
             if (item.DataObject.IsDummyRoom == false)
             {
-                FormRoom form = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm,ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[item.Id]);
-                form.ShowDialog();
+                using (FormRoom form = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm,ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[item.Id]))
+                    form.ShowDialog();
             }
         }
 
@@ -292,7 +294,7 @@ namespace be.cyladex.nbtbase.forms.gui
 
         void txbName0_Lostfocus(object sender, EventArgs e)
         {
-            if ((this.ScreenDevice as TTDevice).Name == txbName0.Text)
+            if (this.ScreenDevice == null || (this.ScreenDevice as TTDevice).Name == txbName0.Text)
                 return;
 
             // An empty name is rejected and the current device name is shown again.
@@ -372,6 +374,8 @@ namespace be.cyladex.nbtbase.forms.gui
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && ProsoftWorkspaceContext.Current != null)
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.CollectionChanged -= Rooms_CollectionChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -429,6 +433,7 @@ namespace be.cyladex.nbtbase.forms.gui
             this.cmbRoom0.Enter += new EventHandler(this.cmbRoom0_Enter);
             this.cmbRoom0.Leave += new EventHandler(this.cmbRoom0_Leave);
             this.cmbRoom0.MouseEnter += new EventHandler(this.cmbRoom0_MouseEnter);
+            this.cmbRoom0.MouseLeave += new EventHandler(this.cmbRoom0_Leave);
             // 
             // txbName0
             // 
