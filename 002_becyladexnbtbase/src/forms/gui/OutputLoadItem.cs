@@ -100,6 +100,11 @@ namespace be.cyladex.nbtbase.forms.gui
             if (ProsoftWorkspaceContext.Current != null)
             {
                 ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.CollectionChanged += Rooms_CollectionChanged;
+                Disposed += (s, ev) =>
+                {
+                    if (ProsoftWorkspaceContext.Current != null)
+                        ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms.CollectionChanged -= Rooms_CollectionChanged;
+                };
                 // Runs the Reset branch once so the room list is filled at construction. Without a
                 // current workspace the list stays empty.
                 Rooms_CollectionChanged(this, new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
@@ -297,9 +302,11 @@ namespace be.cyladex.nbtbase.forms.gui
                 // always clears it, so rooms added from elsewhere later never change this item's
                 // selection.
                 _selectedLastAddedItem = true;
-                var roomForm = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm, null) { };
-                roomForm.ShowDialog();
-                _selectedLastAddedItem = (roomForm.NewDevice != null);
+                using (var roomForm = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm, null) { })
+                {
+                    roomForm.ShowDialog();
+                    _selectedLastAddedItem = (roomForm.NewDevice != null);
+                }
             }
             finally
             {
@@ -314,9 +321,11 @@ namespace be.cyladex.nbtbase.forms.gui
             // The dummy room is never opened for editing. The room is looked up in the project by
             // its id.
             if (item.DataObject.IsDummyRoom) return;
-            var roomForm = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm,
-                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[item.Id]) { };
-            roomForm.ShowDialog();
+            using (var roomForm = new FormRoom(null, Resources.ListFormRsm, Resources.ProSoftRsm,
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[item.Id]) { })
+            {
+                roomForm.ShowDialog();
+            }
         }
 
         private void Rooms_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
