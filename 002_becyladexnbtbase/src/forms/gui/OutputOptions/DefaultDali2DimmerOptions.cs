@@ -89,6 +89,7 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
         public DefaultDali2DimmerOptions()
         {
             InitializeComponent();
+            Disposed += (_1, _2) => { if (_dimmer != null) _dimmer.PropertyChanged -= Dimmer_PropertyChanged; };
         }
 
         private void AfterDaliRgbFunctionChange()
