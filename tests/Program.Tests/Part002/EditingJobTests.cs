@@ -362,6 +362,16 @@ namespace Program.Tests
                                 var rooms = Field<ComboBox>(load, "cmbRoom0");
                                 rooms.SelectedItem = rooms.Items.Cast<CmbObjectIdT<int, TTRoom>>().First(x => x.DataObject == kitchen);
                             }
+                            if (kind == 204)
+                            {
+                                // A power typed too large for a number is not kept: the dimmer's power is shown again.
+                                var options = Field<GroupBox>(f, "grbOption").Controls.OfType<be.cyladex.nbtbase.forms.gui.OutputOptions.DefaultDimmerOptions>().Single();
+                                var power = Field<TextBox>(options, "txbPower");
+                                var stored = power.Text;
+                                power.Text = "99999999999";
+                                Click(options, "txbPower_Leave");
+                                Assert.Equal(stored, power.Text);
+                            }
                             Click(f, "btnOK_Click");
                         });
                     Assert.Equal(3, ListRows(list, 207).Length);

@@ -121,6 +121,10 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
                 // Non-numeric text is replaced by the stored power rather than kept.
                 txbPower.Text = Dimmer.mPower.ToString();
             }
+            catch (OverflowException)
+            {
+                txbPower.Text = Dimmer.mPower.ToString();
+            }
 
         }
     }
