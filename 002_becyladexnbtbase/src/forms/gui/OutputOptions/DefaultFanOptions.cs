@@ -95,6 +95,10 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
                 // Non-numeric text is replaced by the stored power rather than kept.
                 txbPower.Text = Fan.mPower.ToString();
             }
+            catch (OverflowException)
+            {
+                txbPower.Text = Fan.mPower.ToString();
+            }
         }
     }
 }
