@@ -110,7 +110,8 @@ namespace be.cyladex.nbtbase.usercontrols
 
         public void SetData(InputInterface interf, Func<TTSensor> sensorSupplier)
         {
-            // HasStarlightOption is only ever set to true here, never cleared.
+            // HasStarlightOption is cleared on every load and set to true here only for ceiling sensors.
+            HasStarlightOption = false;
             if (interf is CEILING_SENSOR_Interface)
             {
                 HasStarlightOption = true;
@@ -120,9 +121,11 @@ namespace be.cyladex.nbtbase.usercontrols
             fncSelector1.setParentFnc((int)Functions.MOTION_DETECTOR);
             fncSelector1.setTables(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 
-            // Reset on every load so a condition from a previously shown interface does not carry
-            // over.
+            // Reset on every load so a condition, light level or starlight choice from a previously
+            // shown interface does not carry over.
             _extraCondition = new TTFncSet() { NbtType = "c" };
+            dudLight.SelectedItem = _none;
+            checkBoxStarLightFollowsMotion.Checked = false;
 
             _lightSensorSupplier = sensorSupplier;
 
@@ -148,10 +151,10 @@ namespace be.cyladex.nbtbase.usercontrols
                         _extraCondition = currentMotiondetector.ExtraCondition.Clone();
                     }
 
-                    // This assumes the picker still holds its midnight default. Delay 330 gives
+                    // The delay is added to MinDate, which is midnight. Delay 330 gives
                     // 00:05:30. A delay above 43200 s would exceed MaxDate, and DateTimePicker
                     // throws when Value is set past MaxDate.
-                    dateTimePicker1.Value = dateTimePicker1.Value.AddSeconds(currentMotiondetector.Delay);
+                    dateTimePicker1.Value = dateTimePicker1.MinDate.AddSeconds(currentMotiondetector.Delay);
 
                     // select light condition fnc (level always = 254 if fnc type = 0 no)
                     if (currentMotiondetector.LightCondition.Lvl != 254)
@@ -193,7 +196,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
                     dateTimePicker2.Enabled = true;
                     checkBoxStarLightFollowsMotion.Checked = true;
-                    dateTimePicker2.Value = dateTimePicker2.Value.AddSeconds(delay);
+                    dateTimePicker2.Value = dateTimePicker2.MinDate.AddSeconds(delay);
                 }
             }
             else
