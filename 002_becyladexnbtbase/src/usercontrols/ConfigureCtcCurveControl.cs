@@ -88,7 +88,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
 		private void GenerateCurveSegmentControls()
 		{
+			var oldControls = flowLayoutPanel1.Controls.OfType<Control>().ToList();
 			flowLayoutPanel1.Controls.Clear();
+			foreach (var oldControl in oldControls)
+			{
+				oldControl.Dispose();
+			}
 			var first = true;
 			foreach (var item in ConfigurationItemViewModels)
 			{
