@@ -112,7 +112,7 @@ namespace be.cyladex.nbtbase.usercontrols
         {
 
             if (dgrItems.SelectedRows.Count > 0 &&
-                (dgrItems.SelectedRows[0].DataBoundItem as ItemVoiceSelectionFunctionItemViewModel).VoiceFriendlyName !=
+                ((dgrItems.SelectedRows[0].DataBoundItem as ItemVoiceSelectionFunctionItemViewModel).VoiceFriendlyName ?? string.Empty) !=
                 dgrItems.SelectedRows[0].Cells[indexVoiceFriendlyColunm].EditedFormattedValue.ToString())
             {
                 ItemVoiceSelectionFunctionItemViewModel item = dgrItems.SelectedRows[0].DataBoundItem as ItemVoiceSelectionFunctionItemViewModel;
