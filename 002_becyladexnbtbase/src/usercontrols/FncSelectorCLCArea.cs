@@ -128,8 +128,22 @@ namespace be.cyladex.nbtbase.usercontrols
         public void SetAdress(byte function, byte central, short load)
         {
             // Central is set before the type because FillLoads filters devices by FunctionCentral.
+            bool reload = FunctionType == function && FunctionCentral != central;
             FunctionCentral = central; 
             FunctionType = function;
+            if (reload)
+            {
+                _skipChanges = true;
+                try
+                {
+                    BeforeFunctionTypeChanged();
+                    FillLoads();
+                }
+                finally
+                {
+                    _skipChanges = false;
+                }
+            }
             // Load is set after the type, because a type change resets FunctionLoad to -1.
             FunctionLoad = load;
 
@@ -225,6 +239,7 @@ namespace be.cyladex.nbtbase.usercontrols
             
             // Each mode has its own range, so the list is rebuilt on every mode change.
             FillCorrectionLevel();
+            AfterCorrectionLevelChanged();
         }
 
         private void FillLoads()
@@ -281,7 +296,7 @@ namespace be.cyladex.nbtbase.usercontrols
                         continue;
                     }
 
-                    cmbLoad.Items.Add(new CmbObjectT<TTDevice>(this.FunctionType.GetHashCode(), ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(tc, false, true), false, tc));
+                    cmbLoad.Items.Add(new CmbObjectT<TTDevice>(tc.GetHashCode(), ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(tc, false, true), false, tc));
                 }
             }
         }
