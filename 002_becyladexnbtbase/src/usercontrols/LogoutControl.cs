@@ -45,17 +45,26 @@ namespace be.cyladex.nbtbase.usercontrols
             // name label from the current credentials.
             if (ProsoftWorkspaceContext.Current != null)
             {
-                ProsoftWorkspaceContext.Current.CredentialManager.PropertyChanged += CredentialManager_PropertyChanged;
+                var credentialManager = ProsoftWorkspaceContext.Current.CredentialManager;
+                credentialManager.PropertyChanged += CredentialManager_PropertyChanged;
+                Disposed += (s, args) => credentialManager.PropertyChanged -= CredentialManager_PropertyChanged;
                 CredentialManager_PropertyChanged(ProsoftWorkspaceContext.Current.CredentialManager, new PropertyChangedEventArgs("User"));
             }
 
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && ProsoftWorkspaceContext.Current != null)
+                CredentialManager_PropertyChanged(ProsoftWorkspaceContext.Current.CredentialManager, new PropertyChangedEventArgs("User"));
         }
 
         private void StartProcessIndicator()
         {
             _cancellationTokenSource = new CancellationTokenSource();
             // Runs on the thread pool. Each second it adds a dot, cycling ".", "..", "...", then
-            // back to ".", and sets the label through Invoke.
+            // back to ".", and sets the label through BeginInvoke.
             _loggingOutAnimation = Task.Factory.StartNew(() =>
             {
                 var textToDisplay = ".";
@@ -66,8 +75,9 @@ namespace be.cyladex.nbtbase.usercontrols
                     textToDisplay += ".";
                     if (textToDisplay == "....")
                         textToDisplay = ".";
-                    lnkLogOut.Invoke(new Action(() => {
-                        lnkLogOut.Text = _fixedLabelText + textToDisplay;
+                    lnkLogOut.BeginInvoke(new Action(() => {
+                        if (IsLoggingOut)
+                            lnkLogOut.Text = _fixedLabelText + textToDisplay;
                         }));
                 }
             }, _cancellationTokenSource.Token, TaskCreationOptions.None, TaskScheduler.Default);
@@ -164,6 +174,8 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private void lnkLogOut_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (IsLoggingOut)
+                return;
             IsLoggingOut = true;
             // Read before the logout, which switches a remote workspace to local mode, and before
             // the Doip branch disposes and replaces the current workspace, so the event reports

@@ -102,6 +102,9 @@ namespace Program.Tests
                         main.NewNBT(SystemType.DOMUS, "House");
                     }
                     WaitFor(() => ((Control)Field(main, "logInControl")).Parent != null);
+                    // Once the dots' loop has ended, its last step has not written over "Log out".
+                    WaitFor(() => ((Task)Field(logout, "_loggingOutAnimation")).IsCompleted);
+                    Assert.Equal("Log out", ((LinkLabel)Field(logout, "lnkLogOut")).Text);
                     Assert.Null(manager.Device);
                     Assert.DoesNotContain(cloud.Call("GET", "device/"), x => (long)x["deviceID"] == device.DeviceId);
                 });
