@@ -167,6 +167,9 @@ namespace be.cyladex.nbtbase.usercontrols
         {
             e.DrawBackground();
 
+            if (e.Index < 0)
+                return;
+
             var item = this.lstStatus.Items[e.Index];
             Font textFont;
             Brush textBrush;
@@ -199,10 +202,14 @@ namespace be.cyladex.nbtbase.usercontrols
             }
 
             // Determine the size of the string.
-            SizeF textSize = e.Graphics.MeasureString(item.ToString(), textFont);
+            SizeF textSize = e.Graphics.MeasureString(text, textFont);
 
             // Draw the string.
             e.Graphics.DrawString(text, textFont, textBrush, e.Bounds.Left + (e.Bounds.Width / 2) - textSize.Width / 2, e.Bounds.Top + (e.Bounds.Height / 2) - textSize.Height / 2);
+
+            textBrush.Dispose();
+            if (textFont != e.Font)
+                textFont.Dispose();
         }
 
         protected override void Dispose(bool disposing)
