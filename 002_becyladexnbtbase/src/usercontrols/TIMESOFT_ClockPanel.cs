@@ -27,6 +27,7 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 // Clear the cache so the selection border is redrawn. BringToFront keeps the
                 // selected panel above overlapping ones.
+                mRenderedImage?.Dispose();
                 mRenderedImage = null;
                 mSelected = value;
                 if (mSelected)
@@ -99,8 +100,10 @@ namespace be.cyladex.nbtbase.usercontrols
             if (mRenderedImage == null)
             {
                 mRenderedImage = new Bitmap(this.Width, this.Height);
-                Graphics bitmapgraphics = Graphics.FromImage(mRenderedImage);
-                DrawPanel(bitmapgraphics, 0, 0);
+                using (Graphics bitmapgraphics = Graphics.FromImage(mRenderedImage))
+                {
+                    DrawPanel(bitmapgraphics, 0, 0);
+                }
             }
 
             e.Graphics.DrawImage(mRenderedImage, 0, 0);

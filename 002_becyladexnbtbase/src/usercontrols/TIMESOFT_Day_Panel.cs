@@ -516,6 +516,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
             // The cached image changes because the selected panel is excluded from it and the old
             // one is included again.
+            mRenderedImage?.Dispose();
             mRenderedImage = null;
             Refresh();
         }
