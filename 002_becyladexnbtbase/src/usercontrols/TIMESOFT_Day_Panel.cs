@@ -42,6 +42,7 @@ namespace be.cyladex.nbtbase.usercontrols
         /// </summary>
         public void SetWorkday(int val)
         {
+            mBackGroundBrush.Dispose();
             if (val == 0)
             {
                 mBackGroundBrush = new SolidBrush(SystemColors.GrayText);
@@ -151,6 +152,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 gfx.DrawString("18:00", f, Brushes.Black, mOffSet + (interval * 19) - fontWidth, ypos + Height / 4);
                 fontWidth = gfx.MeasureString("23:59", f).Width / 2;
                 gfx.DrawString("23:59", f, Brushes.Black, mOffSet + (interval * 25) - fontWidth, ypos + Height / 4);
+                f.Dispose();
             }
             catch (Exception)
             {
@@ -167,6 +169,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     ((IRenderedControl)control).PaintToBitmap(gfx, sender);
                 }
             }
+            gfx.Dispose();
 
             if (refresh)
             {
@@ -427,6 +430,10 @@ namespace be.cyladex.nbtbase.usercontrols
             }
             else if (makevisible)
             {
+                if (mPaintMode == 1)
+                {
+                    CreateClocksPerDay();
+                }
                 DrawClock(clock, key);
             }
 
