@@ -128,6 +128,9 @@ namespace be.cyladex.nbtbase.usercontrols
             var halfheight = (float)(hoogte / 2);
             int xpos = CalculateXPos(interval);
             float temp = GetTempForClock(mClock, mSensor);
+            // The first brush is the shared Brushes.Black, which must not be disposed.
+            if (mClockBrush != Brushes.Black)
+                mClockBrush.Dispose();
             mClockBrush = GetBrushForClock(mClock);
             // 32 degrees fills the full half height. With hoogte 120 and 21 degrees, 60 * 21 / 32
             // gives 39 px. The bar's bottom sits on the axis because ypos is halfheight minus
@@ -152,6 +155,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 
                 width = nextx - xpos;
+                mPrevBruh?.Dispose();
                 mPrevBruh = GetBrushForClock(PrevClock);
 
 
@@ -190,12 +194,12 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 if (FirstClockOfDay)
                 {
-                    if (mStartPos < xpos && xpos < Right)
+                    if (mStartPos + GetMinXPos(interval) < xpos && xpos < Right)
                     {
                         return mKey;
                     }
 
-                    if (xpos < mStartPos)
+                    if (xpos < mStartPos + GetMinXPos(interval))
                     {
                         return PrevClock.Address.GetHashCode();
                     }
