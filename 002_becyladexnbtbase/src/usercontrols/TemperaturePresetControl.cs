@@ -134,7 +134,7 @@ namespace be.cyladex.nbtbase.usercontrols
 				// Values from the up/downs are in Kelvin. On failure the message is shown, every
 				// control is reset from the sensor, and false is returned so callers drop the
 				// entry.
-				if ((DayTemperature - StandByTemperature) < 16 || (DayTemperature + StandByTemperature + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getDeltaTempVal()) > 32)
+				if ((DayTemperature - StandByTemperature) < 289f || (DayTemperature + StandByTemperature + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getDeltaTempVal()) > 305f)
                 {
                     TTMessageBox.Show(WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService.GetResourceManager("be.cyladex.resources.Resources.InputDefForm").GetString("msbText10"));
                     InitSensorPresets();
@@ -143,7 +143,7 @@ namespace be.cyladex.nbtbase.usercontrols
             }
             else if (InputInterface.Kind == Interfaces.TouchPanel)
             {
-				if ((DayTemperature - StandByTemperature) < 17 || (DayTemperature + StandByTemperature + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getDeltaTempVal()) > 30)
+				if ((DayTemperature - StandByTemperature) < 290f || (DayTemperature + StandByTemperature + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getDeltaTempVal()) > 303f)
                 {
                     TTMessageBox.Show(WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService.GetResourceManager("be.cyladex.resources.Resources.InputDefForm").GetString("msbText12"));
                     InitSensorPresets();
@@ -157,7 +157,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 // day plus delta must also reach 21.
                 if ((DayTemperature - StandByTemperature) < hvac.GetMinimumTemperatureAsKelvin() ||
 					(DayTemperature + StandByTemperature + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.getDeltaTempVal()) > 303f ||
-                    (DayTemperature + DeltaTemperature) < 21f && WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.AutoModeEnabled)
+                    (DayTemperature + DeltaTemperature) < 294f && WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar.AutoModeEnabled)
                 {
                     TTMessageBox.Show(string.Format(WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService.GetResourceManager("be.cyladex.resources.Resources.InputDefForm").GetString("msbText16"), hvac.MinimumTemperature, 30f));
                     InitSensorPresets();
@@ -346,8 +346,8 @@ namespace be.cyladex.nbtbase.usercontrols
         }
 
 		/// <summary>
-		/// This hides Component.Dispose() rather than overriding it, so the handler is removed only
-		/// when Dispose is called through a TemperaturePresetControl reference.
+		/// This hides Component.Dispose() rather than overriding it; Dispose(bool) also removes the
+		/// handler, so it is removed whichever reference Dispose is called through.
 		/// </summary>
 		public new void Dispose()
 		{
@@ -511,6 +511,8 @@ namespace be.cyladex.nbtbase.usercontrols
 		{
 			if( disposing )
 			{
+				if (_currentSensor != null)
+					_currentSensor.PropertyChanged -= CurrentSensor_PropertyChanged;
 				if(components != null)
 				{
 					components.Dispose();
