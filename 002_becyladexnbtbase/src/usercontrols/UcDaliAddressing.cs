@@ -92,6 +92,7 @@ namespace be.cyladex.nbtbase.usercontrols
         {
             btnExport.Enabled = false;
             _daliDeviceDiscoverer?.Dispose();
+            _daliDeviceDiscoverer = null;
 
             cmbDaliDevices.Items.Clear();
 
@@ -145,7 +146,8 @@ namespace be.cyladex.nbtbase.usercontrols
 
             cmbDaliDevices.Items.Clear();
 
-            foreach (var device in _daliDeviceDiscoverer.GetDaliDeviceInfos()) cmbDaliDevices.Items.Add(device);
+            if (_daliDeviceDiscoverer != null)
+                foreach (var device in _daliDeviceDiscoverer.GetDaliDeviceInfos()) cmbDaliDevices.Items.Add(device);
 
             if (cmbDaliDevices.Items.Count == 1)
                 cmbDaliDevices.SelectedItem = cmbDaliDevices.Items.OfType<DaliDeviceInfo>().First();
@@ -315,6 +317,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 cmbDaliDevices.Enabled = true;
                 btnSearch.Enabled = true;
                 btnSetupNewInstallation.Enabled = true;
+                btnExport.Enabled = daliBallastInfoBindingSource.Count > 0;
 
                 pgbSearch.Visible = false;
                 pgbSearch.Value = 0;
@@ -371,40 +374,46 @@ namespace be.cyladex.nbtbase.usercontrols
             // this empty list.
             daliBallastInfoBindingSource.Clear();
 
-            var info = DaliService.DeviceInfo as AutoBusDeviceInfo;
-            if (info != null)
-                Current = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable
-                                 .GetInterface<OutputInterface>(info.InterfaceInfo.BusAdres);
-            await OnSearchStart();
-            var counter = new StatusCounter();
-            counter.PropertyChanged += (s, se) => { BeginInvoke(new Action(() => { TryIncreaseProgressBarValue(1); })); };
-
-            var subject = new Subject<DaliDriverInfo>();
-            subject.ObserveOn(this).Subscribe(x =>
+            try
             {
-                daliBallastInfoBindingSource.Add(x);
-            });
-            pgbSearch.Value = 0;
-            await DaliService.ClearAndDiscoverDaliLoadsAsync(subject,
-                daliBallastInfoBindingSource.List.OfType<DaliDriverInfo>(), counter);
+                var info = DaliService.DeviceInfo as AutoBusDeviceInfo;
+                if (info != null)
+                    Current = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable
+                                     .GetInterface<OutputInterface>(info.InterfaceInfo.BusAdres);
+                await OnSearchStart();
+                var counter = new StatusCounter();
+                counter.PropertyChanged += (s, se) => { BeginInvoke(new Action(() => { TryIncreaseProgressBarValue(1); })); };
 
-            await OnSearchCompleted();
-            IsExecutingCriticalSection = false;
+                var subject = new Subject<DaliDriverInfo>();
+                subject.ObserveOn(this).Subscribe(x =>
+                {
+                    daliBallastInfoBindingSource.Add(x);
+                });
+                pgbSearch.Value = 0;
+                await DaliService.ClearAndDiscoverDaliLoadsAsync(subject,
+                    daliBallastInfoBindingSource.List.OfType<DaliDriverInfo>(), counter);
 
-            dataGridView1.Enabled = true;
-            cmbDaliDevices.Enabled = true;
-            btnSearch.Enabled = true;
-            btnSetupNewInstallation.Enabled = true;
+                await OnSearchCompleted();
+            }
+            finally
+            {
+                IsExecutingCriticalSection = false;
 
-            pgbSearch.Visible = false;
-            pgbSearch.Value = 0;
+                dataGridView1.Enabled = true;
+                cmbDaliDevices.Enabled = true;
+                btnSearch.Enabled = true;
+                btnSetupNewInstallation.Enabled = true;
 
-            // While the grid was disabled, selection changes left grpBoxChange disabled. Calling
-            // the handler again re-evaluates the group box for the current row and starts its
-            // blink.
-            dataGridView1_SelectionChanged(this, EventArgs.Empty);
+                pgbSearch.Visible = false;
+                pgbSearch.Value = 0;
 
-            btnExport.Enabled = daliBallastInfoBindingSource.Count > 0;
+                // While the grid was disabled, selection changes left grpBoxChange disabled. Calling
+                // the handler again re-evaluates the group box for the current row and starts its
+                // blink.
+                dataGridView1_SelectionChanged(this, EventArgs.Empty);
+
+                btnExport.Enabled = daliBallastInfoBindingSource.Count > 0;
+            }
         }
 
         private async void btnChangeAddress_Click(object sender, EventArgs e)
@@ -566,6 +575,11 @@ namespace be.cyladex.nbtbase.usercontrols
         private void cmbDaliDevices_SelectedIndexChanged(object sender, EventArgs e)
         {
             daliBallastInfoBindingSource.Clear();
+            // Another interface's drivers must not be named into this one's table; the same
+            // interface listed again (the tab shown again) keeps it.
+            var selected = cmbDaliDevices.SelectedItem as DaliDeviceInfo;
+            if (selected != null && selected.Name != _currentDeviceName) Current = null;
+            if (selected != null) _currentDeviceName = selected.Name;
             SetDeviceComboboxForeColor();
 
             SetActionButtonsEnabled();
@@ -612,6 +626,7 @@ namespace be.cyladex.nbtbase.usercontrols
         /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
             if (Visible)
             {
                 Initialize();
@@ -716,6 +731,7 @@ namespace be.cyladex.nbtbase.usercontrols
         }
 
         private OutputInterface Current { get; set; }
+        private string _currentDeviceName;
         private bool _isExecutingCriticalSection;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -755,6 +771,11 @@ namespace be.cyladex.nbtbase.usercontrols
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null) components.Dispose();
+            if (disposing)
+            {
+                _daliDeviceDiscoverer?.Dispose();
+                _daliService?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -96,7 +96,8 @@ namespace Program.Tests
             });
         }
 
-        // I2: the search lists the ballasts with an address and gives one without the lowest free.
+        // I2: the search lists the ballasts with an address and gives one without the lowest free;
+        // Export is then enabled.
         [Fact]
         public void TheSearchListsTheBallastsOnTheLine()
         {
@@ -105,6 +106,9 @@ namespace Program.Tests
                 Run(dali, "btnSearch_Click");
                 AssertListed(dali, 0, 4, 9);
                 Assert.Equal(new[] { "0", "4", "9" }, Line(unit).Select(x => x.Short).OrderBy(x => int.Parse(x)));
+                // The ballasts found can be exported.
+                CentralUnitTests.WaitFor(() => CentralUnitTests.Field<Button>(dali, "btnExport").Enabled, 30);
+                Assert.True(CentralUnitTests.Field<Button>(dali, "btnExport").Enabled);
             });
         }
 
