@@ -88,7 +88,12 @@ namespace be.cyladex.nbtbase.users
         public int ReaderKey
         {
             get { return mAccessRule.ReaderKey; }
-            set { mAccessRule.ReaderKey = value; }
+            set
+            {
+                mAccessRule.ReaderKey = value;
+                OnPropertyChanged("ReaderKey");
+                OnPropertyChanged("ReaderName");
+            }
         }
     }
 }
