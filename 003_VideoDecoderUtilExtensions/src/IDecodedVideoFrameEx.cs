@@ -60,7 +60,7 @@ namespace VideoDecoderUtil.Extensions
             var dpiX = 96.0f;
             var dpiY = 96.0f;
             getDpi(out dpiX, out dpiY);
-            var writableBitMap = new WriteableBitmap(width, height, dpiX, dpiX, System.Windows.Media.PixelFormats.Pbgra32, null);
+            var writableBitMap = new WriteableBitmap(width, height, dpiX, dpiY, System.Windows.Media.PixelFormats.Pbgra32, null);
             RenderOptions.SetBitmapScalingMode(writableBitMap, BitmapScalingMode.NearestNeighbor);
             return decodedVideoFrame.ToBitmap(writableBitMap, transformparamter);
         }
