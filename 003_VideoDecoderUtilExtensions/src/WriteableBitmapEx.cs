@@ -17,7 +17,8 @@ namespace VideoDecoderUtil.Extensions
                 BitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(writeBmp));
                 enc.Save(outStream);
-                bmp = new Bitmap(outStream);
+                using (Bitmap tmp = new Bitmap(outStream))
+                    bmp = new Bitmap(tmp);
 
             }
             return bmp;
