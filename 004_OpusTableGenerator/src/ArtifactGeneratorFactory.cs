@@ -209,13 +209,12 @@ namespace OpusTable.Generator
         {
             foreach (var device in opus.Devices)
             {
-                // IsNullOrEmpty treats whitespace as content, so SIP info is cleared only when all
-                // four fields are null or empty.
+                // SIP info is cleared only when all four fields are null, empty or whitespace.
                 if(device.SipInfo is object &&
-                    string.IsNullOrEmpty(device.SipInfo.DtmfAcceptCall) &&
-                    string.IsNullOrEmpty(device.SipInfo.DtmfEndCall) &&
-                    string.IsNullOrEmpty(device.SipInfo.DtmfOpenDoor) &&
-                    string.IsNullOrEmpty(device.SipInfo.Id))
+                    string.IsNullOrWhiteSpace(device.SipInfo.DtmfAcceptCall) &&
+                    string.IsNullOrWhiteSpace(device.SipInfo.DtmfEndCall) &&
+                    string.IsNullOrWhiteSpace(device.SipInfo.DtmfOpenDoor) &&
+                    string.IsNullOrWhiteSpace(device.SipInfo.Id))
                 {
                     device.SipInfo = null;
                 }
