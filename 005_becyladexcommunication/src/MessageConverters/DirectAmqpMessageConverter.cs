@@ -58,7 +58,7 @@ namespace be.cyladex.communication.MessageConverters
                
                 arrayForHeaderParams.Append(_customHeaderParamSeperator[0]);
                 // A null value appends nothing, leaving two adjacent separators that the reader
-                // later drops as an empty entry.
+                // later reads back as an empty entry.
                 arrayForHeaderParams.Append(prop.Item1.GetValue(message, null));
             }
 
@@ -127,7 +127,7 @@ namespace be.cyladex.communication.MessageConverters
             foreach (var prop in messageType.GetProperties().SelectMany(prop => prop.GetCustomAttributes(true).OfType<PropertyOrderAttribute>(), (prop, customAtt) => new { prop, customAtt }).Select(e => new Tuple<PropertyInfo, int>(e.prop, e.customAtt.Order)))
             {
 
-                // Body Order values are zero-based indexes into the non-empty body lines; fewer
+                // Body Order values are zero-based indexes into the body lines; fewer
                 // lines than the highest Order throws IndexOutOfRangeException.
                 prop.Item1.SetValue(directAmqpMessage, messageBody[prop.Item2], null);
             }
@@ -163,13 +163,15 @@ namespace be.cyladex.communication.MessageConverters
             }
 
 
-                headerParams = header.Split(_customHeaderParamSeperator, StringSplitOptions.RemoveEmptyEntries);
+                headerParams = header.Split(_customHeaderParamSeperator, StringSplitOptions.None);
 
                 // The body is everything after the first "\n"; a payload without one has IndexOf
                 // return -1, so the body becomes the whole text again.
                 var message = converted.Substring(converted.IndexOf(_newLineSeperator[0]) + _newLineSeperator[0].Length);
 
-                messageBody = message.Split(_newLineSeperator, StringSplitOptions.RemoveEmptyEntries);
+                messageBody = message.Split(_newLineSeperator, StringSplitOptions.None);
+                if (messageBody.Length > 0 && messageBody[messageBody.Length - 1].Length == 0)
+                    Array.Resize(ref messageBody, messageBody.Length - 1);
 
                 var messageIdentifier = headerParams.First();
 
