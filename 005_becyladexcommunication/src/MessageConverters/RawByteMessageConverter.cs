@@ -63,7 +63,7 @@ namespace be.cyladex.communication.MessageConverters
                     startIndex += propertylengthInBytes;
 
                     property.Item1.SetValue(messageObj, GetObjectFromBytes(propertyBytes, property.Item1.PropertyType),null);
-                } catch(Exception) { }
+                } catch(Exception) { throw; }
             }
 
             if(messageObj is RawMessage)
@@ -117,9 +117,12 @@ namespace be.cyladex.communication.MessageConverters
 
             if (propertyType.PropertyType == typeof(string))
             {
-                // A string's length depends on its content, not on the declared field length, so
-                // the decoder can misalign following fields.
-                return Encoding.ASCII.GetBytes(((string)((propertyType.GetValue(message, null)))));
+                // A string is zero-padded or truncated to the declared field length, so the
+                // decoder stays aligned with the following fields.
+                var stringBytes = Encoding.ASCII.GetBytes(((string)((propertyType.GetValue(message, null)))));
+                var fieldBytes = new byte[_propertiesOfMessage.First(p => p.Item1 == propertyType).Item3];
+                Array.Copy(stringBytes, fieldBytes, Math.Min(stringBytes.Length, fieldBytes.Length));
+                return fieldBytes;
             }
             if (propertyType.PropertyType == typeof(byte[]))
             {
@@ -199,8 +202,12 @@ namespace be.cyladex.communication.MessageConverters
                 return 0;
             }
 
-            // The unmanaged size is used; for char this is 1 under default marshalling, while
-            // BitConverter writes 2 bytes.
+            // The unmanaged size is used; char is the exception and takes the 2 bytes that
+            // BitConverter writes.
+            if (propertyInfo.PropertyType == typeof(char))
+            {
+                return sizeof(char);
+            }
             return Marshal.SizeOf(propertyInfo.PropertyType);
         }
     }
