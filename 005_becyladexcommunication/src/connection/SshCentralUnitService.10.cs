@@ -25,7 +25,7 @@ namespace be.cyladex.communication.connection
             SshClient sshClient = SshClientProvider();
 
             string command = string.Concat(ScriptsPerEnvironmant[EnvironmentTypeProvider()]["UpdateSsdp"],
-               " x-prosoftcu ", centralUnitName);
+               " x-prosoftcu ", "'" + centralUnitName.Replace("'", "'\\''") + "'");
 
             SshCommand sshCmd = sshClient.CreateCommand(command);
 
@@ -75,10 +75,20 @@ namespace be.cyladex.communication.connection
             int positionOfSearchString = loadHex.Result.IndexOf(searchstring);
             int positionOfEndString = loadHex.Result.IndexOf(endstring);
 
+            if (positionOfSearchString < 0 || positionOfEndString < positionOfSearchString + searchstring.Length)
+            {
+                throw new Exception($"Failed to upgarde M4. Unexpected output: {loadHex.Result}");
+            }
+
             string versionString = loadHex.Result.Substring(positionOfSearchString + searchstring.Length,
                 positionOfEndString - positionOfSearchString - searchstring.Length);
 
             int positionOfVersionString = versionString.IndexOf(versionstring);
+
+            if (positionOfVersionString < 0 || positionOfVersionString + versionstring.Length + 5 > versionString.Length)
+            {
+                throw new Exception($"Failed to upgarde M4. Unexpected output: {loadHex.Result}");
+            }
 
             string newVersion = versionString.Substring(positionOfVersionString + versionstring.Length, 5);
             return new Version(newVersion);
