@@ -232,7 +232,12 @@ namespace be.cyladex.communication.connection
                     if (file.EndsWith("main.log"))
                     {
                         var backupDirectory = System.IO.Path.GetDirectoryName(path) + "/archive";
-                        var backupFiles = new SftpClient(ssh.ConnectionInfo).ListDirectory(backupDirectory).Select(x => x.Name).ToList();
+                        List<string> backupFiles;
+                        using (var sftp = new SftpClient(ssh.ConnectionInfo))
+                        {
+                            sftp.Connect();
+                            backupFiles = sftp.ListDirectory(backupDirectory).Select(x => x.Name).ToList();
+                        }
                         foreach (var backupLog in logs)
                         {
                             // The match is a substring test on the yyyy-MM-dd form of each
@@ -299,14 +304,16 @@ namespace be.cyladex.communication.connection
             var scpClient = this.ScpClientProvider.Invoke();
 
 
-            // All three threads register handlers on the same SCP client. Each handler therefore
-            // sees Uploading events from every transfer, and a progress report can carry the wrong
-            // part label. The method returns without waiting for any upload to finish.
-            new Thread(() =>
+            // All three tasks register handlers on the same SCP client. Each handler therefore
+            // sees Uploading events from every transfer and skips those for other files. The
+            // method waits for all uploads to finish.
+            var applicationUpload = Task.Run(() =>
             {
                 var progressPercentage = 0.0;
                 scpClient.Uploading += delegate(object s, ScpUploadEventArgs e)
                 {
+                    if (e.Filename != application.Item2.Name)
+                        return;
                     // The percentage is rounded to a whole number and reported only when it
                     // changes, so a transfer sends at most about 101 reports. For example, 512 of
                     // 2048 bytes gives 25.
@@ -322,16 +329,15 @@ namespace be.cyladex.communication.connection
 
                 };
                 scpClient.Upload(application.Item2, RpmUploadDirectory + application.Item2.Name);
-            })
-            {
-                IsBackground = true
-            }.Start();
+            });
 
-            new Thread(() =>
+            var firmwareUpload = Task.Run(() =>
             {
                 var progressPercentage = 0.0;
                 scpClient.Uploading += delegate(object s, ScpUploadEventArgs e)
                 {
+                    if (e.Filename != firmwareRpm.Item2.Name)
+                        return;
                     double newProgressPercentage = Math.Round((double)(e.Uploaded / (double)(e.Size)) * 100);
                     if (progressPercentage == newProgressPercentage)
                         return;
@@ -344,16 +350,16 @@ namespace be.cyladex.communication.connection
 
                 };
                 scpClient.Upload(firmwareRpm.Item2, RpmUploadDirectory + firmwareRpm.Item2.Name);
-            })
-            {
-                IsBackground = true
-            }.Start();
+            });
 
-            new Thread(() =>
+            var tunnelUpload = Task.Run(() =>
             {
                 var progressPercentage = 0.0;
+                var tunnelName = tunnel.Item2.Name;
                 scpClient.Uploading += delegate (object s, ScpUploadEventArgs e)
                 {
+                    if (e.Filename != tunnelName)
+                        return;
                     double newProgressPercentage = Math.Round((double)(e.Uploaded / (double)(e.Size)) * 100);
                     if (progressPercentage == newProgressPercentage)
                         return;
@@ -368,10 +374,9 @@ namespace be.cyladex.communication.connection
                 // tunnel is not null-checked like the other two arguments, and a null value throws
                 // on the background thread.
                 scpClient.Upload(tunnel.Item2, RpmUploadDirectory + tunnel.Item2.Name);
-            })
-            {
-                IsBackground = true
-            }.Start();
+            });
+
+            await Task.WhenAll(applicationUpload, firmwareUpload, tunnelUpload).ConfigureAwait(false);
         }
 
         public async Task DeleteChart(string chartName)

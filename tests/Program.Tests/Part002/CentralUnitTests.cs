@@ -341,6 +341,27 @@ namespace Program.Tests
                 }));
         }
 
+        // C5 Get logs: the current main.log brings with it the archived logs of the days asked.
+        [Fact]
+        public void GetLogsBringTheArchivedLogsOfTheDaysAsked()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    Directory.CreateDirectory(unit.Local("/var/log/cyladex/archive"));
+                    File.WriteAllText(unit.Local("/var/log/cyladex/main.log"), "today");
+                    File.WriteAllText(unit.Local("/var/log/cyladex/archive/main.2026-01-03.log"), "archived third of January");
+                    var logs = ProsoftWorkspaceContext.Current.GetLogsForDaysAndDump(connection, Path.Combine(unit.Root, "logs.zip"), new[] { new DateTime(2026, 1, 3) }, null);
+                    WaitFor(() => logs.IsCompleted, 60);
+                    using (var archive = new ZipArchive(new MemoryStream(logs.Result.Item2)))
+                    {
+                        var text = string.Concat(archive.Entries.Select(x => new StreamReader(x.Open()).ReadToEnd()));
+                        Assert.Contains("----- START main.2026-01-03.log -----\narchived third of January", text);
+                        Assert.DoesNotContain("Not downloaded", text);
+                    }
+                }));
+        }
+
         // Connecting to a unit of another type than the project's is refused.
         [Fact]
         public void AUnitOfAnotherTypeIsRefused()
