@@ -206,10 +206,9 @@ namespace be.cyladex.communication.connection {
           var remoteLogsToDl = remotelogs.Where(x => x.Contains(backupLog.ToString("yyyy-MM-dd"))).ToList();
 
           // The current log, main.log, has no date in its name. It is added only when today's date
-          // is requested. The check uses Contains while the pick uses EndsWith, so a listing with
-          // "main.log" only in the middle of a name makes First throw.
+          // is requested. The check and the pick both match names that end with "main.log".
           if (backupLog.Date.Equals(DateTime.Now.Date)) {
-            if (remotelogs.Any(x => x.Contains("main.log")))
+            if (remotelogs.Any(x => x.EndsWith("main.log")))
               remoteLogsToDl.Add(remotelogs.First(x => x.EndsWith("main.log")));
           }
 
