@@ -76,14 +76,13 @@ namespace be.cyladex.communication.connection
                     var percentage = Convert.ToDouble(e.Uploaded)/Convert.ToDouble(e.Size)*100;
 
                     // Progress is reported only when the percentage moves more than 10 points away
-                    // from the previous event. Because progressPercentage is updated on every
-                    // event, small steady increments that never differ by more than 10 from the
-                    // last event are never reported.
+                    // from the last reported value. Because progressPercentage is updated only when
+                    // a report is made, small steady increments add up until they pass 10 points.
                     if (Math.Abs(Math.Abs(progressPercentage - percentage)) > 10)
                     {
                         progress.Report(new TransmitReport { TransmitPart = TransmitPart.UploadFirmwareFile, ProgressPercentage = percentage, Args = new[] { firmwareRpm.Item2.Name } });
+                        progressPercentage = percentage;
                     }
-                    progressPercentage = percentage;
                 };
                 scpClient.Uploading += scpClientUploading;
                 // The blocking SCP upload runs on a thread-pool thread so the caller is not
@@ -189,8 +188,8 @@ namespace be.cyladex.communication.connection
                     if (Math.Abs(Math.Abs(progressPercentage - percentage)) > 10)
                     {
                         progress.Report(new TransmitReport { TransmitPart = TransmitPart.UploadApplicationFile, ProgressPercentage = percentage, Args = new[] { application.Item2.Name } });
+                        progressPercentage = percentage;
                     }
-                    progressPercentage = percentage;
                 };
                 scpClient.Uploading += scpClientUploading;
                 await Task.Run(() => scpClient.Upload(application.Item2, $"{RpmUploadDirectory}{application.Item2.Name}"));
@@ -266,10 +265,9 @@ namespace be.cyladex.communication.connection
                     _logStream.OnNext(new LogEntry(Origin.Class, "install", nameof(SshCentralUnitService), $"removing file {RpmUploadDirectory}{application.Item2.Name}", LogLevel.Debug));
                     progress.Report(new TransmitReport { TransmitPart = TransmitPart.RemovingApplicationFile });
                     var removeDownloadedFile = sshClient.CreateCommand($"sudo rm -f {RpmUploadDirectory}*.rpm");
-                    // This removal command is started but not awaited, so the method can complete
-                    // before the upload directory has been cleaned, and any failure of the command
-                    // is not observed here.
-                    Task.Factory.FromAsync(removeDownloadedFile.BeginExecute, removeDownloadedFile.EndExecute, null).ConfigureAwait(false);
+                    // This removal command is awaited, so the upload directory has been cleaned
+                    // before the method completes.
+                    await Task.Factory.FromAsync(removeDownloadedFile.BeginExecute, removeDownloadedFile.EndExecute, null).ConfigureAwait(false);
                 }
             }
         }
@@ -333,8 +331,8 @@ namespace be.cyladex.communication.connection
                     if (Math.Abs(Math.Abs(progressPercentage - percentage)) > 10)
                     {
                         progress.Report(new TransmitReport { TransmitPart = TransmitPart.UploadApplicationFile, ProgressPercentage = percentage, Args = new[] { application.Item2.Name } });
+                        progressPercentage = percentage;
                     }
-                    progressPercentage = percentage;
                 };
                 scpClient.Uploading += scpClientUploading;
                 await Task.Run(() => scpClient.Upload(application.Item2, $"{RpmUploadDirectory}{application.Item2.Name}"));
