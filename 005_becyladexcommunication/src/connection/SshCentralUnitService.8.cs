@@ -94,7 +94,7 @@ namespace be.cyladex.communication.connection
                 EventHandler<ScpUploadEventArgs> uploadBynaryEventHandler = (sender, e) =>
                 {
                     var position = ((Convert.ToDouble(e.Uploaded) / Convert.ToDouble(e.Size))*100);
-                    progressValue += position / 4;
+                    progressValue = position;
                     progress.Report(new TransmitReport()
                     {
                         TransmitPart = TransmitPart.UploadTunnelFile,
@@ -202,7 +202,7 @@ namespace be.cyladex.communication.connection
         {
             var cmd_nanos = SshClientProvider().CreateCommand("sudo systemctl status nanos | grep active");
             var result = await Task.Factory.FromAsync(cmd_nanos.BeginExecute, cmd_nanos.EndExecute, null).ConfigureAwait(false);
-            return result.Contains("active");
+            return result.Contains("Active: active");
         }
 
         public async Task<bool> TFTConnectionTesterExistsAsync()
