@@ -40,7 +40,7 @@ namespace be.cyladex.communication.connection
                 }
             }
         }
-        private State _connectionStatus;
+        private State _connectionStatus = State.Closed;
 
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -87,7 +87,15 @@ namespace be.cyladex.communication.connection
 
             // Blocks until connected and throws on failure, so a failed connect leaves no instance
             // and logs nothing.
-            this._portForwardingTunnel.Connect();
+            try
+            {
+                this._portForwardingTunnel.Connect();
+            }
+            catch
+            {
+                this._portForwardingTunnel.Dispose();
+                throw;
+            }
 
             this._relayLogStream.OnNext(new LogEntry(Origin.System, "Connection", GetType().Name,
                                         String.Format("Opened SSH tunnel to server {0} on port {1}",
@@ -177,8 +185,15 @@ namespace be.cyladex.communication.connection
 
                     if (_forwardedLocalPort != null)
                     {
-                        this._forwardedLocalPort.Stop();
-                        this._forwardedLocalPort.Dispose();
+                        try
+                        {
+                            this._forwardedLocalPort.Stop();
+                            this._forwardedLocalPort.Dispose();
+                        }
+                        catch (Exception ex)
+                        {
+                            this._relayLogStream.OnNext(new LogEntry(Origin.System, "Connection", GetType().Name, "Failed to stop local portforwarding. " + ex.Message, ex.StackTrace, LogLevel.ERROR));
+                        }
                     }
 
                     if (this._portForwardingTunnel != null)
@@ -227,12 +242,13 @@ namespace be.cyladex.communication.connection
         /// </summary>
         private void PortForwardingTunnel_ErrorOccurred(object sender, ExceptionEventArgs e)
         {
-            if (!IsDisposed)
+            var tunnel = _portForwardingTunnel;
+            if (!IsDisposed && tunnel != null)
             {
                 this._relayLogStream.OnNext(new LogEntry(Origin.System, "Connection", GetType().Name,
                     String.Format("Recieved error on SSH tunnel to server {0} on port {1}. {2}",
-                    _portForwardingTunnel.ConnectionInfo.Host,
-                    _portForwardingTunnel.ConnectionInfo.Port,
+                    tunnel.ConnectionInfo.Host,
+                    tunnel.ConnectionInfo.Port,
                     e.Exception.Message), e.Exception.StackTrace, LogLevel.INFO)
                 {
                     CentralUnitIdentifier = ProsoftCentralUnitId.ToString()
