@@ -51,7 +51,15 @@ namespace VideoImageProvider.SourceProvider
                     mWebRequest.Timeout = 5000; // 5 sec
                     mWebRequest.ConnectionGroupName = null;
 
-                    using (var response = await mWebRequest.GetResponseAsync())
+                    // Timeout does not apply to asynchronous requests, so the wait is bounded here.
+                    var responseTask = mWebRequest.GetResponseAsync();
+                    if (await Task.WhenAny(responseTask, Task.Delay(mWebRequest.Timeout, token)) != responseTask)
+                    {
+                        mWebRequest.Abort();
+                    }
+
+                    using (token.Register(mWebRequest.Abort))
+                    using (var response = await responseTask)
                     using (var stream = response.GetResponseStream())
                     {
                         // ContentLength is -1 when the header is missing. Such responses give no
@@ -109,7 +117,7 @@ namespace VideoImageProvider.SourceProvider
         }
 
         /// <summary>
-        /// Cancelling does not abort a pending request, so the loop stops at its next check. After
+        /// Cancelling aborts a pending request, so the loop stops without waiting for it. After
         /// OnCompleted, a Subject ignores later OnNext and OnError calls.
         /// </summary>
         public void Dispose()
