@@ -125,7 +125,7 @@ namespace VideoImageProvider.SourceProvider
                             boundary = boundary.Trim(' ', '"');
 
 
-                            boundarySearchPtr = 0;
+                            boundarySearchPtr = ascii.GetBytes(boundary).Length;
                             findBoundary = false;
                         }
                     }
@@ -141,6 +141,8 @@ namespace VideoImageProvider.SourceProvider
                     // A read that stalls for 2 s throws. That ends reception and fails the stream.
                     stream.ReadTimeout = 2000;
 
+                    try
+                    {
                     while (!token.IsCancellationRequested)
                     {
                         // If we are getting low on buffer space, start over at the
@@ -278,15 +280,19 @@ namespace VideoImageProvider.SourceProvider
                                 }
                                 else
                                 {
-                                    searchPosition = 0;
-                                    boundaryStartPos = dataVIdx;
+                                    searchPosition = Math.Min(searchPosition, jpegHeaderLength - 1);
+                                    boundaryStartPos = dataVIdx - searchPosition;
                                 }
                             }
                         }
                     }
-                    //End nstream 
-                    stream.Close();
-                    resp.Close();
+                    }
+                    finally
+                    {
+                        //End nstream 
+                        stream.Close();
+                        resp.Close();
+                    }
                 }
             }
             catch (Exception e)
