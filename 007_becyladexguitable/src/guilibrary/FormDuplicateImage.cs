@@ -81,7 +81,11 @@ namespace be.cyladex.guitable.guilibrary
         private void lsbNames_SelectedIndexChanged(object sender, EventArgs e)
         {            
             // Previews for the previous selection are removed before new ones are built.
+            Control[] oldPreviews = new Control[pnlBottom.Controls.Count];
+            pnlBottom.Controls.CopyTo(oldPreviews, 0);
             pnlBottom.Controls.Clear();
+            foreach (Control oldPreview in oldPreviews)
+                oldPreview.Dispose();
             if (lsbNames.SelectedIndex == -1)
                 return;
             bool motor = mList.IsMotor(lsbNames.SelectedIndex);
