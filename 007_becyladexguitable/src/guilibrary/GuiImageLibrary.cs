@@ -52,7 +52,7 @@ namespace be.cyladex.guitable.guilibrary
                 string name = fileName.Substring(0, fileName.LastIndexOf("-"));
                 if (CheckAllImageStatesInLibrary(name, motor, false, ImageIcon))
                 {
-                    string fname = dir + @"\" + fileName;
+                    string fname = dir + @"\" + (motor ? fileName.Replace("-opening.gif", "-opened.gif") : fileName);
                     string lname = GetLibraryPathForIcon(ImageIcon) + @"\" + GetImageFileName(name, motor);
                     if (CheckImageEqual(fname, lname, motor))
                         return true;
@@ -175,6 +175,8 @@ namespace be.cyladex.guitable.guilibrary
             else
             {
                 fname = GetFullImageNameFromInstance(dir, sourceFileName, motor, false, ImageIcon);
+                if (motor)
+                    fname = fname.Replace("-opened.gif", "-opening.gif");
                 lname = GetLibraryPathForIcon(ImageIcon) + @"\" + GetImageFileName(destinationFileName, motor);
             }
 

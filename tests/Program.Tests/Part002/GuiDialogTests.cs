@@ -209,6 +209,34 @@ namespace Program.Tests
             });
         }
 
+        // A motor icon imported again with the same four pictures is found in the library as it
+        // is: no duplicate is asked about.
+        [Fact]
+        public void AMotorIconImportedAgainIsNoDuplicate()
+        {
+            MainWindow.Run(main =>
+            {
+                var folder = Path.Combine(Path.GetTempPath(), "icons-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var states = new[] { "opening", "opened", "closing", "closed" };
+                for (int i = 0; i < states.Length; i++)
+                    File.WriteAllBytes(Path.Combine(folder, "ImportedMotor-S-" + states[i] + ".gif"), new byte[] { 71, 73, 70, (byte)i });
+                try
+                {
+                    var import = typeof(FormMain).GetMethod("importGuiImageToLib", Any);
+                    var opening = Path.Combine(folder, "ImportedMotor-S-opening.gif");
+                    Assert.True((bool)import.Invoke(main, new object[] { opening, true, "Motors" }));
+                    Assert.True((bool)import.Invoke(main, new object[] { opening, true, "Motors" }));
+                    Assert.True(Field<DuplicateGuiImageList>(main, "mDuplicateGuiIcons").IsEmty());
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                    foreach (var f in Directory.GetFiles(GuiImageLibrary.GetLibraryPathForIcon("Motors"), "ImportedMotor-S-*")) File.Delete(f);
+                }
+            });
+        }
+
         // GUI screens come back with the project after it is saved and opened again, with the items
         // dropped on them from the designer's room list: still buttons of the size the screen's
         // items take, a smart screen refusing a second button for one function, a floor plan
