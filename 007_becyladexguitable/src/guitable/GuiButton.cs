@@ -639,14 +639,14 @@ namespace be.cyladex.guitable.guitable {
 			if (mShowImage) {
 				mImagePoint = new Point((int)Math.Round((Width - Image.Width) / (double)2), (int)Math.Round((Height - Image.Height) / (double)2));
 				if (!mScaleImage) {
-					g.FillRectangle(new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255)), mBoundsRect);
+					using (SolidBrush backBrush = new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255))) { g.FillRectangle(backBrush, mBoundsRect); }
 				} else {
 					mImgRect = new Rectangle(mImagePoint.X, mImagePoint.Y, Image.Width, Image.Height);
-					g.FillRectangle(new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255)), mImgRect);
+					using (SolidBrush backBrush = new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255))) { g.FillRectangle(backBrush, mImgRect); }
 				}
 				g.DrawImage(Image, mImagePoint);
 			} else {
-				g.FillRectangle(new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255)), mBoundsRect);
+				using (SolidBrush backBrush = new SolidBrush(Color.FromArgb(mAlpha, 255, 255, 255))) { g.FillRectangle(backBrush, mBoundsRect); }
 
 				if (!systemRepaint) {
 					g.DrawRectangle(Pens.Black, mBoundsRect);
@@ -692,16 +692,18 @@ namespace be.cyladex.guitable.guitable {
 		}
 
 		public Image GetImageForDragButton() {
-			// The caller owns the returned bitmap; the Graphics used to render it is left
-			// undisposed.
+			// The caller owns the returned bitmap; the Graphics used to render it is disposed
+			// here.
 			Bitmap bmp = new Bitmap(Width, Height);
-			Graphics g = Graphics.FromImage(bmp);
-			DrawImage(g, 0, 0, false);
+			using (Graphics g = Graphics.FromImage(bmp)) {
+				DrawImage(g, 0, 0, false);
+			}
 			return bmp;
 		}
 
 		public void CalculteRotationVars() {
 			//get a non rotated image.
+			if (mImageForDrag != null) { mImageForDrag.Dispose(); }
 			mImageForDrag = GetImageForDragButton();
 			//control center located in the center of the image
 			mInnerRotationCentre = new Point(Width / 2, Height / 2);
