@@ -68,9 +68,14 @@ namespace be.cyladex.guitable.guitable {
 		}
 
 		public override int GetHashCode() {
-			// Uses the reference hash although Equals compares values, so equal descriptions can
-			// hash differently.
-			return base.GetHashCode();
+			// Combines the same values that Equals compares, so equal descriptions hash alike.
+			unchecked {
+				int hash = 17;
+				hash = hash * 31 + mWidth;
+				hash = hash * 31 + mHeight;
+				hash = hash * 31 + mMaiorType;
+				return hash;
+			}
 		}
 	}
 }
