@@ -209,6 +209,7 @@ namespace be.cyladex.guitable.guitable
             this.Width = info.GetInt32("width");
             this.Height = info.GetInt32("height");
             this.Text = info.GetString("text");
+            this.mFullName = info.GetString("fullname");
             this.mScaleImage = info.GetBoolean("scale");
             this.mShowImage = info.GetBoolean("showimg");
             this.mReadOnly = info.GetBoolean("readonly");
@@ -279,6 +280,7 @@ namespace be.cyladex.guitable.guitable
             info.AddValue("width", this.Width);
             info.AddValue("height", this.Height);
             info.AddValue("text", this.Text);
+            info.AddValue("fullname", this.mFullName);
             info.AddValue("scale", this.mScaleImage);
             info.AddValue("image", this.mGuiIcon);
             info.AddValue("showimg", this.mShowImage);
