@@ -24,14 +24,20 @@ namespace be.cyladex.guitable.guitable
             // drawn only while that button is rotating.
             if(this.Tag != activeControl)
             {
-                g.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new Point(this.Location.X, this.Location.Y));
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    g.DrawString(this.Text, this.Font, brush, new Point(this.Location.X, this.Location.Y));
+                }
                 return;
             }
 
             GuiButton gb = (GuiButton)(this.Tag);
             if (gb.mRotating)
             {
-                g.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new Point(this.Location.X, this.Location.Y));
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    g.DrawString(this.Text, this.Font, brush, new Point(this.Location.X, this.Location.Y));
+                }
             }
         }
 
