@@ -48,6 +48,7 @@ namespace be.cyladex.guitable.guitable
         {
             GuiPage gp = new GuiPage(this.mName, this.mPic, this.mIndex);
             gp.mImageExt = this.mImageExt;
+            gp.mRoomSection = this.mRoomSection;
             gp.mBackColor = this.mBackColor;
             foreach (GuiButton gi in this.mItems)
             {
