@@ -76,8 +76,9 @@ namespace be.cyladex.guitable.guitable
             dgt.mAudio = this.mAudio;
             dgt.mFullscreen = this.mFullscreen;
             dgt.mGuiDescription = new GuiDescription(mHeight,mWidth);
-            // Throws when no IP address is set.
-            dgt.mIPAddress = this.mIPAddress.ToString();
+            // Left at its default when no IP address is set.
+            if (this.mIPAddress != null)
+                dgt.mIPAddress = this.mIPAddress.ToString();
             dgt.SetName(this.mName);
             dgt.mPath = this.mPath;
             dgt.mPortNr = this.mPortNr;
