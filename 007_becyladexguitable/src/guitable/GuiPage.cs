@@ -100,9 +100,8 @@ namespace be.cyladex.guitable.guitable
                 Image img = Image.FromFile(filename);
                 mPic = new Bitmap(img);
                 img.Dispose();
-                // Assumes a three-letter extension, e.g. ".png". A shorter one makes Substring
-                // throw, and the catch then clears the image.
-                String ext = filename.Substring(filename.LastIndexOf('.'), 4);
+                // Takes the whole extension, including the dot, or an empty string if there is none.
+                String ext = Path.GetExtension(filename);
                 mImageExt = ext;
             }
             catch (Exception)

@@ -92,8 +92,8 @@ namespace be.cyladex.guitable.guitable
                 bf.Serialize(ms, img);
                 ms.Position = 0;
                 this.mPic = (Image)bf.Deserialize(ms);
-                // Assumes a three-letter extension, as in GuiPage.SetImage.
-                String ext = filename.Substring(filename.LastIndexOf('.'),4);
+                // Takes the whole extension, including the dot, or an empty string if there is none.
+                String ext = Path.GetExtension(filename);
                 img.Dispose();
                 img = null;
                 this.mImageExt = ext;
