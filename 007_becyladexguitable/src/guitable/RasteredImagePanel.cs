@@ -35,6 +35,7 @@ namespace be.cyladex.guitable.guitable
             get { return this.mImage; }
             set { this.mImage = value;
             // The cached rendering goes stale and is rebuilt on the next paint.
+            if (mRenderedImage != null) mRenderedImage.Dispose();
             mRenderedImage = null;
             }
         }
@@ -133,9 +134,10 @@ namespace be.cyladex.guitable.guitable
             //editor has handled this method
             if (mInitPanel || mTDS == 15101 || mTDS == 15102)  return;
 
+            if (mRenderedImage != null) mRenderedImage.Dispose();
             mRenderedImage = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(mRenderedImage);
-            g.FillRectangle(new SolidBrush(Color.FromArgb(0,127,127,127)), new Rectangle(0, 0, this.Width, this.Height));
+            using (SolidBrush fillBrush = new SolidBrush(Color.FromArgb(0,127,127,127))) g.FillRectangle(fillBrush, new Rectangle(0, 0, this.Width, this.Height));
 
             if (this.Image != null)
             {
@@ -159,6 +161,8 @@ namespace be.cyladex.guitable.guitable
                     (rc as IRenderedControl).PaintToBitmap(g, sender);
                 }
             }
+
+            g.Dispose();
 
             // repaint to display new result
             if (refresh) this.Refresh();
