@@ -52,24 +52,25 @@ namespace be.cyladex.oledtable.oledtable
                 return false;
             }
 
-            if (!ImagesAreEqual(
-                new System.Drawing.Bitmap(this.mOnImage),
-                new System.Drawing.Bitmap(other.mOnImage))
-            )
+            using (System.Drawing.Bitmap img1 = new System.Drawing.Bitmap(this.mOnImage))
+            using (System.Drawing.Bitmap img2 = new System.Drawing.Bitmap(other.mOnImage))
             {
-                return false;
+                if (!ImagesAreEqual(img1, img2))
+                {
+                    return false;
+                }
             }
 
             return true;
         }
 
         /// <summary>
-        /// Hashing stays reference-based, so two Equals-equal icons can hash differently in
+        /// Hashing uses the mCyladex flag and category, so two Equals-equal icons hash alike in
         /// dictionaries or sets.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (mIcon * 31) ^ mCyladex.GetHashCode();
         }
 
         /// <summary>
