@@ -332,6 +332,7 @@ namespace be.cyladex.nbtbase.forms
 					TTMessageBox.Show(RsmInt.GetString("msbText19"));
 				}
 				Close();
+				return;
 			}
 
 			cmbDisplayBrightness.AddItem(new CmbObject(0, RsmInt.GetString("LEDS_MAX")));
@@ -557,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
 				// scaled to the picture.
 				MakeSwitchButtons(8);
 				SetSwitchButtonSize(75, 27);
-				mSwitchButtons[7].Location = new Point(22, 309);
+				mSwitchButtons[7].Location = new Point(21, 309);
 				mSwitchButtons[6].Location = new Point(21, 276);
 				mSwitchButtons[5].Location = new Point(21, 243);
 				mSwitchButtons[4].Location = new Point(21, 210);
@@ -566,6 +567,8 @@ namespace be.cyladex.nbtbase.forms
 				mSwitchButtons[1].Location = new Point(21, 111);
 				mSwitchButtons[0].Location = new Point(21, 78);
 			}
+
+			this.ResumeLayout();
 		}
 
 		private void SetSwitchButtonSize(int w, int h)
@@ -585,18 +588,17 @@ namespace be.cyladex.nbtbase.forms
 		}
 
 		/// <summary>
-		/// The product is divided in integer arithmetic before Math.Round, so fractions are
-		/// dropped. For a picture height of 400 and h of 223, the result is 89200 / 320 = 278.
-		/// Layout coordinates are given on a 320 by 320 reference grid.
+		/// Layout coordinates are given on a 320 by 320 reference grid and rounded to the nearest
+		/// pixel. For a picture height of 400 and h of 223, 89200 / 320 = 278.75 gives 279.
 		/// </summary>
 		private int GetHeigth(int h)
 		{
-			return (int)Math.Round((double)(picInterface.Height * h / 320));
+			return (int)Math.Round((double)picInterface.Height * h / 320);
 		}
 
 		private int GetWidth(int w)
 		{
-			return (int)Math.Round((double)(picInterface.Width * w / 320));
+			return (int)Math.Round((double)picInterface.Width * w / 320);
 		}
 
 		private void MakeSwitchButtons(int count)

@@ -387,7 +387,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else
             {
-                foreach (int i in c.GetAvailableAutobusNumbers())
+                foreach (int i in mCentrale.GetAvailableAutobusNumbers())
                 {
                     cmbBusnr.Items.Add(new CmbObject(i, "AUTOBUS " + i));
                 }
@@ -1443,17 +1443,16 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// The product is divided as integers before rounding, so the result is truncated. A
-        /// picture 250 high and h 28 give 21, not 22.
+        /// Rounds to the nearest pixel. A picture 250 high and h 28 give 21.875, so 22.
         /// </summary>
         private int GetHeigth(int h)
         {
-            return (int)Math.Round((double)(picOutputType.Height * h / 320));
+            return (int)Math.Round((double)picOutputType.Height * h / 320);
         }
 
         private int GetWidth(int w)
         {
-            return (int)Math.Round((double)(picOutputType.Width * w / 320));
+            return (int)Math.Round((double)picOutputType.Width * w / 320);
         }
 
         #endregion
@@ -2345,7 +2344,7 @@ namespace be.cyladex.nbtbase.forms
                 }
             }
             //verkleinen
-            if (OutputInterface.mDimmers.Count >= (int)dudDaliRange.SelectedItem)
+            if (OutputInterface.mDimmers.Count > (int)dudDaliRange.SelectedItem)
             {
                 //kan niet
                 dudDaliRange.SelectedItem = dudDaliRange.Items.OfType<int>().First(x => x == OutputInterface.mDimmers.Count);
@@ -2524,8 +2523,8 @@ namespace be.cyladex.nbtbase.forms
                 grbOption.Controls.Add((UserControl)OptionsControl);
             }
             // The preset activation applies only to the dimmer just added by btnAddDimmer_Click,
-            // and only when both presets are known. Every other output gets the plain activation.
-            if (OptionsControl != null && _daliPresetRgbSupported != null && _daliPresetTcSupported != null && _isNewOutput && ReferenceEquals(_newOutput, ActiveOutput))
+            // and only when the RGB preset is known. Every other output gets the plain activation.
+            if (OptionsControl != null && _daliPresetRgbSupported != null && _isNewOutput && ReferenceEquals(_newOutput, ActiveOutput))
             {
                 if (_daliPresetTcSupported == null)
                     OptionsControl.OnActivation(_daliPresetRgbSupported.Value, false);
