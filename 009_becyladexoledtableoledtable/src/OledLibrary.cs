@@ -37,14 +37,14 @@ namespace be.cyladex.oledtable.oledtable
                 {
                     foreach (string folder in Directory.GetDirectories(oledpath))
                     {
-                        // Directory.GetDirectories returns full paths, so this comparison never
-                        // matches and the Arrows folder is also read as icons.
-                        if (folder == "Arrows") continue;
+                        // Directory.GetDirectories returns full paths, so only the folder name is
+                        // compared to skip the Arrows folder.
+                        if (Path.GetFileName(folder) == "Arrows") continue;
                         foreach (KeyValuePair<string, OLEDIcon> entry in this.readOLEDIcons(folder, true))
                         {
-                            // Add throws on a name already present from another subfolder, which
-                            // ends OLEDInit early.
-                            mOledIcons.Add(entry.Key, entry.Value);
+                            // A name already present from another subfolder is skipped.
+                            if (!mOledIcons.ContainsKey(entry.Key))
+                                mOledIcons.Add(entry.Key, entry.Value);
                         }
                     }
                     readOLEDArrows(oledpath + "\\Arrows");
@@ -85,11 +85,11 @@ namespace be.cyladex.oledtable.oledtable
                     if (!files[i].EndsWith(".db"))
                     {
                         // For "...\Lights\lamp-on.png": start "...\Lights\lamp", end "-on", suffix
-                        // ".png". The suffix is read as exactly 4 characters, so longer extensions
-                        // throw and are skipped.
+                        // ".png". The suffix is read up to the end of the name, so longer
+                        // extensions keep all their characters.
                         String start = files[i].Substring(0, files[i].LastIndexOf('-'));
                         String end = files[i].Substring(files[i].LastIndexOf('-'), files[i].LastIndexOf('.') - files[i].LastIndexOf('-'));
-                        String suffix = files[i].Substring(files[i].LastIndexOf('.'), 4);
+                        String suffix = files[i].Substring(files[i].LastIndexOf('.'));
                         // StartsWith lets names like "lamp-one.png" count as on images too.
                         if (end.StartsWith("-on"))
                         {
@@ -167,7 +167,7 @@ namespace be.cyladex.oledtable.oledtable
                     {
                         String start = filename.Substring(0,toLastDashIndex);
                         String end = filename.Substring(toLastDashIndex, toLastDotIndex - toLastDashIndex);
-                        String suffix = filename.Substring(toLastDotIndex, 4);
+                        String suffix = filename.Substring(toLastDotIndex);
                         if (end.Equals("-on"))
                         {
                             Image imgOn;
@@ -272,7 +272,7 @@ namespace be.cyladex.oledtable.oledtable
                     {
                         String start = files[i].Substring(0, files[i].LastIndexOf('-'));
                         String end = files[i].Substring(files[i].LastIndexOf('-'), files[i].LastIndexOf('.') - files[i].LastIndexOf('-'));
-                        String suffix = files[i].Substring(files[i].LastIndexOf('.'), 4);
+                        String suffix = files[i].Substring(files[i].LastIndexOf('.'));
                         if (end.Equals("-left") || end.Equals("-down") || end.Equals("-close") || end.Equals("-cw") || end.Equals("-plus"))
                         {
                             String tmp = "";
