@@ -57,6 +57,7 @@ namespace be.cyladex.nbtbase.classes {
 
                 WriteLine(line);
             } catch (System.Exception) {
+                throw;
             }
         }
 
@@ -108,8 +109,8 @@ namespace be.cyladex.nbtbase.classes {
             try {
                 WriteLine("TTHIF");
                 this.Flush();
+            } finally {
                 this.Close();
-            } catch (System.Exception) {
             }
         }
 
