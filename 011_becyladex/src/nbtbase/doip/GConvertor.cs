@@ -312,8 +312,7 @@ namespace be.cyladex.nbtbase.doip
         }
 
         /// <summary>
-        /// Any exception, such as a missing sensor key, yields an empty FncSet instead of
-        /// propagating.
+        /// Any exception yields an empty FncSet instead of propagating.
         /// </summary>
         public static FncSet ConvertToFncSet(TTFncSet ttfs, bool button, bool kort, DoipTable tabel)
         {
@@ -353,11 +352,10 @@ namespace be.cyladex.nbtbase.doip
                                 aFnc = 28;
 
                                 // The centrale is put into bits 8 and up before the sensor lookup.
-                                // The indexer throws if the key is absent, and the outer catch
-                                // then applies.
+                                // An absent key leaves the sensor type 0 and the level unscaled.
                                 aLd |= ((int)ttfs.Centrale) << 8;
 
-                                int sensType = sensors[aLd].GetSensType();
+                                int sensType = sensors.ContainsKey(aLd) ? sensors[aLd].GetSensType() : 0;
                                 switch ((SensorTypeEnum)sensType)
                                 {
                                     case SensorTypeEnum.TEMP_EC060:
