@@ -129,13 +129,13 @@ namespace be.cyladex.nbtbase.doip.interfaces.audio
 
 				TTAudioZone inAZ = gettableAudioZones[key];
 				// Each zone input adds three fields: the source load or raw number, the
-				// availability flag and the central number. A source lookup that throws drops that
-				// input's fields, which shifts the later fields on the line.
+				// availability flag and the central number. A source missing from the source list
+				// is written with its raw number. An exception drops that input's fields.
 				for (int i = 0; i < inAZ.mInputs.Length; i++)
 				{
 					try
 					{
-						if (inAZ.mInputs[i].Nr > 0)
+						if (inAZ.mInputs[i].Nr > 0 && gettableAudioSources.ContainsKey(TTAudioSource.GenerateLookUpKey((byte)inAZ.mInputs[i].CentralNr, inAZ.mInputs[i].Nr)))
 						{
 							TTAudioSource src = gettableAudioSources[TTAudioSource.GenerateLookUpKey((byte)inAZ.mInputs[i].CentralNr, inAZ.mInputs[i].Nr)];
 							otherDevices = otherDevices + src.Load + ";" + inAZ.mInputs[i].Available + ";" + src.Centrale + ";";
