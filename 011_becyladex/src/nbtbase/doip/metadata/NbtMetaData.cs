@@ -131,7 +131,7 @@ namespace be.cyladex.nbtbase.doip.metadata
             lineCount++;
 
             // A parsable GUID on the third line marks a versioned header. Otherwise the file is
-            // treated as version zero, and the unparsable line is not counted.
+            // treated as version zero, and the unparsable line is counted.
             if (TryReadGuidFromStreamReader(reader, ref lineCount))
             {
                 // Throws FormatException if the version line is not an integer. The parsed version
@@ -146,8 +146,8 @@ namespace be.cyladex.nbtbase.doip.metadata
         }
 
         /// <summary>
-        /// Version-zero files have only two more lines after the product version. Their contents
-        /// are skipped.
+        /// Version-zero files have two more lines after the one the GUID attempt read. Their
+        /// contents are skipped.
         /// </summary>
         private void ReadMetaDataForVersionZero(StreamReader reader, ref int lineCount)
         {
@@ -173,9 +173,8 @@ namespace be.cyladex.nbtbase.doip.metadata
             string[] cloudIdData = secondLine.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             if (cloudIdData.Length == 1)
             {
-                // int.Parse rejects values outside the int range, even though CloudIdentifier is a
-                // long.
-                CloudIdentifier = int.Parse(cloudIdData[0]);
+                // Parsed as a long to match the CloudIdentifier type.
+                CloudIdentifier = long.Parse(cloudIdData[0]);
             }
             else if (cloudIdData.Length > 1)
             {
@@ -191,14 +190,15 @@ namespace be.cyladex.nbtbase.doip.metadata
         {
             try
             {
-                // When the GUID does not parse, the line is consumed anyway but lineCount is not
-                // incremented. A null line raises ArgumentNullException, which is not caught.
+                // When the GUID does not parse, the line is consumed and counted anyway. A null
+                // line raises ArgumentNullException, which is not caught.
                 _versionInfo.UniqueIdentifier = new Guid(reader.ReadLine());
                 lineCount++;
                 return true;
             }
             catch (FormatException)
             {
+                lineCount++;
                 return false;
             }
         }
