@@ -114,9 +114,14 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 return;
             }
 
-            // FirstOrDefault can return null when no type matches Option, and the next line then
-            // throws.
+            // FirstOrDefault can return null when no type matches Option; the 16–32 °C default is
+            // then used.
             var tdsInterfaceTypeDefinition = tdsInterfaceDefinition.PossibleTdsInterfaceTypes.FirstOrDefault(x => x.Id == tuple.Item2.Option);
+            if (tdsInterfaceTypeDefinition == null) {
+                sensor.SensMaxTemp = 32 + 273;
+                sensor.SensMinTemp = 16 + 273;
+                return;
+            }
             sensor.SensMaxTemp = tdsInterfaceTypeDefinition.HVACConfiguration.GetMaximumTemperatureAsKelvin();
             sensor.SensMinTemp = tdsInterfaceTypeDefinition.HVACConfiguration.GetMinimumTemperatureAsKelvin();
         }
