@@ -68,6 +68,11 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 }
             }
 
+            if (noactionService.Output.mFnc == fnc && noactionService.Output.Centrale == cen && noactionService.Output.Load == ld && noactionService.Output.GetDayLightCurve() != null && noactionService.Output.GetDayLightCurve().Equals(ctcAdress))
+            {
+                foundInFunctionSets.Add(noactionService.Output);
+            }
+
             foreach (var item in doipTable.ClockLines)
             {
                 // Clock lines whose output is null are skipped.
