@@ -55,11 +55,12 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                         var remoteControllerInterfaces = new List<InputInterface>();
 
                         // Sensors with no mapping entry are skipped.
-                        if (mapping.ContainsKey(sensor.Key))
+                        var sensorHash = sensor.Value.GetHashCode();
+                        if (mapping.ContainsKey(sensorHash))
                         {
-                            var mappedSensor = mapping[sensor.Key];
+                            var mappedSensor = mapping[sensorHash];
 
-                            SearchInDoip(doipTable, mappedSensor.Centrale, mappedSensor.Fnc, mappedSensor.Load, sensor.Key, foundInFunctionSets, foundInSensors, interfacesHashList, remoteControllerInterfaces);
+                            SearchInDoip(doipTable, mappedSensor.Centrale, mappedSensor.Fnc, mappedSensor.Load, sensorHash, foundInFunctionSets, foundInSensors, interfacesHashList, remoteControllerInterfaces);
 
                             sensorRelationsThatNeedToMove[mappedSensor] = new Tuple<InputInterface, List<TTFncSet>, List<TTSensor>, List<LcdInfo>, List<InputInterface>>(interfaceWithPositionSensor, foundInFunctionSets, foundInSensors, interfacesHashList, remoteControllerInterfaces);
                         }
@@ -134,7 +135,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
             var oldSensorHash = sensor.GetHashCode();
             // The key is the sensor's index inside the interface; First throws if the sensor is
             // not in this interface.
-            var oldKey = interfaceOfSensor.Sensors.Where(x => x.Value.GetHashCode() == sensor.GetHashCode()).Select(x => x.Key).First();
+            var oldKey = interfaceOfSensor.Sensors.Where(x => ReferenceEquals(x.Value, sensor)).Select(x => x.Key).First();
 
 
             // Example: new SensStart 18 and key 3 give Load 21.
