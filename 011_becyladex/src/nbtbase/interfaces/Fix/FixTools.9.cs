@@ -104,13 +104,13 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
             foreach (var user in doipTable.UserTable.Users)
             {
-                // A local user with no email never matches, so it is deleted here unless it was
-                // just added.
+                // A local user with no email never matches here; one holding a tag or card is left
+                // to the tag and card passes.
                 var remoteUser = remoteUsers.FirstOrDefault(x => user.Value.EmailAddress == x.Email && !String.IsNullOrEmpty(user.Value.EmailAddress));
 
 
                 // Users added in this pass are kept even if no match is found.
-                if (remoteUser == null && !usersCreatedAndAdded.Any(x => x == user.Value))
+                if (remoteUser == null && !usersCreatedAndAdded.Any(x => x == user.Value) && (!String.IsNullOrEmpty(user.Value.EmailAddress) || !user.Value.PortaAccessItems.Any(y => y.ItemType == PortaAccessItem.Type.Tag || y.ItemType == PortaAccessItem.Type.Card)))
                 {
                     usersToDelete.Add(user.Value);
                     continue;
@@ -301,11 +301,13 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                     }
                     else
                     {
-                        // In this branch the card and tag go onto the moved old user, while the
-                        // new user gets none.
+                        // In this branch the old user moves to max + 1, and the card and tag go
+                        // onto the new user.
                         idInProsoft.Address = new TTAdres(0, (byte)Interfaces.CLOUD, (short)(doipTable.UserTable.Users.Select(x => x.Value.Address.mNr).Max() + 1));
 
-                        idInProsoft.PortaAccessItems.Add(new PortaAccessItem()
+                        user = new User(new TTAdres(0, (byte)Interfaces.CLOUD, (short)userToAdd.IdInProsoft), userToAdd.Name);
+
+                        user.PortaAccessItems.Add(new PortaAccessItem()
                         {
                             ItemType = PortaAccessItem.Type.Card,
                             Number = userToAdd.CardNumber.Value
@@ -313,14 +315,12 @@ namespace be.cyladex.nbtbase.interfaces.Fix
 
                         if (userToAdd.TagNumber != null)
                         {
-                            idInProsoft.PortaAccessItems.Add(new PortaAccessItem()
+                            user.PortaAccessItems.Add(new PortaAccessItem()
                             {
                                 ItemType = PortaAccessItem.Type.Tag,
                                 Number = userToAdd.TagNumber.Value
                             });
                         }
-
-                        user = new User(new TTAdres(0, (byte)Interfaces.CLOUD, (short)userToAdd.IdInProsoft), userToAdd.Name);
 
 
                         user.EmailAddress = userToAdd.Email;
