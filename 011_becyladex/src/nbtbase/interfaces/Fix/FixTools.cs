@@ -33,7 +33,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 // inside the loop.
                 foreach (KeyValuePair<TTAdres, TTFncSet> rel in item.Value.ClockLines.ToList())
                 {
-                    if (!doipTable.ClockLines.Any(x => x.Value.Address.Equals(rel.Key)))
+                    if (!doipTable.ClockLines.Any(x => x.Value.Address.Equals(rel.Key) && ReferenceEquals(doipTable.GetClockTable(x.Value.ClockList), item.Value)))
                     {
                         item.Value.ClockLines.Remove(rel.Key);
                     }
