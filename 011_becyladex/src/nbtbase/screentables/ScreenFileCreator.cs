@@ -328,9 +328,8 @@ namespace be.cyladex.nbtbase.screentables
             {
                 // No added bytes needed.
             }
-            // This adds padding only. A name longer than the space left would make the count
-            // negative.
-            result.AddRange(new byte[DEVICE_LENGTH - result.Count]);  //maximize to 106 bytes
+            // A name longer than the space left is truncated, a shorter one is zero-padded.
+            EnsureDeviceLength(result);  //maximize to 106 bytes
             return result;
         }
 
@@ -470,7 +469,7 @@ namespace be.cyladex.nbtbase.screentables
             {
                 if (!list.Contains(mAdressen.Keys[i].GetScreenFunction()))
                 {
-                    BitConverter.GetBytes(i + this.OptionsOffset).CopyTo(
+                    BitConverter.GetBytes((UInt16)(i + this.OptionsOffset)).CopyTo(
                         array,
                         (mAdressen.Keys[i].GetScreenFunction() - 1) * 2);
                     list.Add(mAdressen.Keys[i].GetScreenFunction());
