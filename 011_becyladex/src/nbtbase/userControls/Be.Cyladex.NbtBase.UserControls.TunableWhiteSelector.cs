@@ -223,9 +223,9 @@ namespace be.cyladex.nbtbase.usercontrols
                 cmbLevel.SelectedItem = null;
                 cmbLevel.Text = null;
             }
-            // This string differs from nameof(IsSetBrightnessEnabled), so listeners that match on
-            // that name will not see it.
-            FirePropertyChanged(this, new PropertyChangedEventArgs("IsSetBightnessEnabled"));
+            // This string is nameof(IsSetBrightnessEnabled), so listeners that match on
+            // that name will see it.
+            FirePropertyChanged(this, new PropertyChangedEventArgs(nameof(IsSetBrightnessEnabled)));
         }
 
         private void ColorTemperatureSelector_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -284,6 +284,10 @@ namespace be.cyladex.nbtbase.usercontrols
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && dayLightCurveGradient != null && dayLightCurveGradient.Parent == null)
+                dayLightCurveGradient.Dispose();
+            if (disposing && ctColorTemperatureSelector != null && ctColorTemperatureSelector.Parent == null)
+                ctColorTemperatureSelector.Dispose();
             if (disposing && (components != null))
             {
                 components.Dispose();

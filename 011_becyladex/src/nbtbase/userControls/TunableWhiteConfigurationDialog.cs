@@ -112,7 +112,7 @@ namespace be.cyladex.nbtbase.userControls
         /// </summary>
         private void ColorTemperatureSelector_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "IsSetBightnessEnabled" || e.PropertyName == "IsSetColorTemperatureEnabled")
+            if (e.PropertyName == "IsSetBrightnessEnabled" || e.PropertyName == "IsSetColorTemperatureEnabled")
             {
                 if (colorTemperatureSelector.IsBrightnessConfigurationVisible == false)
                 {
@@ -124,7 +124,7 @@ namespace be.cyladex.nbtbase.userControls
                 }
             }
 
-            if (e.PropertyName == "IsSetBightnessEnabled")
+            if (e.PropertyName == "IsSetBrightnessEnabled")
             {
                 if (colorTemperatureSelector.Brightness == 254)
                 {
