@@ -17,13 +17,13 @@ namespace be.cyladex.nbtbase.userControls
         }
 
         /// <summary>
-        /// Value must be a bool here, because a null value throws on the cast. A checked cell gets
+        /// A value that is not a bool, such as null, counts as unchecked. A checked cell gets
         /// true reassigned instead of toggling.
         /// </summary>
         protected override void OnContentClick(DataGridViewCellEventArgs e)
         {
             //Avoid unchecking the radiobutton
-            if ((bool)this.Value == true)
+            if (this.Value is bool && (bool)this.Value == true)
             {
                 this.Value = true;
             }
@@ -101,6 +101,7 @@ namespace be.cyladex.nbtbase.userControls
             if (((int)paintParts & (int)DataGridViewPaintParts.Focus) != 0 && DataGridView.Focused && ptCurrentCell.X == ColumnIndex && ptCurrentCell.Y == rowIndex)
                 ControlPaint.DrawFocusRectangle(g, valBounds, Color.Empty, cellBrush.Color);
 
+            cellBrush.Dispose();
             valBounds.Inflate(-DATAGRIDVIEWCHECKBOXCELL_margin, -DATAGRIDVIEWCHECKBOXCELL_margin);
 
             // The size follows the 3D border width; a width of 2 gives 13x13.
