@@ -456,9 +456,8 @@ namespace be.cyladex.nbtbase.userControls
                   }
                   if (newAction != Actions.INVALID)
                   {
-                    // Ventilation partners are always built with FNC_CLIMA_ZONE, whichever of the
-                    // two functions the short set uses.
-                    longFncSet = new TTFncSet((byte)be.cyladex.nbtbase.constants.Functions.FNC_CLIMA_ZONE, shortFncSet.Load, shortFncSet.Centrale, newAction, shortFncSet.Lvl, 0);
+                    // Ventilation partners are built with the same function as the short set.
+                    longFncSet = new TTFncSet(shortFncSet.mFnc, shortFncSet.Load, shortFncSet.Centrale, newAction, shortFncSet.Lvl, 0);
                     longFncSet.mAutoFilled = true;
                   }
                   break;
