@@ -112,7 +112,7 @@ namespace be.cyladex.nbtbase.usercontrols
 				{
 					if (item.GetLd() == i1.GetLd())
 					{
-						cmbLoad.SelectedItem = i1;
+						cmbLoad.SelectedItem = item;
 						break;
 					}
 				}
@@ -382,6 +382,7 @@ namespace be.cyladex.nbtbase.usercontrols
 					SetPicColorForTc();
 					OnEvent();
 				}
+				dial.Dispose();
 			}
 			else if (mFncset.mFnc == (byte)Functions.DOIP_IL_TC)
 			{
@@ -481,6 +482,7 @@ namespace be.cyladex.nbtbase.usercontrols
 					SetPicColorForTc();
 					OnEvent();
 				}
+				dial.Dispose();
 			}
 		}
 
