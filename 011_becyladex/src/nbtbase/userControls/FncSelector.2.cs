@@ -17,8 +17,9 @@ namespace be.cyladex.nbtbase.usercontrols
             set
             {
                 mLayout = value;
-                // No case resets Dock, Margin or DropDownWidth. A value set by an earlier layout
-                // stays when the layout is changed later.
+                // Dock is reset before every layout. No case resets Margin or DropDownWidth. A
+                // value set by an earlier layout stays when the layout is changed later.
+                cmbLoad.Dock = DockStyle.None;
                 switch (mLayout)
                 {
                     case LAYOUT_LOADONLY:
@@ -303,7 +304,8 @@ namespace be.cyladex.nbtbase.usercontrols
                         lblFadeOut.Visible = false;
                     }
                 }
-                else if (LayOut == LAYOUT_FNC_AND_LOAD || LayOut == LAYOUT_FNC_AND_LOAD_ONLY || LayOut == LAYOUT_LOADONLY)
+                else if (LayOut == LAYOUT_FNC_AND_LOAD || LayOut == LAYOUT_FNC_AND_LOAD_ONLY || LayOut == LAYOUT_LOADONLY
+                    || LayOut == LAYOUT_LOADONLY_FILL || LayOut == LAYOUT_SENSOR_LVL)
                 {
                     cmbAction.Visible = false;
                     cmbFadeIn.Visible = false;
@@ -360,13 +362,13 @@ namespace be.cyladex.nbtbase.usercontrols
                     }
 
                     // When mParentFnc is 6, the delay is shown as minutes and seconds. MaxDate
-                    // limits the range to 4 minutes 10 seconds above MinDate. Width follows the
-                    // picker in every layout, not only single line.
+                    // limits the range to 4 minutes 10 seconds above MinDate. Width grows to fit
+                    // the picker in every layout, not only single line.
                     if (mParentFnc == 6)
                     {
                         dateTimePicker1.CustomFormat = "mm'm 'ss's '";
                         dateTimePicker1.MaxDate = dateTimePicker1.MinDate + new TimeSpan(0, 04, 10);
-                        Width = dateTimePicker1.Right + 15;
+                        Width = Math.Max(Width, dateTimePicker1.Right + 15);
                     }
                 }
                 else
