@@ -364,7 +364,14 @@ namespace be.cyladex.nbtbase.usercontrols
                 FillFunctionsCombobox_Include(functionsToInclude);
                 // The selection is made only after the items exist. An index that is not in the
                 // new list finds no item to select.
-                cmbFunction.SelectKey(index);
+                if (index == (int)Functions.BIT_HIGH_MEM_CHANGE)
+                    cmbFunction.SelectKey((int)Functions.TOGGLE);
+                else if (index == (int)Functions.RGB_ENUM)
+                    cmbFunction.SelectKey((int)Functions.LIST_RGB);
+                else if (index == (int)Functions.RGBW_ENUM)
+                    cmbFunction.SelectKey((int)Functions.LIST_RGBW);
+                else
+                    cmbFunction.SelectKey(index);
             }
         }
 
