@@ -110,7 +110,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 {
                     cmbLoad.SelectedIndex = 0;
                 }
-                else
+                else if (cmbLoad.SelectedIndex == -1)
                 {
                     cmbLoad.Text = "";
                 }
