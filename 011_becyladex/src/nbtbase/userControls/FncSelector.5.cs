@@ -599,8 +599,12 @@ namespace be.cyladex.nbtbase.usercontrols
 						                                                               x.Kind == Interfaces.AURUS19_WLAN ||
 						                                                               x.Kind == Interfaces.AURUS24_OLED_SERIAL))
 						{
-							// First() throws if a matching interface has no display, which the
-							// catch turns into an empty list.
+							// Interfaces without a display are skipped.
+							if (!iinput.mDisplays.Values.Any())
+							{
+								continue;
+							}
+
 							var iinterface = iinput.mDisplays.Values.First();
 							sortlist.Add(new SortItem(iinterface.Fnc, iinterface.Load, iinterface.Centrale));
 						}
