@@ -45,9 +45,8 @@ namespace be.cyladex.nbtbase.usercontrols
                     idx++;
                 }
                 cmbFadeOut.SelectedItem = cmbFadeOut.Items.OfType<CmbObjectT<object>>().FirstOrDefault(x => x.DataObject.Equals(ActionProvider.Instance.GetValue(mFncset, AdditionalProperties.FadeOutSpeed)));
-                // When both fade lists exist, the fade-out count alone decides, overwriting the
-                // fade-in result.
-                dimmerExists = cmbFadeOut.Items.Count > 1;
+                // When both fade lists exist, either list with several choices is enough.
+                dimmerExists = dimmerExists || cmbFadeOut.Items.Count > 1;
             }
 
             // Colour applies when either RED or BLUE is offered, unless the parent option is
