@@ -178,6 +178,10 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 PasswordChar = mPassWordCharacter;
             }
+            else
+            {
+                PasswordChar = new char();
+            }
 
             base.ForeColor = mNormalForeColor;
             base.Font = mNormalFont;
