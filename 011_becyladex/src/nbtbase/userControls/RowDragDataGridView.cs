@@ -140,7 +140,10 @@ namespace be.cyladex.nbtbase.userControls
             var currentRowID = HitTest(clientPoint.X, clientPoint.Y).RowIndex;
             if (currentRowID != rowIndexHighlight && currentRowID != -1)
             {
-                ((RowDragDataGridViewRow)Rows[rowIndexHighlight]).ClearDraggingOver();
+                if (rowIndexHighlight != -1)
+                {
+                    ((RowDragDataGridViewRow)Rows[rowIndexHighlight]).ClearDraggingOver();
+                }
                 ((RowDragDataGridViewRow)Rows[currentRowID]).SetDraggingOver(
                                                   rowIndexFromMouseDown);
                 rowIndexHighlight = currentRowID;
@@ -177,18 +180,23 @@ namespace be.cyladex.nbtbase.userControls
                     }
                 }
 
+                if (NewRowIndex != -1 && rowIndexOfItemUnderMouseToDrop >= NewRowIndex)
+                {
+                    rowIndexOfItemUnderMouseToDrop = NewRowIndex - 1;
+                }
+
                 if (e.Effect == DragDropEffects.Move)
                 {
                     // With no DataMember the DataSource is itself the list. Otherwise
                     // ListBindingHelper resolves the member list.
-                    if (DataMember == null)
+                    if (string.IsNullOrEmpty(DataMember))
                     {
                         MoveObject(DataSource);
                     }
                     else
                     {
                         var dataList = ListBindingHelper.GetList(DataSource, DataMember) as IList;
-                        MoveObject(dataList);
+                        MoveObject((object)dataList);
                     }
                 }
             }
