@@ -31,7 +31,7 @@ namespace be.cyladex.nbtbase.userControls
                 graphics.DrawLine(DragPen,
                       rowBounds.X,
                       rowBounds.Y - 1,
-                      rowBounds.Width, rowBounds.Y - 1);
+                      rowBounds.X + rowBounds.Width, rowBounds.Y - 1);
             }
 
             if (mDrawBottom == true)
@@ -39,7 +39,7 @@ namespace be.cyladex.nbtbase.userControls
                 graphics.DrawLine(DragPen,
                       rowBounds.X,
                       rowBounds.Y + rowBounds.Height - 1,
-                      rowBounds.Width,
+                      rowBounds.X + rowBounds.Width,
                       rowBounds.Y + rowBounds.Height - 1);
             }
 
