@@ -234,6 +234,7 @@ namespace be.cyladex.nbtfile
                 }
                 else
                 {
+                    sr.Close();
                     return null;
                 }
             }
