@@ -25,6 +25,8 @@ namespace be.cyladex.nbtfile
         {
             Crc32 crc = new Crc32();
             ZipOutputStream s = new ZipOutputStream(File.Create(filename));
+            try
+            {
 
             s.SetLevel(5); // 0-9, 9 being the highest level of compression
             String dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\CYLADEX\PROSOFT\"; ;
@@ -48,7 +50,11 @@ namespace be.cyladex.nbtfile
 
             // Closing writes the zip directory and closes the underlying file; without it the
             // archive cannot be read.
-            s.Close();
+            }
+            finally
+            {
+                s.Close();
+            }
         }
 
         private void AddToArchive(Crc32 crc, ZipOutputStream s, DirectoryInfo dirinfo)
