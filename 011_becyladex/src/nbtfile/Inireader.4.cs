@@ -25,9 +25,10 @@ namespace be.cyladex.nbtfile
         private StreamReader GetLocalStreamReader(DoipTable table, ref int lineCount)
         {
             lineCount = 0;
+            StreamReader streamReader = null;
             try
             {
-                StreamReader streamReader = new StreamReader(DirName + "\\local.ini", Encoding.Unicode);
+                streamReader = new StreamReader(DirName + "\\local.ini", Encoding.Unicode);
                 string text = streamReader.ReadLine();
                 lineCount++;
                 // The first line must be the marker "TTHIF"; anything else means the file is not a
@@ -43,10 +44,18 @@ namespace be.cyladex.nbtfile
             }
             catch (IniFileCorruptException)
             {
+                if (streamReader != null)
+                {
+                    streamReader.Close();
+                }
                 throw;
             }
             catch (Exception)
             {
+                if (streamReader != null)
+                {
+                    streamReader.Close();
+                }
                 throw new IniFileCorruptException();
             }
         }
@@ -238,13 +247,12 @@ namespace be.cyladex.nbtfile
                         }
                         else if (tTClockLine.RepInterval == 5)
                         {
-                            // Interval 5 always becomes 4. With count 1 the mask uses 1 << Month,
-                            // so December sets bit 12, while the interval 8 case below uses Month
-                            // - 1.
+                            // Interval 5 always becomes 4. With count 1 the mask uses a month bit
+                            // of Month - 1, as the interval 8 case below does.
                             tTClockLine.RepInterval = 4;
                             if (tTClockLine.RepCount == 1)
                             {
-                                tTClockLine.Days = (short)(1 << tTClockLine.Date.Month);
+                                tTClockLine.Days = (short)(1 << tTClockLine.Date.Month - 1);
                             }
                         }
                         else if (tTClockLine.RepInterval == 8)
