@@ -109,7 +109,7 @@ namespace be.cyladex.nbtfile
             // MilliSecondsDrop
             // 
             MilliSecondsDrop.Location = new System.Drawing.Point(50, 78);
-            MilliSecondsDrop.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            MilliSecondsDrop.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
             MilliSecondsDrop.Name = "MilliSecondsDrop";
             MilliSecondsDrop.Size = new System.Drawing.Size(70, 21);
             MilliSecondsDrop.TabIndex = 3;
