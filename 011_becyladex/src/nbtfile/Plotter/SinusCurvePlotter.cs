@@ -113,7 +113,7 @@ namespace be.cyladex.nbtfile.Plotter
                         startingPointTempList.Add(item);
                 } else result[0] = startingPoint;
             }            
-            int index = 1;
+            int index = startingPoint == null ? 0 : 1;
             foreach (SinusCurveConfigurationItem item in startingPointTempList)
             {
                 result[index] = item;
