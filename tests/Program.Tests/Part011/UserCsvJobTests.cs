@@ -86,5 +86,17 @@ namespace Program.Tests
             Assert.Contains(logs, x => x.Contains(reason));
             Assert.Equal(kept, users.Select(x => string.Join(",", x.PortaAccessItems.Select(i => i.ItemType + ":" + i.Number)) + "/" + (x.EmailAddress == null ? "null" : x.EmailAddress == "" ? "-" : x.EmailAddress) + "/" + x.Group.mNr).SingleOrDefault());
         }
+
+        // Two rows with one tag: the first row keeps it, the later row loses it and the log says so.
+        [Fact]
+        public void ALaterRowWithTheSameTagLosesIt()
+        {
+            File.WriteAllLines(_path, new[] { Header, "Anna;5;;0-249-1;False;;;False;False;;;0", "Bert;5;;0-249-1;False;;;False;False;;;0" });
+
+            var users = Import(TableWithGroup(), out var logs);
+
+            Assert.Contains(logs, x => x.Contains("=== Entry 3 ===") && x.Contains("User Bert's Proximity Tag is removed"));
+            Assert.Equal(new[] { "Anna:Tag:5", "Bert:" }, users.Select(x => x.Name + ":" + string.Join(",", x.PortaAccessItems.Select(i => i.ItemType + ":" + i.Number))));
+        }
     }
 }

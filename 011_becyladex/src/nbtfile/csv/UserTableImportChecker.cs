@@ -470,7 +470,7 @@ namespace be.cyladex.nbtfile.csv
             {
                 foreach (var wrongNbr in wrongCardNumbers)
                 {
-                    var numVal = (int)wrongNbr;
+                    var numVal = wrongNbr;
                     index = 0;
                     foreach (var user in users)
                     {
@@ -492,11 +492,11 @@ namespace be.cyladex.nbtfile.csv
                 .ToList())
                 {
                     index = 0;
-                    // index counts only users that have a tag, so indexEntryCsv[index] can point
-                    // at another user's row when some users have no tag.
-                    foreach (var user in users.Where(x => x.PortaAccessItems.Any(y => y.ItemType == PortaAccessItem.Type.Tag)))
+                    // index counts every user, so indexEntryCsv[index] is the user's own row; users
+                    // without a tag are skipped.
+                    foreach (var user in users)
                     {
-                        if (wrongCardNbr == user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).Select(x => x.Number).FirstOrDefault())
+                        if (user.PortaAccessItems.Any(y => y.ItemType == PortaAccessItem.Type.Tag) && wrongCardNbr == user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).Select(x => x.Number).FirstOrDefault())
                         {
                             Logwriter("TagNotUnique", user, indexEntryCsv[index] + 2);
                             user.PortaAccessItems.Remove(user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).FirstOrDefault());
@@ -520,9 +520,9 @@ namespace be.cyladex.nbtfile.csv
             {
                 if (i != indexInList && users[i].EmailAddress == email)
                 {
-                    // Rows are reported as i + 2 from the list position, not through
-                    // indexEntryCsv, so after name removal the row may be off.
-                    Logwriter("EmailNotUnique", users[i], i + 2);
+                    // Rows are reported through indexEntryCsv, so they match the spreadsheet
+                    // even after name removal.
+                    Logwriter("EmailNotUnique", users[i], indexEntryCsv[i] + 2);
                     users[i].EmailAddress = null;
                 }
             }
@@ -531,12 +531,10 @@ namespace be.cyladex.nbtfile.csv
 
         private List<User> UniqueTagOfAllUsers(User userToCompare, int indexInList, List<User> users)
         {
-            // Only the first tag found in the whole table is used, and userToCompare is not read;
-            // each call compares the same value.
-            var tag = userTable.Users.Values
-                .SelectMany(user => user.PortaAccessItems
+            // The first tag of userToCompare is compared with the tags of the other users.
+            var tag = userToCompare.PortaAccessItems
                 .Where(x => x.ItemType == PortaAccessItem.Type.Tag)
-                .Select(x => x.Number))
+                .Select(x => x.Number)
                 .FirstOrDefault();
             if (tag == 0)
             {
@@ -561,7 +559,7 @@ namespace be.cyladex.nbtfile.csv
                         {
                             if (userTag == tagVal)
                             {
-                                Logwriter("TagNotUnique", users[i], i + 2);
+                                Logwriter("TagNotUnique", users[i], indexEntryCsv[i] + 2);
                                 users[i].PortaAccessItems.Remove(users[i].PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).FirstOrDefault());
                             }
                         }
@@ -573,11 +571,10 @@ namespace be.cyladex.nbtfile.csv
 
         private List<User> UniqueCardOfAllUsers(User userToCompare, int indexInList, List<User> users)
         {
-            // Only the first card found in the whole table is used, and userToCompare is not read.
-            var cardVal = userTable.Users.Values
-                .SelectMany(user => user.PortaAccessItems
+            // The first card of userToCompare is compared with the cards of the other users.
+            var cardVal = userToCompare.PortaAccessItems
                 .Where(x => x.ItemType == PortaAccessItem.Type.Card)
-                .Select(x => x.Number))
+                .Select(x => x.Number)
                 .FirstOrDefault();
             if (cardVal == 0)
             {
@@ -596,7 +593,7 @@ namespace be.cyladex.nbtfile.csv
                     {
                         if (userCard == cardVal)
                         {
-                            Logwriter("CardNotUnique", users[i], i + 2);
+                            Logwriter("CardNotUnique", users[i], indexEntryCsv[i] + 2);
                             users[i].PortaAccessItems.Remove(users[i].PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Card).FirstOrDefault());
                         }
                     }
