@@ -91,7 +91,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
             Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>> fadingDown = new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(
                 Actions.FadingDown, GetPossbleValues(Actions.FadingDown, device as TTAudioZone, view, levelFilters, doip),
-                GetAdditionalProperties(Actions.Mono)
+                GetAdditionalProperties(Actions.FadingDown)
                 );
 
             Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>> changeSource = new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(
