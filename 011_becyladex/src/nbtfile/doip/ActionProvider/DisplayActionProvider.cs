@@ -31,7 +31,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             _attributesChach[Actions.FORGROUND_SELECT] = Actions.FORGROUND_SELECT.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
             _attributesChach[Actions.ACTION_CALL_MATRIX] = Actions.ACTION_CALL_MATRIX.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
             _attributesChach[Actions.LOAD_PROJECT_DOWN] = Actions.LOAD_PROJECT_DOWN.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
-            _attributesChach[Actions.BACKGROUND_IMAGE_ADVANCED] = Actions.BACKGROUND_LEVEL_ADVANCED.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
+            _attributesChach[Actions.BACKGROUND_IMAGE_ADVANCED] = Actions.BACKGROUND_IMAGE_ADVANCED.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
             _attributesChach[Actions.BACKGROUND_SELECT] = Actions.BACKGROUND_SELECT.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
             _attributesChach[Actions.BACKGROUND] = Actions.BACKGROUND.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
             _attributesChach[Actions.ANIMATION_STOP_ADVANCED] = Actions.ANIMATION_STOP_ADVANCED.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.DISPLAY);
