@@ -40,7 +40,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 		{
 			return new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>[]
 					{
-						Tuple.Create(Actions.FanOff, GetPossbleValues(Actions.FanOff, view, levelFilter), GetAdditionalProperties(Actions.FanToggle)),
+						Tuple.Create(Actions.FanOff, GetPossbleValues(Actions.FanOff, view, levelFilter), GetAdditionalProperties(Actions.FanOff)),
 						Tuple.Create(Actions.FanOn, GetPossbleValues(Actions.FanOn, view, levelFilter), GetAdditionalProperties(Actions.FanOn)),
 						Tuple.Create(Actions.FanToggle, GetPossbleValues(Actions.FanToggle, view, levelFilter), GetAdditionalProperties(Actions.FanToggle)),
 						Tuple.Create(Actions.VentilationOn, GetPossbleValues(Actions.VentilationOn, view, levelFilter), GetAdditionalProperties(Actions.VentilationOn)),
