@@ -28,8 +28,8 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             _attributesChach[Actions.FanCoilSetFanSpeedСtrl] = Actions.FanCoilSetFanSpeedСtrl.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
             _attributesChach[Actions.ScenarioFanCoilSetFanSpeed] = Actions.ScenarioFanCoilSetFanSpeed.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
 
-            _attributesChach[Actions.SetFanSpeedUp] = Actions.UpdatedFanSpeed.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
-            _attributesChach[Actions.SetFanSpeedDown] = Actions.UpdatedOperationMode.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
+            _attributesChach[Actions.SetFanSpeedUp] = Actions.SetFanSpeedUp.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
+            _attributesChach[Actions.SetFanSpeedDown] = Actions.SetFanSpeedDown.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.FanCoilSetFanSpeed);
         }
 
         public Functions Function => Functions.FanCoilSetFanSpeed;
@@ -37,7 +37,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         public Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>[] GetPossibleActions(TTDevice device, Views view, LevelFilters levelFilters, DoipTable doip) {
             return new[] {
-                new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.FanCoilSetFanSpeed, GetPossbleValues(Actions.FanCoilSetFanSpeed, view, levelFilters), GetAdditionalProperties(Actions.ScenarioFanCoilSetFanSpeed)),
+                new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.FanCoilSetFanSpeed, GetPossbleValues(Actions.FanCoilSetFanSpeed, view, levelFilters), GetAdditionalProperties(Actions.FanCoilSetFanSpeed)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.FanCoilSetFanSpeedСtrl, GetPossbleValues(Actions.FanCoilSetFanSpeedСtrl, view, levelFilters), GetAdditionalProperties(Actions.FanCoilSetFanSpeedСtrl)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.ScenarioFanCoilSetFanSpeed, GetPossbleValues(Actions.ScenarioFanCoilSetFanSpeed, view, levelFilters), GetAdditionalProperties(Actions.ScenarioFanCoilSetFanSpeed)),
                 new Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>(Actions.SetFanSpeedUp, GetPossbleValues(Actions.SetFanSpeedUp, view, levelFilters), GetAdditionalProperties(Actions.SetFanSpeedUp)),
@@ -157,7 +157,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 return levelEnum.GetResourceString(translation, (Functions)device.Fnc, action, device.Address);
             } else if (value is FanSpeed valueEnum) {
                 return valueEnum.GetResourceString(translation, (Functions)device.Fnc, action, device.Address);
-            } else if (value is Tuple<FadeSpeed, FadeSpeed> tuple) {
+            } else if (value is Tuple<FanSpeed, FanSpeed> tuple) {
                 return $"{tuple.Item1.GetResourceString(translation, (Functions)device.Fnc, action, device.Address)} / {tuple.Item2.GetResourceString(translation, (Functions)device.Fnc, action, device.Address)}";
             } else {
                 return value.ToString();
