@@ -170,7 +170,12 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 return level.GetResourceString(translation, (Functions)device.Fnc, Actions.Empty13, device.Address);
             }
 
-            // Unlike the action overloads, a null value is not handled here and throws.
+            // As in the action overloads, a missing value is shown as an empty string.
+            if (value == null)
+            {
+                return string.Empty;
+            }
+
             return value.ToString();
         }
 
