@@ -368,9 +368,16 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             }else if(value is byte)
             {
             }
+            else if (value is Tuple<byte, byte>)
+            {
+                // The dual-level fade pair carries the level and the opposite level.
+                var levels = (Tuple<byte, byte>)value;
+                fncSel.Lvl = levels.Item1;
+                fncSel.OppositLvl = new byte[] { levels.Item2 };
+            }
             else
             {
-                // Types other than byte[], Color and byte are rejected.
+                // Types other than byte[], Color, byte and a byte pair are rejected.
                 throw new NotImplementedException();
             }
         }
