@@ -267,7 +267,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 {
                     if (fncSel.OppositLvl[0] == 254)
                     {
-                        SetValue(fncSel, (Presets)fncSel.Lvl, Views.Advanced);
+                        SetValue(fncSel, (ClimateControlMode)fncSel.Lvl, Views.Advanced);
                     }
                     var v2 = (ClimateControlMode)fncSel.OppositLvl[0];
                     return new Tuple<ClimateControlMode, ClimateControlMode>(v, v2);
