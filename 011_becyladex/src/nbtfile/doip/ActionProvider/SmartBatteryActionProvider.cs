@@ -134,7 +134,11 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             if (fncSel.Condition == ConditionPropertie.BattereisChargeLevel)
                 return fncSel.Lvl;
             if (fncSel.Act == Actions.BBMSetChargeLimitsAbsolute)
+            {
+                if (fncSel.OppositLvl != null)
+                    return new Tuple<byte, byte>((byte)fncSel.Lvl, fncSel.OppositLvl[0] == 0xFE ? (byte)0 : fncSel.OppositLvl[0]);
                 return fncSel.Lvl;
+            }
             if (fncSel.Act == Actions.BBMEnableBoostMode)
             {
                 // With a second byte present, that byte is read as a Level; without one, only the
