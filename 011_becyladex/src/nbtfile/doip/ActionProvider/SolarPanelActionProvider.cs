@@ -168,6 +168,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 {
                     fncSel.SetPowerValue(val);
                     fncSel.Lvl = 254;
+                    fncSel.OppositLvl = null;
                     return;
                 }
             }
