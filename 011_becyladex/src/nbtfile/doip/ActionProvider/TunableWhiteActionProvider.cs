@@ -295,6 +295,8 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 // than a lone byte.
                 if(view == Views.Tunablewhitev2)
                     fncSel.OppositLvl = new byte[1];
+                else
+                    fncSel.OppositLvl = null;
                 return;
             }
             var tuple = value as Tuple<byte, byte>;
