@@ -146,14 +146,15 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             // read as a state pair, even an eco filter condition.
             if (fncSel.OppositLvl != null)
             {
-                // A stored opposite level of 254 is shown as 0, and the byte on fncSel itself is
-                // rewritten, so the record changes just by being read.
-                if (fncSel.OppositLvl[0] == 254)
+                // A stored opposite level of 254 is shown as 0. The byte on fncSel itself is left
+                // as stored.
+                var oppositLvl = fncSel.OppositLvl[0];
+                if (oppositLvl == 254)
                 {
-                    fncSel.OppositLvl[0] = 0;
+                    oppositLvl = 0;
                 }
 
-                return new Tuple<VentilationState, VentilationState>((VentilationState)fncSel.Lvl, (VentilationState)fncSel.OppositLvl[0]);
+                return new Tuple<VentilationState, VentilationState>((VentilationState)fncSel.Lvl, (VentilationState)oppositLvl);
             }
             else if (fncSel.Condition == ConditionPropertie.ConditionalEcoFilSolenoid)
             {
