@@ -27,11 +27,11 @@ namespace be.cyladex.nbtfile.doip.CurveConfiguration
             { 
                 // move start of first entry to midnight
                 var firstItem = listToComplete.First();
-                // The leading filler ends where the first real segment starts and takes over that
-                // segment's kelvin values and couplings.
+                // The leading filler ends where the first real segment starts and holds that
+                // segment's start kelvin and start couplings flat.
                 firstItem.StopTime = listToComplete[1].StartTime;
                 firstItem.StartKelvin = listToComplete[1].StartKelvin;
-                firstItem.StopKelvin = listToComplete[1].StopKelvin;
+                firstItem.StopKelvin = listToComplete[1].StartKelvin;
                 firstItem.IsStartKelvinCoupledToMiniumKelvin = listToComplete[1].IsStartKelvinCoupledToMiniumKelvin;
                 firstItem.IsStartKelvinCoupledToMaximumKelvin = listToComplete[1].IsStartKelvinCoupledToMaximumKelvin;
                 firstItem.IsStopKelvinCoupledToMiniumKelvin = listToComplete[1].IsStartKelvinCoupledToMiniumKelvin;
@@ -40,9 +40,9 @@ namespace be.cyladex.nbtfile.doip.CurveConfiguration
                 // move stop of last entry to midnight
                 var lastItem = listToComplete.Last();
                 // The trailing filler starts where the last real segment stops and copies that
-                // segment's kelvin values and stop couplings.
+                // segment's stop kelvin and stop couplings.
                 lastItem.StartTime = listToComplete[listToComplete.Count - 2].StopTime;
-                lastItem.StartKelvin = listToComplete[listToComplete.Count - 2].StartKelvin;
+                lastItem.StartKelvin = listToComplete[listToComplete.Count - 2].StopKelvin;
                 lastItem.StopKelvin = listToComplete[listToComplete.Count - 2].StopKelvin;
                 lastItem.IsStartKelvinCoupledToMiniumKelvin = listToComplete[listToComplete.Count - 2].IsStopKelvinCoupledToMiniumKelvin;
                 lastItem.IsStartKelvinCoupledToMaximumKelvin = listToComplete[listToComplete.Count - 2].IsStopKelvinCoupledToMaximumKelvin;
