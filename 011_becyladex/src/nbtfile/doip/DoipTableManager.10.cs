@@ -254,10 +254,16 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
         DoipTable.InputInterfaces.CollectionChanged -= Iinterfaces_CollectionChanged;
         DoipTable.UserTable.Users.CollectionChanged -= Users_CollectionChanged;
         DoipTable.UserTable.Groups.CollectionChanged -= Groups_CollectionChanged;
+        DoipTable.GlobalAccessItems.CollectionChanged -= GlobalAccessItems_CollectionChanged;
+        DoipTable.PermmissionsTable.PermissionRules.CollectionChanged -= PermissionRules_CollectionChanged;
         DoipTable.ClockLines.CollectionChanged -= ClockLines_CollectionChanged;
+        DoipTable.Localmoods.CollectionChanged -= Localmoods_CollectionChanged;
 
         DoipTable.MotorFncs.CollectionChanged -= MotorFncs_CollectionChanged;
         DoipTable.VentilationEngines.CollectionChanged -= VentilationEngines_CollectionChanged;
+
+        foreach (var x in DoipTable.InputInterfaces.Where(x => x.Value.GetTDS() == 12142).ToList())
+            x.Value.mAccesssControls.CollectionChanged -= AccesssControls_CollectionChanged;
     }
 
 
