@@ -446,10 +446,9 @@ namespace be.cyladex.nbtfile.doip
 						// start.
 						busAdress = DoipTable.GetNextFreeAddress(busAdress);
 
-						// A null result ends the search, and busAdress stays null when the
-						// interface is built below.
+						// A null result means no block of consecutive free addresses is left.
 						if (busAdress == null)
-							break;
+							throw new Exception("error finding enough consecutive free bus addresses");
 					}
 				}
 			}
@@ -503,16 +502,18 @@ namespace be.cyladex.nbtfile.doip
 
 		private void FillFancoilUntis(OutputInterface outputInterface)
 		{
-			// All fan coils on this interface are built with this same single function address.
-			var adress = DoipTable.GetNextFunctionAdress((int)FncType.FanTCP, outputInterface.BusAddress.CentralUnit);
-
-			if (adress == -1)
-			{
-				throw new Exception("error finding next available function address");
-			}
+			// Each fan coil on this interface gets its own function address from this block.
+			var adresses = DoipTable.GetNextFunctionAdresses((int)FncType.FanTCP,
+					outputInterface.BusAddress.CentralUnit, outputInterface.FanCount);
 
 			for (int i = 0; i < outputInterface.FanCount; i++)
 			{
+				var adress = (int)adresses[i];
+				if (adress == -1)
+				{
+					throw new Exception("error finding next available function address");
+				}
+
 				var newFan = new TTFanCoil(
 						"",
 						(short)adress,
