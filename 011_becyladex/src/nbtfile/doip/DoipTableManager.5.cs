@@ -392,7 +392,8 @@ namespace be.cyladex.nbtfile.doip
                     // With no reserved range, the whole TC block is taken at once and the dimmer
                     // keeps its position inside it. For example, DimStart 10, dimmer load 13 and a
                     // block starting at 200 gives 13 - 10 + 200 = 203.
-                    load = (short)(fysicalDimme.Load - outputInterface.DimStart + load);
+                    if (load != -1)
+                        load = (short)(fysicalDimme.Load - outputInterface.DimStart + load);
                 }
                 else
                 {
