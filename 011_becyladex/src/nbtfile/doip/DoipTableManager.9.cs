@@ -127,6 +127,8 @@ namespace be.cyladex.nbtfile.doip
                 .Select(input => new { input, avInput = input as AlbeNorInterface })
                 .Where(a => a.avInput != null)
                 .Where(a => a.avInput != inputInterface)
+                .Where(a => a.avInput.IRtable != null)
+                .Where(a => a.avInput.IRtable.mOutputs != null)
                 .SelectMany(a => a.avInput.IRtable.mOutputs, (a, output) => new { a, output })
                 .SelectMany(a => a.output.mDevices, (a, device) => new { a, device })
                 .Select(a => new { a, serialBrand = a.device.mBrand })
