@@ -459,19 +459,19 @@ namespace be.cyladex.nbtfile.doip
                     if (!targetSerialDevice.mZones.Contains(targetInputInterface.mAudZones.Values[i].GetHashCode()))
                         continue;
 
-                    var oldInput = sourceInputInterface.mAudZones[i].mInputs.FirstOrDefault(x => x.Nr == sourceAudio.Load && x.CentralNr == sourceAudio.Centrale);
+                    var oldInput = sourceInputInterface.mAudZones.Values[i].mInputs.FirstOrDefault(x => x.Nr == sourceAudio.Load && x.CentralNr == sourceAudio.Centrale);
                     // The input slot is found by matching the old load and central number. If no
                     // input matches, the dictionary key is used as the slot index instead. That
                     // index must be inside the mInputs array of both the source zone and the
                     // target zone.
-                    var index    = Array.IndexOf(sourceInputInterface.mAudZones[i].mInputs, oldInput);
+                    var index    = Array.IndexOf(sourceInputInterface.mAudZones.Values[i].mInputs, oldInput);
                     if (index == -1)
                         index = sourceKey.Value;
 
-                    targetInputInterface.mAudZones[i].mInputs[index].Available = true;
-                    targetInputInterface.mAudZones[i].mInputs[index].Visible   = sourceInputInterface.mAudZones[i].mInputs[index].Visible;
-                    targetInputInterface.mAudZones[i].mInputs[index].Nr        = clone.Load;
-                    targetInputInterface.mAudZones[i].mInputs[index].CentralNr = clone.Centrale;
+                    targetInputInterface.mAudZones.Values[i].mInputs[index].Available = true;
+                    targetInputInterface.mAudZones.Values[i].mInputs[index].Visible   = sourceInputInterface.mAudZones.Values[i].mInputs[index].Visible;
+                    targetInputInterface.mAudZones.Values[i].mInputs[index].Nr        = clone.Load;
+                    targetInputInterface.mAudZones.Values[i].mInputs[index].CentralNr = clone.Centrale;
                 }
             }
 

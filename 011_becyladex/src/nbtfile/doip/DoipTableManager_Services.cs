@@ -512,10 +512,10 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 			{
 				if (serialDevice.mZones.Contains(inputInterface.mAudZones.Values[b].GetHashCode()))
 				{
-					inputInterface.mAudZones[b].mInputs[num].Available = true;
-					inputInterface.mAudZones[b].mInputs[num].Visible = templateSource.Value.Item2;
-					inputInterface.mAudZones[b].mInputs[num].Nr = tTAudioSource.Load;
-					inputInterface.mAudZones[b].mInputs[num].CentralNr = tTAudioSource.Centrale;
+					inputInterface.mAudZones.Values[b].mInputs[num].Available = true;
+					inputInterface.mAudZones.Values[b].mInputs[num].Visible = templateSource.Value.Item2;
+					inputInterface.mAudZones.Values[b].mInputs[num].Nr = tTAudioSource.Load;
+					inputInterface.mAudZones.Values[b].mInputs[num].CentralNr = tTAudioSource.Centrale;
 				}
 			}
 		}
