@@ -569,7 +569,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		// Copied sources fill the temporary table first, so the following pass skips inputs they
 		// already cover.
 		IList<TTAudioSource> list = CopyToAudioSourcesOfAudioIpDevice(serialDevice, inputInterface, serialType as SerialTypeAmplifier, serialBrand, dictionary);
-		foreach (TTAudioSource item in AddAudioSources(serialDevice, inputInterface, serialType as SerialTypeAmplifier, dictionary))
+		foreach (TTAudioSource item in AddAudioSources(serialDevice, inputInterface, serialType as SerialTypeAmplifier, dictionary) ?? Enumerable.Empty<TTAudioSource>())
 		{
 			list.Add(item);
 		}
@@ -634,9 +634,10 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 				{
 					serialDevice.mZones.Add(tTAudioZone.GetHashCode());
 				}
+				list.Add(tTAudioZone);
 			}
 		}
-		// The returned list is never filled; created zones are only visible through the interface
+		// The returned list holds the created zones, which are also visible through the interface
 		// and the device.
 		return list;
 	}
