@@ -118,11 +118,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
         
         public static bool IsLevelAllowed(this Tuple<Level,Level> level, TTDevice device, DoipTable doipTable,Views view)
         {
-            // Only the first level is filtered by the device function; the second uses the
-            // parameterless GetConstraints, so the two halves of a pair may be checked against
-            // different constraint sets.
+            // Both levels are filtered by the device function, as for a single Level.
             return level.Item1.GetConstraints((Functions) device.Fnc,true).All(x => IsLevelAllowed(x, device, doipTable,view)) &&
-                   level.Item2.GetConstraints().All(x => IsLevelAllowed(x, device, doipTable,view));
+                   level.Item2.GetConstraints((Functions) device.Fnc,true).All(x => IsLevelAllowed(x, device, doipTable,view));
         }
 
         public static bool IsLevelAllowed(this ClimateControlMode climateControlMode, TTSensor sensor, TTGlobalVar settings)
@@ -270,7 +268,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             {
                 result = interfaceConstraint.IsAllowed(deviceAdress,doipTable);
             }
-            else if(constraint is MotorTypeConstraintAttribute  motorTypeConstraint && (deviceAdress.mFnc == (uint8) Functions.Motor || deviceAdress.mFnc == (uint8) Functions.Blind))
+            else if(constraint is MotorTypeConstraintAttribute  motorTypeConstraint && (deviceAdress.mFnc == (uint8) Functions.Motor || deviceAdress.mFnc == (uint8) Functions.AdvanceMotor || deviceAdress.mFnc == (uint8) Functions.Blind))
             {
                 result = motorTypeConstraint.IsAllowed(deviceAdress,doipTable);
             }
@@ -470,8 +468,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
         }
         public static bool IsAllowed(this MotorTypeConstraintAttribute motorTypeConstraint,TTAdres deviceAdress, DoipTable doipTable)
         {
-            // AdvanceMotor is included here, although the dispatcher above only routes Motor and
-            // Blind addresses to this method.
+            // Motor, AdvanceMotor and Blind addresses are checked; the dispatcher above routes
+            // these same functions to this method.
             if(deviceAdress.mFnc != (byte) Functions.Motor && deviceAdress.mFnc != (byte) Functions.AdvanceMotor &&deviceAdress.mFnc != (byte) Functions.Blind){
                 return true;
             }
