@@ -177,11 +177,13 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
             }
 
+            var ownerInterface = doipTable.GetOwnerInterface<Interface>(deviceAdres)?.Item2;
+
             foreach (var ttInterface in doipTable.InputInterfaces.Union(doipTable.TempInputInterfaces)
                 .Select(x => new Tuple<int, Interface>(x.Key, x.Value))
                 .Union(doipTable.OutputInterfaces.Union(doipTable.TempOutputInterfaces)
                     .Select(x => new Tuple<int, Interface>(x.Key, x.Value)))
-                .Where(x => true)
+                .Where(x => ReferenceEquals(x.Item2, ownerInterface))
             )
             {
                 if (ttInterface.Item2 is T val)
