@@ -370,14 +370,12 @@ namespace be.cyladex.nbtfile.doip.Extensions
 			{
 
 				// Within each group of fans with the same Load, all keys except the first are
-				// collected. Skip(1) is applied to the flattened list, so only the very first
-				// duplicate across all groups is kept.
+				// collected. Skip(1) is applied per group, so the first fan of each group is kept.
 				foreach (var item in fcInterface.mFans.GroupBy(x => x.Value.Load)
 							 .Where(x => x.Count() > 1)
 							 .ToList()
-							 .SelectMany(x => x)
-							 .Select(x => x.Key)
-							 .Skip(1))
+							 .SelectMany(x => x.Skip(1))
+							 .Select(x => x.Key))
 				{
 					fcInterface.mFans.Remove(item);
 				}
@@ -432,10 +430,10 @@ namespace be.cyladex.nbtfile.doip.Extensions
 		{
 			foreach (var interf in doiptable.InputInterfaces.Values.Where(x => x.mButtons.Values.Where(y => y is not TTAccessControl).Count() > x.InpCount))
 			{
-				// The number to trim is counted over all buttons, including access controls. The
-				// last keys are removed first.
-				var count = interf.mButtons.Count() - interf.InpCount;
-				foreach (var item in interf.mButtons.Keys.Reverse().Take(count).ToList())
+				// The number to trim is counted over ordinary buttons only, and access controls
+				// are kept. The last ordinary keys are removed first.
+				var count = interf.mButtons.Values.Where(y => y is not TTAccessControl).Count() - interf.InpCount;
+				foreach (var item in interf.mButtons.Where(y => y.Value is not TTAccessControl).Select(y => y.Key).Reverse().Take(count).ToList())
 				{
 					interf.mButtons.Remove(item);
 				}
