@@ -734,8 +734,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
             var trimClockLinesOfSensors = doipTable.ClockLines.Where(x => x.Value.mOutput.Act == Actions.TSTAT_COR).ToList();
             var systemClockTable = doipTable.GetDevice<TTClockTable>(be.cyladex.nbtbase.classes.TTAdresses.SystemClockTable, false);
             foreach (var trimClockOfSensor in trimClockLinesOfSensors) {
-                // The key used is the hash of the KeyValuePair, not of the clock line.
-                doipTable.ClockLines.Remove(trimClockOfSensor.GetHashCode());
+                // The key used is the dictionary key of the clock line.
+                doipTable.ClockLines.Remove(trimClockOfSensor.Key);
                 systemClockTable.ClockLines.Remove(trimClockOfSensor.Value.Address);
             }
             return doipTable;
