@@ -359,9 +359,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
             outputInterface.mButtons[buttonNumber + 8 * page].IsBistable = device is TTTransFnc;
             outputInterface.mButtons[buttonNumber + 8 * page + 1].IsBistable = device is TTTransFnc;
 
-            // Only the first slot of the pair gets actions here; the +1 slot keeps whatever
-            // Kort/Lang it already had.
+            // The first slot of the pair gets the "on" actions and the +1 slot the "off" actions.
             outputInterface.mButtons[buttonNumber + 8 * page].SetButton(sets.shortActionOn, sets.longActionOn);
+            outputInterface.mButtons[buttonNumber + 8 * page + 1].SetButton(sets.shortActionOff, sets.longActionOff);
         }
 
         private static void CreateDefaultConfigForCoupledOled(this AURUS_OLED_Interface oledInterface, OLEDButton button, TTDevice device, int buttonNumber, byte page)
