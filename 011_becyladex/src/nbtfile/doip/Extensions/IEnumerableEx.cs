@@ -24,16 +24,16 @@ namespace be.cyladex.nbtfile.doip.Extensions
               .GroupAdjacentBy((x, y) => x + 1 == y)
               .Select(g => new[] { g.First(), g.Last() })
               .Where(x => (x[1] - x[0] + 1) >= amount)
-              .Select(x => x[0])
+              .Select(x => (int?)x[0])
               .FirstOrDefault();
-            // FirstOrDefault yields 0 when no run qualifies. A call with startRange 0 whose free
-            // run begins at 0 also ends up here.
-            if (index == 0)
+            // FirstOrDefault yields null when no run qualifies, so a free run beginning at 0 is
+            // still returned.
+            if (index == null)
             {
                 return Enumerable.Repeat(-1, amount).Select(x => (short)x).ToArray();
             }
             // Each key is cast to short, so keys above 32767 wrap around.
-            return Enumerable.Range(index, amount).Select(x => (short)x).ToArray();
+            return Enumerable.Range(index.Value, amount).Select(x => (short)x).ToArray();
         }
 
 
