@@ -175,8 +175,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
         }
 
         /// <summary>
-        /// Unlinks the dimmer from the detector's output. On a direct link, Load alone must match
-        /// before the output is cleared.
+        /// Unlinks the dimmer from the detector's output. On a direct link, Load and Centrale must
+        /// match before the output is cleared.
         /// </summary>
         public static void RemoveStartLightFromMotionDetector(this TTMotionDetector motionDetector, TTDimmer startlight, DoipTable doip)
         {
@@ -194,7 +194,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             }
             if (motionDetector.Output.mFnc == 2)
             {
-                if (motionDetector.Output.Load != startlight.Load)
+                if (motionDetector.Output.Load != startlight.Load || motionDetector.Output.Centrale != startlight.Centrale)
                 {
                     return;
                 }
@@ -226,6 +226,10 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 if (!localMood.mOutput.Any(x => x.HasDevice()))
                 {
                     doip.Localmoods.Remove(localMood.GetHashCode());
+                    motionDetector.Output.mFnc = 0;
+                    motionDetector.Output.Load = 0;
+                    motionDetector.Output.Centrale = 0;
+                    motionDetector.Output.Act = Actions.NO_ACTION;
                 }
             }
         }
