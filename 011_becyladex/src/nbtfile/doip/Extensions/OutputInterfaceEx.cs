@@ -65,8 +65,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
         /// <summary>
         /// Writes the groups that GetInterfaceOptionOfTDS13611 reads, for values 1 to 4, to both
-        /// dimmers and relays. The split follows dictionary enumeration order, not Load order. Any
-        /// other value changes nothing.
+        /// dimmers and relays. For relays the split follows Load order; for dimmers it follows
+        /// dictionary enumeration order. Any other value changes nothing.
         /// </summary>
         public static void SetInterfaceOptionsOfTds13611(this OutputInterface outputInterface, int optionValue)
         {
@@ -88,7 +88,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 {
                     item.Value.Option = true;
                 }
-                foreach (var item in outputInterface.mRelays.Take(4))
+                foreach (var item in outputInterface.mRelays.OrderBy(x => x.Value.Load).Take(4))
                 {
                     item.Value.Option = true;
                 }
@@ -96,7 +96,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 {
                     item.Value.Option = false;
                 }
-                foreach (var item in outputInterface.mRelays.Skip(4))
+                foreach (var item in outputInterface.mRelays.OrderBy(x => x.Value.Load).Skip(4))
                 {
                     item.Value.Option = false;
                 }
@@ -108,7 +108,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 {
                     item.Value.Option = false;
                 }
-                foreach (var item in outputInterface.mRelays.Take(4))
+                foreach (var item in outputInterface.mRelays.OrderBy(x => x.Value.Load).Take(4))
                 {
                     item.Value.Option = false;
                 }
@@ -116,7 +116,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 {
                     item.Value.Option = true;
                 }
-                foreach (var item in outputInterface.mRelays.Skip(4))
+                foreach (var item in outputInterface.mRelays.OrderBy(x => x.Value.Load).Skip(4))
                 {
                     item.Value.Option = true;
                 }
