@@ -95,9 +95,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
                     if (other.mOutput.GetSourceAdres().Equals(clock.mOutput.GetSourceAdres()) && other.ClockList == clock.ClockList)
                     {
-                        // Only sensor preset actions are counted, and the check is on this clock's
-                        // action, not the other clock's.
-                        if (clock.mOutput.IsSensorPresetAction())
+                        // Only sensor preset actions are counted, and the check is on the other
+                        // clock's action.
+                        if (other.mOutput.IsSensorPresetAction())
                         {
 
                             for (int i = 0; i < 7; i++)
