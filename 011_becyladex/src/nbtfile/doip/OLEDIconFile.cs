@@ -65,9 +65,15 @@ namespace be.cyladex.nbtfile.doip
 
         public override int GetHashCode()
         {
-            // Reference-based hash, so equal instances can hash differently; lookups in hash-based
+            // Hash built from the same fields as Equals; lookups in hash-based
             // collections rely on this value.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = mName != null ? mName.GetHashCode() : 0;
+                hash = hash * 31 + (mOn ? 1 : 0);
+                hash = hash * 31 + (mVert ? 1 : 0);
+                return hash;
+            }
         }
 
         public bool Equals(OLEDIconFile oif)
@@ -86,7 +92,7 @@ namespace be.cyladex.nbtfile.doip
         }
 
         /// <summary>
-        /// Yields only 0 for equal or 1/-1 otherwise, so it does not give a consistent sort order;
+        /// Orders by name (ordinal), then the on flag, then the vertical flag;
         /// a null obj throws.
         /// </summary>
         public int CompareTo(object obj)
@@ -103,7 +109,19 @@ namespace be.cyladex.nbtfile.doip
                 return 0;
             }
 
-            return 1;
+            int c = string.CompareOrdinal(mName, oif.mName);
+            if (c != 0)
+            {
+                return c;
+            }
+
+            c = mOn.CompareTo(oif.mOn);
+            if (c != 0)
+            {
+                return c;
+            }
+
+            return mVert.CompareTo(oif.mVert);
         }
     }
 }
