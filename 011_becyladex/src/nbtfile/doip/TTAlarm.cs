@@ -92,6 +92,8 @@ namespace be.cyladex.nbtfile.doip
                 else
                 {
                     //not guis (input therefor)
+                    if (!tabel.InputInterfaces.ContainsKey(infoKey))
+                        continue;
                     InputInterface inter = tabel.InputInterfaces[infoKey];
                     // When there is more than one central unit, the bus address is printed in its
                     // full form so interfaces on different units can be told apart.
