@@ -215,21 +215,27 @@ namespace be.cyladex.nbtfile.doip
 		/// <param name="presetNr">the preset nr</param>
 		private void SetDefaultPresetName( Actions action, int presetNr )
 		{
-			if ( HasCodeFor( action ) )
+			try
 			{
-				// When the IR code exists but has no display name, the preset number itself is
-				// used as the name, for example "3".
-				string tmpName = GetCodeFor( action ).DispName;
-				if ( tmpName != null && tmpName != "" )
+				if ( HasCodeFor( action ) )
 				{
-					this.Presets[presetNr].Name = tmpName;
-					this.Presets[presetNr].Title = tmpName;
+					// When the IR code exists but has no display name, the preset number itself is
+					// used as the name, for example "3".
+					string tmpName = GetCodeFor( action ).DispName;
+					if ( tmpName != null && tmpName != "" )
+					{
+						this.Presets[presetNr].Name = tmpName;
+						this.Presets[presetNr].Title = tmpName;
+					}
+					else
+					{
+						this.Presets[presetNr].Name = presetNr.ToString();
+						this.Presets[presetNr].Title = presetNr.ToString();
+					}
 				}
-				else
-				{
-					this.Presets[presetNr].Name = presetNr.ToString();
-					this.Presets[presetNr].Title = presetNr.ToString();
-				}
+			}
+			catch ( Exception )
+			{
 			}
 		}
 
