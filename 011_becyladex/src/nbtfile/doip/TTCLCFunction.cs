@@ -55,6 +55,7 @@ namespace be.cyladex.nbtfile.doip
 					return;
 				}
 				this._applicationMode = value;
+				base.OnPropertyChanged("ApplicationMode");
 			}
 		}
 
@@ -139,7 +140,7 @@ namespace be.cyladex.nbtfile.doip
 					return;
 				}
 				this._isCLCAlwaysOnEnabled = value;
-				base.OnPropertyChanged("IsCLCAlwaysOn");
+				base.OnPropertyChanged("IsCLCAlwaysOnEnabled");
 			}
 		}
 
@@ -561,8 +562,8 @@ namespace be.cyladex.nbtfile.doip
 			}
 			if (array.Length > 7)
 			{
-				// The safety target is parsed as an integer and widened to float.
-				this.SafetyTargetInLux = int.Parse(array[7]);
+				// The safety target is parsed as a float.
+				this.SafetyTargetInLux = float.Parse(array[7]);
 			}
 			if (array.Length > 8)
 			{
