@@ -16,7 +16,7 @@ namespace be.cyladex.nbtfile.doip
         /// Both sensors start as empty placeholders with level 0xff and an AndBeforeEqual
         /// condition.
         /// </summary>
-        private TTFncSet _totalSensor = new TTFncSet(20, -1, 1, Actions.NONE, 0, 0) { NbtType = "r", Lvl = 0xff, Condition = ConditionPropertie.AndBeforeEqual };
+        private TTFncSet _totalSensor = new TTFncSet(20, -1, 1, Actions.NONE, 0, 0) { NbtType = "t", Lvl = 0xff, Condition = ConditionPropertie.AndBeforeEqual };
         private TTFncSet _realTimeSensor = new TTFncSet(20, -1, 1, Actions.NONE, 0, 0) { NbtType = "r", Lvl = 0xff, Condition = ConditionPropertie.AndBeforeEqual };
         private PowerPhase _powerPhase = PowerPhase.SinglePhase;
         private string serialType;
