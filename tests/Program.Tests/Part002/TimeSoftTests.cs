@@ -195,6 +195,45 @@ namespace Program.Tests
             });
         }
 
+        // A day clock saved and reopened (its repeat count is not stored, so it reads back 0) and
+        // dragged onto a day of the week before is moved on to this week, a day at a time.
+        [Fact]
+        public void AReopenedClockDraggedIntoTheWeekBeforeMovesOnToThisWeek()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var mood = manager.CreateLocalMood(unit);
+                manager.AddLocalMood(mood);
+                var line = manager.CreateClockLine(ClockTableTypes.LST_CONT, unit, DateTime.Today.AddHours(22));
+                line.mOutput = new TTFncSet(mood.Address.mFnc, mood.Address.mNr, unit, Actions.ALL, 0xFF, 0);
+                // Repeated on Mondays, as the clock editor sets a repeat by day.
+                line.RepInterval = 3;
+                line.Days = 1;
+                manager.AddClockLine(line);
+                EditingJobTests.SaveAndReopen(main);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                ((Button)typeof(FormMain).GetField("btnPrevWeek", Any).GetValue(main)).PerformClick();
+                Application.DoEvents();
+                var monday = (TIMESOFT_Day_Panel)typeof(FormMain).GetField("pnlMonday", Any).GetValue(main);
+                var marker = monday.Controls.OfType<TIMESOFT_ClockPanel>().Single();
+                var noon = (int)(10 + (float)typeof(TIMESOFT_Day_Panel).GetMethod("GetInterval", Any).Invoke(monday, null) * 13);
+                void Mouse(string name, int x) =>
+                    typeof(Control).GetMethod(name, Any).Invoke(marker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x - marker.Left, 10, 0) });
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
+                Mouse("OnMouseUp", marker.Left + marker.Width / 2);
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
+                Mouse("OnMouseMove", noon);
+                Mouse("OnMouseUp", noon);
+                var thisMonday = DateTime.Today.AddDays(DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? -6 : 1 - (int)DateTime.Today.DayOfWeek);
+                Assert.Equal(thisMonday.AddHours(12), ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ClockLines.Values.Single().Date);
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
         // E6: Prev Week and Next Week in the View Timesoft group are clicked where a user sees them
         // on entering TimeSoft: the control under the mouse gets the click, and the week shown moves.
         [Fact]

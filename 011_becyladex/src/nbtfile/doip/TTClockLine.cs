@@ -326,10 +326,10 @@ namespace be.cyladex.nbtfile.doip
                     break;
                 case 5:
                     DateTime dtTemp1 = new DateTime(c.Ticks);
+                    if (RepCount == 0) RepCount = 1;
                     repCount = RepCount;
-                    // Year stepping is capped at a counter of 8; with RepCount 0 the date never
-                    // moves and the loop stops only because repCount reaches 8? It does not grow
-                    // with 0, so a zero count relies on the date already matching.
+                    // Year stepping is capped at a counter of 8; a zero count is forced to 1
+                    // first, so the date always moves.
                     while (dtTemp1 < pbDay.Date && repCount <= 8)
                     {
                         try
@@ -432,7 +432,7 @@ namespace be.cyladex.nbtfile.doip
                         }
                         break;
                     case 5:
-                        repCount = RepCount;
+                        repCount = Math.Max(RepCount, 1);
                         dtTemp = new DateTime(Date.Ticks);
                         while (Date > tijd && repCount <= 8)
                         {
@@ -498,10 +498,10 @@ namespace be.cyladex.nbtfile.doip
                             c = c.AddHours(RepCount);
                         break;
                     case 3:
-                        // A zero RepCount here, or in the minute, hour or year cases, would keep
-                        // the loop from advancing.
+                        // A zero RepCount in the minute or hour cases would keep the loop
+                        // from advancing; here the step is at least one day.
                         while (c < tijd)
-                            c = c.AddDays(RepCount);
+                            c = c.AddDays(Math.Max(RepCount, 1));
                         break;
                     case 4:
                         int repCount = RepCount;
@@ -521,7 +521,7 @@ namespace be.cyladex.nbtfile.doip
                         break;
                     case 5:
                         while (c < tijd)
-                            c = c.AddYears(RepCount);
+                            c = c.AddYears(Math.Max(RepCount, 1));
                         break;
                 }
             return c;
@@ -711,7 +711,7 @@ namespace be.cyladex.nbtfile.doip
             if (execute)
                 Days = (short)(Days | (1 << month));
             else
-                Days = (short)(Days & ((1 << month) ^ 0xFF));
+                Days = (short)(Days & ~(1 << month));
         }
 
         #region convert dayofweek with cyladex day schema
