@@ -109,6 +109,45 @@ namespace Program.Tests
             });
         }
 
+        // With Saturday a work day and Friday not (as the Options dialog's OK stores them), a new
+        // workday clock runs on Saturday and not on Friday.
+        [Fact]
+        public void ANewWorkdayClockFollowsTheWorkDaysOfTheOptions()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                manager.DoipTable.GlbVar.workdays[4] = 0;
+                manager.DoipTable.GlbVar.workdays[5] = 1;
+                var mood = manager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                manager.AddLocalMood(mood);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                var chosen = false;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        if (chosen || !(Application.OpenForms.Cast<Form>().Last() is FormClock clock) || !clock.Visible) return;
+                        chosen = true;
+                        var selector = (FncSelector)typeof(FormClock).GetField("fncSelector1", Any).GetValue(clock);
+                        ((TTComboBox)typeof(FncSelector).GetField("cmbFunction", Any).GetValue(selector)).SelectKey((int)Functions.LMD);
+                        var loads = (ComboBox)typeof(FncSelector).GetField("cmbLoad", Any).GetValue(selector);
+                        loads.SelectedIndex = loads.Items.Count - 1;
+                        var panel = typeof(FormClock).GetField("okCancelPanel1", Any).GetValue(clock);
+                        clock.BeginInvoke((Action)((IButtonControl)panel.GetType().GetProperty("OKButton").GetValue(panel)).PerformClick);
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
+                }
+
+                var line = manager.DoipTable.ClockLines.Values.Single();
+                Assert.True(line.GetExecuteOnDay((int)DayOfWeek.Saturday));
+                Assert.False(line.GetExecuteOnDay((int)DayOfWeek.Friday));
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
         // E2: workday clocks switch a relay ON at 7:00 and OFF at 22:00 and dim a dimmer to 40 %:
         // the picker offers the output's set-level action and its levels, and the week view lists
         // the three clocks with them.

@@ -152,7 +152,7 @@ namespace be.cyladex.nbtfile.doip
 		/// <returns>temperature in kelvin</returns>
 		public byte getVriesTempTDS()
 		{
-			byte val = (byte)((int)(2*vriesTemp) + 80);
+			byte val = (byte)((int)(2*(vriesTemp - 273)) + 80);
 			return val;
 		}
 
@@ -335,13 +335,16 @@ namespace be.cyladex.nbtfile.doip
 				foreach (Color c in mColors)
 				{
 					Image img = new Bitmap(200, 15);
-					Graphics g = Graphics.FromImage(img);
-
-					g.FillRectangle(new SolidBrush(c), new Rectangle(0, 0, 200, 15));
-					g.DrawRectangle(p, 1, 1, 198, 13);
+					using (Graphics g = Graphics.FromImage(img))
+					using (SolidBrush b = new SolidBrush(c))
+					{
+						g.FillRectangle(b, new Rectangle(0, 0, 200, 15));
+						g.DrawRectangle(p, 1, 1, 198, 13);
+					}
 
 					element.AddImage(img, 200, 15);
 				}
+				p.Dispose();
 			}
 			element.AddBlankLine();
 
@@ -401,16 +404,12 @@ namespace be.cyladex.nbtfile.doip
 
 		public SortedList<int, TTAdres> GetWorkWeekendDays()
 		{
-			return new SortedList<int, TTAdres>
+			SortedList<int, TTAdres> list = new SortedList<int, TTAdres>();
+			for (int d = 0; d < 7; d++)
 			{
-				{1, TTAdresses.WorkDaysClockTable},
-				{2, TTAdresses.WorkDaysClockTable},
-				{3, TTAdresses.WorkDaysClockTable},
-				{4, TTAdresses.WorkDaysClockTable},
-				{5, TTAdresses.WorkDaysClockTable},
-				{6, TTAdresses.WeekendClockTable},
-				{0, TTAdresses.WeekendClockTable}
-			};
+				list.Add(d, getClockTable(d));
+			}
+			return list;
 		}
 
 		#region Properties
