@@ -161,7 +161,7 @@ namespace be.cyladex.nbtfile.doip
             // note.
             if (Address.mFnc == 9)
             {
-                if (Toggle)
+                if (Repeate)
                     element.AddText(manager.GetString("Repeat"), 3, 10);
 
                 for (int j = 0; j < 10; j++)
