@@ -53,9 +53,9 @@ namespace be.cyladex.nbtfile.doip
 
         public override object Clone()
         {
-            // Only the timeout is copied; AutoDisplayOn and other state go back to their defaults
+            // The timeout and AutoDisplayOn are copied; other state goes back to its defaults
             // in the clone.
-            return (TTPentusLCD)new TTPentusLCD(Centrale, Fnc, Load) { DisplayTimeOut = DisplayTimeOut };
+            return (TTPentusLCD)new TTPentusLCD(Centrale, Fnc, Load) { DisplayTimeOut = DisplayTimeOut, AutoDisplayOn = _autoDisplayOn?.Clone() };
         }
 
 
