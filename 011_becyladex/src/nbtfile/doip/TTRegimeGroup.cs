@@ -12,7 +12,7 @@ namespace be.cyladex.nbtfile.doip
     {
         public List<TTFncSet> Actions { get; set; }
         /// <summary>
-        /// The clone copies this value and would throw if it is null.
+        /// The clone copies this value; a null value stays null.
         /// </summary>
         public TTAdres DeaultRegime { get; set; }
 
@@ -23,7 +23,7 @@ namespace be.cyladex.nbtfile.doip
 
         public override object Clone()
         {
-            return new TTRegimeGroup(Name, (TTAdres)this.Address.Clone()) { Actions = this.Actions.Select(x => x.Clone()).ToList(), DeaultRegime = (TTAdres)this.DeaultRegime.Clone()};
+            return new TTRegimeGroup(Name, (TTAdres)this.Address.Clone()) { Actions = this.Actions.Select(x => x.Clone()).ToList(), DeaultRegime = (TTAdres)this.DeaultRegime?.Clone()};
         }
 
         public override int GetHashCode()
