@@ -87,9 +87,8 @@ namespace be.cyladex.nbtfile.doip
 
         public override object Clone()
         {
-            // The clone always uses central unit 0, so a room on a sublogic loses its unit;
-            // IsDummyRoom is not copied.
-            return new TTRoom(Name, Address.mNr) {RoomGroup = RoomGroup };
+            // The clone keeps the full address, including the central unit, and the dummy flag.
+            return new TTRoom(Name, (TTAdres)Address.Clone()) {RoomGroup = RoomGroup, IsDummyRoom = IsDummyRoom };
         }
     }
 }
