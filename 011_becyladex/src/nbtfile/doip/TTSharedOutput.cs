@@ -47,9 +47,8 @@ namespace be.cyladex.nbtfile.doip
         /// <returns></returns>
         public override object Clone()
         {
-            // Only the name and address are copied, so the clone starts with a fresh default
-            // Output.
-            return new TTSharedOutput(String.Copy(Name), Address.CentralUnit, Address.mNr);
+            // The name, the address with its function and the Output are copied.
+            return new TTSharedOutput(String.Copy(Name), new TTAdres(Address.CentralUnit, (byte)Address.mFnc, Address.mNr)) { Output = Output.Clone() };
         }
 
         public override int GetHashCode()
