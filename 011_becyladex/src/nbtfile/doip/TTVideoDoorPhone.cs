@@ -56,7 +56,7 @@ namespace be.cyladex.nbtfile.doip
 				if (value == true && mCodec == CODEX_H264) return;
 				if (value == false) return;
 				mCodec = CODEX_H264;
-				OnPropertyChanged("IsH264");
+				OnCodecPropertyChanged();
 			}
 		}
 		#endregion
@@ -534,10 +534,14 @@ namespace be.cyladex.nbtfile.doip
 			        5);
 
 				string mode = rm.GetString("rdbStillImage.Text");
-				// H264 is printed with the still-image label, since only MJPEG gets its own text.
+				// MJPEG and H264 each get their own text; H264 is printed by its codec name.
 				if (mCodec == CODEX_MJPEG_STREAM)
 				{
 					mode = rm.GetString("rdbServerStreaming.Text");
+				}
+				else if (mCodec == CODEX_H264)
+				{
+					mode = "H264";
 				}
 
 				element.AddText(new string[] { rm.GetString("lblVideoMode.Text"), mode }, new int[] { 10, 150 }, 5);
@@ -676,6 +680,7 @@ namespace be.cyladex.nbtfile.doip
 		{
 			OnPropertyChanged("IsJpegStream");
 			OnPropertyChanged("IsStillImage");
+			OnPropertyChanged("IsH264");
 		}
 
 		private void OnCallIDPropertyChanged()
