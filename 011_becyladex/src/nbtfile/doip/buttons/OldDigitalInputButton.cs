@@ -40,6 +40,7 @@ namespace be.cyladex.nbtfile.doip.buttons
                 this.IncludeInResetVisible);
 
             newButton.IndexOnInterface = (IndexOnInterface);
+            newButton.IsPulseCounter = this.IsPulseCounter;
 
             return newButton;
         }
