@@ -115,8 +115,11 @@ namespace be.cyladex.nbtfile.doip.interfaces
                         strList.Add(1.ToString());
                         strList.Add(keyWithoutLoad.ToString());
                     }
-                    // If neither lookup matches, only two fields remain, so the sets[3] read below
-                    // throws.
+                    else
+                    {
+                        // If neither lookup matches, the zone is unknown and is skipped.
+                        return;
+                    }
                     sets = strList.ToArray();
                 }
                 int lookUpKey = TTAudioZone.GenerateLookUpKey(Convert.ToByte(sets[2]), Convert.ToInt32(sets[3]));
