@@ -155,7 +155,8 @@ namespace be.cyladex.nbtfile.doip.interfaces
                 pwT = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0x65, (byte)sens, 0x00);
                 pwT.SetTargetAddres(display.Address);
                 mButtons[46].SetSFncSet(pwO);
-                mButtons[47].SetSFncSet(pwT);
+                if (sens != -1)
+                    mButtons[47].SetSFncSet(pwT);
             }
             else
             {
@@ -170,7 +171,8 @@ namespace be.cyladex.nbtfile.doip.interfaces
                 pwT = new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0x65, (byte)sens, 0x01);
                 pwT.SetTargetAddres(display.Address);
                 mButtons[46].SetSFncSet(pwO);
-                mButtons[47].SetSFncSet(pwT);
+                if (sens != -1)
+                    mButtons[47].SetSFncSet(pwT);
             }
             return this;
         }
@@ -969,6 +971,10 @@ namespace be.cyladex.nbtfile.doip.interfaces
                         }
                     }
                 }
+            }
+            foreach (int key in mButtons.Keys.Where(k => k >= 32))
+            {
+                new_buttons.Add(key, mButtons[key]);
             }
             mButtons = new_buttons;
             return inputNumberLookup;
