@@ -88,14 +88,13 @@ namespace be.cyladex.nbtfile.doip.interfaces
 		}
 
 	    /// <summary>
-	    /// Bit 0x80 holds the IR LED feedback flag. A cleared bit turns it off, but a set bit never
-	    /// turns it back on here, so a flag already false stays false.
+	    /// Bit 0x80 holds the IR LED feedback flag. A cleared bit turns it off and a set bit turns
+	    /// it on.
 	    /// </summary>
 	    public override void setOptions(int temp)
 	    {
 	        base.setOptions(temp);
-	        if ((temp&0x80)==0)
-	            MotionDetectorFeedbackOnIRLed = false;
+	        MotionDetectorFeedbackOnIRLed = (temp&0x80)!=0;
 	    }
 
 	    /// <summary>
@@ -110,13 +109,13 @@ namespace be.cyladex.nbtfile.doip.interfaces
 	        return tempA;
 	    }
 	    /// <summary>
-	    /// Removes every motion detector in the table that still has an owning interface. This is
+	    /// Removes every motion detector in the table that is owned by this interface. This is
 	    /// done after the base cleanup.
 	    /// </summary>
 	    public override void PrepareForDelete(DoipTable table)
 	    {
 	        base.PrepareForDelete(table);
-	        table.MotionDetectors.Values.Where(x => table.GetOwnerInterface<Interface>(x.Address) != null).ToList().ForEach(x => { table.MotionDetectors.Remove(x.Load); });
+	        table.MotionDetectors.Values.Where(x => ReferenceEquals(table.GetOwnerInterface<Interface>(x.Address)?.Item2, this)).ToList().ForEach(x => { table.MotionDetectors.Remove(x.Load); });
 	    }
 
 	    public override List<ConfigurableInputFunctions> ConfigurableFunctionsForInput(int inputNr,DefForm inputType)
