@@ -238,8 +238,14 @@ namespace be.cyladex.nbtfile.doip.interfaces
 					this.BusAddress.GetHashCode(),
 					".xml"
 				}), null);
-				this.mScreenTable.WriteToXml(xmlTextWriter);
-				xmlTextWriter.Close();
+				try
+				{
+					this.mScreenTable.WriteToXml(xmlTextWriter);
+				}
+				finally
+				{
+					xmlTextWriter.Close();
+				}
 			}
 			catch (ScreenFileCreateException)
 			{
