@@ -153,7 +153,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
         internal string DefStarLightName()
         {
             var name = "";
-            var maxLengthStarLightName = 25;
+            var maxLengthStarLightName = 20;
             if (Name.Length > maxLengthStarLightName)
             {
                 int n = Name.Length;
