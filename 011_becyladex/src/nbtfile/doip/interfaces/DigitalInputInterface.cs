@@ -226,7 +226,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
         {
             if (Kind == Interfaces.Watts)//must be a main module
             {
-                table.InputInterfaces[GetHashCode() + 1].BusAddress = new BusAdres(BusAddress.GetHashCode() + 1);
+                table.InputInterfaces[GetHashCode() + 1].BusAddress = new BusAdres(address.GetHashCode() + 1);
             }
 
             base.SetAddress(address, table);
