@@ -150,7 +150,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             // address, e.g. address 20 gives the partner 21; it is set before the base address
             // changes.
             if (Kind == Interfaces.RemoteControlLatus || Kind == Interfaces.RemoteControlLCDLatus)
-                table.InputInterfaces[GetHashCode() + 1].BusAddress = new BusAdres(BusAddress.GetHashCode() + 1);
+                table.InputInterfaces[GetHashCode() + 1].BusAddress = new BusAdres(address.GetHashCode() + 1);
 
             base.SetAddress(address, table);
         }
@@ -172,13 +172,13 @@ namespace be.cyladex.nbtfile.doip.interfaces
             switch (Kind)
             {
                 case Interfaces.RemoteControlLatus:
-                case Interfaces.RemoteControlLatus_Extra:
+                case Interfaces.RemoteControlLCDLatus:
                     for (int i = 0; i < 8; i++)
                         PrintButton(element, i, true, true, true, true, false, false, tabel, page);
                     break;
-                case Interfaces.RemoteControlLCDLatus:
+                case Interfaces.RemoteControlLatus_Extra:
                 case Interfaces.RemoteControlLCDLatus_LcdMap:
-                    // The display kinds print buttons numbered 9 to 16, so index 0 prints as "9".
+                    // The partner kinds print buttons numbered 9 to 16, so index 0 prints as "9".
                     for (int i = 0; i < 8; i++)
                         PrintButton(element, i, (i + 9).ToString(), true, true, true, true, false, false, tabel, page);
                     break;
