@@ -217,7 +217,7 @@ namespace be.cyladex.nbtfile.doip.interfaces {
         /// </summary>
         private void OnTableChanged() {
             var validFavorites = Table.Favorite.GroupBy(x => x.ScreenPositionIndex == 0);
-            foreach (var fav in validFavorites) {
+            foreach (var fav in validFavorites.OrderBy(g => g.Key)) {
                 if (fav.Key == false) {
                     foreach (var f in fav) {
                         this.mButtons[(int)f.ScreenPositionIndex - 1].Kort.SetSourceAddress(new TTAdres((byte)f.DeviceAddress.CentralUnitNumber, (byte)f.DeviceAddress.ComponentType, (short)f.DeviceAddress.Load));
