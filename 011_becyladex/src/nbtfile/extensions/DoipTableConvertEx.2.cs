@@ -29,10 +29,9 @@ namespace be.cyladex.nbtfile.Extensions
 
                 foreach (var dp in table.Localmoods.Where(x => x.Value.mOutput.Any(y=>(y.GetSourceAdres().Equals(oldNr)))))
                 {
-                    // Only the first matching output in each mood is repointed. A second output
-                    // with the same old address keeps it.
-                    dp.Value.mOutput.FirstOrDefault(x => x.GetSourceAdres().Equals(oldNr))
-                        .SetSourceAddress(dim.Address);
+                    // Every matching output in each mood is repointed.
+                    foreach (var output in dp.Value.mOutput.Where(x => x.GetSourceAdres().Equals(oldNr)))
+                        output.SetSourceAddress(dim.Address);
                 }
                
             }
