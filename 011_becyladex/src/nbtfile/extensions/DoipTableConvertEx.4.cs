@@ -373,8 +373,8 @@ namespace be.cyladex.nbtfile.Extensions
                 .Where(x => !(x.Item1 is TTClockTable))
                 .ToList();
             
-            // The load is rejected only when more than one remaining device has a number below 1.
-            if (devicesWithZeroAddress.Count > 1)
+            // The load is rejected when any remaining device has a number below 1.
+            if (devicesWithZeroAddress.Count > 0)
             {
                 var devices = devicesWithZeroAddress
                     .Select(x => x.Item1.Address.ToString())
@@ -428,7 +428,9 @@ namespace be.cyladex.nbtfile.Extensions
             if (group != null)
             {
                 
-                group.Address.mNr = 0;                
+                groups.Remove(group.Address);
+                group.Address.mNr = 0;
+                groups[group.Address] = group;
                 group.Name = rm.GetString("NoGroupAssigned");
                 group.AccessRuleBehavior = 0;
             }
