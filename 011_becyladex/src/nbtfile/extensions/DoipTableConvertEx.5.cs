@@ -408,6 +408,7 @@ namespace be.cyladex.nbtfile.Extensions
                 }
                 catch (System.Exception)
                 {
+                    doipTable.InputInterfaces[then.GetHashCode()] = then;
                 }
             }
 
