@@ -86,10 +86,10 @@ namespace be.cyladex.nbtfile.Extensions
 				var oledTable = oled.mOledTable;
 
 				// The button key divided by 8 and truncated gives its page, so keys 0 to 7 map to
-				// page 0 and key 19 maps to page 2. When no matching button exists, FirstOrDefault
-				// yields 0, so page 0 is the one touched.
-				var saveMotionPageButton = oled.mButtons.Where(x => x.Value.Kort.Act == Actions.SaveMotionDetector).Select(x => (byte)(x.Key / 8f)).FirstOrDefault();
-				var saveSetPageButton = oled.mButtons.Where(x => x.Value.Kort.Act == Actions.SavePreset).Select(x => (byte)(x.Key / 8f)).FirstOrDefault();
+				// page 0 and key 19 maps to page 2. When no matching button exists, the page
+				// becomes 255, so no page is touched.
+				var saveMotionPageButton = oled.mButtons.Where(x => x.Value.Kort.Act == Actions.SaveMotionDetector).Select(x => (byte)(x.Key / 8f)).DefaultIfEmpty(byte.MaxValue).First();
+				var saveSetPageButton = oled.mButtons.Where(x => x.Value.Kort.Act == Actions.SavePreset).Select(x => (byte)(x.Key / 8f)).DefaultIfEmpty(byte.MaxValue).First();
 				// Only page indexes below 4 are written into mPages.
 				if (saveMotionPageButton < 4) oledTable.mPages[saveMotionPageButton].Type = OLEDTable.OLEDPageType.Motion;
 				if (saveSetPageButton < 4) oledTable.mPages[saveSetPageButton].Type =OLEDTable.OLEDPageType.Preset;
