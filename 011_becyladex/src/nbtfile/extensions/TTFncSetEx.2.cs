@@ -40,9 +40,9 @@ namespace be.cyladex.nbtfile.extensions
                         return TTFncSet.Empty.Clone();
                     }
 
-                    // In the other shared view, the old ON code maps to the new OFF action with
-                    // level 0.
-                    return new TTFncSet(readerFncSet.GetTTAdres(), Actions.OFF, 0, 0);
+                    // In the other shared view, the old ON code maps to RECALL_PREV with level
+                    // 255, as in Advanced_Menu.
+                    return new TTFncSet(readerFncSet.GetTTAdres(), Actions.RECALL_PREV, 255, 0);
                 }
                 else if (readerFncSet.Act == (int)ActionsOldReleases.OFF)
                 {
