@@ -107,6 +107,7 @@ namespace be.cyladex.nbtfile.users
         {
             mSortDirection = ListSortDirection.Ascending;
             mSortProperty = null;
+            mIsSorted = false;
         }
         #endregion
 
