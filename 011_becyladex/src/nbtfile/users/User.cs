@@ -205,6 +205,7 @@ namespace be.cyladex.nbtfile.users
             u.Pincode = Pincode;
             u.PrefixPincode = PrefixPincode;
             u.IsSystemIntegrator = IsSystemIntegrator;
+            u.ExpireDate = ExpireDate;
             u.CloudRole = CloudRole;
         }
 
@@ -247,14 +248,14 @@ namespace be.cyladex.nbtfile.users
             {
                 // Option line layout:
                 // o;card;tag;group;allowLogging;email;cloudRole[;isSystemIntegrator]. Blank card
-                // or tag fields add no access item.
+                // or tag fields, or fields holding 0, add no access item.
                 String[] split = line.Split(';');
-                if (!split[1].Trim().Equals("")) PortaAccessItems.Add(new PortaAccessItem
+                if (!split[1].Trim().Equals("") && uint.Parse(split[1]) != 0) PortaAccessItems.Add(new PortaAccessItem
                 {
                     Number = uint.Parse(split[1]),
                     ItemType = PortaAccessItem.Type.Card
                 });
-                if (!split[2].Trim().Equals("")) PortaAccessItems.Add(new PortaAccessItem
+                if (!split[2].Trim().Equals("") && uint.Parse(split[2]) != 0) PortaAccessItems.Add(new PortaAccessItem
                 {
                     Number = uint.Parse(split[2]),
                     ItemType = PortaAccessItem.Type.Tag
