@@ -130,14 +130,20 @@ namespace be.cyladex.nbtfile.users
                 }
                 else if (val != null && !GetUser().PortaAccessItems.Any(x => x.ItemType == PortaAccessItem.Type.Tag)) // create new item
                 {
-                    GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Tag, Number = val.Value });
-                    this.OnPropertyChanged(PROXIMITY_TAG_PROPERTY);
+                    if (CheckProximityValue(val))
+                    {
+                        GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Tag, Number = val.Value });
+                        this.OnPropertyChanged(PROXIMITY_TAG_PROPERTY);
+                    }
                 }
                 else if (val != null && !GetUser().PortaAccessItems.Any(x => x.ItemType == PortaAccessItem.Type.Tag && x.Number == val.Value)) // update
                 {
-                    GetUser().PortaAccessItems.Remove(GetUser().PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).FirstOrDefault());
-                    GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Tag, Number = val.Value });
-                    this.OnPropertyChanged(PROXIMITY_TAG_PROPERTY);
+                    if (CheckProximityValue(val))
+                    {
+                        GetUser().PortaAccessItems.Remove(GetUser().PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).FirstOrDefault());
+                        GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Tag, Number = val.Value });
+                        this.OnPropertyChanged(PROXIMITY_TAG_PROPERTY);
+                    }
                 }
             }
         }
@@ -169,14 +175,20 @@ namespace be.cyladex.nbtfile.users
                 }
                 else if (val != null && !GetUser().PortaAccessItems.Any(x => x.ItemType == PortaAccessItem.Type.Card)) // create new item
                 {
-                    GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Card, Number = val.Value });
-                    this.OnPropertyChanged(PROXIMITY_CARD_PROPERTY);
+                    if (CheckProximityValue(val))
+                    {
+                        GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Card, Number = val.Value });
+                        this.OnPropertyChanged(PROXIMITY_CARD_PROPERTY);
+                    }
                 }
                 else if (val != null && !GetUser().PortaAccessItems.Any(x =>  x.ItemType == PortaAccessItem.Type.Card && x.Number == val.Value)) // update
                 {
-                    GetUser().PortaAccessItems.Remove(GetUser().PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Card).FirstOrDefault());
-                    GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Card, Number = val.Value });
-                    this.OnPropertyChanged(PROXIMITY_CARD_PROPERTY);
+                    if (CheckProximityValue(val))
+                    {
+                        GetUser().PortaAccessItems.Remove(GetUser().PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Card).FirstOrDefault());
+                        GetUser().PortaAccessItems.Add(new PortaAccessItem { ItemType = PortaAccessItem.Type.Card, Number = val.Value });
+                        this.OnPropertyChanged(PROXIMITY_CARD_PROPERTY);
+                    }
                 }
             }
         }
