@@ -180,6 +180,10 @@ namespace be.cyladex.nbtfile.users
             {
                 throw new InvalidPassWordException("The given password is not in the correct format, a valid password only contains numbers 0-9");
             }
+            catch (OverflowException)
+            {
+                throw new InvalidPassWordException("The given password is too long, a valid password contains 4 - 9 digits");
+            }
             group.SetPassWord(pwd);
         }
 
