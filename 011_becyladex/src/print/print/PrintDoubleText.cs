@@ -65,9 +65,8 @@ namespace be.cyladex.print.print {
                 xPos = elementBounds.Width / 2f + elementBounds.Left;
             }
             else {
-                // Any other align centres on Right/2 rather than on the bounds' midpoint, so with
-                // a left offset it lands left of true centre.
-                xPos = elementBounds.Right / 2f - graphics.MeasureString(text2, mFont).Width / 2f;
+                // Any other align centres the second text on the bounds' horizontal midpoint.
+                xPos = elementBounds.Left + elementBounds.Width / 2f - graphics.MeasureString(text2, mFont).Width / 2f;
             }
 
             graphics.DrawString(text2, mFont, engine.PrintBrush, xPos, yPos, new StringFormat());
