@@ -70,6 +70,7 @@ namespace be.cyladex.print.print {
             PrintPreviewDialog PP;
             PP = new PrintPreviewDialog { ShowIcon = false, Document = this, PrintPreviewControl = { Zoom = 1 }, WindowState = FormWindowState.Maximized };
             PP.ShowDialog();
+            PP.Dispose();
         }
 
         public void Print() {
@@ -115,6 +116,8 @@ namespace be.cyladex.print.print {
             mPrintElements = new ArrayList();
             mPageNum = 0;
             mPrintIndex = 0;
+            BigElement = false;
+            BigIndex = 0;
             foreach (PrintObject po in mPrintObjects) {
                 var printElement = new PrintElement(po.printObject, po.mHeader, po.mKey);
                 mPrintElements.Add(printElement);
