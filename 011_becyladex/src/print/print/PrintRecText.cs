@@ -20,7 +20,7 @@ namespace be.cyladex.print.print {
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds) {
             var height = mFont.GetHeight() + 16;
-            var p = new Pen(Color.Black);
+            using var p = new Pen(Color.Black);
             graphics.DrawRectangle(p, elementBounds.Left, yPos, elementBounds.Width, height);
             var text = engine.ReplaceTokens(mText);
             var xPos = elementBounds.Width / 2f - graphics.MeasureString(text, mFont).Width / 2 + elementBounds.Left;
