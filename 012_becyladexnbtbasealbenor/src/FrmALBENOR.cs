@@ -92,22 +92,26 @@ namespace be.cyladex.nbtbase.albenor
                 {
                     mStream = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + @"\IR-data\cyladex.irdb");
                     new be.cyladex.irtable.irtable.SerialLibrary().ReadIrdbFile(mStream, true);
+                    mStream.Close();
                 }
 
                 if (System.IO.File.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\CYLADEX\\PROSOFT\\custom3.6.irdb"))
                 {
                     mStream = new System.IO.StreamReader(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\CYLADEX\\PROSOFT\\custom3.6.irdb");
                     new be.cyladex.irtable.irtable.SerialLibrary().ReadIrdbFile(mStream, false);
+                    mStream.Close();
                 }
                 else if (System.IO.File.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\CYLADEX\\PROSOFT\\custom3.3.irdb"))
                 {
                     mStream = new System.IO.StreamReader(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\CYLADEX\\PROSOFT\\custom3.3.irdb");
                     new be.cyladex.irtable.irtable.SerialLibrary().ReadIrdbFile(mStream, false);
+                    mStream.Close();
                 }
                 else if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + @"\IR-data\custom.irdb"))
                 {
                     mStream = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + @"\IR-data\custom.irdb");
                     new be.cyladex.irtable.irtable.SerialLibrary().ReadIrdbFile(mStream, false);
+                    mStream.Close();
                     // The legacy custom file is migrated: the merged database is saved to the
                     // common location, and the old file is deleted. This way the next start finds
                     // the new file and skips this branch. If the migration fails it is ignored,
@@ -124,7 +128,7 @@ namespace be.cyladex.nbtbase.albenor
             }
             catch (System.Exception e)
             {
-                // The reader is closed only on failure. Any read error shows a message but does
+                // The reader is also closed on failure. Any read error shows a message but does
                 // not stop the panel from opening.
                 if (mStream != null)
                     mStream.Close();
@@ -495,6 +499,7 @@ namespace be.cyladex.nbtbase.albenor
             var emptyPanel = new Panel() { Dock = DockStyle.Fill };
             emptyPanel.Margin = new Padding(emptyPanel.Margin.Left, emptyPanel.Margin.Top, emptyPanel.Margin.Right, 0);
             emptyPanel.MaximumSize = new System.Drawing.Size(0, 10);
+            pnlAudInterface.Controls.Add(emptyPanel);
 
             // The interface editor is filled after the outputs. When overrideIpSettings is false,
             // the IP shown in the editor is left as it is.
