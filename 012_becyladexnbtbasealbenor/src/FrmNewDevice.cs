@@ -268,6 +268,7 @@ namespace be.cyladex.nbtbase.albenor
                 {
                     serBrand.mTypes[devType] = frmrec.GetResult();
                 }
+                frmrec.Dispose();
             }
             else
             {
@@ -285,6 +286,7 @@ namespace be.cyladex.nbtbase.albenor
                 {
                     if (serType is SerialTypeCP)
                     {
+                        serBrand.mTypes.Add(serType.mName, serType);
                         this.Close();
                         return;
                     }
