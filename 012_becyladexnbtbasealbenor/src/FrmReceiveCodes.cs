@@ -470,11 +470,15 @@ namespace be.cyladex.nbtbase.albenor
 
 		private void dtgvFeedbackCodes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (!this.ReadyToEditReceiveCodes())
+				return;
 			EditFeedbackCode();
 		}
 
 		private void dtgvPollingCodes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (!this.ReadyToEditReceiveCodes())
+				return;
 			EditPollingCode();
 		}
 
@@ -484,17 +488,19 @@ namespace be.cyladex.nbtbase.albenor
 			{
 				int selectedIndex = dtgvPollingCodes.SelectedRows[0].Index;
 				this.mSelectedCodeListID = selectedIndex;
-				// Maps row index to the key "QUERY" + (index + 1), which only matches while group
-				// names run QUERY1, QUERY2, ... without gaps; after a removal a row can point at a
-				// missing key and the edit silently returns.
-				int groupID = (selectedIndex + 1);
-				if (!this.PollingGroupsList.ContainsKey("QUERY" + (groupID).ToString()))
+				// Grid rows follow PollingGroupsList order, so the row index gives the key directly;
+				// the group number is read from the text after "QUERY".
+				if (selectedIndex >= this.PollingGroupsList.Count)
 					return;
-				this.frmQueryCodeDetails = new FrmPollingCodes(this.PollingGroupsList["QUERY" + (groupID).ToString()], this.mDevice, groupID);
+				string groupKey = this.PollingGroupsList.Keys[selectedIndex];
+				int groupID;
+				if (!int.TryParse(groupKey.Substring(5), out groupID))
+					return;
+				this.frmQueryCodeDetails = new FrmPollingCodes(this.PollingGroupsList[groupKey], this.mDevice, groupID);
 				if (frmQueryCodeDetails.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 
-					this.PollingGroupsList["QUERY" + (groupID).ToString()] = this.frmQueryCodeDetails.GetResult();
+					this.PollingGroupsList[groupKey] = this.frmQueryCodeDetails.GetResult();
 					FillPollingCodeList(this.mSelectedCodeListID);
 				}
 			}
