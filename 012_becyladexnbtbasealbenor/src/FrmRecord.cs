@@ -162,8 +162,8 @@ namespace be.cyladex.nbtbase.albenor
 
 
         /// <summary>
-        /// Writes each recorded code into consecutive rows starting at the selected position. Rows
-        /// that have no SerialCode are skipped.
+        /// Writes each recorded code into the first part of consecutive codes starting at the
+        /// selected code. Rows that have no SerialCode are skipped.
         /// </summary>
         private void mSerialTester_ButtonBatchRecord_Clicked(ucTest sender)
         {
@@ -173,14 +173,28 @@ namespace be.cyladex.nbtbase.albenor
 
             for (int count = 0; count < codes.Count; count++)
             {
-                SerialCode sc = this.GetSerialCodeForRowIndex(listindex + count);
+                int rowindex = this.GetRowIndexForCodeIndex(listindex + count);
+                SerialCode sc = this.GetSerialCodeForRowIndex(rowindex);
                 if (sc != null)
                 {
-                    int volgnr = this.GetCodePartNrForRowIndex(listindex + count);
+                    int volgnr = this.GetCodePartNrForRowIndex(rowindex);
                     sc.SetCodeBytesForSerialCodePart(volgnr, codes[count]);
-                    ((DataGridView) GetSelectedDataGridView()).Rows[listindex + count].Cells[2].Value = sc.GetTimeForSerialCodePart(volgnr) + " mS";
+                    ((DataGridView) GetSelectedDataGridView()).Rows[rowindex].Cells[2].Value = sc.GetTimeForSerialCodePart(volgnr) + " mS";
                 }
             }
+        }
+
+        private int GetRowIndexForCodeIndex(int codeIndex)
+        {
+            DataGridView dtgv = GetSelectedDataGridView();
+            if (dtgv == null) return -1;
+            int counter = -1;
+            for (int i = 0; i < dtgv.Rows.Count; i++)
+            {
+                if (this.GetCodePartNrForRowIndex(i) == 1) counter++;
+                if (counter == codeIndex) return i;
+            }
+            return -1;
         }
 
 	    private void mSerialTester_ButtonDelete_Clicked(ucTest sender)
@@ -247,8 +261,10 @@ namespace be.cyladex.nbtbase.albenor
 		        TTMessageBox.Show(this, "No part number", MessageBoxButtons.OK, MessageBoxIcon.Error,
 		            MessageBoxDefaultButton.Button1);
 		    }
-		    catch (Exception)
+		    catch (Exception ex)
 		    {
+		        TTMessageBox.Show(this, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error,
+		            MessageBoxDefaultButton.Button1);
 		    }
 		}
 
@@ -262,10 +278,12 @@ namespace be.cyladex.nbtbase.albenor
 	        // The code index counts codes, not rows. It selects which code the recording dialog
 	        // starts at within the collection of the current tab.
 	        if (codeindex < 0) return null;
-	        FormBatchRecord frm = new FormBatchRecord(sender.Communicator,
-	            mSerialDevice.GetCodeCollectionList()[this.tbcCodes.SelectedIndex], codeindex, batch, mSerialDevice.CarrierType);
-	        frm.ShowDialog();
-	        return frm.RecordedCodes;
+	        using (FormBatchRecord frm = new FormBatchRecord(sender.Communicator,
+	            mSerialDevice.GetCodeCollectionList()[this.tbcCodes.SelectedIndex], codeindex, batch, mSerialDevice.CarrierType))
+	        {
+	            frm.ShowDialog();
+	            return frm.RecordedCodes;
+	        }
 	    }
 
 	    /// <summary>
@@ -820,8 +838,8 @@ namespace be.cyladex.nbtbase.albenor
                         {
                         }
                     }
-                    // Fewer than 8 bytes is rejected as "no code recorded".
-                    if (codeData.Count < 8)
+                    // Fewer than 9 bytes is rejected as "no code recorded".
+                    if (codeData.Count < 9)
 				    {
 				        MessageBox.Show(this, RmTxt.GetString("no_code_recorded"));
 				        return;
@@ -877,7 +895,7 @@ namespace be.cyladex.nbtbase.albenor
 	    private void dtgv_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 	    {
 			// Column 0 is the chain button column, so a click there opens the add/delete menu.
-			if (e.ColumnIndex != 0) return;
+			if (e.ColumnIndex != 0 || e.RowIndex < 0) return;
 			ShowAddMenu(sender, e);
 		}
 
