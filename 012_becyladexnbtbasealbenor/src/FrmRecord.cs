@@ -752,7 +752,7 @@ namespace be.cyladex.nbtbase.albenor
 			            }
 			        }
 
-			        for (int lijnNr = 0; lijnNr < lijn.Length; lijnNr++)
+			        for (int lijnNr = 0; lijnNr < lijn.Length - (lijn[lijn.Length - 1] == "" ? 1 : 0); lijnNr++)
 			        {
 			            DataGridViewCell newCell = null;
 			            string[] item = lijn[lijnNr].Split('\t');

@@ -101,7 +101,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     }
                 }
 
-                for (int i = 0; i < rows.Length; i++)
+                for (int i = 0; i < rows.Length - (rows[rows.Length - 1] == "" ? 1 : 0); i++)
                 {
                     string[] cells = rows[i].Split('\t');
                     try
