@@ -677,11 +677,11 @@ namespace be.cyladex.nbtbase.albenor.albenor
                                 return;
                             }
                             // IP ASCII layout: the header, then the OFF length and bytes, then the
-                            // ON length and bytes. Example: "0" and "1" give 9 + 1 + 1 + 2 = 13
+                            // ON length and bytes. Example: "0" and "1" give 10 + 1 + 1 + 2 = 14
                             // bytes.
-                            int StartCode = 9 + PwrValOFF.Length + PwrValON.Length + 2;
+                            int StartCode = DELIMITER_BYTES_CNT + PwrValOFF.Length + PwrValON.Length + 2;
                             byData = CreateCodeBytesWithDelimInfo(StartCode, PwrBgnDelim[0], txbPwrNrDelimSkip.Text, PwrEndDelim[0], 1, 0x00, txbPwrNrPosSkip.Text, txbMaxLenPwr.Text);
-                            byData[9] = Convert.ToByte(PwrValOFF.Length);
+                            byData[DELIMITER_BYTES_CNT] = Convert.ToByte(PwrValOFF.Length);
                             for (int i = 0; i < PwrValOFF.Length; i++)
                             {
                                 byData[DELIMITER_BYTES_CNT + i + 1] = PwrValOFF[i];
@@ -710,10 +710,10 @@ namespace be.cyladex.nbtbase.albenor.albenor
                                 {
                                     return;
                                 }
-                                // IP hex stores single bytes only: OFF at 9 and ON at 11, in a
-                                // 12-byte array.
+                                // IP hex stores single bytes only: OFF at DELIMITER_BYTES_CNT and
+                                // ON at 11, in a 12-byte array.
                                 byData = CreateCodeBytesWithDelimInfo(12, PwrBgnDelim[0], txbPwrNrDelimSkip.Text, PwrEndDelim[0], 1, 0x00, txbPwrNrPosSkip.Text, txbMaxLenPwr.Text);
-                                byData[9] = PwrValOFF[0];
+                                byData[DELIMITER_BYTES_CNT] = PwrValOFF[0];
                                 byData[11] = PwrValON[0];
                                 param = CODING_DELIM_IP;
                                 ShowCharsHighlightedForDelim(byData, MakeVariables);

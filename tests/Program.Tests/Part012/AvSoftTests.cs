@@ -409,5 +409,43 @@ namespace Program.Tests
                 Assert.Empty(type.mRcvCodes);
             });
         }
+
+        // A power feedback code of an IP ASCII device, read from the texts after a delimiter, is
+        // kept on the device type and shows its OFF and ON texts when it is opened again.
+        [Fact]
+        public void APowerFeedbackCodeKeepsItsOffAndOnTexts()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+                string[] shown = null;
+                using (var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, null))
+                using (GuiDialogTests.Answer("FrmReceiveCodes", f =>
+                {
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        Field<TextBox>(d, "txbSerialCodeName").Text = "PWRFB";
+                        Field<TextBox>(d, "txbSampleCode").Text = "PWR1";
+                        Field<TTComboBox>(d, "cmbPwrProtocol").SelectedKey = 2;
+                        Field<TextBox>(d, "txbPwrDelim").Text = "R";
+                        Field<TextBox>(d, "txbPwrOFFVal").Text = "0";
+                        Field<TextBox>(d, "txbPwrONVal").Text = "1";
+                        using (GuiDialogTests.Answer("MessageBoxForm", box => box.AcceptButton.PerformClick()))
+                            Field<OKCancelPanel>(d, "pnlOKCancel").OKButton.PerformClick();
+                    }))
+                        f.GetType().GetMethod("btnNew_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        shown = new[] { Field<TextBox>(d, "txbPwrOFFVal").Text, Field<TextBox>(d, "txbPwrONVal").Text };
+                        d.Close();
+                    }))
+                        f.GetType().GetMethod("btnEdit_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    f.GetType().GetMethod("btnOK_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                }))
+                    typeof(FrmRecord).GetMethod("btnDefineFeedBackCodes_Click", Any).Invoke(record, new object[] { null, EventArgs.Empty });
+                Assert.NotNull(type.mRcvCodes.Single().GetPwrPart());
+                Assert.Equal(new[] { "0", "1" }, shown);
+            });
+        }
     }
 }
