@@ -443,8 +443,10 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     mRcvCode.GetRcvCodePart(0).mDispname = txbSerialCodeName.Text;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                TTMessageBox.Show(ex.Message);
+                e.Cancel = true;
             }
         }
 
