@@ -420,8 +420,10 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 this.InterpretSignatureSamplePart();
                 this.InterpretZonePart(false);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                pnlOKCancel.OKButton.Enabled = false;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
