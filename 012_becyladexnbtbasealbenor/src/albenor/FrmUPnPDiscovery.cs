@@ -22,6 +22,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
         private System.Resources.ResourceManager RmIR = new System.Resources.ResourceManager("be.cyladex.resources.Resources.IRSoftRes", typeof(be.cyladex.resources.Resources.ProsoftNames).Assembly);
         private BusAdres mSelectedUPnPDevice;
         private SortedList<string, BusAdres> foundUpnpDevices;
+        private readonly CancellationTokenSource discoveryCancel = new CancellationTokenSource();
 
         public FrmUPnPDiscovery()
         {
@@ -37,6 +38,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
             CancelButton = okCancelPanel1.CancelButton;
             okCancelPanel1.OKButton.Click += new EventHandler(btnOK_Click);
             okCancelPanel1.CancelButton.Click += new EventHandler(btnCancel_Click);
+            FormClosed += (s, e) => discoveryCancel.Cancel();
         }
 
         /// <summary>
@@ -45,8 +47,21 @@ namespace be.cyladex.nbtbase.albenor.albenor
         /// </summary>
         private void FrmUPnPDiscovery_Shown(object sender, EventArgs e)
         {
-            var t = new Thread(SearchUPnPDevices) { Name = "UPnP discovery thread" };
+            var t = new Thread(RunDiscovery) { Name = "UPnP discovery thread" };
             t.Start();
+        }
+
+        private void RunDiscovery()
+        {
+            try
+            {
+                SearchUPnPDevices();
+            }
+            catch (Exception ex)
+            {
+                if (!discoveryCancel.IsCancellationRequested || !(ex is ObjectDisposedException || ex is InvalidOperationException || ex is OperationCanceledException))
+                    throw;
+            }
         }
 
         //	SearchUPnPDevices
@@ -54,7 +69,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
         {
             UpdateDiscoveryStatus(Status_Searching);
 
-            var eth = UPnPDiscovery.Discover(CancellationToken.None, "urn:schemas-nuvotechnologies-com:device:Zone:1", "239.255.255.250", 1900, 3).ToList();
+            var eth = UPnPDiscovery.Discover(discoveryCancel.Token, "urn:schemas-nuvotechnologies-com:device:Zone:1", "239.255.255.250", 1900, 3).ToList();
 
             // Keyed by the first tuple item, so the list is shown sorted; a player that answers
             // both searches is listed once.
@@ -71,7 +86,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
             foundUpnpDevices = orderd;
 
             UpdateDiscoveryStatus(Status_DiscoveryComplete);
-            if (foundUpnpDevices.Count < 1)
+            if (foundUpnpDevices.Count < 1 && !discoveryCancel.IsCancellationRequested)
                 TTMessageBox.Show(RmIR.GetString("SEARCH_FAILED") + " " + RmIR.GetString("SEARCH_FAILED_EXTRA_INFO"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
@@ -129,6 +144,8 @@ namespace be.cyladex.nbtbase.albenor.albenor
         /// </summary>
         private void AddListViewItem(BusAdres item)
         {
+            if (discoveryCancel.IsCancellationRequested)
+                return;
             if (this.InvokeRequired)
             {
                 AddListViewItemCallback d = new AddListViewItemCallback(AddListViewItem);
@@ -146,6 +163,8 @@ namespace be.cyladex.nbtbase.albenor.albenor
 
         private void UpdateDiscoveryStatus(int status)
         {
+            if (discoveryCancel.IsCancellationRequested)
+                return;
             if (this.InvokeRequired)
             {
                 UpdateDiscoveryStatusCallback d = new UpdateDiscoveryStatusCallback(UpdateDiscoveryStatus);
