@@ -124,33 +124,44 @@ namespace be.cyladex.nbtbase.albenor.albenor.classes
             }
             catch (Exception)
             {
+                if (ssdpSearcher != null)
+                {
+                    ssdpSearcher.Close();
+                }
                 yield break;
             }
 
             StringBuilder data = new StringBuilder();
             var finishTime = DateTime.Now.Ticks / 10000L + 4000L;
 
-            while (finishTime > DateTime.Now.Ticks / 10000L)
+            try
             {
-                if (token.IsCancellationRequested)
+                while (finishTime > DateTime.Now.Ticks / 10000L)
                 {
-                    break;
+                    if (token.IsCancellationRequested)
+                    {
+                        break;
+                    }
+                    if (ssdpSearcher.Available > 0)
+                    {
+                        var data1 = ssdpSearcher.Receive(ref searchEndpoint);
+                        data.Append(Encoding.ASCII.GetString(data1));
+                    }
+                    else
+                    {
+                        Thread.Sleep(100);
+                    }
                 }
+
                 if (ssdpSearcher.Available > 0)
                 {
                     var data1 = ssdpSearcher.Receive(ref searchEndpoint);
                     data.Append(Encoding.ASCII.GetString(data1));
                 }
-                else
-                {
-                    Thread.Sleep(100);
-                }
             }
-
-            if (ssdpSearcher.Available > 0)
+            finally
             {
-                var data1 = ssdpSearcher.Receive(ref searchEndpoint);
-                data.Append(Encoding.ASCII.GetString(data1));
+                ssdpSearcher.Close();
             }
             foreach(var btuple in GetIpAddressFromReply(data.ToString()))
             {
