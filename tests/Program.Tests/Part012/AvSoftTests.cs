@@ -221,6 +221,48 @@ namespace Program.Tests
             File.Delete(received);
         }
 
+        // A device that hangs up leaves the tester not connected: the code can no longer be sent.
+        [Fact]
+        public void TheIpTesterLetsGoOfADeviceThatHangsUp()
+        {
+            var received = Path.GetTempFileName();
+            File.Delete(received);
+            var device = new StandIn("SerialDevice", "5017 " + received);
+            try
+            {
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    var ii = ProsoftWorkspaceContext.Current.DoipTableManager.CreateInputInterface(240, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    ii.BusAddress.IpAddress = "127.0.0.1";
+                    var type = new SerialTypeAmplifier("Amp", CarrierType.IP) { IPPortNr = "5017" };
+                    var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, ii, null);
+                    record.Show();
+                    try
+                    {
+                        var grid = TypeFirstCode(record, "PWRON");
+                        grid.CurrentCell = grid[2, 1];
+                        grid.CurrentCell = grid[2, 0];
+                        var tester = Field<ucTelnetDisplay>(record, "ucTelnetDisplay1");
+                        var send = Field<Button>(tester, "sendButton");
+                        Pump(() => send.Enabled);
+                        device.Dispose();
+                        device = null;
+                        // The status is read without pumping: a tester that keeps reading the closed
+                        // connection floods this thread with empty console text.
+                        var status = tester.Communicator.GetType().GetProperty("ConnStatus");
+                        for (int i = 0; i < 400 && status.GetValue(tester.Communicator).ToString() != "NOT_CONNECTED"; i++)
+                            Thread.Sleep(25);
+                        Assert.Equal("NOT_CONNECTED", status.GetValue(tester.Communicator).ToString());
+                        Pump(() => !send.Enabled);
+                    }
+                    finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
+                });
+            }
+            finally { device?.Dispose(); }
+            File.Delete(received);
+        }
+
         // The ID row of a new IP interface adds an uncontrolled source each time, shown as a source row.
         [Fact]
         public void TheIdRowAddsUncontrolledSources()

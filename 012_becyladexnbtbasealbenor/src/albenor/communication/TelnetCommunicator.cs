@@ -83,7 +83,6 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
             if (!clientSocket.Connected)
             {
                 ConnStatus = AudioIpConnStatus.NOT_CONNECTED;
-                Close();
                 try
                 {
                     clientSocket.EndConnect(ar);
@@ -92,6 +91,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
                 {
                     be.cyladex.nbtbase.usercontrols.TTMessageBox.Show(e.Message);
                 }
+                Close();
             }
             else
             {
@@ -117,6 +117,12 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
                 try
                 {
                     int count = clientSocket.Client.Receive(buffer);
+                    if (count == 0)
+                    {
+                        ConnStatus = AudioIpConnStatus.NOT_CONNECTED;
+                        running = false;
+                        break;
+                    }
                     System.Collections.Generic.List<byte> bts = new System.Collections.Generic.List<byte>();
                     for (int i = 0; i < count; i++)
                     {
@@ -144,7 +150,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
         {
             running = false;
             ConnStatus = AudioIpConnStatus.NOT_CONNECTED;
-            if (clientSocket != null && clientSocket.Client != null && clientSocket.Connected)
+            if (clientSocket != null)
             {
                 clientSocket.Close();
             }
