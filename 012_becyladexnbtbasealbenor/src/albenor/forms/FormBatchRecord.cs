@@ -44,7 +44,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
         {
             get
             {
-                if (CodeIndex < 0 || CodeIndex > mCodeCollection.CodeDescriptions.Count - 1)
+                if (mCodeCollection == null || CodeIndex < 0 || CodeIndex > mCodeCollection.CodeDescriptions.Count - 1)
                 {
                     return "ERROR - Code out of range";
                 }
@@ -76,6 +76,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
                         mCodeIndex = value;
                     }
                     OnPropertyChanged(CURRENT_CODE_NAME_PROPERTY);
+                    OnPropertyChanged(PREVIOUS_BUTTON_ENABLED_PROPERTY);
                 }
             }
         }
@@ -471,6 +472,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
             linePoints[3] = new Point(0, this.Size.Height);
             linePoints[4] = new Point(0, 0);
             g.DrawLines(pen, linePoints);
+            pen.Dispose();
         }
 
         /// <summary>
