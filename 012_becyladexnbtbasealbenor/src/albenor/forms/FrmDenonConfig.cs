@@ -30,7 +30,8 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
             }
             if (configParts.Length > 2)
             {
-                var encodedPassBytes = System.Convert.FromBase64String(configParts[2]);
+                txbUsername.Text = string.Join(":", configParts, 1, configParts.Length - 2);
+                var encodedPassBytes = System.Convert.FromBase64String(configParts[configParts.Length - 1]);
                 txbPassword.Text = System.Text.Encoding.UTF8.GetString(encodedPassBytes);
             }
             AcceptButton = okCancelPanel1.OKButton;
@@ -50,6 +51,12 @@ namespace be.cyladex.nbtbase.albenor.albenor.forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (txbRoomname.Text.Contains(":"))
+            {
+                MessageBox.Show(this, "The room name cannot contain ':'.");
+                DialogResult = DialogResult.None;
+                return;
+            }
             UpdateConfigString();
             BusAdres.UUID = SelectedConfigString;
             DialogResult = DialogResult.OK;

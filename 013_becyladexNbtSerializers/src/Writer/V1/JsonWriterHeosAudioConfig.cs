@@ -65,8 +65,9 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
                 if (splitAudioDeviceUuids.Length > 2)
                 {
-                    var passwordBase64 = splitAudioDeviceUuids[2];
-                    // Throws FormatException when the third part is not valid base64, which aborts
+                    username = string.Join(":", splitAudioDeviceUuids, 1, splitAudioDeviceUuids.Length - 2);
+                    var passwordBase64 = splitAudioDeviceUuids[splitAudioDeviceUuids.Length - 1];
+                    // Throws FormatException when the last part is not valid base64, which aborts
                     // the whole file.
                     var passwortBytes = Convert.FromBase64String(passwordBase64);
                     password = Encoding.UTF8.GetString(passwortBytes);

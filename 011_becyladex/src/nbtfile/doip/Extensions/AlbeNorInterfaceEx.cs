@@ -83,23 +83,23 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 targetUUIDarr = albeNorInterface.BusAddress.UUID.Split(':');
             } 
             String[] sourceUUIDarr = sourceInterface.BusAddress.UUID.Split(':');
-            // The source identifier must have exactly three colon-separated segments, or a
-            // FormatException is thrown and the target is not changed.
-            if (sourceUUIDarr.Length != 3)
+            // The source identifier must have at least three colon-separated segments (a user
+            // name may hold colons), or a FormatException is thrown and the target is not changed.
+            if (sourceUUIDarr.Length < 3)
             {
                 throw new FormatException(String.Format("Invalid UUID format of HEOS interface {0}", sourceInterface.Name));
             }
             if (targetUUIDarr != null && targetUUIDarr.Length > 0)
             {
-                // Keeps the target's own first segment and takes the last two from the source,
+                // Keeps the target's own first segment and takes the rest from the source,
                 // e.g. target "a:b:c" and source "x:y:z" give "a:y:z".
-                albeNorInterface.BusAddress.UUID = targetUUIDarr[0] + ":" + sourceUUIDarr[1] + ":" + sourceUUIDarr[2];
+                albeNorInterface.BusAddress.UUID = targetUUIDarr[0] + sourceInterface.BusAddress.UUID.Substring(sourceUUIDarr[0].Length);
             } 
             else
             {
                 // With no target identifier the first segment is left empty, e.g. source "x:y:z"
                 // gives ":y:z".
-                albeNorInterface.BusAddress.UUID = ":" + sourceUUIDarr[1] + ":" + sourceUUIDarr[2];
+                albeNorInterface.BusAddress.UUID = sourceInterface.BusAddress.UUID.Substring(sourceUUIDarr[0].Length);
             }
         } 
     }
