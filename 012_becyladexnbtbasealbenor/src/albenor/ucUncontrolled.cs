@@ -44,6 +44,10 @@ namespace be.cyladex.nbtbase.albenor.albenor
 		{
 			// Rows are rebuilt from scratch on every call, with one AutoSize row for each source
 			// device.
+			while (tlpSources.Controls.Count > 0)
+			{
+				tlpSources.Controls[0].Dispose();
+			}
 			tlpSources.Controls.Clear();
 			tlpSources.RowCount = 0;
 			tlpSources.RowStyles.Clear();
