@@ -54,7 +54,16 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 			panel1.Paint += panel1_Paint;
 			panel1.MouseMove += panel1_MouseMove;
 			panel1.MouseClick += panel1_MouseClick;
+			Disposed += ucIRCodePreview_Disposed;
 			DoubleBuffered = true;
+		}
+
+		private void ucIRCodePreview_Disposed(object sender, EventArgs e)
+		{
+			mBlackPen.Dispose();
+			mRedPen.Dispose();
+			mTextBrush.Dispose();
+			mCutCursor.Dispose();
 		}
 
 		private void panel1_MouseClick(object sender, MouseEventArgs e)
@@ -187,6 +196,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 		public void SetIRCodePart(SerialCodePart codePart)
 		{
 			mCodePart = codePart;
+			mCutCursorPosition = -1;
 			PreparePanelLayout();
 			panel1.Refresh();
 		}
