@@ -605,8 +605,8 @@ namespace be.cyladex.nbtbase.albenor
                     TTAudioSource source = sources[key];
 
                     zone.mInputs[inputIndex].Nr = source.Load;                          // The load is the cyladex physcial input on the actuator (1-8)
-                    // CentralNr takes the zone's central, not the source's.
-                    zone.mInputs[inputIndex].CentralNr = zone.Centrale;                 // Central is the address bit of the Serial Device
+                    // CentralNr takes the source's central, so the input can be found again by its source.
+                    zone.mInputs[inputIndex].CentralNr = source.Centrale;               // Central is the address bit of the Serial Device
 
                     formAV_Soft.SetSaved(false);
                 }
@@ -700,20 +700,22 @@ namespace be.cyladex.nbtbase.albenor
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 brand.mTypes[mOutput.mDevices[mIndex].mType] = frm.GetResult();
+                SerialTypeAmplifier newType = (SerialTypeAmplifier)brand.mTypes[mOutput.mDevices[mIndex].mType];
 
                 //Change the input name even if the type already exists
-                for (int i = 0; i < oldType.GetInputs().Count; i++)
+                for (int i = 0; i < newType.GetInputs().Count; i++)
                 {
-                    if (oldType.GetInputs().Values[i].Item1.Equals(""))
+                    if (newType.GetInputs().Values[i].Item1.Equals(""))
                     {
                         mInputLbls[i].Text = (i + 1) + ":";
                     }
                     else
                     {
-                        mInputLbls[i].Text = oldType.GetInputs().Values[i].Item1 + ":";
+                        mInputLbls[i].Text = newType.GetInputs().Values[i].Item1 + ":";
                     }
                 }
             }
+            frm.Dispose();
         }
 
         private void frmr_RefreshOutputsNeeded(object sender, EventArgs e)
