@@ -57,6 +57,7 @@ namespace be.cyladex.nbtbase.albenor
             frmd.RefreshOutputsNeeded += new EventHandler(this.frmd_RefreshOutputsNeeded);
 
             DialogResult result = frmd.ShowDialog();
+            frmd.Dispose();
             return result;
         }
 
