@@ -67,7 +67,11 @@ namespace be.cyladex.nbtbase.albenor
         public override void ReCalChilds()
         {
             // Every row is rebuilt from mDevices, one row per shown device.
+            Control[] oldRows = new Control[tlpZonesSources.Controls.Count];
+            tlpZonesSources.Controls.CopyTo(oldRows, 0);
             tlpZonesSources.Controls.Clear();
+            foreach (Control oldRow in oldRows)
+                oldRow.Dispose();
             tlpZonesSources.RowCount = 0;
             var sourceList = formAV_Soft.DoipTableManager.DoipTable.GetFunctionList<TTAudioSource>(Functions.AUDSOURCE).CreateGenericTTDeviceList<TTAudioSource>();
             for (int i = 0; i < mOutput.mDevices.Count; i++)
