@@ -124,6 +124,7 @@ namespace be.cyladex.nbtbase.albenor
             frmr.RefreshOutputsNeeded += new EventHandler(this.frmr_RefreshOutputsNeeded);
             if (frmr.ShowDialog() == DialogResult.OK)
                 brand.mTypes[mOutput.mDevices[mIndex].mType] = frmr.GetResult();
+            frmr.Dispose();
         }
 
         private void frmr_RefreshOutputsNeeded(object sender, EventArgs e)
