@@ -168,6 +168,8 @@ namespace be.cyladex.nbtbase.albenor
             {
                 brand.mTypes[this.mOutput.mDevices[this.mIndex].mType] = frmr.GetResult();
             }
+
+            frmr.Dispose();
         }
 
         private void btnDetails_Click(object sender, EventArgs e)
@@ -177,6 +179,7 @@ namespace be.cyladex.nbtbase.albenor
 
             FormAudioSource frm = new FormAudioSource(source);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void frmr_RefreshOutputsNeeded(object sender, EventArgs e)
