@@ -64,7 +64,7 @@ namespace be.cyladex.NbtSerializers.Extensions
             centralUnitPropertiesString.AppendLine("BOSE_HOME=" + rootPath + "/bose");
             centralUnitPropertiesString.AppendLine("BOSE_CONFIG_HOME=" + rootPath + "/bose/config");
             centralUnitPropertiesString.AppendLine("SONOS_HOME=" + rootPath + "/sonos");
-            centralUnitPropertiesString.AppendLine("SONOS_CONFIG_HOME==" + rootPath + "/sonos/config");
+            centralUnitPropertiesString.AppendLine("SONOS_CONFIG_HOME=" + rootPath + "/sonos/config");
             centralUnitPropertiesString.AppendLine("HEOS_HOME=" + rootPath + "/heos");
             centralUnitPropertiesString.AppendLine("HEOS_CONFIG_HOME=" + rootPath + "/heos/config");
             centralUnitPropertiesString.AppendLine("NUVO_HOME=" + rootPath + "/nuvo");
@@ -122,8 +122,8 @@ namespace be.cyladex.NbtSerializers.Extensions
             centralUnitPropertiesString.AppendLine("INTER_API_GATEWAY_REMOTE_ENDPOINT=tcp://localhost:7000");
             centralUnitPropertiesString.AppendLine("INTER_AIRCO_GATEWAY_LOCAL_ENDPOINT=tcp://*:7001");
             centralUnitPropertiesString.AppendLine("INTER_AIRCO_GATEWAY_REMOTE_ENDPOINT=tcp://localhost:7001");
-            centralUnitPropertiesString.AppendLine("INTER_AUDIO_GATEWAY_LOCAL_ENDPOINT=tcp://localhost:7002");
-            centralUnitPropertiesString.AppendLine("INTER_AUDIO_GATEWAY_REMOTE_ENDPOINT=tcp://*:7002");
+            centralUnitPropertiesString.AppendLine("INTER_AUDIO_GATEWAY_LOCAL_ENDPOINT=tcp://*:7002");
+            centralUnitPropertiesString.AppendLine("INTER_AUDIO_GATEWAY_REMOTE_ENDPOINT=tcp://localhost:7002");
             centralUnitPropertiesString.AppendLine("PROXY_CLOUD_GATEWAY_LOCAL_ENDPOINT=tcp://*:54900");
             centralUnitPropertiesString.AppendLine("PROXY_CLOUD_GATEWAY_REMOTE_ENDPOINT=tcp://localhost:54900");
             centralUnitPropertiesString.AppendLine("INTER_USER_TABLE_GATEWAY_LOCAL_ENDPOINT=tcp://*:55800");
@@ -168,18 +168,20 @@ namespace be.cyladex.NbtSerializers.Extensions
             centralUnitPropertiesString.AppendLine("MULTIPATH_SEPARATOR=:");
             centralUnitPropertiesString.AppendLine("MAX_CHART_DATA_PERIOD=2");
             centralUnitPropertiesString.AppendLine("PENTUS_IMAGES_FILE_NAME=tds12045-img.bin");
-            File.WriteAllText(path + "\\cu.properties", centralUnitPropertiesString.ToString());
+            File.WriteAllText(path + "/cu.properties", centralUnitPropertiesString.ToString());
         }
 
         private static void ToArchive(this SerializedResult result, string diskPath)
         {
             result.ToRaw(diskPath);
-            using (var outFileStream = new FileStream(diskPath + "/doipproject.tar", FileMode.Create, FileAccess.Write, FileShare.None))
+            var tempTarPath = Path.GetTempFileName();
+            using (var outFileStream = new FileStream(tempTarPath, FileMode.Create, FileAccess.Write, FileShare.None))
             using (var gzoStream = new GZipOutputStream(outFileStream))
             using (var tarStream = TarArchive.CreateOutputTarArchive(gzoStream))
             {
                 AddDirectoryFilesToTar(tarStream, diskPath, true);
             }
+            File.Move(tempTarPath, diskPath + "/doipproject.tar");
         }
 
         public static void ToDisk(
