@@ -35,8 +35,8 @@ namespace be.cyladex.NbtSerializers.Extensions
 
         private static void writeHex(SerializedResult table, string main, string root)
         {
-            // The HEX output uses the same "RAW" subfolder name as the raw output.
-            var dirname = Path.Combine(main, "RAW");
+            // The HEX output uses its own "HEX" subfolder.
+            var dirname = Path.Combine(main, "HEX");
 
             // Directory.CreateDirectory already succeeds when the folder exists, so the existence
             // check only skips a redundant call.
