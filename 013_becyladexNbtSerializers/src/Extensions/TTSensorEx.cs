@@ -59,6 +59,7 @@ namespace be.cyladex.NbtSerializers.Extensions
                 case SensorType.HumiditySensor: { return SensorUnit.Percentage; }
                 case SensorType.AnalogSensor: { return SensorUnit.Analog; }
                 case SensorType.Voc: { return SensorUnit.Idx; }
+                case SensorType.AirQualitySensor: { return SensorUnit.Idx; }
                 case SensorType.Co2Sensor: { return SensorUnit.PartsPerMillion; }
                 case SensorType.FineDustSensor: { return SensorUnit.MicrogramPerCubicMeter; }
                 case SensorType.BarometricPressureSensor: { return SensorUnit.HectoPascal; }
@@ -304,7 +305,7 @@ namespace be.cyladex.NbtSerializers.Extensions
             if (sensor.IsAnalogSensor() || sensor.IsWindSensor()) return SensorType.AnalogSensor;
             if (sensor.IsConsumptionSensor()) return SensorType.ConsumptionSensor;
             if (sensor.IsVolatileOrganicCompoundSensor()) return SensorType.Voc;
-            // This type has no unit in GetSensorUnit, so asking for its unit throws.
+            // This type reports an index unit in GetSensorUnit.
             if (sensor.IsHealthIndicatorSensor()) return SensorType.AirQualitySensor;
             if (sensor.IsCo2Sensor()) return SensorType.Co2Sensor;
             if (sensor.IsUltraFineDustSensor()) return SensorType.FineDustSensor;
