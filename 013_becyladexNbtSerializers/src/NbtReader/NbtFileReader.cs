@@ -46,9 +46,18 @@ namespace be.cyladex.NbtSerializers.NbtReader
                 // The buffer is sized from the FileInfo length taken before the read, so a file
                 // larger than int range makes this throw.
                 content = new byte[toApply.Length];
-                // The count returned by a single ReadAsync is not checked, so a short read leaves
-                // the tail of the buffer zeroed.
-                await fs.ReadAsync(content, 0, content.Length, cancellationToken).ConfigureAwait(false);
+                // A single ReadAsync may return fewer bytes than requested, so reading repeats
+                // until the buffer is full.
+                int offset = 0;
+                while(offset < content.Length)
+                {
+                    int read = await fs.ReadAsync(content, offset, content.Length - offset, cancellationToken).ConfigureAwait(false);
+                    if(read == 0)
+                    {
+                        throw new EndOfStreamException("Unexpected end of file " + toApply.Name);
+                    }
+                    offset += read;
+                }
             }
 
             // At least 4 bytes are needed because the format version is read from index 3.
