@@ -62,7 +62,7 @@ namespace be.cyladex.NbtSerializers.NbtReader
         public async Task<DoipTable> ApplyRead(T entry, IProgress<ProgressInfo> progress, CancellationToken cancellationToken)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            progress.Report(new ProgressInfo(ProgressInfo.ExecutingTask.Update, "Writing content to work directory"));
+            progress?.Report(new ProgressInfo(ProgressInfo.ExecutingTask.Update, "Writing content to work directory"));
             DirectoryInfo workingDir = null;
             try
             {
@@ -70,7 +70,7 @@ namespace be.cyladex.NbtSerializers.NbtReader
                 cancellationToken.ThrowIfCancellationRequested();
 
                 _reader.DirName = workingDir.FullName;
-                progress.Report(new ProgressInfo(ProgressInfo.ExecutingTask.Update, "Creating doip table from work directory"));
+                progress?.Report(new ProgressInfo(ProgressInfo.ExecutingTask.Update, "Creating doip table from work directory"));
                 _innerstream.OnNext(new LogEntry(Origin.DoipLib, nameof(NbtReader), nameof(NbtG2DoipTableDeserializeReader<T>), "Start building doip table from extracted zip", LogLevel.Information));
                 return _reader.ReadFiles(false, _coolingSystemTypes, _heatingSystemTypes, _ventingSystemTypes, _dryingSystemTypeService, OpusDeserializerProviderT, VoiceDeserializerProviderT)
                         .ToTableAfterConvert(_tdsInterfaceService, IniReader.CreatededFunctionSets)
