@@ -20,8 +20,7 @@ namespace be.cyladex.NbtSerializers.NbtReader
         private Subject<LogEntry> _innerstream = new Subject<LogEntry>();
         readonly int _totalRetries;
         /// <summary>
-        /// The counter is never reset, so the retry budget is shared by all calls over this
-        /// instance's lifetime, not granted per call.
+        /// The counter is reset when a call completes, so each call gets its own retry budget.
         /// </summary>
         int _retried = 0;
         private IDisposable _logSubscription;
@@ -68,6 +67,10 @@ namespace be.cyladex.NbtSerializers.NbtReader
                     // The final E is replaced here, so callers do not see the original exception.
                     throw new Exception("Failed to do action");
                 }
+            }
+            finally
+            {
+                _retried = 0;
             }
         }
 
