@@ -15,11 +15,12 @@ namespace be.cyladex.NbtSerializers.NbtReader.Query
         public RequestPassword(bool defaultPassword, CancellationToken cancellationToken)
         {
             DefaultPassword = defaultPassword;
+            this.cancellationToken = cancellationToken;
             _userPasswordTask = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
             cancellationRegistration = cancellationToken.Register(() =>
             {
-                _userPasswordTask.SetResult("");
-                cancellationRegistration.Dispose();
+                _userPasswordTask.TrySetResult("");
+                cancellationRegistration?.Dispose();
             });
         }
 
@@ -31,7 +32,7 @@ namespace be.cyladex.NbtSerializers.NbtReader.Query
         public void SetUserPassword(string password)
         {
             cancellationRegistration.Dispose();
-            _userPasswordTask.SetResult(password);
+            _userPasswordTask.TrySetResult(password);
         }
     }
 }
