@@ -37,7 +37,8 @@ namespace be.cyladex.NbtSerializers.NbtReader
         }
         public NbtG2DoipTableDeserializeReader(IHeatingSystemTypeService heatingSystemTypes, ICoolingSystemTypeService coolingSystemTypes, IVentingSystemTypeService ventingSystemTypeService, IDryingSystemTypeService dryingSystemTypeService, INbtReader<T, DirectoryInfo> previous, IDeserializerProviderT<OpusTable.OpusTable, FileInfo, FileInfo> opusDeserializerProvider, IDeserializerProviderT<VoiceTable.VoiceTable, FileInfo, FileInfo> voiceDeserializerProvider, ITdsInterfaceService tdsInterfaceService)
         {
-            LogStream = _logstream.Merge();
+            LogStream = _logstream.Merge().Publish();
+            ((IConnectableObservable<LogEntry>)LogStream).Connect();
             _logstream.OnNext(_innerstream);
             _logstream.OnNext(previous.LogStream);
             _previous = previous;

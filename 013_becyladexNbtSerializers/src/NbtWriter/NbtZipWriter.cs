@@ -40,10 +40,9 @@ namespace be.cyladex.NbtSerializers.NbtWriter
             _logstream = new Subject<IObservable<LogEntry>>();
             _innerstream = new Subject<LogEntry>();
 
-            // The merged stream is assigned before the inner streams are pushed. Pushing them
-            // first would lose them, because a Subject does not replay earlier values to later
-            // subscribers.
-            this.LogStream = _logstream.Merge();
+            // The inner streams are also prepended to the merged stream, because a Subject does
+            // not replay earlier values to later subscribers.
+            this.LogStream = _logstream.StartWith<IObservable<LogEntry>>(_innerstream, next.LogStream).Merge();
 
             _logstream.OnNext(_innerstream);
             _logstream.OnNext(next.LogStream);
