@@ -685,8 +685,8 @@ namespace be.cyladex.NbtSerializers.Reader
         private object ApplyFunctionSet(string[] functionSet, TTFanCoil fancoil)
         {
             // Reads five addresses, in the order centrale, line and id, into FunctionSetList slots
-            // 1 to 5. Slot 0 is left untouched. Field 5 is not read here. The "m" and "h" sets are
-            // both read from fields 6 to 8.
+            // 1 to 5. Slot 0 is left untouched. Field 5 is not read here. The "m" set is read from
+            // fields 6 to 8 and the "h" set from fields 9 to 11.
             if (functionSet[1] == "O")
             {
                 var canLocalCentral1 = byte.Parse(functionSet[2]);
@@ -695,15 +695,15 @@ namespace be.cyladex.NbtSerializers.Reader
                 var canLocalCentral2 = byte.Parse(functionSet[6]);
                 var canLocalLine2 = byte.Parse(functionSet[7]);
                 var canLocalId2 = short.Parse(functionSet[8]);
-                var canLocalCentral3 = byte.Parse(functionSet[6]);
-                var canLocalLine3 = byte.Parse(functionSet[7]);
-                var canLocalId3 = short.Parse(functionSet[8]);
-                var canLocalCentral4 = byte.Parse(functionSet[9]);
-                var canLocalLine4 = byte.Parse(functionSet[10]);
-                var canLocalId4 = short.Parse(functionSet[11]);
-                var canLocalCentral5 = byte.Parse(functionSet[12]);
-                var canLocalLine5 = byte.Parse(functionSet[13]);
-                var canLocalId5 = short.Parse(functionSet[14]);
+                var canLocalCentral3 = byte.Parse(functionSet[9]);
+                var canLocalLine3 = byte.Parse(functionSet[10]);
+                var canLocalId3 = short.Parse(functionSet[11]);
+                var canLocalCentral4 = byte.Parse(functionSet[12]);
+                var canLocalLine4 = byte.Parse(functionSet[13]);
+                var canLocalId4 = short.Parse(functionSet[14]);
+                var canLocalCentral5 = byte.Parse(functionSet[15]);
+                var canLocalLine5 = byte.Parse(functionSet[16]);
+                var canLocalId5 = short.Parse(functionSet[17]);
                 var fcsl1 = new TTFncSet(canLocalCentral1, canLocalId1, canLocalLine1) { NbtType = "l" };
                 var fcsm = new TTFncSet(canLocalCentral2, canLocalId2, canLocalLine2) { NbtType = "m" };
                 var fcsh = new TTFncSet(canLocalCentral3, canLocalId3, canLocalLine3) { NbtType = "h" };
