@@ -44,7 +44,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
 
             var table = new OLEDTable();
 
-            int lineNr = 1;
+            int lineNr = 2;
             int pageNr = 0;
             foreach (var line in lines.Skip(1).Take(lines.Length - 2))
             {
