@@ -2305,6 +2305,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 .Where(x => x.Adres.Equals(DoipTableManager.DoipTable.PermmissionsTable.Address))
                 .Where(x => !string.IsNullOrEmpty(x.ConfigurationContent))
                 .Select(x => _permissionTableReader.GetPermissionsTable(x.ConfigurationContent))
+                .Where(x => x != null)
                 .Where(x => x.Id != DoipTableManager.DoipTable.PermmissionsTable.Id)
                 .Select(x => Observable.FromAsync(() => GetAskForPermissionToLoadData(RequestApprovalForLoadingLatestData.DataType.PermissionTable, x)))
                 .Merge()

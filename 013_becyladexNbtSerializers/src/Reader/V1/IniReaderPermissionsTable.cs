@@ -28,8 +28,9 @@ namespace be.cyladex.NbtSerializers.Reader.V1
 
         public PermissionsTable GetPermissionsTable(string configuration)
         {
-            // Null or empty input throws, while a bad header only logs and returns the previous
-            // table, which is null on first use.
+            // Null or empty input throws, while a bad header only logs and returns null.
+            permissionsTable = null;
+
             if (string.IsNullOrEmpty(configuration))
             {
                 throw new Exception("No permissions table found for project");
