@@ -2294,6 +2294,7 @@ namespace be.cyladex.nbtbase.WorkspaceContext
                 .Where(x => new Guid(x.ProjectId).Equals(DoipTableManager.DoipTable.NbtMetaData.VersionInfo.UniqueIdentifier))
                 .Where(x => x.Adres.Equals(DoipTableManager.DoipTable.UserTable.Address))
                 .Select(x => _userTableReader.GetUserTabels(x.ConfigurationContent))
+                .Where(x => x != null)
                 .Where(x => x.Id != DoipTableManager.DoipTable.UserTable.Id)
                 .Select( x => Observable.FromAsync(() => GetAskForPermissionToLoadData(RequestApprovalForLoadingLatestData.DataType.UserTable, x)))
                 .Merge()

@@ -35,6 +35,8 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                 throw new Exception("No user table found for project");
             }
 
+            userTable = null;
+
             var lines = configuration.Split(new string[]
             { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
