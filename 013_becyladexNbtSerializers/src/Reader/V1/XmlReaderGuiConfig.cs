@@ -250,11 +250,13 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                         // bytes are read only when act parses, and they stop at the first missing
                         // index.
                         var act = -1;
+                        int parsedAct;
                         var data = new List<byte>();
                         try
                         {
-                            if (int.TryParse(nnmItem.GetNamedItem("act").Value, out act))
+                            if (int.TryParse(nnmItem.GetNamedItem("act").Value, out parsedAct))
                             {
+                                act = parsedAct;
                                 var i2 = 0;
                                 while (true)
                                 {
