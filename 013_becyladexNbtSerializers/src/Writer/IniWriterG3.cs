@@ -181,7 +181,7 @@ namespace be.cyladex.NbtSerializers.Writer
             var published = observables.Publish();
             LogStream = published;
             published.Connect();
-            // Not every writer's log is forwarded: the voice, GUI, linkplay and user-table-related
+            // Not every writer's log is forwarded: the voice, GUI and user-table-related
             // writers take no part in this list except where shown. A writer added later must be
             // pushed here or its entries never appear in LogStream.
             broadCastStream.OnNext(innerLogStream);
@@ -202,6 +202,7 @@ namespace be.cyladex.NbtSerializers.Writer
             broadCastStream.OnNext(projectWriter.LogStream);
             broadCastStream.OnNext(boseConfigWriter.LogStream);
             broadCastStream.OnNext(sonosConfigWriter.LogStream);
+            broadCastStream.OnNext(linkplayConfigWriter.LogStream);
             broadCastStream.OnNext(diagnosticsConfigWriter.LogStream);
             broadCastStream.OnNext(userTabelWriter.LogStream);
             broadCastStream.OnNext(userTableSettingsWriter.LogStream);
