@@ -82,9 +82,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     {
                         resultBuilder.Append(devicesWriter.GetClockLineAsString(line, clockTable.Address));
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        //ignore failing lines
+                        //log failing lines and continue
+                        innerLogStream.OnNext(new LogEntry(Origin.Backend, "Write clock table Config", "IniWriterClockTableConfig", "Failed to write clock line of clock table " + clockTable.Name + ". " + ex.Message, ex.StackTrace, LogLevel.Error));
                     }
                 }
 
