@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Text;
+using System.Globalization;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip.Extensions;
 
@@ -84,11 +85,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 }
             }
 
-            // Every item ends with a newline, so one trailing Environment.NewLine is removed. On
+            // One trailing Environment.NewLine is removed when the builder ends with one. On
             // .NET Framework under Windows that is "\r\n", 2 characters. For example
             // "F;1;2;3;Hall;True\r\n" becomes "F;1;2;3;Hall;True". An empty builder is left as it
             // is, because it has nothing to trim.
-            if (!String.IsNullOrEmpty(sb.ToString()))
+            if (sb.ToString().EndsWith(Environment.NewLine))
             {
                 sb.Remove(sb.Length - Environment.NewLine.Length, Environment.NewLine.Length);
             }
@@ -256,20 +257,19 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append((Int32)constantLightControl.Value.PidMode);
                     sb.Append(";");
 
-                    // TotalSeconds is a double, and StringBuilder.Append(double) formats it with
-                    // the current culture. So 90 s is written as "90", but 1.5 s is written as
-                    // "1,5" under a comma-decimal culture. The lux values below pass
-                    // ProsoftClass.floatFormatter explicitly instead.
-                    sb.Append(constantLightControl.Value.GeneralDelayTime.TotalSeconds);
+                    // TotalSeconds is a double and is formatted with the invariant culture. So
+                    // 90 s is written as "90" and 1.5 s as "1.5" under any culture. The lux
+                    // values below pass ProsoftClass.floatFormatter explicitly instead.
+                    sb.Append(constantLightControl.Value.GeneralDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsWalkThroughEnabled);
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.WalkThroughDetectionTime.TotalSeconds);
+                    sb.Append(constantLightControl.Value.WalkThroughDetectionTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.WalkTroughDelayTime.TotalSeconds);
+                    sb.Append(constantLightControl.Value.WalkTroughDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsSafetyModeEnabled);
@@ -281,7 +281,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append(constantLightControl.Value.IsSafetyOffModeEnabled);
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.SafetyOffDelayTime.TotalSeconds);
+                    sb.Append(constantLightControl.Value.SafetyOffDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsCLCAlwaysOnEnabled);
