@@ -532,7 +532,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 					stringBuilder.Append(";");
 					stringBuilder.Append((int)vent.Value.MaximumFanSpeedDuringSpeed);
 					stringBuilder.Append(";");
-					stringBuilder.Append((int)sensor.GetSensorType());
+					stringBuilder.Append((int?)sensor?.GetSensorType());
 					stringBuilder.AppendLine();
 					stringBuilder.Append("c");
 					stringBuilder.Append(";");
@@ -563,7 +563,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 						stringBuilder.Append(";");
 						stringBuilder.Append(vent.Value.AirQualitySensor.Load);
 						stringBuilder.Append(";");
-						stringBuilder.Append((int)sensor.GetSensorType());
+						stringBuilder.Append((int?)sensor?.GetSensorType());
 						stringBuilder.AppendLine();
 					}
 
