@@ -27,6 +27,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Start writing timed localMoods", LogLevel.Info));
             foreach (KeyValuePair<int, TTLocalMood> timedLocalmood in timedLocalmoods)
             {
+                int startLength = strRet.Length;
                 try
                 {
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Start writing timed localMood " + timedLocalmood.Value.Name, LogLevel.Info));
@@ -57,6 +58,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     // Wraps the error with the mood name so the caller can tell which device
                     // failed. The original exception is kept as InnerException for its stack
                     // trace.
+                    strRet.Length = startLength;
                     Exception ex = new Exception("Failed writing timed local mood " + timedLocalmood.Value.Name + ". " + e.Message, e);
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", ex.Message, e.StackTrace, LogLevel.Error));
                     failedParsings.Add(ex);
@@ -269,6 +271,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
             foreach (var chart in charts)
             {
+                int startLength = strRet.Length;
                 try
                 {
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Start writing chart " + chart.Value.Name, LogLevel.Info));
@@ -544,6 +547,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 }
                 catch (Exception e)
                 {
+                    strRet.Length = startLength;
                     Exception ex = new Exception("Failed writing charts " + chart.Value.Name + ". " + e.Message, e);
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", ex.Message, e.StackTrace, LogLevel.Error));
                     failedParsings.Add(ex);
