@@ -25,7 +25,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             foreach (var button in inputInterface.GetButtons())
             {
                 // The null check comes before IsDigitalInput, so empty slots are skipped.
-                // WriteMotionInputs has no such check.
+                // WriteMotionInputs has the same check.
                 if (button.Value != null && button.Value.IsDigitalInput())
                 {
                     // Digital inputs that are pulse counters are left out here and never reach the
@@ -166,9 +166,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
         {
             foreach (var button in inputInterface.GetButtons())
             {
-                // There is no null check on button.Value here, and this line sits outside the try.
-                // A null slot therefore throws and ends the whole loop, not just this item.
-                if (button.Value.IsDigitalInput())
+                // The null check comes before IsDigitalInput, so empty slots are skipped.
+                if (button.Value != null && button.Value.IsDigitalInput())
                 {
                     var pulseCounter = button.Value as DigitalInputButton;
                     if (pulseCounter != null && pulseCounter.IsPulseCounter)
@@ -512,9 +511,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             {
                 // Both dummy buttons and digital inputs are skipped here because
                 // WriteDigitalInputs and WriteMotionInputs write digital inputs. Button.Value is
-                // used before its null test in this condition, so a null entry throws outside the
-                // try block.
-                if (!(button.Value is DummyButton) && !button.Value.IsDigitalInput() && button.Value != null)
+                // tested for null first in this condition, so a null entry is skipped.
+                if (button.Value != null && !(button.Value is DummyButton) && !button.Value.IsDigitalInput())
                 {
                     try
                     {
