@@ -433,13 +433,15 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             foreach (KeyValuePair<int, TTDimmer> dimmer in outputInterface.mDimmers)
             {
                 // A dimmer that fails is logged and skipped, so the others are still written.
-                // Whatever it appended before the exception stays in the builder.
+                // Whatever it appended before the exception is removed from the builder.
+                int lengthBeforeDimmer = stringBuilder.Length;
                 try
                 {
                     WriteDimmer(outputInterface, stringBuilder, interfaceOuputDeviceTypes, dimmer.Key, dimmer.Value);
                 }
                 catch (Exception ex)
                 {
+                    stringBuilder.Length = lengthBeforeDimmer;
                     innerLogStream.OnNext(new LogEntry(Origin.File, "Write Doip Config", "DevicesWriter", "Failed to writing dimmer " + dimmer.Value.Name + ". " + ex.Message, ex.StackTrace, LogLevel.ERROR));
                 }
             }
