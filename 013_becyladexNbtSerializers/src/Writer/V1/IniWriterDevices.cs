@@ -42,6 +42,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             innerLogStream.OnNext(new LogEntry(Origin.Main, "Write Doip Config", "DevicesWriter", "Start writing regime gropus", LogLevel.Information));
             foreach (var regimeGroup in regimeGroups)
             {
+                var startLength = returnString.Length;
                 try
                 {
                     innerLogStream.OnNext(new LogEntry(Origin.Main, "Write Doip Config", "DevicesWriter", $"Start writing regime group {regimeGroup.Value.Name}", LogLevel.Information));
@@ -103,6 +104,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 {
                     // The entry's name is included in the message so the failure can be traced to
                     // a specific item. The original exception is kept as the inner exception.
+                    returnString.Length = startLength;
                     var failedParsing = new Exception($"Failed writing regimegroup {regimeGroup.Value.Name}. {ex.Message}", ex);
                     innerLogStream.OnNext(new LogEntry(Origin.Main, "Write Doip Config", "DevicesWriter", failedParsing.Message, ex.StackTrace, LogLevel.Error));
                     failedParsings.Add(failedParsing);
@@ -235,7 +237,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 // with a 24-hour time.
                 returnString.Append((int)clockLine.ClockLineType);
                 returnString.Append(";");
-                returnString.Append(clockLine.Date.ToString("MM/dd/yyyy HH:mm:ss"));
+                returnString.Append(clockLine.Date.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                 returnString.Append(";");
 
                 // Both temperature clock lines end with the days from GetDays. Any other type writes
