@@ -44,20 +44,27 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(namedFunctionSet.Key);
                 builder.AppendLine();
-                this.WriteFunctionSet(opposit, builder, InputSource.Generictype);
-                builder.Append("c");
-                builder.Append(";");
-                builder.Append("i");
-                builder.Append(";");
-                builder.Append(namedFunctionSet.Key);
-                builder.AppendLine();
-                this.WriteFunctionSet(binding, builder, InputSource.Generictype);
-                builder.Append("c");
-                builder.Append(";");
-                builder.Append("i");
-                builder.Append(";");
-                builder.Append(namedFunctionSet.Key);
-                builder.AppendLine();
+                if (opposit.mFnc != 0)
+                {
+                    this.WriteFunctionSet(opposit, builder, InputSource.Generictype);
+                    builder.Append("c");
+                    builder.Append(";");
+                    builder.Append("i");
+                    builder.Append(";");
+                    builder.Append(namedFunctionSet.Key);
+                    builder.AppendLine();
+                }
+
+                if (binding.mFnc != 0)
+                {
+                    this.WriteFunctionSet(binding, builder, InputSource.Generictype);
+                    builder.Append("c");
+                    builder.Append(";");
+                    builder.Append("i");
+                    builder.Append(";");
+                    builder.Append(namedFunctionSet.Key);
+                    builder.AppendLine();
+                }
             }
         }
 
@@ -130,7 +137,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(heatOrCoolmode);
                     builder.AppendLine();
                     // An opposite is written only when it has a device. The binding is written
-                    // whenever addFeedback is set.
+                    // when addFeedback is set and the binding has a function.
                     if (opposit.HasDevice())
                     {
                         this.WriteFunctionSet(opposit, builder, InputSource.Generictype);
@@ -144,7 +151,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         builder.AppendLine();
                     }
 
-                    if (addFeedback)
+                    if (addFeedback && binding.mFnc != 0)
                     {
                         this.WriteFunctionSet(binding, builder, InputSource.Generictype);
                         builder.Append("c");
@@ -711,7 +718,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 functionCounter++;
             }
 
-            if (same)
+            if (same && opposits.Count > 0)
             {
                 TTFncSet opposit = opposits.First();
                 if (opposit.mFnc != 0)
@@ -849,7 +856,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             List<TTFncSet> bindings = generalMood.GetAllFunctionSets().Union(generalMood.PartialGeneralMoods).Where(x => x.mFnc != 0).ToList();
             // More than one binding source gives one combined "z" line, following the same layout
             // as the local mood.
-            if (bindings.Where(x => x.mFnc != 0).Count() > 1)
+            if (bindings.Where(x => x.mFnc != 0).Count() > 1 && bindings.Any(x => x.GetOutputBinding(generalMood, getTragetFunction).mFnc != 0))
             {
                 stringBuilder.Append("-");
                 stringBuilder.Append(";");
@@ -988,7 +995,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append("t");
                 builder.Append(";");
-                builder.Append(source.LimitSwitchZero.Opt);
+                builder.Append(source.LimitSwitchHundred.Opt);
                 builder.AppendLine();
             }
 
