@@ -108,13 +108,13 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             {
                 appList.Append(",sonos");
             }
-            // Both linkplay driver checks append the same name, so a project with both drivers
-            // lists linkplay twice.
+            // Both linkplay drivers map to the same service name, so it is appended once when
+            // either driver is present.
             if (tabel.GetInterfacesOfDriver(DedicatedDriver.LKKmt75).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:6
             {
                 appList.Append(",linkplay");
             }
-            if (tabel.GetInterfacesOfDriver(DedicatedDriver.Lkk70).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:7
+            else if (tabel.GetInterfacesOfDriver(DedicatedDriver.Lkk70).Where(x => x.BusAddress.CentralUnit == centralUnit || centralUnit == 0).Any()) //modeType:7
             {
                 appList.Append(",linkplay");
             }
