@@ -1692,7 +1692,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(0);
             }
 
-            if (input.Sensors.Any(x => x.Value.IsQuarterlyAvearge() && x.Value.ConsumerCategory == 0))
+            if (input.Sensors.Any(x => x.Value.IsMonthlyPeak() && x.Value.ConsumerCategory == 0))
             {
                 builder.Append(";");
                 builder.Append("3");
