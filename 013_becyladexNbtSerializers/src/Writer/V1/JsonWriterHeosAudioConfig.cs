@@ -90,10 +90,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             tunerConfig.Append("],");
             tunerConfig.AppendLine();
             tunerConfig.Append("\"username\": ");
-            tunerConfig.Append("\"" + username + "\"" + ",");
+            tunerConfig.Append(Newtonsoft.Json.JsonConvert.ToString(username ?? "") + ",");
             tunerConfig.AppendLine();
             tunerConfig.Append("\"password\": ");
-            tunerConfig.AppendLine("\"" + password + "\"");
+            tunerConfig.AppendLine(Newtonsoft.Json.JsonConvert.ToString(password ?? ""));
             tunerConfig.Append("}");
             return tunerConfig.ToString();
         }
