@@ -58,8 +58,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             linkplayConfig.Append("  ");
             linkplayConfig.Append("[");
 
-            // Only AlbeNorInterface items are written. If none match, the final Remove deletes the
-            // "[" instead of a comma.
+            // Only AlbeNorInterface items are written. If none match, no trailing comma is removed.
             foreach (AlbeNorInterface albeNorInterface in linkplayInterfaces.OfType<AlbeNorInterface>())
             {
                 var httpMode = "HTTP";
@@ -96,7 +95,8 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
 
             // Drops the comma after the last player object so the array is valid JSON.
-            linkplayConfig.Remove(linkplayConfig.Length - 1, 1);
+            if (linkplayConfig[linkplayConfig.Length - 1] == ',')
+                linkplayConfig.Remove(linkplayConfig.Length - 1, 1);
             linkplayConfig.AppendLine();
             linkplayConfig.Append("  ");
             linkplayConfig.Append("]");
