@@ -71,8 +71,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(",");
             }
             // This removes the trailing comma after the last id. If no AlbeNorInterface was
-            // written, it removes the opening bracket instead.
-            builder.Remove(builder.Length - 1, 1);
+            // written, nothing is removed.
+            if (builder[builder.Length - 1] == ',')
+            {
+                builder.Remove(builder.Length - 1, 1);
+            }
             builder.AppendLine();
             builder.Append("  ");
             builder.Append("]");
