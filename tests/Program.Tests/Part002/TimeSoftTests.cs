@@ -109,6 +109,45 @@ namespace Program.Tests
             });
         }
 
+        // With Saturday a work day and Friday not (as the Options dialog's OK stores them), a new
+        // workday clock runs on Saturday and not on Friday.
+        [Fact]
+        public void ANewWorkdayClockFollowsTheWorkDaysOfTheOptions()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                manager.DoipTable.GlbVar.workdays[4] = 0;
+                manager.DoipTable.GlbVar.workdays[5] = 1;
+                var mood = manager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                manager.AddLocalMood(mood);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                var chosen = false;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        if (chosen || !(Application.OpenForms.Cast<Form>().Last() is FormClock clock) || !clock.Visible) return;
+                        chosen = true;
+                        var selector = (FncSelector)typeof(FormClock).GetField("fncSelector1", Any).GetValue(clock);
+                        ((TTComboBox)typeof(FncSelector).GetField("cmbFunction", Any).GetValue(selector)).SelectKey((int)Functions.LMD);
+                        var loads = (ComboBox)typeof(FncSelector).GetField("cmbLoad", Any).GetValue(selector);
+                        loads.SelectedIndex = loads.Items.Count - 1;
+                        var panel = typeof(FormClock).GetField("okCancelPanel1", Any).GetValue(clock);
+                        clock.BeginInvoke((Action)((IButtonControl)panel.GetType().GetProperty("OKButton").GetValue(panel)).PerformClick);
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("newWorkClocktoolStripButton_Click", Any).Invoke(main, new object[] { new ToolStripButton(), EventArgs.Empty });
+                }
+
+                var line = manager.DoipTable.ClockLines.Values.Single();
+                Assert.True(line.GetExecuteOnDay((int)DayOfWeek.Saturday));
+                Assert.False(line.GetExecuteOnDay((int)DayOfWeek.Friday));
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
         // E2: workday clocks switch a relay ON at 7:00 and OFF at 22:00 and dim a dimmer to 40 %:
         // the picker offers the output's set-level action and its levels, and the week view lists
         // the three clocks with them.
@@ -191,6 +230,45 @@ namespace Program.Tests
                 Mouse("OnMouseMove", noon);
                 Mouse("OnMouseUp", noon);
                 Assert.Equal(12, manager.DoipTable.ClockLines.Values.Single().Date.Hour);
+                typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+            });
+        }
+
+        // A day clock saved and reopened (its repeat count is not stored, so it reads back 0) and
+        // dragged onto a day of the week before is moved on to this week, a day at a time.
+        [Fact]
+        public void AReopenedClockDraggedIntoTheWeekBeforeMovesOnToThisWeek()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var unit = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var mood = manager.CreateLocalMood(unit);
+                manager.AddLocalMood(mood);
+                var line = manager.CreateClockLine(ClockTableTypes.LST_CONT, unit, DateTime.Today.AddHours(22));
+                line.mOutput = new TTFncSet(mood.Address.mFnc, mood.Address.mNr, unit, Actions.ALL, 0xFF, 0);
+                // Repeated on Mondays, as the clock editor sets a repeat by day.
+                line.RepInterval = 3;
+                line.Days = 1;
+                manager.AddClockLine(line);
+                EditingJobTests.SaveAndReopen(main);
+                typeof(FormMain).GetMethod("tsbTimesoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                ((Button)typeof(FormMain).GetField("btnPrevWeek", Any).GetValue(main)).PerformClick();
+                Application.DoEvents();
+                var monday = (TIMESOFT_Day_Panel)typeof(FormMain).GetField("pnlMonday", Any).GetValue(main);
+                var marker = monday.Controls.OfType<TIMESOFT_ClockPanel>().Single();
+                var noon = (int)(10 + (float)typeof(TIMESOFT_Day_Panel).GetMethod("GetInterval", Any).Invoke(monday, null) * 13);
+                void Mouse(string name, int x) =>
+                    typeof(Control).GetMethod(name, Any).Invoke(marker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x - marker.Left, 10, 0) });
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
+                Mouse("OnMouseUp", marker.Left + marker.Width / 2);
+                Mouse("OnMouseDown", marker.Left + marker.Width / 2);
+                Mouse("OnMouseMove", noon);
+                Mouse("OnMouseUp", noon);
+                var thisMonday = DateTime.Today.AddDays(DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? -6 : 1 - (int)DateTime.Today.DayOfWeek);
+                Assert.Equal(thisMonday.AddHours(12), ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ClockLines.Values.Single().Date);
                 typeof(FormMain).GetMethod("tsbProsoft_Click", Any).Invoke(main, new object[] { null, EventArgs.Empty });
             });
         }

@@ -221,6 +221,48 @@ namespace Program.Tests
             File.Delete(received);
         }
 
+        // A device that hangs up leaves the tester not connected: the code can no longer be sent.
+        [Fact]
+        public void TheIpTesterLetsGoOfADeviceThatHangsUp()
+        {
+            var received = Path.GetTempFileName();
+            File.Delete(received);
+            var device = new StandIn("SerialDevice", "5017 " + received);
+            try
+            {
+                MainWindow.Run(main =>
+                {
+                    main.NewNBT(SystemType.DOMUS, "House");
+                    var ii = ProsoftWorkspaceContext.Current.DoipTableManager.CreateInputInterface(240, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    ii.BusAddress.IpAddress = "127.0.0.1";
+                    var type = new SerialTypeAmplifier("Amp", CarrierType.IP) { IPPortNr = "5017" };
+                    var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, ii, null);
+                    record.Show();
+                    try
+                    {
+                        var grid = TypeFirstCode(record, "PWRON");
+                        grid.CurrentCell = grid[2, 1];
+                        grid.CurrentCell = grid[2, 0];
+                        var tester = Field<ucTelnetDisplay>(record, "ucTelnetDisplay1");
+                        var send = Field<Button>(tester, "sendButton");
+                        Pump(() => send.Enabled);
+                        device.Dispose();
+                        device = null;
+                        // The status is read without pumping: a tester that keeps reading the closed
+                        // connection floods this thread with empty console text.
+                        var status = tester.Communicator.GetType().GetProperty("ConnStatus");
+                        for (int i = 0; i < 400 && status.GetValue(tester.Communicator).ToString() != "NOT_CONNECTED"; i++)
+                            Thread.Sleep(25);
+                        Assert.Equal("NOT_CONNECTED", status.GetValue(tester.Communicator).ToString());
+                        Pump(() => !send.Enabled);
+                    }
+                    finally { Field<OKCancelPanel>(record, "okCancelPanel1").OKButton.PerformClick(); }
+                });
+            }
+            finally { device?.Dispose(); }
+            File.Delete(received);
+        }
+
         // The ID row of a new IP interface adds an uncontrolled source each time, shown as a source row.
         [Fact]
         public void TheIdRowAddsUncontrolledSources()
@@ -407,6 +449,44 @@ namespace Program.Tests
                 Assert.True(open);
                 Assert.Equal("PWR1", sample);
                 Assert.Empty(type.mRcvCodes);
+            });
+        }
+
+        // A power feedback code of an IP ASCII device, read from the texts after a delimiter, is
+        // kept on the device type and shows its OFF and ON texts when it is opened again.
+        [Fact]
+        public void APowerFeedbackCodeKeepsItsOffAndOnTexts()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+                string[] shown = null;
+                using (var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, null))
+                using (GuiDialogTests.Answer("FrmReceiveCodes", f =>
+                {
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        Field<TextBox>(d, "txbSerialCodeName").Text = "PWRFB";
+                        Field<TextBox>(d, "txbSampleCode").Text = "PWR1";
+                        Field<TTComboBox>(d, "cmbPwrProtocol").SelectedKey = 2;
+                        Field<TextBox>(d, "txbPwrDelim").Text = "R";
+                        Field<TextBox>(d, "txbPwrOFFVal").Text = "0";
+                        Field<TextBox>(d, "txbPwrONVal").Text = "1";
+                        using (GuiDialogTests.Answer("MessageBoxForm", box => box.AcceptButton.PerformClick()))
+                            Field<OKCancelPanel>(d, "pnlOKCancel").OKButton.PerformClick();
+                    }))
+                        f.GetType().GetMethod("btnNew_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        shown = new[] { Field<TextBox>(d, "txbPwrOFFVal").Text, Field<TextBox>(d, "txbPwrONVal").Text };
+                        d.Close();
+                    }))
+                        f.GetType().GetMethod("btnEdit_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    f.GetType().GetMethod("btnOK_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                }))
+                    typeof(FrmRecord).GetMethod("btnDefineFeedBackCodes_Click", Any).Invoke(record, new object[] { null, EventArgs.Empty });
+                Assert.NotNull(type.mRcvCodes.Single().GetPwrPart());
+                Assert.Equal(new[] { "0", "1" }, shown);
             });
         }
     }

@@ -512,10 +512,10 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 			{
 				if (serialDevice.mZones.Contains(inputInterface.mAudZones.Values[b].GetHashCode()))
 				{
-					inputInterface.mAudZones[b].mInputs[num].Available = true;
-					inputInterface.mAudZones[b].mInputs[num].Visible = templateSource.Value.Item2;
-					inputInterface.mAudZones[b].mInputs[num].Nr = tTAudioSource.Load;
-					inputInterface.mAudZones[b].mInputs[num].CentralNr = tTAudioSource.Centrale;
+					inputInterface.mAudZones.Values[b].mInputs[num].Available = true;
+					inputInterface.mAudZones.Values[b].mInputs[num].Visible = templateSource.Value.Item2;
+					inputInterface.mAudZones.Values[b].mInputs[num].Nr = tTAudioSource.Load;
+					inputInterface.mAudZones.Values[b].mInputs[num].CentralNr = tTAudioSource.Centrale;
 				}
 			}
 		}
@@ -569,7 +569,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		// Copied sources fill the temporary table first, so the following pass skips inputs they
 		// already cover.
 		IList<TTAudioSource> list = CopyToAudioSourcesOfAudioIpDevice(serialDevice, inputInterface, serialType as SerialTypeAmplifier, serialBrand, dictionary);
-		foreach (TTAudioSource item in AddAudioSources(serialDevice, inputInterface, serialType as SerialTypeAmplifier, dictionary))
+		foreach (TTAudioSource item in AddAudioSources(serialDevice, inputInterface, serialType as SerialTypeAmplifier, dictionary) ?? Enumerable.Empty<TTAudioSource>())
 		{
 			list.Add(item);
 		}
@@ -634,9 +634,10 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 				{
 					serialDevice.mZones.Add(tTAudioZone.GetHashCode());
 				}
+				list.Add(tTAudioZone);
 			}
 		}
-		// The returned list is never filled; created zones are only visible through the interface
+		// The returned list holds the created zones, which are also visible through the interface
 		// and the device.
 		return list;
 	}

@@ -65,8 +65,9 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
                 if (splitAudioDeviceUuids.Length > 2)
                 {
-                    var passwordBase64 = splitAudioDeviceUuids[2];
-                    // Throws FormatException when the third part is not valid base64, which aborts
+                    username = string.Join(":", splitAudioDeviceUuids, 1, splitAudioDeviceUuids.Length - 2);
+                    var passwordBase64 = splitAudioDeviceUuids[splitAudioDeviceUuids.Length - 1];
+                    // Throws FormatException when the last part is not valid base64, which aborts
                     // the whole file.
                     var passwortBytes = Convert.FromBase64String(passwordBase64);
                     password = Encoding.UTF8.GetString(passwortBytes);
@@ -89,10 +90,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             tunerConfig.Append("],");
             tunerConfig.AppendLine();
             tunerConfig.Append("\"username\": ");
-            tunerConfig.Append("\"" + username + "\"" + ",");
+            tunerConfig.Append(Newtonsoft.Json.JsonConvert.ToString(username ?? "") + ",");
             tunerConfig.AppendLine();
             tunerConfig.Append("\"password\": ");
-            tunerConfig.AppendLine("\"" + password + "\"");
+            tunerConfig.AppendLine(Newtonsoft.Json.JsonConvert.ToString(password ?? ""));
             tunerConfig.Append("}");
             return tunerConfig.ToString();
         }
