@@ -433,10 +433,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         // Any exception skips to the next sensor.
                         foreach (TTSensor sens in sensors.Values.Where(x => x.ShowOnDisplay == true && x.HasMeasuredValue == true))
                         {
-
+                            bool itemOpen = false;
                             try
                             {
                                 writer.WriteStartElement("ITEM");
+                                itemOpen = true;
                                 writer.WriteAttributeString("cen", sens.Centrale + "");
                                 writer.WriteAttributeString("fnc", ((int)TTDevice.TTSetType.TSEN_TYPE_SENSOR).ToString() + "");
                                 writer.WriteAttributeString("ld", sens.Address.mNr + "");
@@ -475,6 +476,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                             }
                             catch (Exception e)
                             {
+                                if (itemOpen)
+                                {
+                                    writer.WriteEndElement();
+                                }
+                                _inner.OnNext(new LogEntry(Origin.Serializer, "Write diagnostics Config", GetType().Name, "Error writing sensor: " + e.Message, LogLevel.Warn));
                                 continue;
                             }
                         }
