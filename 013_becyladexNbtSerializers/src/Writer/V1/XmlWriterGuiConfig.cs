@@ -324,12 +324,11 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 #region Special cases first
 
                 // Fnc 103 is written out as fnc 6, and the load keeps only its low 16 bits.
-                // Example: load 65600 becomes 64. A load of exactly 65536 passes the > test and is
-                // written unchanged.
+                // Example: load 65600 becomes 64. A load of exactly 65536 is written as 0.
                 if (fnc == 6 || fnc == 103)
                 {
                     fnc = 6;
-                    if (load > 65536)
+                    if (load >= 65536)
                         load = load & 65535;
                 }
 
