@@ -8,6 +8,9 @@ using System.Windows.Forms;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtbase.classes;
+using be.cyladex.nbtbase.interfaces;
+using be.cyladex.NbtSerializers.Writer.V2;
 using be.cyladex.nbtfile.doip.interfaces;
 using be.cyladex.oledtable.oledtable;
 using Xunit;
@@ -106,6 +109,27 @@ namespace Program.Tests
 
                 Assert.Equal(libraryTakesFile, OLEDLibrary.mOledIcons[name].Equals(read));
                 Assert.Equal(fileKeptBeside, OLEDLibrary.mOledIcons.ContainsKey(name + "_1"));
+            });
+        }
+
+        [Fact]
+        public void ALongPressOnAnOlderColourFunctionLeavesTheShortPressAsSet()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var keypad = (AURUS_OLED_Interface)manager.AddInputInterface(manager.CreateInputInterface((int)Interfaces.AURUS_OLED, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                var button = keypad.GetButtonForKey(0);
+                button.Kort = new TTFncSet((byte)Functions.RELAY, 1, cen, Actions.TOGGLE);
+                button.Lang = new TTFncSet((byte)Functions.SPECTRAV2, 2, cen, Actions.TOGGLE);
+
+                var page = new IniWriterAurusOled((a, b) => b).GetSerializedOledInterfaces(manager.DoipTable, ArtifactMode.TRANSMIT).Item1[0].Pages[0];
+
+                // Page number, 4 checksum bytes, two 16-byte texts, 2 image bytes, arrow, slave,
+                // action: the short press function follows.
+                Assert.Equal((byte)Functions.RELAY, page[42]);
             });
         }
     }

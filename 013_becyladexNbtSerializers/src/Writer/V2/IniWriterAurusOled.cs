@@ -105,26 +105,25 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                 ldev = (int)Functions.OLED;
                 oldev = (int)Functions.MOOD;
             }
-            // These four rules test ldev but write dev, unlike the MOOD rule just above them. The
-            // order matters: a later match overwrites dev set by an earlier one.
+            // Like the MOOD rule just above them, these four rules remap the long press function.
             if (ldev == (int)Functions.SPECTRAV2)
             {
-                dev = (int)Functions.SPECTRAV3;
+                ldev = (int)Functions.SPECTRAV3;
                 oldev = (int)Functions.SPECTRAV2;
             }
             if (ldev == (int)Functions.UNIHUEV2)
             {
-                dev = (int)Functions.UNIHUEV3;
+                ldev = (int)Functions.UNIHUEV3;
                 oldev = (int)Functions.UNIHUEV2;
             }
             if (ldev == (int)Functions.SPECTRA)
             {
-                dev = (int)Functions.UNIHUE;
+                ldev = (int)Functions.UNIHUE;
                 oldev = (int)Functions.SPECTRA;
             }
             if (ldev == (int)Functions.MSTERHUESPECTRA)
             {
-                dev = (int)Functions.MSTERHUESTRIP;
+                ldev = (int)Functions.MSTERHUESTRIP;
                 oldev = (int)Functions.MSTERHUESPECTRA;
             }
             if (dev == (int)Functions.DISHWASHMTR)
@@ -315,8 +314,8 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                             return bytes;
                         if (!motorGroup.GetAllFunctionSets().Any())
                             return bytes;
-                        var connectedmotor = lookup(motorGroup.GetAllFunctionSets().First().GetSourceAdres());
-                        if (((TTMotorBase)connectedmotor).HashFeedback())
+                        var connectedmotor = lookup(motorGroup.GetAllFunctionSets().First().GetSourceAdres()) as TTMotorBase;
+                        if (connectedmotor != null && connectedmotor.HashFeedback())
                             bytes[0] = (byte)Functions.BUSFEEDBACK;
                     }
                     else
@@ -481,15 +480,14 @@ namespace be.cyladex.NbtSerializers.Writer.V2
             // transmit form used for the binary pages.
             var backupOledTable = (OLEDTable)actualOledTable.mOledTable.Clone();
             var oledTables = actualOledTable.mOledTable.getTableForTransmit();
-            // CheckTable runs before the null check just below, so a null oledTables fails here
-            // first.
-            oledTables.CheckTable();
+            // A null transmit table is replaced by an empty one before it is checked.
             backupOledTable.CheckTable();
 
             if (oledTables == null)
             {
                 oledTables = new OLEDTable();
             }
+            oledTables.CheckTable();
 
             var nbt = string.Empty;
             var exceptions = new List<Exception>();
@@ -690,7 +688,15 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                         {
                             pair = icons.First(f => f.Item1 == btn.ImageName && f.Item2.mOn && f.Item2.mVert == page.getVertical());
                             var idx1 = icons.IndexOf(pair) + 1;
-                            if (!imagesIndex.Contains(idx1)) imagesIndex.Add(idx1);
+                            if (!imagesIndex.Contains(idx1))
+                            {
+                                imagesIndex.Add(idx1);
+                                if (icon.mAdditionalOnImage != null)
+                                {
+                                    for (int i = 0; i < icon.mAdditionalOnImage.Count; i++)
+                                        imagesIndex.Add(idx1 + (i + 1));
+                                }
+                            }
                             // A reused icon gets its position in this panel's index list and is
                             // added there if this panel has not used it yet.
                             bytes.Add((byte)(imagesIndex.IndexOf(idx1) + 1));
@@ -799,12 +805,15 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                         }
                         if (motorGroup != null && motorGroup.GetAllFunctionSets().Any())
                         {
-                            var connectedMotor = (TTMotorBase)lookup(motorGroup.GetAllFunctionSets().First().GetSourceAdres());
+                            var connectedMotor = lookup(motorGroup.GetAllFunctionSets().First().GetSourceAdres()) as TTMotorBase;
 
-                            mt0 = GetIndexFromStringInList(connectedMotor.mMotorType.ZeroText, extraStrings);
-                            mt1 = GetIndexFromStringInList(connectedMotor.mMotorType.HundredText, extraStrings);
-                            ot0 = (byte)connectedMotor.mPositionUp;
-                            ot1 = (byte)connectedMotor.mPositionDown;
+                            if (connectedMotor != null)
+                            {
+                                mt0 = GetIndexFromStringInList(connectedMotor.mMotorType.ZeroText, extraStrings);
+                                mt1 = GetIndexFromStringInList(connectedMotor.mMotorType.HundredText, extraStrings);
+                                ot0 = (byte)connectedMotor.mPositionUp;
+                                ot1 = (byte)connectedMotor.mPositionDown;
+                            }
                         }
                     }
                     else if (dev == (int)Functions.DISHWASHMTR || dev == (int)Functions.MOTOR)
@@ -1017,8 +1026,9 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     {
                         img = OLEDLibrary.getArrow(icon.mName, icon.mVert).mImage;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        innerLogStream.OnNext(new LogEntry(Origin.Conversion, "Write OLED Config", GetType().Name, $"Failed to get arrow image {icon.mName}. {ex.Message}", ex.StackTrace, LogLevel.Error));
                     }
                 }
                 else
@@ -1061,6 +1071,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     }
 
                     var bytes = GetOledIconAsBytes(bmp, out int checksum);
+                    bmp.Dispose();
                     list.Add(bytes);
                     cs.Add(checksum);
                 }
