@@ -90,13 +90,15 @@ namespace be.cyladex.NbtSerialization.Writer.V1
                         $"{hvacInterface.Name}",LogLevel.Debug));
                     
                 // A failing interface is logged and skipped so the others are still written; any
-                // lines already appended for it stay in the text.
+                // lines already appended for it are removed from the text.
+                var lengthBefore = config.Length;
                 try
                 {
                     AddAircoConfig(hvacInterface, config);
                 }
                 catch (Exception e)
                 {
+                    config.Length = lengthBefore;
                     innerLogStream.OnNext(new LogEntry(
                         Origin.Internal,
                         "Write HVAC Config",
