@@ -71,7 +71,7 @@ namespace be.cyladex.irtable.irtable
 
 		internal override void WriteCode(StreamWriter w, string header, int ZoneSrcNr)
 		{
-			byte[] bruteBytes = this.GetCodeBytes();
+			byte[] bruteBytes = this.GetCodeBytes() ?? new byte[0];
 			string bruteCodes = "";
 			foreach (Byte codeByte in bruteBytes)
 			{
@@ -169,7 +169,7 @@ namespace be.cyladex.irtable.irtable
 				if (bytes.Length < 6)
 					this.SetCodeBytes(bytes);
 				else
-					this.SetCodeBytes(new byte[]{0xB4, (byte)(bytes[5] / 5)});
+					this.SetCodeBytes(new byte[]{0xB4, (byte)(NumberHelper.BytesToShort(bytes, 4) / 5)});
 				return;
 			}
 
