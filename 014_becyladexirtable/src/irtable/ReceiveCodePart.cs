@@ -6,7 +6,7 @@ namespace be.cyladex.irtable.irtable
 {
 	/// <summary>
 	/// Expected reply from a device; Equals compares every field including the full Code bytes,
-	/// while GetHashCode stays reference-based.
+	/// and GetHashCode is derived from fields that Equals compares.
 	/// </summary>
 	public class ReceiveCodePart
 	{
@@ -92,7 +92,13 @@ namespace be.cyladex.irtable.irtable
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int h = this.mLength;
+				h = h * 31 + (this.mName == null ? 0 : this.mName.GetHashCode());
+				h = h * 31 + (this.Code == null ? 0 : this.Code.Length);
+				return h;
+			}
 		}
 
 		public ReceiveCodePart Clone()
@@ -118,13 +124,13 @@ namespace be.cyladex.irtable.irtable
 				{
 					// For ASCII protocols a trailing CR/LF pair in either order, or a single CR or
 					// LF, is left out of the written bytes.
-					if (this.Code[this.Code.Length - 1] == 10 && this.Code[this.Code.Length - 2] == 13)
+					if (this.Code.Length >= 2 && this.Code[this.Code.Length - 1] == 10 && this.Code[this.Code.Length - 2] == 13)
 						copyTill = copyTill - 2;
-					else if (this.Code[this.Code.Length - 1] == 13 && this.Code[this.Code.Length - 2] == 10)
+					else if (this.Code.Length >= 2 && this.Code[this.Code.Length - 1] == 13 && this.Code[this.Code.Length - 2] == 10)
 						copyTill = copyTill - 2;
-					else if (this.Code[this.Code.Length - 1] == 10)
+					else if (this.Code.Length >= 1 && this.Code[this.Code.Length - 1] == 10)
 						copyTill = copyTill - 1;
-					else if (this.Code[this.Code.Length - 1] == 13)
+					else if (this.Code.Length >= 1 && this.Code[this.Code.Length - 1] == 13)
 						copyTill = copyTill - 1;
 				}
 			}

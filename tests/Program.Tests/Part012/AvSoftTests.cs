@@ -133,6 +133,25 @@ namespace Program.Tests
             }
             finally { SerialLibrary.mSerialBrands = saved; }
         }
+
+        // A feedback code of an IP ASCII device whose sample is a lone carriage return is saved
+        // with the device database.
+        [Fact]
+        public void AFeedbackCodeOfALoneReturnIsSaved()
+        {
+            var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+            type.mRcvCodes.Add(new SerialReceiveCode("STRING", "CRFB", "AMP", "1", "0", "0", "END", "0", "0", "0", "0", "1", new byte[] { 13 }));
+            var brand = new SerialBrand("CrAcme");
+            brand.mTypes.Add("Amp", type);
+            SerialLibrary.mSerialBrands[brand.mName] = brand;
+            try
+            {
+                var file = new MemoryStream();
+                new SerialLibrary().SaveIRDB(file, false, new System.Collections.Generic.SortedList<string, System.Collections.Generic.List<string>> { { brand.mName, new System.Collections.Generic.List<string> { "Amp" } } });
+                Assert.Contains("STRING;CRFB;IPASCII;AMP;RCV;", Encoding.UTF8.GetString(file.ToArray()));
+            }
+            finally { SerialLibrary.mSerialBrands.Remove(brand.mName); }
+        }
             // A brand created in the device picker of a new IP interface: the amplifier's typed code
         // is saved in the custom device database, the interface takes the new device and can be
         // confirmed.
