@@ -246,12 +246,19 @@ namespace be.cyladex.irtable.irtable
         }
 
         /// <summary>
-        /// Equals compares contents, but the hash is reference-based, so equal instances may hash
-        /// differently in hash-based collections.
+        /// Equals compares contents, and the hash is built from the same name, type, zone and part
+        /// count fields, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int h = mName == null ? 0 : mName.GetHashCode();
+                h = h * 31 + (mDispName == null ? 0 : mDispName.GetHashCode());
+                h = h * 31 + (mDevType == null ? 0 : mDevType.GetHashCode());
+                h = h * 31 + mZoneSourceNr;
+                return h * 31 + mSerialCodeParts.Count;
+            }
         }
 
         private void SortCodes()
