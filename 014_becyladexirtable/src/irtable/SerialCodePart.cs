@@ -49,7 +49,7 @@ namespace be.cyladex.irtable.irtable
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return mVolgNr;
         }
 
         internal virtual string TestCodeOnIP(TcpClient client, bool cr, bool lf, SetTelnetConsoleCallback consoleCallbackHandler,
@@ -116,13 +116,13 @@ namespace be.cyladex.irtable.irtable
             if (mDirection == "SND")
             {
                 List<byte> l = new List<byte>(mCode);
-                // A null or empty mCode fails here. An SND code of just 13 10 becomes empty before
-                // the CR check and throws.
+                // A null or empty mCode fails here. An SND code that becomes empty skips the CR
+                // check.
                 if (l[l.Count - 1] == 10)
                 {
                     l.RemoveAt(l.Count - 1);
                 }
-                if (l[l.Count - 1] == 13)
+                if (l.Count > 0 && l[l.Count - 1] == 13)
                 {
                     l.RemoveAt(l.Count - 1);
                 }
@@ -155,7 +155,7 @@ namespace be.cyladex.irtable.irtable
                 {
                     lf = false;
                 }
-                if (bytes[bytes.Count - 1] == 13)
+                if (bytes.Count > 0 && bytes[bytes.Count - 1] == 13)
                 {
                     bytes.RemoveAt(bytes.Count - 1);
                 }
