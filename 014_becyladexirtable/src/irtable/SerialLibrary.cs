@@ -79,13 +79,7 @@ namespace be.cyladex.irtable.irtable
             }
             catch (Exception)
             {
-                for (int i = 0; i < 100000000; i++)
-                {
-                    for (int j = 0; j < 100000000; j++)
-                    {
-                        Console.WriteLine("kill prosoft");
-                    }
-                }
+                Console.WriteLine("kill prosoft");
             }
 
             strd.Close();
@@ -352,12 +346,19 @@ namespace be.cyladex.irtable.irtable
                                 writer.WriteLine("COMMENT;" + comment.Replace(';', ','));
                             }
 
-                            // This adds a handler on every save, so saving the same type
-                            // repeatedly adds more handlers to it.
-                            mInternalType.Code_Written += () => { if (Code_Written != null) Code_Written(); };
-                            // ceccount is passed on from type to type, so the count runs across
-                            // the whole file.
-                            ceccount = mInternalType.WriteCodes(writer, GiveFeedback, ceccount);
+                            // The handler is added only while this type's codes are written and
+                            // removed afterwards.
+                            mInternalType.Code_Written += ForwardCodeWritten;
+                            try
+                            {
+                                // ceccount is passed on from type to type, so the count runs across
+                                // the whole file.
+                                ceccount = mInternalType.WriteCodes(writer, GiveFeedback, ceccount);
+                            }
+                            finally
+                            {
+                                mInternalType.Code_Written -= ForwardCodeWritten;
+                            }
 
                             writer.WriteLine();
                         }
@@ -373,6 +374,14 @@ namespace be.cyladex.irtable.irtable
             if (SaveIRDB_Completed != null)
             {
                 SaveIRDB_Completed();
+            }
+        }
+
+        private void ForwardCodeWritten()
+        {
+            if (Code_Written != null)
+            {
+                Code_Written();
             }
         }
 
