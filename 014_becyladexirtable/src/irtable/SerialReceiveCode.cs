@@ -21,6 +21,7 @@ namespace be.cyladex.irtable.irtable
         {
             ReceiveCodePart mon = new ReceiveCodePart(name, dispname, device, znNr, dataencoding, payloadEncoding, p2, p3, p4, p5, Int32.Parse(lengte), bytes);
             mSerialCodePartList.Add(mon);
+            Int32.TryParse(volgNr, out VolgNr);
         }
 
         public SerialReceiveCode()
@@ -41,7 +42,7 @@ namespace be.cyladex.irtable.irtable
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj.GetType() != this.GetType())
+            if (obj == null || obj.GetType() != this.GetType())
             {
                 return false;
             }
@@ -78,7 +79,7 @@ namespace be.cyladex.irtable.irtable
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GetRcvCodePartCount();
         }
 
         public void RemoveRcvCodePart(int i)
