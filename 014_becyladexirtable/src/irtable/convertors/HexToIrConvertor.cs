@@ -25,9 +25,13 @@ namespace be.cyladex.irtable.irtable.convertors
                 // The repeat sequence is added up to four times, but only while it still fits in
                 // the space left.
                 for (var i = 0; i < 4; i++)
-                    if (hc.RepeatSequenceLength > 0 &&
-                        mMaxCodeLength - bytes.Count > hc.RepeatSequenceLength*2)
-                        AddBytesFromHexSequence(bytes, hc.RepeatSequence);
+                    if (hc.RepeatSequenceLength > 0)
+                    {
+                        var repeat = new List<byte>();
+                        AddBytesFromHexSequence(repeat, hc.RepeatSequence);
+                        if (mMaxCodeLength - bytes.Count > repeat.Count)
+                            bytes.AddRange(repeat);
+                    }
                 if (bytes.Count < 3)
                     throw new InvalidClipBoardDataException("Code to short");
                 // The last byte, which is the final pause, is dropped.
