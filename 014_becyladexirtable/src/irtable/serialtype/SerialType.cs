@@ -227,6 +227,7 @@ namespace be.cyladex.irtable.irtable.serialtype
 			// For an IR carrier this assignment is dropped by the setter and the getter reports
 			// "36"; only IP carriers store the string.
 			this.mProtocolAsString = ProtocolAsString;
+			this.mDataFileEncoding = serial;
 			this.mBaudRate = baud;
 			this.mResendCycles = resend;
 			this.mQuerryCount = querry;
@@ -530,8 +531,8 @@ namespace be.cyladex.irtable.irtable.serialtype
 		{
 			if (mRcvCodes.Count == 0)
 				return null;
-			// The VolgNr argument is not used; the index comes from the mVolgNr field.
-			return mRcvCodes[mVolgNr];
+			// The index comes from the VolgNr argument.
+			return mRcvCodes[VolgNr];
 		}
 
 		/// <summary>
