@@ -670,6 +670,7 @@ namespace be.cyladex.pentus.generator.Extensions
             pentusTable.Devices.AddRange(doipTable
                 .GetFunctionList<TTFan>(Functions.fnc19Fan)
                 .Where(x => x.Value.IsUIEnabled())
+                .Where(x => x.Value.Room != 0)
                 .Select(x => x.Value.ToDevice(index, doipTable.GlbVar.UiInterfaceLanguageCulture)));
 
             return pentusTable;
