@@ -779,7 +779,7 @@ namespace be.cyladex.cloud
 			// A null name throws NullReferenceException here instead of FormatException.
 			if(installationName.ToCharArray().Where(character => invalids.Any(x => x == character)).Any())
 			{
-				throw new FormatException(string.Format("Invalid character found in installation name. installation naam cannot contain charachters {0}", invalids.ToString()));
+				throw new FormatException(string.Format("Invalid character found in installation name. installation naam cannot contain charachters {0}", string.Join(" ", invalids.Select(c => c.ToString()))));
 			}
 		}
 		#endregion
