@@ -44,12 +44,12 @@ namespace be.cyladex.cloud.Models
         public InstallationInfo() { }
 
         /// <summary>
-        /// Stores the list in the private field, not CentralUnits, so CentralUnits stays null and
-        /// is not serialized.
+        /// Stores the list in CentralUnits, which is serialized, and in the private field.
         /// </summary>
         public InstallationInfo(long installationId, IList<CentralUnitInfo> centrales) 
         {
             InstallationId = installationId;
+            CentralUnits = centrales;
             this.centrales = centrales;
         }
 
