@@ -44,9 +44,10 @@ namespace be.cyladex.cloud.Rest
             request.AddHeader("X-XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
             request.AddCookie("XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
 
-            // The response is ignored, so a failed delete raises nothing here and the caller
-            // cannot tell it from success.
-            client.Delete(request);
+            // The response is checked the same way as the reads, so a failed delete is reported
+            // to the caller.
+            var response = client.Delete(request);
+            response.GetResult<CentralUnitInfo>(_xrfTokenSupplier);
         }
 
         public Task DeleteCentralUnitTunnelInfoAsync(long centralUnitId, NetworkCredential credentials)
@@ -78,10 +79,15 @@ namespace be.cyladex.cloud.Rest
                 request.AddHeader("X-XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
                 request.AddCookie("XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
 
-                // The response body is deserialized as CentralUnitInfo even though the method
-                // returns a plain Task, so the value is never given to the caller.
-                return client.DeleteTaskAsync<CentralUnitInfo>(request);
-            }).Unwrap();
+                // The response is checked the same way as the reads, so a failed delete faults
+                // the returned task.
+                return client.ExecuteTaskAsync(request);
+            }).Unwrap().ContinueWith(x =>
+            {
+                if (x.Exception != null)
+                    throw x.Exception;
+                x.Result.GetResult<CentralUnitInfo>(_xrfTokenSupplier);
+            });
         }
 
         public CentralUnitInfo GetCentralUnitDetails(long centralUnit, NetworkCredential credentials)
