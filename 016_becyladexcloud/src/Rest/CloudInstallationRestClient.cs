@@ -377,12 +377,17 @@ namespace be.cyladex.cloud.Rest
                     request.Credentials = credentials;
                     request.AddHeader("X-XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
                     request.AddCookie("XSRF-TOKEN", _xrfTokenSupplier.XsrfToken);
-                    // Unlike the other async calls, this returns DeleteTaskAsync's typed result
-                    // directly, without GetResult. Status checks and token updates from GetResult
-                    // do not happen on this path.
-                    return client.DeleteTaskAsync<InstallationInfo>(request);
+                    // Like the other async calls, the response goes through GetResult, which does
+                    // the status checks and token updates.
+                    return client.ExecuteTaskAsync(request);
                 })
-                .Unwrap();
+                .Unwrap()
+                .ContinueWith(x =>
+                {
+                    if (x.Exception != null)
+                        throw x.Exception;
+                    return x.Result.GetResult<InstallationInfo>(_xrfTokenSupplier);
+                });
         }
 
         /// <summary>
