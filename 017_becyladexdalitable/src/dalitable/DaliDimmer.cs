@@ -41,6 +41,7 @@ namespace be.cyladex.dalitable.dalitable
         public DaliDimmer Clone()
         {
             var dimmer = new DaliDimmer();
+            dimmer.BallastType = BallastType;
             foreach (var pair in mBallasts)
             {
                 dimmer.mBallasts.Add(pair.Key, pair.Value.Clone());

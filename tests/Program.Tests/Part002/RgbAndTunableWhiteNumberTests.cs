@@ -35,6 +35,33 @@ namespace Program.Tests
             return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[3].Value).ToArray();
         }
 
+        // Edit > Outputs > New TDS13621 with a dimmer supporting RGB, saved and reopened: Transmit
+        // sends the dimmer with its ballast type 8.
+        [Fact]
+        public void ADaliRgbDimmerReachesTheUnitWithItsBallastType()
+        {
+            using (var unit = new CentralUnitStandIn())
+            MainWindow.Run(main => CentralUnitTests.Connected(main, connection =>
+            {
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 239, "FormOutputDef", f =>
+                    {
+                        Click(f, "btnAddDimmer_Click");
+                        Field<DataGridView>(f, "dtgBallasts").Rows[2].Cells[0].Value = true;
+                        Field<CheckBox>(Field<GroupBox>(f, "grbOption").Controls[0], "chkRgbSupport").Checked = true;
+                        Click(f, "btnOK_Click");
+                    });
+                }
+                EditingJobTests.SaveAndReopen(main);
+                CentralUnitTests.ConnectReopened();
+                Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
+                var sent = Directory.GetFiles(unit.Local("/cyladex/dali/config"), "*", SearchOption.AllDirectories).Select(File.ReadAllText);
+                Assert.Contains(sent, x => x.Contains("type=\"8\""));
+            }));
+        }
+
         // Edit > Outputs > New TDS13621 with a dimmer supporting RGB and tunable white, and New
         // TDS13609 with two named dimmers; Functions > Rgb and Tunable white > New on those dimmers:
         // both get the number after the DALI interface's range, Copy and Delete work on their rows,
