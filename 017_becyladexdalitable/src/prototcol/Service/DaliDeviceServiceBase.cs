@@ -245,8 +245,9 @@ namespace be.cyladex.dalitable.prototcol.Service
 
             statusCounter.Counter++;
             _relayLogStream.OnNext(new LogEntry(Origin.Local, "Dali service", GetType().Name, $"Generate a random number into the register for all locked dali ballasts for dali device {DeviceInfo.ToString()}"));
-            // The loop ends only when SetShortAdressesAsync returns 0xFF, either because nobody is
-            // left or because its pass cap was reached, or when an exception escapes.
+            // The loop ends when SetShortAdressesAsync returns 0xFF, either because nobody is
+            // left or because its pass cap was reached, when the short address read-back fails
+            // twice, or when an exception escapes.
             while (true)
             {
                 statusCounter.Counter++;
@@ -303,6 +304,7 @@ namespace be.cyladex.dalitable.prototcol.Service
                 else
                 {
                     _relayLogStream.OnNext(new LogEntry(Origin.Local, "Dali service", GetType().Name, $"Dali ballast did not return an expected short adress for dali device {DeviceInfo.ToString()}. The discovery will be aborted", LogLevel.Warning));
+                    break;
                 }
             }
             // Final TERMINATE ends the search mode once the loop is done.
