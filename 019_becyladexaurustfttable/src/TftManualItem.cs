@@ -8,7 +8,7 @@ using be.cyladex.nbtbase.classes;
 namespace be.cyladex.aurustft.table
 {
     /// <summary>
-    /// Note the lines below: IsManual returns false, like the base class.
+    /// Note the lines below: IsManual returns true, unlike the base class.
     /// </summary>
     class TftManualItem : TftItem
     {
@@ -31,7 +31,7 @@ namespace be.cyladex.aurustft.table
 
         internal override bool IsManual()
         {
-            return false;
+            return true;
         }
 
         internal virtual bool CheckIconValid(int icon)
