@@ -618,12 +618,12 @@ namespace be.cyladex.aurustft.table
         public void SetEmailRecipients(string recipients)
         {
             mEmailRecipients.Clear();
-            // Splits on ';' only, so spaces around each address are kept, including the " ; "
-            // separators produced by GetEmailRecipients. An empty input string gives one empty
+            // Splits on ';' and trims each address, so the " ; " separators produced by
+            // GetEmailRecipients are accepted. An empty input string gives one empty
             // recipient.
             foreach (var recipient in recipients.Split(';'))
             {
-                mEmailRecipients.Add(recipient);
+                mEmailRecipients.Add(recipient.Trim());
             }
         }
 
