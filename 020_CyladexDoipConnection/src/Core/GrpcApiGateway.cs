@@ -883,12 +883,12 @@ namespace Cyladex.Doip.Connection.Core
 
         public async Task Logout()
         {
-            await _userManagementClientService.DestroyUserContextAsync().ConfigureAwait(false);
+            await UserManagement.DestroyUserContextAsync().ConfigureAwait(false);
         }
 
         public async Task Login(LoginByPin pincode)
         {
-            await _userManagementClientService.SetUserContextByPinCodeAsync(pincode.PinCode).ConfigureAwait(false);
+            await UserManagement.SetUserContextByPinCodeAsync(pincode.PinCode).ConfigureAwait(false);
         }
 
         private void ResetPingPong()
