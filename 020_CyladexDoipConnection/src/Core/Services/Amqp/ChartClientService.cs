@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using be.cyladex.g3.proto.endpoints;
@@ -66,7 +67,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => ChartResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync()
+                .ToTask();
 
             var request = new GetChartRequest {DeviceAddress = address, Period = periode};
             if (totalYLines != -1) request.TotalLines = totalYLines;

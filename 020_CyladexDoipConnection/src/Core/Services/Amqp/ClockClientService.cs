@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using be.cyladex.g3.proto.endpoints;
@@ -49,7 +50,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => GetClocksResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             // The request is passed through unchanged, with no null check here.
             await SendMessageAsync(request, nameof(ClockService), nameof(GetClocksAsync), Empty, correlationId: correlation);

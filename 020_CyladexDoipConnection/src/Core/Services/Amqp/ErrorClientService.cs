@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
@@ -70,7 +71,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var add = new be.cyladex.g3.proto.endpoints.AddErrorSubscriptionsRequest();
             add.DeviceAddresses.AddRange(deviceAddresses);
@@ -92,7 +93,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             await SendMessageAsync(deviceAddress, "ErrorService", "AddSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
@@ -181,7 +182,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             await SendMessageAsync(deviceAddress, "ErrorService", "RemoveSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
@@ -199,7 +200,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var remove = new be.cyladex.g3.proto.endpoints.RemoveErrorSubscriptionsRequest();
             remove.DeviceAddresses.AddRange(deviceAddresses);
@@ -216,7 +217,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             be.cyladex.g3.proto.endpoints.ErrorSubscriptions subscriptions = new be.cyladex.g3.proto.endpoints.ErrorSubscriptions();
             if (deviceAddresses != null)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using be.cyladex.g3.proto.endpoints;
@@ -145,7 +146,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                    .TakeWhile(x => x.Headers.GetResult() != "finished")
                     .Select(x => GetProjectInterfaceInfosResponse.Parser.ParseFrom(x.Body.ToArray()))
                     .Timeout(TimeSpan.FromSeconds(5))
-                    .FirstAsync();
+                    .FirstAsync().ToTask();
 
             GetProjectInterfaceInfosRequest request = null;
 
@@ -178,7 +179,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
            Empty,
            correlation);
             // published was built before sending, so a fast reply is still caught.
-            var result = await published.GetAwaiter();
+            var result = await published;
 
             return result;
         }

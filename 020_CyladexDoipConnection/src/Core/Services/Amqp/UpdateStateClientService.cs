@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
@@ -72,10 +73,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
       // inside Do and faults the await. Replies whose result is not "success" are skipped, and if
       // no success reply comes within 5 seconds the await throws TimeoutException. FirstAsync
       // completes on the first match.
-      IObservable<CurrentDeviceAddressesStateUpdateResponse> addSubscriptionResult =  _responseStream.Where(x => x.CorrelationId == correlation)
+      Task<CurrentDeviceAddressesStateUpdateResponse> addSubscriptionResult =  _responseStream.Where(x => x.CorrelationId == correlation)
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
-        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
       
       var request = new AddSubscriptionsRequest();
       request.DeviceAddresses.AddRange(deviceAddresses);
@@ -98,10 +99,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
       string correlation = Guid.NewGuid().ToString();
       
-      IObservable<CurrentDeviceAddressesStateUpdateResponse> addSubscriptionResult = _responseStream.Where(x => x.CorrelationId == correlation)
+      Task<CurrentDeviceAddressesStateUpdateResponse> addSubscriptionResult = _responseStream.Where(x => x.CorrelationId == correlation)
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
-        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
       await SendMessageAsync(deviceAddress, "StateUpdateService", "AddSubscription", Empty, correlationId: correlation);
       
       CurrentDeviceAddressesStateUpdateResponse response = await addSubscriptionResult;
@@ -226,10 +227,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
       string correlation = Guid.NewGuid().ToString();
       
-      IObservable<CurrentDeviceAddressesStateUpdateResponse> removeSubscriptionResult = _responseStream.Where(x => x.CorrelationId == correlation)
+      Task<CurrentDeviceAddressesStateUpdateResponse> removeSubscriptionResult = _responseStream.Where(x => x.CorrelationId == correlation)
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
-        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
       await SendMessageAsync(deviceAddress, "StateUpdateService", "RemoveSubscription", Empty, correlationId: correlation);
       
       CurrentDeviceAddressesStateUpdateResponse response = await removeSubscriptionResult;
@@ -244,10 +245,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
       if (deviceAddresses.Length == 0) return;
 
       string correlation = Guid.NewGuid().ToString();
-      IObservable<CurrentDeviceAddressesStateUpdateResponse> removeSubscriptionResult =  _responseStream.Where(x => x.CorrelationId == correlation)
+      Task<CurrentDeviceAddressesStateUpdateResponse> removeSubscriptionResult =  _responseStream.Where(x => x.CorrelationId == correlation)
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
-        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
       var request = new RemoveSubscriptionsRequest();
       request.DeviceAddresses.AddRange(deviceAddresses);
       
@@ -272,10 +273,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
       string correlation = Guid.NewGuid().ToString();
       
-      IObservable<CurrentDeviceAddressesStateUpdateResponse> setSubscriptionsResult =  _responseStream.Where(x => x.CorrelationId == correlation)
+      Task<CurrentDeviceAddressesStateUpdateResponse> setSubscriptionsResult =  _responseStream.Where(x => x.CorrelationId == correlation)
         .Do(x => x.Headers.ThrowErrorMessageIfPresent())
         .Where(x => x.Headers.GetResult() == "success")
-        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+        .Select(x => CurrentDeviceAddressesStateUpdateResponse.Parser.ParseFrom(x.Body.ToArray())).Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
       
       await SendMessageAsync(subscriptions, "StateUpdateService", "SetSubscriptions", Empty, correlationId: correlation);
       
