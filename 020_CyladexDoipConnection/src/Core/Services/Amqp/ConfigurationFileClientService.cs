@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
@@ -120,7 +121,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 throw new Exception($"Invalid configuration file. No meta data received for {ToString(address)}");
 
             // If no Last packet for the main file arrived, mainFileInfo is still null here.
-            if (!mainFileInfo.FileContent.IsFileContentValid(metaInfo.Md5Checksum))
+            if (mainFileInfo == null || !mainFileInfo.FileContent.IsFileContentValid(metaInfo.Md5Checksum))
                 throw new Exception($"File {metaInfo.FileName} corrupt or incompleet for {ToString(address)}");
 
             return mainFileInfo;
@@ -139,7 +140,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => GetConfigurationsInfoResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
 
             // With no number given, the request has no Tds set, which lists every configuration.
