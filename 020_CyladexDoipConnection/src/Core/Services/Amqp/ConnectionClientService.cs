@@ -82,6 +82,16 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                     ex => streamConnection.Dispose(),
                     () => streamConnection.Dispose());
 
+            // Requests queued on the outgoing subject are sent under the same correlation id; a
+            // failed send (channel closed) is dropped, as in the gRPC client.
+            connnectionSubscription.Dispose();
+            connnectionSubscription = _toServerStream
+                .Subscribe(async x =>
+                {
+                    try { await this.SendMessageAsync(x, "ConnectionService", nameof(ConnectAsync), AmqpServiceBase.Empty, correlation, true, false).ConfigureAwait(false); }
+                    catch (Exception) { }
+                });
+
             // Handshake that opens the session; it must be awaited before the routes below are
             // wired up.
             await this.SendMessageAsync(new Empty(), "ConnectionService", nameof(ConnectAsync), AmqpServiceBase.Empty, correlation, false, true).ConfigureAwait(false);
