@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Subjects;
+using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
@@ -88,7 +89,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         public async Task<List<DisplayInfo>> GetDisplaysAsync(bool excludeCurrent = false)
         {
             // The subscription pipeline is built before the request goes out so a quick reply is
-            // not missed; FirstAsync is hot only once awaited, which happens after the send.
+            // not missed; ToTask subscribes at once, before the send.
             var correlation = Guid.NewGuid().ToString();
             // A reply carrying an error header throws from Do, ending the wait with that error;
             // replies whose result is not "success" are skipped, so the wait then ends only
@@ -97,7 +98,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Do(x => IDictonaryEx.ThrowErrorMessageIfPresent(x.Headers))
                 .Where(x => IDictonaryEx.GetResult(x.Headers) == "success")
                 .Select(x => Parser(x, DisplayListResponse.Parser))
-                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
 
             // The JWT header is asked for so the token id of this client can be read back and
             // compared with each display's token id.
@@ -125,7 +126,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Do(x => IDictonaryEx.ThrowErrorMessageIfPresent(x.Headers))
                 .Where(x => IDictonaryEx.GetResult(x.Headers) == "success")
                 .Select(x => Parser(x, DisplayListResponse.Parser))
-                .FirstAsync().Timeout(TimeSpan.FromSeconds(5));
+                .FirstAsync().Timeout(TimeSpan.FromSeconds(5)).ToTask();
 
             // The same list request as GetDisplaysAsync is sent, under that method's name, and the
             // current display is picked out locally.
