@@ -145,8 +145,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // queue is rebound first so replies can be routed after a reconnect.
             var reconnection = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
             {
-                _connection.Invoke().QueueBind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
-                await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, includeJwtTokenId: true);
+                try
+                {
+                    _connection.Invoke().QueueBind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
+                    await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, includeJwtTokenId: true);
+                }
+                catch (Exception)
+                {
+                }
             });
 
             // Disposing the returned observable runs OnUnsubscribe, which ends the reconnection
@@ -161,8 +167,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 // The queue is unbound and the reconnection subscription disposed before the
                 // cancel is sent. Any exception in these steps is swallowed and reported as a
                 // completed task.
-                _connection.Invoke().QueueUnbind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
                 reconnection.Dispose();
+                _connection.Invoke().QueueUnbind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
                 return SendMessageAsync(EMPTY, "ErrorService", nameof(ListenAsync), _cancelFromStreamRoutingKey, correlation, includeJwtTokenId: true);
             }
             catch (Exception)

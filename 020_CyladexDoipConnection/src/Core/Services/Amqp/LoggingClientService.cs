@@ -99,10 +99,16 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                         // a reconnect.
                         var resubscribe = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
                         {
-                                _connection().QueueBind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
-                                // The same correlation id is reused, so replies after a reconnect
-                                // still reach responsStream's filter.
-                                await SendMessageAsync(request, nameof(LoggingService), nameof(ListenAsync), AmqpServiceBase.Empty, correlation, false, true);
+                                try
+                                {
+                                        _connection().QueueBind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
+                                        // The same correlation id is reused, so replies after a reconnect
+                                        // still reach responsStream's filter.
+                                        await SendMessageAsync(request, nameof(LoggingService), nameof(ListenAsync), AmqpServiceBase.Empty, correlation, false, true);
+                                }
+                                catch (Exception)
+                                {
+                                }
                         });
 
                         // Unsubscribing runs OnUnsubscribe, which stops the resubscription and
@@ -120,8 +126,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                         {
                                 // Unbinding first stops new log events reaching the queue before
                                 // the cancel goes out.
-                                _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
                                 reconnection.Dispose();
+                                _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
                                 // The cancel carries an Empty body on the cancel routing key and
                                 // the listener's correlation id.
                                 await SendMessageAsync(EMPTY, nameof(LoggingService), nameof(ListenAsync), _cancelFromStreamRoutingKey, correlationId, false, true).ConfigureAwait(false);
@@ -179,12 +185,19 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 /// </summary>
                 private IMessage Unwrap(Any any)
                 {
-                        if (any.TypeUrl.Contains("PackedLog"))
-                                return any.Unpack<PackedLog>();
-                        else if (any.TypeUrl.Contains("LogLine"))
-                                return any.Unpack<LogLine>();
-                        else
+                        try
+                        {
+                                if (any.TypeUrl.Contains("PackedLog"))
+                                        return any.Unpack<PackedLog>();
+                                else if (any.TypeUrl.Contains("LogLine"))
+                                        return any.Unpack<LogLine>();
+                                else
+                                        return EMPTY;
+                        }
+                        catch (InvalidProtocolBufferException)
+                        {
                                 return EMPTY;
+                        }
                 }
         }
 }

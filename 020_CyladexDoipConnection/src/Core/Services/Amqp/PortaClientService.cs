@@ -76,8 +76,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // correlation id.
             var resubscribe = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
             {
-                _connection().QueueBind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
-                await base.SendMessageAsync(logRequest, "PortaService", "ListenAsync", Empty, correlation, false, true);
+                try
+                {
+                    _connection().QueueBind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
+                    await base.SendMessageAsync(logRequest, "PortaService", "ListenAsync", Empty, correlation, false, true);
+                }
+                catch (Exception) { }
             });
 
             // The outer wrapper stops the resubscription and sends the cancel message when the
@@ -93,8 +97,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         {
             try
             {
-                _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
                 reconnection.Dispose();
+                _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
                 // Cancel uses the same correlation id as the original request so the far side can
                 // match which stream to stop.
                 await base.SendMessageAsync(EMPTY, "PortaService", "ListenAsync", _cancelFromStreamRoutingKey, correlationId, false, true);
@@ -138,13 +142,20 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         {
             // The packed type is checked first; its name contains "PortaLog", so the order
             // matters, otherwise a packed message would be unpacked as a single log.
-            if (any.TypeUrl.Contains(typeof(PackedPortaLog).Name))
-                return any.Unpack<PackedPortaLog>();
+            try
+            {
+                if (any.TypeUrl.Contains(typeof(PackedPortaLog).Name))
+                    return any.Unpack<PackedPortaLog>();
 
-            if (any.TypeUrl.Contains(typeof(PortaLog).Name))
-                return any.Unpack<PortaLog>();
+                if (any.TypeUrl.Contains(typeof(PortaLog).Name))
+                    return any.Unpack<PortaLog>();
 
-            return EMPTY;
+                return EMPTY;
+            }
+            catch (InvalidProtocolBufferException)
+            {
+                return EMPTY;
+            }
         }
     }
 }

@@ -115,8 +115,17 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             var reconnnect = _currentStatus
                 .DistinctUntilChanged()
                 .Where(x => x == ApiGatewayStatus.RUNNING)
-                .Subscribe(async x => await SendMessageAsync(EMPTY, "ProjectInfoService",
-                    nameof(GetInterfaceInfoOfFoundOrLostAsync), Empty, correlation, false, true));
+                .Subscribe(async x =>
+                {
+                    try
+                    {
+                        await SendMessageAsync(EMPTY, "ProjectInfoService",
+                            nameof(GetInterfaceInfoOfFoundOrLostAsync), Empty, correlation, false, true);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
 
             var wrapperObservableT = new WrapperObservable<InterfaceSearchInfo>(published,
                     onDispose: async () => await OnUnsubscribe(reconnnect, correlation).ConfigureAwait(false));

@@ -165,10 +165,16 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
       IDisposable reconnection = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING)
         .Subscribe(async x =>
         {
-          IModelExensions.QueueBind(_connection(), _queueNameSupplier(), _inExchange,
-            _routingKeyDoipEventsProtocol,
-            null);
-          await SendMessageAsync(subscriptions, "StateUpdateService", "ListenAsync", Empty, correlationId: correlation);
+          try
+          {
+            IModelExensions.QueueBind(_connection(), _queueNameSupplier(), _inExchange,
+              _routingKeyDoipEventsProtocol,
+              null);
+            await SendMessageAsync(subscriptions, "StateUpdateService", "ListenAsync", Empty, correlationId: correlation);
+          }
+          catch (Exception)
+          {
+          }
         });
 
       // The unsubscribe callback captures the reconnection handle and the correlation id. This
@@ -186,9 +192,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     {
       try
       {
+        reconnection.Dispose();
         IModelExensions.QueueUnbind(_connection(), _queueNameSupplier(), _inExchange, _routingKeyDoipEventsProtocol,
           null);
-        reconnection.Dispose();
         return SendMessageAsync(EMPTY, "StateUpdateService", "ListenAsync", _cancelFromStreamRoutingKey,
           correlationId);
       }
