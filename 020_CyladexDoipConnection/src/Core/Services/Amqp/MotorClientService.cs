@@ -34,7 +34,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                         if (motorAddress is null) throw new ArgumentNullException(nameof(motorAddress));
                         // Both Motor and MotorGroup pass; any other type throws before sending.
                         if (motorAddress.ComponentType != (int)ComponentType.Motor && motorAddress.ComponentType != (int)ComponentType.MotorGroup) throw new InvalidDeviceAddressException(motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString() + " or " + ComponentType.MotorGroup.ToString());
-                        if (position < 0 && position > 100) throw new ArgumentOutOfRangeException("Motor position can only be between 0% and 100%");
+                        if (position < 0 || position > 100) throw new ArgumentOutOfRangeException("Motor position can only be between 0% and 100%");
 
                         var request = new GoToRequest
                         {
