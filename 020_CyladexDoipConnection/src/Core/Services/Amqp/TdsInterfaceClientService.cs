@@ -4,6 +4,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     using System.Collections.Generic;
     using System.Linq;
     using System.Reactive.Linq;
+    using System.Reactive.Threading.Tasks;
     using System.Threading.Tasks;
     using RabbitMQ.Client;
     using be.cyladex.g3.proto.endpoints;
@@ -61,7 +62,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => GetApplicationInfoResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var request = new GetApplicationVersionInfoRequest() { TdsNumber = tdsNumber };
             // The correlation id sent here must match the one the stream above filters on.
@@ -81,7 +82,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => GetApplicationInfosResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             await this.SendMessageAsync(new Google.Protobuf.WellKnownTypes.Empty(), ServiceName, nameof(this.GetApplicationsVersionInfoAsync), Empty, correlationId: correlation);
             var result = await stream;
@@ -130,7 +131,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => DaliResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var message = new DaliMessage() { InterfaceAddress = busAddress, DaliAddress = daliAddress, DaliCommand = daliCommand, IsResponseExpected = isResponseExpected };
             await this.SendMessageAsync(message, ServiceName, nameof(this.SendDaliMessageAsync), Empty, correlationId: correlation);
@@ -180,7 +181,16 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // The listen request is sent again each time the gateway status changes to RUNNING.
             // DistinctUntilChanged keeps repeated RUNNING values from resending it.
-            var resconnect = this._currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x => await this.SendMessageAsync(EMPTY, ServiceName, nameof(this.ListenAsync), Empty, correlationId: correlation));
+            var resconnect = this._currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
+            {
+                try
+                {
+                    await this.SendMessageAsync(EMPTY, ServiceName, nameof(this.ListenAsync), Empty, correlationId: correlation);
+                }
+                catch (Exception)
+                {
+                }
+            });
             // Unsubscribing runs OnUnsubscribe, which stops the resends and cancels the stream on
             // the gateway.
             return new WrapperObservable<IMessage>(stream, async () => await this.OnUnsubscribe(resconnect, correlation).ConfigureAwait(false));
@@ -201,7 +211,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // Any parse failure is mapped to EMPTY instead of surfacing on the stream.
             try
             {
-                return UpgradeReport.Parser.ParseFrom(message);
+                return Any.Parser.ParseFrom(message);
             }
             catch (System.Exception)
             {
