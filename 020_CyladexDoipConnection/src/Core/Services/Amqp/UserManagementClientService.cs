@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using Grpc.Core;
@@ -54,7 +55,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Do(x => x.Headers.ThrowErrorMessageIfPresent())
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => Parse(x, HasAccessToComponentsResponse.Parser))
-                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
 
             var request = new HasAccessToComponentsRequest();
             // Adds all addresses in one request; an empty list is still sent.
@@ -62,8 +63,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             await this.SendMessageAsync(request, "UserManagementService", "HasAccessToComponentsAsync", Empty, correlation);
 
-            // Awaiting subscribes here, after the send; a reply that arrives during the send is
-            // only seen if the response stream replays it.
+            // The subscription was made before the send, so a reply that arrives during the send
+            // is still seen.
             var response = await observable;
 
             return response.AccessToComponents;
@@ -78,7 +79,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Do(x => x.Headers.ThrowErrorMessageIfPresent())
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => Parse(x, HasAccessToComponentResponse.Parser))
-                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
 
             // The address itself is the message body, with no request wrapper.
             await SendMessageAsync(deviceAddress, "UserManagementService", "HasAccessToComponentAsync", Empty, correlation);
@@ -96,7 +97,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Do(x => x.Headers.ThrowErrorMessageIfPresent())
                 .TakeWhile(x => x.Headers.GetResult() != "finished")
                 .Select(x => Parse(x, HasAccessToComponentResponse.Parser))
-                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync();
+                .Timeout(TimeSpan.FromSeconds(5)).FirstAsync().ToTask();
 
             await SendMessageAsync(deviceAddress, "UserManagementService", "CheckAccessToComponentAsync", Empty, correlation);
 
