@@ -59,7 +59,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             var metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
             // Server-streaming call; the download arrives as a metadata message followed by file
             // chunks for the main file and each attachment.
-            var reader = _configurationFileClient.GetConfigurationFile(address, metaData);
+            using var reader = _configurationFileClient.GetConfigurationFile(address, metaData);
 
             // Buffer for the file currently being received; it is replaced after every end-of-file
             // packet so each file starts empty.
@@ -119,7 +119,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
 
             // The checksum from the metadata must match the assembled main file content. If no
             // main end-of-file ever arrived, mainFileInfo is still null here.
-            if (!mainFileInfo!.FileContent.IsFileContentValid(md5CheckSum))
+            if (mainFileInfo == null || !mainFileInfo.FileContent.IsFileContentValid(md5CheckSum))
                 throw new Exception($"File {filename} corrupt or incompleet for { ToString(address) }");
 
             return mainFileInfo;

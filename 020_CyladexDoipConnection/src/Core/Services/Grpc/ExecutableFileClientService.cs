@@ -36,7 +36,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
                 .AddAuthorization(_tokenSupplier)
                 .ConfigureAwait(false);
 
-            var reader = _executableFileClient
+            using var reader = _executableFileClient
                 .GetExecutableFile(new GetExecutableFileRequest { TdsNumber = tdsNumber }, metaData);
 
             // One buffer collects the chunks of the current file and is replaced after each End
