@@ -33,7 +33,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         private DeviceAddress[] currentSubscribedDeviceAddresses = new DeviceAddress[0];
 
         /// <summary>
-        /// Completion source for the pending reconnect; faulting it makes the waiting stream call
+        /// Completion source for pending reconnects; faulting it makes every waiting stream call
         /// ListenAsync again.
         /// </summary>
         private Subject<IMessage> toError = new Subject<IMessage>();
@@ -46,7 +46,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             _currentStatus = currentStatus;
             // When the gateway reports RUNNING again, the pending reconnect subject is faulted,
             // which restarts listening after an outage.
-            _currentStatus.Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(x => toError.OnError(new Exception()));
+            _currentStatus.Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(x => Interlocked.Exchange(ref toError, new Subject<IMessage>()).OnError(new Exception()));
         }
 
         /// <inheritdoc cref="Interfaces.IError.AddSubscriptions(DeviceAddress[])"/>
@@ -164,12 +164,11 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         }
 
         /// <summary>
-        /// A fresh subject is created for each reconnect because a faulted subject cannot be
-        /// reused; the constructor handler faults the current one when the gateway is back.
+        /// All waiting listeners share the current subject; the constructor handler replaces it
+        /// with a fresh one and faults the old one when the gateway is back.
         /// </summary>
         private IObservable<IMessage> GetNextStream(params DeviceAddress[] deviceAddresses)
         {
-            toError = new Subject<IMessage>();
             return toError.OnErrorResumeNext(Observable.Defer(async () => await ListenAsync(deviceAddresses)));
         }
 
@@ -241,12 +240,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             try
             {
                 var response = await _errorUpdateServiceClientSupplier().SetSubscriptionsAsync(subscriptions, metaData).ConfigureAwait(false);
-                // Passing null clears the local set to null, so the Length check in ListenAsync's
-                // reconnect would throw on it.
+                // Passing null clears the local set to an empty array, so reconnects fall back to
+                // the original arguments.
                 if (deviceAddresses != null)
                     currentSubscribedDeviceAddresses = response.Addresses.ToArray();
                 else
-                    currentSubscribedDeviceAddresses = null;
+                    currentSubscribedDeviceAddresses = new DeviceAddress[0];
             }
             catch (RpcException ex)
             {
