@@ -35,7 +35,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
 				throw new InvalidDeviceAddressException (motorAddress, "Invalid device component type. Type needs to be " + ComponentType.Motor.ToString () + " or " + ComponentType.MotorGroup.ToString ());
 			// The range is checked only after the address, so a bad address takes precedence over
 			// a bad position.
-			if (position < 0 || position > 100) throw new ArgumentOutOfRangeException ("Motor position can only be between 0% and 100%");
+			if (position < 0 || position > 100) throw new ArgumentOutOfRangeException (nameof (position), position, "Motor position can only be between 0% and 100%");
 
 			var metaData = await MetaDataEx.CreateMetaData ().AddAuthorization (_tokenSupplier).ConfigureAwait (false);
 			try {
