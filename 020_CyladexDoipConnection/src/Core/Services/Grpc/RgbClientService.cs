@@ -37,8 +37,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc {
             // Both Rgb and RgbGroup are allowed. A group address targets every light in the group
             // with one call.
             if (rgbAddress.ComponentType != (int)ComponentType.Rgb && rgbAddress.ComponentType != (int)ComponentType.RgbGroup) throw new InvalidDeviceAddressException(rgbAddress, $"Invalid device component type. Type needs to be {ComponentType.Rgb} or{ComponentType.RgbGroup}");
-            if (brightness < 0 && (brightness > 100))
-                throw new ArgumentOutOfRangeException("brightness level can only be between 0% and 100%");
+            if (brightness < 0 || (brightness > 100))
+                throw new ArgumentOutOfRangeException(nameof(brightness), brightness, "brightness level can only be between 0% and 100%");
 
             // The token is fetched before the try block. A failure here escapes unwrapped.
             Metadata metaData = await MetaDataEx.CreateMetaData().AddAuthorization(_tokenSupplier).ConfigureAwait(false);
