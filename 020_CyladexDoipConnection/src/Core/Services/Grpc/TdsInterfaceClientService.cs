@@ -35,11 +35,11 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             _interfaceClient = new InterfaceService.InterfaceServiceClient(channel());
             _currentStatus = currentStatus;
 
-            // Each time the gateway reports RUNNING, the current toError subject is failed.
+            // Each time the gateway reports RUNNING, toError is replaced and the old subject failed.
             // Through OnErrorResumeNext in GetNextStream, that failure makes the observable
             // returned by ListenAsync open a new Listen stream, so the event stream comes back
             // after a reconnect.
-            _currentStatus.Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(x => toError.OnError(new Exception()));
+            _currentStatus.Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(x => Interlocked.Exchange(ref toError, new Subject<IMessage>()).OnError(new Exception()));
         }
 
         #endregion Constructors
@@ -268,13 +268,12 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         }
 
         /// <summary>
-        /// Parks the subscriber on a fresh subject until the constructor's RUNNING handler fails
-        /// it. Only then does the deferred ListenAsync open a new server stream. The field is
-        /// replaced, so a RUNNING status reaches only the most recent subject.
+        /// Parks the subscriber on the current subject until the constructor's RUNNING handler
+        /// replaces and fails it. Only then does the deferred ListenAsync open a new server stream.
+        /// All parked subscribers share the subject, so a RUNNING status reaches each of them.
         /// </summary>
         private IObservable<IMessage> GetNextStream()
         {
-            toError = new Subject<IMessage>();
             return toError.OnErrorResumeNext(Observable.Defer(async () => await ListenAsync()));
         }
 
