@@ -21,7 +21,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         private readonly IObservable<ApiGatewayStatus> _currentStatus;
 
         /// <summary>
-        /// GetNextStream replaces this subject. The RUNNING handler errors the current one.
+        /// GetNextStream waits on this subject. The RUNNING handler replaces it and errors the previous one.
         /// </summary>
         private Subject<be.cyladex.g3.proto.endpoints.Body> toError =
             new Subject<be.cyladex.g3.proto.endpoints.Body>();
@@ -40,7 +40,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
             // just ends.
             _currentStatus.Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(x =>
             {
-                toError.OnError(new Exception());
+                var current = System.Threading.Interlocked.Exchange(ref toError,
+                    new Subject<be.cyladex.g3.proto.endpoints.Body>());
+                current.OnError(new Exception());
             });
         }
 
@@ -92,7 +94,6 @@ namespace Cyladex.Doip.Connection.Core.Services.Grpc
         /// </summary>
         private IObservable<be.cyladex.g3.proto.endpoints.Body> GetNextStream(params DeviceAddress[] deviceAddresses)
         {
-            toError = new Subject<be.cyladex.g3.proto.endpoints.Body>();
             return toError
                 .OnErrorResumeNext(
                     Observable.Defer(async () => await ListenAsync())
