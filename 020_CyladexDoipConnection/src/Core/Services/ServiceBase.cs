@@ -25,14 +25,13 @@ namespace Cyladex.Doip.Connection.Core.Services
         }
 
         /// <summary>
-        /// Gives b(cu-bus-address) for bus addresses and d(cu-type-load) otherwise. The closing
-        /// parenthesis is never added.
+        /// Gives b(cu-bus-address) for bus addresses and d(cu-type-load) otherwise.
         /// </summary>
         public static string ToString(Address address)
         {
             if (address.AddressCase == Address.AddressOneofCase.BusAddress)
-                return $"b({address.BusAddress.CentralUnitNumber}-{address.BusAddress.BusNumber}-{address.BusAddress.AddressNumber}";
-            return $"d({address.DeviceAddress.CentralUnitNumber}-{address.DeviceAddress.ComponentType}-{address.DeviceAddress.Load}";
+                return $"b({address.BusAddress.CentralUnitNumber}-{address.BusAddress.BusNumber}-{address.BusAddress.AddressNumber})";
+            return $"d({address.DeviceAddress.CentralUnitNumber}-{address.DeviceAddress.ComponentType}-{address.DeviceAddress.Load})";
         }
     }
 }
