@@ -21,6 +21,7 @@ namespace Cyladex.Doip.Connection.Extensions {
             } else {
                 delayCancel.Cancel();
             }
+            await task;
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace Cyladex.Doip.Connection.Extensions {
                     throw new OperationCanceledException(cancellationToken);
                 }
             }
-            return task.Result;
+            return await task;
         }
     }
 }

@@ -29,5 +29,16 @@ namespace Program.Tests
                 Assert.False(cancellation.IsCancellationRequested);
             }
         }
+
+        [Fact]
+        public async Task AReceiveThatFailsWithinTheWindowPassesItsErrorOn()
+        {
+            using (var cancellation = new CancellationTokenSource())
+            {
+                var receive = Task.FromException(new InvalidOperationException());
+
+                await Assert.ThrowsAsync<InvalidOperationException>(() => receive.TimeoutAfter(5000, cancellation));
+            }
+        }
     }
 }
