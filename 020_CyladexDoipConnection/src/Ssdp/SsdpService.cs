@@ -88,19 +88,23 @@ namespace Cyladex.Doip.Connection.Ssdp
         {
             return Observable.Create<Tuple<SsdpNotificationType, ApiGatewayInfo>>(async (x, y) =>
             {
+                Socket socket = null;
                 try
                 {
                     var addressType = ip.AddressFamily == AddressFamily.InterNetwork
                         ? AddressType.IPv4 : ip.IsIPv6LinkLocal ? AddressType.IPv6LinkLocal : ip.IsIPv6SiteLocal ? AddressType.IPv6SiteLocal : AddressType.Unknown;
 
                     var multicastEndPoint = new IPEndPoint(IPAddress.Parse(MulticastAddresses[addressType]), UPNP_MULTICAST_PORT);
-                    var socket = new Socket(ip.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+                    socket = new Socket(ip.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                     var iep = new IPEndPoint(ip, UPNP_MULTICAST_PORT);
                     socket.Bind(iep);
 
 
-                    socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(multicastEndPoint.Address, ip));
+                    if (ip.AddressFamily == AddressFamily.InterNetwork)
+                        socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(multicastEndPoint.Address, ip));
+                    else
+                        socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.AddMembership, new IPv6MulticastOption(multicastEndPoint.Address, ip.ScopeId));
 
                     ArraySegment<byte> buffer = new ArraySegment<byte>(new byte[1472]);
 
@@ -129,6 +133,7 @@ namespace Cyladex.Doip.Connection.Ssdp
                 }
                 catch (Exception)
                 {
+                    socket?.Dispose();
                     x.OnCompleted();
                 }
                 return Disposable.Empty;
@@ -195,7 +200,7 @@ namespace Cyladex.Doip.Connection.Ssdp
                             if (addressType == AddressType.IPv4)
                                 socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 100);
                             else
-                                socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.HopLimit, 100);
+                                socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.MulticastTimeToLive, 100);
                             socket.Bind(new IPEndPoint(localAddress, 0));
 
                             ArraySegment<byte> data = new ArraySegment<byte>(Encoding.UTF8.GetBytes(searchMessage));
