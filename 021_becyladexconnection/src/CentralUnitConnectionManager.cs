@@ -487,9 +487,15 @@ namespace be.cyladex.connection
             return _inner.CentralUnitService.StartFactoryReset(ipAddress, viaProsoft);
         }
 
-        public Task<IDisposable> StartWatchDogAsync(int timoutInSeconds, CancellationToken token = default)
+        public async Task<IDisposable> StartWatchDogAsync(int timoutInSeconds, CancellationToken token = default)
         {
-            return _inner.CentralUnitService.StartWatchDogAsync(timoutInSeconds, _cancellationToken.Token);
+            if (_cancellationToken == null || !token.CanBeCanceled)
+            {
+                return await _inner.CentralUnitService.StartWatchDogAsync(timoutInSeconds, _cancellationToken?.Token ?? token).ConfigureAwait(false);
+            }
+            var linked = CancellationTokenSource.CreateLinkedTokenSource(token, _cancellationToken.Token);
+            var watchDog = await _inner.CentralUnitService.StartWatchDogAsync(timoutInSeconds, linked.Token).ConfigureAwait(false);
+            return Disposable.Create(() => { watchDog?.Dispose(); linked.Dispose(); });
         }
 
         public Task UploadDoipConfigAsync(IDictionary<DoipProjectPartType, string> projectParts, IDictionary<DoipProjectPartType, string> configurationName, IProgress<IProjectPart> progress, params IProjectPart[] doipProjectParts)
@@ -625,6 +631,7 @@ namespace be.cyladex.connection
             // Linked to the caller's token so either the caller or this class (Stop, errors,
             // disconnects) can cancel the whole session. The keep-alive loop and watchdog share
             // this token.
+            _cancellationToken?.Dispose();
             _cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancel);
             _cancellationToken.Token.Register(() =>
             {
@@ -713,10 +720,6 @@ namespace be.cyladex.connection
                 FirmwareVersion = version;
                 version = await CentralUnitService.GetDoipApplicationVersionNumberAsync().ConfigureAwait(false);
                 ApplicationVersion = version;
-                // Reaching this point means the package database was readable, so the repair
-                // escalation flags are reset. recoverRpmDB was already removed above.
-                runtimeInfo.Remove("removeLocks");
-                runtimeInfo.Remove("rebuildRpms");
                 try
                 {
                     var m4VersionNumbersAsync = await CentralUnitService.GetM4VersionNumbersAsync().ConfigureAwait(false);
@@ -728,6 +731,10 @@ namespace be.cyladex.connection
                     _internalstream.OnNext(new LogEntry(Origin.Backend, "Connection", "LocalCentralConnection", $"Failed to retrieve M4 version and respository version from central unit", ex.StackTrace, LogLevel.Warning) { CreatedBy = Id, CentralUnitIdentifier = ProsoftCentralUnitId.ToString() });
                     M4Version = new Tuple<Version, Version>(new Version(), new Version());
                 }
+                // Reaching this point means the package database was readable, so the repair
+                // escalation flags are reset. recoverRpmDB was already removed above.
+                runtimeInfo.Remove("removeLocks");
+                runtimeInfo.Remove("rebuildRpms");
 
                 TimeZone = await CentralUnitService.GetTimeZoneAsync().ConfigureAwait(false);
 
