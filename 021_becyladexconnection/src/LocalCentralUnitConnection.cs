@@ -443,6 +443,7 @@ namespace be.cyladex.connection
             {
                 KeepAliveInterval = new TimeSpan(0, 0, 10)
             };
+            _sshClient.HostKeyReceived += OnHostKeyReceived;
 
             var scpConnectionInfo = await GetCentralConnectionInfo().ToConnectionInfo(
                 (user, password) =>
@@ -456,6 +457,7 @@ namespace be.cyladex.connection
             {
                 KeepAliveInterval = TimeSpan.FromSeconds(10)
             };
+            _scpClient.HostKeyReceived += OnHostKeyReceived;
 
             await GetCentralConnectionInfo().ToConnectionInfo(
                 (user, password) =>
@@ -533,6 +535,7 @@ namespace be.cyladex.connection
                     // set the status to NOT_CONNECTED.
                     _scpClient.ErrorOccurred -= OnSshErrorOccurred;
                     _scpClient.Disconnect();
+                    _scpClient.Dispose();
                 }
             }
             catch (Exception ex)
@@ -545,6 +548,7 @@ namespace be.cyladex.connection
                 {
                     _sshClient.ErrorOccurred -= OnSshErrorOccurred;
                     _sshClient.Disconnect();
+                    _sshClient.Dispose();
                 }
             }
             catch (Exception ex)
