@@ -74,9 +74,9 @@ namespace be.cyladex.connection.NbtWriter
                 };
                 // Pages and extra strings are keyed by their byte position in their source lists,
                 // the same way as the icon bitmaps.
-                for (byte i = 0; i < oledTableResult.Pages.Count; i++)
+                for (int i = 0; i < oledTableResult.Pages.Count && i <= byte.MaxValue; i++)
                 {
-                    tablePart.Pages[i] = oledTableResult.Pages[i];
+                    tablePart.Pages[(byte)i] = oledTableResult.Pages[i];
                 }
                 // The part goes into the list before its Strings are filled. This still works
                 // because the list holds the same object, so the strings filled below are part of
