@@ -226,7 +226,7 @@ namespace be.cyladex.connection
                 // The inner connection starts only after the clone points at the forwarded port
                 // and holds the tunnel credentials.
                 await _inner.StartAsync(cancel, runtimeInfo, processReport).ConfigureAwait(false);
-                runtimeInfo.Remove("force");
+                runtimeInfo.Remove("TunnelMode");
             }
             catch (Exception ex)
             {
@@ -250,7 +250,7 @@ namespace be.cyladex.connection
                 }
                 catch (Exception exception)
                 {
-                    _internalstream.OnNext(new LogEntry(Origin.APP, "connection", nameof(ReverseTunnelSshConnectionManager), $"Failed to dispose port forwarding. {exception.Message}", ex.StackTrace, LogLevel.WARNING) { CentralUnitIdentifier = ProsoftCentralUnitId.ToString(), CreatedBy = Id });
+                    _internalstream.OnNext(new LogEntry(Origin.APP, "connection", nameof(ReverseTunnelSshConnectionManager), $"Failed to dispose port forwarding. {exception.Message}", exception.StackTrace, LogLevel.WARNING) { CentralUnitIdentifier = ProsoftCentralUnitId.ToString(), CreatedBy = Id });
                 }
                 finally
                 {
@@ -265,7 +265,7 @@ namespace be.cyladex.connection
                 }
                 catch (Exception exception)
                 {
-                    _internalstream.OnNext(new LogEntry(Origin.APP, "connection", nameof(ReverseTunnelSshConnectionManager), $"Failed to delete revers tunnel. {exception.Message}", ex.StackTrace, LogLevel.WARNING) { CentralUnitIdentifier = ProsoftCentralUnitId.ToString(), CreatedBy = Id });
+                    _internalstream.OnNext(new LogEntry(Origin.APP, "connection", nameof(ReverseTunnelSshConnectionManager), $"Failed to delete revers tunnel. {exception.Message}", exception.StackTrace, LogLevel.WARNING) { CentralUnitIdentifier = ProsoftCentralUnitId.ToString(), CreatedBy = Id });
                 }
 
                 throw;
@@ -384,6 +384,7 @@ namespace be.cyladex.connection
                 // The forwarding is disposed even if the reboot throws. The old tunnel endpoint is
                 // not kept after a reboot attempt.
                 _portForwarding?.Dispose();
+                _portForwarding = null;
             }
         }
 
@@ -446,6 +447,7 @@ namespace be.cyladex.connection
             _centralUnit.PublicKey = oldKey;
 
             // A new clone is built so the inner connection never shares the caller's object.
+            var previousCopy = _copyForRemoteCentralUnit;
             _copyForRemoteCentralUnit = _centralUnit.Clone();
 
             // While a tunnel is up, both the clone and the caller's unit are pointed at the local
@@ -455,6 +457,8 @@ namespace be.cyladex.connection
             {
                 _copyForRemoteCentralUnit.IpAdres = _portForwarding.GetBoundAdress();
                 _copyForRemoteCentralUnit.PortNr = _portForwarding.GetBoundPort();
+                _copyForRemoteCentralUnit.User = previousCopy.User;
+                _copyForRemoteCentralUnit.Password = previousCopy.Password;
 
                 _copyForRemoteCentralUnit.PublicIp = _portForwarding.GetBoundAdress();
                 _copyForRemoteCentralUnit.PublicPort = _portForwarding.GetBoundPort();
