@@ -131,7 +131,7 @@ namespace Cyladex.SmartLogic
         public void StartCommunication()
         {
             // A previous loop must end before a new one starts, because both would share mStop and
-            // the port. UpdateLoop sets mStop back to false when it starts.
+            // the port. mStop is set back to false just before the new loop starts.
             if (mUpdateThread != null && mUpdateThread.IsAlive)
             {
                 TTLogger.Log("Stop current updater before starting new one");
@@ -164,6 +164,7 @@ namespace Cyladex.SmartLogic
             //
             // Start the update loop
             //
+            mStop = false;
             mUpdateThread = new Thread(new ThreadStart(UpdateLoop));
             mUpdateThread.Start();
         }
@@ -318,9 +319,8 @@ namespace Cyladex.SmartLogic
             {
                 TTLogger.Log("GUI update loop started for " + mPort);
 
-                // The flag is cleared here and not in StartCommunication. Because of that, a stop
-                // requested before this thread runs is lost.
-                mStop = false;
+                // The flag is cleared in StartCommunication before this thread starts, so a stop
+                // requested before this thread runs is kept.
                 while (!mStop)
                 {
                     if (mPort.IsConnected())
@@ -330,10 +330,10 @@ namespace Cyladex.SmartLogic
                         {
                             if (mPort.mLicType != Tds_Port.LIC_NO)
                             {
-                                // The non-short-circuit & makes all three poll methods run on
+                                // The non-short-circuit | makes all three poll methods run on
                                 // every pass. Logs are opened only when none of them sent
                                 // anything, that is when every state is known.
-                                if (!(GetGroupInvalids() & GetInvalids() & GetInvalidAlarms()))
+                                if (!(GetGroupInvalids() | GetInvalids() | GetInvalidAlarms()))
                                 {
                                     OpenLog();
                                 }
@@ -362,10 +362,11 @@ namespace Cyladex.SmartLogic
                             // After a successful reconnect the loop exits. StartCommunication has
                             // to be called again, for example on the next license report, to
                             // reopen logs and restart polling.
+                            retryCount = 0;
                             break;
                         }
-                        // Failed reconnects are counted and never reset inside this class. The
-                        // fourth failure ends the loop and raises ReconnectFailure.
+                        // Reconnect attempts are counted and reset after a successful reconnect.
+                        // The fourth attempt in a row that fails ends the loop and raises ReconnectFailure.
                         if (retryCount > 3)
                         {
                             mStop = true;
