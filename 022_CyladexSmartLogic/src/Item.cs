@@ -95,9 +95,8 @@ namespace Cyladex.SmartLogic
 
         public override int GetHashCode()
         {
-            // The hash comes from object identity, so items that are equal can still land in
-            // different buckets of hashed collections.
-            return base.GetHashCode();
+            // The hash comes from the address fields used by Equals, so equal items share a bucket.
+            return (mCentrale << 24) | (mFnc << 16) | (ushort)mLd;
         }
 
         public TTAdres GetTTAdres()
