@@ -99,6 +99,7 @@ namespace Cyladex.SmartLogic
         private string mZeroText = "Open";
         private string mHundredText = "Closed";
         private string mPositionText = "";
+        private readonly object mLock = new object();
 
         private MotorRunState mRunStateToHundred;
         private MotorRunState mRunStateToZero;
@@ -163,6 +164,8 @@ namespace Cyladex.SmartLogic
         /// </summary>
         public void Update(int err, byte[] data)
         {
+            lock (mLock)
+            {
             bool up = false;
             if (data[0] == 1)
             {
@@ -195,6 +198,7 @@ namespace Cyladex.SmartLogic
                 UpdatePostionText();
                 UpdateRunStates(true);
                 StopTimer();
+            }
             }
             FireChangedEvent();
         }
@@ -282,6 +286,7 @@ namespace Cyladex.SmartLogic
                 mDifference = Math.Abs(mPosition - mTargetPosition);
                 if (mDifference == 0)//no change detected
                 {
+                    UpdatePostionText();
                     StopTimer();
                 }
                 else
@@ -319,6 +324,10 @@ namespace Cyladex.SmartLogic
 
         void mTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            try
+            {
+            lock (mLock)
+            {
             double currentTime = DateTime.Now.Subtract(mStartTime).TotalMilliseconds;
             int currentPosition = -1;
             // mPosition is updated on every tick, so this compares the target with the last
@@ -353,6 +362,7 @@ namespace Cyladex.SmartLogic
                         currentPosition = 99;
                     }
                 }
+                currentPosition = Math.Min(currentPosition, mTargetPosition);
                 SetPositionFromTimer(currentPosition);
             }
             else if (mTargetPosition < mPosition)
@@ -383,13 +393,19 @@ namespace Cyladex.SmartLogic
                         currentPosition = 1;
                     }
                 }
+                currentPosition = Math.Max(currentPosition, mTargetPosition);
                 SetPositionFromTimer(currentPosition);
             }
             else //no change
             {
                 StopTimer();
             }
-            FireChangedEvent();
+            }
+            }
+            finally
+            {
+                FireChangedEvent();
+            }
         }
 
         private void SetPositionFromTimer(int position)
