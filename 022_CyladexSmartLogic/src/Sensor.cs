@@ -95,8 +95,7 @@ namespace Cyladex.SmartLogic
         }
 
         /// <summary>
-        /// Unlike the other constructors, this one ignores hasCharts, so the field keeps its
-        /// default of false.
+        /// Like the other constructors, this one sets hasCharts from its argument.
         /// </summary>
         public Sensor(string name, int type, float min, float max, string unit, int dec, int sign, bool isControlled, bool hasCharts)
         {
@@ -108,6 +107,7 @@ namespace Cyladex.SmartLogic
             this.mDecimals = dec;
             this.mSignal = sign;
             this.isControlled = isControlled;
+            this.hasCharts = hasCharts;
         }
         public Sensor(string name, int type, string unit,int dec, bool isControlled, bool hasCharts)
         {
@@ -116,6 +116,7 @@ namespace Cyladex.SmartLogic
             this.mUnit = unit;
             this.mDecimals = dec;
             this.isControlled = isControlled;
+            this.hasCharts = hasCharts;
         }
 
         /// <summary>
@@ -389,11 +390,11 @@ namespace Cyladex.SmartLogic
             {
                 if (mShowRealTime)
                 {
-                    text = text.Replace(mRTUnit, "");
+                    text = string.IsNullOrEmpty(mRTUnit) ? text : text.Replace(mRTUnit, "");
                 }
                 else
                 {
-                    text = text.Replace(mUnit, "");
+                    text = string.IsNullOrEmpty(mUnit) ? text : text.Replace(mUnit, "");
                 }
                 if (text.Length > 6)
                 {
