@@ -74,7 +74,7 @@ namespace be.cyladex.nbtbase.MetaData
             var info = new VersionInfo();
             s.Position = 0;
             var st = stringReader.ReadLine();
-            if (!st.Equals("TTHIF"))
+            if (st == null || !st.Equals("TTHIF"))
                 return info;
             st = stringReader.ReadLine();
             while ((st = stringReader.ReadLine()) != null)
