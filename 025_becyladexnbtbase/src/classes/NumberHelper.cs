@@ -66,7 +66,7 @@ namespace be.cyladex.nbtbase.classes
 
 			if (text.Length > 0)
 			{
-				number = text.Substring(0, startindex).Trim();
+				number = text.Substring(0, startindex).Trim().Replace(" ", "");
 			}
 
 			if (number.Length == 0)
@@ -101,12 +101,12 @@ namespace be.cyladex.nbtbase.classes
 				{
 					if (number.Contains(decimalSeperator.ToString()) || number.Contains(groupseperator.ToString()))
 					{
-						// This counts separators over the whole trimmed text, not just the kept
-						// number.
+						// This counts separators over the kept number only, not the whole
+						// trimmed text.
 						int counter = 0;
-						for (int i = 0; i < text.Length; i++)
+						for (int i = 0; i < number.Length; i++)
 						{
-							if (text[i].Equals(groupseperator) || text[i].Equals(decimalSeperator))
+							if (number[i].Equals(groupseperator) || number[i].Equals(decimalSeperator))
 							{
 								counter++;
 							}
@@ -134,7 +134,7 @@ namespace be.cyladex.nbtbase.classes
 		private static bool IsValidNumberChar(char c)
 		{
 			if (Char.IsDigit(c)) return true;
-			if (c.Equals(" ")) return true;
+			if (c.Equals(' ')) return true;
 			if (c.Equals(System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator[0])) return true;
 			if (c.Equals(System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberGroupSeparator[0])) return true;
 			return false;
