@@ -251,7 +251,7 @@ namespace be.cyladex.nbtbase.classes
                 // Field layout: [2] function, [3] centrale, [4] load, [5] action, [6] level, [7]
                 // option, [8] autofilled flag, [9..] extra data bytes. Index 0 and 1 are not read
                 // here.
-                TTFncSet ttFncSet = new TTFncSet(Byte.Parse(nbtLine[2]), Int16.Parse(nbtLine[4]), Byte.Parse(nbtLine[3]), (Actions)Byte.Parse(nbtLine[5]), Byte.Parse(nbtLine[6]), Byte.Parse(nbtLine[7]));
+                TTFncSet ttFncSet = new TTFncSet(Byte.Parse(nbtLine[2]), Int16.Parse(nbtLine[4]), Byte.Parse(nbtLine[3]), (Actions)Enum.Parse(typeof(Actions), nbtLine[5]), Byte.Parse(nbtLine[6]), Byte.Parse(nbtLine[7]));
                 if (nbtLine.Length > 9)
                 {
                     ttFncSet.Data = new byte[nbtLine.Length - 9];
@@ -262,7 +262,7 @@ namespace be.cyladex.nbtbase.classes
                 }
                 ttFncSet.mAutoFilled = Boolean.Parse(nbtLine[8]);
                 // Read-time normalisation runs before the copy. GetNbtString writes the action as
-                // its enum name, and the numeric parse of [5] only accepts numbers. The catch
+                // its enum name, and the parse of [5] accepts both names and numbers. The catch
                 // leaves this instance at defaults (level 0xfe, centrale 1) on any parse error or
                 // short line.
                 ttFncSet.CheckTTFncSet(hackLoadOfSensor);
@@ -478,8 +478,7 @@ namespace be.cyladex.nbtbase.classes
 
             TTFncSet ttfs = (TTFncSet)obj;
 
-            // Condition and ConditionOperator are ignored here, but GetHashCode includes
-            // Condition, so two equal sets can hash differently.
+            // Condition and ConditionOperator are ignored here and in GetHashCode.
             if (Centrale != ttfs.Centrale) return false;
             if (mFnc != ttfs.mFnc) return false;
             if (Load != ttfs.Load) return false;
@@ -751,8 +750,8 @@ namespace be.cyladex.nbtbase.classes
 
         public override int GetHashCode()
         {
-            // The hash is combined as 23·31ⁿ plus the field hashes. Because Condition is mutable
-            // and included, a set stored in a hash table must not change afterwards.
+            // The hash is combined as 23·31ⁿ plus the field hashes. The fields are mutable, so a
+            // set stored in a hash table must not change afterwards.
             return GetObjectHashes().Aggregate(23, (hash, itemHash) => hash * 31 + itemHash);
         }
 
@@ -762,7 +761,6 @@ namespace be.cyladex.nbtbase.classes
             yield return Centrale.GetHashCode();
             yield return Load.GetHashCode();
             yield return Act.GetHashCode();
-            yield return Condition.GetHashCode();
             yield return Opt.GetHashCode();
             yield return Lvl.GetHashCode();
         }
