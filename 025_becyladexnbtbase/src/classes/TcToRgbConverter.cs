@@ -6,7 +6,8 @@ namespace be.cyladex.nbtbase.classes
 	{
 		public Tuple<uint, uint, uint> GetRGBfromTemperature(uint tmpKelvin)
 		{
-			// Only an upper clamp exists; values below 1000 K are not raised.
+			// Values are clamped at both ends; values below 1000 K are raised to 1000 K.
+			if(tmpKelvin < 1000) tmpKelvin = 1000;
 			if(tmpKelvin > 40000) tmpKelvin = 40000;
 			// Temperature must fit between 1000 and 40000 degrees
 			tmpKelvin = tmpKelvin / 100;
@@ -30,7 +31,7 @@ namespace be.cyladex.nbtbase.classes
 				// Note: the R-squared value for this approximation is .996
 				double tmpCalc = tmpKelvin;
 				// At tmpKelvin 0 the log is negative infinity, and casting that to uint is
-				// undefined, so very low inputs give unreliable green.
+				// undefined, so inputs are clamped to at least 1000 K above.
 				tmpCalc = 99.4708025861 * Math.Log(tmpCalc) - 161.1195681661;
 				green = (uint)tmpCalc;
 				if(green > 255) green = 255;
