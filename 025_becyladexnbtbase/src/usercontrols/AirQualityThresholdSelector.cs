@@ -273,6 +273,7 @@ namespace be.cyladex.nbtbase.usercontrols
             set
             {
                 this._minimumValue = value;
+                this.pnlGradient_SizeChanged(this, EventArgs.Empty);
             }
         }
 
@@ -286,6 +287,7 @@ namespace be.cyladex.nbtbase.usercontrols
             set
             {
                 this._maximumValue = value;
+                this.pnlGradient_SizeChanged(this, EventArgs.Empty);
             }
         }
 
@@ -402,19 +404,19 @@ namespace be.cyladex.nbtbase.usercontrols
             // The bands are drawn as nested rectangles from x=0, widest first, each covering the
             // previous one from the left; the order must stay from very good down to very poor.
             Rectangle veryGoodRect = new Rectangle(0, 30, (int)(this._regionOffsets[4] + this._regionWidths[4]), this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(this.VeryGood), veryGoodRect);
+            using (SolidBrush brush = new SolidBrush(this.VeryGood)) e.Graphics.FillRectangle(brush, veryGoodRect);
 
             Rectangle goodRect = new Rectangle(0, 30, (int)(this._regionOffsets[3] + this._regionWidths[3]), this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(this.Good), goodRect);
+            using (SolidBrush brush = new SolidBrush(this.Good)) e.Graphics.FillRectangle(brush, goodRect);
 
             Rectangle moderateRect = new Rectangle(0, 30, (int)(this._regionOffsets[2] + this._regionWidths[2]), this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(this.Moderate), moderateRect);
+            using (SolidBrush brush = new SolidBrush(this.Moderate)) e.Graphics.FillRectangle(brush, moderateRect);
 
             Rectangle poorRect = new Rectangle(0, 30, (int)(this._regionOffsets[1] + this._regionWidths[1]), this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(this.Poor), poorRect);
+            using (SolidBrush brush = new SolidBrush(this.Poor)) e.Graphics.FillRectangle(brush, poorRect);
 
             Rectangle veryPoorRect = new Rectangle(0, 30, (int)(this._regionOffsets[0] + this._regionWidths[0]), this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(this.VeryPoor), veryPoorRect);
+            using (SolidBrush brush = new SolidBrush(this.VeryPoor)) e.Graphics.FillRectangle(brush, veryPoorRect);
 
             int labelWidth = this.Width / 10;
 
@@ -435,7 +437,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     e.Graphics.DrawString((this.MinimumValue + (int)((float)((float)i * valueInc))).ToString(), font, Brushes.DimGray, new Point((i * labelWidth) - 20, 0));
                 }
 
-                e.Graphics.DrawLine(new Pen(Brushes.LightGray, 1), new Point((i * labelWidth), 20), new Point((i * labelWidth), this.Height));
+                using (Pen gridPen = new Pen(Brushes.LightGray, 1)) e.Graphics.DrawLine(gridPen, new Point((i * labelWidth), 20), new Point((i * labelWidth), this.Height));
             }
 
             ThresholdLabelPainter.DrawRegionLabel(e.Graphics, this.LabelVeryBad, font, this._regionOffsets[0], this._regionWidths[0], 30, this.Height, this.Width);
@@ -449,6 +451,8 @@ namespace be.cyladex.nbtbase.usercontrols
             e.Graphics.DrawLine(_speratorPen, new Point((int)this._splitterCoordinates[1], 27), new Point((int)this._splitterCoordinates[1], this.Height));
             e.Graphics.DrawLine(_speratorPen, new Point((int)this._splitterCoordinates[2], 27), new Point((int)this._splitterCoordinates[2], this.Height));
             e.Graphics.DrawLine(_speratorPen, new Point((int)this._splitterCoordinates[3], 27), new Point((int)this._splitterCoordinates[3], this.Height));
+
+            font.Dispose();
         }
 
         private void pnlGradient_MouseMove(object sender, MouseEventArgs e)
@@ -576,6 +580,7 @@ namespace be.cyladex.nbtbase.usercontrols
             this._splitterCoordinates[1] = -1;
             this._splitterCoordinates[2] = -1;
             this._splitterCoordinates[3] = -1;
+            this.pnlGradient.Invalidate();
         }
     }
 
