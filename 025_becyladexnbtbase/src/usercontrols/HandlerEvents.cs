@@ -156,7 +156,7 @@ namespace be.cyladex.nbtbase.usercontrols {
 			// ReferencePoints stays null until the first size change calls
 			// OnGradientPointsChanged, so no marker can be placed before that.
 			if (this._referencePoints == null) return;
-			int indexOfKelvinSmaller = 0, indexOfKelvinGreater = 0;
+			int indexOfKelvinSmaller = -1, indexOfKelvinGreater = 0;
 			for (int i = 0; i < this._kalvinGradientStops.Length; i++) {
 				if (this.ColorTemperatureInKelvin == this._kalvinGradientStops[i]) {
 					this._referenceX = this._referencePoints[i].X;
@@ -168,7 +168,7 @@ namespace be.cyladex.nbtbase.usercontrols {
 					break;
 				}
 			}
-			// A value below the first stop leaves no marker at all; DrawSelectionRectangle skips
+			// A value outside the stops leaves no marker at all; DrawSelectionRectangle skips
 			// drawing when _referenceX is null.
 			if (indexOfKelvinSmaller == -1) {
 				this._referenceX = null;
@@ -256,7 +256,7 @@ namespace be.cyladex.nbtbase.usercontrols {
 				for (int i = 0; i < this._referencekalvinGradientStops.Length; i++) {
 					if (minimumKelvin < this._referencekalvinGradientStops[i]) {
 						newStops.Add(this._referencekalvinGradientStops[i]);
-					} else if (minimumKelvin <= this._referencekalvinGradientStops[i] || minimumKelvin <= this._referencekalvinGradientStops[i + 1]) {
+					} else if (minimumKelvin <= this._referencekalvinGradientStops[i] || minimumKelvin < this._referencekalvinGradientStops[i + 1]) {
 						if (minimumKelvin >= this._referencekalvinGradientStops[i]) {
 							newStops.Add(minimumKelvin);
 							// Collection of the maximum side resumes after the reference stop that
@@ -335,6 +335,7 @@ namespace be.cyladex.nbtbase.usercontrols {
 			}
 			g.InterpolationColors = colorBlend;
 			e.Graphics.FillRectangle(g, this.ClientRectangle);
+			g.Dispose();
 			this.DrawLines(e);
 			if (this.Enabled)
 				this.DrawSelectionRectangle(e);
@@ -489,6 +490,7 @@ namespace be.cyladex.nbtbase.usercontrols {
 			colorBlend.Colors = this.KalvinGradientStopsAsColor;
 			g.InterpolationColors = colorBlend;
 			e.Graphics.FillRectangle(g, this.ClientRectangle);
+			g.Dispose();
 			this.DrawLines(e);
 			e.Graphics.DrawString(this.LeftLabel, this.Font, System.Drawing.Brushes.Black, this.ClientRectangle, this._leftLabelFormat);
 			e.Graphics.DrawString(this.RightLabel, this.Font, System.Drawing.Brushes.Black, this.ClientRectangle, this._rightLabelFormat);
