@@ -147,6 +147,7 @@ namespace be.cyladex.nbtbase.usercontrols
                         // pushes the bad threshold to 35, and that in turn pushes the moderate
                         // threshold to 35.
                         BadThresholdLowEnd = value;
+                        value = Math.Min(value, BadThresholdLowEnd);
                     }
                     else
                     {
@@ -533,13 +534,17 @@ namespace be.cyladex.nbtbase.usercontrols
                     return;
                 }
                     
-                // Unlike the other setters, this one has no else-return here. Without AllowDrag a
-                // value below ModerateThresholdHighEnd is still stored.
+                // Like the other setters, without AllowDrag a value below ModerateThresholdHighEnd
+                // is not stored.
                 if (value < ModerateThresholdHighEnd)
                 {
                     if (this.AllowDrag)
                     {
                         ModerateThresholdHighEnd = value;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                     
@@ -597,13 +602,13 @@ namespace be.cyladex.nbtbase.usercontrols
         public int MinimumValue
         {
             get { return _minimumValue;  }
-            set { _minimumValue = value; }
+            set { _minimumValue = value; pnlGradient_SizeChanged(this, EventArgs.Empty); }
         }
 
         public int MaximumValue
         {
             get { return _maximumValue;}
-            set { _maximumValue = value; }
+            set { _maximumValue = value; pnlGradient_SizeChanged(this, EventArgs.Empty); }
         }
 
 
@@ -672,7 +677,7 @@ namespace be.cyladex.nbtbase.usercontrols
             _splitterCoordinates[5] = -1;
             _splitterCoordinates[6] = -1;
             _splitterCoordinates[7] = -1;
-   
+            pnlGradient.Invalidate();
         }
 
 
@@ -743,16 +748,16 @@ namespace be.cyladex.nbtbase.usercontrols
             // Each fill runs from x = 0 to the band's right edge, so the fills painted later cover
             // the left parts of those before them. The bar starts at y = 30, below the scale
             // labels.
-            e.Graphics.FillRectangle(new SolidBrush(VeryPoor), new Rectangle(0, 30, Width, Height));
+            using (var brush = new SolidBrush(VeryPoor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, Width, Height));
 
-            e.Graphics.FillRectangle(new SolidBrush(Poor), new Rectangle(0, 30, (int)(_regionOffsets[7] + _regionWidths[7]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(Moderate), new Rectangle(0, 30, (int)(_regionOffsets[6] + _regionWidths[6]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(Good), new Rectangle(0, 30, (int)(_regionOffsets[5] + _regionWidths[5]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(VeryGood), new Rectangle(0, 30, (int)(_regionOffsets[4] + _regionWidths[4]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(Good), new Rectangle(0, 30, (int)(_regionOffsets[3] + _regionWidths[3]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(Moderate), new Rectangle(0, 30, (int)(_regionOffsets[2] + _regionWidths[2]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(Poor), new Rectangle(0, 30, (int)(_regionOffsets[1] + _regionWidths[1]), Height));
-            e.Graphics.FillRectangle(new SolidBrush(VeryPoor), new Rectangle(0, 30, (int)(_regionOffsets[0] + _regionWidths[0]), Height));
+            using (var brush = new SolidBrush(Poor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[7] + _regionWidths[7]), Height));
+            using (var brush = new SolidBrush(Moderate)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[6] + _regionWidths[6]), Height));
+            using (var brush = new SolidBrush(Good)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[5] + _regionWidths[5]), Height));
+            using (var brush = new SolidBrush(VeryGood)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[4] + _regionWidths[4]), Height));
+            using (var brush = new SolidBrush(Good)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[3] + _regionWidths[3]), Height));
+            using (var brush = new SolidBrush(Moderate)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[2] + _regionWidths[2]), Height));
+            using (var brush = new SolidBrush(Poor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[1] + _regionWidths[1]), Height));
+            using (var brush = new SolidBrush(VeryPoor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[0] + _regionWidths[0]), Height));
 
 
             /*  LABELS */
@@ -761,9 +766,9 @@ namespace be.cyladex.nbtbase.usercontrols
             for (int i = 0; i < 11; i++)
             {
                
-                // The division is integer division before the conversion to float. Example: a
-                // range of 0 to 95 gives a step of 9, so the last label reads 90.
-                float step = ((MaximumValue - MinimumValue) / 10) * 1.0f;
+                // The division is done in float. Example: a range of 0 to 95 gives a step of 9.5,
+                // so the last label reads 95.
+                float step = (MaximumValue - MinimumValue) / 10.0f;
                 if (i < 10)
                 {
                     
@@ -774,7 +779,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     // edge.
                     e.Graphics.DrawString((MinimumValue + (int)(i * step)).ToString(), font, Brushes.DimGray, new Point((int)(i * labelWidth) - 25, 0));
                 }
-                    e.Graphics.DrawLine(new Pen(Brushes.LightGray, 1), new Point((int)(i * labelWidth), 20), new Point((int)(i * labelWidth), Height));
+                    e.Graphics.DrawLine(Pens.LightGray, new Point((int)(i * labelWidth), 20), new Point((int)(i * labelWidth), Height));
                 
             }
 
@@ -821,13 +826,14 @@ namespace be.cyladex.nbtbase.usercontrols
                 e.Graphics.DrawLine(_speratorPen, new Point((int)_splitterCoordinates[4], 27), new Point((int)_splitterCoordinates[4], Height));
             e.Graphics.DrawLine(_speratorPen, new Point((int)_splitterCoordinates[5], 27), new Point((int)_splitterCoordinates[5], Height));
             e.Graphics.DrawLine(_speratorPen, new Point((int)_splitterCoordinates[6], 27), new Point((int)_splitterCoordinates[6], Height));
-            // When BadThresholdHighEnd is 100, the last splitter is hidden. MouseMove and
-            // MouseDown also treat it as not draggable then, and the same goes for the first
-            // splitter when VeryBadThresholdLowEnd is 0.
-            if (BadThresholdHighEnd < 100)
+            // When BadThresholdHighEnd is at MaximumValue, the last splitter is hidden. MouseMove
+            // and MouseDown also treat it as not draggable then, and the same goes for the first
+            // splitter when VeryBadThresholdLowEnd is at MinimumValue.
+            if (BadThresholdHighEnd < MaximumValue)
             {
                 e.Graphics.DrawLine(_speratorPen, new Point((int)_splitterCoordinates[7], 27), new Point((int)_splitterCoordinates[7], Height));
             }
+            font.Dispose();
         }
 
         private void pnlGradient_MouseMove(object sender, MouseEventArgs e)
@@ -835,11 +841,11 @@ namespace be.cyladex.nbtbase.usercontrols
             if (!_isChanging)
             {
                 var index = GetSplitterIndex(e.X);
-                if (index == 0 && VeryBadThresholdLowEnd == 0)
+                if (index == 0 && VeryBadThresholdLowEnd == MinimumValue)
                 {
                     index = -1;
                 }
-                if(index==7 && BadThresholdHighEnd == 100)
+                if(index==7 && BadThresholdHighEnd == MaximumValue)
                 {
                     index = -1;
                 }
@@ -984,11 +990,11 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 _activeSplitter = currentSplitterIndex;
             }
-            if(currentSplitterIndex == 0 && VeryBadThresholdLowEnd == 0)
+            if(currentSplitterIndex == 0 && VeryBadThresholdLowEnd == MinimumValue)
             {
                 _isChanging = false;
             }
-            if (currentSplitterIndex==7 && BadThresholdHighEnd == 100)
+            if (currentSplitterIndex==7 && BadThresholdHighEnd == MaximumValue)
             {
                 _isChanging = false;
             }
