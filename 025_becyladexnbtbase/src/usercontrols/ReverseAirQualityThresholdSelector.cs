@@ -503,8 +503,8 @@ namespace be.cyladex.nbtbase.usercontrols
 
 
         /// <summary>
-        /// Changing the range does not mark the cached widths stale, so the band keeps its old
-        /// geometry until a resize or a threshold change.
+        /// Changing the range marks every cached width, offset and coordinate stale and requests a
+        /// repaint of the band.
         /// </summary>
         public int MinimumValue
         {
@@ -515,6 +515,7 @@ namespace be.cyladex.nbtbase.usercontrols
             set
             {
                 _minimumValue = value;
+                pnlGradient_SizeChanged(this, EventArgs.Empty);
             }
         }
 
@@ -528,6 +529,7 @@ namespace be.cyladex.nbtbase.usercontrols
             {
 
                 _maximumValue = value;
+                pnlGradient_SizeChanged(this, EventArgs.Empty);
             }
         }
 
@@ -591,6 +593,7 @@ namespace be.cyladex.nbtbase.usercontrols
             _splitterCoordinates[1] = -1;
             _splitterCoordinates[2] = -1;
             _splitterCoordinates[3] = -1;
+            pnlGradient.Invalidate();
         }
 
         private void pnlGradient_Paint(object sender, PaintEventArgs e)
@@ -635,24 +638,24 @@ namespace be.cyladex.nbtbase.usercontrols
 
             // Regions are painted as nested rectangles from the left, widest and worst first, each
             // one covering the part before it, so only the visible strip of each colour remains.
-            e.Graphics.FillRectangle(new SolidBrush(this.VeryPoor), new Rectangle(0, 30, (int)(_regionOffsets[4] + _regionWidths[4]), this.Height));
-            e.Graphics.FillRectangle(new SolidBrush(this.Poor), new Rectangle(0, 30, (int)(_regionOffsets[3] + _regionWidths[3]), this.Height));
+            using (SolidBrush brush = new SolidBrush(this.VeryPoor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[4] + _regionWidths[4]), this.Height));
+            using (SolidBrush brush = new SolidBrush(this.Poor)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[3] + _regionWidths[3]), this.Height));
 
             // A threshold at MinimumValue gives a zero-width region, so its fill, label and
             // divider are skipped.
             if (ModerateThreshold > MinimumValue)
             {
-                e.Graphics.FillRectangle(new SolidBrush(this.Moderate), new Rectangle(0, 30, (int)(_regionOffsets[2] + _regionWidths[2]), this.Height));
+                using (SolidBrush brush = new SolidBrush(this.Moderate)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[2] + _regionWidths[2]), this.Height));
             }
 
             if (GoodThreshold > MinimumValue)
             {
-                e.Graphics.FillRectangle(new SolidBrush(this.Good), new Rectangle(0, 30, (int)(_regionOffsets[1] + _regionWidths[1]), this.Height));
+                using (SolidBrush brush = new SolidBrush(this.Good)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[1] + _regionWidths[1]), this.Height));
             }
 
             if (VeryGoodThreshold > MinimumValue)
             {
-                e.Graphics.FillRectangle(new SolidBrush(this.VeryGood), new Rectangle(0, 30, (int)(_regionOffsets[0] + _regionWidths[0]), this.Height)); 
+                using (SolidBrush brush = new SolidBrush(this.VeryGood)) e.Graphics.FillRectangle(brush, new Rectangle(0, 30, (int)(_regionOffsets[0] + _regionWidths[0]), this.Height)); 
             }
 
             // Eleven scale ticks split the width into tenths; the last label is moved 25 px left
@@ -661,10 +664,9 @@ namespace be.cyladex.nbtbase.usercontrols
 
             for (int i = 0; i < 11; i ++)
             {
-                // The division is integer division before the float multiply, so a range of 65
-                // gives steps of 6 and the last label reads MinimumValue plus 60, not
-                // MaximumValue.
-                float valueIncrease = (MaximumValue - MinimumValue) / 10 * 1f;
+                // The division is done in floating point, so a range of 65 gives steps of 6.5
+                // and the last label reads MaximumValue.
+                float valueIncrease = (MaximumValue - MinimumValue) / 10f;
 
                 if(i < 10)
                 {
@@ -675,7 +677,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     e.Graphics.DrawString((MinimumValue + (int)(i * valueIncrease)).ToString(), drawFont, Brushes.DimGray, new Point((int)(i * offsetStep) - 25, 0));
                 }
 
-                e.Graphics.DrawLine(new Pen(Brushes.LightGray, 1), new Point((int)(i * offsetStep), 20), new Point((int)(i * offsetStep), this.Height));
+                using (Pen tickPen = new Pen(Brushes.LightGray, 1)) e.Graphics.DrawLine(tickPen, new Point((int)(i * offsetStep), 20), new Point((int)(i * offsetStep), this.Height));
 
             }
 
@@ -722,6 +724,8 @@ namespace be.cyladex.nbtbase.usercontrols
             {
                 e.Graphics.DrawLine(_speratorPen, new Point((int)_splitterCoordinates[3], 27), new Point((int)_splitterCoordinates[3], this.Height));
             }
+
+            drawFont.Dispose();
         }
 
 
