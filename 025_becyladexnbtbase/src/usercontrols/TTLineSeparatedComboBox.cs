@@ -136,6 +136,9 @@ namespace be.cyladex.nbtbase.usercontrols
 
             // mCurrentBrush and itemHasSeparator are fields, so values left from the previous
             // item's draw carry over into this one.
+            if (!Enabled || false == DroppedDown)
+                using (SolidBrush backBrush = new SolidBrush(BackColor))
+                    e.Graphics.FillRectangle(backBrush, e.Bounds);
             if (!Enabled)
                 mCurrentBrush = mInactiveBrush;
             else if (false == DroppedDown)
