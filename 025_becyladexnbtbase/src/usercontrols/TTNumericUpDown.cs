@@ -126,6 +126,7 @@ namespace be.cyladex.nbtbase.usercontrols
 				{
 					decimal parsedValue = decimal.Parse(text); //get from text
 					decimal temp = parsedValue % Increment; //get modulo
+					if (temp < 0) temp += Increment;
 					if (temp == 0) return text; //Value is valueok, Return
 					// Halfway rounds down: with Increment 0.5, 1.25 % 0.5 = 0.25 gives 1.0, and
 					// 1.3 gives 1.5.
