@@ -70,6 +70,7 @@ public class Function : ICloneable, IMergable
             Load = Load,
             Category = Category,
             Name = Name,
+            VoiceName = VoiceName,
             IsPasscodeProtected = IsPasscodeProtected,
             IsReadonly = IsReadonly,
             IsVisible = IsVisible,
