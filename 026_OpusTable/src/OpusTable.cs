@@ -41,6 +41,7 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
         return new OpusTable()
         {
             SipCredentials = this.SipCredentials != null? (SipCredentials) this.SipCredentials.Clone(): null,
+            Name = Name,
             BusAddress = BusAddress, 
             Passcode = Passcode, 
             Rooms = Rooms.Select(x => (Room?)x.Clone()).OfType<Room>().ToList(),
@@ -159,19 +160,20 @@ public class OpusTable : ISearchable, ICloneable, IMergable, ISipCredentials
     {
         // A table read from JSON without the key has null here, so it starts empty.
         MiscellaneousFunctions ??= new List<Function>(); 
+        var newFunctions = newTable.MiscellaneousFunctions ?? new List<Function>();
         
         BusAddress = newTable.BusAddress;
         // Loops over a copy so removing functions does not change the list being walked.
         foreach (var function in MiscellaneousFunctions.ToList())
         {
-            if (newTable.MiscellaneousFunctions.FirstOrDefault(x => x.Load == function.Load && x.Central == function.Central && x.FunctionType == function.FunctionType) == null)
+            if (newFunctions.FirstOrDefault(x => x.Load == function.Load && x.Central == function.Central && x.FunctionType == function.FunctionType) == null)
             {
                 MiscellaneousFunctions.Remove(function);
                 changes.OnNext(new ItemChangedT<Function>(function, Change.Remove));
             }
         }
 
-        foreach (var function in newTable.MiscellaneousFunctions)
+        foreach (var function in newFunctions)
         {
             var localFunction = MiscellaneousFunctions.FirstOrDefault(x => x.Load == function.Load && x.Central == function.Central && x.FunctionType == function.FunctionType);
             

@@ -47,11 +47,26 @@ namespace Program.Tests
         {
             var recorder = new Recorder();
             var broken = Table(Room(1));
-            broken.MiscellaneousFunctions = null;
+            broken.Devices = null;
 
             Table(Room(1)).Merge(broken, recorder);
 
             Assert.Equal(new[] { "error", "done" }, recorder.Seen);
+        }
+
+        // A table read from JSON without the miscellaneous functions key still brings its rooms.
+        [Fact]
+        public void ATableWithoutMiscellaneousFunctionsIsMerged()
+        {
+            var local = Table(Room(1));
+            var recorder = new Recorder();
+            var source = Table(Room(1), Room(2));
+            source.MiscellaneousFunctions = null;
+
+            local.Merge(source, recorder);
+
+            Assert.Equal(new[] { "Add Room", "done" }, recorder.Seen);
+            Assert.Equal(new[] { 1, 2 }, local.Rooms.Select(x => x.Index));
         }
     }
 }
