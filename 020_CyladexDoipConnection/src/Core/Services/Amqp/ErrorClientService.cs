@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
@@ -70,7 +71,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var add = new be.cyladex.g3.proto.endpoints.AddErrorSubscriptionsRequest();
             add.DeviceAddresses.AddRange(deviceAddresses);
@@ -92,7 +93,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             await SendMessageAsync(deviceAddress, "ErrorService", "AddSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
@@ -144,8 +145,14 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             // queue is rebound first so replies can be routed after a reconnect.
             var reconnection = _currentStatus.DistinctUntilChanged().Where(x => x == ApiGatewayStatus.RUNNING).Subscribe(async x =>
             {
-                _connection.Invoke().QueueBind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
-                await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, includeJwtTokenId: true);
+                try
+                {
+                    _connection.Invoke().QueueBind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
+                    await SendMessageAsync(subscriptions, "ErrorService", nameof(ListenAsync), Empty, correlation, includeJwtTokenId: true);
+                }
+                catch (Exception)
+                {
+                }
             });
 
             // Disposing the returned observable runs OnUnsubscribe, which ends the reconnection
@@ -160,8 +167,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 // The queue is unbound and the reconnection subscription disposed before the
                 // cancel is sent. Any exception in these steps is swallowed and reported as a
                 // completed task.
-                _connection.Invoke().QueueUnbind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
                 reconnection.Dispose();
+                _connection.Invoke().QueueUnbind(_queueNameSupplier(), _inExchange, _routingKeyDoipErrorProtocol);
                 return SendMessageAsync(EMPTY, "ErrorService", nameof(ListenAsync), _cancelFromStreamRoutingKey, correlation, includeJwtTokenId: true);
             }
             catch (Exception)
@@ -181,7 +188,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             await SendMessageAsync(deviceAddress, "ErrorService", "RemoveSubscription", Empty, correlation, includeJwtTokenId: true);
             var current = await wait;
@@ -199,7 +206,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             var remove = new be.cyladex.g3.proto.endpoints.RemoveErrorSubscriptionsRequest();
             remove.DeviceAddresses.AddRange(deviceAddresses);
@@ -216,7 +223,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 .Where(x => x.Headers.GetResult() == "success")
                 .Select(x => be.cyladex.g3.proto.endpoints.CurrentDeviceAddressesErrorServiceResponse.Parser.ParseFrom(x.Body.ToArray()))
                 .Timeout(TimeSpan.FromSeconds(5))
-                .FirstAsync();
+                .FirstAsync().ToTask();
 
             be.cyladex.g3.proto.endpoints.ErrorSubscriptions subscriptions = new be.cyladex.g3.proto.endpoints.ErrorSubscriptions();
             if (deviceAddresses != null)
