@@ -96,7 +96,7 @@ namespace Cyladex.SmartLogic
         public override int GetHashCode()
         {
             // The hash comes from the address fields used by Equals, so equal items share a bucket.
-            return (mCentrale << 24) | (mFnc << 16) | (ushort)mLd;
+            return GetTTAdres().GetHashCode();
         }
 
         public TTAdres GetTTAdres()

@@ -36,7 +36,6 @@ namespace be.cyladex.nbtfile
                 // handle.
                 if (!text.Equals("TTHIF"))
                 {
-                    streamReader.Close();
                     throw new IniFileCorruptException();
                 }
                 table.NbtMetaData.ReadFromNbt(streamReader, ref lineCount);

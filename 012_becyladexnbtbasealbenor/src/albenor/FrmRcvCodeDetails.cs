@@ -404,8 +404,8 @@ namespace be.cyladex.nbtbase.albenor.albenor
             // on the form then acts as a click on OK.
             this.AcceptButton = pnlOKCancel.OKButton;
             pnlOKCancel.OKButton.Click += new EventHandler(OKButton_Click);
-            // An exception in any step below skips the remaining steps and is caught, so the
-            // dialog still opens, possibly only partly set up.
+            // An exception in any step below skips the remaining steps and is caught and shown,
+            // and the dialog opens with OK disabled.
             try
             {
                 // The combo boxes are filled first because InitForm selects NOT_DEFINED in each of
@@ -423,7 +423,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
             catch (Exception ex)
             {
                 pnlOKCancel.OKButton.Enabled = false;
-                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                TTMessageBox.Show(ex.Message);
             }
         }
 

@@ -40,9 +40,11 @@ namespace be.cyladex.NbtSerializers.NbtWriter
             _logstream = new Subject<IObservable<LogEntry>>();
             _innerstream = new Subject<LogEntry>();
 
-            // The inner streams are also prepended to the merged stream, because a Subject does
-            // not replay earlier values to later subscribers.
-            this.LogStream = _logstream.StartWith<IObservable<LogEntry>>(_innerstream, next.LogStream).Merge();
+            // The merged stream is published and connected before the inner streams are pushed,
+            // so Merge is already listening when they arrive; a Subject does not replay earlier
+            // values to later subscribers.
+            this.LogStream = _logstream.Merge().Publish();
+            ((IConnectableObservable<LogEntry>)LogStream).Connect();
 
             _logstream.OnNext(_innerstream);
             _logstream.OnNext(next.LogStream);

@@ -437,7 +437,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     e.Graphics.DrawString((this.MinimumValue + (int)((float)((float)i * valueInc))).ToString(), font, Brushes.DimGray, new Point((i * labelWidth) - 20, 0));
                 }
 
-                using (Pen gridPen = new Pen(Brushes.LightGray, 1)) e.Graphics.DrawLine(gridPen, new Point((i * labelWidth), 20), new Point((i * labelWidth), this.Height));
+                e.Graphics.DrawLine(Pens.LightGray, new Point((i * labelWidth), 20), new Point((i * labelWidth), this.Height));
             }
 
             ThresholdLabelPainter.DrawRegionLabel(e.Graphics, this.LabelVeryBad, font, this._regionOffsets[0], this._regionWidths[0], 30, this.Height, this.Width);

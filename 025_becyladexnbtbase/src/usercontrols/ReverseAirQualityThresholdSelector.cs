@@ -677,7 +677,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     e.Graphics.DrawString((MinimumValue + (int)(i * valueIncrease)).ToString(), drawFont, Brushes.DimGray, new Point((int)(i * offsetStep) - 25, 0));
                 }
 
-                using (Pen tickPen = new Pen(Brushes.LightGray, 1)) e.Graphics.DrawLine(tickPen, new Point((int)(i * offsetStep), 20), new Point((int)(i * offsetStep), this.Height));
+                e.Graphics.DrawLine(Pens.LightGray, new Point((int)(i * offsetStep), 20), new Point((int)(i * offsetStep), this.Height));
 
             }
 

@@ -342,17 +342,7 @@ namespace be.cyladex.nbtbase.usercontrols
             // is rebuilt.
             if (!cmbFunction.ItemListNeedsUpdate(functionsToInclude) && cmbFunction.Items.Count == functionsToInclude.Count)
             {
-                // These stored values have no entry of their own in the combo, so each one selects
-                // the entry that stands for it. BIT_HIGH_MEM_CHANGE shows as TOGGLE, and the
-                // RGB/RGBW enums show as the matching list entries.
-                if (index == (int)Functions.BIT_HIGH_MEM_CHANGE)
-                    cmbFunction.SelectKey((int)Functions.TOGGLE);
-                else if (index == (int)Functions.RGB_ENUM)
-                    cmbFunction.SelectKey((int)Functions.LIST_RGB);
-                else if (index == (int)Functions.RGBW_ENUM)
-                    cmbFunction.SelectKey((int)Functions.LIST_RGBW);
-                else
-                    cmbFunction.SelectKey(index);
+                SelectFunctionKey(index);
             }
             else
             {
@@ -364,15 +354,25 @@ namespace be.cyladex.nbtbase.usercontrols
                 FillFunctionsCombobox_Include(functionsToInclude);
                 // The selection is made only after the items exist. An index that is not in the
                 // new list finds no item to select.
-                if (index == (int)Functions.BIT_HIGH_MEM_CHANGE)
-                    cmbFunction.SelectKey((int)Functions.TOGGLE);
-                else if (index == (int)Functions.RGB_ENUM)
-                    cmbFunction.SelectKey((int)Functions.LIST_RGB);
-                else if (index == (int)Functions.RGBW_ENUM)
-                    cmbFunction.SelectKey((int)Functions.LIST_RGBW);
-                else
-                    cmbFunction.SelectKey(index);
+                SelectFunctionKey(index);
             }
+        }
+
+        /// <summary>
+        /// These stored values have no entry of their own in the combo, so each one selects the
+        /// entry that stands for it. BIT_HIGH_MEM_CHANGE shows as TOGGLE, and the RGB/RGBW enums
+        /// show as the matching list entries.
+        /// </summary>
+        private void SelectFunctionKey(int index)
+        {
+            if (index == (int)Functions.BIT_HIGH_MEM_CHANGE)
+                cmbFunction.SelectKey((int)Functions.TOGGLE);
+            else if (index == (int)Functions.RGB_ENUM)
+                cmbFunction.SelectKey((int)Functions.LIST_RGB);
+            else if (index == (int)Functions.RGBW_ENUM)
+                cmbFunction.SelectKey((int)Functions.LIST_RGBW);
+            else
+                cmbFunction.SelectKey(index);
         }
 
         /// <summary>

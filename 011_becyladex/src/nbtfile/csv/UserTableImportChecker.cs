@@ -470,11 +470,10 @@ namespace be.cyladex.nbtfile.csv
             {
                 foreach (var wrongNbr in wrongCardNumbers)
                 {
-                    var numVal = wrongNbr;
                     index = 0;
                     foreach (var user in users)
                     {
-                        if (numVal == user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).Select(x => x.Number).FirstOrDefault())
+                        if (wrongNbr == user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).Select(x => x.Number).FirstOrDefault())
                         {
                             Logwriter("TagNotUnique", user, indexEntryCsv[index] + 2);
                             user.PortaAccessItems.Remove(user.PortaAccessItems.Where(x => x.ItemType == PortaAccessItem.Type.Tag).FirstOrDefault());

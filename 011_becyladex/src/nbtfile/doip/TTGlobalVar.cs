@@ -149,7 +149,7 @@ namespace be.cyladex.nbtfile.doip
 		/// Calculates the value of temperature below wich the
 		/// frost protection is be activated
 		/// </summary>
-		/// <returns>temperature in kelvin</returns>
+		/// <returns>TDS byte: 2 × (temperature in °C) + 80</returns>
 		public byte getVriesTempTDS()
 		{
 			byte val = (byte)((int)(2*(vriesTemp - 273)) + 80);

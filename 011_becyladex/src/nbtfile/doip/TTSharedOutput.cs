@@ -48,7 +48,7 @@ namespace be.cyladex.nbtfile.doip
         public override object Clone()
         {
             // The name, the address with its function and the Output are copied.
-            return new TTSharedOutput(String.Copy(Name), new TTAdres(Address.CentralUnit, (byte)Address.mFnc, Address.mNr)) { Output = Output.Clone() };
+            return new TTSharedOutput(String.Copy(Name), (TTAdres)Address.Clone()) { Output = Output.Clone() };
         }
 
         public override int GetHashCode()

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Text;
-using System.Globalization;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtfile.doip.Extensions;
 
@@ -257,19 +256,19 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append((Int32)constantLightControl.Value.PidMode);
                     sb.Append(";");
 
-                    // TotalSeconds is a double and is formatted with the invariant culture. So
-                    // 90 s is written as "90" and 1.5 s as "1.5" under any culture. The lux
-                    // values below pass ProsoftClass.floatFormatter explicitly instead.
-                    sb.Append(constantLightControl.Value.GeneralDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+                    // TotalSeconds is a double and is formatted with ProsoftClass.floatFormatter.
+                    // So 90 s is written as "90" and 1.5 s as "1.5" under any culture, as the lux
+                    // values below are.
+                    sb.Append(constantLightControl.Value.GeneralDelayTime.TotalSeconds.ToString(ProsoftClass.floatFormatter));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsWalkThroughEnabled);
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.WalkThroughDetectionTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+                    sb.Append(constantLightControl.Value.WalkThroughDetectionTime.TotalSeconds.ToString(ProsoftClass.floatFormatter));
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.WalkTroughDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+                    sb.Append(constantLightControl.Value.WalkTroughDelayTime.TotalSeconds.ToString(ProsoftClass.floatFormatter));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsSafetyModeEnabled);
@@ -281,7 +280,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append(constantLightControl.Value.IsSafetyOffModeEnabled);
                     sb.Append(";");
 
-                    sb.Append(constantLightControl.Value.SafetyOffDelayTime.TotalSeconds.ToString(CultureInfo.InvariantCulture));
+                    sb.Append(constantLightControl.Value.SafetyOffDelayTime.TotalSeconds.ToString(ProsoftClass.floatFormatter));
                     sb.Append(";");
 
                     sb.Append(constantLightControl.Value.IsCLCAlwaysOnEnabled);

@@ -19,7 +19,6 @@ namespace be.cyladex.irtable.irtable.serialtype
 		public const string CONST_PROTOCOL_STRING_IPASCII = "IPASCII";
 		public const string CONST_PROTOCOL_STRING_IPHEX = "IPHEX";
 		public String mName;
-		public int mVolgNr;
 		private CarrierType mCarrierType;
 		private String mProtocol;
 		public byte mDataFileEncoding;

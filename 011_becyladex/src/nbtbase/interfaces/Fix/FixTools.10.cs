@@ -107,16 +107,9 @@ namespace be.cyladex.nbtbase.interfaces.Fix
             var tuple = doipTable.GetOwnerInterface<InputInterface>(sensor.Address);
             var tdsInterfaceDefinition = interfaceService.GetTdsInterfaceDefinition(tuple.Item2.GetKind());
 
-            // With no interface definition the 16–32 °C default is used.
-            if (tdsInterfaceDefinition == null) {
-                sensor.SensMaxTemp = 32 + 273;
-                sensor.SensMinTemp = 16 + 273;
-                return;
-            }
-
-            // FirstOrDefault can return null when no type matches Option; the 16–32 °C default is
-            // then used.
-            var tdsInterfaceTypeDefinition = tdsInterfaceDefinition.PossibleTdsInterfaceTypes.FirstOrDefault(x => x.Id == tuple.Item2.Option);
+            // With no interface definition, or no type that matches Option, the 16–32 °C default
+            // is used.
+            var tdsInterfaceTypeDefinition = tdsInterfaceDefinition?.PossibleTdsInterfaceTypes.FirstOrDefault(x => x.Id == tuple.Item2.Option);
             if (tdsInterfaceTypeDefinition == null) {
                 sensor.SensMaxTemp = 32 + 273;
                 sensor.SensMinTemp = 16 + 273;

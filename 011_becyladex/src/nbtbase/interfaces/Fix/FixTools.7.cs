@@ -68,7 +68,7 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 }
             }
 
-            if (noactionService.Output.mFnc == fnc && noactionService.Output.Centrale == cen && noactionService.Output.Load == ld && noactionService.Output.GetDayLightCurve() != null && noactionService.Output.GetDayLightCurve().Equals(ctcAdress))
+            if (noactionService.Output.AddresEquals(cen, fnc, ld) && noactionService.Output.GetDayLightCurve() != null && noactionService.Output.GetDayLightCurve().Equals(ctcAdress))
             {
                 foundInFunctionSets.Add(noactionService.Output);
             }

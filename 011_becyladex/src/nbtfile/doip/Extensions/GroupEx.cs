@@ -72,7 +72,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         accessRulesList.Add(item);
 
                 }
-                else if (groep.AccessRuleBehavior > 2) accessRulesList.Add((individualItems.Any(x => x.ReaderKey == groep.AccessRuleBehavior) ? individualItems : getAccessRulesListForReaders(groep, doip)).First(x => x.ReaderKey == groep.AccessRuleBehavior));
+                else if (groep.AccessRuleBehavior > 2) accessRulesList.Add(individualItems.FirstOrDefault(x => x.ReaderKey == groep.AccessRuleBehavior) ?? getAccessRulesListForReaders(groep, doip).First(x => x.ReaderKey == groep.AccessRuleBehavior));
                 else
                 {
                     foreach (AccessRule accessRule in individualItems.OrderBy(x => x.ReaderKey))

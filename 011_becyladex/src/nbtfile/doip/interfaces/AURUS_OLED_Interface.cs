@@ -132,7 +132,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
 
         /// <summary>
         /// Assigns the preset keys 40-47. Keys 40-45 come in up/down pairs whose directions swap
-        /// with orientation. Key 47 jumps to the page given by sens, cast to a byte.
+        /// with orientation. Key 47 jumps to the page given by sens, cast to a byte; with sens -1, key 47 is left unset.
         /// </summary>
         public AURUS_OLED_Interface FillPresetMenu(int sens)
         {

@@ -124,7 +124,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 {
                         try
                         {
-                                // Unbinding first stops new log events reaching the queue before
+                                // The reconnection handler is stopped first so it cannot rebind;
+                                // unbinding then stops new log events reaching the queue before
                                 // the cancel goes out.
                                 reconnection.Dispose();
                                 _connection().QueueUnbind(_queueNameSupplier(), _inExchange, _logginRoutingKey);

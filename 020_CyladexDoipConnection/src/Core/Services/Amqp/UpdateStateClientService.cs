@@ -183,8 +183,8 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
     }
 
     /// <summary>
-    /// Order: unbind first so no more events are queued, then stop the reconnection handler so it
-    /// cannot rebind, then send an empty body on the cancel routing key with the listen's
+    /// Order: stop the reconnection handler first so it cannot rebind, then unbind so no more
+    /// events are queued, then send an empty body on the cancel routing key with the listen's
     /// correlation id. Exceptions thrown while doing this synchronously are swallowed and yield a
     /// completed task. A failure inside the returned send task is not caught here.
     /// </summary>
