@@ -879,9 +879,9 @@ namespace be.cyladex.nbtbase.constants
         IR_AmplStuurZone = 187,
         LocalMode = EmailService,
         MOTORLEVEL = FanCeiling,
-        MRGB_LED_DIMMER = RGB, // iniReader.5: new TTRGBDimmer (address 217) at the next free MRGB_LED_DIMMER address
+        MRGB_LED_DIMMER = RGB, // IniReader.GuiV1: new TTRGBDimmer (address 217) at the next free MRGB_LED_DIMMER address
         MoodSegment = HALL,
-        NORMAL_LED_DIMMER = DIM, // iniReader.5 RGB channels; IniReader.6 builds the same channels with (byte)Functions.Dimmer; TTRGBDimmer channel fnc 0x02
+        NORMAL_LED_DIMMER = DIM, // IniReader.GuiV1 RGB channels; IniReader.GuiV2AndOled builds the same channels with (byte)Functions.Dimmer; TTRGBDimmer channel fnc 0x02
         Notes = HVACMETHOD,
         Presence = HVAC_IGNORE,
         ProgramSplitter = 196,
@@ -890,7 +890,7 @@ namespace be.cyladex.nbtbase.constants
         RGB_COLOR = MSTERMOTORSTOP,
         RelayFunctionSetWithManualOverride = MSTERVENTILATION,
         RelayLevel = 205, // TTLocalMoodEx.GetDimmableItems; keeps the number MotorController had, which no other member uses
-        Rgbb = RGB, // IniReader.6: new TTRGBDimmer (address 217) at the next free Rgbb address
+        Rgbb = RGB, // IniReader.GuiV2AndOled: new TTRGBDimmer (address 217) at the next free Rgbb address
         TC = TW, // FncSelector's type list: a tunable white (TTCDimmerBase address 220), where a group row (42) shows too
         TEMPERATURE_CONTROLLER = PHONETEST,
         TTTextDisplayNote = PLAYBACKPASSCODE
