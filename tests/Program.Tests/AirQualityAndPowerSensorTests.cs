@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 117: a TDS12266's inputs offer the sensors its buttons show, and "Pulse" on a TDS12117's
+    // A TDS12266's inputs offer the sensors its buttons show, and "Pulse" on a TDS12117's
     // input makes a power sensor that can switch a relay; both kept through File > Save and reopen
     // and transmitted.
     public class AirQualityAndPowerSensorTests
@@ -33,7 +33,7 @@ namespace Program.Tests
             return File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
         }
 
-        // B3/C1: Edit > Inputs & others > New TDS12266: each of its nine sensor buttons offers "No
+        // Edit > Inputs & others > New TDS12266: each of its nine sensor buttons offers "No
         // Sensor" and the sensor its icon shows; input 3 is made a VOC sensor and input 4 a CO2
         // sensor. Both are transmitted, kept through File > Save and reopen, and transmitted again
         // as before.
@@ -75,7 +75,7 @@ namespace Program.Tests
             }));
         }
 
-        // B3/C1: Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes it a power sensor,
+        // Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes it a power sensor,
         // which switches relay "Boiler" between two presets; input 2's "Pulse" is taken back with
         // "Use as digital input", which gives the input its button again. The power sensor is
         // transmitted, kept through File > Save and reopen, and transmitted again as before.
@@ -141,11 +141,11 @@ namespace Program.Tests
             GuiDialogTests.Field<TextBox>(f, "txbTotalUnit").Text + " " + GuiDialogTests.Field<TextBox>(f, "txbPulsesPerUnit").Text + " " +
             GuiDialogTests.Field<Label>(f, "lblPulseMax2").Text;
 
-        // Issue 124: Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes a power sensor
+        // Edit > Inputs & others > New TDS12117: input 1's "Pulse" makes a power sensor
         // whose Pulse tab offers the four real-time bases and shows its total unit; a time base of
         // minutes, unit "Wh" and 500 pulses per unit typed in and left are kept through OK and
         // reopen, and the time base and pulses through File > Save and reopen (where the reader
-        // gives a power sensor "kWh"); each opening shows the total preview (issue 129).
+        // gives a power sensor "kWh"); each opening shows the total preview.
         [Fact]
         public void APowerSensorsPulseTabKeepsItsTimeBaseUnitAndPulsesPerUnit()
         {

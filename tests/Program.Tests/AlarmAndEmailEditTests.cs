@@ -10,7 +10,7 @@ using Xunit;
 namespace Program.Tests
 {
     // Edit > Functions > Touch panel display: an alarm and an email, made with the Message dialog,
-    // are opened again by the list's Edit after a save and a fresh open (issue 129, item 1).
+    // are opened again by the list's Edit after a save and a fresh open.
     public class AlarmAndEmailEditTests
     {
         // The list's New: the Message dialog gets the type and the values, then OK.
@@ -40,7 +40,7 @@ namespace Program.Tests
             return shown;
         }
 
-        // B4: an alarm "Bericht20B" (1 beep, two lines) and an email "Mail20" (two addresses,
+        // An alarm "Bericht20B" (1 beep, two lines) and an email "Mail20" (two addresses,
         // subject, body); after save and open, Edit shows each with its values, a changed line and
         // subject are kept after another save and open, and each stays one function.
         [Fact]
@@ -85,7 +85,7 @@ namespace Program.Tests
         }
 
         // Two new emails take the emails' next free numbers, not the alarms': each is kept under its
-        // own number after save and open (issue 136).
+        // own number after save and open.
         [Fact]
         public void TwoNewEmailsKeepTheirOwnNumbers()
         {

@@ -115,7 +115,7 @@ namespace Program.Tests
             }
         }
 
-        // C1 Transmit: the project's configuration lands under the unit's root, its backup in RESTORE.
+        // Transmit: the project's configuration lands under the unit's root, its backup in RESTORE.
         [Fact]
         public void TransmitWritesTheConfigurationOnTheUnit()
         {
@@ -130,7 +130,7 @@ namespace Program.Tests
                 }));
         }
     
-        // C2 Receive: a configuration transmitted from one project opens in another with its rooms
+        // Receive: a configuration transmitted from one project opens in another with its rooms
         // and its GUI screen, whose button shows an image imported into the library; the image
         // comes back from the unit with the screen (the library has lost it in between).
         [Fact]
@@ -224,7 +224,7 @@ namespace Program.Tests
         private static ConnectionDisplay Panel(FormCom form) =>
             form.Controls.Find("pnlConnections", true)[0].Controls.OfType<ConnectionDisplay>().Single();
 
-        // C7 Log level: the level chosen in the connection panel is written on the unit and read back.
+        // Log level: the level chosen in the connection panel is written on the unit and read back.
         [Fact]
         public void TheLogLevelChosenIsSetOnTheUnit()
         {
@@ -244,7 +244,7 @@ namespace Program.Tests
 
         private const string LogLevelFile = "/cyladex/cyladex-haskell/log-settings/overruled-log-level.txt";
 
-        // B8 Extra > Central units, one of two running units deleted, then OK: the other unit's
+        // Extra > Central units, one of two running units deleted, then OK: the other unit's
         // connection gets pongs again on a stream opened after the OK, and shows Running.
         [Fact]
         public void DeletingAUnitLeavesTheOtherRunning()
@@ -288,7 +288,7 @@ namespace Program.Tests
                 }));
         }
 
-        // C6 Reboot: after the confirmation the unit goes down, and the connection comes back to it.
+        // Reboot: after the confirmation the unit goes down, and the connection comes back to it.
         [Fact]
         public void RebootReconnectsToTheUnit()
         {
@@ -316,7 +316,7 @@ namespace Program.Tests
                 }));
         }
 
-        // C5 Get logs: the unit's logs are listed by day, and the days asked come in a ZIP with their log files.
+        // Get logs: the unit's logs are listed by day, and the days asked come in a ZIP with their log files.
         [Fact]
         public void GetLogsZipsTheLogsOfTheDaysAsked()
         {
@@ -341,7 +341,7 @@ namespace Program.Tests
                 }));
         }
 
-        // C5 Get logs: the current main.log brings with it the archived logs of the days asked.
+        // Get logs: the current main.log brings with it the archived logs of the days asked.
         [Fact]
         public void GetLogsBringTheArchivedLogsOfTheDaysAsked()
         {
@@ -380,7 +380,7 @@ namespace Program.Tests
         private static void Click(object o, string handler) =>
             o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        // B11 Extra > Licenses after a receive: the unit's licence that the transmit wrote with no
+        // Extra > Licenses after a receive: the unit's licence that the transmit wrote with no
         // signature (TDS15011) is refused and dropped, as under .NET Framework, and the dialog opens.
         [Fact]
         public void LicencesOpenAfterAReceiveAndDropTheUnsignedLicence()
@@ -448,7 +448,7 @@ namespace Program.Tests
             }
         }
 
-        // C4 Extra > Central units > Search: the unit answering on the network is listed, and
+        // Extra > Central units > Search: the unit answering on the network is listed, and
         // selecting it fills its address, serial number and MAC address.
         [Fact]
         public void SearchFillsTheAddressSerialAndMacOfTheUnitFound()
@@ -506,7 +506,7 @@ namespace Program.Tests
                 });
         }
 
-        // C3 Communication > Production: the unit the search finds is bound to the project's unit,
+        // Communication > Production: the unit the search finds is bound to the project's unit,
         // connected and programmed, and the round is logged with its serial number.
         [Fact]
         public void ProductionProgramsTheUnitFound()
@@ -536,7 +536,7 @@ namespace Program.Tests
                 });
         }
 
-        // C9 Extra > Central units > Configure: the unit's web page, at its address, goes to the browser.
+        // Extra > Central units > Configure: the unit's web page, at its address, goes to the browser.
         [Fact]
         public void ConfigureOpensTheUnitsWebPage()
         {

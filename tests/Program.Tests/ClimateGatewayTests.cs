@@ -30,7 +30,7 @@ namespace Program.Tests
 
         private static string Zones(Form f) => string.Join(",", Field<ListBox>(f, "lsbExternalSensors").Items.Cast<object>().Select(i => i.ToString().Split(' ')[0]));
 
-        // B3: a new TDS15200 asks for its type ("TDS15200: CoolMasterNet climate gateway"), shows its
+        // A new TDS15200 asks for its type ("TDS15200: CoolMasterNet climate gateway"), shows its
         // IP address and zones; the CoolMaster driver takes "L1.100" and "L1.101" and refuses "X1",
         // whose box then shows the zone's own id again; type, IP and zones are kept on reopen, where a
         // zone chosen in the list shows its id.
@@ -107,7 +107,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: a new TDS15200 (CoolMasterNet) gets zones "L1.100" and "L1.101"; the first is chosen in
+        // A new TDS15200 (CoolMasterNet) gets zones "L1.100" and "L1.101"; the first is chosen in
         // the list and deleted, and a zone added again takes the freed "L1.100" before "L1.101".
         [Fact]
         public void ATDS15200AddsAZoneAfterOneIsDeleted()

@@ -22,12 +22,12 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The cloud jobs of the main window against the cloud stand-in (L1-L4 of the jobs list).
+    // The cloud jobs of the main window against the cloud stand-in.
     public class CloudJobTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        // L1: Log in once with a wrong password (the program's message), then with the right one
+        // Log in once with a wrong password (the program's message), then with the right one
         // and "remember": the PC is registered as a device of the account, the log-out panel shows
         // and the stored device credentials sign the next start in.
         [Fact]
@@ -68,7 +68,7 @@ namespace Program.Tests
                 });
         }
 
-        // L2: Log out: the device is deleted from the cloud, the login panel is back and, in the
+        // Log out: the device is deleted from the cloud, the login panel is back and, in the
         // remote workspace of Open location (shares the sign-in), the start screen is back and the
         // remote connections are stopped.
         [Fact]
@@ -145,7 +145,7 @@ namespace Program.Tests
             Assert.Contains("project_installation_id=" + id, File.ReadAllText(unit.Local("/cyladex/doip/project.inf")));
         }
 
-        // L3: Communication > Cloud (only with the project's central units connected) creates the
+        // Communication > Cloud (only with the project's central units connected) creates the
         // project's installation with its central unit and sends the project to it; a central unit
         // added to the project is added to it, one removed from the project is removed from it;
         // then the installation is deleted. (The transmit the program offers after those changes
@@ -204,7 +204,7 @@ namespace Program.Tests
                 });
         }
 
-        // L4: File > Open location lists the integrator's installations; opening one connects to
+        // File > Open location lists the integrator's installations; opening one connects to
         // its central unit through the broker, which the unit refuses without an active remote
         // connection subscription (the cloud stand-in's installations have none).
         [Fact]
@@ -264,7 +264,7 @@ namespace Program.Tests
                 });
         }
 
-        // L3 and L4: the installation made with Communication > Cloud is sent to its two central
+        // The installation made with Communication > Cloud is sent to its two central
         // units at once (each gets the other's public key); with the remote connection subscription
         // active (the test's own call to the cloud stand-in), File > Open location connects to them
         // through the broker and the relay and opens the project received, staying connected to both.

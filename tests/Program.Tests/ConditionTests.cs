@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 77: Edit > Functions > Condition, a row on a dimmer and a row on a flag, each with its
+    // Edit > Functions > Condition, a row on a dimmer and a row on a flag, each with its
     // operator and value, through the editor, the unit and a reopened project.
     public class ConditionTests
     {
@@ -61,7 +61,7 @@ namespace Program.Tests
             manager.AddFlag(added);
         }
 
-        // B4: Edit > Functions > Condition > New: the top row on the dimmer "Spots" takes the
+        // Edit > Functions > Condition > New: the top row on the dimmer "Spots" takes the
         // operator after the first (one click on its button) and 40, the next row on the flag
         // "Night" takes OFF; both rows show their condition, operator and value, the unit gets both
         // rows, and the editor shows them again after save and open.

@@ -21,7 +21,7 @@ namespace Program.Tests
         private static OutputInterface Dali() =>
             Assert.Single(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces.Values, x => x.GetKind() == 239);
 
-        // I7: a TDS13621 at O20, transmitted, is the interface DaliSoft lists; two ballasts renamed
+        // A TDS13621 at O20, transmitted, is the interface DaliSoft lists; two ballasts renamed
         // after a new installation are exported into it (no second interface), go to the unit with
         // it on the next Transmit and are kept through save and reopen.
         [Fact]
@@ -66,7 +66,7 @@ namespace Program.Tests
                 });
         }
 
-        // C5: the unit's log goes into the ZIP as a log file of its own name, with the day's lines.
+        // The unit's log goes into the ZIP as a log file of its own name, with the day's lines.
         [Fact]
         public void GetLogsPutsTheUnitsLogInAPlainLogFile()
         {

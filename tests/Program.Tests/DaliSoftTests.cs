@@ -82,7 +82,7 @@ namespace Program.Tests
             row().Selected = true;
         }
 
-        // I1: the DALI interface module behind the unit is listed and chosen.
+        // The DALI interface module behind the unit is listed and chosen.
         [Fact]
         public void TheDaliTabChoosesTheInterfaceBehindTheUnit()
         {
@@ -96,7 +96,7 @@ namespace Program.Tests
             });
         }
 
-        // I2: the search lists the ballasts with an address and gives one without the lowest free;
+        // The search lists the ballasts with an address and gives one without the lowest free;
         // Export is then enabled.
         [Fact]
         public void TheSearchListsTheBallastsOnTheLine()
@@ -112,7 +112,7 @@ namespace Program.Tests
             });
         }
 
-        // I1: a key pressed in the Devices box (Enter) leaves the interface shown chosen, and the
+        // A key pressed in the Devices box (Enter) leaves the interface shown chosen, and the
         // search still lists the ballasts.
         [Fact]
         public void TheSearchListsTheBallastsAfterAKeyInTheDevicesBox()
@@ -139,7 +139,7 @@ namespace Program.Tests
             });
         }
 
-        // I3: a new installation clears every address and addresses all ballasts from 0.
+        // A new installation clears every address and addresses all ballasts from 0.
         [Fact]
         public void ANewInstallationReaddressesAllBallasts()
         {
@@ -151,7 +151,7 @@ namespace Program.Tests
             });
         }
 
-        // I4: a ballast's new address sticks on the ballast.
+        // A ballast's new address sticks on the ballast.
         [Fact]
         public void AChangedAddressSticksOnTheBallast()
         {
@@ -166,7 +166,7 @@ namespace Program.Tests
             });
         }
 
-        // I4: an address typed into the box (one key, as 3) is the one a Change gives, each time.
+        // An address typed into the box (one key, as 3) is the one a Change gives, each time.
         [Fact]
         public void ATypedAddressIsTakenEachTime()
         {
@@ -185,7 +185,7 @@ namespace Program.Tests
             });
         }
 
-        // I5: a reset ballast loses its address and is found again at the lowest free one.
+        // A reset ballast loses its address and is found again at the lowest free one.
         [Fact]
         public void AResetBallastGetsTheLowestFreeAddress()
         {
@@ -199,7 +199,7 @@ namespace Program.Tests
             });
         }
 
-        // I6: the ballast selected flashes four times and stays at full level, the others dark.
+        // The ballast selected flashes four times and stays at full level, the others dark.
         [Fact]
         public void TheSelectedBallastBlinks()
         {
@@ -236,7 +236,7 @@ namespace Program.Tests
             });
         }
 
-        // I7: the ballasts found go into the project as a DALI output interface at the module's
+        // The ballasts found go into the project as a DALI output interface at the module's
         // address, once, also when the tab is left after the export.
         [Fact]
         public void TheBallastsAreExportedIntoTheProject()

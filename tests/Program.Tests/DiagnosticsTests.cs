@@ -91,7 +91,7 @@ namespace Program.Tests
         private static void Click(Control control, int x) =>
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
 
-        // D1: the unit's relays, dimmers and motors are listed; a relay switched over, a dimmer
+        // The unit's relays, dimmers and motors are listed; a relay switched over, a dimmer
         // level set and a motor closed show the state the unit reports back.
         [Fact]
         public void TheTechnicalViewSwitchesTheUnitsOutputs()
@@ -132,7 +132,7 @@ namespace Program.Tests
                     });
                 }));
         }
-            // D2, D3: the search lists the unit's modules with the project's names, their versions
+            // The search lists the unit's modules with the project's names, their versions
         // and bus voltage; a module's details show the voltage it measures.
         [Fact]
         public void TheInterfaceSearchListsTheUnitsModules()
@@ -164,7 +164,7 @@ namespace Program.Tests
 
         private static InterfaceStatus Status(Form form) => (InterfaceStatus)form.GetType().GetProperty("Status").GetValue(form);
 
-        // D4: an upgrade cancelled while queued leaves the module as it was; one let run goes to
+        // An upgrade cancelled while queued leaves the module as it was; one let run goes to
         // done and the module then runs the unit's application, so upgrading it again finds no
         // part to upgrade.
         [Fact]
@@ -225,7 +225,7 @@ namespace Program.Tests
                 }));
         }
 
-        // D5: the monitor shows the unit's live log: here the line it wrote on switching a relay.
+        // The monitor shows the unit's live log: here the line it wrote on switching a relay.
         [Fact]
         public void TheMonitorShowsTheUnitsLog()
         {

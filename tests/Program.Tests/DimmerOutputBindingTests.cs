@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 98: a function with a dimmer output is written whole, to the project file and to the
+    // A function with a dimmer output is written whole, to the project file and to the
     // unit.
     public class DimmerOutputBindingTests
     {
@@ -33,7 +33,7 @@ namespace Program.Tests
             }
         }
 
-        // B4: Edit > Functions > Fan function > New "Afzuig15B", Light the dimmer "Dim15B" ON and
+        // Edit > Functions > Fan function > New "Afzuig15B", Light the dimmer "Dim15B" ON and
         // Fan the relay "Rel15D" ON, OK; after save and reopen Edit shows the fan, and Transmit
         // gives the unit the light's binding and the fan's lines.
         [Fact]

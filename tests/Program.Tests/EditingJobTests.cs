@@ -124,7 +124,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12142 (reader), TDS12117 (push buttons), TDS12150
+        // Edit > Inputs & others > New TDS12142 (reader), TDS12117 (push buttons), TDS12150
         // (sensor), TDS12020 and TDS12401 (touch panels): the editor names the module's type and
         // shows none of the fields that only other modules show (number of addresses, RGB zone,
         // Modbus, HVAC, CP); the touch panel's Advanced tab names its LEDs' brightness "Leds On".
@@ -155,7 +155,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12117: input 1 shows the button's function tab, its short
+        // Edit > Inputs & others > New TDS12117: input 1 shows the button's function tab, its short
         // press is given a relay and an action, and after save and reopen its editor shows them again.
         [Fact]
         public void AKeyInputIsGivenAFunctionThatIsKeptThroughSaveAndReopen()
@@ -291,7 +291,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12045: button 1's description panel is reached below its function
+        // Edit > Inputs & others > New TDS12045: button 1's description panel is reached below its function
         // tabs (scrolled down to, as a user scrolls), and the description and engraving typed there are the
         // button's after OK.
         [Fact]
@@ -516,7 +516,7 @@ namespace Program.Tests
             });
         }
 
-        // J1: in the Voice Assistance tab the voice name of a room's function is shown whole beside
+        // In the Voice Assistance tab the voice name of a room's function is shown whole beside
         // its Enabled box, a name typed there after ticking Enabled is the function's name, and the
         // tab opens again with it ticked.
         [Fact]
@@ -651,7 +651,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions with two central units: each type of the combo lists its functions;
+        // Edit > Functions with two central units: each type of the combo lists its functions;
         // the ventilation system lists the fan functions and the Modbus ventilations.
         [Fact]
         public void EachFunctionTypeIsListedWithTwoCentralUnits()
@@ -847,7 +847,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > condition > New: the top row takes the flag "Absent" at OFF (its
+        // Edit > Functions > condition > New: the top row takes the flag "Absent" at OFF (its
         // level box lists ON and OFF); after save and open the condition shows it on the top row
         // at OFF again.
         [Fact]
@@ -903,10 +903,10 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > local mood > New: the rows offer the project's relays, dimmers
+        // Edit > Functions > local mood > New: the rows offer the project's relays, dimmers
         // and motors; a relay held ON, a dimmer at 40 % and a motor started are kept through OK
         // and through save and reopen. The mood toggles, so each row's level is shown paired with
-        // the level sent when it is toggled off (issue 134).
+        // the level sent when it is toggled off.
         [Fact]
         public void ALocalMoodHoldsARelayADimmerLevelAndAMotor()
         {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 67: a fan coil named in its panel and used by a thermostat, an HVAC module's IR cookie
+    // A fan coil named in its panel and used by a thermostat, an HVAC module's IR cookie
     // sensor, and a TDS12160's radius LED, each through the main window's lists and editors.
     public class FanCoilAndSensorTests
     {
@@ -67,7 +67,7 @@ namespace Program.Tests
             return Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray();
         }
 
-        // B2/B3: Edit > Outputs > New TDS13530: the fan coil is named in its panel and listed by
+        // Edit > Outputs > New TDS13530: the fan coil is named in its panel and listed by
         // name; a TDS12150 thermostat with Arrangement H "Fan Coil Unit" lists it, takes it, is
         // transmitted with it to the unit, and after save and reopen still drives it.
         [Fact]
@@ -118,7 +118,7 @@ namespace Program.Tests
             }));
         }
 
-        // B3: Edit > Inputs & others > New TDS12160: its Advanced radius LED "Leds med" is shown
+        // Edit > Inputs & others > New TDS12160: its Advanced radius LED "Leds med" is shown
         // again by its editor after save and reopen.
         [Fact]
         public void ARadiusSensorKeepsItsLedThroughSaveAndReopen()

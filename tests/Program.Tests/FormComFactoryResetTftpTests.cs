@@ -52,7 +52,7 @@ namespace Program.Tests
             return folder;
         }
 
-        // C8 Extra > Central units > Factory reset, with the unit connected: its connection tester
+        // Extra > Central units > Factory reset, with the unit connected: its connection tester
         // refuses once (the manual-reset message), then Start Prosoft downloads the image from the
         // image server, serves it over TFTP to the unit, which writes its parts and sends its
         // progress to UDP 6666, and the dialog reaches its end. The program serves the image only

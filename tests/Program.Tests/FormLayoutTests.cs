@@ -82,7 +82,7 @@ namespace Program.Tests
             }
         }
 
-        // The dialogs the issue found too tall, opened from the main window as a user opens them (Extra > Options,
+        // The dialogs found too tall, opened from the main window as a user opens them (Extra > Options,
         // Edit > Functions, Outputs and Inputs > New), fit a 1600x1000 screen with their OK and Cancel inside them,
         // and open wholly on the screen each of five times (Mono places each new window lower than the last).
         [Fact]

@@ -16,7 +16,7 @@ using Xunit;
 namespace Program.Tests
 {
     // The function editors of Edit > Functions and an input module's sensors, driven from the main
-    // window as a user drives them (issue 73).
+    // window as a user drives them.
     public class FunctionEditingTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -102,7 +102,7 @@ namespace Program.Tests
             manager.AddOutputInterface(relays);
         }
 
-        // B4: Edit > Functions > timed local mood and step function > New: two rows each take a
+        // Edit > Functions > timed local mood and step function > New: two rows each take a
         // relay (the timed local mood's rows a delay of 2 and 1 min); after save and reopen both
         // functions keep their outputs and the delays.
         [Fact]
@@ -140,7 +140,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > transparent, motion, fan, process and if/else functions > New:
+        // Edit > Functions > transparent, motion, fan, process and if/else functions > New:
         // the first row given a relay as its type (if/else: its Then row) shows
         // it in its type box when the function is opened again with Edit.
         [Fact]
@@ -180,7 +180,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12311: input 1 is made a temperature sensor and input 2
+        // Edit > Inputs & others > New TDS12311: input 1 is made a temperature sensor and input 2
         // an underfloor sensor; the project saves and opens again, and Edit opens both sensors.
         [Fact]
         public void AProbeBankTakesSensorsOfTwoTypes()
@@ -220,7 +220,7 @@ namespace Program.Tests
         }
     
     
-        // B4: Edit > Functions > fan function > New: "Delayed" shows its delay, which is kept after
+        // Edit > Functions > fan function > New: "Delayed" shows its delay, which is kept after
         // OK; a process function's options are named in words.
         [Fact]
         public void AFanFunctionsDelayIsShownAndKeptAndTheProcessOptionsReadInWords()

@@ -66,7 +66,7 @@ namespace Program.Tests
         }
 
         // Functions > Rgbg and Twg > New: each opens with a category chosen (the Twg member grid
-        // showing no class name, issue 129); two members ticked, OK;
+        // showing no class name); two members ticked, OK;
         // after save and reopen each group opens with its members and category, and OK on it
         // confirms again.
         [Fact]

@@ -64,7 +64,7 @@ namespace Program.Tests
             loads.SelectedIndex = loads.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(name));
         }
 
-        // B4: Edit > Functions, the open "Select a function" list: the mouse wheel turns it down to
+        // Edit > Functions, the open "Select a function" list: the mouse wheel turns it down to
         // its last entry, which then stands whole in the list; End picks Astro clock, and New
         // opens its editor.
         [Fact]
@@ -94,7 +94,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions: the function-type list names its entries in words.
+        // Edit > Functions: the function-type list names its entries in words.
         [Fact]
         public void TheFunctionTypeListReadsInWords()
         {
@@ -113,7 +113,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > If-then-else > New: the If row offers the project's conditions and
+        // Edit > Functions > If-then-else > New: the If row offers the project's conditions and
         // takes "Door open", the Then row the flag "Absent"; after save and open, Edit shows the
         // condition in the If row again.
         [Fact]
@@ -169,7 +169,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Functions > Condition > New, two rows on flags: each row's operator button
+        // Edit > Functions > Condition > New, two rows on flags: each row's operator button
         // stands beside its value box, not under it; the logic button between the rows reads OR,
         // is turned to AND, and reads AND again after save and open.
         [Fact]

@@ -13,14 +13,14 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Go To IR Soft in an input definition opened from Edit > Inputs & others (issue 103).
+    // Go To IR Soft in an input definition opened from Edit > Inputs & others.
     public class GoToIRSoftTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        // H1: Edit > Inputs & others > New TDS14065AV, then Go To IR Soft: the list ends as its OK ends
+        // Edit > Inputs & others > New TDS14065AV, then Go To IR Soft: the list ends as its OK ends
         // it, and Albe Nor shows the interface in the main window, enabled again.
         [Fact]
         public void GoToIRSoftEndsTheListAndLeavesTheMainWindowUsable()

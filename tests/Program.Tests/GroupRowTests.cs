@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 140: a dimmer group and an RGB group can be picked in a local mood's rows.
+    // A dimmer group and an RGB group can be picked in a local mood's rows.
     public class GroupRowTests
     {
         // Functions > Dimmer group "Dimmers140" and RGB group "Kleur140" (made as FunctionGroupTests

@@ -302,7 +302,7 @@ namespace Program.Tests
             });
         }
 
-        // G7: a press on an item placed on a manual smart screen's page starts its move; under Mono
+        // A press on an item placed on a manual smart screen's page starts its move; under Mono
         // the drop that follows a click may still carry the room list's entry of the drag before.
         // The pressed item moves, the page keeps its own items, each with its label.
         [Fact]
@@ -332,7 +332,7 @@ namespace Program.Tests
             });
         }
 
-        // G7: a click on an item placed on a smart (0) or floor-plan (1) screen starts its move; under Mono
+        // A click on an item placed on a smart (0) or floor-plan (1) screen starts its move; under Mono
         // the release brings a drop without data, or no drop at all. The page keeps its items where they
         // were, each shown.
         [Theory]
@@ -373,7 +373,7 @@ namespace Program.Tests
             });
         }
 
-        // G9: a floor plan's light item given an image from another library folder (Change Image >
+        // A floor plan's light item given an image from another library folder (Change Image >
         // Devices) keeps it, and stays on its page, through a switch of screen, Save and a fresh start.
         [Fact]
         public void AnImageFromAnotherFolderStaysOnTheItem()

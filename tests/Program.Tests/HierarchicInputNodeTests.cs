@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // B5 Extra > Hierarchic list (issue 110): an input whose short press toggles a relay shows under
+    // Extra > Hierarchic list: an input whose short press toggles a relay shows under
     // the relay's node with the input's own text.
     public class HierarchicInputNodeTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // B5 Extra > Hierarchic list (issue 99): a TDS13526's motor output under the motors node.
+    // Extra > Hierarchic list: a TDS13526's motor output under the motors node.
     public class HierarchicMotorNodeTests
     {
         private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 109: a TDS12311's humidity sensor that switches a relay, made in the input editor, kept
+    // A TDS12311's humidity sensor that switches a relay, made in the input editor, kept
     // through File > Save and reopen.
     public class HumiditySensorTests
     {
@@ -41,7 +41,7 @@ namespace Program.Tests
             return items.Count + ": " + items[0] + " .. " + items[items.Count - 1];
         }
 
-        // B3: Edit > Inputs & others > New TDS12311 "Sensor17": input 1 a temperature sensor heating
+        // Edit > Inputs & others > New TDS12311 "Sensor17": input 1 a temperature sensor heating
         // through relay "Verwarming" (Standard Relay), input 2 humidity sensor "Vocht17" switching
         // relay "Ontvochtiger" on. Its presets run from 100 % down to 0 %; after File > Save and
         // reopen the editor shows them again, and a second save and reopen still holds the module

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 100: Edit > Functions > If-then-else on an item saved without an If.
+    // Edit > Functions > If-then-else on an item saved without an If.
     public class IfThenElseEditTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -30,7 +30,7 @@ namespace Program.Tests
             return string.Join("|", kind.Text, kind.Enabled, string.Join(",", kind.Items.Cast<object>()), string.Join(",", items.Items.Cast<object>()), items.Text);
         }
 
-        // B4 with the condition "Voorw15A": If-then-else > New, OK with the If left empty; Edit shows
+        // With the condition "Voorw15A": If-then-else > New, OK with the If left empty; Edit shows
         // the If row as New does and takes the condition; after save and open Edit shows it, and
         // Transmit sends it to the unit.
         [Fact]

@@ -62,7 +62,7 @@ namespace Program.Tests
             }
         }
 
-        // B3: Edit > Inputs & others > New > TDS12070: each box and tick box of its SIP settings lies
+        // Edit > Inputs & others > New > TDS12070: each box and tick box of its SIP settings lies
         // whole inside the panels that hold it, down to the editor's Interface Data tab.
         [Fact]
         public void TheSipSettingsOfATDS12070ShowEveryField()
@@ -91,7 +91,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New > TDS12311 (Analog inputs): the module is named after its
+        // Edit > Inputs & others > New > TDS12311 (Analog inputs): the module is named after its
         // type, as a TDS12310 is.
         [Fact]
         public void ANewTDS12311IsNamedAfterItsType()

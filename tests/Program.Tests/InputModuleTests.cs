@@ -68,7 +68,7 @@ namespace Program.Tests
 
         private static DoipTable Table => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
 
-        // B3: a TDS15301 made a charging point (Select Device: ABB Terra AC Wallbox) in a new project:
+        // A TDS15301 made a charging point (Select Device: ABB Terra AC Wallbox) in a new project:
         // File > Save writes the project and the charging point is there after reopening.
         [Fact]
         public void ANewProjectWithAChargingPointIsSavedAndReopened()
@@ -101,7 +101,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: a TDS12070 is made with what its editor shows (a name, SIP video and a SIP server; it
+        // A TDS12070 is made with what its editor shows (a name, SIP video and a SIP server; it
         // shows no IP address) and a TDS15240 with its IP address: both are made and kept through
         // File > Save and reopen.
         [Fact]
@@ -143,7 +143,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: a TDS12026 shows on its display the temperature of another module's sensor (Customize:
+        // A TDS12026 shows on its display the temperature of another module's sensor (Customize:
         // "Other Sensor", a TDS12310's sensor); after File > Save and reopen its Customize dialog
         // shows that sensor again.
         [Fact]

@@ -70,7 +70,7 @@ namespace Program.Tests
             }
         }
 
-        // B3: a TDS12301's sensor S is made a light sensor ("Light Sens Normal"), offered as "Sensor 1"
+        // A TDS12301's sensor S is made a light sensor ("Light Sens Normal"), offered as "Sensor 1"
         // and named "LoungeLight"; after File > Save and reopen its editor shows that sensor again.
         [Fact]
         public void ATDS12301KeepsItsLightSensor()
@@ -105,7 +105,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: new TDS12301, TDS12134 and TDS12310 modules name their type in their default names.
+        // New TDS12301, TDS12134 and TDS12310 modules name their type in their default names.
         [Fact]
         public void NewCookieAndAnalogModulesNameTheirType()
         {
@@ -127,7 +127,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: a new TDS12340's meter buttons (both rows) stand wholly inside the panel that shows them.
+        // A new TDS12340's meter buttons (both rows) stand wholly inside the panel that shows them.
         [Fact]
         public void ATDS12340ShowsEveryMeterButton()
         {
@@ -149,7 +149,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: a new TDS12263 names its air quality button in words.
+        // A new TDS12263 names its air quality button in words.
         [Fact]
         public void ATDS12263NamesItsSensorsInWords()
         {

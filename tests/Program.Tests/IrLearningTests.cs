@@ -84,7 +84,7 @@ namespace Program.Tests
         // The code's bytes in the device type, as the unit is sent them.
         private static byte[] Code(SerialType type, int number) => type.GetSerialCodePart("CODE " + number, 1).GetCodeBytes();
 
-        // H5: a code learned by the unit's IR module lands in the selected code of the device type,
+        // A code learned by the unit's IR module lands in the selected code of the device type,
         // also once the unit holds the project with that IR interface.
         [Theory]
         [InlineData(false)]
@@ -109,7 +109,7 @@ namespace Program.Tests
             }, transmitted);
         }
 
-        // H5 in a batch: each press learns a code, for the selected code and the ones after it.
+        // In a batch: each press learns a code, for the selected code and the ones after it.
         [Fact]
         public void ABatchLearnsTheCodesFromTheSelectedOneOn()
         {
@@ -137,7 +137,7 @@ namespace Program.Tests
             });
         }
 
-        // H6: testing a code sends it through the unit to its IR module.
+        // Testing a code sends it through the unit to its IR module.
         [Fact]
         public void ATestedCodeIsSentByTheIrModule()
         {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 120: a light sensor's Day and Night presets, set with the arrows, read the same when
+    // A light sensor's Day and Night presets, set with the arrows, read the same when
     // its editor is opened again; Add protected item's New makes a flag and picks it.
     public class LightSensorPresetTests
     {
@@ -28,7 +28,7 @@ namespace Program.Tests
 
         private static string Shown(Form f) => Preset(f, "udPresetDay").Text + "|" + Preset(f, "udPresetNight").Text;
 
-        // B3: Edit > Inputs & others > New TDS12311, input 1 a "Light Sens Normal" whose Day preset
+        // Edit > Inputs & others > New TDS12311, input 1 a "Light Sens Normal" whose Day preset
         // goes three steps up and its Night preset two; after OK, Edit shows the same presets.
         [Fact]
         public void ALightSensorsPresetsReadTheSameAfterOkAndReopen()
@@ -61,7 +61,7 @@ namespace Program.Tests
             });
         }
 
-        // F3: CardSoft > Permissions > Add protected item, kind Flag in a project without flags:
+        // CardSoft > Permissions > Add protected item, kind Flag in a project without flags:
         // New opens the flag editor, whose OK makes the flag the item picked; OK lists it.
         [Fact]
         public void AddProtectedItemsNewMakesAFlagAndPicksIt()

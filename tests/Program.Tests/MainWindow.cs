@@ -98,7 +98,7 @@ namespace Program.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
     
-        // After the last test (issue 130): a connection a test left open (only the next project change
+        // After the last test: a connection a test left open (only the next project change
         // disposes one) keeps its gateway, which reconnects on its own; a channel opened after gRPC's
         // exit hook had shut the channels kept Grpc.Core's completion-queue threads, and the runner
         // stayed alive after its summary. The connections are ended on the window's thread first.

@@ -72,7 +72,7 @@ namespace Program.Tests
             combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
         }
 
-        // B4: Edit > Functions > Motion > New, in a project with a TDS12160 and a relay module:
+        // Edit > Functions > Motion > New, in a project with a TDS12160 and a relay module:
         // "Beweging11" on relay "Lamp1" and "Beweging12" on "Lamp2", each ON, stand beside the
         // TDS12160's own detector, and after save and reopen Edit shows each with its output.
         [Fact]
@@ -135,7 +135,7 @@ namespace Program.Tests
             });
         }
 
-        // B3: Edit > Inputs & others > New TDS12020, button 2's short press on the timed function
+        // Edit > Inputs & others > New TDS12020, button 2's short press on the timed function
         // "Trap11" with "Dim Set Level": the value box offers ON and OFF and takes OFF, which the
         // button keeps through save and reopen.
         [Fact]

@@ -27,7 +27,7 @@ namespace Program.Tests
 
         private static void Wait(Task task) { while (!task.IsCompleted) Application.DoEvents(); }
 
-        // B2 Edit > Outputs > New > TDS13526, output 2, run time 60 s (a maximum correction of 24 s):
+        // Edit > Outputs > New > TDS13526, output 2, run time 60 s (a maximum correction of 24 s):
         // 2 and 5 typed into the seconds of the 0 % correction leave the dialog working, and after
         // OK, save and a fresh start the correction is at most 24 s.
         [Fact]

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 118: a motor's limit switches (B2 Edit > Outputs > TDS13526, the Limit switches tab).
+    // A motor's limit switches (Edit > Outputs > TDS13526, the Limit switches tab).
     public class MotorLimitSwitchTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;

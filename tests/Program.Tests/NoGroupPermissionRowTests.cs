@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 113: the "No Group Assigned" row of a protected item shows, after each Edit, the rule
+    // The "No Group Assigned" row of a protected item shows, after each Edit, the rule
     // the table holds and the unit gets for it.
     public class NoGroupPermissionRowTests
     {

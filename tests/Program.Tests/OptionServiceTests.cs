@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 104: Extra > Options > Option, box "Service": Auto Start and No Act Alarm (selectors
+    // Extra > Options > Option, box "Service": Auto Start and No Act Alarm (selectors
     // with parent 53, the system services).
     public class OptionServiceTests
     {

@@ -43,7 +43,7 @@ namespace Program.Tests
             });
         }
 
-        // B7: Extra > Options > Sensor: a frost temperature typed in (Mono's box shows the text and
+        // Extra > Options > Sensor: a frost temperature typed in (Mono's box shows the text and
         // keeps its item selected) is the project's after OK and comes back from the saved file.
         [Fact]
         public void ATypedFrostTemperatureIsKeptThroughSaveAndReopen()

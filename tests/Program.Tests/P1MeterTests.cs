@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issues 145, 150: the TDS12340 P1 meter's inputs offer its meter types and channel lists, and
+    // The TDS12340 P1 meter's inputs offer its meter types and channel lists, and
     // each type pick makes its counters.
     public class P1MeterTests
     {

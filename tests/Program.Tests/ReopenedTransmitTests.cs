@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 83: a condition and a constant light control, transmitted, saved, opened again and
+    // A condition and a constant light control, transmitted, saved, opened again and
     // transmitted again, reach the unit as they did before.
     public class ReopenedTransmitTests
     {
@@ -24,7 +24,7 @@ namespace Program.Tests
 
         private static void Pick(ComboBox box, string text) => box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
 
-        // C1 in a project with a TDS13609 dimmer, a flag, a ventilation engine and a light sensor:
+        // In a project with a TDS13609 dimmer, a flag, a ventilation engine and a light sensor:
         // Functions > Condition > New (a dimmer row and a flag row) and Functions > Clc > New (the
         // sensor, Default Target 420, Area 1 the dimmer); the unit's local.ini after save, reopen
         // and Transmit is the one it got before, with the condition once.

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 111: a new RGB and a new tunable white in a project whose DALI interface holds the RGB
+    // A new RGB and a new tunable white in a project whose DALI interface holds the RGB
     // and tunable white numbers of its dimmers.
     public class RgbAndTunableWhiteNumberTests
     {

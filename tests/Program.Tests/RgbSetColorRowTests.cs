@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 137: an RGB light's "Set Color" on a push button takes a colour, keeps it and sends it;
+    // An RGB light's "Set Color" on a push button takes a colour, keeps it and sends it;
     // a tunable white's row in a local mood takes a kelvin, keeps it and sends it.
     public class RgbSetColorRowTests
     {
@@ -109,8 +109,8 @@ namespace Program.Tests
             Assert.Contains("-;a;220;1;1;40;100\nc;f;1;3\nc;c;3500", sent);
         }
 
-        // Issue 141: the same with "Set daylight schedule" at 5222 K: the row shows its type, kelvin
-        // and preview after save and reopen, and Transmit sends it with "c;c;5222"; issue 147: the
+        // The same with "Set daylight schedule" at 5222 K: the row shows its type, kelvin
+        // and preview after save and reopen, and Transmit sends it with "c;c;5222"; the
         // new mood toggles (Toggle is ticked by default), so its off line is sent at once too.
         [Fact]
         public void ADaylightScheduleRowKeepsItsKelvinAndSendsIt()

@@ -17,7 +17,7 @@ using Xunit;
 namespace Program.Tests
 {
     // More than one IR/AV interface with a device, each made from Edit > Inputs & others > New
-    // TDS14065AV, Go To IR Soft, Add Device (issue 112).
+    // TDS14065AV, Go To IR Soft, Add Device.
     public class SecondIrInterfaceSaveTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -30,7 +30,7 @@ namespace Program.Tests
             .OfType<IR_Cookie_AV>().OrderBy(x => x.BusAddress.AutobusAddress)
             .Select(x => x.BusAddress.AutobusAddress + ":" + string.Join(",", x.mAudZones.Values.Select(z => z.Name)) + "@" + x.AudZoneStart));
 
-        // H2 and A7: three TDS14065AV, each with an IR device of one zone, are kept through File >
+        // Three TDS14065AV, each with an IR device of one zone, are kept through File >
         // Save and a reopen, and Albe Nor lists them all.
         [Fact]
         public void IrInterfacesWithADeviceEachAreSavedWithTheirZones()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 106: modules added to a unit made by Extra > Central units > New and Search.
+    // Modules added to a unit made by Extra > Central units > New and Search.
     public class SecondUnitModuleBusTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 94: a climate gateway's zones made beside a TDS12150, and a ventilation system made beside
+    // A climate gateway's zones made beside a TDS12150, and a ventilation system made beside
     // a TDS13522's two fans, each take sensor and fan numbers no other item holds.
     public class SensorAndFanNumberTests
     {
@@ -21,7 +21,7 @@ namespace Program.Tests
 
         private static void Click(object o, string handler) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
 
-        // B3/B4: a TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
+        // A TDS12150's temperature sensor, then a CoolMasterNet gateway with zones L1.100 and
         // L1.101; a TDS13611 and a TDS13522, then a ventilation system (New, a TDS13611 relay for
         // each speed, OK) beside the TDS13522's two fans. The sensor zone
         // list shows three sensors and the ventilation system list three rows; the unit is sent one

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 128: a Condition function's row takes a sensor (Sensor zone) and its measured value.
+    // A Condition function's row takes a sensor (Sensor zone) and its measured value.
     public class SensorConditionTests
     {
         private static T Field<T>(object o, string name) => GuiDialogTests.Field<T>(o, name);
@@ -75,7 +75,7 @@ namespace Program.Tests
             }
         }
 
-        // Issue 133: Edit > Functions > Condition > New: a Sensor zone row on the thermostat "Temp17"
+        // Edit > Functions > Condition > New: a Sensor zone row on the thermostat "Temp17"
         // lists its properties, the humidity sensor "Vocht17" and light sensor "Licht19" their
         // measured value, each with its text.
         [Fact]
@@ -107,7 +107,7 @@ namespace Program.Tests
             });
         }
 
-        // Issue 133: Edit > Inputs & others > New TDS12266: input 3 the VOC sensor "VOC-21" switching
+        // Edit > Inputs & others > New TDS12266: input 3 the VOC sensor "VOC-21" switching
         // relay "Ventilator" (the program gives a CO2 sensor no output); a Condition's row on it
         // offers its presets' 0 to 500, and "> 250" is sent as a short of type 107 and shown again
         // after save and open.
@@ -166,7 +166,7 @@ namespace Program.Tests
             }));
         }
 
-        // Issue 142: Edit > Functions > Condition > New: the top row on relay "Verwarming" left at
+        // Edit > Functions > Condition > New: the top row on relay "Verwarming" left at
         // the "ON" it shows, the next the thermostat "Temp17"'s "Is manual target" greater than
         // 21.5 °C; the unit gets each row with its value, and the editor shows both after save and open.
         [Fact]
@@ -210,7 +210,7 @@ namespace Program.Tests
             }));
         }
 
-        // B4: Edit > Functions > Condition > New: the top row's function Sensor zone, the light
+        // Edit > Functions > Condition > New: the top row's function Sensor zone, the light
         // sensor "Licht19" (driving the dimmer "Spots"), its measured value greater than 99 lux;
         // the next rows the thermostat "Temp17" greater than 21.5 °C and the humidity sensor
         // "Vocht17" greater than 55 %; a new Process function's check on the thermostat and a new

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 125: a light sensor that drives a dimmer is listed, with its lux levels, in a motion
+    // A light sensor that drives a dimmer is listed, with its lux levels, in a motion
     // function's Light Level and a motor's Sun, and the lux picked is kept.
     public class SunAndLightLevelTests
     {
@@ -75,7 +75,7 @@ namespace Program.Tests
             return shown;
         }
 
-        // B2: Edit > Outputs > New TDS13526, output 1 a motor whose Sun is "Licht19" at 99 lux:
+        // Edit > Outputs > New TDS13526, output 1 a motor whose Sun is "Licht19" at 99 lux:
         // the Sun tab shows them after OK and reopen and after save and reopen.
         [Fact]
         public void AMotorsSunKeepsALightSensorsLuxThroughSaveAndReopen()
@@ -120,7 +120,7 @@ namespace Program.Tests
             return shown;
         }
 
-        // B4: Edit > Functions > Motion > New "Beweging19" on the dimmer, its Light Level "Licht19"
+        // Edit > Functions > Motion > New "Beweging19" on the dimmer, its Light Level "Licht19"
         // at 99 lux: the editor shows them after OK and reopen and after save and reopen.
         [Fact]
         public void AMotionFunctionsLightLevelKeepsALightSensorsLux()

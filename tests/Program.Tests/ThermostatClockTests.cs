@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 80: clocks added in a heated thermostat's TimeSoft zone are that zone's clocks.
+    // Clocks added in a heated thermostat's TimeSoft zone are that zone's clocks.
     public class ThermostatClockTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -76,7 +76,7 @@ namespace Program.Tests
             return module;
         }
 
-        // E6/E2: a TDS12150 whose Temp sensor heats a relay; in its zone, Add Workday Clock and Add
+        // A TDS12150 whose Temp sensor heats a relay; in its zone, Add Workday Clock and Add
         // Weekend Clock each with an action the dialog offers: both show in the zone, not under "no
         // thermostat clocks" (where a relay's clock stays), reach the unit on Transmit and are kept
         // through save and reopen.

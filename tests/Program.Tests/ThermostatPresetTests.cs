@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 146: a thermostat's Day and Night presets keep what the user set.
+    // A thermostat's Day and Night presets keep what the user set.
     public class ThermostatPresetTests
     {
         // A click on input i's button (its Tag is its position).
@@ -28,7 +28,7 @@ namespace Program.Tests
 
         private static string Shown(Form f) => Preset(f, "udPresetDay").Text + "|" + Preset(f, "udPresetNight").Text;
 
-        // B3/C1: Edit > Inputs & others > New TDS12311, input 1 a temperature sensor heating relay
+        // Edit > Inputs & others > New TDS12311, input 1 a temperature sensor heating relay
         // "Verwarming": Day three steps up from 20 to 21.5, Night typed "17". Both read the same after
         // a switch to input 2 and back, after OK and Edit, and after Save and reopen; the unit gets
         // them in kelvin on the sensor's "o;s" and "c;p" lines.

@@ -148,7 +148,7 @@ namespace Program.Tests
             });
         }
 
-        // E2: workday clocks switch a relay ON at 7:00 and OFF at 22:00 and dim a dimmer to 40 %:
+        // Workday clocks switch a relay ON at 7:00 and OFF at 22:00 and dim a dimmer to 40 %:
         // the picker offers the output's set-level action and its levels, and the week view lists
         // the three clocks with them.
         [Fact]
@@ -199,7 +199,7 @@ namespace Program.Tests
             });
         }
 
-        // Dragging a switching time (E7): the mouse goes down on a workday clock's marker, which
+        // Dragging a switching time: the mouse goes down on a workday clock's marker, which
         // covers the week grid, and comes up at noon: the clock switches at noon.
         [Fact]
         public void AClockDraggedOnItsMarkerSwitchesWhereItIsDropped()
@@ -273,7 +273,7 @@ namespace Program.Tests
             });
         }
 
-        // E6: Prev Week and Next Week in the View Timesoft group are clicked where a user sees them
+        // Prev Week and Next Week in the View Timesoft group are clicked where a user sees them
         // on entering TimeSoft: the control under the mouse gets the click, and the week shown moves.
         [Fact]
         public void PrevAndNextWeekChangeTheWeekShown()

@@ -10,10 +10,10 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 134: a new toggle local mood reaches the unit with its off lines.
+    // A new toggle local mood reaches the unit with its off lines.
     public class ToggleLocalMoodTests
     {
-        // B4 with a relay and a dimmer: Functions > Local mood > New (Toggle ticked), the relay ON
+        // With a relay and a dimmer: Functions > Local mood > New (Toggle ticked), the relay ON
         // and the dimmer at 21 %, OK, Transmit: local.ini holds each row's off line.
         [Fact]
         public void ANewToggleLocalMoodIsSentWithItsOffLines()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 116: B3 Edit > Inputs & others, in a project bound to the central-unit stand-in whose
+    // Edit > Inputs & others, in a project bound to the central-unit stand-in whose
     // TDS12117 has input 1 ticked Pulse (its button slot left empty).
     public class TouchPanelRelayAndPulseInputTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 91: Transmit with the upgrades ticked installs the shipped bundles on a unit that has
+    // Transmit with the upgrades ticked installs the shipped bundles on a unit that has
     // older ones.
     public class TransmitUpgradeTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 95: Edit > Functions > Ventilation System > Edit on a TDS13522 fan, and Edit > Functions
+    // Edit > Functions > Ventilation System > Edit on a TDS13522 fan, and Edit > Functions
     // > Calculation > New on two sensors, through their dialogs, the unit and a reopened project.
     public class VentilationAndCalculationTests
     {
@@ -25,7 +25,7 @@ namespace Program.Tests
 
         private static void Pick(ComboBox box, string text) => box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
 
-        // B4: Edit > Outputs > New TDS13522, its fans given "Four steps"; Edit > Functions >
+        // Edit > Outputs > New TDS13522, its fans given "Four steps"; Edit > Functions >
         // Ventilation System > Edit on a fan opens with "Four steps" and its three speed rows, and
         // OK keeps the fans' relays.
         [Fact]
@@ -69,7 +69,7 @@ namespace Program.Tests
             });
         }
 
-        // B4: Edit > Inputs & others > New TDS12311 with two temperature sensors; Edit > Functions >
+        // Edit > Inputs & others > New TDS12311 with two temperature sensors; Edit > Functions >
         // Calculation > New offers them in its rows and takes one in each; the unit gets the
         // calculation with its unit line and both rows, and Edit shows both rows after save and open.
         [Fact]

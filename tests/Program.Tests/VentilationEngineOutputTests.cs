@@ -13,11 +13,11 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // Issue 119: a ventilation engine's Output offers the project's fans, and its motion detectors
+    // A ventilation engine's Output offers the project's fans, and its motion detectors
     // reach the unit.
     public class VentilationEngineOutputTests
     {
-        // B4 in a project with a fan module (type 203, one fan named): Functions > Ventilation engine
+        // In a project with a fan module (type 203, one fan named): Functions > Ventilation engine
         // > New, its Output that fan, OK; Edit shows it, and so does Edit after save and open;
         // Transmit sends the engine with the fan (mode 2), its speed line and the binding of each of
         // its three motion detectors, which sets the engine to the detector's level.
@@ -79,7 +79,7 @@ namespace Program.Tests
             }));
         }
 
-        // B4 with a TDS12266 whose input 9 is an air quality sensor: Functions > Ventilation engine
+        // With a TDS12266 whose input 9 is an air quality sensor: Functions > Ventilation engine
         // > New, "use existing" that sensor, OK: the engine reads it, and no other sensor is added.
         [Fact]
         public void AVentilationEngineOnAnExistingSensorAddsNoSensor()
