@@ -16,9 +16,9 @@ namespace be.cyladex.nbtbase.forms
 {
 	public partial class FormInputDef : Form
 	{
-		private sealed partial class qj
+		private sealed partial class FormStateMatcher
 		{
-			public FormInputDef evx;
+			public FormInputDef form;
 
 			public int index;
 
@@ -27,39 +27,39 @@ namespace be.cyladex.nbtbase.forms
 			/// </summary>
 			internal bool MatchesCurrentSensorAddress1(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress2(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress3(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress4(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress5(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress6(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)evx.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
 			}
 
 			internal bool IsOtherThanSelectedP1(ResourceCmbObjectT<ResourceKeyWrapper> x)
 			{
 				// Compares by Index, not by reference. SelectedItem must be set: a null selection
 				// fails on the Index read.
-				return !(((CmbObject)x).Index == ((CmbObject)((ResourceCmbObjectT<ResourceKeyWrapper>)evx._checkedListP1.SelectedItem)).Index);
+				return !(((CmbObject)x).Index == ((CmbObject)((ResourceCmbObjectT<ResourceKeyWrapper>)form._checkedListP1.SelectedItem)).Index);
 			}
 
 			/// <summary>
@@ -67,42 +67,42 @@ namespace be.cyladex.nbtbase.forms
 			/// </summary>
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition1(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition2(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition3(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition4(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition5(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition6(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition7(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 
 			internal TdsInterfaceTypeDefinition GetInterfaceTypeDefinition8(InputInterface x)
 			{
-				return evx._interfaceTypeDefinition;
+				return form._interfaceTypeDefinition;
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace be.cyladex.nbtbase.forms
 		{
 			public TTSensor mainSensor;
 
-			public qj parent;
+			public FormStateMatcher parent;
 
 			/// <summary>
 			/// Matches sensors that share the main sensor's master index on the interface,
@@ -120,7 +120,7 @@ namespace be.cyladex.nbtbase.forms
 			{
 				// && binds tighter than ||. So when mInputNr is 0, any sensor of type 30, 31 or 32
 				// matches whatever its master index or key, including the entry at parent.index.
-				return x.Value.MasterIndexOnInterface == mainSensor.MasterIndexOnInterface && x.Key != parent.index || parent.evx.mInputNr == 0 && (x.Value.GetSensType() == 30 || x.Value.GetSensType() == 31 || x.Value.GetSensType() == 32);
+				return x.Value.MasterIndexOnInterface == mainSensor.MasterIndexOnInterface && x.Key != parent.index || parent.form.mInputNr == 0 && (x.Value.GetSensType() == 30 || x.Value.GetSensType() == 31 || x.Value.GetSensType() == 32);
 			}
 		}
 

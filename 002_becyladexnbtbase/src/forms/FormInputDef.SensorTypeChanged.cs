@@ -47,7 +47,7 @@ namespace be.cyladex.nbtbase.forms
                 if (InputInterface.Kind == Interfaces.NTIF_TYPE_THERMOSTAT_GEN25)
                 {
                     TTSensor mainSensor = InputInterface.Sensors[index];
-                    foreach (int num2 in InputInterface.Sensors.Where<KeyValuePair<int, TTSensor>>(new LinkedSensorFilter { mainSensor = mainSensor, parent = new qj { evx = this, index = index } }.IsLinkedSensor).Select<KeyValuePair<int, TTSensor>, int>(s => s.Key).ToList<int>())
+                    foreach (int num2 in InputInterface.Sensors.Where<KeyValuePair<int, TTSensor>>(new LinkedSensorFilter { mainSensor = mainSensor, parent = new FormStateMatcher { form = this, index = index } }.IsLinkedSensor).Select<KeyValuePair<int, TTSensor>, int>(s => s.Key).ToList<int>())
                     {
                         InputInterface.Sensors.Remove(num2);
                     }
