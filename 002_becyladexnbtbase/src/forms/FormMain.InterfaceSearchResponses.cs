@@ -37,7 +37,7 @@ namespace be.cyladex.nbtbase.forms
 {
     public partial class FormMain : Form
     {
-        private sealed partial class kz
+        private sealed partial class FunctionAddressMatcher
         {
             public int cen;
 
@@ -47,13 +47,13 @@ namespace be.cyladex.nbtbase.forms
 
             public System.Func<TTFncSet, bool> searchCriteria;
 
-            private System.Func<TTFncSet, bool> dyq;
+            private System.Func<TTFncSet, bool> cachedFunctionSetMatches;
 
             internal bool AnyFunctionSetMatches(TTDaylightSinusCurveFunction x)
             {
-                // The delegate is created once and cached in dyq, so repeated calls do not
-                // allocate a new one.
-                return x.GetAllFunctionSets().Any(dyq ?? (dyq = FunctionSetMatches));
+                // The delegate is created once and cached in cachedFunctionSetMatches, so repeated
+                // calls do not allocate a new one.
+                return x.GetAllFunctionSets().Any(cachedFunctionSetMatches ?? (cachedFunctionSetMatches = FunctionSetMatches));
             }
 
             internal bool FunctionSetMatches(TTFncSet y)
@@ -104,7 +104,7 @@ namespace be.cyladex.nbtbase.forms
 
             public short loadToSearch;
 
-            public kz outer;
+            public FunctionAddressMatcher outer;
 
             internal bool Matches(TTFncSet x)
             {
