@@ -156,8 +156,8 @@ namespace be.cyladex.communication.MessageConverters
                     // bytes FD E8 become E8 FD 00 00, which reads as 65000.
                     byte[] acceptableBytes = new byte[Marshal.SizeOf(typeof(Int32))];
                     // reverse bytes because network byte order is big endian
-                    byte[] asdf = bytes.AsEnumerable().Reverse().ToArray();
-                    Array.Copy(asdf, acceptableBytes, asdf.Length);
+                    byte[] reversed = bytes.AsEnumerable().Reverse().ToArray();
+                    Array.Copy(reversed, acceptableBytes, reversed.Length);
                     return BitConverter.ToInt32(acceptableBytes, 0);
                 }
             }

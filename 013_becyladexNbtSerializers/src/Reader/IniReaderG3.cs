@@ -957,12 +957,12 @@ namespace be.cyladex.NbtSerializers.Reader
                     using (MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(configs.InfraredConfigurationAsString)))
                     using (StreamReader reader = new StreamReader(memStream))
                     {
-                        SortedList<string, SerialBrand> bbb = new SerialLibrary().ReadIrdbFile(reader, false);
-                        if (bbb.Count > 0)
+                        SortedList<string, SerialBrand> brands = new SerialLibrary().ReadIrdbFile(reader, false);
+                        if (brands.Count > 0)
                         {
                             // When any brands are found, the user is asked about duplicates
                             // against the table, and the reader waits before continuing.
-                            var task = new HandleIrdbDuplicates(bbb, doipTable);
+                            var task = new HandleIrdbDuplicates(brands, doipTable);
                             userInteractionStream.OnNext(task);
                             await task.GetIrdbDuplicatesTask().ConfigureAwait(false);
                         }

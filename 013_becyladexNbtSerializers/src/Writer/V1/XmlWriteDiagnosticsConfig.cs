@@ -677,22 +677,22 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         writer.WriteStartElement("PAGE");
                         writer.WriteAttributeString("naam", "interfaces");
                         writer.WriteAttributeString("src", "");
-                        foreach (InputInterface qq in inputInterfaces.Values)
+                        foreach (InputInterface inputInterface in inputInterfaces.Values)
                         {
                             // An input interface is listed only when it is on this central unit
                             // and has a non-zero TDS.
-                            if (qq.BusAddress.CentralUnit == centralUnit.Nr && (qq.GetTDS() != 0))
+                            if (inputInterface.BusAddress.CentralUnit == centralUnit.Nr && (inputInterface.GetTDS() != 0))
                             {
                                 writer.WriteStartElement("INTERFACE");
-                                writer.WriteAttributeString("name", qq.Name);
-                                writer.WriteAttributeString("centrale", qq.BusAddress.CentralUnit + "");
-                                writer.WriteAttributeString("bus", qq.BusAddress.Autobus + "");
-                                writer.WriteAttributeString("adres", qq.BusAddress.AutobusAddress + "");
-                                writer.WriteAttributeString("tds", qq.GetTDS() + "");
+                                writer.WriteAttributeString("name", inputInterface.Name);
+                                writer.WriteAttributeString("centrale", inputInterface.BusAddress.CentralUnit + "");
+                                writer.WriteAttributeString("bus", inputInterface.BusAddress.Autobus + "");
+                                writer.WriteAttributeString("adres", inputInterface.BusAddress.AutobusAddress + "");
+                                writer.WriteAttributeString("tds", inputInterface.GetTDS() + "");
                                 int index = 1;
                                 // These three kinds report index 2 and every other kind reports
                                 // index 1.
-                                switch (qq.Kind)
+                                switch (inputInterface.Kind)
                                 {
                                     case Interfaces.CYLADEX_THOWVISION_ABC:
                                     case Interfaces.CYLADEX_THOWVISION_8C:
