@@ -21,9 +21,9 @@ namespace be.cyladex.nbtfile.doip {
         /// <summary>
         /// Constructor
         /// </summary>
-        public TTAudZoneInput( int nr, bool a, int centralNr, bool visible ) {
+        public TTAudZoneInput( int nr, bool available, int centralNr, bool visible ) {
             Nr = nr;
-            Available = a;
+            Available = available;
             CentralNr = centralNr;
             Visible = visible;
 

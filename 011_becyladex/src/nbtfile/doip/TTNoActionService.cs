@@ -26,10 +26,10 @@ namespace be.cyladex.nbtfile.doip
             Output.Lvl = 40;
         }
 
-        private TTNoActionService(string name, TTAdres adres,TTFncSet a)
+        private TTNoActionService(string name, TTAdres adres,TTFncSet output)
             : base(name, adres)
         {
-            Output = a;
+            Output = output;
         }
 
         public override object Clone()
