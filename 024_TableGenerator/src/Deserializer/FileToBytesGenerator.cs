@@ -17,9 +17,9 @@ namespace Table.Generator.Deserializer
             _instance = deserializer;
         }
 
-        public T GetTable(FileInfo zipLocation)
+        public T GetTable(FileInfo fileLocation)
         {
-            return _instance.GetTable(File.ReadAllText(zipLocation.FullName));
+            return _instance.GetTable(File.ReadAllText(fileLocation.FullName));
         }
     }
 }
