@@ -520,7 +520,7 @@ namespace be.cyladex.nbtbase.forms
             }
             catch (NullReferenceException)
             {
-                //Fix for task #6214, in this case nothings needs to be loaded.
+                //In this case nothings needs to be loaded.
             }
         }
 

@@ -38,7 +38,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
             //Set Step Dim as Nothing when command == pulse, step dim return or vice versa
             if(mFncset.mFnc == 30)
-                if (mFncset.Act == Actions.PULSE || mFncset.Act == Actions.OA_DALI_RETURN || mFncset.Act == Actions.OA_DALI_RETURN_BACNET || mFncset.Act == Actions.OA_DALI_RETURN_KNX || mFncset.Act == Actions.OA_DALI_CMD) //SPR #31357 sobald ein Return gesetzt ist, soll NOTHING angeziegt werden
+                if (mFncset.Act == Actions.PULSE || mFncset.Act == Actions.OA_DALI_RETURN || mFncset.Act == Actions.OA_DALI_RETURN_BACNET || mFncset.Act == Actions.OA_DALI_RETURN_KNX || mFncset.Act == Actions.OA_DALI_CMD) //sobald ein Return gesetzt ist, soll NOTHING angeziegt werden
                     index = (int)Functions.NOTHING1;
 
 
@@ -171,7 +171,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 case (int)Functions.DOUBLE_CLICKFNCCTR38:
                     // OFF must stay in this list because it is read back from here when hex data
                     // is decoded.
-                    functionsToInclude.Add(Functions.OFF); //SPR#29001 OFF muss da drinn bleiben, da es wird bein DealHexRead in NBtActionEduction draus gelesen wird.
+                    functionsToInclude.Add(Functions.OFF); //OFF muss da drinn bleiben, da es wird bein DealHexRead in NBtActionEduction draus gelesen wird.
                     functionsToInclude.Add(Functions.ON);
                     break;
                 case (int)Functions.JUSTNOT:
