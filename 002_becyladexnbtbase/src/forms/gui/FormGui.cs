@@ -27,7 +27,7 @@ namespace be.cyladex.nbtbase.forms.gui
         public FormGui(FormMain parent, int tds)
         {
             FrmMain = parent;
-            mGuiTabel = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+            mGuiTabel = new DoipGuiTable(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
             mGuiTabel.TDS = tds;
             InitForm();
         }

@@ -86,7 +86,7 @@ namespace be.cyladex.nbtbase.forms.gui
         public FormSmartGui(FormMain parent)
         {
             FrmMain = parent;
-            mGuiTabel = new DoipGuiTable((byte)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+            mGuiTabel = new DoipGuiTable(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
             mGuiTabel.TDS = 15102;
             mGuiTabel.mGuiDescription.mWidth = 293;            
             InitForm();

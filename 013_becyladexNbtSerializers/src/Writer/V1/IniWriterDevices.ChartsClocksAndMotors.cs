@@ -767,7 +767,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append(";");
                     sb.Append("O");
                     sb.Append(";");
-                    sb.Append((byte)motor.Value.FunctionSet1.mFnc);
+                    sb.Append(motor.Value.FunctionSet1.mFnc);
                     sb.Append(";");
                     sb.Append(motor.Value.FunctionSet1.Centrale);
                     sb.Append(";");
@@ -777,7 +777,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     if (functionType >= 1 && functionType <= 3)
                     {
                         sb.Append(";");
-                        sb.Append((byte)motor.Value.FunctionSet2.mFnc);
+                        sb.Append(motor.Value.FunctionSet2.mFnc);
                         sb.Append(";");
                         sb.Append(motor.Value.FunctionSet2.Centrale);
                         sb.Append(";");
@@ -787,7 +787,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     if (functionType == 3)
                     {
                         sb.Append(";");
-                        sb.Append((byte)motor.Value.FunctionSet3.mFnc);
+                        sb.Append(motor.Value.FunctionSet3.mFnc);
                         sb.Append(";");
                         sb.Append(motor.Value.FunctionSet3.Centrale);
                         sb.Append(";");

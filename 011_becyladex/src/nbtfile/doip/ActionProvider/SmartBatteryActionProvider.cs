@@ -136,7 +136,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             if (fncSel.Act == Actions.BBMSetChargeLimitsAbsolute)
             {
                 if (fncSel.OppositLvl != null)
-                    return new Tuple<byte, byte>((byte)fncSel.Lvl, fncSel.OppositLvl[0] == 0xFE ? (byte)0 : fncSel.OppositLvl[0]);
+                    return new Tuple<byte, byte>(fncSel.Lvl, fncSel.OppositLvl[0] == 0xFE ? (byte)0 : fncSel.OppositLvl[0]);
                 return fncSel.Lvl;
             }
             if (fncSel.Act == Actions.BBMEnableBoostMode)

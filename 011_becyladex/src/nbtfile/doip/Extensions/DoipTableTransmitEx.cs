@@ -871,7 +871,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     // TDS15011 gives a Prosoft interface whose GUI table is named doip_inventory
                     // on port 55955.
                     newInterface = doipTable.CreateProsoftInterface(cu);
-                    var toSave = new DoipGuiTable((byte)cu.Nr); // no ProsoftBusAddress constants: the GUI table sits on this central unit, as FormGui builds it
+                    var toSave = new DoipGuiTable(cu.Nr); // no ProsoftBusAddress constants: the GUI table sits on this central unit, as FormGui builds it
                     toSave.TDS = 15011;
                     String fileName = "doip_inventory";
                     toSave.SetName(fileName);
