@@ -32,28 +32,28 @@ namespace be.cyladex.nbtfile.doip
             var amount = countOfAddressesNeeded;
             switch (function)
             {
-                case 3: return GetNextProcessStart(amount, startAddress);
-                case 4: return GetNextIfThenElseStart(amount, startAddress);
-                case 7: return GetNextFanExhaust(amount, startAddress);
-                case 10: return GetNextGeneralMoodStart(amount, startAddress);
-                case 15: return GetNextFlagStart(amount, startAddress);
-                case 18: return GetNextVentilationEngineStart(amount, cen, startAddress);
-                case 19: return GetNextVentilation(amount, cen, startAddress);
-                case 20: return SensorsTaken(cen, includeTempFunctions).GetNextStart(GetMaxSensor() + startAddress, amount, startAddress);
-                case 22: return GetNextFanCoil(amount, cen, startAddress);
-                case 23: return GetNextCalculationStart(amount, startAddress);
-                case 25: return GetNextCLCStart(amount, cen, startAddress);
-                case 26: return GetNextCTCStart(amount, cen, startAddress);
-                case 27: return GetNextAstroClockStart(amount, cen, startAddress);
-                case 55: return GetNextGuiStart(amount, cen, startAddress);
-                case 60: return GetNextConditionStart(amount, startAddress);
-                case 63: return GetNextChartStart(amount, startAddress);
-                case 69: return GetNextClockLineStart(amount, startAddress);
+                case (int)Functions.PROCES: return GetNextProcessStart(amount, startAddress);
+                case (int)Functions.IFELSE: return GetNextIfThenElseStart(amount, startAddress);
+                case (int)Functions.EXHAUST: return GetNextFanExhaust(amount, startAddress);
+                case (int)Functions.GMD: return GetNextGeneralMoodStart(amount, startAddress);
+                case (int)Functions.FLAG: return GetNextFlagStart(amount, startAddress);
+                case (int)Functions.VENTILATION_CONTROL: return GetNextVentilationEngineStart(amount, cen, startAddress);
+                case (int)Functions.FAN: return GetNextVentilation(amount, cen, startAddress);
+                case (int)Functions.SENSOR: return SensorsTaken(cen, includeTempFunctions).GetNextStart(GetMaxSensor() + startAddress, amount, startAddress);
+                case (int)Functions.FAN_COIL: return GetNextFanCoil(amount, cen, startAddress);
+                case (int)Functions.CALCULATION: return GetNextCalculationStart(amount, startAddress);
+                case (int)Functions.CLC: return GetNextCLCStart(amount, cen, startAddress);
+                case (int)Functions.CTC: return GetNextCTCStart(amount, cen, startAddress);
+                case (int)Functions.ASTRO_CLOCK: return GetNextAstroClockStart(amount, cen, startAddress);
+                case (int)Functions.GUI_TABLE: return GetNextGuiStart(amount, cen, startAddress);
+                case (int)Functions.COND: return GetNextConditionStart(amount, startAddress);
+                case (int)Functions.CHARTS: return GetNextChartStart(amount, startAddress);
+                case (int)Functions.CLKFNC: return GetNextClockLineStart(amount, startAddress);
                 // HVAC numbers fans (19), fan coils (22) and a climate gateway's zone sensors (20): a block none of them holds
-                case 71: return SensorsTaken(cen, includeTempFunctions).Concat(VentilationTaken(cen)).Concat(FanCoilTaken(cen).Select(x => (int)x))
+                case (int)Functions.HVAC: return SensorsTaken(cen, includeTempFunctions).Concat(VentilationTaken(cen)).Concat(FanCoilTaken(cen).Select(x => (int)x))
                         .GetNextStart(Math.Min(GetMaxVent(), GetMaxSensor()) + startAddress, amount, startAddress);
-                case 100: return GetNextInputInterfaceStart(amount, startAddress);
-                case 105: return GetNextOutputInterfaceStart(amount, startAddress);
+                case (int)Functions.IINTERF: return GetNextInputInterfaceStart(amount, startAddress);
+                case (int)Functions.OINTERF: return GetNextOutputInterfaceStart(amount, startAddress);
             }
             if (function == (int)Functions.func_Audio_Source)
             {

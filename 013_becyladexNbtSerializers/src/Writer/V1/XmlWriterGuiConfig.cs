@@ -149,7 +149,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         // actions) to URLS and every other button to ITEMS.
                         var gotos = page.mItems.Where(x => x.mPageTarget != null).ToList();
                         var urls = page.mItems.Except(gotos)
-                            .Where(x => (x.mFncSet.mFnc == 218 && x.mFncSet.Load > 0) || x.mFncSet.Act == Actions.Click || x.mFncSet.Act == Actions.Alert)
+                            .Where(x => (x.mFncSet.mFnc == (int)Functions.IP_VIDEO_DOORPHONE && x.mFncSet.Load > 0) || x.mFncSet.Act == Actions.Click || x.mFncSet.Act == Actions.Alert)
                             .ToList();
                         var items = page.mItems.Except(gotos).Except(urls).ToList();
 
