@@ -82,8 +82,7 @@ namespace Tftp.Net
 
         public void Start(Stream data)
         {
-            var thread = new Thread(() => Send(data)) { IsBackground = true, Name = "TFTP " + Filename };
-            thread.Start();
+            new Thread(() => Send(data)) { IsBackground = true, Name = "TFTP " + Filename }.Start();
         }
 
         public void Cancel(TftpErrorPacket reason)
