@@ -257,7 +257,7 @@ namespace be.cyladex.nbtbase.cardsoft
 			this.fncSelectorCondition.LayOut = "Condition";
 			this.fncSelectorCondition.LevelVisible = true;
 			resources.ApplyResources(this.fncSelectorCondition, "fncSelectorCondition");
-			((Control)this.fncSelectorCondition).Name = "fncSelectorCondition";
+            fncSelectorCondition.Name = "fncSelectorCondition";
 			// 
 			// grbFunction
 			// 
@@ -274,7 +274,7 @@ namespace be.cyladex.nbtbase.cardsoft
 			this.fncSelectorFunction.LayOut = "Condition_Like";
 			this.fncSelectorFunction.LevelVisible = true;
 			resources.ApplyResources(this.fncSelectorFunction, "fncSelectorFunction");
-			((Control)this.fncSelectorFunction).Name = "fncSelectorFunction";
+            fncSelectorFunction.Name = "fncSelectorFunction";
 			// 
 			// ReaderVisual
 			// 

@@ -1016,7 +1016,7 @@ namespace be.cyladex.nbtbase.classes
                 DataGridViewCell cell = rc as DataGridViewCell;
                 if (cell != null && cell.Tag == _memoryCellTracker)
                 {
-                    int progress = (int)((((float)totalBytesSent) / (float)totalBytesToSend) * 100);
+                    int progress = (int)((totalBytesSent / (float)totalBytesToSend) * 100);
 
                     if (progress < 0)
                     {

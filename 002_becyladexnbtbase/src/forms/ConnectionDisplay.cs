@@ -478,7 +478,7 @@ namespace be.cyladex.nbtbase.forms
             if (InvokeRequired)
             {
                 CheckedEventHandler d = new CheckedEventHandler(SetUpgradeChecked);
-                BeginInvoke(d, (object)p);
+                BeginInvoke(d, p);
                 return;
             }
 
@@ -504,7 +504,7 @@ namespace be.cyladex.nbtbase.forms
             if (InvokeRequired)
             {
                 CheckedEventHandler d = new CheckedEventHandler(setNbt);
-                BeginInvoke(d, (object)p);
+                BeginInvoke(d, p);
                 return;
             }
             mCodeEvent = true;
@@ -558,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
             if (InvokeRequired)
             {
                 ThreadStringEventHandler d = new ThreadStringEventHandler(SetlblStatusText);
-                BeginInvoke(d, (object)statustext);
+                BeginInvoke(d, statustext);
                 return;
             }
 

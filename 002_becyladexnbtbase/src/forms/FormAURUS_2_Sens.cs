@@ -46,7 +46,7 @@ namespace be.cyladex.nbtbase.forms
             int sensorNumber = _aurus2SensInterface.SensStart + _sensorIndex;
             TTSensor newLightSensor = new TTSensor(nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService
                 .GetResourceManager("be.cyladex.resources.Resources.InputDefForm")
-                .GetString("Sensor") + " " + sensorNumber.ToString(), (int)_aurus2SensInterface.BusAddress.CentralUnit, (short)sensorNumber);
+                .GetString("Sensor") + " " + sensorNumber.ToString(), _aurus2SensInterface.BusAddress.CentralUnit, (short)sensorNumber);
             newLightSensor.SetType(_sensorType);
             newLightSensor.SensMinTemp = newLightSensor.GetSensPresetMin(Presets.DAY, 1);
             newLightSensor.SensMaxTemp = newLightSensor.GetSensPresetMax(Presets.DAY, 1);

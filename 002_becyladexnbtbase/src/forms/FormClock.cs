@@ -122,8 +122,8 @@ namespace be.cyladex.nbtbase.forms
             FrmMain = formMain;
             InitializeComponent();
             fncSelector1.DelayVisible = false;
-            this.AcceptButton = okCancelPanel1.OKButton as IButtonControl;
-            this.CancelButton = okCancelPanel1.CancelButton as IButtonControl;
+            this.AcceptButton = okCancelPanel1.OKButton;
+            this.CancelButton = okCancelPanel1.CancelButton;
             okCancelPanel1.OKButton.Click += new System.EventHandler(this.btnOK_Click);
             rsmClock = new System.Resources.ResourceManager("be.cyladex.resources.Resources.ClockForm", typeof(ProsoftNames).Assembly);
             fncSelector1.setParentFnc(0x45);

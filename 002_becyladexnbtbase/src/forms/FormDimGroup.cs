@@ -44,8 +44,8 @@ namespace be.cyladex.nbtbase.forms
         {
             cmbIcon.Items.Clear();
 
-            cmbIcon.Items.Add(new CmbObject((byte) 0, (Icons.Unspecified).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((byte) 2, (Icons.Tools).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject(0, (Icons.Unspecified).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject(2, (Icons.Tools).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
         }
 
         private void FillDimmerList()
@@ -62,7 +62,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     IsSelected = false,
                     Name = x.GetDisplayString(false, true, ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable),
-                    Room = roomsLookUp.ContainsKey(x.Room) ? ((TTDevice)roomsLookUp[x.Room]).Name : "",
+                    Room = roomsLookUp.ContainsKey(x.Room) ? roomsLookUp[x.Room].Name : "",
                     DeviceModel = x,
                 })
                 .ToList().ForEach(x => motorSelectionItemBindingSource.Add(x));

@@ -107,11 +107,11 @@ namespace be.cyladex.nbtbase.forms
                 cmbRoom.Items.Add(new CmbObject(list.Keys[i], list.Values[i].Name));
             }
 
-            cmbIcon.Items.Add(new CmbObject((int)Icons.LIGHT, ((Icons)Icons.LIGHT).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((int)Icons.Fan, ((Icons)Icons.Fan).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((int)Icons.THERMOSTAT, ((Icons)Icons.THERMOSTAT).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((int)Icons.Volet, ((Icons)Icons.Volet).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((int)Icons.Gate, ((Icons)Icons.Gate).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));            
+            cmbIcon.Items.Add(new CmbObject((int)Icons.LIGHT, Icons.LIGHT.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.Fan, Icons.Fan.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.THERMOSTAT, Icons.THERMOSTAT.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.Volet, Icons.Volet.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.Gate, Icons.Gate.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));            
         }
         
         private void txbName_Leave(object sender, EventArgs e)

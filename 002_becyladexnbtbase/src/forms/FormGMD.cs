@@ -421,7 +421,7 @@ namespace be.cyladex.nbtbase.forms
             this.dudRLevel.SelectedIndex = -1;
             dudRLevel.Items.Add(new CmbObject(254, RsmG.GetString("Uncoupled")));
             dudRLevel.Items.Add(new CmbObject(255, RsmG.GetString("ON")));
-            dudRLevel.Items.Add(new CmbObject((Int32)0, RsmG.GetString("OFF")));
+            dudRLevel.Items.Add(new CmbObject(0, RsmG.GetString("OFF")));
             if (lvl != -1)
             {
                 for (int i = 0; i < this.dudRLevel.Items.Count; i++)
@@ -485,10 +485,10 @@ namespace be.cyladex.nbtbase.forms
             dudDLevel.Items.Clear();
             this.dudDLevel.SelectedIndex = -1;
             dudDLevel.Items.Add(new CmbObject(254, RsmG.GetString("Uncoupled")));
-            dudDLevel.Items.Add(new CmbObject((Int32)100, RsmG.GetString("ON")));
+            dudDLevel.Items.Add(new CmbObject(100, RsmG.GetString("ON")));
             for (int i = 99; i > 0; i--)
-                dudDLevel.Items.Add(new CmbObject((Int32)i, i + " %"));
-            dudDLevel.Items.Add(new CmbObject((Int32)0, RsmG.GetString("OFF")));
+                dudDLevel.Items.Add(new CmbObject(i, i + " %"));
+            dudDLevel.Items.Add(new CmbObject(0, RsmG.GetString("OFF")));
             if (lvl != -1)
             {
                 for (int i = 0; i < this.dudDLevel.Items.Count; i++)
@@ -518,10 +518,10 @@ namespace be.cyladex.nbtbase.forms
             dudTLevel.Items.Clear();
             this.dudTLevel.SelectedIndex = -1;
             dudTLevel.Items.Add(new CmbObject(254, RsmG.GetString("Uncoupled")));
-            dudTLevel.Items.Add(new CmbObject((Int32)100, RsmG.GetString("ON")));
+            dudTLevel.Items.Add(new CmbObject(100, RsmG.GetString("ON")));
             for (int i = 99; i > 0; i--)
-                dudTLevel.Items.Add(new CmbObject((Int32)i, i + " %"));
-            dudTLevel.Items.Add(new CmbObject((Int32)0, RsmG.GetString("OFF")));
+                dudTLevel.Items.Add(new CmbObject(i, i + " %"));
+            dudTLevel.Items.Add(new CmbObject(0, RsmG.GetString("OFF")));
             if (lvl != -1)
             {
                 for (int i = 0; i < this.dudTLevel.Items.Count; i++)
@@ -551,10 +551,10 @@ namespace be.cyladex.nbtbase.forms
             dudRgbLevel.Items.Clear();
             this.dudRgbLevel.SelectedIndex = -1;
             dudRgbLevel.Items.Add(new CmbObject(254, RsmG.GetString("Uncoupled")));
-            dudRgbLevel.Items.Add(new CmbObject((Int32)100, RsmG.GetString("ON")));
+            dudRgbLevel.Items.Add(new CmbObject(100, RsmG.GetString("ON")));
             for (int i = 99; i > 0; i--)
-                dudRgbLevel.Items.Add(new CmbObject((Int32)i, i + " %"));
-            dudRgbLevel.Items.Add(new CmbObject((Int32)0, RsmG.GetString("OFF")));
+                dudRgbLevel.Items.Add(new CmbObject(i, i + " %"));
+            dudRgbLevel.Items.Add(new CmbObject(0, RsmG.GetString("OFF")));
             if (lvl != -1)
             {
                 for (int i = 0; i < this.dudRgbLevel.Items.Count; i++)
@@ -586,7 +586,7 @@ namespace be.cyladex.nbtbase.forms
             this.dudMLevel.SelectedIndex = -1;
             dudMLevel.Items.Add(new CmbObject(254, RsmG.GetString("Uncoupled")));
             for (int i = 100; i >= 0; i--)
-                dudMLevel.Items.Add(new CmbObject((Int32)i, i + " %"));
+                dudMLevel.Items.Add(new CmbObject(i, i + " %"));
             if (lvl != -1)
             {
                 for (int i = 0; i < this.dudMLevel.Items.Count; i++)
@@ -839,7 +839,7 @@ namespace be.cyladex.nbtbase.forms
                     int lvl = ((CmbObject)indices[0].Cells[0].Value).Index;
                     CmbObject selectedSpeed = (CmbObject)indices[0].Cells[1].Value;
                     // For one row, an uncoupled level gives no speed, which locks the fade lists.
-                    SelectSpeedLevel(lvl == 254 ? null : (int?)selectedSpeed.Index, this.cmbDimFadeIn, this.cmbDimFadeOut);
+                    SelectSpeedLevel(lvl == 254 ? null : selectedSpeed.Index, this.cmbDimFadeIn, this.cmbDimFadeOut);
                     FillDudDLevel(lvl);
                 }
                 else if (indices.Count > 1)
@@ -892,7 +892,7 @@ namespace be.cyladex.nbtbase.forms
                         // With mixed speeds, any uncoupled row keeps the fade lists locked.
                         // Otherwise they stay open with "????", so one choice sets every selected
                         // row.
-                        if (indices.OfType<DataGridViewRow>().Select(x => (int)((CmbObject)x.Cells[0].Value).Index).Where(x => x == 254).Any())
+                        if (indices.OfType<DataGridViewRow>().Select(x => ((CmbObject)x.Cells[0].Value).Index).Where(x => x == 254).Any())
                         {
                             this.cmbDimFadeIn.Enabled = false;
                             this.cmbDimFadeOut.Enabled = false;
@@ -1000,7 +1000,7 @@ namespace be.cyladex.nbtbase.forms
                     int lvl = ((CmbObject)indices[0].Cells[0].Value).Index;
                     FillDudTLevel(lvl);
                     CmbObject selectedSpeed = (CmbObject)indices[0].Cells[1].Value;
-                    SelectSpeedLevel(lvl == 254 ? null : (int?)selectedSpeed.Index, this.cmbTunableWhiteFadeIn, this.cmbTunableWhiteFadeOut);
+                    SelectSpeedLevel(lvl == 254 ? null : selectedSpeed.Index, this.cmbTunableWhiteFadeIn, this.cmbTunableWhiteFadeOut);
                 }
                 else if (indices.Count > 1)
                 {// + Er zijn meerdere items geselecteerd
@@ -1050,7 +1050,7 @@ namespace be.cyladex.nbtbase.forms
                     {
                         // Same rule as the dimmer tab: one uncoupled row among mixed speeds locks
                         // both fade lists.
-                        if (indices.OfType<DataGridViewRow>().Select(x => (int)((CmbObject)x.Cells[0].Value).Index).Where(x => x == 254).Any())
+                        if (indices.OfType<DataGridViewRow>().Select(x => ((CmbObject)x.Cells[0].Value).Index).Where(x => x == 254).Any())
                         {
                             this.cmbTunableWhiteFadeIn.Enabled = false;
                             this.cmbTunableWhiteFadeOut.Enabled = false;
@@ -1327,10 +1327,10 @@ namespace be.cyladex.nbtbase.forms
                     {
                         // An existing entry is matched on load, controller and function code. This
                         // keeps each output to at most one entry in the list.
-                        TTFncSet set = mGMD.RelayFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)1);
+                        TTFncSet set = mGMD.RelayFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 1);
                         if (set == null)
                         {
-                            TTFncSet newSet = new TTFncSet((byte)Functions.Relay, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, (byte)0) { NbtType = "r" };
+                            TTFncSet newSet = new TTFncSet((byte)Functions.Relay, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, 0) { NbtType = "r" };
                             mGMD.RelayFunctionSets.Add(newSet);
                         }
                         else
@@ -1378,10 +1378,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                     else
                     {
-                        TTFncSet set = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)2);
+                        TTFncSet set = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 2);
                         if (set == null)
                         {
-                            TTFncSet newSet = new TTFncSet((byte)Functions.Output, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, (byte)0)
+                            TTFncSet newSet = new TTFncSet((byte)Functions.Output, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, 0)
                             {
                                 NbtType = "d"
                             };
@@ -1400,7 +1400,7 @@ namespace be.cyladex.nbtbase.forms
                     row.Cells[0].Value = new CmbObject(lvl, mGMD.GetLevelString(lvl, RsmG));
 
                     // Uncoupled rows get no speed, which locks the fade lists.
-                    int? defaultSpeed = (int?)(((CmbObject)row.Cells[0].Value).Index == 254 ? null : ((CmbObject)row.Cells[1].Value).Index);
+                    int? defaultSpeed = ((CmbObject)row.Cells[0].Value).Index == 254 ? null : ((CmbObject)row.Cells[1].Value).Index;
                     SelectSpeedLevel(defaultSpeed, this.cmbDimFadeIn, this.cmbDimFadeOut);
 
                     if (((CmbObject)this.dudDLevel.SelectedItem).Index == 254)
@@ -1436,10 +1436,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                     else
                     {
-                        TTFncSet set = mGMD.MotorLevelFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)6);
+                        TTFncSet set = mGMD.MotorLevelFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 6);
                         if (set == null)
                         {
-                            TTFncSet newSet = new TTFncSet((byte)Functions.Motor, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, (byte)0) { NbtType = "m" };
+                            TTFncSet newSet = new TTFncSet((byte)Functions.Motor, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, 0) { NbtType = "m" };
                             mGMD.MotorLevelFunctionSets.Add(newSet);
                         }
                         else
@@ -1481,10 +1481,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                     else
                     {
-                        TTFncSet set = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)Functions.TunableWhite);
+                        TTFncSet set = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == (byte)Functions.TunableWhite);
                         if (set == null)
                         {
-                            TTFncSet newSet = new TTFncSet((byte)Functions.TunableWhite, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, (byte)0)
+                            TTFncSet newSet = new TTFncSet((byte)Functions.TunableWhite, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, 0)
                             {
                                 NbtType = "t"
                             };
@@ -1505,7 +1505,7 @@ namespace be.cyladex.nbtbase.forms
 
                     // As for dimmers, an uncoupled row passes no speed and the fade lists are
                     // locked.
-                    int? defaultSpeed = (int?)(((CmbObject)row.Cells[0].Value).Index == 254 ? null : ((CmbObject)row.Cells[1].Value).Index);
+                    int? defaultSpeed = ((CmbObject)row.Cells[0].Value).Index == 254 ? null : ((CmbObject)row.Cells[1].Value).Index;
                     SelectSpeedLevel(defaultSpeed, this.cmbTunableWhiteFadeIn, this.cmbTunableWhiteFadeOut);
 
                     if (((CmbObject)this.dudTLevel.SelectedItem).Index == 254)
@@ -1541,10 +1541,10 @@ namespace be.cyladex.nbtbase.forms
                     }
                     else
                     {
-                        TTFncSet set = mGMD.RgbFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)Functions.Rgb);
+                        TTFncSet set = mGMD.RgbFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == (byte)Functions.Rgb);
                         if (set == null)
                         {
-                            TTFncSet newSet = new TTFncSet((byte)Functions.Rgb, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, (byte)0) { NbtType = "R" };
+                            TTFncSet newSet = new TTFncSet((byte)Functions.Rgb, (short)load, (byte)cen, Actions.Switch_Level, (byte)lvl, 0) { NbtType = "R" };
                             mGMD.RgbFunctionSets.Add(newSet);
                         }
                         else
@@ -1712,7 +1712,7 @@ namespace be.cyladex.nbtbase.forms
 
             FormRoom frm = new FormRoom(this.FrmList, this.FrmList.Rsm, this.FrmList.RsmPS);
             frm.ShowDialog();
-            TTRoom newRoomObject = (TTRoom)frm.NewDevice;
+            TTRoom newRoomObject = frm.NewDevice;
             // Closing the room dialog without a room leaves the list as it is.
             if (newRoomObject == null)
                 return;
@@ -1762,7 +1762,7 @@ namespace be.cyladex.nbtbase.forms
                 // The dimmer tab is first pointed at the current controller, and only then does
                 // the scene itself become global.
                 SelectCentrale(mGMD.Centrale, cmbDisplayCentraleDimmer);
-                mGMD.Centrale = (byte)0;
+                mGMD.Centrale = 0;
             }
             else if (WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdress((byte)Functions.GMD, (byte)index) != -1)
             {
@@ -1931,7 +1931,7 @@ namespace be.cyladex.nbtbase.forms
 
                 int cen = centraleArray.Index;
                 int load = ((CmbObject)row.Cells[2].Value).Index;
-                TTFncSet tcDimmerSet = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)220);
+                TTFncSet tcDimmerSet = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 220);
                 // Rows without an entry are uncoupled and have no speed to set.
                 if (tcDimmerSet == null)
                     continue;
@@ -1939,7 +1939,7 @@ namespace be.cyladex.nbtbase.forms
                 // Fade-in is written as SpeedUpper, and the speed cell is then rebuilt from the
                 // stored value.
                 ActionProvider.Instance.SetValue(tcDimmerSet, value.DataObject, AdditionalProperties.SpeedUpper);
-                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, (byte)220, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
+                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, 220, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
                 row.Cells[1].Value =  new CmbObject(speed.Item1, speed.Item2);
             }
             mEventStarted = false;
@@ -1964,13 +1964,13 @@ namespace be.cyladex.nbtbase.forms
                 int cen = centraleArray.Index;
                 int load = ((CmbObject)row.Cells[2].Value).Index;
                 // Only dimmers already in the scene take a fade speed.
-                TTFncSet tcDimmerSet = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)2);
+                TTFncSet tcDimmerSet = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 2);
                 if (tcDimmerSet == null)
                     continue;
 
                 var value = this.cmbDimFadeIn.SelectedItem as CmbObjectT<object>;
                 ActionProvider.Instance.SetValue(tcDimmerSet, value.DataObject, AdditionalProperties.SpeedUpper);
-                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, (byte)2, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
+                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, 2, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
                 row.Cells[1].Value = new CmbObject(speed.Item1, speed.Item2);
             }
             mEventStarted = false;
@@ -1995,13 +1995,13 @@ namespace be.cyladex.nbtbase.forms
 
                 int cen = centraleArray.Index;
                 int load = ((CmbObject)row.Cells[2].Value).Index;
-                TTFncSet tcDimmerSet = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)2);
+                TTFncSet tcDimmerSet = mGMD.DimmerFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 2);
                 if (tcDimmerSet == null)
                     continue;
                 var value = this.cmbDimFadeOut.SelectedItem as CmbObjectT<object>;
                 // Fade-out is written as SpeedLower.
                 ActionProvider.Instance.SetValue(tcDimmerSet, value.DataObject, AdditionalProperties.SpeedLower);
-                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, (byte)2, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
+                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, 2, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
                 row.Cells[1].Value = new CmbObject(speed.Item1, speed.Item2);
 
 
@@ -2026,13 +2026,13 @@ namespace be.cyladex.nbtbase.forms
 
                 int cen = centraleArray.Index;
                 int load = ((CmbObject)row.Cells[2].Value).Index;
-                TTFncSet tcDimmerSet = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && ((byte)x.mFnc) == (byte)220);
+                TTFncSet tcDimmerSet = mGMD.TunableWhiteFunctionSets.FirstOrDefault(x => x.Load == load && x.Centrale == cen && x.mFnc == 220);
                 if (tcDimmerSet == null)
                     continue;
                 var value = this.cmbTunableWhiteFadeOut.SelectedItem as CmbObjectT<object>;
                 // Fade-out is written as SpeedLower, as for dimmers.
                 ActionProvider.Instance.SetValue(tcDimmerSet, value.DataObject, AdditionalProperties.SpeedLower);
-                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, (byte)220, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
+                Tuple<int, String> speed = mGMD.GetSpeedString(new TTAdres((byte)cen, 220, (short)load), WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService);
                 row.Cells[1].Value = new CmbObject(speed.Item1, speed.Item2);
 
 

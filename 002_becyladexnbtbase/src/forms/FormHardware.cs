@@ -405,7 +405,7 @@ namespace be.cyladex.nbtbase.forms
                 DataGridViewRow dr = new DataGridViewRow();
                 DataGridViewCell dc = new DataGridViewTextBoxCell();
                 dr.Cells.Add(dc);
-                dc.Value = new CmbObject((int)cu.Nr, cu.ToString());
+                dc.Value = new CmbObject(cu.Nr, cu.ToString());
 
                 dc = new DataGridViewTextBoxCell();
                 dr.Cells.Add(dc);
@@ -505,7 +505,7 @@ namespace be.cyladex.nbtbase.forms
 
             // Only units created in this dialog instance may change type. Units already in the
             // table keep their type locked.
-            if (AddedCentrals.Contains((int)mCentrale.Nr))
+            if (AddedCentrals.Contains(mCentrale.Nr))
             {
                 rdbDoip.Enabled = true;
                 rdbPicos.Enabled = true;
@@ -620,7 +620,7 @@ namespace be.cyladex.nbtbase.forms
             // The replacement goes into AddedCentrals, so its type stays editable in this session.
             tabel.AddCentralUnit(newNr, curCentral);
 
-            AddedCentrals.Add((int)newNr);
+            AddedCentrals.Add(newNr);
 
             FillCentralUnits(newNr);
         }
@@ -680,7 +680,7 @@ namespace be.cyladex.nbtbase.forms
             CentralUnit newCentrale = new CentralUnit(newNr,(int)constants.SystemType.NANOS, nanoDefinition.Alias);
 
             tabel.AddCentralUnit(newNr, newCentrale);
-            AddedCentrals.Add((int)newNr);
+            AddedCentrals.Add(newNr);
 
             FillCentralUnits(newNr);
         }

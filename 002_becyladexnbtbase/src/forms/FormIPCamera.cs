@@ -163,7 +163,7 @@ namespace be.cyladex.nbtbase.forms
         private TTDevice fncSelector_New_Button_Clicked(usercontrols.FncSelector sender)
         {
             return Classes.FunctionSelectorButtonHandler.Handle_New_Press(
-                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain, 0), sender.GetTTFncSet().mFnc, (TTDevice)null);
+                ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, new FormList(mFormList.FrmMain, 0), sender.GetTTFncSet().mFnc, null);
         }
 
         private TTDevice fncSelector_Edit_Button_Clicked(usercontrols.FncSelector sender)

@@ -278,21 +278,21 @@ namespace be.cyladex.nbtbase.forms
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "ConsumptionTotal.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(1)
+                                InputInterface.Sensors.ContainsKey(1)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[1].Room.Any());
                             _checkedListP1.Items.Add(
                                 new ResourceCmbObjectT<ResourceKeyWrapper>(2, "Consumption Quarterly",
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "ConsumptionQuarterly.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(2)
+                                InputInterface.Sensors.ContainsKey(2)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[2].Room.Any());
                             _checkedListP1.Items.Add(
                                 new ResourceCmbObjectT<ResourceKeyWrapper>(3, "Consumption Average Monthly Peak",
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "ConsumptionMonthlyPeak.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(3)
+                                InputInterface.Sensors.ContainsKey(3)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[3].Room.Any());
                             break;
                         case 4:
@@ -306,7 +306,7 @@ namespace be.cyladex.nbtbase.forms
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "InjectionTotal.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(5)
+                                InputInterface.Sensors.ContainsKey(5)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[5].Room.Any());
                             break;
                         case 6:
@@ -320,7 +320,7 @@ namespace be.cyladex.nbtbase.forms
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "GasTotal.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(7)
+                                InputInterface.Sensors.ContainsKey(7)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[7].Room.Any());
                             break;
                         case 8:
@@ -334,7 +334,7 @@ namespace be.cyladex.nbtbase.forms
                                     new ResourceKeyWrapper("be.cyladex.resources.Resources.InputDefForm",
                                         "WaterTotal.Text"),
                                     ProsoftWorkspaceContext.Current.TranslationResourceService),
-                                ((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(9)
+                                InputInterface.Sensors.ContainsKey(9)
                                 && ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[9].Room.Any());
                             break;
                     }
@@ -471,7 +471,7 @@ namespace be.cyladex.nbtbase.forms
                 int relativeIndex = mInputNr + e.Index;
                 if (e.NewValue == CheckState.Checked)
                 {
-                    if (((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(relativeIndex))
+                    if (InputInterface.Sensors.ContainsKey(relativeIndex))
                     {
                         TTSensor realInputTTSensor = ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[relativeIndex];
                         TTSensor rtTTSensor = ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[realInputTTSensor.MasterIndexOnInterface];
@@ -492,7 +492,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 else
                 {
-                    if (((TTSortedList<int, TTSensor>)InputInterface.Sensors).ContainsKey(relativeIndex))
+                    if (InputInterface.Sensors.ContainsKey(relativeIndex))
                     {
                         TTSensor ttSensor = ((TTSortedList<int, TTSensor>)InputInterface.Sensors)[relativeIndex];
                         // An empty Room list is what SetActiveInput reads as "unchecked" when it

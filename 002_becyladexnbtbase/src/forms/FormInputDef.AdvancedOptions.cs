@@ -310,10 +310,10 @@ using be.cyladex.nbtbase.oled;
             };
             // The item's Index holds the LedStates value, not its list position.
             // cmbRadiusLed_SelectedIndexChanged passes that value on to setLedsNight.
-            cmbRadiusLed.Items.Add(new CmbObject((int)LedStates.NIGHT_MAX.GetUnderlayingValue(), RsmInt.GetString("LEDS_MAX")));//Max
-            cmbRadiusLed.Items.Add(new CmbObject((int)LedStates.NIGHT_MEDIUM.GetUnderlayingValue(), RsmInt.GetString("LEDS_MED")));//Med
-            cmbRadiusLed.Items.Add(new CmbObject((int)LedStates.NIGHT_MIN.GetUnderlayingValue(), RsmInt.GetString("LEDS_MIN")));//Min
-            cmbRadiusLed.Items.Add(new CmbObject((int)LedStates.NIGHT_OFF.GetUnderlayingValue(), RsmInt.GetString("LEDS_OFF")));//Off
+            cmbRadiusLed.Items.Add(new CmbObject(LedStates.NIGHT_MAX.GetUnderlayingValue(), RsmInt.GetString("LEDS_MAX")));//Max
+            cmbRadiusLed.Items.Add(new CmbObject(LedStates.NIGHT_MEDIUM.GetUnderlayingValue(), RsmInt.GetString("LEDS_MED")));//Med
+            cmbRadiusLed.Items.Add(new CmbObject(LedStates.NIGHT_MIN.GetUnderlayingValue(), RsmInt.GetString("LEDS_MIN")));//Min
+            cmbRadiusLed.Items.Add(new CmbObject(LedStates.NIGHT_OFF.GetUnderlayingValue(), RsmInt.GetString("LEDS_OFF")));//Off
             cmbRadiusLed.SelectedIndexChanged += cmbRadiusLed_SelectedIndexChanged;
 
             //Immunity 2..5

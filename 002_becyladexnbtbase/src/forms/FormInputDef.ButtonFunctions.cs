@@ -255,7 +255,7 @@ namespace be.cyladex.nbtbase.forms
 			// Read before SetFncSet overwrites it, so the old source address and action can be
 			// compared with the new ones below.
 			var previousFunction = InputInterface.GetFncSet(mInputNr, isShort: true);
-			InputInterface.SetFncSet(mInputNr, true, (TTFncSet) fsShort.Clone(),
+			InputInterface.SetFncSet(mInputNr, true, fsShort.Clone(),
 				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 			if (dualFncSelectorButton.fncSelector1.GetTTFncSet().IsEdgeTriggeredRequired(dualFncSelectorButton.fncSelector1.ParentDevice))
 			{
@@ -579,7 +579,7 @@ namespace be.cyladex.nbtbase.forms
 					var simulator =
 						new be.cyladex.nbtbase.screentables.ScreenVisualiser(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable, x =>
 							WorkspaceContext.ProsoftWorkspaceContext.Current.TranslationResourceService.GetResourceManager(x));
-					simulator.init((be.cyladex.aurustft.table.TftTable)((AURUS_TFT_Interface) touchInterface).GetScreenTable(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager));
+					simulator.init((be.cyladex.aurustft.table.TftTable)touchInterface.GetScreenTable(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager));
 					var tmpform3 = new FormTouchScreen(simulator, touchInterface, _formList.FrmMain);
 					tmpform3.ShowDialog();
 					if (tmpform3.DialogResult == DialogResult.OK)

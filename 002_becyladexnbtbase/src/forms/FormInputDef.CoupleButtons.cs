@@ -682,8 +682,8 @@ namespace be.cyladex.nbtbase.forms
 						{
 							imageName = (this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).ImageName;
 						}
-						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).SetCoupledLayout(leadPrimary, leadSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), (IOledDevice)this.GetDevice(leadPrimary));
-						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).SetCoupledLayout(coupledPrimary, coupledSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), (IOledDevice)this.GetDevice(leadPrimary));
+						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).SetCoupledLayout(leadPrimary, leadSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), this.GetDevice(leadPrimary));
+						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).SetCoupledLayout(coupledPrimary, coupledSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), this.GetDevice(leadPrimary));
 						if (imageName == "airq01")
 						{
 							(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).ImageName = imageName;
@@ -711,8 +711,8 @@ namespace be.cyladex.nbtbase.forms
 						{
 							imageName = (this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).ImageName;
 						}
-						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).SetCoupledLayout(coupledPrimary, coupledSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), (IOledDevice)this.GetDevice(leadPrimary));
-						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).SetCoupledLayout(leadPrimary, leadSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), (this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr), (IOledDevice)this.GetDevice(leadPrimary));
+						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).SetCoupledLayout(coupledPrimary, coupledSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), this.GetDevice(leadPrimary));
+						(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(oledCoupleNr).SetCoupledLayout(leadPrimary, leadSecondary, this.GetDeviceName(leadPrimary), this.GetOledIcon(leadPrimary), (this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr), this.GetDevice(leadPrimary));
 						if (imageName == "airq01")
 						{
 							(this.InputInterface as AURUS_OLED_Interface).mOledTable.getButton(this.mInputNr).ImageName = imageName;

@@ -28,7 +28,7 @@ namespace be.cyladex.nbtbase.forms
         {
          if (this.CurrentSensor != null)
                     {
-                        this.txbSensorName.Text = ((TTDevice) this.CurrentSensor).Name;
+                        this.txbSensorName.Text = CurrentSensor.Name;
                         return;
                     }
         }
@@ -36,36 +36,36 @@ namespace be.cyladex.nbtbase.forms
         {
             if (this.CurrentSensor == null)
                 return;
-            if (((Interface) this.InputInterface).Kind == Interfaces.ENERGY_METER)
+            if (InputInterface.Kind == Interfaces.ENERGY_METER)
             {
                 // On energy meters a name belongs to the whole device. Every sensor sharing the
                 // current master index is renamed, and the name is kept per button.
                 this._nameMapping[this.ActiveButton] = this.txbSensorName.Text;
-                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface)))
-                    ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
+                foreach (TTSensor ttSensor in InputInterface.Sensors.Values.Where<TTSensor>(x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface))
+                        ttSensor.Name = this.txbSensorName.Text;
                 // The device at master index 0 also gives its name to all L1, L2 and L3 current
                 // sensors.
                 if (this.CurrentSensor.MasterIndexOnInterface == 0)
                 {
-                    foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.IsCurrentL1Sensor() || x.IsCurrentL2Sensor() || x.IsCurrentL3Sensor())))
-                        ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
+                    foreach (TTSensor ttSensor in InputInterface.Sensors.Values.Where<TTSensor>(x => x.IsCurrentL1Sensor() || x.IsCurrentL2Sensor() || x.IsCurrentL3Sensor()))
+                            ttSensor.Name = this.txbSensorName.Text;
                 }
             }
-            else if (((Interface) this.InputInterface).Kind == Interfaces.MODBUS)
+            else if (InputInterface.Kind == Interfaces.MODBUS)
             {
-                foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface)))
-                    ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
+                foreach (TTSensor ttSensor in InputInterface.Sensors.Values.Where<TTSensor>(x => x.MasterIndexOnInterface == this.CurrentSensor.MasterIndexOnInterface))
+                        ttSensor.Name = this.txbSensorName.Text;
                 // On Modbus, the current sensors are renamed only when all of these hold: the
                 // sensor's address is the source address of a solar panel or battery function set,
                 // its type is 9, and its consumer category is 0.
-                if (!((IEnumerable<TTSolarPanelDevice>) ((Interface) this.InputInterface).mSolarPanels.Values).SelectMany<TTSolarPanelDevice, TTFncSet>((Func<TTSolarPanelDevice, IEnumerable<TTFncSet>>) (z => ((TTDevice) z).GetAllFunctionSets())).Select<TTFncSet, TTAdres>((Func<TTFncSet, TTAdres>) (t => t.GetSourceAdres())).Union<TTAdres>(((IEnumerable<TTSmartBatteryDevice>) ((Interface) this.InputInterface).mSmartBatteries.Values).SelectMany<TTSmartBatteryDevice, TTFncSet>((Func<TTSmartBatteryDevice, IEnumerable<TTFncSet>>) (v => ((TTDevice) v).GetAllFunctionSets())).Select<TTFncSet, TTAdres>((Func<TTFncSet, TTAdres>) (b => b.GetSourceAdres()))).Contains<TTAdres>(((TTDevice) this.CurrentSensor).Address) && this.CurrentSensor.GetSensType() == 9 && this.CurrentSensor.ConsumerCategory == 0)
+                if (!InputInterface.mSolarPanels.Values.SelectMany<TTSolarPanelDevice, TTFncSet>(z => z.GetAllFunctionSets()).Select<TTFncSet, TTAdres>(t => t.GetSourceAdres()).Union<TTAdres>(InputInterface.mSmartBatteries.Values.SelectMany<TTSmartBatteryDevice, TTFncSet>(v => v.GetAllFunctionSets()).Select<TTFncSet, TTAdres>(b => b.GetSourceAdres())).Contains<TTAdres>(CurrentSensor.Address) && this.CurrentSensor.GetSensType() == 9 && this.CurrentSensor.ConsumerCategory == 0)
                 {
-                    foreach (TTSensor ttSensor in ((IEnumerable<TTSensor>) ((Interface) this.InputInterface).Sensors.Values).Where<TTSensor>((Func<TTSensor, bool>) (x => x.IsCurrentL1Sensor() || x.IsCurrentL2Sensor() || x.IsCurrentL3Sensor())))
-                        ((TTDevice) ttSensor).Name = this.txbSensorName.Text;
+                    foreach (TTSensor ttSensor in InputInterface.Sensors.Values.Where<TTSensor>(x => x.IsCurrentL1Sensor() || x.IsCurrentL2Sensor() || x.IsCurrentL3Sensor()))
+                            ttSensor.Name = this.txbSensorName.Text;
                 }
             }
             else
-                ((TTDevice) this.CurrentSensor).Name = this.txbSensorName.Text;
+                    CurrentSensor.Name = this.txbSensorName.Text;
             // The lists are refilled so the new name shows in the external sensor list and the
             // zone combo.
             if (this.InputInterface.IsExternalHvacInterface())
@@ -86,11 +86,11 @@ namespace be.cyladex.nbtbase.forms
         // stored system number.
         if (!this.CheckExternalSensorAvailable(this.cmbSystemAdr.SelectedKey, this.cmbZoneNr.SelectedKey))
         {
-          this.cmbSystemAdr.SelectedKey = ((Interface) this.InputInterface).Sensors[this.mInputNr].SystemNr;
+          this.cmbSystemAdr.SelectedKey = InputInterface.Sensors[this.mInputNr].SystemNr;
         }
         else
         {
-          ((Interface) this.InputInterface).Sensors[this.mInputNr].SystemNr = this.cmbSystemAdr.SelectedKey;
+                    InputInterface.Sensors[this.mInputNr].SystemNr = this.cmbSystemAdr.SelectedKey;
         }
       }
       catch (Exception ex)
@@ -108,11 +108,11 @@ namespace be.cyladex.nbtbase.forms
         // stored zone number.
         if (!this.CheckExternalSensorAvailable(this.cmbSystemAdr.SelectedKey, this.cmbZoneNr.SelectedKey))
         {
-          this.cmbZoneNr.SelectedKey = ((TTSensor) ((Interface) this.InputInterface).Sensors[this.mInputNr]).mExternalZoneNr;
+          this.cmbZoneNr.SelectedKey = InputInterface.Sensors[this.mInputNr].mExternalZoneNr;
         }
         else
         {
-          ((TTSensor) ((Interface) this.InputInterface).Sensors[this.mInputNr]).mExternalZoneNr = this.cmbZoneNr.SelectedKey;
+                    InputInterface.Sensors[this.mInputNr].mExternalZoneNr = this.cmbZoneNr.SelectedKey;
         }
       }
       catch (Exception ex)
@@ -122,54 +122,54 @@ namespace be.cyladex.nbtbase.forms
 
     private void btnAddExternalSensor_Click(object sender, EventArgs e)
     {
-        if (((Interface)this.InputInterface).Kind == Interfaces.MODBUS)
+        if (InputInterface.Kind == Interfaces.MODBUS)
         {
             using FormChooseModbusComponentType chooseModbusComponentType = new FormChooseModbusComponentType();
             Functions[] possibleComponents = ((ModBusInterface)this.InputInterface).GetPossibleComponents();
             // With several component types the user picks one, and cancelling adds nothing. With
             // exactly one, it is taken without showing the dialog.
-            if (((IEnumerable<Functions>)possibleComponents).Count<Functions>() > 1)
+            if (possibleComponents.Count<Functions>() > 1)
             {
                 chooseModbusComponentType.ShowDialog();
                 if (chooseModbusComponentType.DialogResult != DialogResult.OK)
                     return;
             }
-            else if (((IEnumerable<Functions>)possibleComponents).Count<Functions>() == 1)
+            else if (possibleComponents.Count<Functions>() == 1)
                 chooseModbusComponentType.FunctionResult = possibleComponents[0];
             switch (chooseModbusComponentType.FunctionResult)
             {
                 case Functions.Sensor:
                     // Only one smart meter is allowed per interface. It is recognised as a sensor
                     // of type 9 with consumer category 1.
-                    if (((IEnumerable<KeyValuePair<int, TTSensor>>)((Interface)this.InputInterface).Sensors).Any<KeyValuePair<int, TTSensor>>((Func<KeyValuePair<int, TTSensor>, bool>)(x =>
+                    if (InputInterface.Sensors.Any<KeyValuePair<int, TTSensor>>(x =>
                     {
                         if (x.Value.GetSensType() == 9 && x.Value.ConsumerCategory == 1)
                             return true;
                         return false;
-                    })))
+                    }))
                     {
-                        TTMessageBox.Show((IWin32Window)this, this.RsmInt.GetString("SmartMeter") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        TTMessageBox.Show(this, this.RsmInt.GetString("SmartMeter") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                     // The smart meter takes its power phase from the first solar panel on the
                     // interface.
-                    this.AddSmartMeterSensors((ModBusInterface)this.InputInterface, ((IEnumerable<KeyValuePair<int, TTSolarPanelDevice>>)((Interface)this.InputInterface).mSolarPanels).FirstOrDefault<KeyValuePair<int, TTSolarPanelDevice>>().Value?.PowerPhase ?? PowerPhase.NONE, 6, 7, 8, 9, 10, 11, 12);
+                    this.AddSmartMeterSensors((ModBusInterface)this.InputInterface, InputInterface.mSolarPanels.FirstOrDefault<KeyValuePair<int, TTSolarPanelDevice>>().Value?.PowerPhase ?? PowerPhase.NONE, 6, 7, 8, 9, 10, 11, 12);
                     break;
                 case Functions.SolarPanel:
                     // Only one solar panel device and one smart battery device are allowed per
                     // interface. Ventilation units have no such limit.
-                    if (((IEnumerable<KeyValuePair<int, TTSolarPanelDevice>>)((Interface)this.InputInterface).mSolarPanels).Any<KeyValuePair<int, TTSolarPanelDevice>>())
+                    if (InputInterface.mSolarPanels.Any<KeyValuePair<int, TTSolarPanelDevice>>())
                     {
-                        TTMessageBox.Show((IWin32Window)this, this.RsmInt.GetString("SolarPanel") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        TTMessageBox.Show(this, this.RsmInt.GetString("SolarPanel") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                     TTSolarPanelDevice panelDevice = this.CreateAndAddSolarPanelDevice((ModBusInterface)this.InputInterface, PowerPhase.NONE);
                     this.AddSolarPanelSensors((ModBusInterface)this.InputInterface, panelDevice, 0, 1);
                     break;
                 case Functions.SmartBattery:
-                    if (((IEnumerable<KeyValuePair<int, TTSmartBatteryDevice>>)((Interface)this.InputInterface).mSmartBatteries).Any<KeyValuePair<int, TTSmartBatteryDevice>>())
+                    if (InputInterface.mSmartBatteries.Any<KeyValuePair<int, TTSmartBatteryDevice>>())
                     {
-                        TTMessageBox.Show((IWin32Window)this, this.RsmInt.GetString("SmartBattery") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        TTMessageBox.Show(this, this.RsmInt.GetString("SmartBattery") + " " + this.RsmInt.GetString("AlreadyAdded"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                     TTSmartBatteryDevice batteryDevice = this.CreateAndAddSmartBatteryDevice((ModBusInterface)this.InputInterface);
@@ -191,12 +191,12 @@ namespace be.cyladex.nbtbase.forms
         else
         {
             int num = -1;
-            int sensCount = ((Interface)this.InputInterface).SensCount;
+            int sensCount = InputInterface.SensCount;
             // Picks the lowest sensor index below SensCount that has no sensor yet. It stays -1
             // when every slot is in use.
             for (int num1 = 0; num1 < sensCount; ++num1)
             {
-                if (!((Interface)this.InputInterface).Sensors.ContainsKey(num1))
+                if (!InputInterface.Sensors.ContainsKey(num1))
                 {
                     num = num1;
                     break;
@@ -204,12 +204,12 @@ namespace be.cyladex.nbtbase.forms
             }
             if (num == -1)
             {
-                if (((Interface)this.InputInterface).Kind == Interfaces.DAIKIN)
+                if (InputInterface.Kind == Interfaces.DAIKIN)
                 {
                     TTMessageBox.Show(this.RsmInt.GetString("msbText6"));
                     return;
                 }
-                if (((Interface)this.InputInterface).Kind == Interfaces.COOLMASTER)
+                if (InputInterface.Kind == Interfaces.COOLMASTER)
                 {
                     TTMessageBox.Show(this.RsmInt.GetString("msbText13"));
                     return;
@@ -224,15 +224,15 @@ namespace be.cyladex.nbtbase.forms
             int num5 = -1;
             SortedList<int, List<int>> sortedList = new SortedList<int, List<int>>();
             sortedList.Add(this.InputInterface.GetFirstGroupNr(), new List<int>());
-            foreach (TTSensor ttSensor in ((Interface)this.InputInterface).Sensors.Values)
+            foreach (TTSensor ttSensor in InputInterface.Sensors.Values)
                 sortedList[0].Add(ttSensor.mExternalZoneNr);
             // Bytes 0 and 1 bound the group numbers, and bytes 2 and 3 bound the zone numbers, all
             // inclusive.
             byte[] groupZoneBounds = ((HVACInputInterface)this.InputInterface).GetGroupZoneBounds();
-            int num6 = (int)groupZoneBounds[0];
-            int num7 = (int)groupZoneBounds[1];
-            int num8 = (int)groupZoneBounds[2];
-            int num9 = (int)groupZoneBounds[3];
+            int num6 = groupZoneBounds[0];
+            int num7 = groupZoneBounds[1];
+            int num8 = groupZoneBounds[2];
+            int num9 = groupZoneBounds[3];
             // Scans groups from the lower to the upper group bound and picks the first free slot.
             // A group with no entry yet takes the lowest zone. Otherwise its lowest unused zone
             // between the zone bounds is taken.
@@ -273,7 +273,7 @@ namespace be.cyladex.nbtbase.forms
                 // when it is already 0, the handler is called directly to build the sensor from
                 // the stored group, zone and index.
                 if (this.cmbSensorType.SelectedIndex == 0)
-                    this.cmbSensType_SelectedIndexChanged((object)sender, e);
+                    this.cmbSensType_SelectedIndexChanged(sender, e);
                 else
                     this.cmbSensorType.SelectedIndex = 0;
             }
@@ -290,7 +290,7 @@ namespace be.cyladex.nbtbase.forms
       if (this.InputInterface is ModBusInterface && ((ModBusInterface) this.InputInterface).TypeOfModbusInterface == ModBusInterface.ModBusInterfaceType.VENTILATION)
       {
         this.mInputType = DefForm.VENTILATION;
-        this.CurrentDevice = (TTDevice) ((Interface) this.InputInterface).mVentilation[this.mInputNr];
+        this.CurrentDevice = InputInterface.mVentilation[this.mInputNr];
       }
       else
         this.mInputType = DefForm.INRMSB;
@@ -299,7 +299,7 @@ namespace be.cyladex.nbtbase.forms
         this.CurrentSensor = this.GetCurrentSensor();
         // Selects the type entry whose Index equals the sensor type. It becomes null when none
         // matches.
-        this.cmbSensorType.SelectedItem = ((IEnumerable) this.cmbSensorType.Items).OfType<CmbObject>().FirstOrDefault<CmbObject>((Func<CmbObject, bool>) (x => this.CurrentSensor.GetSensType() == x.Index));
+        this.cmbSensorType.SelectedItem = cmbSensorType.Items.OfType<CmbObject>().FirstOrDefault<CmbObject>(x => this.CurrentSensor.GetSensType() == x.Index);
       }
       this.txbSensorName.Enabled = true;
       this.udCompensation.Enabled = false;
@@ -311,11 +311,11 @@ namespace be.cyladex.nbtbase.forms
       // Any exception from the assignment restores the text from the stored address.
       try
       {
-        ((Interface) this.InputInterface).BusAddress.IpAddress = this.txbIpAdres.Text;
+                InputInterface.BusAddress.IpAddress = this.txbIpAdres.Text;
       }
       catch (Exception ex)
       {
-        this.txbIpAdres.Text = ((Interface) this.InputInterface).BusAddress.IpAddress;
+        this.txbIpAdres.Text = InputInterface.BusAddress.IpAddress;
       }
     }
 
@@ -326,21 +326,21 @@ namespace be.cyladex.nbtbase.forms
         // Empty, non-numeric or out-of-range text throws here, which keeps the stored port and
         // restores the box.
         int num = int.Parse(this.txbPortNr.Text);
-        ((Interface) this.InputInterface).BusAddress.IpPort = num;
+                InputInterface.BusAddress.IpPort = num;
       }
       catch (Exception ex)
       {
-        this.txbPortNr.Text = ((Interface) this.InputInterface).BusAddress.IpPort.ToString();
+        this.txbPortNr.Text = InputInterface.BusAddress.IpPort.ToString();
       }
     }
 
     private void txbDaikinZoneNr_Leave(object sender, EventArgs e)
     {
-      TTSensor sensor = ((Interface) this.InputInterface).Sensors[this.mInputNr];
+      TTSensor sensor = InputInterface.Sensors[this.mInputNr];
       // For this kind, validation and storage go to the converter chosen by the interface
       // definition's driver name. Invalid text is replaced by the converter's current id for the
       // sensor.
-      if ((int) ((Interface) this.InputInterface).Kind == 256)
+      if ((int)InputInterface.Kind == 256)
       {
         IExternalHvacSensorIdConverter hvacSensorIdConverter = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(this._interfaceTypeDefinition.HVACConfiguration.DriverName);
         if (!hvacSensorIdConverter.IsSensorIdValid(this.txbDaikinZoneNr.Text))
@@ -352,7 +352,7 @@ namespace be.cyladex.nbtbase.forms
       {
         string str = this.txbDaikinZoneNr.Text;
         int num1 = -1;
-        if (((Interface) this.InputInterface).Kind == Interfaces.DAIKIN)
+        if (InputInterface.Kind == Interfaces.DAIKIN)
         {
           try
           {
@@ -363,7 +363,7 @@ namespace be.cyladex.nbtbase.forms
               str = str.Insert(4, "0");
             if (str.Length != 6)
             {
-              this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+              this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
               return;
             }
             int num2 = int.Parse(str.Substring(0, 1));
@@ -373,7 +373,7 @@ namespace be.cyladex.nbtbase.forms
             // restores the stored text and leaves the sensor unchanged.
             if (num2 < 1 || num2 > 2 || num3 < 1 || num3 > 4 || num4 < 0 || num4 > 15)
             {
-              this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+              this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
               return;
             }
             // Packs the three fields into one zone number in the range 0 to 127. For example,
@@ -382,7 +382,7 @@ namespace be.cyladex.nbtbase.forms
           }
           catch (Exception ex)
           {
-            this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+            this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
             return;
           }
         }
@@ -394,7 +394,7 @@ namespace be.cyladex.nbtbase.forms
           }
           catch (Exception ex)
           {
-            this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+            this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
             return;
           }
         }
@@ -403,7 +403,7 @@ namespace be.cyladex.nbtbase.forms
           // Only the zone is checked here. -1 is passed for the system.
           if (!this.CheckExternalSensorAvailable(-1, num1))
           {
-            this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+            this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
           }
           else
           {
@@ -413,7 +413,7 @@ namespace be.cyladex.nbtbase.forms
         }
         catch (Exception ex)
         {
-          this.txbDaikinZoneNr.Text = ((Interface) this.InputInterface).Sensors[this.mInputNr].GetExternalSensZoneStr(((Interface) this.InputInterface).GetKind());
+          this.txbDaikinZoneNr.Text = InputInterface.Sensors[this.mInputNr].GetExternalSensZoneStr(InputInterface.GetKind());
         }
       }
     }

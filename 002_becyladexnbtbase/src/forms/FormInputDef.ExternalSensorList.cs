@@ -283,14 +283,14 @@ namespace be.cyladex.nbtbase.forms
             }
             var sensor =
                 (from x in InputInterface.Sensors.Values
-                 where x != newSensor && ((TTMultiRoomScreenDevice)x).Room.Any(r => r > 0)
+                 where x != newSensor && x.Room.Any(r => r > 0)
                  orderby x.IndexOnInterface
                  select x).FirstOrDefault();
 
             if (sensor != null)
             {
-                TTMultiRoomScreenDevice s = ((TTMultiRoomScreenDevice)newSensor);
-                s.Room = new List<int>(((TTMultiRoomScreenDevice)sensor).Room);
+                TTMultiRoomScreenDevice s = newSensor;
+                s.Room = new List<int>(sensor.Room);
             }
         }
 

@@ -48,11 +48,11 @@ namespace be.cyladex.nbtbase.forms
             if (InputInterface != null)
             {
                 ilatch = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextILatch(kind, addMInterface,
-                        InputInterface, (int)InputInterface.BusAddress.CentralUnit);
+                        InputInterface, InputInterface.BusAddress.CentralUnit);
             }
             else
             {
-                ilatch = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextILatch(kind, false, null, (int)mCentrale.Nr);
+                ilatch = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextILatch(kind, false, null, mCentrale.Nr);
             }
 
             return new InputStartOffsets(ilatch);

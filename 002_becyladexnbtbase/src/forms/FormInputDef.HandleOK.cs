@@ -52,8 +52,8 @@ namespace be.cyladex.nbtbase.forms
                     TTVentilationEngine item = ventilationEngines.Where((KeyValuePair<int, TTVentilationEngine> x) => x.Value.Output.GetSourceAdres().Equals(ventilation.Address)).Select((KeyValuePair<int, TTVentilationEngine> x) => x.Value).FirstOrDefault();
                     if (item != null)
                     {
-                        item.Name = ((TTDevice)ventilation).Name;
-                        ((TTDevice)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTSensor>(item.AirQualitySensor.GetSourceAdres())).Name = ((TTDevice)ventilation).Name;
+                        item.Name = ventilation.Name;
+                        WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTSensor>(item.AirQualitySensor.GetSourceAdres()).Name = ventilation.Name;
                     }
                 }
             }
@@ -85,7 +85,7 @@ namespace be.cyladex.nbtbase.forms
                     tTSensor.RTUnitsPerTotalUnit = value.RTUnitsPerTotalUnit;
                     tTSensor.TimeBase = value.TimeBase;
                     tTSensor.TotalToDisplayTimeBase = value.TotalToDisplayTimeBase;
-                    tTSensor.Name = ((TTDevice)value).BaseName;
+                    tTSensor.Name = value.BaseName;
                     tTSensor.mDecimals = value.mDecimals;
                     // Only one partner of each zone pair may carry a display preset. If the total
                     // sensor is hidden, its preset is cleared and the base sensor gets the
@@ -97,7 +97,7 @@ namespace be.cyladex.nbtbase.forms
                         value.PresetOutput1.mFnc = 0;
                         value.PresetOutput1.Load = 0;
                         value.PresetOutput1.Centrale = 0;
-                        if (CurrentSensor != null && (((TTDevice)CurrentSensor).Address.Equals(((TTDevice)value).Address) || ((TTDevice)CurrentSensor).Address.Equals(((TTDevice)tTSensor).Address)))
+                        if (CurrentSensor != null && (CurrentSensor.Address.Equals(value.Address) || CurrentSensor.Address.Equals(tTSensor.Address)))
                         {
                             tTSensor.PresetOutput1 = fncSelectorSens.GetTTFncSet();
                         }
@@ -107,7 +107,7 @@ namespace be.cyladex.nbtbase.forms
                         tTSensor.PresetOutput1.mFnc = 0;
                         tTSensor.PresetOutput1.Load = 0;
                         tTSensor.PresetOutput1.Centrale = 0;
-                        if (CurrentSensor != null && (((TTDevice)CurrentSensor).Address.Equals(((TTDevice)value).Address) || ((TTDevice)CurrentSensor).Address.Equals(((TTDevice)tTSensor).Address)))
+                        if (CurrentSensor != null && (CurrentSensor.Address.Equals(value.Address) || CurrentSensor.Address.Equals(tTSensor.Address)))
                         {
                             value.PresetOutput1 = fncSelectorSens.GetTTFncSet();
                         }
@@ -124,9 +124,9 @@ namespace be.cyladex.nbtbase.forms
                         // free address on the sensor's own centrale. It is named from the short
                         // name and that address, for example "<short name> 5". The sensor is its
                         // only entry.
-                        short nextFunctionAdress = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdress(63, ((TTDevice)item2.Value).Centrale);
-                        TTChart tTChart = new TTChart(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ShortNames.FncShort[63] + " " + nextFunctionAdress.ToString(), ((TTDevice)item2.Value).Centrale, nextFunctionAdress);
-                        tTChart.Sensors.Add(new TTFncSet(((TTDevice)item2.Value).Fnc, ((TTDevice)item2.Value).Load, ((TTDevice)item2.Value).Centrale, Actions.PRESS_AND_RELEASE, byte.MaxValue, 0));
+                        short nextFunctionAdress = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdress(63, item2.Value.Centrale);
+                        TTChart tTChart = new TTChart(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ShortNames.FncShort[63] + " " + nextFunctionAdress.ToString(), item2.Value.Centrale, nextFunctionAdress);
+                        tTChart.Sensors.Add(new TTFncSet(item2.Value.Fnc, item2.Value.Load, item2.Value.Centrale, Actions.PRESS_AND_RELEASE, byte.MaxValue, 0));
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.AddChart(tTChart);
                     }
                 }
@@ -175,7 +175,7 @@ namespace be.cyladex.nbtbase.forms
                                                                                             // This is a checked cast, so a function code above
                                                                                             // 255 throws OverflowException. All codes that pass
                                                                                             // the filter fit in a byte.
-                                                                                            DeviceAddress = new be.cyladex.pentus.DeviceAddress { ComponentType = checked((byte)x.Fnc), Load = (uint)x.Load }
+                                                                                            DeviceAddress = new be.cyladex.pentus.DeviceAddress { ComponentType = checked(x.Fnc), Load = (uint)x.Load }
                                                                                         });
             }
             if (InputInterface is AURUS_OLED_BASE)
@@ -233,7 +233,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else if (modBusInterface.TypeOfModbusInterface == ModBusInterface.ModBusInterfaceType.Ecarimpact)
             {
-                ((TTDevice)CurrentDevice).Name = ((TextBox)sender).Text;
+                CurrentDevice.Name = ((TextBox)sender).Text;
                 // Rebuilding the list shows the new name. The selection is then put back on the
                 // current input.
                 FillLsbExternalSensors();
@@ -329,10 +329,10 @@ namespace be.cyladex.nbtbase.forms
         {
             HealthSensorControl healthSensorControl = new HealthSensorControl();
             // The interface's own sensor addresses are passed as read-only entries.
-            healthSensorControl.ReadonlyEntries = ((TTSortedList<int, TTSensor>)(object)InputInterface.Sensors).Values.Select((TTSensor x) => ((TTDevice)x).Address).ToList();
+            healthSensorControl.ReadonlyEntries = ((TTSortedList<int, TTSensor>)(object)InputInterface.Sensors).Values.Select((TTSensor x) => x.Address).ToList();
             // The dialog edits a clone, so Cancel discards everything. On OK only the thresholds
             // and sensor lists are copied back.
-            healthSensorControl.HealthSensor = (TTSensor)((TTDevice)CurrentSensor).Clone();
+            healthSensorControl.HealthSensor = (TTSensor)CurrentSensor.Clone();
             FormCustomDialog formCustomDialog = new FormCustomDialog(healthSensorControl);
             healthSensorControl.VentilationEngineOptionsView = null;
             formCustomDialog.Width += 150;
@@ -354,7 +354,7 @@ namespace be.cyladex.nbtbase.forms
             List<int> list = new List<int>();
             if (CurrentSensor != null)
             {
-                FormSelectRoom formSelectRoom = new FormSelectRoom(((TTMultiRoomScreenDevice)CurrentSensor).Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms);
+                FormSelectRoom formSelectRoom = new FormSelectRoom(CurrentSensor.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms);
                 formSelectRoom.ShowDialog();
                 if (InputInterface.Kind == Interfaces.INPUT_INTERFACE_EVMNET || InputInterface.Kind == Interfaces.VENTILATION_BX || InputInterface.Kind == Interfaces.INPUT_INTERFACE_EVM || InputInterface.Kind == Interfaces.INPUT_INTERFACE_EUM || InputInterface.Kind == Interfaces.INPUT_INTERFACE_EBM)
                 {
@@ -363,8 +363,8 @@ namespace be.cyladex.nbtbase.forms
                     if (InputInterface.Kind == Interfaces.INPUT_INTERFACE_EVMNET || (InputInterface.Kind == Interfaces.VENTILATION_BX && ((ModBusInterface)InputInterface).TypeOfModbusInterface != ModBusInterface.ModBusInterfaceType.VentilationBZX))
                     {
                         list = (from x in _checkedListP1.CheckedItems.OfType<ResourceCmbObjectT<ResourceKeyWrapper>>()
-                                where ((CmbObject)x).Index != 0
-                                select ((CmbObject)x).Index).ToList();
+                                where x.Index != 0
+                                select x.Index).ToList();
                     }
                     else if (InputInterface.Kind != Interfaces.VENTILATION_BX || ((ModBusInterface)InputInterface).TypeOfModbusInterface != ModBusInterface.ModBusInterfaceType.VentilationBZX)
                     {
@@ -395,7 +395,7 @@ namespace be.cyladex.nbtbase.forms
             // Without a selected sensor, only BZX is handled. The type-9 sensor of zone mInputNr
             // supplies the rooms, which are then copied to every sensor in that zone.
             TTSensor value = InputInterface.Sensors.FirstOrDefault((KeyValuePair<int, TTSensor> x) => x.Value.mExternalZoneNr == mInputNr && x.Value.GetSensType() == 9).Value;
-            FormSelectRoom formSelectRoom2 = new FormSelectRoom(((TTMultiRoomScreenDevice)value).Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms);
+            FormSelectRoom formSelectRoom2 = new FormSelectRoom(value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms);
             formSelectRoom2.ShowDialog();
             list = InputInterface.Sensors.Where((KeyValuePair<int, TTSensor> x) => x.Value.mExternalZoneNr == mInputNr).Select((KeyValuePair<int, TTSensor> x) => x.Value.IndexOnInterface)
                 .ToList();

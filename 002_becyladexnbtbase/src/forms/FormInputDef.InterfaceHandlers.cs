@@ -376,7 +376,7 @@ namespace be.cyladex.nbtbase.forms
 
                 for (; i < newnbrAdress; i++)
                 {
-                    if (!ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InterfaceFree(mKey + i) && (((Interface)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey + i]).Kind != InputInterface.Kind || ((Interface)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey + i]).Option != 0))
+                    if (!ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InterfaceFree(mKey + i) && (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey + i].Kind != InputInterface.Kind || ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey + i].Option != 0))
                     {
                         freeAdresses = false;
                         break;

@@ -366,12 +366,12 @@ namespace be.cyladex.nbtbase.forms
                 // The sensor number is SensStart plus the slot. For example, SensStart 20 with
                 // slot 1 gives sensor 21.
                 short sensorNumber = (short) (InputInterface.SensStart + lightSensorKey);
-                var newSensor = new TTSensor($"{RsmInt.GetString("Sensor")} {sensorNumber}",(int)InputInterface.BusAddress.CentralUnit, sensorNumber);
+                var newSensor = new TTSensor($"{RsmInt.GetString("Sensor")} {sensorNumber}", InputInterface.BusAddress.CentralUnit, sensorNumber);
                 AddSensor(newSensor,lightSensorKey);
 
                 // The type is set before SetSensorDefaults, so the defaults are applied to a light
                 // sensor.
-                newSensor.SetType((int) SensorTypes.LIGHT_SENSOR);
+                newSensor.SetType(SensorTypes.LIGHT_SENSOR);
                 newSensor.SetSensorDefaults(InputInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar, x => _interfaceTypeDefinition,
                     (x,y) => ProsoftWorkspaceContext.Current.DoipTableManager.ExternalHvacSensorIdConverterService.GetExternalHvacSensorIdConverter(y.HVACConfiguration.DriverName));
             }
@@ -413,7 +413,7 @@ namespace be.cyladex.nbtbase.forms
                 return newInterface;
             }
 
-            InputInterface interfaceToEdit = (InputInterface)((NbtObject)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey]).Clone();
+            InputInterface interfaceToEdit = (InputInterface)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey].Clone();
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TempInputInterfaces[interfaceToEdit.GetHashCode()] = interfaceToEdit;
 
             return interfaceToEdit;

@@ -30,7 +30,7 @@ namespace be.cyladex.nbtbase.forms
             cPInterface.SensCount = cPInterface.NrOfSensorsPerCPConnector * cPInterface.NrOfCPConnectors;
             // Only the first returned address is kept. Every sensor address below is SensStart
             // plus the sensor's index, so the reserved addresses are used as one consecutive run.
-            cPInterface.SensStart = (int)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdresses(20,
+            cPInterface.SensStart = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdresses(20,
                 cPInterface.BusAddress.CentralUnit, cPInterface.SensCount)[0];
             for (int connector = 0; connector < cPInterface.NrOfCPConnectors; connector++)
             {
@@ -42,7 +42,7 @@ namespace be.cyladex.nbtbase.forms
                 var masterIndexOnInterface = cPInterface.NrOfSensorsPerCPConnector * cpConnector.IndexOnInterface;
                 var indexOnInterface = masterIndexOnInterface;
                 //Real time sensor
-                TTSensor realtimeSensor = new TTSensor(cpConnector.Name, (int)cPInterface.BusAddress.CentralUnit,
+                TTSensor realtimeSensor = new TTSensor(cpConnector.Name, cPInterface.BusAddress.CentralUnit,
                     (short)(cPInterface.SensStart + indexOnInterface));
                 realtimeSensor.SetType(9);
                 // The lambda defers reading GlbVar until SetSensorDefaults invokes it, so it sees
@@ -59,7 +59,7 @@ namespace be.cyladex.nbtbase.forms
                 int totalSensorIndex = 1 + masterIndexOnInterface;
                 // The total sensor always takes the slot right after its connector's real-time
                 // sensor.
-                TTSensor totalSensor = new TTSensor(cpConnector.Name, (int)cPInterface.BusAddress.CentralUnit,
+                TTSensor totalSensor = new TTSensor(cpConnector.Name, cPInterface.BusAddress.CentralUnit,
                     (short)(cPInterface.SensStart + totalSensorIndex));
                 totalSensor.SetType(21);
                 totalSensor.SetSensorDefaults(cPInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -94,7 +94,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private void AddSolarPanelSensors(ModBusInterface inverterInterface, TTSolarPanelDevice solarPanelDevice, int realTimeIndex = 0, int totalSensorIndex = 1)
         {
-            TTSensor realTimeSensor = new TTSensor($"{solarPanelDevice.Name} PV", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor realTimeSensor = new TTSensor($"{solarPanelDevice.Name} PV", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + realTimeIndex));
             realTimeSensor.SetType(9);
             realTimeSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -107,7 +107,7 @@ namespace be.cyladex.nbtbase.forms
             // the device's sensors are all added.
             CheckSensorList(true);
 
-            TTSensor totalSensor = new TTSensor($"{solarPanelDevice.Name} PV", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor totalSensor = new TTSensor($"{solarPanelDevice.Name} PV", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + totalSensorIndex));
             totalSensor.SetType(21);
             totalSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -129,7 +129,7 @@ namespace be.cyladex.nbtbase.forms
         private void AddSmartBatterySensors(ModBusInterface inverterInterface, TTSmartBatteryDevice smartBatteryDevice, int chargingRealTimeIndex = 2,
             int chargingTotalSensorIndex = 3, int dischargingRealTimeIndex = 4, int dischargingTotalSensorIndex = 5)
         {
-            TTSensor chargingRealTimeSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Charging")}", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor chargingRealTimeSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Charging")}", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + chargingRealTimeIndex));
             chargingRealTimeSensor.SetType(9);
             chargingRealTimeSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -140,7 +140,7 @@ namespace be.cyladex.nbtbase.forms
             smartBatteryDevice.RealTimeChargingSensor.SetSourceAddress(chargingRealTimeSensor.Address);
             CheckSensorList(true);
 
-            TTSensor chargingTotalSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Charging")}", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor chargingTotalSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Charging")}", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + chargingTotalSensorIndex));
             chargingTotalSensor.SetType(21);
             chargingTotalSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -151,7 +151,7 @@ namespace be.cyladex.nbtbase.forms
             chargingRealTimeSensor.LinkedSensors.Add(chargingTotalSensor.Address);
             smartBatteryDevice.TotalChargeSensor.SetSourceAddress(chargingTotalSensor.Address);
 
-            TTSensor dischargingRealTimeSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Discharging")}", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor dischargingRealTimeSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Discharging")}", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + dischargingRealTimeIndex));
             dischargingRealTimeSensor.SetType(9);
             dischargingRealTimeSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -161,7 +161,7 @@ namespace be.cyladex.nbtbase.forms
             inverterInterface.Sensors.Add(dischargingRealTimeIndex, dischargingRealTimeSensor);
             smartBatteryDevice.RealTimeDischargeSensor.SetSourceAddress(dischargingRealTimeSensor.Address);
 
-            TTSensor dischargingTotalSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Discharging")}", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor dischargingTotalSensor = new TTSensor($"{smartBatteryDevice.Name} {RsmInt.GetString("Discharging")}", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + dischargingTotalSensorIndex));
             dischargingTotalSensor.SetType(21);
             dischargingTotalSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -184,7 +184,7 @@ namespace be.cyladex.nbtbase.forms
         {
             // These two names are literal strings and do not go through RsmInt, unlike the battery
             // names.
-            TTSensor consumptionRealTimeSensor = new TTSensor("Consumption", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor consumptionRealTimeSensor = new TTSensor("Consumption", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + consumptionRealTimeIndex));
             consumptionRealTimeSensor.SetType(9);
             consumptionRealTimeSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -194,7 +194,7 @@ namespace be.cyladex.nbtbase.forms
             inverterInterface.Sensors.Add(consumptionRealTimeIndex, consumptionRealTimeSensor);
             CheckSensorList(true);
 
-            TTSensor consumptionTotalSensor = new TTSensor("Consumption", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor consumptionTotalSensor = new TTSensor("Consumption", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + consumptionTotalIndex));
             consumptionTotalSensor.SetType(21);
             consumptionTotalSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -204,7 +204,7 @@ namespace be.cyladex.nbtbase.forms
             inverterInterface.Sensors.Add(consumptionTotalIndex, consumptionTotalSensor);
             consumptionRealTimeSensor.LinkedSensors.Add(consumptionTotalSensor.Address);
 
-            TTSensor injectionRealTimeSensor = new TTSensor("Injection", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor injectionRealTimeSensor = new TTSensor("Injection", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + injectionRealTimeIndex));
             injectionRealTimeSensor.SetType(9);
             injectionRealTimeSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -215,7 +215,7 @@ namespace be.cyladex.nbtbase.forms
             injectionRealTimeSensor.ConsumerCategory = 1;
             inverterInterface.Sensors.Add(injectionRealTimeIndex, injectionRealTimeSensor);
 
-            TTSensor injectionTotalSensor = new TTSensor("Injection", (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor injectionTotalSensor = new TTSensor("Injection", inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + injectionTotalIndex));
             injectionTotalSensor.SetType(21);
             injectionTotalSensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -225,7 +225,7 @@ namespace be.cyladex.nbtbase.forms
             inverterInterface.Sensors.Add(injectionTotalIndex, injectionTotalSensor);
             injectionRealTimeSensor.LinkedSensors.Add(injectionTotalSensor.Address);
 
-            TTSensor l1Sensor = new TTSensor(inverterInterface.Name, (int)inverterInterface.BusAddress.CentralUnit,
+            TTSensor l1Sensor = new TTSensor(inverterInterface.Name, inverterInterface.BusAddress.CentralUnit,
                 (short)(inverterInterface.SensStart + l1Index));
             l1Sensor.SetType(30);
             l1Sensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -239,7 +239,7 @@ namespace be.cyladex.nbtbase.forms
             // which leaves slots 11 and 12 unused.
             if (powerPhase == PowerPhase.ThreePhase)
             {
-                TTSensor l2Sensor = new TTSensor(inverterInterface.Name, (int)inverterInterface.BusAddress.CentralUnit,
+                TTSensor l2Sensor = new TTSensor(inverterInterface.Name, inverterInterface.BusAddress.CentralUnit,
                     (short)(inverterInterface.SensStart + l2Index));
                 l2Sensor.SetType(31);
                 l2Sensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);
@@ -247,7 +247,7 @@ namespace be.cyladex.nbtbase.forms
                 l2Sensor.MasterIndexOnInterface = consumptionRealTimeIndex;
                 inverterInterface.Sensors.Add(l2Index, l2Sensor);
 
-                TTSensor l3Sensor = new TTSensor(inverterInterface.Name, (int)inverterInterface.BusAddress.CentralUnit,
+                TTSensor l3Sensor = new TTSensor(inverterInterface.Name, inverterInterface.BusAddress.CentralUnit,
                     (short)(inverterInterface.SensStart + l3Index));
                 l3Sensor.SetType(32);
                 l3Sensor.SetSensorDefaults(inverterInterface, () => ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GlbVar);

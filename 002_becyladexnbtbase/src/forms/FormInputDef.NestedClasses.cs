@@ -27,39 +27,39 @@ namespace be.cyladex.nbtbase.forms
 			/// </summary>
 			internal bool MatchesCurrentSensorAddress1(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress2(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress3(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress4(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress5(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool MatchesCurrentSensorAddress6(TTFncSet x)
 			{
-				return x.GetSourceAdres().Equals(((TTDevice)form.CurrentSensor).Address);
+				return x.GetSourceAdres().Equals(form.CurrentSensor.Address);
 			}
 
 			internal bool IsOtherThanSelectedP1(ResourceCmbObjectT<ResourceKeyWrapper> x)
 			{
 				// Compares by Index, not by reference. SelectedItem must be set: a null selection
 				// fails on the Index read.
-				return !(((CmbObject)x).Index == ((CmbObject)((ResourceCmbObjectT<ResourceKeyWrapper>)form._checkedListP1.SelectedItem)).Index);
+				return !(x.Index == ((ResourceCmbObjectT<ResourceKeyWrapper>)form._checkedListP1.SelectedItem).Index);
 			}
 
 			/// <summary>
@@ -130,7 +130,7 @@ namespace be.cyladex.nbtbase.forms
 
 			internal bool HasExtraIndex(ResourceCmbObjectT<ResourceKeyWrapper> x)
 			{
-				return ((CmbObject)x).Index == extraIndex;
+				return x.Index == extraIndex;
 			}
 		}
 
@@ -140,7 +140,7 @@ namespace be.cyladex.nbtbase.forms
 
 			internal bool HasExtraIndex(ResourceCmbObjectT<ResourceKeyWrapper> x)
 			{
-				return ((CmbObject)x).Index == extraIndex;
+				return x.Index == extraIndex;
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace be.cyladex.nbtbase.forms
 			{
 				// An engine belongs to the ventilation when its output's source address equals the
 				// ventilation's device address.
-				return x.Value.Output.GetSourceAdres().Equals(((TTDevice)ventilation).Address);
+				return x.Value.Output.GetSourceAdres().Equals(ventilation.Address);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace be.cyladex.nbtbase.forms
 
 			internal string GetName()
 			{
-				return ((NbtObject)opusInterface).Name;
+				return opusInterface.Name;
 			}
 
 			internal void OnItemsChanged(IDictionary<Type, ItemChanged> x)
@@ -208,7 +208,7 @@ namespace be.cyladex.nbtbase.forms
 
 			internal string GetName()
 			{
-				return ((NbtObject)pentusInterface).Name;
+				return pentusInterface.Name;
 			}
 		}
 	}

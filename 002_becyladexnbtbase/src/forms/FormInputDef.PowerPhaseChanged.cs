@@ -45,7 +45,7 @@ namespace be.cyladex.nbtbase.forms
                     // Sensor numbers are fixed offsets from SensStart: 10 for type 30, 11 for 31
                     // and 12 for 32. For example, SensStart 40 gives 50, 51 and 52. The short cast
                     // wraps silently above 32767.
-                    var power = new TTSensor(sensorname, (int)InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 10));
+                    var power = new TTSensor(sensorname, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 10));
                     power.ConsumerCategory = 0;
                     power.SetType(30);
                     power.SetSensorDefaults(
@@ -73,7 +73,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 if (!powerSensorExists)
                 {
-                    var totalConsuption = new TTSensor(sensorname, (int)InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 10));
+                    var totalConsuption = new TTSensor(sensorname, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 10));
                     totalConsuption.ConsumerCategory = 0;
                     totalConsuption.SetType(30);
                     totalConsuption.SetSensorDefaults(
@@ -86,7 +86,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 if (!gasSensorExists)
                 {
-                    var gas = new TTSensor(sensorname, (int)InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 11));
+                    var gas = new TTSensor(sensorname, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 11));
                     gas.ConsumerCategory = 0;
                     gas.SetType(31);
                     gas.SetSensorDefaults(
@@ -99,7 +99,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 if (!waterSensorExists)
                 {
-                    var water = new TTSensor(sensorname, (int)InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 12));
+                    var water = new TTSensor(sensorname, InputInterface.BusAddress.CentralUnit, (short)(InputInterface.SensStart + 12));
                     water.ConsumerCategory = 0;
                     water.SetType(32);
                     water.SetSensorDefaults(

@@ -235,14 +235,14 @@ namespace be.cyladex.nbtbase.forms
                             
                             // Visibility uses the sensor's raw method value before that fallback.
                             // A method of 0 hides the type combo and its labels.
-                            cmbHeating.Visible = ((int)(CurrentSensor.HeatingControlMethode) != 0);
-                            cmbCooling.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
+                            cmbHeating.Visible = (CurrentSensor.HeatingControlMethode != 0);
+                            cmbCooling.Visible = (CurrentSensor.CoolingControlMethode != 0);
 
                             lblHeating.Visible = cmbHeating.Visible;
-                            lblCooling.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
+                            lblCooling.Visible = (CurrentSensor.CoolingControlMethode != 0);
 
                             lblCurrentDefaultHeatingType.Visible = lblHeating.Visible;
-                            lblCurrentDefaultCoolingType.Visible = ((int)(CurrentSensor.CoolingControlMethode) != 0);
+                            lblCurrentDefaultCoolingType.Visible = (CurrentSensor.CoolingControlMethode != 0);
 
                             if (cmbArrangementH.SelectedItem == null)
                             {
@@ -333,7 +333,7 @@ namespace be.cyladex.nbtbase.forms
                             // Sign. Type
                             for (int i = 0; i < cmbSignalType.Items.Count; i++)
                             {
-                                if ((int)CurrentSensor.mSignalType == ((CmbObject)cmbSignalType.Items[i]).Index)
+                                if (CurrentSensor.mSignalType == ((CmbObject)cmbSignalType.Items[i]).Index)
                                 {
                                     cmbSignalType.SelectedIndex = i;
                                     break;
@@ -352,8 +352,8 @@ namespace be.cyladex.nbtbase.forms
                             // Decimalen
                             udDecimals.Value = CurrentSensor.mDecimals;
 
-                            UpdateMaxPreview((int)CurrentSensor.GetSensType());
-                            UpdateMinPreview((int)CurrentSensor.GetSensType());
+                            UpdateMaxPreview(CurrentSensor.GetSensType());
+                            UpdateMinPreview(CurrentSensor.GetSensType());
 
                             // buildin sensor resolution
                             UpdateResolution();

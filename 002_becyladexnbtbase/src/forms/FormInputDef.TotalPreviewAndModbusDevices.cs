@@ -623,7 +623,7 @@ namespace be.cyladex.nbtbase.forms
                 inverter.SensCount =
                     inverter.TypeOfModbusInterface == ModBusInterface.ModBusInterfaceType.InverterModbusRtu ? 14 : 18;
                 inverter.SensStart =
-                    (int)
+
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdresses(
                             (int)Functions.Solarpanel, inverter.BusAddress.CentralUnit, inverter.SensCount)[0];
                 var solarPanelDevice = CreateAndAddSolarPanelDevice(inverter, frmSelectDevice.PowerPhaseInverter);

@@ -260,7 +260,7 @@ namespace be.cyladex.nbtbase.forms
 			// The central unit and kind are read from the stored interface under this key.
 			InitForm = true;
 			_formList = frmlist;
-			mCentrale = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].BusAddress.CentralUnit];
+			mCentrale = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].BusAddress.CentralUnit];
 			mType = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].GetKind();
 			mKey = key;
 			OldKey = key;
@@ -272,7 +272,7 @@ namespace be.cyladex.nbtbase.forms
 		{
 			InitForm = true;
 			_formList = new FormList(parent, 203);
-			mCentrale = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].BusAddress.CentralUnit];
+			mCentrale = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].BusAddress.CentralUnit];
 			mType = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[key].GetKind();
 			mKey = key;
 			OldKey = key;
@@ -385,15 +385,15 @@ namespace be.cyladex.nbtbase.forms
 			// does not write function sets back into the interface.
 			dualFncSelectorButton.ShortFncSetChangedEvent += dualFncSelectorButton_FncSetShortChangedEvent;
 			dualFncSelectorButton.LongFncSetChangedEvent += dualFncSelectorButton_FncSetLongChangedEvent;
-			((FncSelectorContainer)dualFncSelectorButton).Edit_Button_Clicked += fncSelector_Edit_Button_Clicked;
-			((FncSelectorContainer)dualFncSelectorButton).New_Button_Clicked += fncSelector_New_Button_Clicked;
-			((FncSelectorContainer)dualFncSelectorButton).TableChanged += fncSelector_TableChanged;
+            dualFncSelectorButton.Edit_Button_Clicked += fncSelector_Edit_Button_Clicked;
+            dualFncSelectorButton.New_Button_Clicked += fncSelector_New_Button_Clicked;
+            dualFncSelectorButton.TableChanged += fncSelector_TableChanged;
 
 			dualFncSelectorExtra.ShortFncSetChangedEvent += dualFncSelectorExtra_FncSetShortChangedEvent;
 			dualFncSelectorExtra.LongFncSetChangedEvent += dualFncSelectorExtra_FncSetLongChangedEvent;
-			((FncSelectorContainer)dualFncSelectorExtra).Edit_Button_Clicked += fncSelector_Edit_Button_Clicked;
-			((FncSelectorContainer)dualFncSelectorExtra).New_Button_Clicked += fncSelector_New_Button_Clicked;
-			((FncSelectorContainer)dualFncSelectorExtra).TableChanged += fncSelector_TableChanged;
+            dualFncSelectorExtra.Edit_Button_Clicked += fncSelector_Edit_Button_Clicked;
+            dualFncSelectorExtra.New_Button_Clicked += fncSelector_New_Button_Clicked;
+            dualFncSelectorExtra.TableChanged += fncSelector_TableChanged;
 
 			udCompensation.BackColor = SystemColors.Window;
 
@@ -1194,7 +1194,7 @@ namespace be.cyladex.nbtbase.forms
 			cmbCentrale.BackColor = Color.White;
 
 			var availableBusNumbers = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[InputInterface.BusAddress.CentralUnit].GetAvailableAutobusNumbers();
-			availableBusNumbers.ForEach(x => cmbBusNr.Items.Add(new CmbObject((int)x, "AUTOBUS " + x)));
+			availableBusNumbers.ForEach(x => cmbBusNr.Items.Add(new CmbObject(x, "AUTOBUS " + x)));
 
 
 			for (int i = 0; i < cmbDisplayBrightness.Items.Count; i++)
@@ -1294,7 +1294,7 @@ namespace be.cyladex.nbtbase.forms
 		{
 			if (!mNewII)
 			{
-				index = (int)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey].GetKind();
+				index = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[mKey].GetKind();
 			}
 			for (int i = 0; i < cmbInterfaces.Items.Count; i++)
 			{
@@ -1994,7 +1994,7 @@ namespace be.cyladex.nbtbase.forms
 			chbIREnable.Visible = EnableIR;
 
 			lblModbusSlaveType.Visible = modbus;
-			((Control)cmbModbusSlave).Visible = modbus;
+            cmbModbusSlave.Visible = modbus;
 
 			lblHvacType.Visible = ircookiehvac;
 			txbHvacType.Visible = ircookiehvac;
@@ -2092,13 +2092,13 @@ namespace be.cyladex.nbtbase.forms
 				var pis = InputInterface as PentusInterface;
 				pis.Table.Favorite.Clear();
 				pis.Table.Favorite.AddRange(pis.mButtons.Where(x => x.Value.Kort.HasDevice())
-					.Select(x => new Tuple<int, TTDevice>(x.Key + 1, (TTDevice)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTScreenDevice>(x.Value.Kort.GetSourceAdres(), false)))
+					.Select(x => new Tuple<int, TTDevice>(x.Key + 1, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTScreenDevice>(x.Value.Kort.GetSourceAdres(), false)))
 					.Select(x => new be.cyladex.pentus.Favorite()
 					{
 						DeviceAddress = new be.cyladex.pentus.DeviceAddress()
 						{
-							CentralUnitNumber = (uint)x.Item2.Centrale,
-							ComponentType = (uint)x.Item2.Fnc,
+							CentralUnitNumber = x.Item2.Centrale,
+							ComponentType = x.Item2.Fnc,
 							Load = (uint)x.Item2.Load
 						},
 						Icon = (uint)x.Item2.GetDefaultIcon(DefaultIcon.Standard),
@@ -2619,35 +2619,35 @@ namespace be.cyladex.nbtbase.forms
 			this.dualFncSelectorButton.DataChangedByUser = true;
 			this.dualFncSelectorButton.FncLayout = "normal";
 			ttFncSet.Act = be.cyladex.nbtbase.constants.Actions.GeenActie;
-			ttFncSet.Centrale = ((byte)(1));
+			ttFncSet.Centrale = 1;
 			ttFncSet.Condition = be.cyladex.nbtbase.constants.ConditionPropertie.Geen;
 			ttFncSet.ConditionOperator = be.cyladex.nbtbase.constants.ConditionalOperator.None;
 			ttFncSet.Data = null;
 			ttFncSet.LevelAsRaw = null;
-			ttFncSet.Load = ((short)(0));
-			ttFncSet.Lvl = ((byte)(254));
-			ttFncSet.mFnc = ((byte)(0));
+			ttFncSet.Load = 0;
+			ttFncSet.Lvl = 254;
+			ttFncSet.mFnc = 0;
 			ttFncSet.NbtType = null;
 			ttFncSet.OppositLvl = null;
-			ttFncSet.Opt = ((byte)(0));
+			ttFncSet.Opt = 0;
 			ttFncSet.PrefilledByInterface = false;
-			ttFncSet.SensorType = ((byte)(0));
+			ttFncSet.SensorType = 0;
 			this.dualFncSelectorButton.LongTTFncSet = ttFncSet;
 			this.dualFncSelectorButton.Name = "dualFncSelectorButton";
 			ttFncSet2.Act = be.cyladex.nbtbase.constants.Actions.GeenActie;
-			ttFncSet2.Centrale = ((byte)(1));
+			ttFncSet2.Centrale = 1;
 			ttFncSet2.Condition = be.cyladex.nbtbase.constants.ConditionPropertie.Geen;
 			ttFncSet2.ConditionOperator = be.cyladex.nbtbase.constants.ConditionalOperator.None;
 			ttFncSet2.Data = null;
 			ttFncSet2.LevelAsRaw = null;
-			ttFncSet2.Load = ((short)(0));
-			ttFncSet2.Lvl = ((byte)(254));
-			ttFncSet2.mFnc = ((byte)(0));
+			ttFncSet2.Load = 0;
+			ttFncSet2.Lvl = 254;
+			ttFncSet2.mFnc = 0;
 			ttFncSet2.NbtType = null;
 			ttFncSet2.OppositLvl = null;
-			ttFncSet2.Opt = ((byte)(0));
+			ttFncSet2.Opt = 0;
 			ttFncSet2.PrefilledByInterface = false;
-			ttFncSet2.SensorType = ((byte)(0));
+			ttFncSet2.SensorType = 0;
 			this.dualFncSelectorButton.ShortTTFncSet = ttFncSet2;
 			this.dualFncSelectorButton.Table = null;
 			this.dualFncSelectorButton.ValidDevices = null;
@@ -2665,35 +2665,35 @@ namespace be.cyladex.nbtbase.forms
 			this.dualFncSelectorExtra.DataChangedByUser = true;
 			this.dualFncSelectorExtra.FncLayout = "normal";
 			ttFncSet3.Act = be.cyladex.nbtbase.constants.Actions.GeenActie;
-			ttFncSet3.Centrale = ((byte)(1));
+			ttFncSet3.Centrale = 1;
 			ttFncSet3.Condition = be.cyladex.nbtbase.constants.ConditionPropertie.Geen;
 			ttFncSet3.ConditionOperator = be.cyladex.nbtbase.constants.ConditionalOperator.None;
 			ttFncSet3.Data = null;
 			ttFncSet3.LevelAsRaw = null;
-			ttFncSet3.Load = ((short)(0));
-			ttFncSet3.Lvl = ((byte)(254));
-			ttFncSet3.mFnc = ((byte)(0));
+			ttFncSet3.Load = 0;
+			ttFncSet3.Lvl = 254;
+			ttFncSet3.mFnc = 0;
 			ttFncSet3.NbtType = null;
 			ttFncSet3.OppositLvl = null;
-			ttFncSet3.Opt = ((byte)(0));
+			ttFncSet3.Opt = 0;
 			ttFncSet3.PrefilledByInterface = false;
-			ttFncSet3.SensorType = ((byte)(0));
+			ttFncSet3.SensorType = 0;
 			this.dualFncSelectorExtra.LongTTFncSet = ttFncSet3;
 			this.dualFncSelectorExtra.Name = "dualFncSelectorExtra";
 			ttFncSet4.Act = be.cyladex.nbtbase.constants.Actions.GeenActie;
-			ttFncSet4.Centrale = ((byte)(1));
+			ttFncSet4.Centrale = 1;
 			ttFncSet4.Condition = be.cyladex.nbtbase.constants.ConditionPropertie.Geen;
 			ttFncSet4.ConditionOperator = be.cyladex.nbtbase.constants.ConditionalOperator.None;
 			ttFncSet4.Data = null;
 			ttFncSet4.LevelAsRaw = null;
-			ttFncSet4.Load = ((short)(0));
-			ttFncSet4.Lvl = ((byte)(254));
-			ttFncSet4.mFnc = ((byte)(0));
+			ttFncSet4.Load = 0;
+			ttFncSet4.Lvl = 254;
+			ttFncSet4.mFnc = 0;
 			ttFncSet4.NbtType = null;
 			ttFncSet4.OppositLvl = null;
-			ttFncSet4.Opt = ((byte)(0));
+			ttFncSet4.Opt = 0;
 			ttFncSet4.PrefilledByInterface = false;
-			ttFncSet4.SensorType = ((byte)(0));
+			ttFncSet4.SensorType = 0;
 			this.dualFncSelectorExtra.ShortTTFncSet = ttFncSet4;
 			this.dualFncSelectorExtra.Table = null;
 			this.dualFncSelectorExtra.ValidDevices = null;

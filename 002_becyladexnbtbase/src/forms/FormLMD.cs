@@ -269,7 +269,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 // The new room is found by matching its Load to the list key.
                 for (int i = 0; i < cmbRooms.Items.Count; i++) // search its index
-                    if (((CmbObject)cmbRooms.Items[i]).Index == ((TTDevice)frm.NewDevice).Load) // compare the indexes
+                    if (((CmbObject)cmbRooms.Items[i]).Index == frm.NewDevice.Load) // compare the indexes
                     {
                         cmbRooms.SelectedIndex = i; // set the new device as selected room
                         return; // done... exit
@@ -361,9 +361,9 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private void cmbRooms_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ((TTScreenDevice)mLMD).Room = ((CmbObject)cmbRooms.SelectedItem).Index;
+            mLMD.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
             // Room 0 means there is no room to edit.
-            if (((TTScreenDevice)mLMD).Room > 0) btnEdit.Enabled = true;
+            if (mLMD.Room > 0) btnEdit.Enabled = true;
             else btnEdit.Enabled = false;
         }
 
@@ -372,7 +372,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private void cmbIcons_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ((TTScreenDevice)mLMD).Icon = ((CmbObject)cmbIcons.SelectedItem).Index;
+            mLMD.Icon = ((CmbObject)cmbIcons.SelectedItem).Index;
         }
         #endregion
 
@@ -424,12 +424,12 @@ namespace be.cyladex.nbtbase.forms
         {
             // Items are added without clearing first, so this must fill the list only once per
             // dialog.
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Play, ((Enum)Icons.Play).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Rock, ((Enum)Icons.Rock).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Movie, ((Enum)Icons.Movie).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Doll, ((Enum)Icons.Doll).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Silence, ((Enum)Icons.Silence).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
-            cmbIcons.Items.Add(new CmbObject((int)Icons.Radio, ((Enum)Icons.Radio).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Play, Icons.Play.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Rock, Icons.Rock.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Movie, Icons.Movie.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Doll, Icons.Doll.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Silence, Icons.Silence.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
+            cmbIcons.Items.Add(new CmbObject((int)Icons.Radio, Icons.Radio.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService, null)));
             // The loop does not stop at a match, so with duplicate indexes the last one is
             // selected. If none matches, nothing is selected and Icon keeps its value.
             for (int i = 0; i < cmbIcons.Items.Count; i++) // determin the selection

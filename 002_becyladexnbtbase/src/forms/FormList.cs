@@ -564,7 +564,7 @@ namespace be.cyladex.nbtbase.forms
 
                                             // Load is the name index; StartEdit finds the relay
                                             // again by matching Load against it.
-                                            CmbObject name = new CmbObject((int)rl.Value.Load, rl.Value.Name);
+                                            CmbObject name = new CmbObject(rl.Value.Load, rl.Value.Name);
                                             mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, rl.Value));
                                         }
                                     }
@@ -600,7 +600,7 @@ namespace be.cyladex.nbtbase.forms
                                 }
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
                                 ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
-                                CmbObject name = new CmbObject((int)item.Value.Load, item.Value.Name);
+                                CmbObject name = new CmbObject(item.Value.Load, item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
                         }
@@ -625,7 +625,7 @@ namespace be.cyladex.nbtbase.forms
                                 }
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
                                 ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
-                                CmbObject name = new CmbObject((int)item.Value.Load, item.Value.Name);
+                                CmbObject name = new CmbObject(item.Value.Load, item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
                         }
@@ -657,7 +657,7 @@ namespace be.cyladex.nbtbase.forms
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
                                 ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
 
-                                CmbObject name = new CmbObject((int)item.Value.GetHashCode(), item.Value.Name);
+                                CmbObject name = new CmbObject(item.Value.GetHashCode(), item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
                         }
@@ -832,7 +832,7 @@ namespace be.cyladex.nbtbase.forms
                                                     .ToDictionary(x => x.Key, x => x.Value).ToTTSortedList();
 
                         var photoDetectorDict = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTOutput>(Functions.PHOTO_DETECTOR)
-                            .ToDictionary(x => x.Key, x => (TTOutput)x.Value).ToTTSortedList();
+                            .ToDictionary(x => x.Key, x => x.Value).ToTTSortedList();
                         mSortList.AddRange(FillDataGridRows(ventFncDict,
                             WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ShortNames.FncShort[(int) Functions.VENTILATION_SYS],
                             ShowCentrale, true, true));
@@ -1701,7 +1701,7 @@ namespace be.cyladex.nbtbase.forms
                         return;
                     }
 
-                    int[] nextFreeOutputAddressById = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextOLatch(ID, (int)mCentrale.Nr);
+                    int[] nextFreeOutputAddressById = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextOLatch(ID, mCentrale.Nr);
 
                     int[] totalInterfaceCountsForInterfaceKind =
                         OutputInterface.GetTotalCounts(ID);
@@ -1792,11 +1792,11 @@ namespace be.cyladex.nbtbase.forms
                                 rgbForm.ShowDialog();
                                 break;
                             case (int)Functions.MTRFNC:
-                                var mtrForm = new FormMotors((TTMotorFnc)null, this);
+                                var mtrForm = new FormMotors(null, this);
                                 mtrForm.ShowDialog();
                                 break;
                             case (int)Functions.CALC:
-                                var calcForm = new FormCalculation((TTCalculation)null, this);
+                                var calcForm = new FormCalculation(null, this);
                                 calcForm.ShowDialog();
                                 break;
                             case (int)Functions.CLC:
@@ -2100,7 +2100,7 @@ namespace be.cyladex.nbtbase.forms
                         }
                         else
                         {
-                            BusAdres address = inter.CreateAddress(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int) inter.BusAddress.CentralUnit], WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+                            BusAdres address = inter.CreateAddress(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[inter.BusAddress.CentralUnit], WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
                             if (address != null)
                             {
                                 int hash = address.GetHashCode();
@@ -2135,7 +2135,7 @@ namespace be.cyladex.nbtbase.forms
                                         // Copies the interface at key Item1 + i to autobus address
                                         // + i. With two addresses, the second pass copies the
                                         // source's partner at the next key.
-                                        var newInterface = (InputInterface)((InputInterface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[data.Item1 + i]).CreateCopy(new BusAdres(address.CentralUnit, address.Autobus, (address.AutobusAddress + i)), WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+                                        var newInterface = (InputInterface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[data.Item1 + i].CreateCopy(new BusAdres(address.CentralUnit, address.Autobus, (address.AutobusAddress + i)), WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 
                                         // Each copy gets the next free address under function 100
                                         // on its central unit.
@@ -2203,7 +2203,7 @@ namespace be.cyladex.nbtbase.forms
                         {
                             for (int i = 0; i < nextObjectAdressByInterfaceIndex; i++)
                             {
-                                var newInterface = (OutputInterface)((OutputInterface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces[data.Item1 + i]).CreateCopy(new BusAdres(address1.CentralUnit, address1.Autobus, (address1.AutobusAddress + i)), WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
+                                var newInterface = (OutputInterface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OutputInterfaces[data.Item1 + i].CreateCopy(new BusAdres(address1.CentralUnit, address1.Autobus, (address1.AutobusAddress + i)), WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
                                 // Output interface copies get their address under function 105.
                                 short next = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextFunctionAdresses(105, newInterface.BusAddress.CentralUnit, 1, true, 1)[0];
                                 newInterface.Address = new TTAdres(newInterface.BusAddress.CentralUnit, 105, next);
@@ -2373,8 +2373,8 @@ namespace be.cyladex.nbtbase.forms
                         var inputIndex = data.Item1 % 16;
                         var interfaceIndex = (data.Item1 - inputIndex) / 16;
 
-                        var form = new FormInputDef(((Interface)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[interfaceIndex]).GetKind(), interfaceIndex,
-                                                             this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)data.Item2.Address.CentralUnit]);
+                        var form = new FormInputDef(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces[interfaceIndex].GetKind(), interfaceIndex,
+                                                             this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[data.Item2.Address.CentralUnit]);
                         form.SetActiveInput(inputIndex, DefForm.eBtns);
                         form.ShowDialog();
                     }
@@ -2397,7 +2397,7 @@ namespace be.cyladex.nbtbase.forms
                                         found = true;
                                         var form = new FormInputDef(dictionary.Values[i].GetKind(), dictionary.Keys[i]
                                                                     ,
-                                                                    this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)data.Item2.Address.CentralUnit]);
+                                                                    this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[data.Item2.Address.CentralUnit]);
 
                                         // Kind 68 is handled as a ModBusInterface. A slave opens
                                         // on the sensor's external zone number; otherwise the
@@ -2493,7 +2493,7 @@ namespace be.cyladex.nbtbase.forms
                                     // the row's stored index.
                                     if (dictionary.Values[i].mAudZones.Values[j].GetHashCode() == data.Item1)
                                     {
-                                        var form = new FormInputDef(dictionary.Values[i].GetKind(), dictionary.Keys[i], this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)data.Item2.Address.CentralUnit]);
+                                        var form = new FormInputDef(dictionary.Values[i].GetKind(), dictionary.Keys[i], this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[data.Item2.Address.CentralUnit]);
                                         form.SetActiveInput(dictionary.Values[i].mAudZones.Where(x => x.Value.GetHashCode() == data.Item1).Select(x => x.Key).First(), DefForm.AudioZone);
                                         form.ShowDialog();
                                     }
@@ -2514,12 +2514,12 @@ namespace be.cyladex.nbtbase.forms
                         }
                         else if (kind != 83)
                         {
-                            var form = new FormInputDef(kind, data.Item1, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)inter.BusAddress.CentralUnit]);
+                            var form = new FormInputDef(kind, data.Item1, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[inter.BusAddress.CentralUnit]);
                             form.ShowDialog();
                         }
                         else
                         {
-                            var form = new FormInputDefPentus(kind, data.Item1, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)inter.BusAddress.CentralUnit]);
+                            var form = new FormInputDefPentus(kind, data.Item1, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[inter.BusAddress.CentralUnit]);
                             form.ShowDialog();
                         }
                     }
@@ -2576,7 +2576,7 @@ namespace be.cyladex.nbtbase.forms
 
                     if (interf is OutputInterface)
                     {
-                        var fo = new FormOutputDef(interf.GetKind(), ownerIndex, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)interf.BusAddress.CentralUnit]);
+                        var fo = new FormOutputDef(interf.GetKind(), ownerIndex, this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[interf.BusAddress.CentralUnit]);
                         fo.SetActiveButton(funcSearchValue);
                         fo.ShowDialog();
                     }
@@ -2584,7 +2584,7 @@ namespace be.cyladex.nbtbase.forms
                     {
                         // Dimmers can sit on input interfaces, so those open FormInputDef, which
                         // gets the interface's hash code as its index.
-                        var fi = new FormInputDef(interf.GetKind(), interf.GetHashCode(), this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[(int)interf.BusAddress.CentralUnit]);
+                        var fi = new FormInputDef(interf.GetKind(), interf.GetHashCode(), this, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales[interf.BusAddress.CentralUnit]);
                         fi.ShowDialog();
                     }
                     break;
@@ -2791,7 +2791,7 @@ namespace be.cyladex.nbtbase.forms
                 }
                 else
                 {
-                    this.AddDeviceToSortList(mSortList, (TTDevice)OList.Values[i], OList.Keys[i], ShowCentrale, shortname);
+                    this.AddDeviceToSortList(mSortList, OList.Values[i], OList.Keys[i], ShowCentrale, shortname);
                 }
             }
 

@@ -315,7 +315,7 @@ namespace be.cyladex.nbtbase.forms {
         /// </summary>
         /// <returns> Lijst met clocks in volgorde </returns>
         public List<int> SortClocks() {
-            return SortClocks((int)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+            return SortClocks(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
         }
 
         /// <summary>
@@ -534,7 +534,7 @@ namespace be.cyladex.nbtbase.forms {
             cmsThermostatClocks.Items.Clear();
             cmbThermostatZone.ClearItems();
             foreach (TTSensor sensor in ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.ThermostatGroup, false).Select(x => x.Value)) {
-                if (sensor.IsThermostatOnCentralUnit((int)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr)) {
+                if (sensor.IsThermostatOnCentralUnit(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr)) {
                     ToolStripMenuItem thermostatMenuItem = new ToolStripMenuItem(sensor.Name);
                     ToolStripMenuItem thermostatCMSItem = new ToolStripMenuItem(sensor.Name);
                     thermostatMenuItem.Tag = sensor.Address;

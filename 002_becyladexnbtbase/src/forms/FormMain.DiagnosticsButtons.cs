@@ -344,7 +344,7 @@ namespace be.cyladex.nbtbase.forms
 				{
 					new DeviceAddress
 					{
-						CentralUnitNumber = (int)WorkspaceContext.ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr,
+						CentralUnitNumber = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr,
 						ComponentType = 53,
 						Load = 5
 					}

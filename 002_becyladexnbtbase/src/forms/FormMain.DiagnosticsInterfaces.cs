@@ -100,7 +100,7 @@ namespace be.cyladex.nbtbase.forms
 					{
 						// For a part not in the list, progress comes from this report alone, e.g.
 						// 256 of 1024 bytes gives 25.
-						int nPercentageDone = (int)(((double)upgradeReport.ProgressInfo.BytesReceived / (double)upgradeReport.ProgressInfo.TotalBytesToReceive) * 100);
+						int nPercentageDone = (int)((upgradeReport.ProgressInfo.BytesReceived / (double)upgradeReport.ProgressInfo.TotalBytesToReceive) * 100);
 						status.TotalUpgradeProgress = nPercentageDone;
 					}
 				
@@ -225,7 +225,7 @@ namespace be.cyladex.nbtbase.forms
 					{
 						var status = mStatusList[(BusAdres)dtgDiagnostics.Rows[e.RowIndex].Tag];
 
-						InterfaceStatusDetails = new FormErrorDetail(status.GetRegisterStatusList(), (SortedList<int, int>)null, "Interface status details", (int)status.mTDS, status.mAdres);
+						InterfaceStatusDetails = new FormErrorDetail(status.GetRegisterStatusList(), null, "Interface status details", status.mTDS, status.mAdres);
 						InterfaceStatusDetails.ShowDialog();
 						InterfaceStatusDetails = null;
 
@@ -279,12 +279,12 @@ namespace be.cyladex.nbtbase.forms
 		/// </summary>
 		internal async void UpgradeInterface(BusAdres adres, List<byte> parts)
 		{
-			await ProsoftWorkspaceContext.Current.GetCentralConnectionService(ProsoftWorkspaceContext.Current.ActiveCentralUnit.SerialNumber).TdsCentralUnitService.TdsInterface.StartApplicationUpgradeAsync(new BusAddress {CentralUnitNumber = (int)adres.CentralUnit, BusNumber = adres.Autobus, AddressNumber = adres.AutobusAddress }, parts);
+			await ProsoftWorkspaceContext.Current.GetCentralConnectionService(ProsoftWorkspaceContext.Current.ActiveCentralUnit.SerialNumber).TdsCentralUnitService.TdsInterface.StartApplicationUpgradeAsync(new BusAddress {CentralUnitNumber = adres.CentralUnit, BusNumber = adres.Autobus, AddressNumber = adres.AutobusAddress }, parts);
 		}
 
 		internal async void CancelUpgradeInterface(BusAdres adres)
 		{
-			await ProsoftWorkspaceContext.Current.GetCentralConnectionService(ProsoftWorkspaceContext.Current.ActiveCentralUnit.SerialNumber).TdsCentralUnitService.TdsInterface.CancelApplicationUpgradeAsync(new BusAddress { CentralUnitNumber = (int)adres.CentralUnit, BusNumber = adres.Autobus, AddressNumber = adres.AutobusAddress });
+			await ProsoftWorkspaceContext.Current.GetCentralConnectionService(ProsoftWorkspaceContext.Current.ActiveCentralUnit.SerialNumber).TdsCentralUnitService.TdsInterface.CancelApplicationUpgradeAsync(new BusAddress { CentralUnitNumber = adres.CentralUnit, BusNumber = adres.Autobus, AddressNumber = adres.AutobusAddress });
 		}
 
 		private void btnMonitor_CheckedChanged(object sender, EventArgs e)

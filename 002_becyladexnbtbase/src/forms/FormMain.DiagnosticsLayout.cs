@@ -459,7 +459,7 @@ namespace be.cyladex.nbtbase.forms
                         .TdsCentralUnitService.TdsInterface.SendInterfaceMessageAsync(
                             new g3ProtoEndpoints.BusAddress
                             {
-                                CentralUnitNumber = (int)adr.CentralUnit,
+                                CentralUnitNumber = adr.CentralUnit,
                                 BusNumber = adr.Autobus,
                                 AddressNumber = adr.AutobusAddress,
                             }, packet.Item1, packet.Item2, GetAndSetCorrelationId()

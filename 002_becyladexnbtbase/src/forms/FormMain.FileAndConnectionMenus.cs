@@ -465,7 +465,7 @@ namespace be.cyladex.nbtbase.forms
 
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Localmoods.Add(num2, ttlocalMood);
                     }
-                    TTFlag ttflag = new TTFlag("Flag " + (num + 1).ToString(), (byte)0, (short)(num + 1));
+                    TTFlag ttflag = new TTFlag("Flag " + (num + 1).ToString(), 0, (short)(num + 1));
                     // Flags are keyed by num + 1, so they start at 1, not 0.
                     WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Flags.Add(num + 1, ttflag);
                     if (ttlocalMood != null)

@@ -406,7 +406,7 @@ namespace be.cyladex.nbtbase.forms
             foreach (var curvs in table.DaylightCurves.Values.Where(dc => dc.GetAllFunctionSets().Any(o => o.mFnc == fnc && o.Load == ld && (o.Centrale == cen || cen == -1) && searchFunc(o))))
             {
                 var node = new TreeNode(shortNames.FncShort[26] + " " + table.GetDisplayString(curvs.Address, false, true), 2, 2);
-                node.Tag = new int[] { 26, (int)curvs.Load, curvs.Centrale };
+                node.Tag = new int[] { 26, curvs.Load, curvs.Centrale };
                 trnode.Nodes.Add(node);
                 // The search is run again for the same function and load, but matches are limited
                 // to function sets that belong to this curve.

@@ -143,16 +143,16 @@ namespace be.cyladex.nbtbase.forms {
             // This must be tested before TTScreenDevice so that a multi-room device reads Room
             // through its own type rather than through TTScreenDevice.
             if (dev is nbtfile.doip.TTMultiRoomScreenDevice) {
-                ZoekFunctie((int)dev.Fnc, dev.Load, steps, ((nbtfile.doip.TTScreenDevice)(nbtfile.doip.TTMultiRoomScreenDevice)dev).Icon, ((nbtfile.doip.TTMultiRoomScreenDevice)dev).Room, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
+                ZoekFunctie(dev.Fnc, dev.Load, steps, ((nbtfile.doip.TTMultiRoomScreenDevice)dev).Icon, ((nbtfile.doip.TTMultiRoomScreenDevice)dev).Room, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
                 return;
             }
 
             if (dev is nbtfile.doip.TTScreenDevice) {
-                ZoekFunctie((int)dev.Fnc, dev.Load, steps, ((nbtfile.doip.TTScreenDevice)dev).Icon, ((nbtfile.doip.TTScreenDevice)dev).Room, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
+                ZoekFunctie(dev.Fnc, dev.Load, steps, ((nbtfile.doip.TTScreenDevice)dev).Icon, ((nbtfile.doip.TTScreenDevice)dev).Room, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
                 return;
             }
 
-            ZoekFunctie((int)dev.Fnc, dev.Load, steps, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
+            ZoekFunctie(dev.Fnc, dev.Load, steps, node, dev.Centrale, notUsed, noOutputs, cachedNodes);
         }
 
         private void SearchRelayInMultiSpeedFans<T>(nbtfile.doip.TTDeviceList<int, T> fans, int ld, int steps, TreeNode trnode, int cen, SortedList<int, List<int>> notUsed, SortedList<int, List<int>> noOutputs, Dictionary<TTAdres, TreeNode> cachedNodes) where T : nbtfile.doip.TTMultiSpeedFanBase {
@@ -166,7 +166,7 @@ namespace be.cyladex.nbtbase.forms {
                             TreeNode tnMultiSpeedFan = new TreeNode(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(kvp.Value, false, true), 2, 2);
                             tnMultiSpeedFan.Tag = new int[] { kvp.Value.Fnc, kvp.Value.Load, kvp.Value.Centrale };
                             trnode.Nodes.Add(tnMultiSpeedFan);
-                            ZoekFunctie((int)kvp.Value.Fnc, (int)kvp.Value.Load, steps, tnMultiSpeedFan, (int)kvp.Value.Address.CentralUnit, notUsed, noOutputs, cachedNodes);
+                            ZoekFunctie(kvp.Value.Fnc, kvp.Value.Load, steps, tnMultiSpeedFan, kvp.Value.Address.CentralUnit, notUsed, noOutputs, cachedNodes);
                             if (tnMultiSpeedFan.Nodes.Count == 0) {
                                 // Adding a fan more than once is harmless because AddToNotUsed
                                 // ignores duplicate keys.
@@ -294,7 +294,7 @@ namespace be.cyladex.nbtbase.forms {
                     foreach (int hashCode in hashCodes) {
                         // General moods are looked up by address hash. First throws if no mood has
                         // that hash, so every hash must come from an existing mood.
-                        TTGeneralMood mood = ((classes.TTSortedList<int, nbtfile.doip.TTGeneralMood>)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Generalmoods).Values.First(x => x.Address.GetHashCode() == hashCode);
+                        TTGeneralMood mood = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Generalmoods.Values.First(x => x.Address.GetHashCode() == hashCode);
                         TreeNode tnMood = new TreeNode(shortNames.FncShort[fnc] + " " + ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(mood.Address, false, true));
                         // The tag takes load and central unit from the mood's address instead of
                         // decoding the hash.

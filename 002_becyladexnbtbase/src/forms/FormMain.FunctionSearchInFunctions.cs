@@ -1023,7 +1023,7 @@ namespace be.cyladex.nbtbase.forms
                     }
 
                     // The sensor zone is compared with ld alone, whatever the central unit.
-                    if (fnc == (int)Functions.Sensor && lInpInts.Values[i].mSensorzone == (int)ld)
+                    if (fnc == (int)Functions.Sensor && lInpInts.Values[i].mSensorzone == ld)
                     {
                         GetText(i, 253);
                         TreeNode t4 = new TreeNode(lShortNames.FncShort[100] + " " + ipint.BusAddress + " " + lInpInts.Values[i].Name + " ");
@@ -1062,7 +1062,7 @@ namespace be.cyladex.nbtbase.forms
                     }
 
                     // The audio zone is compared with ld alone, whatever the central unit.
-                    if (fnc == (int)Functions.Audiozone && lInpInts.Values[i].mAudiozone == (int)ld)
+                    if (fnc == (int)Functions.Audiozone && lInpInts.Values[i].mAudiozone == ld)
                     {
                         GetText(i, 255);
                         TreeNode t4 = new TreeNode(lShortNames.FncShort[100] + " " + ipint.BusAddress + " " + lInpInts.Values[i].Name + " ");
@@ -1089,7 +1089,7 @@ namespace be.cyladex.nbtbase.forms
                     }
 
                     // The RGB zone is compared with ld alone, whatever the central unit.
-                    if (fnc == 217 && lInpInts.Values[i].mRgbZone == (int)ld)
+                    if (fnc == 217 && lInpInts.Values[i].mRgbZone == ld)
                     {
                         GetText(i, 252);
                         TreeNode t4 = new TreeNode(lShortNames.FncShort[100] + " " + ipint.BusAddress + " " + lInpInts.Values[i].Name + " ");
@@ -1107,9 +1107,9 @@ namespace be.cyladex.nbtbase.forms
                         // Reading Room then throws and the catch drops the room nodes. The value
                         // must also be a TTMultiRoomScreenDevice or the cast throws.
                         var lKeyValuePairAudioZone = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTAudioZone>(Functions.Audiozone).FirstOrDefault(a => a.Value.Address.mNr == ld);
-                        if (((TTMultiRoomScreenDevice)lKeyValuePairAudioZone.Value).Room.Count > 0)
+                        if (lKeyValuePairAudioZone.Value.Room.Count > 0)
                         {
-                            foreach (int roomId in ((TTMultiRoomScreenDevice)lKeyValuePairAudioZone.Value).Room)
+                            foreach (int roomId in lKeyValuePairAudioZone.Value.Room)
                             {
                                 string name = GetText(roomId, 255);
                                 TreeNode t4 = new TreeNode(lShortNames.FncShort[101] + " " + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[roomId].Address) + name, 1, 1);
@@ -1124,9 +1124,9 @@ namespace be.cyladex.nbtbase.forms
                         // As with audio zones, a missing sensor number ld or a value that is not a
                         // TTMultiRoomScreenDevice ends the search here.
                         var lKeyValuePairSensor = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).FirstOrDefault(a => a.Value.Address.mNr == ld);
-                        if (((TTMultiRoomScreenDevice)lKeyValuePairSensor.Value).Room.Count > 0)
+                        if (lKeyValuePairSensor.Value.Room.Count > 0)
                         {
-                            foreach (int roomId in ((TTMultiRoomScreenDevice)lKeyValuePairSensor.Value).Room)
+                            foreach (int roomId in lKeyValuePairSensor.Value.Room)
                             {
                                 string name = GetText(roomId, 253);
                                 TreeNode t4 = new TreeNode(lShortNames.FncShort[101] + " " + WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDisplayString(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[roomId]) + name, 1, 1);

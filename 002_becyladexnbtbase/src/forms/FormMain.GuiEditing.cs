@@ -296,8 +296,8 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // Offsets use the button image size. They stay at 32 x 32 when the image can't
                     // be read.
-                    iHeight = (gi as Button).Image.Height;
-                    iWidth = (gi as Button).Image.Width;
+                    iHeight = gi.Image.Height;
+                    iWidth = gi.Image.Width;
                 }
                 catch (Exception)
                 { }
@@ -476,7 +476,7 @@ namespace be.cyladex.nbtbase.forms
         {
             if (ListGuitoolStripComboBox.SelectedItem == null)
                 return null;
-            return ((ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[(((CmbObject)ListGuitoolStripComboBox.SelectedItem)).Index]) as DoipGuiTable);
+            return ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[(((CmbObject)ListGuitoolStripComboBox.SelectedItem)).Index];
         }
 
         private void lightsToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -827,7 +827,7 @@ namespace be.cyladex.nbtbase.forms
                 CmbObject selectedComboboxItem = ListGuitoolStripComboBox.SelectedItem as CmbObject;
                 if (selectedComboboxItem == null) return;
 
-                DoipGuiTable g = (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[selectedComboboxItem.Index]) as DoipGuiTable;
+                DoipGuiTable g = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[selectedComboboxItem.Index];
                 if (g == null) return;
 
                 // CC landscape screens can't be edited here: properties, copy, the editor panel

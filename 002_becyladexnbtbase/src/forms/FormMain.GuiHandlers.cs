@@ -279,7 +279,7 @@ namespace be.cyladex.nbtbase.forms
             }
 
             // Repaints whether or not the image dialog was confirmed.
-            pnlGUI.PaintToBitmap((IRenderedControl)mActiveButton, true);
+            pnlGUI.PaintToBitmap(mActiveButton, true);
             Saved = false;
         }
 
@@ -296,7 +296,7 @@ namespace be.cyladex.nbtbase.forms
             FormGuiItem frmGuiItem = new FormGuiItem(mActiveButton, screenSize.Width, screenSize.Height, this, table);
             frmGuiItem.ShowDialog();
 
-            var currentButton = (FormGuiItem)frmGuiItem;
+            var currentButton = frmGuiItem;
 
             if (currentButton.DialogResult != DialogResult.Cancel)
             {
@@ -672,9 +672,9 @@ namespace be.cyladex.nbtbase.forms
                     mActiveButton.mResizing = true;
                     // Distance from the click to the bottom-right corner, kept so the resize in
                     // MouseMove preserves where the button was grabbed.
-                    mClickPos = new Point(((Size)mActiveButton.Size).Width - e.X, ((Size)mActiveButton.Size).Height - e.Y);
-                    mActiveButton.mScaledWidth = ((Size)mActiveButton.Size).Width;
-                    mActiveButton.mScaledHeight = ((Size)mActiveButton.Size).Height;
+                    mClickPos = new Point(mActiveButton.Size.Width - e.X, mActiveButton.Size.Height - e.Y);
+                    mActiveButton.mScaledWidth = mActiveButton.Size.Width;
+                    mActiveButton.mScaledHeight = mActiveButton.Size.Height;
                 }
                 else
                 {
@@ -842,8 +842,8 @@ namespace be.cyladex.nbtbase.forms
                 // The grab offset from MouseDown is added back, so the bottom-right corner follows
                 // the cursor instead of jumping to it. Example: a 64x48 button grabbed at (60,45)
                 // has mClickPos (4,3); a snapped cursor at (76,45) asks for 80x48.
-                double width = (double)snappedPoint.X + (double)mClickPos.X;
-                double height = (double)snappedPoint.Y + (double)mClickPos.Y;
+                double width = snappedPoint.X + (double)mClickPos.X;
+                double height = snappedPoint.Y + (double)mClickPos.Y;
                 if (width < GuiButton.MINIMUM_BUTTON_SIZE) width = GuiButton.MINIMUM_BUTTON_SIZE;
                 if (height < GuiButton.MINIMUM_BUTTON_SIZE) height = GuiButton.MINIMUM_BUTTON_SIZE;
                 double factorX = width / btn.mScaledWidth;

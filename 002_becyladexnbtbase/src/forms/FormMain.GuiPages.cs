@@ -195,7 +195,7 @@ namespace be.cyladex.nbtbase.forms
                 mLeftPage = 0;
                 mNumberPages = nbBtnsHorizontal;
 
-                float width1 = (float)(g.mGuiDescription.mWidth - 114 - 2 * (nbBtnsHorizontal + 1)) / (float)nbBtnsHorizontal;
+                float width1 = (g.mGuiDescription.mWidth - 114 - 2 * (nbBtnsHorizontal + 1)) / (float)nbBtnsHorizontal;
 
                 foreach (RadioButton rdb in mPageButtons)
                 {

@@ -317,7 +317,7 @@ namespace be.cyladex.nbtbase.forms
                             // a failure cannot undo the placement.
                             try
                             {
-                                gi.mTarget = (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTVideoDoorPhone>(new TTAdres(gi.mFncSet.Centrale, (byte)218, gi.mFncSet.Load), false)).Url;
+                                gi.mTarget = (ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetDevice<TTVideoDoorPhone>(new TTAdres(gi.mFncSet.Centrale, 218, gi.mFncSet.Load), false)).Url;
                             }
                             catch (System.Exception)
                             {

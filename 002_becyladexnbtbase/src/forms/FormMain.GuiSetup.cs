@@ -134,7 +134,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         private void InitGuiLayOut()
         {
-            DoipGuiTable oNewGui = (DoipGuiTable)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[((CmbObject)ListGuitoolStripComboBox.SelectedItem).Index];
+            DoipGuiTable oNewGui = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis[((CmbObject)ListGuitoolStripComboBox.SelectedItem).Index];
 
             // Category buttons are 57 px squares stacked every 59 px from y 55: 55, 114, 173 and
             // so on up to 586.
@@ -393,18 +393,18 @@ namespace be.cyladex.nbtbase.forms
                     // Keys are full paths under the executable folder. A missing or renamed file
                     // makes the SortedList indexer throw KeyNotFoundException, and the catch below
                     // retries.
-                    this.imgDefaultIcons[0] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
-                    this.imgDefaultIcons[1] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
-                    this.imgDefaultIcons[2] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Devices\\WallSocket001-S-on.gif"];
-                    this.imgDefaultIcons[3] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Moods\\Mood001-S-on.gif"];
-                    this.imgDefaultIcons[4] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\SunShade001-S-opening.gif"];
-                    this.imgDefaultIcons[5] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
-                    this.imgDefaultIcons[6] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Audio\\Speaker007-S-on.gif"];
-                    this.imgDefaultIcons[7] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera001-S-on.gif"];
-                    this.imgDefaultIcons[9] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\Motor001-S-on.gif"];
-                    this.imgDefaultIcons[8] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"];
-                    this.imgDefaultIcons[12] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Ventilation\\Fan001-L-on.gif"];
-                    this.imgDefaultIcons[10] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
+                    this.imgDefaultIcons[0] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
+                    this.imgDefaultIcons[1] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
+                    this.imgDefaultIcons[2] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Devices\\WallSocket001-S-on.gif"];
+                    this.imgDefaultIcons[3] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Moods\\Mood001-S-on.gif"];
+                    this.imgDefaultIcons[4] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\SunShade001-S-opening.gif"];
+                    this.imgDefaultIcons[5] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
+                    this.imgDefaultIcons[6] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Audio\\Speaker007-S-on.gif"];
+                    this.imgDefaultIcons[7] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera001-S-on.gif"];
+                    this.imgDefaultIcons[9] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\Motor001-S-on.gif"];
+                    this.imgDefaultIcons[8] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"];
+                    this.imgDefaultIcons[12] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Ventilation\\Fan001-L-on.gif"];
+                    this.imgDefaultIcons[10] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
                 }
             }
             catch (Exception)
@@ -414,17 +414,17 @@ namespace be.cyladex.nbtbase.forms
                 // slots as they were.
                 try
                 {
-                    this.imgDefaultIcons[0] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
-                    this.imgDefaultIcons[1] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
-                    this.imgDefaultIcons[2] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Devices\\WallSocket001-S-on.gif"];
-                    this.imgDefaultIcons[3] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Moods\\Mood001-S-on.gif"];
-                    this.imgDefaultIcons[4] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\SunShade001-S-opening.gif"];
-                    this.imgDefaultIcons[5] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
-                    this.imgDefaultIcons[6] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Audio\\Speaker007-S-on.gif"];
-                    this.imgDefaultIcons[7] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera001-S-on.gif"];
-                    this.imgDefaultIcons[9] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\Motor001-S-on.gif"];
-                    this.imgDefaultIcons[8] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"];
-                    this.imgDefaultIcons[10] = (GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
+                    this.imgDefaultIcons[0] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
+                    this.imgDefaultIcons[1] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Lights\\SpotLight001-S-on.gif"];
+                    this.imgDefaultIcons[2] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Devices\\WallSocket001-S-on.gif"];
+                    this.imgDefaultIcons[3] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Moods\\Mood001-S-on.gif"];
+                    this.imgDefaultIcons[4] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\SunShade001-S-opening.gif"];
+                    this.imgDefaultIcons[5] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
+                    this.imgDefaultIcons[6] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Audio\\Speaker007-S-on.gif"];
+                    this.imgDefaultIcons[7] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera001-S-on.gif"];
+                    this.imgDefaultIcons[9] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Motors\\Motor001-S-on.gif"];
+                    this.imgDefaultIcons[8] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"];
+                    this.imgDefaultIcons[10] = this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Sensors\\Thermostat008-S-on.gif"];
                 }
                 catch (Exception)
                 {
@@ -698,7 +698,7 @@ namespace be.cyladex.nbtbase.forms
                 if (includeVideoDoorPhoneButton)
                 {
                     // Each room gets its own button instance, with the Camera002 icon and type 7.
-                    GuiButton btn1 = new GuiButton((GuiIcon)this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"], 7);
+                    GuiButton btn1 = new GuiButton(this.mGuiIcons[info.DirectoryName + "\\GUI Icons\\Cyladex\\Urls\\Camera002-S-on.gif"], 7);
                     btn1.mFncSet = new TTFncSet(216, 0, 0, Actions.VideoDoorPhone, 0, 0);
                     btn1.mDisplayName = "Video Doorphone";
                     btn1.ButtonText = "Video Doorphone";

@@ -106,7 +106,7 @@ namespace be.cyladex.nbtbase.forms {
       // fields of TTAdres.
       byte central = 0;
       if (cen > 0) central = (byte)cen;
-      return screen.GetItemVisibleOnRoom(new TTAdres((byte)central, (byte)fnc, (short)ld), room);
+      return screen.GetItemVisibleOnRoom(new TTAdres(central, (byte)fnc, (short)ld), room);
     }
 
     internal void SetPasswordFromCentral(string pass) {

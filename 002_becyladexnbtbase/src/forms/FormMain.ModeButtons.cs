@@ -485,7 +485,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 // The output limit of a type-17 central unit depends on the chosen type, so it can
                 // only be checked after the dialog.
-                if (ProsoftWorkspaceContext.Current.ActiveCentralUnit.Type == 17 && output && !ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PicosOutputFree((int)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, f.GetInterfaceType()))
+                if (ProsoftWorkspaceContext.Current.ActiveCentralUnit.Type == 17 && output && !ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.PicosOutputFree(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, f.GetInterfaceType()))
                 {
                     MessageBox.Show(RsmList.GetString("MaxOutputDomus"), "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return -1;

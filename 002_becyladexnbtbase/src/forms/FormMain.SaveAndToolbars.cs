@@ -175,7 +175,7 @@ namespace be.cyladex.nbtbase.forms
             SetTechGuiInvisible();
             // The form is shown modally, so the field stays set only while the dialog is open, and
             // exceptions from it are ignored.
-            mFrmSsh = new FormCom((Form)this, true, true);
+            mFrmSsh = new FormCom(this, true, true);
             try
             {
                 mFrmSsh.ShowDialog(this);

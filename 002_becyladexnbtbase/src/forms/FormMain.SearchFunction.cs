@@ -103,7 +103,7 @@ namespace be.cyladex.nbtbase.forms
                         // add nothing here.
                         if (sens.GetSensType() != 6 && sens.GetSensType() != 104 && sens.GetSensType() != 101 && sens.GetSensType() != 106)
                         {
-                            if ((int)sens.HeatingControlMethode == fnc && sens.HeatingOutput1.Load == (int)ld)
+                            if ((int)sens.HeatingControlMethode == fnc && sens.HeatingOutput1.Load == ld)
                             {
                                 if (sens.Centrale == cen || cen == -1)
                                 {
@@ -126,21 +126,21 @@ namespace be.cyladex.nbtbase.forms
                     var found = false;
                     if (fnc == (int) Functions.Relais)
                     {
-                        if (generalMoodClass.Values[i].RelayFunctionSets.Any(f => f.AddresEquals(cen, fnc, (int)ld)))
+                        if (generalMoodClass.Values[i].RelayFunctionSets.Any(f => f.AddresEquals(cen, fnc, ld)))
                         {
                             found = true;
                         }
                     }
                     else if (fnc == (int) Functions.Dimmer)
                     {
-                        if (generalMoodClass.Values[i].DimmerFunctionSets.Any(f => f.AddresEquals(cen, fnc, (int)ld)))
+                        if (generalMoodClass.Values[i].DimmerFunctionSets.Any(f => f.AddresEquals(cen, fnc, ld)))
                         {
                             found = true;
                         }
                     }
                     else
                     {
-                        if (generalMoodClass.Values[i].Extfncs.Values.Any(f => f.AddresEquals(cen, fnc, (int)ld)))
+                        if (generalMoodClass.Values[i].Extfncs.Values.Any(f => f.AddresEquals(cen, fnc, ld)))
                         {
                             found = true;
                         }
@@ -189,7 +189,7 @@ namespace be.cyladex.nbtbase.forms
                     // at the first match, so each mood adds at most one node.
                     for (int j = 0; j < 10; j++)
                     {
-                        if (timedMoodClass.Values[i].mOutput[j].mFnc == fnc && timedMoodClass.Values[i].mOutput[j].Load == (int)ld)
+                        if (timedMoodClass.Values[i].mOutput[j].mFnc == fnc && timedMoodClass.Values[i].mOutput[j].Load == ld)
                         {
                             if (timedMoodClass.Values[i].mOutput[j].Centrale == cen || cen == -1)
                             {
@@ -234,7 +234,7 @@ namespace be.cyladex.nbtbase.forms
                     bool found = false;
                     for (int j = 0; j < 10; j++)
                     {
-                        if (stepClass.Values[i].mOutput[j].mFnc == fnc && stepClass.Values[i].mOutput[j].Load == (int)ld)
+                        if (stepClass.Values[i].mOutput[j].mFnc == fnc && stepClass.Values[i].mOutput[j].Load == ld)
                         {
                             if (stepClass.Values[i].mOutput[j].Centrale == cen || cen == -1)
                             {
@@ -267,7 +267,7 @@ namespace be.cyladex.nbtbase.forms
                     bool found = false;
                     for (int j = 0; j < 10; j++)
                     {
-                        if (mainMoodClass.Values[i].mOutput[j].mFnc == fnc && mainMoodClass.Values[i].mOutput[j].Load == (int)ld)
+                        if (mainMoodClass.Values[i].mOutput[j].mFnc == fnc && mainMoodClass.Values[i].mOutput[j].Load == ld)
                         {
                             if (mainMoodClass.Values[i].mOutput[j].Centrale == cen || cen == -1)
                             {
@@ -302,7 +302,7 @@ namespace be.cyladex.nbtbase.forms
                     // function sets are compared with function 2, not with fnc.
                     if (fnc == (int)Functions.Dimmer)
                     {
-                        if (rgb.Value.GetAllFunctionSets().Any(f => f.AddresEquals(cen, 2, (int)ld)))
+                        if (rgb.Value.GetAllFunctionSets().Any(f => f.AddresEquals(cen, 2, ld)))
                         {
                             if (cachedResults.ContainsKey(rgb.Value.Address))
                             {
@@ -325,7 +325,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     if (fnc == (int)Functions.Dimmer)
                     {
-                        if (tunableWhite.Value.GetAllFunctionSets().Any(f => f.AddresEquals(cen, 2, (int)ld)))
+                        if (tunableWhite.Value.GetAllFunctionSets().Any(f => f.AddresEquals(cen, 2, ld)))
                         {
                             if (cachedResults.ContainsKey(tunableWhite.Value.Address))
                             {
@@ -417,7 +417,7 @@ namespace be.cyladex.nbtbase.forms
                 var ttList4 = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.MotorFncs;
                 for (int i = 0; i < ttList4.Count; i++)
                 {
-                    if (((TTDevice)ttList4.Values[i]).SearchDeviceInFunctionSets(cen, fnc, ld))
+                    if (ttList4.Values[i].SearchDeviceInFunctionSets(cen, fnc, ld))
                     {
                         TreeNode tNode = new TreeNode();
                         tNode.Tag = ttList4.Values[i].Centrale;
@@ -429,7 +429,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // && binds tighter than ||, so this matches when either the light output or
                     // the fan output matches in full, each with its own searchCriteria check.
-                    if (ttList5.Values[i].mOutplight.mFnc == fnc && ttList5.Values[i].mOutplight.Load == (int)ld && (ttList5.Values[i].mOutplight.Centrale == cen || cen == -1) && searchCriteria(ttList5.Values[i].mOutplight) || ttList5.Values[i].mOutpfan.mFnc == fnc && ttList5.Values[i].mOutpfan.Load == (int)ld && (ttList5.Values[i].mOutpfan.Centrale == cen || cen == -1) && searchCriteria(ttList5.Values[i].mOutpfan))
+                    if (ttList5.Values[i].mOutplight.mFnc == fnc && ttList5.Values[i].mOutplight.Load == ld && (ttList5.Values[i].mOutplight.Centrale == cen || cen == -1) && searchCriteria(ttList5.Values[i].mOutplight) || ttList5.Values[i].mOutpfan.mFnc == fnc && ttList5.Values[i].mOutpfan.Load == ld && (ttList5.Values[i].mOutpfan.Centrale == cen || cen == -1) && searchCriteria(ttList5.Values[i].mOutpfan))
                     {
                         TreeNode tNode = new TreeNode();
                         tNode.Tag = ttList5.Values[i].Centrale;
@@ -448,7 +448,7 @@ namespace be.cyladex.nbtbase.forms
                         {
                             // The cast throws if an entry is not a TTMultiSpeedFanBase, which ends
                             // the search through the outer catch.
-                            foreach (var fnset in ((TTMultiSpeedFanBase)fan.Value).FunctionSetList.Values)
+                            foreach (var fnset in fan.Value.FunctionSetList.Values)
                             {
                                 if (fnset.Load == ld && searchCriteria(fnset))
                                 {
@@ -464,7 +464,7 @@ namespace be.cyladex.nbtbase.forms
                     {
                         if (fanCoil.Value.Centrale == cen)
                         {
-                            foreach (var fnset in ((TTMultiSpeedFanBase)fanCoil.Value).FunctionSetList.Values)
+                            foreach (var fnset in fanCoil.Value.FunctionSetList.Values)
                             {
                                 if (fnset.Load == ld && searchCriteria(fnset))
                                 {
@@ -481,7 +481,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // One node is added when any of the five condition outputs 0 to 4 matches.
                     // searchCriteria is not applied to these outputs.
-                    if (ttList6.Values[i].GetOutput(0).mFnc == fnc && ttList6.Values[i].GetOutput(0).Load == (int)ld && (ttList6.Values[i].GetOutput(0).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(1).mFnc == fnc && ttList6.Values[i].GetOutput(1).Load == (int)ld && (ttList6.Values[i].GetOutput(1).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(2).mFnc == fnc && ttList6.Values[i].GetOutput(2).Load == (int)ld && (ttList6.Values[i].GetOutput(2).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(3).mFnc == fnc && ttList6.Values[i].GetOutput(3).Load == (int)ld && (ttList6.Values[i].GetOutput(3).Centrale == cen || cen == -1) || ttList6.Values[i].GetOutput(4).mFnc == fnc && ttList6.Values[i].GetOutput(4).Load == (int)ld && (ttList6.Values[i].GetOutput(4).Centrale == cen || cen == -1)))))
+                    if (ttList6.Values[i].GetOutput(0).mFnc == fnc && ttList6.Values[i].GetOutput(0).Load == ld && (ttList6.Values[i].GetOutput(0).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(1).mFnc == fnc && ttList6.Values[i].GetOutput(1).Load == ld && (ttList6.Values[i].GetOutput(1).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(2).mFnc == fnc && ttList6.Values[i].GetOutput(2).Load == ld && (ttList6.Values[i].GetOutput(2).Centrale == cen || cen == -1) || (ttList6.Values[i].GetOutput(3).mFnc == fnc && ttList6.Values[i].GetOutput(3).Load == ld && (ttList6.Values[i].GetOutput(3).Centrale == cen || cen == -1) || ttList6.Values[i].GetOutput(4).mFnc == fnc && ttList6.Values[i].GetOutput(4).Load == ld && (ttList6.Values[i].GetOutput(4).Centrale == cen || cen == -1)))))
                     {
                         TreeNode tNode = new TreeNode();
                         tNode.Tag = ttList6.Values[i].Centrale;
@@ -493,7 +493,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // Matches when the condition, the false branch or the true branch matches.
                     // Each clause carries its own searchCriteria check.
-                    if (ttList7.Values[i].mCondition.mFnc == fnc && ttList7.Values[i].mCondition.Load == (int)ld && (ttList7.Values[i].mCondition.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mCondition) || (ttList7.Values[i].mConfalse.mFnc == fnc && ttList7.Values[i].mConfalse.Load == (int)ld && (ttList7.Values[i].mConfalse.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mConfalse) || ttList7.Values[i].mContrue.mFnc == fnc && ttList7.Values[i].mContrue.Load == (int)ld && (ttList7.Values[i].mContrue.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mContrue)))
+                    if (ttList7.Values[i].mCondition.mFnc == fnc && ttList7.Values[i].mCondition.Load == ld && (ttList7.Values[i].mCondition.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mCondition) || (ttList7.Values[i].mConfalse.mFnc == fnc && ttList7.Values[i].mConfalse.Load == ld && (ttList7.Values[i].mConfalse.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mConfalse) || ttList7.Values[i].mContrue.mFnc == fnc && ttList7.Values[i].mContrue.Load == ld && (ttList7.Values[i].mContrue.Centrale == cen || cen == -1) && searchCriteria(ttList7.Values[i].mContrue)))
                     {
                         if (cachedResults.ContainsKey(ttList7.Values[i].Address))
                         {
@@ -536,7 +536,7 @@ namespace be.cyladex.nbtbase.forms
                     bool found1 = false;
                     bool found2 = false;
                     // check first function
-                    if (ttList8.Values[i].mChk.mFnc == fnc && ttList8.Values[i].mChk.Load == (int)ld)
+                    if (ttList8.Values[i].mChk.mFnc == fnc && ttList8.Values[i].mChk.Load == ld)
                     {
                         if (ttList8.Values[i].mChk.Centrale == cen || cen == -1)
                         {
@@ -548,7 +548,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                     // now check second function
                     
-                    if (!found1 && ttList8.Values[i].mOutp.mFnc == fnc && ttList8.Values[i].mOutp.Load == (int)ld)
+                    if (!found1 && ttList8.Values[i].mOutp.mFnc == fnc && ttList8.Values[i].mOutp.Load == ld)
                     {
                         if (ttList8.Values[i].mOutp.Centrale == cen || cen == -1)
                         {
@@ -599,7 +599,7 @@ namespace be.cyladex.nbtbase.forms
                         // FirstOrDefault on a dictionary returns a default pair with a null Value
                         // when nothing matches. Comparing it with default(KeyValuePair) tells the
                         // two cases apart before Value is read.
-                        var lcdInfo = ttList9.Values[i].mInterfaces.FirstOrDefault(x => x.Value.mVisible && x.Value.mDisplayNmr == (int)ld && x.Key == cen);
+                        var lcdInfo = ttList9.Values[i].mInterfaces.FirstOrDefault(x => x.Value.mVisible && x.Value.mDisplayNmr == ld && x.Key == cen);
                         if (!lcdInfo.Equals(default(KeyValuePair<int, LcdInfo>)) && lcdInfo.Value.mVisible)
                         {
                             // A message is listed only when an input interface is a message touch
@@ -617,7 +617,7 @@ namespace be.cyladex.nbtbase.forms
                     }
                     for (int i = 0; i < ttList10.Count; i++)
                     {
-                        var lcdInfo = ttList10.Values[i].mInterfaces.FirstOrDefault(x => x.Value.mVisible && x.Value.mDisplayNmr == (int)ld && x.Key == cen);
+                        var lcdInfo = ttList10.Values[i].mInterfaces.FirstOrDefault(x => x.Value.mVisible && x.Value.mDisplayNmr == ld && x.Key == cen);
                         if (!lcdInfo.Equals(default(KeyValuePair<int, LcdInfo>)) && lcdInfo.Value.mVisible)
                         {
                             if (WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Any(x => x.Value.IsMessageTP())
@@ -636,7 +636,7 @@ namespace be.cyladex.nbtbase.forms
                 var ttList11 = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TimedFncs;
                 for (int i = 0; i < ttList11.Count; i++)
                 {
-                    if (ttList11.Values[i].mOutput.mFnc == fnc && ttList11.Values[i].mOutput.Load == (int)ld)
+                    if (ttList11.Values[i].mOutput.mFnc == fnc && ttList11.Values[i].mOutput.Load == ld)
                     {
                         if (ttList11.Values[i].mOutput.Centrale == cen || cen == -1)
                         {
@@ -679,7 +679,7 @@ namespace be.cyladex.nbtbase.forms
                 var ttList12 = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.TransparentFncs;
                 for (int i = 0; i < ttList12.Count; i++)
                 {
-                    if (ttList12.Values[i].mOutput.mFnc == fnc && ttList12.Values[i].mOutput.Load == (int)ld)
+                    if (ttList12.Values[i].mOutput.mFnc == fnc && ttList12.Values[i].mOutput.Load == ld)
                     {
                         if (ttList12.Values[i].mOutput.Centrale == cen || cen == -1)
                         {
@@ -723,9 +723,9 @@ namespace be.cyladex.nbtbase.forms
                         var button = oneButton.Value;
                         if (button != null)
                         {
-                            if (button.getSFncSet().mFnc == fnc && button.getSFncSet().Load == (int)ld && ((button.getSFncSet().Centrale == cen || cen == -1) && searchCriteria(button.getSFncSet()))
-                                || button.getLFncSet().mFnc == fnc && button.getLFncSet().Load == (int)ld && ((button.getLFncSet().Centrale == cen || cen == -1) && searchCriteria(button.getLFncSet()))
-                                || (button.ExtraShort.mFnc == fnc && button.ExtraShort.Load == (int)ld && (button.ExtraShort.Centrale == cen || cen == -1) && searchCriteria(button.ExtraShort) || button.ExtraLong.mFnc == fnc && button.ExtraLong.Load == (int)ld && (button.ExtraLong.Centrale == cen || cen == -1) && searchCriteria(button.ExtraLong)))
+                            if (button.getSFncSet().mFnc == fnc && button.getSFncSet().Load == ld && ((button.getSFncSet().Centrale == cen || cen == -1) && searchCriteria(button.getSFncSet()))
+                                || button.getLFncSet().mFnc == fnc && button.getLFncSet().Load == ld && ((button.getLFncSet().Centrale == cen || cen == -1) && searchCriteria(button.getLFncSet()))
+                                || (button.ExtraShort.mFnc == fnc && button.ExtraShort.Load == ld && (button.ExtraShort.Centrale == cen || cen == -1) && searchCriteria(button.ExtraShort) || button.ExtraLong.mFnc == fnc && button.ExtraLong.Load == ld && (button.ExtraLong.Centrale == cen || cen == -1) && searchCriteria(button.ExtraLong)))
                             {
                                 TreeNode tNode = new TreeNode();
                                 tNode.Tag = oneinterface.BusAddress.CentralUnit;
@@ -770,7 +770,7 @@ namespace be.cyladex.nbtbase.forms
                                 byte skey = (byte)((sensorInfo.mKey & 0xff000000) >> (3 * 8));
                                 byte ssubkey = (byte)((sensorInfo.mKey & 0x00ff0000) >> 16);
                                 short ssubsubkey = (short)(sensorInfo.mKey & 0x0000ffff);
-                                if (ssubkey == fnc && ssubsubkey == (int)ld && skey == cen)
+                                if (ssubkey == fnc && ssubsubkey == ld && skey == cen)
                                 {
                                     TreeNode tNode = new TreeNode();
                                     tNode.Tag = interfaces.Values[i].Address.CentralUnit;
@@ -811,7 +811,7 @@ namespace be.cyladex.nbtbase.forms
                                 byte akey = (byte)((audioInfo.mKey & 0xff000000) >> (3 * 8));
                                 byte asubkey = (byte)((audioInfo.mKey & 0x00ff0000) >> 16);
                                 short asubsubkey = (short)(audioInfo.mKey & 0x0000ffff);
-                                if (asubkey == fnc && asubsubkey == (int)ld && akey == cen)
+                                if (asubkey == fnc && asubsubkey == ld && akey == cen)
                                 {
                                     TreeNode tNode = new TreeNode();
                                     tNode.Tag = interfaces.Values[i].Address.CentralUnit;

@@ -255,7 +255,7 @@ namespace be.cyladex.nbtbase.forms
             DateTime dtMin;
             dtMin = DateTime.Now.Date;
 
-            if ((int)dtMin.DayOfWeek == 0)
+            if (dtMin.DayOfWeek == 0)
             {
                 dtMin = dtMin.AddDays(-6);
             }
@@ -544,7 +544,7 @@ namespace be.cyladex.nbtbase.forms
                 
                 // Reset before the fills so the warning at the end reflects only this run.
                 mOverFlowError = false;
-                FillHList((int)ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, trvList, fncsWithNoDatapoints, fncsNoMood, guieditorList);
+                FillHList(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr, trvList, fncsWithNoDatapoints, fncsNoMood, guieditorList);
 
                 foreach (CentralUnit centr in ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Centrales.Values)
                 {
@@ -558,7 +558,7 @@ namespace be.cyladex.nbtbase.forms
                         {
                             treeviewTmp.Nodes.Add("node " + i);
                         }
-                        FillHList((int)centr.Nr, treeviewTmp, fncsWithNoDatapoints, fncsNoMood, guieditorList);
+                        FillHList(centr.Nr, treeviewTmp, fncsWithNoDatapoints, fncsNoMood, guieditorList);
                     }
 
                 }

@@ -99,7 +99,7 @@ namespace be.cyladex.nbtbase.forms
                     // 0. Distinct compares the protobuf messages by value, so devices with
                     // functions 2, 2 and 13 give two addresses.
                     DeviceAddress[] devices = items
-                        .Select(x => new DeviceAddress { CentralUnitNumber = 127, ComponentType = (int)x.Address.mFnc, Load = 0 })
+                        .Select(x => new DeviceAddress { CentralUnitNumber = 127, ComponentType = x.Address.mFnc, Load = 0 })
                         .Distinct()
                         .ToArray();
 

@@ -68,7 +68,7 @@ namespace be.cyladex.nbtbase.forms
                 {
                     // The Tag is compared by reference, so a room object already listed is not
                     // added a second time.
-                    if (!nodeRoomNotUsed.Nodes.Cast<TreeNode>().Any(x => x.Tag == (object)unusedRoom.Value))
+                    if (!nodeRoomNotUsed.Nodes.Cast<TreeNode>().Any(x => x.Tag == unusedRoom.Value))
                     {
                         nodeRoomNotUsed.Nodes.Add(new TreeNode(unusedRoom.GetTreeNodeTitle(shortNames.FncShort[101])) { Tag = unusedRoom.Value });
                     }

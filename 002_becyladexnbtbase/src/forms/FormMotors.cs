@@ -65,7 +65,7 @@ namespace be.cyladex.nbtbase.forms
             }
             else
             {
-                mFunction = (TTMotorFnc) ((TTDevice) mFunction).Clone();
+                mFunction = (TTMotorFnc)mFunction.Clone();
             }
             Initialize();
         }
@@ -360,7 +360,7 @@ namespace be.cyladex.nbtbase.forms
             this.ttComboBox1.FormattingEnabled = true;
             resources.ApplyResources(this.ttComboBox1, "ttComboBox1");
             this.ttComboBox1.Name = "ttComboBox1";
-            this.ttComboBox1.SelectedItem = (CmbObject) null;
+            this.ttComboBox1.SelectedItem = null;
             this.ttComboBox1.SelectedKey = -1;
             this.ttComboBox1.SelectedIndexChanged += new System.EventHandler(this.ttComboBox1_SelectedIndexChanged);
             // 

@@ -118,22 +118,22 @@ namespace be.cyladex.nbtbase.forms
 			lsvIcons.TileSize = new Size(32, 32);
 
 			this.oledPanel1.ButtonChanged+= new OLEDPanelButtonChanged(oledPanel_ButtonChanged);
-			this.oledPanel1.setPage(mTable.mPages[0], (Interfaces)((Interface)ii).GetKind());
+			this.oledPanel1.setPage(mTable.mPages[0], (Interfaces)ii.GetKind());
 			this.oledPanel1.mIndex = 0;
 			this.oledPanel1.mForm = this;
 
 			this.oledPanel2.ButtonChanged+= new OLEDPanelButtonChanged(oledPanel_ButtonChanged);
-			this.oledPanel2.setPage(mTable.mPages[1], (Interfaces)((Interface)ii).GetKind());
+			this.oledPanel2.setPage(mTable.mPages[1], (Interfaces)ii.GetKind());
 			this.oledPanel2.mIndex = 1;
 			this.oledPanel2.mForm = this;
 
 			this.oledPanel3.ButtonChanged+= new OLEDPanelButtonChanged(oledPanel_ButtonChanged);
-			this.oledPanel3.setPage(mTable.mPages[2], (Interfaces)((Interface)ii).GetKind());
+			this.oledPanel3.setPage(mTable.mPages[2], (Interfaces)ii.GetKind());
 			this.oledPanel3.mIndex = 2;
 			this.oledPanel3.mForm = this;
 
 			this.oledPanel4.ButtonChanged+= new OLEDPanelButtonChanged(oledPanel_ButtonChanged);
-			this.oledPanel4.setPage(mTable.mPages[3], (Interfaces)((Interface)ii).GetKind());
+			this.oledPanel4.setPage(mTable.mPages[3], (Interfaces)ii.GetKind());
 			this.oledPanel4.mIndex = 3;
 			this.oledPanel4.mForm = this;
 
@@ -182,7 +182,7 @@ namespace be.cyladex.nbtbase.forms
 			allArrows.TileSize = new Size(20, 20);
 			allArrows.MinimumSize = new Size(100, 50);//Height van tabpage in designer
 
-			List<OLEDArrow> arrows = OLEDLibrary.GetPairedArrows(((InputInterface) ii).Orientation == 1);
+			List<OLEDArrow> arrows = OLEDLibrary.GetPairedArrows(ii.Orientation == 1);
 			for (int a = 0; a < arrows.Count; a++)
 			{
 				ListViewItem lvi = new ListViewItem("");
@@ -222,7 +222,7 @@ namespace be.cyladex.nbtbase.forms
 
 			// Switch keys run 8 per page with 1-based button numbers, so page index 1, button 3
 			// gives key 10.
-			mSwitch= ((InputInterface)mInterface).GetButtonForKey((tabControl1.SelectedIndex * 8) + (sender.mButton-1));
+			mSwitch= mInterface.GetButtonForKey((tabControl1.SelectedIndex * 8) + (sender.mButton-1));
 
 			if (mSwitch == null) return;
 			
@@ -1192,7 +1192,7 @@ namespace be.cyladex.nbtbase.forms
 				// bitmap coordinates.
 				ButtonPanel bp = new ButtonPanel(this, buttons.Keys[a] - 1, index);
 				bp.SetButton(page.mButtons[buttons.Keys[a] - 1]);
-				bp.SetSwitch(((InputInterface)mInterface).GetButtonForKey((index * 8) + (buttons.Keys[a] - 1)));
+				bp.SetSwitch(mInterface.GetButtonForKey((index * 8) + (buttons.Keys[a] - 1)));
 				Bitmap img = bp.GetImage();
 				g.DrawImage(img, new Point(buttons.Values[a].X - x, buttons.Values[a].Y - y));
 				img.Dispose();

@@ -22,7 +22,7 @@ namespace be.cyladex.nbtbase.forms
             this.Text = "CYLADEX " + FrmMain.RsmPro.GetString("Domotic_System");
 
             // Subscribe to shared cloud availability service
-            ((INotifyPropertyChanged)ProsoftWorkspaceContext.Current.CloudAvailabilityService).PropertyChanged += CloudAvailabilityService_PropertyChanged;
+            ProsoftWorkspaceContext.Current.CloudAvailabilityService.PropertyChanged += CloudAvailabilityService_PropertyChanged;
 
             // Set initial Open Location button state
             CloudAvailabilityService_PropertyChanged(this, new PropertyChangedEventArgs(nameof(ICloudAvailabilityService.IsAvailable)));
@@ -169,7 +169,7 @@ namespace be.cyladex.nbtbase.forms
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
-            ((INotifyPropertyChanged)ProsoftWorkspaceContext.Current.CloudAvailabilityService).PropertyChanged -= CloudAvailabilityService_PropertyChanged;
+            ProsoftWorkspaceContext.Current.CloudAvailabilityService.PropertyChanged -= CloudAvailabilityService_PropertyChanged;
 
             base.OnClosed(e);
             // Closing without any choice still leaves the main form with a project: a Palas test

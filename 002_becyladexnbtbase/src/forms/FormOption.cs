@@ -507,8 +507,8 @@ namespace be.cyladex.nbtbase.forms
 			fncSelector2.setTables(WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
 			// The stored outputs are loaded before the Changed handlers are attached, so loading
 			// does not write back to the services.
-			fncSelector1.setFncSet(((TTSystemService)startup).Output);
-			fncSelector2.setFncSet(((TTSystemService)noAction).Output);
+			fncSelector1.setFncSet(startup.Output);
+			fncSelector2.setFncSet(noAction.Output);
 			fncSelector1.Changed += fncSelector1_Changed;
 			fncSelector2.Changed += fncSelector2_Changed;
 			fncSelector1.TableChanged += fncSelector_TableChanged;
@@ -944,7 +944,7 @@ namespace be.cyladex.nbtbase.forms
 		/// </summary>
 		private void SetTabCardsoft()
 		{
-			((Control)txbRecipients).Text = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen.Aggregate(string.Empty, (string x, string y) => (!(x == string.Empty)) ? (x + "; " + y) : y);
+            txbRecipients.Text = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen.Aggregate(string.Empty, (string x, string y) => (!(x == string.Empty)) ? (x + "; " + y) : y);
 			txbRecipients.SetForeGroundColor(Color.Black);
 			initPrefixUserCode();
 			// A stored length that is not offered leaves the box without a selection.
@@ -1115,13 +1115,13 @@ namespace be.cyladex.nbtbase.forms
 			// If the text fails the address check, every recipient is removed. Otherwise spaces
 			// are stripped and the text is split on ';' with empty parts dropped, so "a; b;" gives
 			// a and b. This writes straight to the project table.
-			if (!EmailHelper.CheckEmailAddresses(((Control)txbRecipients).Text, true))
+			if (!EmailHelper.CheckEmailAddresses(txbRecipients.Text, true))
 			{
 				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen = new List<string>();
 			}
 			else
 			{
-				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen = ((Control)txbRecipients).Text.Replace(" ", "").Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+				WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Emails[TTEmail.GetHashCode(501)].EMailAdressen = txbRecipients.Text.Replace(" ", "").Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 			}
 			if (rdbSortByRoom.Checked)
 			{
@@ -1269,12 +1269,12 @@ namespace be.cyladex.nbtbase.forms
 
 		private void fncSelector1_Changed(object sender)
 		{
-			((TTSystemService)startup).Output = fncSelector1.GetTTFncSet();
+            startup.Output = fncSelector1.GetTTFncSet();
 		}
 
 		private void fncSelector2_Changed(object sender)
 		{
-			((TTSystemService)noAction).Output = fncSelector2.GetTTFncSet();
+            noAction.Output = fncSelector2.GetTTFncSet();
 		}
 
 		/// <summary>

@@ -226,7 +226,7 @@ namespace be.cyladex.nbtbase.forms
                 else SetDefaultBtnColor(b.Value);
             }
             // fill motor info if needed
-            if ((int)OutputInterface.GetGroup() == (int)TTFonctionKind.Motor)
+            if (OutputInterface.GetGroup() == (int)TTFonctionKind.Motor)
             {
                 // Each motor output gets its own model, built from the active output.
                 motorDefinition1.setMotorModel(new TTMotorModel((TTMotor)ActiveOutput), WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable);
@@ -245,15 +245,15 @@ namespace be.cyladex.nbtbase.forms
             {
                 startIndexes = GetNextLatch(kind);
             }
-            if ((int)kind == (int)Interfaces.TIDO22110)
+            if (kind == (int)Interfaces.TIDO22110)
             {
                 return "(" + startIndexes[1].ToString() + " - " + (startIndexes[1] + OutputInterface.GetTotalCounts(kind)[1] - 1) + ")";
             }
-            if ((int)kind == (int)Interfaces.FAN)
+            if (kind == (int)Interfaces.FAN)
             {
                 return "(" + startIndexes[3] + " - " + (startIndexes[3] + 1) + ")";
             }
-            if ((int)kind == (int)Interfaces.FANCOIL)
+            if (kind == (int)Interfaces.FANCOIL)
             {
                 return "(" + startIndexes[3] + ")";
             }
@@ -379,7 +379,7 @@ namespace be.cyladex.nbtbase.forms
                 }
             }
             //busnr en adress
-            if ((int)OutputInterface.BusAddress.Autobus == 0)
+            if (OutputInterface.BusAddress.Autobus == 0)
             {
                 cmbBusnr.Visible = false;
                 txbAdress.Visible = false;
@@ -395,7 +395,7 @@ namespace be.cyladex.nbtbase.forms
             }
             // Bus addresses are stored with an offset of 100. A stored 105 is shown as 5, and
             // txbAdress_Leave adds the 100 back.
-            txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+            txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
             // naam
             txbName.Text = OutputInterface.Name;
 
@@ -417,7 +417,7 @@ namespace be.cyladex.nbtbase.forms
                 cmbCentrale.BackColor = Color.White;
                 normalOutputLoadList.LoadCount = GetAmountToFill();
 
-                if ((int)OutputInterface.GetGroup() == (int)TTFonctionKind.Motor)
+                if (OutputInterface.GetGroup() == (int)TTFonctionKind.Motor)
                 {
                     SetMotorLayout();
                 }
@@ -605,14 +605,14 @@ namespace be.cyladex.nbtbase.forms
                 adress = int.Parse(txbAdress.Text);
                 if (adress < 1 || adress > 99)
                 {
-                    txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+                    txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
                     return;
                 }
                 if (WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OldCentral != -1)
                 {
-                    if ((int)OutputInterface.BusAddress.Autobus == WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OldCentral && adress > 66)
+                    if (OutputInterface.BusAddress.Autobus == WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.OldCentral && adress > 66)
                     {
-                        txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+                        txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
                         return;
                     }
                 }
@@ -620,7 +620,7 @@ namespace be.cyladex.nbtbase.forms
             }
             catch (FormatException)
             {
-                txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+                txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
                 return;
             }
             // This uses countThis false, unlike the bus change handler. On success CheckAdres also
@@ -629,7 +629,7 @@ namespace be.cyladex.nbtbase.forms
             if (!CheckAdres(newAddress, false))
             {
                 MessageBox.Show(string.Format(RsmInt.GetString("msbText14"), (adress - 100), cmbBusnr.SelectedItem.ToString()), "CYLADEX " + NamesRsm.GetString("Domotic_System"));
-                txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+                txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
             }
         }
 
@@ -664,12 +664,12 @@ namespace be.cyladex.nbtbase.forms
             // Returning to the original bus restores the original address when it is still
             // acceptable.
             if (oldAddress != null &&
-                (int)oldAddress.CentralUnit == (int)OutputInterface.BusAddress.CentralUnit
-                && (int)oldAddress.Autobus == ((CmbObject)cmbBusnr.SelectedItem).Index
-                && CheckAdres((BusAdres)oldAddress.Clone(), true))
+                oldAddress.CentralUnit == OutputInterface.BusAddress.CentralUnit
+                && oldAddress.Autobus == ((CmbObject)cmbBusnr.SelectedItem).Index
+                && CheckAdres(oldAddress.Clone(), true))
             {
                 mInit = true;
-                txbAdress.Text = ((int)OutputInterface.BusAddress.AutobusAddress - 100).ToString();
+                txbAdress.Text = (OutputInterface.BusAddress.AutobusAddress - 100).ToString();
                 mInit = false;
                 return;
             }
@@ -960,7 +960,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 if (list.ContainsKey(fanKp.Key))
                 {
-                    list[fanKp.Key] = (T)(object)fanKp.Value.Clone();
+                    list[fanKp.Key] = (T)fanKp.Value.Clone();
                 }
             }
         }
@@ -1025,7 +1025,7 @@ namespace be.cyladex.nbtbase.forms
             var originalAddress = GetOriginalBusAddress();
             if (originalAddress == null) return false;
 
-            int max = Math.Max(1, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetInterfCount((int)OutputInterface.GetKind()));
+            int max = Math.Max(1, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetInterfCount(OutputInterface.GetKind()));
 
             var isOwnAddress = Enumerable.Range(0, max)
                 .Any(i => new BusAdres(originalAddress.CentralUnit, originalAddress.Autobus, (short)(originalAddress.AutobusAddress + i)).Equals(ba));
@@ -1480,7 +1480,7 @@ namespace be.cyladex.nbtbase.forms
 
         private int[] GetNextLatch(int option)
         {
-            return WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextOLatch(option, (int)mCentrale.Nr);
+            return WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetNextOLatch(option, mCentrale.Nr);
         }
 
         /// <summary>
@@ -1900,7 +1900,7 @@ namespace be.cyladex.nbtbase.forms
             }
             if (mCentrale.Type == (int)SystemType.PICOS)
             {
-                var looselyAllowed = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ExtraOutputForPicosLooslyAllowed((int)mCentrale.Nr);
+                var looselyAllowed = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ExtraOutputForPicosLooslyAllowed(mCentrale.Nr);
                 // The + 1 counts the dimmer about to be added. The limit is 25 when the central
                 // unit allows extra outputs and 13 otherwise.
                 if (WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetPicosCorrectedDimmerCount(OutputInterface.BusAddress) + OutputInterface.mDimmers.Count + 1 > (looselyAllowed ? 25 : 13))
@@ -2475,7 +2475,7 @@ namespace be.cyladex.nbtbase.forms
             else if (!mNew && cancelled)
             {
                 // restore full interface: resynchronize
-                WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.ResynchronizeInterface(OutputInterface.BusAddress.Autobus, OutputInterface.BusAddress.AutobusAddress, (int)OutputInterface.BusAddress.CentralUnit);
+                WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.ResynchronizeInterface(OutputInterface.BusAddress.Autobus, OutputInterface.BusAddress.AutobusAddress, OutputInterface.BusAddress.CentralUnit);
             }
             base.OnClosing(e);
         }
@@ -2508,8 +2508,8 @@ namespace be.cyladex.nbtbase.forms
 
             normalOutputLoadList.ActiveOutput = ActiveOutput;
             daliOutputLoadList.ActiveOutput = ActiveOutput;
-            
-            ((TTDevice)ActiveOutput).PropertyChanged += ActiveOutput_PropertyChanged;
+
+            ActiveOutput.PropertyChanged += ActiveOutput_PropertyChanged;
 
             OptionsControl = grbOption.Controls.OfType<IInterfaces.TTInterfaceScreenPart>().FirstOrDefault();
             if (OptionsControl != null && OutputOptionsFactory.GetGetInterfaceScreenType(OutputInterface, ActiveOutput) == OptionsControl.GetType())
@@ -2553,9 +2553,9 @@ namespace be.cyladex.nbtbase.forms
                     _daliPresetTcSupported = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFirstTcDimmer(OutputInterface);
                 }
             }
-            
 
-            ((TTDevice)ActiveOutput).PropertyChanged -= ActiveOutput_PropertyChanged;
+
+            ActiveOutput.PropertyChanged -= ActiveOutput_PropertyChanged;
         }
 
         /// <summary>

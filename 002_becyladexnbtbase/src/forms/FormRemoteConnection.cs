@@ -207,9 +207,9 @@ namespace be.cyladex.nbtbase.forms
         {
             _remoteWorkspace.ActiveCentralUnit = cu;
             // The unit is added to the table only once per number.
-            if (!_remoteWorkspace.DoipTableManager.DoipTable.Centrales.ContainsKey((int)cu.Nr))
+            if (!_remoteWorkspace.DoipTableManager.DoipTable.Centrales.ContainsKey(cu.Nr))
             {
-                _remoteWorkspace.DoipTableManager.DoipTable.Centrales.Add((int)cu.Nr, cu);
+                _remoteWorkspace.DoipTableManager.DoipTable.Centrales.Add(cu.Nr, cu);
             }
 
             var connectionService = _remoteWorkspace.GetCentralConnectionService(cu.SerialNumber);

@@ -24,8 +24,8 @@ namespace be.cyladex.nbtbase.forms
         private void FillIcons()
         {
             cmbIcon.Items.Clear();
-            cmbIcon.Items.Add(new CmbObject((int)Icons.RGB, ((Icons)Icons.RGB).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
-            cmbIcon.Items.Add(new CmbObject((int)Icons.INFRA_RED, ((Icons)Icons.INFRA_RED).GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.RGB, Icons.RGB.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
+            cmbIcon.Items.Add(new CmbObject((int)Icons.INFRA_RED, Icons.INFRA_RED.GetResourceString(ProsoftWorkspaceContext.Current.TranslationResourceService)));
         }
 
         private void FillRgbList()

@@ -97,8 +97,8 @@ namespace be.cyladex.nbtbase.forms
             this.fncSelectorWarmWhite.setParentFnc(220);
             this.fncSelectorColdWhite.setParentFnc(220);
 
-            this.fncSelectorWarmWhite.ParentDevice = this.BasicTcDimmer as TTDevice;
-            this.fncSelectorColdWhite.ParentDevice = this.BasicTcDimmer as TTDevice;
+            this.fncSelectorWarmWhite.ParentDevice = BasicTcDimmer;
+            this.fncSelectorColdWhite.ParentDevice = BasicTcDimmer;
 
             this.fncSelectorColdWhite.setFncSet(_basicTcDimmer.ColdWhite, -1, false, false);
             this.fncSelectorWarmWhite.setFncSet(_basicTcDimmer.WarmWhite, -1, false, false);
@@ -108,7 +108,7 @@ namespace be.cyladex.nbtbase.forms
             KelvinColdWhite = BasicTcDimmer.KelvinColdWhite;
             this.txtColdWhiteKelvin.Text = KelvinColdWhite.ToString();
 
-            this.chkCTCoption.Checked = (BasicTcDimmer as TTCDimmerBase).IsDefaultUsedForDayLightCurve;
+            this.chkCTCoption.Checked = BasicTcDimmer.IsDefaultUsedForDayLightCurve;
         }
 
         private void FillcmbRooms()
@@ -128,7 +128,7 @@ namespace be.cyladex.nbtbase.forms
             // If the dimmer's room is not listed, the selection stays cleared after Items.Clear.
             for (int i = 0; i < cmbRooms.Items.Count; i++)
             {
-                if (((CmbObject)cmbRooms.Items[i]).Index == ((TTScreenDevice)_basicTcDimmer).Room)
+                if (((CmbObject)cmbRooms.Items[i]).Index == _basicTcDimmer.Room)
                 {
                     cmbRooms.SelectedIndex = i;
                     return;
@@ -150,7 +150,7 @@ namespace be.cyladex.nbtbase.forms
             for (int i = 0; i < cmbIcons.Items.Count; i++)
             {
                 // There is no early return, so the last matching entry wins.
-                if (((CmbObject)cmbIcons.Items[i]).Index == ((TTScreenDevice)_basicTcDimmer).Icon)
+                if (((CmbObject)cmbIcons.Items[i]).Index == _basicTcDimmer.Icon)
                     cmbIcons.SelectedIndex = i;
             }
         }
@@ -169,10 +169,10 @@ namespace be.cyladex.nbtbase.forms
 
         private void cmbRooms_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ((TTScreenDevice)_basicTcDimmer).Room = ((CmbObject)cmbRooms.SelectedItem).Index;
+            _basicTcDimmer.Room = ((CmbObject)cmbRooms.SelectedItem).Index;
             // Room 0 has no editable room, which is why Edit is disabled for it and btnEdit_Click
             // skips it.
-            if (((TTScreenDevice)_basicTcDimmer).Room > 0)
+            if (_basicTcDimmer.Room > 0)
             {
                 btnEdit.Enabled = true;
             }
@@ -184,7 +184,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void cmbIcons_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ((TTScreenDevice)_basicTcDimmer).Icon = ((CmbObject)cmbIcons.SelectedItem).Index;
+            _basicTcDimmer.Icon = ((CmbObject)cmbIcons.SelectedItem).Index;
         }
 
         private void btnNew_Click(object sender, EventArgs e)
@@ -208,7 +208,7 @@ namespace be.cyladex.nbtbase.forms
             {
                 for (int i = 0; i < cmbRooms.Items.Count; i++)
                 {
-                    if (((CmbObject)cmbRooms.Items[i]).Index == ((TTRoom)formRoom.NewDevice).Load)
+                    if (((CmbObject)cmbRooms.Items[i]).Index == formRoom.NewDevice.Load)
                     {
                         cmbRooms.SelectedIndex = i;
                         return;
@@ -228,7 +228,7 @@ namespace be.cyladex.nbtbase.forms
             int roomIndexTemp = cmbRooms.SelectedIndex;
             if (cmbRooms.SelectedItem != null && ((CmbObject)cmbRooms.SelectedItem).Index != 0)
             {
-                using (FormRoom formRoomEdit = new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, (TTRoom)WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]))
+                using (FormRoom formRoomEdit = new FormRoom(_frmList, _frmList.Rsm, _frmList.RsmPS, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms[((CmbObject)cmbRooms.SelectedItem).Index]))
                     formRoomEdit.ShowDialog();
                 FillcmbRooms();
             }
@@ -287,7 +287,7 @@ namespace be.cyladex.nbtbase.forms
 
         private void chkCTCoption_CheckedChanged(object sender, EventArgs e)
         {
-            (BasicTcDimmer as TTCDimmerBase).IsDefaultUsedForDayLightCurve = this.chkCTCoption.Checked;
+            BasicTcDimmer.IsDefaultUsedForDayLightCurve = this.chkCTCoption.Checked;
         }
         #endregion Private
         #region Public

@@ -66,7 +66,7 @@ namespace be.cyladex.nbtbase.usercontrols
         {
             float minPos = GetMinXPos(interval);
             float maxPos = GetMaxXpos(interval);
-            return (int)(Math.Round(((float)(clock.Date.Hour * 60 + clock.Date.Minute) * (maxPos - minPos) / 1440f) + minPos, 0));
+            return (int)(Math.Round(((clock.Date.Hour * 60 + clock.Date.Minute) * (maxPos - minPos) / 1440f) + minPos, 0));
         }
         protected int GetMinXPos(float interval)
         {

@@ -597,7 +597,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     // at once.
                     var apiGateway = ((DaliApigateway) autoBusDeviceInfo.ConnectionService).TdsConnection;
                     DaliService = DaliDeviceServiceFactory.CreateDaliDeviceService(daliDeviceInfo, x => apiGateway.TdsInterface.ResetInterfaceAsync(
-                        new BusAddress {CentralUnitNumber = (int)x.CentralUnit, BusNumber = x.Autobus, AddressNumber = x.AutobusAddress}));
+                        new BusAddress {CentralUnitNumber = x.CentralUnit, BusNumber = x.Autobus, AddressNumber = x.AutobusAddress}));
                 }
                 else
                 {

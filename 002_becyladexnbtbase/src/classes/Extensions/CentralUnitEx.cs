@@ -9,7 +9,7 @@ namespace be.cyladex.nbtbase.Classes.Extensions
 		{
 			// IdInProsoft is Nr cast to int; the serial and password come from the unit's own
 			// helpers.
-			return new CentralUnitInfo() { TdsNumber = centralUnit.TdsType, SerialNumber = centralUnit.GetSerialNumberAsInt(), IdInProsoft = (int)centralUnit.Nr, Password = centralUnit.GetPassword() };
+			return new CentralUnitInfo() { TdsNumber = centralUnit.TdsType, SerialNumber = centralUnit.GetSerialNumberAsInt(), IdInProsoft = centralUnit.Nr, Password = centralUnit.GetPassword() };
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace be.cyladex.nbtbase.Classes.Extensions
     {
       return new InstallationGroup()
       {
-        IdInProsoft = (int)group.Address.mNr,
+        IdInProsoft = group.Address.mNr,
         Name = group.Name
       };
     }

@@ -208,11 +208,11 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
             }),
           fsHandler =>
           {
-            ((INotifyPropertyChanged)connection).PropertyChanged += fsHandler;
+              connection.PropertyChanged += fsHandler;
           },
           fsHandler =>
           {
-            ((INotifyPropertyChanged)connection).PropertyChanged -= fsHandler;
+              connection.PropertyChanged -= fsHandler;
           }
       ).Where(x => x.PropertyName == "ConnectionStatus")
         .Where(x => _toolstripLabel != null)

@@ -57,11 +57,11 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
           }),
         fsHandler =>
         {
-          ((INotifyPropertyChanged)connection).PropertyChanged += fsHandler;
+            connection.PropertyChanged += fsHandler;
         },
         fsHandler =>
         {
-          ((INotifyPropertyChanged)connection).PropertyChanged -= fsHandler;
+            connection.PropertyChanged -= fsHandler;
         }
       )
       .Where(x => x.PropertyName == "ConnectionMode")
@@ -79,11 +79,11 @@ namespace be.cyladex.nbtbase.Classes.ToolstripBuilder
           }),
           fsHandler =>
           {
-            ((INotifyPropertyChanged)ProsoftWorkspaceContext.Current.DoipTableManager).PropertyChanged += fsHandler;
+              ProsoftWorkspaceContext.Current.DoipTableManager.PropertyChanged += fsHandler;
           },
           fsHandler =>
           {
-            ((INotifyPropertyChanged)ProsoftWorkspaceContext.Current.DoipTableManager).PropertyChanged -= fsHandler;
+              ProsoftWorkspaceContext.Current.DoipTableManager.PropertyChanged -= fsHandler;
           }
       )
       .Where(x => x.PropertyName == "DoipTable")

@@ -214,7 +214,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
                             // Converts that display maximum to raw counts, which reverses the
                             // counter formula in SetLabel. With 99.9, 10 pulses per unit, 1 RT
                             // unit and time base 2 (60 s): 99.9*3600*10/60 = 59940.
-                            this.Maximum = (int)(double.Parse(s) * 3600d * mPulsePerUnit / ((double)mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)));
+                            this.Maximum = (int)(double.Parse(s) * 3600d * mPulsePerUnit / (mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)));
                             this.TickFrequency = this.Maximum / 10;
                             double sec = 1;
                             double seccalc = 0;
@@ -235,7 +235,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
                             // label reads "30.0".
                             if (seccalc < maxvallimit)
                             {
-                                this.Maximum = (int)(seccalc * 3600d * mPulsePerUnit / ((double)mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)));
+                                this.Maximum = (int)(seccalc * 3600d * mPulsePerUnit / (mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)));
                                 this.TickFrequency = this.Maximum / 10;
                                 // Fixed "." separator and no grouping, so this label does not
                                 // follow the user's culture, unlike the nines string built above.
@@ -626,7 +626,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
                         // Inverse of the counter maximum in Initialize: raw 18000, 1 RT unit, 60 s
                         // and 10 pulses gives 18000*60/36000 = 30. 3600 * mPulsePerUnit is int
                         // arithmetic and overflows above 596523 pulses.
-                        double counter = Math.Round(mLvl * ((double)mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)) / (3600 * mPulsePerUnit), mDecimals);
+                        double counter = Math.Round(mLvl * (mRTUnitsPerUnit * (double)GetSecondsPerTimeBase(mTimeBase)) / (3600 * mPulsePerUnit), mDecimals);
                         string internalCounter = counter.ToString();
                         if (mDecimals > 0)
                         {

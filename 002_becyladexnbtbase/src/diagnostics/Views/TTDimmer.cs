@@ -108,7 +108,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         /// </summary>
         internal override byte[] GetSetting()
         {
-            return new byte[] { (byte)mBar.GetValue()};
+            return new byte[] { mBar.GetValue() };
         }      
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
             TTDimmer Clone = new TTDimmer(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, UpdateToParent);
 
             if (this.DaliDimmer != null)
-                Clone.DaliDimmer = (DaliDimmer)this.DaliDimmer.Clone();
+                Clone.DaliDimmer = this.DaliDimmer.Clone();
 
             if (mBallastErrors != null)
             {

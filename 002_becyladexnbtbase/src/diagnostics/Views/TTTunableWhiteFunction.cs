@@ -188,7 +188,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 		{
 			// Only the name, address and callback are copied; the last report, the entered text
 			// and the override are not.
-			return new TTTunableWhiteFunction(_labelName, this.Address.CentralUnit, (byte)mAdres.mFnc, this.Address.mNr, this.UpdateToParent);
+			return new TTTunableWhiteFunction(_labelName, this.Address.CentralUnit, mAdres.mFnc, this.Address.mNr, this.UpdateToParent);
 		}
 
 		protected virtual void sldBrightnessChanged()
@@ -383,7 +383,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 			// lblKelvin
 			// 
 			this.lblKelvin.AutoSize = true;
-			this.lblKelvin.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblKelvin.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblKelvin.Location = new System.Drawing.Point(3, 6);
 			this.lblKelvin.Margin = new System.Windows.Forms.Padding(3, 6, 3, 0);
 			this.lblKelvin.Name = "lblKelvin";
@@ -446,7 +446,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 			this.lblColorMan.AutoSize = true;
 			this.lblColorMan.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblColorMan.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lblColorMan.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblColorMan.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblColorMan.Location = new System.Drawing.Point(435, 3);
 			this.lblColorMan.Margin = new System.Windows.Forms.Padding(3, 3, 5, 3);
 			this.lblColorMan.Name = "lblColorMan";
@@ -471,7 +471,7 @@ namespace be.cyladex.nbtbase.diagnostics.Views
 			this.lblBrightnessMan.AutoSize = true;
 			this.lblBrightnessMan.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblBrightnessMan.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lblBrightnessMan.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblBrightnessMan.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblBrightnessMan.Location = new System.Drawing.Point(207, 28);
 			this.lblBrightnessMan.Margin = new System.Windows.Forms.Padding(3, 3, 5, 3);
 			this.lblBrightnessMan.Name = "lblBrightnessMan";

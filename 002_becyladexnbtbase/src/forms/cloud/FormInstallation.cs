@@ -186,7 +186,7 @@ namespace be.cyladex.nbtbase.forms.cloud
 
                         // Users sit at address type 248. IdInProsoft is cast to byte before short,
                         // so only its low eight bits are kept; 300 becomes 44.
-                        var newUser = new nbtfile.users.User(new TTAdres(0, (byte)248, (short)(byte)selectedInstUser.IdInProsoft.Value), selectedInstUser.Name);
+                        var newUser = new nbtfile.users.User(new TTAdres(0, 248, (byte)selectedInstUser.IdInProsoft.Value), selectedInstUser.Name);
 
                         newUser.IsSystemIntegrator = true;
                         newUser.EmailAddress = selectedInstUser.User.Email;
@@ -206,9 +206,9 @@ namespace be.cyladex.nbtbase.forms.cloud
                             newUser.CloudRole = nbtfile.users.cloud.CloudRoleBase.CreateCloudRole(nbtfile.users.cloud.CloudRoles.User);
 
                         if (selectedInstUser.InstallationGroup != null)
-                            newUser.Group = new TTAdres(0, (byte)249, (short)selectedInstUser.InstallationGroup.IdInProsoft);
+                            newUser.Group = new TTAdres(0, 249, (short)selectedInstUser.InstallationGroup.IdInProsoft);
                         else
-                            newUser.Group = new TTAdres(0, (byte)249, (short)0);
+                            newUser.Group = new TTAdres(0, 249, 0);
 
                         ProsoftWorkspaceContext.Current.DoipTableManager.AddUser(newUser);
                         }
@@ -455,7 +455,7 @@ namespace be.cyladex.nbtbase.forms.cloud
 				// email, one is added as system integrator in the last group.
 				if (!userTable.Users.Any(x => x.Value.EmailAddress == currentLoggedInUser.Email))
 				{
-					userTable.AddUser(new nbtfile.users.User(new TTAdres(0, (byte)248, 0),
+					userTable.AddUser(new nbtfile.users.User(new TTAdres(0, 248, 0),
 																  currentLoggedInUser.FirstName + " " + currentLoggedInUser.SurName)
 					{
 						IsSystemIntegrator = true,

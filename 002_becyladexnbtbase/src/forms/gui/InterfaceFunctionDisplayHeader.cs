@@ -139,7 +139,7 @@ namespace be.cyladex.nbtbase.forms.gui
                 txbName0.Text = null;
                 return;
             }
-            txbName0.Text = (ScreenDevice as TTDevice).Name;
+            txbName0.Text = ScreenDevice.Name;
         }
 
         void SetIcon()
@@ -294,17 +294,17 @@ namespace be.cyladex.nbtbase.forms.gui
 
         void txbName0_Lostfocus(object sender, EventArgs e)
         {
-            if (this.ScreenDevice == null || (this.ScreenDevice as TTDevice).Name == txbName0.Text)
+            if (this.ScreenDevice == null || ScreenDevice.Name == txbName0.Text)
                 return;
 
             // An empty name is rejected and the current device name is shown again.
             if (string.IsNullOrEmpty(txbName0.Text))
             {
-                txbName0.Text = (this.ScreenDevice as TTDevice).Name;
+                txbName0.Text = ScreenDevice.Name;
             }
             else
             {
-                (this.ScreenDevice as TTDevice).Name = txbName0.Text;
+                ScreenDevice.Name = txbName0.Text;
             }
         }
 

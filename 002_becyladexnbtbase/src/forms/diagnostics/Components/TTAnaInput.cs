@@ -100,7 +100,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         /// this type.
         /// </summary>
         public TTAnaInput(string name, byte cen, short ld, int opt) :
-        base(name, new TTAdres(cen, (byte)20, ld), 500, 45, null)
+        base(name, new TTAdres(cen, 20, ld), 500, 45, null)
         {
             // SetBasicFields must run before CreateSlider, because CreateSlider reads mType for
             // the slider kind and mFeedbackZoneWidth for its width.
@@ -115,7 +115,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         public TTAnaInput(string name, byte cen, short ld, int opt,
         int sign, int dec, float min, float max,
         string unit, UpdateCallback updateToParentMethod = null) :
-        base(name, new TTAdres(cen, (byte)20, ld), 500, 45, updateToParentMethod)
+        base(name, new TTAdres(cen, 20, ld), 500, 45, updateToParentMethod)
         {
             // These fields must be set before CreateSlider, which reads them.
             SetBasicFields(opt);
@@ -133,7 +133,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         public TTAnaInput(string name, byte cen, short ld, int opt,
         int pulseperunit, string unit, string rtunit, int dec,
         bool showrealtime, int rtunitsperunit, int timebase, UpdateCallback updateToParentMethod = null) :
-        base(name, new TTAdres(cen, (byte)20, ld), 500, 45, updateToParentMethod)
+        base(name, new TTAdres(cen, 20, ld), 500, 45, updateToParentMethod)
         {
             SetBasicFields(opt);
             this.mPulsePerUnit = pulseperunit;
@@ -691,7 +691,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         internal override byte[] GetSetting()
         {
             // The setting is the slider value cast to a single byte.
-            return new byte[] { (byte)mBar.GetValue() };
+            return new byte[] { mBar.GetValue() };
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,
-                Load = (int)Address.mNr
+                Load = Address.mNr
             });
         }
 

@@ -471,7 +471,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // lblPresetControlCurrentValue
             // 
             this.lblPresetControlCurrentValue.AutoSize = true;
-            this.lblPresetControlCurrentValue.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lblPresetControlCurrentValue.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblPresetControlCurrentValue.Location = new Point(4, 0);
             this.lblPresetControlCurrentValue.Margin = new Padding(4, 0, 4, 0);
             this.lblPresetControlCurrentValue.Name = "lblPresetControlCurrentValue";
@@ -508,7 +508,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // 
             this.btnClimateControlTargetDown.BackColor = SystemColors.ButtonFace;
             this.btnClimateControlTargetDown.FlatStyle = FlatStyle.Popup;
-            this.btnClimateControlTargetDown.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnClimateControlTargetDown.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnClimateControlTargetDown.Location = new Point(221, 0);
             this.btnClimateControlTargetDown.Margin = new Padding(4, 0, 4, 0);
             this.btnClimateControlTargetDown.Name = "btnClimateControlTargetDown";
@@ -521,7 +521,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // lblPresetControlTarget
             // 
             this.lblPresetControlTarget.AutoSize = true;
-            this.lblPresetControlTarget.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, ((byte)(0)));
+            this.lblPresetControlTarget.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 0);
             this.lblPresetControlTarget.Location = new Point(58, 0);
             this.lblPresetControlTarget.Margin = new Padding(4, 0, 4, 0);
             this.lblPresetControlTarget.Name = "lblPresetControlTarget";
@@ -534,7 +534,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // 
             this.btnClimateControlTargetUp.BackColor = SystemColors.ButtonFace;
             this.btnClimateControlTargetUp.FlatStyle = FlatStyle.Popup;
-            this.btnClimateControlTargetUp.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnClimateControlTargetUp.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnClimateControlTargetUp.Location = new Point(4, 0);
             this.btnClimateControlTargetUp.Margin = new Padding(4, 0, 4, 0);
             this.btnClimateControlTargetUp.Name = "btnClimateControlTargetUp";
@@ -547,7 +547,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             // lblPresetControlError
             // 
             this.lblPresetControlError.AutoSize = true;
-            this.lblPresetControlError.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lblPresetControlError.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblPresetControlError.ForeColor = Color.Red;
             this.lblPresetControlError.Location = new Point(10, 63);
             this.lblPresetControlError.Margin = new Padding(10, 10, 4, 0);

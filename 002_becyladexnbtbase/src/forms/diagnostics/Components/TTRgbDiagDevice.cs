@@ -73,7 +73,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
         public override object Clone()
         {
             // The copy shares the same gateway provider.
-            return new TTRgbDiagDevice(this.Name, Address.CentralUnit, (int)Address.mFnc, Address.mNr, _connectionProvider)
+            return new TTRgbDiagDevice(this.Name, Address.CentralUnit, Address.mFnc, Address.mNr, _connectionProvider)
             {
                 IsInitialized = IsInitialized,
                 mIsInError = mIsInError

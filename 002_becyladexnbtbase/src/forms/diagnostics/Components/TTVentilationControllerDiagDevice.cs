@@ -61,7 +61,7 @@ namespace be.cyladex.nbtbase.forms.diagnostics.Components
             {
                 CentralUnitNumber = Address.CentralUnit,
                 ComponentType = Address.mFnc,
-                Load = (int)Address.mNr
+                Load = Address.mNr
             }, (VentilationControllerMode)modes.GetValue(next));
         }
 

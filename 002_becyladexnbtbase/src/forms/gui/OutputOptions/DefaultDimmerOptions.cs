@@ -100,7 +100,7 @@ namespace be.cyladex.nbtbase.forms.gui.OutputOptions
         {
             // The designer sets the control to volts with one decimal, a step of 0.1 and a maximum
             // of 4.
-            Dimmer.SetMinimumDimValueInVolt((decimal)nudMinDimLevel.Value, MinimumDimLevelSupportType);
+            Dimmer.SetMinimumDimValueInVolt(nudMinDimLevel.Value, MinimumDimLevelSupportType);
         }
 
         private void nudMinDimLevel_VisibleChanged(object sender, EventArgs e)

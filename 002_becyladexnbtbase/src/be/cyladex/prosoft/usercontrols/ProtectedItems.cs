@@ -264,15 +264,15 @@ namespace be.cyladex.prosoft.usercontrols
 				// selection handler off, or it would select again each row the grid deselects before
 				// dropping it.
 				ProsoftWorkspaceContext.Current.DoipTableManager.RemovePermissionsOfItem(rule.ComponentAddress);
-				BeginInvoke((Action)(() =>
-				{
-					dgrRulesPerItem.SelectionChanged -= dgrRulesPerItem_SelectionChanged;
-					foreach (var toRemove in itemPermissionsViewBindingSource.OfType<ItemPermissionsView>().Where(x => x.Model.ComponentAddress.Equals (rule.ComponentAddress)).ToList ())
-					{
-						itemPermissionsViewBindingSource.Remove(toRemove);
-					}
-					dgrRulesPerItem.SelectionChanged += dgrRulesPerItem_SelectionChanged;
-				}));
+				BeginInvoke(() =>
+                {
+                    dgrRulesPerItem.SelectionChanged -= dgrRulesPerItem_SelectionChanged;
+                    foreach (var toRemove in itemPermissionsViewBindingSource.OfType<ItemPermissionsView>().Where(x => x.Model.ComponentAddress.Equals(rule.ComponentAddress)).ToList())
+                    {
+                        itemPermissionsViewBindingSource.Remove(toRemove);
+                    }
+                    dgrRulesPerItem.SelectionChanged += dgrRulesPerItem_SelectionChanged;
+                });
 
 				executeSaveNeeded();
 			}

@@ -275,7 +275,7 @@ namespace be.cyladex.prosoft.usercontrols.ViewModels
 
             // Any cloud role whose numeric value is non-zero counts as a cloud connection. User
             // rows are built here without a parent; one can be attached later through Parent.
-            return new UserGroupRowView(user.Address, user.Name, (int)user.CloudRole.GetCloudRole() != 0, pincode, user.AllowLogging, user.IsSystemIntegrator, user, null)
+            return new UserGroupRowView(user.Address, user.Name, user.CloudRole.GetCloudRole() != 0, pincode, user.AllowLogging, user.IsSystemIntegrator, user, null)
             {
                 Email = user.EmailAddress,
                 Item1 = user.PortaAccessItems.Count > 0 ? user.PortaAccessItems[0].Number.ToString() : string.Empty,
