@@ -178,7 +178,7 @@ namespace OpusTable.Generator.Extensions
                 }
             }
 
-            var motorGroups = doipTable.MotorGroups.Values.Select(x => x as TTMotorGroup).ToList();
+            var motorGroups = doipTable.MotorGroups.Values.Select(x => x).ToList();
 
             foreach (var motorGroup in motorGroups)
             {

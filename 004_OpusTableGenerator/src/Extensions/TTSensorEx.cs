@@ -123,7 +123,7 @@ namespace OpusTable.Generator.Extensions
 
             var sensorInfo = new SensorInfo
             {
-                SensorType = (int?)sensor.GetSensorTypeForOpus(),
+                SensorType = sensor.GetSensorTypeForOpus(),
                 IsControlled = sensor.IsControlledForOpus(),
                 IsHeating = sensor.IsHeating(),
                 IsCooling = sensor.IsCooling(),
