@@ -184,7 +184,7 @@ namespace be.cyladex.communication.connection
                             // loop reads the value. The ticks are swapped atomically so a 64-bit
                             // read never sees half an update.
                             Interlocked.Exchange(ref lastProgressTicks, DateTime.UtcNow.Ticks);
-                            progressReporter?.Report($"Downloading {args.Filename} {((float) args.Downloaded / (float) args.Size * 100).ToString("F")} %");
+                            progressReporter?.Report($"Downloading {args.Filename} {(args.Downloaded / (float) args.Size * 100).ToString("F")} %");
                         };
                         scp.Downloading += downloadProgress;
                         try
