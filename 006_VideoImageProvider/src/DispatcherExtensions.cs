@@ -21,11 +21,11 @@ namespace VideoImageProvider
             }
             // The awaiting reader goes on on the thread pool, not inside the dispatcher's frame.
             var done = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
-            dispatcher.BeginInvoke(priority, (Action)(() =>
+            dispatcher.BeginInvoke(priority, () =>
             {
                 try { action(); done.SetResult(null); }
                 catch (Exception e) { done.SetException(e); }
-            }));
+            });
             return done.Task;
         }
     }

@@ -186,7 +186,7 @@ namespace VideoImageProvider.SourceProvider
                                 byte bt = buff[end2];
 
                                 // Might be this is really slow due to the cast of an int to a char?
-                                if (bt != (byte)10 && bt != (byte)13)
+                                if (bt != 10 && bt != 13)
                                 {
                                     boundary = (char)bt + boundary;
                                 }
