@@ -351,21 +351,21 @@ namespace be.cyladex.guitable.guitable
                         // Needs mPageTarget to be non-null. The page index is cast to a byte, so
                         // the -1 that GetIndex returns for index 0 becomes 255.
                         ts = new TTFncSet(
-                        (byte)216
-                        , (short)(0)
-                        , (byte)0
+                        216
+                        , 0
+                        , 0
                         , Actions.ACTION_GOTO_PAGE_DEFAULT
                         , 8
                         , (byte)(this.mPageTarget.ConvertToGuiPage(false).GetIndex()));
                     break;
                     case 1003:
                         ts = new TTFncSet(
-                        (byte)216
-                        , (short)(0)
-                        , (byte)0
+                        216
+                        , 0
+                        , 0
                         , Actions.ACTION_GOTO_PREV_PAGE
                         , 0
-                        , (byte)0);
+                        , 0);
                     break;
                     case 1004:
                      default:
@@ -373,18 +373,18 @@ namespace be.cyladex.guitable.guitable
                     break;
                     case 1005:
                         ts = new TTFncSet(
-                        (byte)216
-                        , (short)(0)
-                        , (byte)0
+                        216
+                        , 0
+                        , 0
                         , Actions.ACTION_GOTO_MAIN_PAGE
                         , 0
-                        , (byte)0);
+                        , 0);
                     break;
                     case 1010:
                         ts = new TTFncSet(
-                        (byte)216
-                        , (short)(0)
-                        , (byte)0
+                        216
+                        , 0
+                        , 0
                         , Actions.ACTION_GENERIC_FUNCTION
                         , (byte)this.mFncSet.mCen
                         , (byte)this.mFncSet.GetFnc()

@@ -72,7 +72,7 @@ namespace be.cyladex.guitable.guitable
 
         public DoipGuiTable ConvertToDoipGuiTable()
         {
-            DoipGuiTable dgt = new DoipGuiTable((byte)1);
+            DoipGuiTable dgt = new DoipGuiTable(1);
             dgt.mAudio = this.mAudio;
             dgt.mFullscreen = this.mFullscreen;
             dgt.mGuiDescription = new GuiDescription(mHeight,mWidth);
