@@ -23,7 +23,7 @@ namespace VoiceTable.Generator.Extensions
             var floors = doipTable.Rooms.Select(x => x.Value.RoomGroup)
                 .Where(x => x != 0).Select(x => doipTable.RoomGroups[x]).Distinct().Select(x => new Floor()
                 {
-                    Index = (int) x.Address.mNr,
+                    Index = x.Address.mNr,
                     Name = x.Name,
                     SortOrder = x.SortOrder
                 });
@@ -34,14 +34,14 @@ namespace VoiceTable.Generator.Extensions
             {
                 opusTable.Rooms.Add(new Room
                 {
-                    Index = (int)room.Key,
+                    Index = room.Key,
                     Funtions = new List<Function>(),
                     Floor = room.Value.RoomGroup == 0
                         ? null
                         : floors.FirstOrDefault(x => x.Index == room.Value.RoomGroup),
                     Name = room.Value.Name,
                     IsVisble = true,
-                    SortOrder = (int)room.Key,
+                    SortOrder = room.Key,
                 });
             }
             return opusTable;
