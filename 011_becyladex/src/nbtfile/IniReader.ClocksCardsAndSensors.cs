@@ -87,8 +87,8 @@ namespace be.cyladex.nbtfile
                         // hour, minute, second; "31/12/2020 23:59:00" gives [31,12,2020,23,59,00].
                         string[] array2 = array[1].Split(' ', '/', ':');
                         // This layout stores no function address, so one is allocated in base 1.
-                        short nextFunctionAdress = table.GetNextFunctionAdress(69, (byte)1);
-                        TTClockLine tTClockLine = new TTClockLine((ClockTableTypes)int.Parse(array[2]), (byte)1, nextFunctionAdress);
+                        short nextFunctionAdress = table.GetNextFunctionAdress(69, 1);
+                        TTClockLine tTClockLine = new TTClockLine((ClockTableTypes)int.Parse(array[2]), 1, nextFunctionAdress);
                         tTClockLine.Date = new DateTime(int.Parse(array2[2]), int.Parse(array2[1]), int.Parse(array2[0]), int.Parse(array2[3]), int.Parse(array2[4]), int.Parse(array2[5]));
                         tTClockLine.RepCount = int.Parse(array[3]);
                         tTClockLine.RepInterval = int.Parse(array[4]);
@@ -210,7 +210,7 @@ namespace be.cyladex.nbtfile
                         // the table's work/weekend days.
                         if (array.Length > 12 + num)
                         {
-                            tTClockLine.SetDays((short)byte.Parse(array[12 + num]));
+                            tTClockLine.SetDays(byte.Parse(array[12 + num]));
                         }
                         else
                         {

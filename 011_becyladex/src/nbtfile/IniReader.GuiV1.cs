@@ -35,7 +35,7 @@ namespace be.cyladex.nbtfile
                 {
                     return tabel;
                 }
-                DoipGuiTable doipTab = new DoipGuiTable((byte)1);
+                DoipGuiTable doipTab = new DoipGuiTable(1);
 
                 xtr = new XmlTextReader(ms);
                 // A null resolver stops external DTDs and entities from being fetched while the

@@ -627,7 +627,7 @@ namespace be.cyladex.nbtfile
 									load &= 0xFF;
 									changedAudioZoneLoad = true;
 								}
-								TTAudioZone newZone = new TTAudioZone(zoneNumber, zoneOption, deviceName, (int)currentInterface.BusAddress.CentralUnit, (short)load);
+								TTAudioZone newZone = new TTAudioZone(zoneNumber, zoneOption, deviceName, currentInterface.BusAddress.CentralUnit, (short)load);
 								Interfaces kind = ((InputInterface)currentInterface).Kind;
 								// Kinds 60 and 240 register the zone on a serial output, which is
 								// chosen by field 9. Devices on that output are matched by brand
@@ -686,7 +686,7 @@ namespace be.cyladex.nbtfile
 								{
 									load = GetUniqueAudioSourceLoad(table, currentInterface.BusAddress.CentralUnit, load);
 								}
-								audioSource = new TTAudioSource(deviceName, load, (int)currentInterface.BusAddress.CentralUnit, bool.Parse(fields[8]), bool.Parse(fields[9]), int.Parse(fields[10]), fields[5], fields[6], new TTPreset[10]);
+								audioSource = new TTAudioSource(deviceName, load, currentInterface.BusAddress.CentralUnit, bool.Parse(fields[8]), bool.Parse(fields[9]), int.Parse(fields[10]), fields[5], fields[6], new TTPreset[10]);
 								albeNorInterface.mAudSources.Add(index, audioSource);
 								if (albeNorInterface.IRtable == null)
 								{
@@ -767,7 +767,7 @@ namespace be.cyladex.nbtfile
 								int chartFlag = int.Parse(fields[6]);
 								// Only the low 12 bits of the load are kept. For example, 0x1234
 								// becomes 0x234.
-								sensor = new TTSensor(deviceName, (int)currentInterface.BusAddress.CentralUnit, (short)(load & 0xFFF));
+								sensor = new TTSensor(deviceName, currentInterface.BusAddress.CentralUnit, (short)(load & 0xFFF));
 								sensor.SetType(sensType);
 								if (chartFlag > 0)
 								{
@@ -855,21 +855,21 @@ namespace be.cyladex.nbtfile
 								{
 									// First() throws when the interface has no display of the
 									// expected type.
-									TT4TempDisplay tempDisplay4 = ((IEnumerable)currentInterface.mDisplays.Values).OfType<TT4TempDisplay>().First();
+									TT4TempDisplay tempDisplay4 = currentInterface.mDisplays.Values.OfType<TT4TempDisplay>().First();
 									tempDisplay4.Name = deviceName;
 									tempDisplay4.Load = (short)load;
 									currentInterface.LcdStart = tempDisplay4.Load;
 								}
 								else if (currentInterface is AURUS_6_TEMP_Interface)
 								{
-									TT6TempDisplay tempDisplay6 = ((IEnumerable)currentInterface.mDisplays.Values).OfType<TT6TempDisplay>().First();
+									TT6TempDisplay tempDisplay6 = currentInterface.mDisplays.Values.OfType<TT6TempDisplay>().First();
 									tempDisplay6.Name = deviceName;
 									tempDisplay6.Load = (short)load;
 									currentInterface.LcdStart = tempDisplay6.Load;
 								}
 								else
 								{
-									TTOledDisplay oledDisplay = ((IEnumerable)currentInterface.mDisplays.Values).OfType<TTOledDisplay>().First();
+									TTOledDisplay oledDisplay = currentInterface.mDisplays.Values.OfType<TTOledDisplay>().First();
 									oledDisplay.Name = deviceName;
 									oledDisplay.Load = (short)load;
 									currentInterface.LcdStart = oledDisplay.Load;
@@ -1971,7 +1971,7 @@ namespace be.cyladex.nbtfile
 									BusAdres nextBusAddress = new BusAdres(currentInterface.BusAddress.CentralUnit, currentInterface.BusAddress.Autobus, currentInterface.BusAddress.AutobusAddress + 1);
 									if (option == 255)
 									{
-										int[] nextOLatch = table.GetNextOLatch(249, (int)currentInterface.BusAddress.CentralUnit);
+										int[] nextOLatch = table.GetNextOLatch(249, currentInterface.BusAddress.CentralUnit);
 										OutputInterface extraInterface = new OutputInterface(currentInterface.Name, 249, nextBusAddress, nextOLatch[0], nextOLatch[1], nextOLatch[2], nextOLatch[3]);
 										short nextFunctionAdress = table.GetNextFunctionAdresses(105, currentInterface.BusAddress.CentralUnit, 1, true, 1)[0];
 										extraInterface.Address = new TTAdres(currentInterface.BusAddress.CentralUnit, 105, nextFunctionAdress);

@@ -796,7 +796,7 @@ namespace be.cyladex.nbtfile
                 try
                 {
                     //Update heating on sensor
-                    var fcFunc = table.FanCoilFncs[(int)sens.HeatingOutput1.Load];
+                    var fcFunc = table.FanCoilFncs[sens.HeatingOutput1.Load];
                     sens.SetFanCoilLd(index, sens.HeatingOutput1.Load, fcFunc);
                 }
                 catch (Exception)
@@ -808,7 +808,7 @@ namespace be.cyladex.nbtfile
                 try
                 {
                     //Update cooling on sensor
-                    var fcFunc = table.FanCoilFncs[(int)sens.CoolingOutput1.Load];
+                    var fcFunc = table.FanCoilFncs[sens.CoolingOutput1.Load];
                     sens.SetFanCoilLd(index, sens.CoolingOutput1.Load, fcFunc);
                 }
                 catch (Exception)

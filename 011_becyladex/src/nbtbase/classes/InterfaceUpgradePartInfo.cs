@@ -58,7 +58,7 @@ namespace be.cyladex.nbtbase.classes {
                 if (TotalToSend != 0) {
                     // Computed in double and truncated, so 1 of 3 sent gives 33, and 3 of 3 gives
                     // 100.
-                    Percentage = (int)(((double)_send / (double)TotalToSend) * 100);
+                    Percentage = (int)((_send / (double)TotalToSend) * 100);
                 }
             }
         }

@@ -278,7 +278,7 @@ namespace be.cyladex.nbtbase.classes {
                     // taken and the getter returns 0.
                     return 9810;
                 }
-                return (short)0;
+                return 0;
             }
             set {
                 mMotorArea = value;
@@ -291,7 +291,7 @@ namespace be.cyladex.nbtbase.classes {
                 if (NeedsDimensionCorrectedRuntimes()) {
                     return 62;
                 }
-                return (byte)0;
+                return 0;
             }
             set {
                 mMotorAxisDiameter = value;

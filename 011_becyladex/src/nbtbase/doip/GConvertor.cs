@@ -44,7 +44,7 @@ namespace be.cyladex.nbtbase.doip
 
             int aFnc = fs.GetFnc();
             int aLd = fs.GetLd();
-            int aLvl = (int)fs.GetLvl();
+            int aLvl = fs.GetLvl();
             int aOpt = fs.GetOpt();
             int aAct = 0;
             byte aCogr = (byte)fs.mCen;
@@ -166,7 +166,7 @@ namespace be.cyladex.nbtbase.doip
                                 // Temperature is stored as 2*t+80, which gives half-degree steps.
                                 // For example, 21.5 gives 123. The byte cast wraps values outside
                                 // -40 to 87.5.
-                                aLvl = (byte)((int)(2 * fs.GetLvl()) + 80);
+                                aLvl = (byte)(2 * fs.GetLvl() + 80);
                                 break;
                             case SensorTypeEnum.HUMIDITY_HCC:
                             case SensorTypeEnum.HUMIDITY_HM1500LA:
@@ -258,20 +258,20 @@ namespace be.cyladex.nbtbase.doip
                                 // For buttons, level 255 means open, 0 means close, and any other
                                 // value means stop. The table level then becomes 255.
                                 if (aLvl == 255)
-                                    aAct = (byte)(int)(Actions.MOTOR_SHORT_OPEN);
+                                    aAct = (int)(Actions.MOTOR_SHORT_OPEN);
                                 else if (aLvl == 0)
-                                    aAct = (byte)(int)(Actions.MOTOR_SHORT_CLOSE);
+                                    aAct = (int)(Actions.MOTOR_SHORT_CLOSE);
                                 else
-                                    aAct = (byte)(int)(Actions.MOTOR_SHORT_STOP);
+                                    aAct = (int)(Actions.MOTOR_SHORT_STOP);
                             }
                             else
                             {
                                 if (aLvl == 255)
-                                    aAct = (byte)(int)(Actions.MOTOR_OPEN);
+                                    aAct = (int)(Actions.MOTOR_OPEN);
                                 else if (aLvl == 0)
-                                    aAct = (byte)(int)(Actions.MOTOR_CLOSE);
+                                    aAct = (int)(Actions.MOTOR_CLOSE);
                                 else
-                                    aAct = (byte)(int)(Actions.MOTOR_STOP);
+                                    aAct = (int)(Actions.MOTOR_STOP);
                             }
                             aLvl = 255;
                         }
@@ -322,7 +322,7 @@ namespace be.cyladex.nbtbase.doip
                 int aLd = ttfs.Load;
                 float aLvl = ttfs.Lvl;
                 int aOpt = ttfs.Opt;
-                Actions aAct = (Actions)ttfs.Act;
+                Actions aAct = ttfs.Act;
                 switch (ttfs.mFnc)
                 {
                     case 4:
@@ -353,7 +353,7 @@ namespace be.cyladex.nbtbase.doip
 
                                 // The centrale is put into bits 8 and up before the sensor lookup.
                                 // An absent key leaves the sensor type 0 and the level unscaled.
-                                aLd |= ((int)ttfs.Centrale) << 8;
+                                aLd |= ttfs.Centrale << 8;
 
                                 int sensType = sensors.ContainsKey(aLd) ? sensors[aLd].GetSensType() : 0;
                                 switch ((SensorTypeEnum)sensType)
@@ -428,20 +428,20 @@ namespace be.cyladex.nbtbase.doip
                                 if (kort)
                                 {
                                     if (aAct == Actions.MOTOR_SHORT_OPEN)
-                                        aLvl = (byte)255;
+                                        aLvl = 255;
                                     else if (aAct == Actions.MOTOR_SHORT_CLOSE)
-                                        aLvl = (byte)0;
+                                        aLvl = 0;
                                     else
-                                        aLvl = (byte)3;
+                                        aLvl = 3;
                                 }
                                 else
                                 {
                                     if (aAct == Actions.MOTOR_OPEN)
-                                        aLvl = (byte)255;
+                                        aLvl = 255;
                                     else if (aAct == Actions.MOTOR_CLOSE)
-                                        aLvl = (byte)0;
+                                        aLvl = 0;
                                     else
-                                        aLvl = (byte)3;
+                                        aLvl = 3;
                                 }
 
                             }
@@ -475,7 +475,7 @@ namespace be.cyladex.nbtbase.doip
                             break;
                         }
                 }
-                return new FncSet(aFnc, aLd, aOpt, (int)aLvl, (int)ttfs.Centrale)
+                return new FncSet(aFnc, aLd, aOpt, (int)aLvl, ttfs.Centrale)
                 {
                     mAutoFilled = ttfs.mAutoFilled
                 };
@@ -661,13 +661,13 @@ namespace be.cyladex.nbtbase.doip
                     if (fs.Lvl == 0)
                     {
                         fs.Act = Actions.MOTOR_GO_TO_POSITION;
-                        fs.Lvl = (byte)200;
+                        fs.Lvl = 200;
                         return;
                     }
                     else
                     {
                         fs.Act = Actions.MOTOR_GO_TO_POSITION;
-                        fs.Lvl = (byte)201;
+                        fs.Lvl = 201;
                         return;
                     }
                 }
@@ -675,13 +675,13 @@ namespace be.cyladex.nbtbase.doip
                 {
                     if (fs.Lvl == 0)
                     {
-                        fs.Lvl = (byte)100;
+                        fs.Lvl = 100;
                         fs.Act = Actions.MOTOR_GO_TO_POSITION;
                         return;
                     }
                     else
                     {
-                        fs.Lvl = (byte)0;
+                        fs.Lvl = 0;
                         fs.Act = Actions.MOTOR_GO_TO_POSITION;
                         return;
                     }
@@ -1036,7 +1036,7 @@ namespace be.cyladex.nbtbase.doip
         {
             foreach (InputInterface inp in table.InputInterfaces.Values)
             {
-                switch ((Interfaces)inp.Kind)
+                switch (inp.Kind)
                 {
                     case Interfaces.CARD_KEY_PAD_LCD:
                     case Interfaces.TOUCH_SCREEN:

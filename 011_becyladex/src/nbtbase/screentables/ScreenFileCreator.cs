@@ -286,9 +286,9 @@ namespace be.cyladex.nbtbase.screentables
             var result = new List<Byte>();
 
             result.AddRange(BitConverter.GetBytes(itemIndex));
-            itemIndex += (ushort)mScreen.GetItemCountForRegime(regime);
+            itemIndex += mScreen.GetItemCountForRegime(regime);
             result.AddRange(BitConverter.GetBytes((ushort)(itemIndex - 1)));
-            result.AddRange(BitConverter.GetBytes((Int16)regime));
+            result.AddRange(BitConverter.GetBytes(regime));
             try
             {
                 var imageResourceName = "be.cyladex.resources.Resources.Servus";
@@ -317,7 +317,7 @@ namespace be.cyladex.nbtbase.screentables
             var result = new List<Byte>();
 
             result.AddRange(BitConverter.GetBytes(itemIndex));
-            itemIndex += (ushort)mScreen.GetItemCountForRoom(roomNr);       
+            itemIndex += mScreen.GetItemCountForRoom(roomNr);       
             result.AddRange(BitConverter.GetBytes((UInt16)(itemIndex - 1)));
             result.AddRange(BitConverter.GetBytes(mScreen.GetAvailableIconsOnPage(roomNr)));
             try
@@ -444,7 +444,7 @@ namespace be.cyladex.nbtbase.screentables
                         {
                            for (int i = 1; i < 9; i++)
                            {
-                               var source = mTable.GetDevice<TTAudioSource>(new TTAdres(0, (Byte)Functions.AUDIO_SOURCE, (short)(Byte)(i)));
+                               var source = mTable.GetDevice<TTAudioSource>(new TTAdres(0, (Byte)Functions.AUDIO_SOURCE, (Byte)(i)));
                                if (!mAdressen.ContainsKey(source.Address))
                                {
                                    mAdressen.Add(source.Address, source.GetScreenBytes());
@@ -481,7 +481,7 @@ namespace be.cyladex.nbtbase.screentables
             var PageAdresOffset = 132;
 
             //Set page adr
-            BitConverter.GetBytes((Int16)STRING_START).CopyTo(
+            BitConverter.GetBytes(STRING_START).CopyTo(
                         array,
                         PageAdresOffset);
 
@@ -729,7 +729,7 @@ namespace be.cyladex.nbtbase.screentables
                         // to 21.
                         for (int j = 0; j < 8; j++)
                         {
-                            var source = this.mTable.GetDevice<TTAudioSource>(new TTAdres(0, (Byte)Functions.AUDIO_SOURCE, (short)(Byte)((j + 1))));
+                            var source = this.mTable.GetDevice<TTAudioSource>(new TTAdres(0, (Byte)Functions.AUDIO_SOURCE, (Byte)((j + 1))));
                             Array.Copy(BitConverter.GetBytes((UInt16)(this.mAdressen.IndexOfKey(source.Address) + OptionsOffset)), 0, zoneBytes, 6 + 2 * j, 2);
                         }
                     }
@@ -861,7 +861,7 @@ namespace be.cyladex.nbtbase.screentables
             // 0x43 at byte 2 marks a string/option record. It is the function value the lookup
             // table maps to STRING_START.
             total.Add(0x43);
-            total.Add((Byte)0);
+            total.Add(0);
 
             // Time settings have to be sent after the string (TTF-647)
             total.AddRange(BitConverter.GetBytes((ushort)ii.GetDisplayTimeOut()));

@@ -268,7 +268,7 @@ namespace be.cyladex.nbtbase.screentables
                         // Items with no device in mTable are left out.
                         if (device != null)
                         {
-                            ItemVisual iv = new ItemVisual(adr, device.Name, visible, (int)mScreen.GetItemScreenIconOnRoom(adr, roomNr),
+                            ItemVisual iv = new ItemVisual(adr, device.Name, visible, mScreen.GetItemScreenIconOnRoom(adr, roomNr),
                                 mScreen.GetItemReadOnlyOnRoom(adr, roomNr), mScreen.GetItemProtectOnRoom(adr, roomNr), mTable.GetDisplayString(device, true,true));
                             list.Add(iv);
                         }

@@ -134,7 +134,7 @@ namespace be.cyladex.nbtbase.usercontrols
                                 // part.
                                 var items = ActionProvider.Instance.GetPossibleConditions(device).ConstraintPossibleConditionsForUi(
                                         _inputSource, ParentDevice == null
-                                            ? new TTAdres((byte)0, (byte)mParentFnc, -1)
+                                            ? new TTAdres(0, (byte)mParentFnc, -1)
                                             : ParentDevice.Address, GetTTFncSet().GetSourceAdres(), DoipTableManager.DoipTable).ToList();
                                 // A required condition narrows the list only when it is actually
                                 // offered. Otherwise the full filtered list is kept, so the box is
@@ -150,7 +150,7 @@ namespace be.cyladex.nbtbase.usercontrols
                             {
                                 var items = ActionProvider.Instance.GetPossibleActions(Functions.BINAIR, device, view, levelFilters, DoipTableManager.DoipTable).ToList()
                                     .ConstraintPossibleActionsForUi(_inputSource, ParentDevice == null
-                                            ? new TTAdres((byte)0, (byte)mParentFnc, -1)
+                                            ? new TTAdres(0, (byte)mParentFnc, -1)
                                             : ParentDevice.Address, GetTTFncSet().GetSourceAdres(), DoipTableManager.DoipTable, mParentOpt).ToList();
                                 cmbAction.Items.AddRange((from x in items
                                                           select new CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>((int)x.Item1, ActionProvider.Instance.GetTextForAction(device, x.Item1, TranslationResourceService), false, x))

@@ -36,7 +36,7 @@ namespace be.cyladex.nbtbase.usercontrols
                             {
                                 foreach (var keyValue in ttinterface.mRelays)
                                 {
-                                    if (((int)ttinterface.Kind != (int)InterfaceKind.IR2) || (!keyValue.Value.Option))
+                                    if (((int)ttinterface.Kind != InterfaceKind.IR2) || (!keyValue.Value.Option))
                                     {
                                         if (keyValue.Value.Name.Trim() != "")
                                         {
@@ -69,7 +69,7 @@ namespace be.cyladex.nbtbase.usercontrols
                             else
                             {
                                 return tabel.InputInterfaces.Select(x => x.Value).Union(tabel.TempInputInterfaces.Select(x => x.Value))
-                                .Where(x => (int)x.Kind != (int)InterfaceKind.ITV2)
+                                .Where(x => (int)x.Kind != InterfaceKind.ITV2)
                                 .SelectMany(x => x.mDisplays.Values)
                                 .Select(x => new SortItem(x.Fnc, x.Load, x.Centrale)).ToList();
                             }
@@ -77,7 +77,7 @@ namespace be.cyladex.nbtbase.usercontrols
                         else
                         {
                             return tabel.InputInterfaces.Select(x => x.Value).Union(tabel.TempInputInterfaces.Select(x => x.Value))
-                            .Where(x => (int)x.Kind != (int)InterfaceKind.ITV2)
+                            .Where(x => (int)x.Kind != InterfaceKind.ITV2)
                             .SelectMany(x => x.mDisplays.Values)
                             .Select(x => new SortItem(x.Fnc, x.Load, x.Centrale)).ToList();
                         }

@@ -326,8 +326,8 @@ namespace be.cyladex.nbtbase.usercontrols
 				// limit the lowest of their cold values, so the range fits every dimmer in the
 				// group. Example: 2700 and 3000 warm, 6500 and 6000 cold give 3000 to 6000. Max
 				// and Min throw when the group has no such dimmers.
-				var biggestInTC = (short)device.TcDimmers.OfType<TTDaliTcDimmer>().Select(x => x.MinimumKelvin).Union(device.TcDimmers.OfType<TTBasicTcDimmer>().Select(x => x.KelvinWarmWhite)).Max();
-				var smallestInTc = (short)device.TcDimmers.OfType<TTDaliTcDimmer>().Select(x => x.MaximumKelvin).Union(device.TcDimmers.OfType<TTBasicTcDimmer>().Select(x => x.KelvinColdWhite)).Min();
+				var biggestInTC = device.TcDimmers.OfType<TTDaliTcDimmer>().Select(x => x.MinimumKelvin).Union(device.TcDimmers.OfType<TTBasicTcDimmer>().Select(x => x.KelvinWarmWhite)).Max();
+				var smallestInTc = device.TcDimmers.OfType<TTDaliTcDimmer>().Select(x => x.MaximumKelvin).Union(device.TcDimmers.OfType<TTBasicTcDimmer>().Select(x => x.KelvinColdWhite)).Min();
 				dial.SetMinimumMaxumKelvinRange(biggestInTC, smallestInTc);
 				short temp;
 				// A zero, disabled or curve-linked temperature starts the dialog at the warm

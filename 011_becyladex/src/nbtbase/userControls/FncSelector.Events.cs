@@ -452,7 +452,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 				case 2:
 			
-					List<SortItem>[] TypeSorting2 = new List<SortItem>[(int)Enum.GetValues(typeof(Icons)).OfType<Icons>().Select(o => (byte)o).Max() + 1];
+					List<SortItem>[] TypeSorting2 = new List<SortItem>[Enum.GetValues(typeof(Icons)).OfType<Icons>().Select(o => (byte)o).Max() + 1];
 					
 					for (int i=0; i < TypeSorting2.Length; i++)
 					{
@@ -604,7 +604,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 			if (GetView() != Views.SCENARIO_CONDITIONS)
 			{
-				var tuple = (Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>)((CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>)cmbAction.SelectedItem).DataObject;
+				var tuple = ((CmbObjectT<Tuple<Actions, IPossibleValues, IDictionary<AdditionalProperties, IPossibleValues>>>)cmbAction.SelectedItem).DataObject;
 
 				var action = tuple.Item1;
 
@@ -614,7 +614,7 @@ namespace be.cyladex.nbtbase.usercontrols
 			}
 			else
 			{
-				var tuple = (Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>)((CmbObjectT<Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>>)cmbAction.SelectedItem).DataObject;
+				var tuple = ((CmbObjectT<Tuple<ConditionPropertie, IPossibleValues, IPossibleValuesT<ConditionalOperator>>>)cmbAction.SelectedItem).DataObject;
 
 				fncSet.Condition = tuple.Item1;
 				fncSet.SetDefaultValue(tuple, ActionProvider.ActionProvider.Instance, DoipTableManager.DoipTable, GetView());
@@ -675,12 +675,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
 			try
 			{
-				if ((CmbObject)cmbFunction.SelectedItem == null)
+				if (cmbFunction.SelectedItem == null)
 				{
 					return;
 				}
 				
-				fncSet.mFnc = (byte)((CmbObject)cmbFunction.SelectedItem).Index;
+				fncSet.mFnc = (byte)cmbFunction.SelectedItem.Index;
 				fncSet.Centrale = (byte)mCentrale;
 			}
 			finally
@@ -920,7 +920,7 @@ namespace be.cyladex.nbtbase.usercontrols
 			
 			if (item != null)
 			{
-				if (((CmbObject)cmbFunction.SelectedItem) != null && ((CmbObject)cmbFunction.SelectedItem).Index == (int) Functions.FNC_ACT_SC_CM)
+				if (cmbFunction.SelectedItem != null && cmbFunction.SelectedItem.Index == (int) Functions.FNC_ACT_SC_CM)
 				{
 					ActionProvider.ActionProvider.Instance.SetValue(Functions.FNC_ACT_SC_CM,
 					                                                mFncset,

@@ -459,7 +459,7 @@ namespace be.cyladex.nbtbase.usercontrols
                     }
                     if (btnCondition.Tag != null && (int)mFncset.ConditionOperator != 0xFE)
                     {
-                        btnCondition.Text = ((Enum)mFncset.ConditionOperator).GetResourceString(TranslationResourceService);
+                        btnCondition.Text = mFncset.ConditionOperator.GetResourceString(TranslationResourceService);
                     }
 
                     cmbLevel.Enabled = cmbLevel.Items.Count > 1;
@@ -552,7 +552,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
         private Boolean CheckHasSrcCodeFor(Actions code, TTAudioSource src, SerialTypeSource at)
         {
-            if (((SerialTypeAV)at).GetSourceCodeForAction(code, src.mNrOnDev, false) == null)
+            if (at.GetSourceCodeForAction(code, src.mNrOnDev, false) == null)
             {
                 return false;
             }

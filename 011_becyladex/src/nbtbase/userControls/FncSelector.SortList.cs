@@ -76,7 +76,7 @@ namespace be.cyladex.nbtbase.usercontrols
 						// that support the mode chosen in the parent option are listed. The option
 						// is cast to a byte before being turned into actions, so only its low 8
 						// bits count.
-						if (mParentFnc == (int) UnitFunctions.FanCoil)
+						if (mParentFnc == UnitFunctions.FanCoil)
 						{
 							var fclst = DoipTableManager.DoipTable.GetFunctionList<TTFanCoil>(Functions.FanCoil).Where(x => x.Value.Centrale == mCentrale &&
 							                                                                                               x.Value.SupportsMode(((byte) mParentOpt).ToActions())).ToList();
@@ -100,7 +100,7 @@ namespace be.cyladex.nbtbase.usercontrols
 
 						foreach (TTSensor sensor in computedProp)
 						{
-							if (sensor.GetSensType() == (byte) SensorTypes.TemperatureSetpoint)
+							if (sensor.GetSensType() == SensorTypes.TemperatureSetpoint)
 							{
 								// Only setpoint sensors are listed, yet they are added under the
 								// Sensor function rather than Temperature.
@@ -456,7 +456,7 @@ namespace be.cyladex.nbtbase.usercontrols
 						// Thermostat parents, including a buffer tank in thermostat mode, only get
 						// sensors that act as thermostat on this selector's central unit. For the
 						// buffer tank case the combo is then locked.
-						if (mParentFnc == (int) UnitFunctions.Thermostat || (mParentFnc == (int) UnitFunctions.BufferTank && mParentOpt == (int) BufferTank.Thermostat))
+						if (mParentFnc == UnitFunctions.Thermostat || (mParentFnc == UnitFunctions.BufferTank && mParentOpt == (int) BufferTank.Thermostat))
 						{
 							foreach (var pair in lstSNSSrcs)
 							{
@@ -467,12 +467,12 @@ namespace be.cyladex.nbtbase.usercontrols
 								}
 							}
 
-							if (mParentFnc == (int) UnitFunctions.BufferTank && mParentOpt == (int) BufferTank.Thermostat)
+							if (mParentFnc == UnitFunctions.BufferTank && mParentOpt == (int) BufferTank.Thermostat)
 							{
 								cmbLoad.Enabled = false;
 							}
 						}
-						else if (mParentFnc == (int) UnitFunctions.AutomaticShutdown &&
+						else if (mParentFnc == UnitFunctions.AutomaticShutdown &&
 						         mParentIndex == (int) AutomaticShutdown.Sensors)
 						{
 							foreach (var pair in lstSNSSrcs)
@@ -483,7 +483,7 @@ namespace be.cyladex.nbtbase.usercontrols
 								}
 							}
 						}
-						else if (mParentFnc == (int) UnitFunctions.EnergyCoolingOffset && mParentIndex == 3)
+						else if (mParentFnc == UnitFunctions.EnergyCoolingOffset && mParentIndex == 3)
 						{
 							foreach (var pair in lstSNSSrcs)
 							{
@@ -493,7 +493,7 @@ namespace be.cyladex.nbtbase.usercontrols
 								}
 							}
 						}
-						else if (mParentFnc == (int) UnitFunctions.Maintenance)
+						else if (mParentFnc == UnitFunctions.Maintenance)
 						{
 							foreach (var pair in lstSNSSrcs)
 							{
@@ -514,13 +514,13 @@ namespace be.cyladex.nbtbase.usercontrols
 								// load-only or function-and-load layout unless the parent is a
 								// buzzer.
 								if (sensor.IsControlled() || view == Views.DIAGNOSTICS || mParentFnc == ExtendedFunctions.ItemIndexPage ||
-								    (mParentFnc == (int) UnitFunctions.InputInterface || mParentFnc == (int) UnitFunctions.OtherDevice) &&
+								    (mParentFnc == UnitFunctions.InputInterface || mParentFnc == UnitFunctions.OtherDevice) &&
 								    (mParentOpt == 0x33 &&
 								     FncSelectorMode == FncSelectorMode.Short ||
 								     mParentOpt == 0x30 ||
 								     mParentOpt == 0x3E) ||
 								    // Exception for filling InputInterface Inputs
-								    mParentFnc != (int) UnitFunctions.Buzzer /* TFTAurus8 Buzzers */ &&
+								    mParentFnc != UnitFunctions.Buzzer /* TFTAurus8 Buzzers */ &&
 								    (LayOut == LAYOUT_LOADONLY ||
 								     LayOut == LAYOUT_LOADONLY_FILL ||
 								     LayOut == LAYOUT_FNC_AND_LOAD ||

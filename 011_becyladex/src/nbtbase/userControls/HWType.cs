@@ -10,7 +10,7 @@ namespace be.cyladex.nbtbase.usercontrols
     /// </summary>
     public enum HWType
     {
-        INFRARED = (int)Interfaces.INFRARED_INPUT,
+        INFRARED = Interfaces.INFRARED_INPUT,
         IO_INP4 = 1100,
         AURUS_MENU = 1101
     }

@@ -129,7 +129,7 @@ namespace be.cyladex.nbtfile.Plotter
         private int getNextTimeFrame(SinusCurveConfigurationItem segmentToUse, short targetColorInKelvin, int currentTime)
         {
             //Sinus formule:      a*sin(b*x + c) + d
-            double x_coordinate = ((double)targetColorInKelvin - (double)segmentToUse.StartKelvin) / (segmentToUse.StopKelvin - segmentToUse.StartKelvin);
+            double x_coordinate = (targetColorInKelvin - (double)segmentToUse.StartKelvin) / (segmentToUse.StopKelvin - segmentToUse.StartKelvin);
             // Inverts kelvin = Start + (Stop-Start)*(1-cos(pi*t))/2 over the segment. Example: a
             // target halfway gives x=0.5, asin(0)=0, so the time is the segment's midpoint.
             double time = ((-Math.Asin(1 - 2 * x_coordinate) / Math.PI) + 0.5) * (segmentToUse.StopTime - segmentToUse.StartTime) + segmentToUse.StartTime;

@@ -121,8 +121,8 @@ namespace be.cyladex.nbtfile.devices
         {
             _warmWhite.Centrale = cen;
             _coldWhite.Centrale = cen;
-            WarmWhite = new TTFncSet(fncWw, (short)loadNrWw, loadCntWw) {NbtType = "w"};
-            ColdWhite = new TTFncSet(fncCw, (short)loadNrCw, loadCntCw) {NbtType = "c"};
+            WarmWhite = new TTFncSet(fncWw, loadNrWw, loadCntWw) {NbtType = "w"};
+            ColdWhite = new TTFncSet(fncCw, loadNrCw, loadCntCw) {NbtType = "c"};
         }
 
         public override object Clone()

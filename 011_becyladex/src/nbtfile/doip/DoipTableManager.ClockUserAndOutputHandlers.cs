@@ -324,7 +324,7 @@ namespace be.cyladex.nbtfile.doip
                     var rgbAddress = Enumerable.Range(removedItem.Item2.RgbStart, removedItem.Item2.RgbCount)
                         .Select(x => new TTAdres(removedItem.Item2.Address.CentralUnit,
                             (byte) Functions.RGB,
-                            (short) ((byte) x))).ToList();
+                             (byte)x)).ToList();
                     // ToList snapshots the matches so entries can be removed from Rgbs while
                     // looping.
                     foreach (var rgb in DoipTable.Rgbs.Where(x =>
@@ -337,7 +337,7 @@ namespace be.cyladex.nbtfile.doip
                     // wrap at 256.
                     var twAddress = Enumerable.Range(removedItem.Item2.TcStart, removedItem.Item2.TcCount).Select(x=> new TTAdres(removedItem.Item2.Address.CentralUnit,
                         (byte) Functions.TW,
-                        (short) ((byte) x))).ToList();
+                         (byte)x)).ToList();
                     foreach (var tc in DoipTable.TunableWhites.Where(x =>
                                      twAddress.Any(y => y.Equals(x.Value.Address))).ToList())
                     {

@@ -454,7 +454,7 @@ namespace be.cyladex.nbtfile.doip
 			}
 
 			//get next free olatch
-			var il = DoipTable.GetNextOLatch(type, (int)central.Nr);
+			var il = DoipTable.GetNextOLatch(type, central.Nr);
 
 			//create new interface
 			var newInterface = new OutputInterface(type,

@@ -74,7 +74,7 @@ namespace be.cyladex.nbtfile.doip
 			{
 				throw new Exception("Could not take a next load number for astroclock function");
 			}
-			var func = new TTAstroClock(DoipTable.ShortNames.FncShort[27] + " " + next, new TTAdres(centralNr, 27, (short)next), 2);
+			var func = new TTAstroClock(DoipTable.ShortNames.FncShort[27] + " " + next, new TTAdres(centralNr, 27, next), 2);
 			func.Longitude = longitude;
 			func.Latitude = latitude;
 			// Each new function is stored only in TempFunctions, under its hash code. A second
@@ -162,7 +162,7 @@ namespace be.cyladex.nbtfile.doip
 			// means none is left.
 			var nextLoad = DoipTable.GetNextFunctionAdresses(5, centralNr, 1, true, 1).First();
 			// The check runs before construction, so -1 is never stored as a load number.
-			if (nextLoad == (short)-1)
+			if (nextLoad == -1)
 			{
 				throw new Exception("Could not take a next load number for timed function");
 			}
@@ -262,8 +262,8 @@ namespace be.cyladex.nbtfile.doip
 
 		public TTFlag CreateFlag(byte centralNr)
 		{
-			var load = DoipTable.GetNextFunctionAdresses(15, (byte)255, 1, true, 1).First();
-			var lf = new TTFlag(DoipTable.ShortNames.FncShort[15] + " " + load, (byte)255, load);
+			var load = DoipTable.GetNextFunctionAdresses(15, 255, 1, true, 1).First();
+			var lf = new TTFlag(DoipTable.ShortNames.FncShort[15] + " " + load, 255, load);
 			DoipTable.TempFunctions[lf.GetHashCode()] = lf;
 			return lf;
 		}

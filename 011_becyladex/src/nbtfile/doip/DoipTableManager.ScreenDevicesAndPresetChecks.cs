@@ -128,7 +128,7 @@ namespace be.cyladex.nbtfile.doip
             .Select(output => new { output, device = output.mDevices[0] }) //only interesting outputs
             .Select(a => new { a, serialBrand = SerialLibrary.mSerialBrands[a.device.mBrand] })
             .Select(a => new { a, serialType = (SerialTypeAV)a.serialBrand.mTypes[a.a.device.mType] })
-            .Where(a => ((SerialType)a.serialType).mDriver.AllowedCopyUUIDOfOthers())
+            .Where(a => a.serialType.mDriver.AllowedCopyUUIDOfOthers())
             .Select(a => a.serialType)
             .FirstOrDefault();
 

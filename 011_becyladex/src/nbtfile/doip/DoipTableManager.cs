@@ -139,7 +139,7 @@ namespace be.cyladex.nbtfile.doip
             // Numbering in the description is one-based and comes from the current device count.
             // The description is then cut to 20 characters.
             var nr = inputInterface.mOtherDevs.Count + 1;
-            var description = $"{prefix} {nr}: {serialBrand.mName} {((SerialType) serialType).mName}";
+            var description = $"{prefix} {nr}: {serialBrand.mName} {serialType.mName}";
             if (description.Length > 20)
                 description = description.Substring(0, 20);
 
@@ -350,7 +350,7 @@ namespace be.cyladex.nbtfile.doip
                 {
                     // The cast assumes every TTBasicTcDimmer that ends up here is also a
                     // TTCDimmerBase, otherwise it throws.
-                    DoipTable.TunableWhites[function.GetHashCode()] = (TTCDimmerBase)function;
+                    DoipTable.TunableWhites[function.GetHashCode()] = function;
                     DoipTable.TempFunctions.Remove(function.GetHashCode());
                 }
             }

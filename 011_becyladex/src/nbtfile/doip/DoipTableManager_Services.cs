@@ -66,7 +66,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 	public IDryingSystemTypeService DryingSystemTypeService { get; }
 
 	public DoipTableManager()
-		: this((ICurveTypeRepository)null, (ILampTypeRepository)null, (IHeatingSystemTypeRepository)null, (ICoolingSystemTypeRepository)null, (ITdsInterfaceRepository)null, (IExternalHvacSensorIdConverterRepository)null, (IVentingSystemTypeRepository)null, (IDryingSystemTypeRepository)null)
+		: this(null, null, null, null, null, null, null, null)
 	{
 	}
 
@@ -376,7 +376,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 				sname = sname.Substring(0, 20);
 			}
 		}
-		TTAudioSource tTAudioSource = new TTAudioSource(sname, nextFreeAudioSourceLoad, (int)audioInterface.BusAddress.CentralUnit, sourceControl, internalSource, nrondev, serialBrand.mName, serialType.mName, CreateDefaultPresets(10, audioInterface.BusAddress.CentralUnit));
+		TTAudioSource tTAudioSource = new TTAudioSource(sname, nextFreeAudioSourceLoad, audioInterface.BusAddress.CentralUnit, sourceControl, internalSource, nrondev, serialBrand.mName, serialType.mName, CreateDefaultPresets(10, audioInterface.BusAddress.CentralUnit));
 		tTAudioSource.UnderlayingDeviceId = tTAudioSource.GetHashCode().ToString();
 		// The first source created on an interface fixes AudSourceStart; -1 means no source has
 		// been added yet.
@@ -497,7 +497,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 		// in slot 2.
 		int num = templateSource.Key - 1;
 		int nextFreeAudioSourceLoad = GetNextFreeAudioSourceLoad(inputInterface);
-		TTAudioSource tTAudioSource = new TTAudioSource(sourceName, nextFreeAudioSourceLoad, (int)inputInterface.BusAddress.CentralUnit, controlled: false, intern: true, templateSource.Key, serialDevice.mBrand, serialDevice.mType, CreateDefaultPresets(10, inputInterface.BusAddress.CentralUnit));
+		TTAudioSource tTAudioSource = new TTAudioSource(sourceName, nextFreeAudioSourceLoad, inputInterface.BusAddress.CentralUnit, controlled: false, intern: true, templateSource.Key, serialDevice.mBrand, serialDevice.mType, CreateDefaultPresets(10, inputInterface.BusAddress.CentralUnit));
 		inputInterface.mAudSources[num] = tTAudioSource;
 		if (inputInterface.AudSourceStart == -1)
 		{
@@ -614,7 +614,7 @@ public partial class DoipTableManager : IDoipTableManager, INotifyPropertyChange
 			for (int i = 0; i < ((SerialTypeAmplifier)(object)serialType).mZoneCount; i++)
 			{
 				int nextFreeAudioZoneLoad = GetNextFreeAudioZoneLoad(audioInterface);
-				TTAudioZone tTAudioZone = new TTAudioZone("Zone " + nextFreeAudioZoneLoad + " on " + audioInterface.BusAddress.CentralUnit, (int)audioInterface.BusAddress.CentralUnit, (short)nextFreeAudioZoneLoad);
+				TTAudioZone tTAudioZone = new TTAudioZone("Zone " + nextFreeAudioZoneLoad + " on " + audioInterface.BusAddress.CentralUnit, audioInterface.BusAddress.CentralUnit, (short)nextFreeAudioZoneLoad);
 				tTAudioZone.mKind = 3;
 				// Param is the 1-based position of the zone on the interface; the zone is stored
 				// under the 0-based count before it is added.

@@ -1774,7 +1774,7 @@ namespace be.cyladex.nbtfile.doip
                 {
                 try
                     {
-                    var sens = (TTSensor)keyValuePair.Value;
+                    var sens = keyValuePair.Value;
                     WriteAnaInput(stwr, keyValuePair.Key, sens, table);
                     }
                 catch (Exception)
@@ -1806,8 +1806,8 @@ namespace be.cyladex.nbtfile.doip
                 {
                 if (ittSwitch != null && !ittSwitch.IsBistable)
                     {
-                    ((TTButton)ittSwitch).ExtraLong = new TTFncSet();
-                    ((TTButton)ittSwitch).ExtraShort = new TTFncSet();
+                    ittSwitch.ExtraLong = new TTFncSet();
+                    ittSwitch.ExtraShort = new TTFncSet();
                     }
                 }
             }

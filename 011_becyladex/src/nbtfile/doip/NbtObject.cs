@@ -49,7 +49,7 @@ namespace be.cyladex.nbtfile.doip
                 s = s.Replace("\n", "");
 
             if (s.Contains(";"))
-                s = s.Replace((char)';', ',');
+                s = s.Replace(';', ',');
 
             return s.Trim();
         }

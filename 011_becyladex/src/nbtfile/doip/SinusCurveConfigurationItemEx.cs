@@ -21,9 +21,9 @@ namespace be.cyladex.nbtfile.doip
         {
             if (isGoingDown(configuration))
             {
-                return (double)Math.PI / 2d - (double)configuration.GetBValue() * (double)configuration.StartTime;
+                return Math.PI / 2d - (double)configuration.GetBValue() * configuration.StartTime;
             }
-            return -(double)Math.PI / 2d - (double)configuration.GetBValue() * (double)configuration.StartTime;
+            return -Math.PI / 2d - (double)configuration.GetBValue() * configuration.StartTime;
         }
         /// <summary>
         /// Half a period spans StartTime to StopTime. For example, 8 to 20 gives pi/12. Equal times
@@ -31,7 +31,7 @@ namespace be.cyladex.nbtfile.doip
         /// </summary>
         public static double GetBValue(this CurveConfiguration.SinusCurveConfigurationItem configuration)
         {
-            return (double)Math.PI / (double)(configuration.StopTime - configuration.StartTime);
+            return Math.PI / (configuration.StopTime - configuration.StartTime);
         }
 
     }

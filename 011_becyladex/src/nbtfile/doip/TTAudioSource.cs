@@ -203,7 +203,7 @@ namespace be.cyladex.nbtfile.doip
 				}
 			}
 			// Load is passed as the source number, which keeps the clone at the same address.
-			return new TTAudioSource( string.Copy( this.Name ), (int)this.Load, (int)Centrale,
+			return new TTAudioSource( string.Copy( this.Name ), Load, Centrale,
 				this.mControlled, this.mInternal, this.mNrOnDev, this.mBrand, this.mType, pre, this.UnderlayingDeviceId,
 				this.HasFeedback, this.AudioSourceType, this.SupportNextPrevious );
 		}

@@ -87,7 +87,7 @@ namespace be.cyladex.nbtfile.doip
 		/// <returns>a cloned Audoizone</returns>
 		public override object Clone()
 		{
-			TTAudioZone az = new TTAudioZone( this.mKind, this.Param, this.Name, (int)this.Centrale, this.Address.mNr );
+			TTAudioZone az = new TTAudioZone( this.mKind, this.Param, this.Name, Centrale, this.Address.mNr );
 			for ( int i = 0; i < this.mInputs.Length; i++ )
 			{
 				// Each input is copied into a new object so the clone's inputs do not share state

@@ -453,7 +453,7 @@ namespace be.cyladex.nbtfile.doip
 
 		public override SortItem GetSortItem(int key, int cen)
 		{
-            return new SortItem((int)this.Address.mFnc, this.Address.mNr, this.Room, this.Icon, cen);
+            return new SortItem(Address.mFnc, this.Address.mNr, this.Room, this.Icon, cen);
 		}
 
 		public override bool ShowCentralDisplayText()
@@ -613,7 +613,7 @@ namespace be.cyladex.nbtfile.doip
 		/// </summary>
 		public static int GenerateLookUpKey(byte centralUnit, int load)
 		{
-			int num = (int)centralUnit << 24;
+			int num = centralUnit << 24;
 			num |= 25 << 16;
 			return num | load;
 		}

@@ -91,7 +91,7 @@ namespace be.cyladex.nbtfile.doip
         /// </summary>
         public override object Clone()
         {
-            return new TTCPConnector(Name, (short)Load, (byte)Centrale, brandType, serialType, IndexOnInterface, PowerPhase) { RealTimeSensor = RealTimeSensor.Clone(), TotalSensor = TotalSensor.Clone() };
+            return new TTCPConnector(Name, Load, Centrale, brandType, serialType, IndexOnInterface, PowerPhase) { RealTimeSensor = RealTimeSensor.Clone(), TotalSensor = TotalSensor.Clone() };
         }
 
         public override bool ShowCentralDisplayText()

@@ -140,7 +140,7 @@ namespace be.cyladex.nbtfile.doip {
 				String[] vals = new String[2];
 				// FncShort is indexed by the function code, so a code outside its range throws
 				// while printing.
-				vals[0] = shortNames.FncShort[(int)set.mFnc];
+				vals[0] = shortNames.FncShort[set.mFnc];
 				vals[1] = tabel.GetDisplayString(set);
 				element.AddText(vals, new int[] { 10, 80 }, 3);
 			}

@@ -31,7 +31,7 @@ namespace be.cyladex.nbtfile.doip
         {
             // The sensors are deep-copied so that editing the clone leaves the original's list and
             // sets unchanged.
-            TTChart nChart = new TTChart(string.Copy(Name), (byte)Address.CentralUnit, (short)Address.mNr);
+            TTChart nChart = new TTChart(string.Copy(Name), Address.CentralUnit, Address.mNr);
             nChart.Sensors = new List<TTFncSet>();
             foreach (TTFncSet ttfs in Sensors) nChart.Sensors.Add(ttfs.Clone());
             return nChart;

@@ -149,11 +149,11 @@ namespace be.cyladex.nbtfile.doip
         /// <summary>
         /// Every clock line uses function number 69 in its address.
         /// </summary>
-        public TTClockLine(String name, byte cen, short nr) : base(name, new TTAdres(cen, (byte)69, nr))
+        public TTClockLine(String name, byte cen, short nr) : base(name, new TTAdres(cen, 69, nr))
         {    
                     }
 
-        public TTClockLine(String name, byte cen, short nr, bool allowUserChanges) : base(name, new TTAdres(cen, (byte)69, nr))
+        public TTClockLine(String name, byte cen, short nr, bool allowUserChanges) : base(name, new TTAdres(cen, 69, nr))
         {
             if (allowUserChanges)
             {
@@ -163,7 +163,7 @@ namespace be.cyladex.nbtfile.doip
         }
 
         public TTClockLine(DateTime dt, TTFncSet fs, int rc, int ri, ClockTableTypes lijst, short days, byte cen, short nr, bool allowUserChanges, String name) : 
-            base("Clock " + cen + ", " + nr, new TTAdres(cen, (byte)69, nr))
+            base("Clock " + cen + ", " + nr, new TTAdres(cen, 69, nr))
         {
             mDate = dt;
             mOutput = fs;
@@ -176,7 +176,7 @@ namespace be.cyladex.nbtfile.doip
                 Name = name;
         }
 
-        public TTClockLine(ClockTableTypes lijst, byte cen, short nr) : base("Clock " + cen + ", " + nr, new TTAdres(cen, (byte)69, nr))
+        public TTClockLine(ClockTableTypes lijst, byte cen, short nr) : base("Clock " + cen + ", " + nr, new TTAdres(cen, 69, nr))
         {
             mDate = DateTime.Now;
             // Starts at the next whole hour, e.g. 14:37 becomes 15:37, drops to 15:00? No: the
@@ -188,7 +188,7 @@ namespace be.cyladex.nbtfile.doip
             ClockList = lijst;
         }
 
-        public TTClockLine(ClockTableTypes lijst, DateTime dt, byte cen, short nr) : base("Clock " + cen + ", " + nr, new TTAdres(cen, (byte)69, nr))
+        public TTClockLine(ClockTableTypes lijst, DateTime dt, byte cen, short nr) : base("Clock " + cen + ", " + nr, new TTAdres(cen, 69, nr))
         {
             mDate = dt;
             RepCount = 1;
@@ -378,7 +378,7 @@ namespace be.cyladex.nbtfile.doip
         internal void RecalToPast(DateTime tijd)
         {
             //subtract days to first day of week
-            if ((int)(tijd.DayOfWeek) == 0)
+            if (tijd.DayOfWeek == 0)
             {
                 tijd = tijd.AddDays(-6);
             }
@@ -460,7 +460,7 @@ namespace be.cyladex.nbtfile.doip
         {
             DateTime tijd = DateTime.Now.Date;
             //go back to start of week
-            if ((int)(tijd.DayOfWeek) == 0)
+            if (tijd.DayOfWeek == 0)
             {
                 tijd = tijd.AddDays(-6);
             }

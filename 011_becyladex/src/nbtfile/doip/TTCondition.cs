@@ -125,7 +125,7 @@ namespace be.cyladex.nbtfile.doip
 
             for (int i = 0; i < mOutp.Length; i++)
             {
-                res.mOutp[i] = (TTFncSet)this.mOutp[i].Clone();
+                res.mOutp[i] = this.mOutp[i].Clone();
                 res.mLogic[i] = this.mLogic[i];
                 res.Centrale = this.Centrale;
             }
@@ -184,7 +184,7 @@ namespace be.cyladex.nbtfile.doip
             for (int i = 0; i < 5; i++)
             {
                 oselect.setFncSet(mOutp[i], -1, false, false);
-                string[] str = new string[] { sorts.FncShort[(int)mOutp[i].mFnc], tabel.GetDisplayString(mOutp[i]) + " " + GetCString((int)GetCondition(i)) + " " + oselect.GetLevelString() };
+                string[] str = new string[] { sorts.FncShort[mOutp[i].mFnc], tabel.GetDisplayString(mOutp[i]) + " " + GetCString((int)GetCondition(i)) + " " + oselect.GetLevelString() };
                 element.AddText(str, new int[] { 10, 80 }, 3);
                 // The operator shown between two rows is mLogic[i + 1], so mLogic[0] is never
                 // printed; listing stops at the first empty slot after the current row.

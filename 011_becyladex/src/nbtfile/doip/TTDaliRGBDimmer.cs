@@ -98,7 +98,7 @@ namespace be.cyladex.nbtfile.doip {
 
             String[] texts = new String[3] {
                 prosoftNames.GetString("RGB"),
-                shortNames.FncShort[(int)DaliDimmer.mFnc],
+                shortNames.FncShort[DaliDimmer.mFnc],
                 tabel.GetDisplayString(DaliDimmer)
             };
 

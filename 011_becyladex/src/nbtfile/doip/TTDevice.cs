@@ -288,7 +288,7 @@ namespace be.cyladex.nbtfile.doip
 
         public virtual SortItem GetSortItem(int key, int cen)
         {
-            return new SortItem(Address.mFnc, Address.mNr, (int)cen);
+            return new SortItem(Address.mFnc, Address.mNr, cen);
         }
 
         public virtual bool IsSingleRoomDevice()

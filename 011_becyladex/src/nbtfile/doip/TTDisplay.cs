@@ -109,7 +109,7 @@ namespace be.cyladex.nbtfile.doip
       
 		public static int GenerateLookUpKey(byte centralUnit, int load)
 		{
-			int num = (int)centralUnit << 24;
+			int num = centralUnit << 24;
             num |= (int)Functions.Display << 16;
             return num | load;
 		}

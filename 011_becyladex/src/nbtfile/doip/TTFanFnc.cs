@@ -78,7 +78,7 @@ namespace be.cyladex.nbtfile.doip
             var oselect = new FncSelector();
             oselect.setTables(tabel);
             oselect.setFncSet(mOutplight, -1, false, false);
-            string[] str = new string[] { oselect.GetLevelString(), sorts.FncShort[(int)mOutplight.mFnc], tabel.GetDisplayString(mOutplight) };
+            string[] str = new string[] { oselect.GetLevelString(), sorts.FncShort[mOutplight.mFnc], tabel.GetDisplayString(mOutplight) };
             element.AddText(str, new int[] { 10, 80, 120 }, 3);
 
             oselect = new FncSelector();
@@ -89,7 +89,7 @@ namespace be.cyladex.nbtfile.doip
             oselect.setFncSet(mOutpfan, -1, false, false);
 
 
-            str = new string[] { oselect.GetLevelString(), sorts.FncShort[(int)mOutpfan.mFnc], tabel.GetDisplayString(mOutpfan), oselect.GetDelayString() };
+            str = new string[] { oselect.GetLevelString(), sorts.FncShort[mOutpfan.mFnc], tabel.GetDisplayString(mOutpfan), oselect.GetDelayString() };
             element.AddText(str, new int[] { 10, 80, 120, 5 }, 3);
 
 

@@ -96,7 +96,7 @@ namespace be.cyladex.nbtfile.doip
 
 			string[] printval = new string[3];
 			printval[0] = sel.GetLevelString();
-			printval[1] = names.FncShort[(int)mCondition.mFnc];
+			printval[1] = names.FncShort[mCondition.mFnc];
 			printval[2] = tabel.GetDisplayString(mCondition.GetSourceAdres(), false, true);
 			element.AddText(printval, new Int32[] { 20, 90, 130 }, 3);
 
@@ -107,7 +107,7 @@ namespace be.cyladex.nbtfile.doip
 			element.AddText(resEn.GetString("FNC_IFELSE4"), 3, 10);
 			printval = new string[3];
 			printval[0] = sel.GetLevelString();
-			printval[1] = names.FncShort[(int)mContrue.mFnc];
+			printval[1] = names.FncShort[mContrue.mFnc];
 			printval[2] = tabel.GetDisplayString(mContrue.GetSourceAdres(), false, true);
 			element.AddText(printval, new Int32[] { 20, 90, 130 }, 3);
 
@@ -118,7 +118,7 @@ namespace be.cyladex.nbtfile.doip
 			element.AddText(resEn.GetString("FNC_IFELSE5"), 3, 10);
 			printval = new string[3];
 			printval[0] = sel.GetLevelString();
-			printval[1] = names.FncShort[(int)mConfalse.mFnc];
+			printval[1] = names.FncShort[mConfalse.mFnc];
 			printval[2] = tabel.GetDisplayString(mConfalse.GetSourceAdres(), false, true);
 			element.AddText(printval, new Int32[] { 20, 90, 130 }, 3);
 

@@ -23,7 +23,7 @@ namespace be.cyladex.nbtfile.doip
         public override object Clone()
         {
             // Only the address is carried over; Icon goes back to 0 in the constructor.
-            return new TTLatusDisplay(Centrale, Fnc, (short)Load);
+            return new TTLatusDisplay(Centrale, Fnc, Load);
         }
 
         public override bool SupportMessages

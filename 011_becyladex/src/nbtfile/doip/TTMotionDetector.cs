@@ -148,7 +148,7 @@ namespace be.cyladex.nbtfile.doip {
 
 			String[] texts = new String[3] {
 				function.GetLevelString(),
-				shortNames.FncShort[(int) function.GetTTFncSet().mFnc],
+				shortNames.FncShort[ function.GetTTFncSet().mFnc],
 				tabel.GetDisplayString(function.GetTTFncSet())
 			};
 
@@ -161,7 +161,7 @@ namespace be.cyladex.nbtfile.doip {
 
 			texts = new String[4] {
 				function.GetLevelString(),
-				shortNames.FncShort[ (int) Output.mFnc ],
+				shortNames.FncShort[  Output.mFnc ],
 				tabel.GetDisplayString(Output),
 				function.GetDelayString()
 			};

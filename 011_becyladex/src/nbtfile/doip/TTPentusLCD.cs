@@ -55,7 +55,7 @@ namespace be.cyladex.nbtfile.doip
         {
             // The timeout and AutoDisplayOn are copied; other state goes back to its defaults
             // in the clone.
-            return (TTPentusLCD)new TTPentusLCD(Centrale, Fnc, Load) { DisplayTimeOut = DisplayTimeOut, AutoDisplayOn = _autoDisplayOn?.Clone() };
+            return new TTPentusLCD(Centrale, Fnc, Load) { DisplayTimeOut = DisplayTimeOut, AutoDisplayOn = _autoDisplayOn?.Clone() };
         }
 
 

@@ -57,7 +57,7 @@ namespace be.cyladex.nbtfile.doip
                     case RegimeType.Weekend:
                         return 3;
                     default:
-                        return (short) Address.mNr;
+                        return Address.mNr;
                 }
             }
         }

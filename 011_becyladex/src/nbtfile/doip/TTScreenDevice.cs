@@ -161,7 +161,7 @@ namespace be.cyladex.nbtfile.doip
 
         public override SortItem GetSortItem(int key, int cen)
         {
-            return new SortItem((int)Address.mFnc, key, Room, Icon, cen);
+            return new SortItem(Address.mFnc, key, Room, Icon, cen);
         }
 
         public override bool IsSingleRoomDevice()

@@ -29,7 +29,7 @@ namespace be.cyladex.nbtfile.doip
         /// <param name="name"></param>
         /// <param name="centralUnit"></param>
         /// <param name="nr"></param>
-        public TTSharedOutput(string name, byte centralUnit, short nr) : base(name, new TTAdres(centralUnit, (byte)73, nr))
+        public TTSharedOutput(string name, byte centralUnit, short nr) : base(name, new TTAdres(centralUnit, 73, nr))
         {
         }
 

@@ -389,7 +389,7 @@ namespace be.cyladex.nbtfile.doip
 				List<byte> protocoloptions = new List<byte>();
 				TTAdres protocol = new TTAdres(1, Fnc, Load);
 				protocoloptions.AddRange(protocol.GetScreenBytes());
-				protocoloptions.Add((byte)mCodec);
+				protocoloptions.Add(mCodec);
 
 				// An empty or invalid URL throws here, and the catch returns whatever records were
 				// added before, possibly none.
@@ -401,7 +401,7 @@ namespace be.cyladex.nbtfile.doip
 
 				for (int i = 0; i < 4; i++)
 				{
-					protocoloptions.Add((byte)0x00);
+					protocoloptions.Add(0x00);
 				}
 
 				//Outputs
@@ -424,7 +424,7 @@ namespace be.cyladex.nbtfile.doip
 				servAdresOpts.AddRange(tcpserver.GetScreenBytes());
 				for (int i = 0; i < 3; i++)
 				{
-					servAdresOpts.Add((byte)0x00);
+					servAdresOpts.Add(0x00);
 				}
 
 				string hostname = objUri.Host;

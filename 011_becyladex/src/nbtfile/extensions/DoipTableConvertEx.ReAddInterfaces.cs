@@ -356,11 +356,11 @@ namespace be.cyladex.nbtfile.Extensions
                             // its new number.
                             if (functionSetOldSensor.GetSensType() == (int) Sensors.TotalPowerWithDirection && dualRateSensorIndex != null)
                             {
-                                functionSet.Load = (short)(dualRateSensorIndex.Address.mNr);
+                                functionSet.Load = dualRateSensorIndex.Address.mNr;
                             }
                             else
                             {                       
-                                functionSet.Load = (short)(functionSetOldSensor.Address.mNr);
+                                functionSet.Load = functionSetOldSensor.Address.mNr;
                             }
                         }
                     }

@@ -439,7 +439,7 @@ namespace be.cyladex.nbtfile.Extensions
                 // When no group 1 exists, a new group is created with the localized name and
                 // access rule behavior 0.
                 var noOneGroup = new Group(rm.GetString("NoGroupAssigned"),
-                    new TTAdres(0, (byte)249, 0));
+                    new TTAdres(0, 249, 0));
                 noOneGroup.AccessRuleBehavior = 0;
                 
                 groups.Add(noOneGroup.Address, noOneGroup);
@@ -447,11 +447,11 @@ namespace be.cyladex.nbtfile.Extensions
 
             // The guest user is written through the indexer, so running this again replaces the
             // guest user instead of adding a second one.
-            var guestUser = new User(new TTAdres(0, (byte)248, 0), "Guest");
+            var guestUser = new User(new TTAdres(0, 248, 0), "Guest");
             guestUser.CloudRole = CloudRoleBase.CreateCloudRole(CloudRoles.User);
             // The guest's group uses the same address as the group created above when none
             // existed.
-            guestUser.Group = new TTAdres(0, (byte)249, 0);
+            guestUser.Group = new TTAdres(0, 249, 0);
             doipTable.UserTable.Users[guestUser.Address] = guestUser;
 
             return doipTable;

@@ -40,7 +40,7 @@ namespace be.cyladex.nbtfile.extensions
             Lvl = byte.MaxValue,
             OppositLvl = new byte[1]
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = byte.MaxValue,
@@ -52,7 +52,7 @@ namespace be.cyladex.nbtfile.extensions
       }
       // For sources of function 52 or 58, the old action decides the outcome; for other sources,
       // the level is tested first, and only then action 3.
-      if (sourceDevice.Fnc == (ushort) 52 || sourceDevice.Fnc == (ushort) 58)
+      if (sourceDevice.Fnc == 52 || sourceDevice.Fnc == 58)
       {
         if (readerFncSet.Act == byte.MaxValue)
           return new TTFncSet(readerFncSet.GetTTAdres())
@@ -61,7 +61,7 @@ namespace be.cyladex.nbtfile.extensions
             Act = Actions.MOOD,
             Lvl = byte.MaxValue
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = byte.MaxValue,
@@ -70,7 +70,7 @@ namespace be.cyladex.nbtfile.extensions
           };
         // Old action 3 becomes a DIM with level 103, the same value used in every flag-like
         // converter here.
-        if (readerFncSet.Act == (byte) 3)
+        if (readerFncSet.Act == 3)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = byte.MaxValue,
@@ -88,14 +88,14 @@ namespace be.cyladex.nbtfile.extensions
           Act = Actions.MOOD,
           Lvl = byte.MaxValue
         };
-      if (readerFncSet.Lvl == (byte) 0)
+      if (readerFncSet.Lvl == 0)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = byte.MaxValue,
           Act = Actions.MOOD,
           Lvl = 0
         };
-      if (readerFncSet.Act == (byte) 3)
+      if (readerFncSet.Act == 3)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = byte.MaxValue,
@@ -133,7 +133,7 @@ namespace be.cyladex.nbtfile.extensions
             Lvl = byte.MaxValue,
             OppositLvl = new byte[1]
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
@@ -143,7 +143,7 @@ namespace be.cyladex.nbtfile.extensions
           };
         throw new UnSupportedRelationShipException(readerFncSet, sourceDevice, views, "Unable to convert relationship to flag with view " + views.ToString() + " for action " + readerFncSet.Act.ToString());
       }
-      if (sourceDevice.Fnc == (ushort) 52 || sourceDevice.Fnc == (ushort) 28)
+      if (sourceDevice.Fnc == 52 || sourceDevice.Fnc == 28)
       {
         if (readerFncSet.Act == byte.MaxValue)
           return new TTFncSet(readerFncSet.GetTTAdres())
@@ -152,14 +152,14 @@ namespace be.cyladex.nbtfile.extensions
             Act = Actions.MOOD,
             Lvl = byte.MaxValue
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
             Act = Actions.MOOD,
             Lvl = 0
           };
-        if (readerFncSet.Act == (byte) 3)
+        if (readerFncSet.Act == 3)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
@@ -175,14 +175,14 @@ namespace be.cyladex.nbtfile.extensions
           Act = Actions.MOOD,
           Lvl = byte.MaxValue
         };
-      if (readerFncSet.Lvl == (byte) 0)
+      if (readerFncSet.Lvl == 0)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
           Act = Actions.MOOD,
           Lvl = 0
         };
-      if (readerFncSet.Act == (byte) 3)
+      if (readerFncSet.Act == 3)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
@@ -217,7 +217,7 @@ namespace be.cyladex.nbtfile.extensions
             Lvl = byte.MaxValue,
             OppositLvl = new byte[1]
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
@@ -228,7 +228,7 @@ namespace be.cyladex.nbtfile.extensions
         throw new UnSupportedRelationShipException(readerFncSet, sourceDevice, views, "Unable to convert relationship to timed local mood with view " + views.ToString() + " for action " + readerFncSet.Act.ToString());
       }
       // Here the function-based branch covers 52, 28 and 58.
-      if (sourceDevice.Fnc == (ushort) 52 || sourceDevice.Fnc == (ushort) 28 || sourceDevice.Fnc == (ushort) 58)
+      if (sourceDevice.Fnc == 52 || sourceDevice.Fnc == 28 || sourceDevice.Fnc == 58)
       {
         if (readerFncSet.Act == byte.MaxValue)
           return new TTFncSet(readerFncSet.GetTTAdres())
@@ -237,14 +237,14 @@ namespace be.cyladex.nbtfile.extensions
             Act = Actions.MOOD,
             Lvl = byte.MaxValue
           };
-        if (readerFncSet.Act == (byte) 0)
+        if (readerFncSet.Act == 0)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
             Act = Actions.MOOD,
             Lvl = 0
           };
-        if (readerFncSet.Act == (byte) 3)
+        if (readerFncSet.Act == 3)
           return new TTFncSet(readerFncSet.GetTTAdres())
           {
             Centrale = 1,
@@ -260,14 +260,14 @@ namespace be.cyladex.nbtfile.extensions
           Act = Actions.MOOD,
           Lvl = byte.MaxValue
         };
-      if (readerFncSet.Lvl == (byte) 0)
+      if (readerFncSet.Lvl == 0)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
           Act = Actions.MOOD,
           Lvl = 0
         };
-      if (readerFncSet.Act == (byte) 3)
+      if (readerFncSet.Act == 3)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Centrale = 1,
@@ -285,11 +285,11 @@ namespace be.cyladex.nbtfile.extensions
     {
       // A source of function 25 is checked before the view, so it gets this mood form in every
       // view, with the old Act and Lvl carried as the two Data bytes rather than as an action.
-      if (sourceDevice.Fnc == (ushort) 25)
+      if (sourceDevice.Fnc == 25)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue),
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue),
           Data = new byte[2]
           {
             readerFncSet.Act,
@@ -310,71 +310,71 @@ namespace be.cyladex.nbtfile.extensions
           Act = Actions.MOOD,
           Lvl = readerFncSet.Lvl,
           OppositLvl = new byte[1],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
       if (views == Views.Groups)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
       // For a source of function 10, toggle action 2 becomes a mood at the old level. Any other
       // source turns action 2 into a TOGGLE with no level. This check has to stay ahead of that
       // more general one.
-      if (readerFncSet.Act == (byte) 2 && sourceDevice.Fnc == (ushort) 10)
+      if (readerFncSet.Act == 2 && sourceDevice.Fnc == 10)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
-      if (readerFncSet.Act == (byte) 2)
+      if (readerFncSet.Act == 2)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.TOGGLE,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
-      if (readerFncSet.Act == (byte) 41)
+      if (readerFncSet.Act == 41)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
-      if (readerFncSet.Act == (byte) 40)
+      if (readerFncSet.Act == 40)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
-      if (readerFncSet.Act == (byte) 42)
+      if (readerFncSet.Act == 42)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_UP,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
-      if (readerFncSet.Act == (byte) 43)
+      if (readerFncSet.Act == 43)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_DOWN,
           Lvl = readerFncSet.Lvl,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
       // The step and stop actions (16, 18 and 19) carry neither level nor options.
-      if (readerFncSet.Act == (byte) 16)
+      if (readerFncSet.Act == 16)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_UP
         };
-      if (readerFncSet.Act == (byte) 18)
+      if (readerFncSet.Act == 18)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.STOP
         };
-      if (readerFncSet.Act == (byte) 19)
+      if (readerFncSet.Act == 19)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_DOWN
@@ -393,11 +393,11 @@ namespace be.cyladex.nbtfile.extensions
       Views views,
       DoipTable doip)
     {
-      if (sourceDevice.Fnc == (ushort) 25)
+      if (sourceDevice.Fnc == 25)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue),
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue),
           Data = new byte[2]
           {
             readerFncSet.Act,
@@ -418,7 +418,7 @@ namespace be.cyladex.nbtfile.extensions
           Act = Actions.MOOD,
           Lvl = readerFncSet.Data[3],
           OppositLvl = new byte[1],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         // A daylight curve takes precedence over a colour temperature, and at most one of the two
         // is applied to the result.
@@ -430,19 +430,19 @@ namespace be.cyladex.nbtfile.extensions
       }
       // For a source of function 26, action 0 becomes a bare mood with no level or options. Any
       // other source with action 0 falls through to the exception.
-      if (readerFncSet.Act == (byte) 0 && sourceDevice.Fnc == (ushort) 26)
+      if (readerFncSet.Act == 0 && sourceDevice.Fnc == 26)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD
         };
-      if (readerFncSet.Act == (byte) 2)
+      if (readerFncSet.Act == 2)
       {
         // A toggle gets the fixed level 254.
         TTFncSet ttFncSet = new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.TOGGLE,
-          Lvl = (byte) 254,
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Lvl = 254,
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         if (readerFncSet.GetIsMarkedForDayLightCurve())
           ttFncSet.SetDaylightCurve(readerFncSet.getDayLightCurveAdress());
@@ -450,13 +450,13 @@ namespace be.cyladex.nbtfile.extensions
           ttFncSet.SetTemperatureColor(readerFncSet.GetKelvinForTc());
         return ttFncSet;
       }
-      if (readerFncSet.Act == (byte) 41)
+      if (readerFncSet.Act == 41)
       {
         TTFncSet ttFncSet = new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM,
           Lvl = readerFncSet.Data[3],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         if (readerFncSet.GetIsMarkedForDayLightCurve())
           ttFncSet.SetDaylightCurve(readerFncSet.getDayLightCurveAdress());
@@ -464,13 +464,13 @@ namespace be.cyladex.nbtfile.extensions
           ttFncSet.SetTemperatureColor(readerFncSet.GetKelvinForTc());
         return ttFncSet;
       }
-      if (readerFncSet.Act == (byte) 40)
+      if (readerFncSet.Act == 40)
       {
         TTFncSet ttFncSet = new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
           Lvl = readerFncSet.Data[3],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         if (readerFncSet.GetIsMarkedForDayLightCurve())
           ttFncSet.SetDaylightCurve(readerFncSet.getDayLightCurveAdress());
@@ -478,13 +478,13 @@ namespace be.cyladex.nbtfile.extensions
           ttFncSet.SetTemperatureColor(readerFncSet.GetKelvinForTc());
         return ttFncSet;
       }
-      if (readerFncSet.Act == (byte) 42)
+      if (readerFncSet.Act == 42)
       {
         TTFncSet ttFncSet = new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_UP,
           Lvl = readerFncSet.Data[3],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         if (readerFncSet.GetIsMarkedForDayLightCurve())
           ttFncSet.SetDaylightCurve(readerFncSet.getDayLightCurveAdress());
@@ -492,13 +492,13 @@ namespace be.cyladex.nbtfile.extensions
           ttFncSet.SetTemperatureColor(readerFncSet.GetKelvinForTc());
         return ttFncSet;
       }
-      if (readerFncSet.Act == (byte) 43)
+      if (readerFncSet.Act == 43)
       {
         TTFncSet ttFncSet = new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_DOWN,
           Lvl = readerFncSet.Data[3],
-          Opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue)
+          Opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue)
         };
         if (readerFncSet.GetIsMarkedForDayLightCurve())
           ttFncSet.SetDaylightCurve(readerFncSet.getDayLightCurveAdress());
@@ -506,30 +506,30 @@ namespace be.cyladex.nbtfile.extensions
           ttFncSet.SetTemperatureColor(readerFncSet.GetKelvinForTc());
         return ttFncSet;
       }
-      if (readerFncSet.Act == (byte) 16)
+      if (readerFncSet.Act == 16)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_UP
         };
-      if (readerFncSet.Act == (byte) 18)
+      if (readerFncSet.Act == 18)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.STOP
         };
-      if (readerFncSet.Act == (byte) 19)
+      if (readerFncSet.Act == 19)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_DOWN
         };
       // Action 230 becomes a mood, using the Data[3] level when present and 100 when Data is null
       // or shorter than four bytes.
-      if (readerFncSet.Act == (byte) 230)
+      if (readerFncSet.Act == 230)
       {
         TTAdres ttAdres = readerFncSet.GetTTAdres();
         byte num = 100;
         if (readerFncSet.Data != null && readerFncSet.Data.Length > 3)
           num = readerFncSet.Data[3];
-        byte opt = (byte) ((((int) readerFncSet.Opt & 240) >> 4 | ((int) readerFncSet.Opt & 15) << 4) & (int) byte.MaxValue);
+        byte opt = (byte) (((readerFncSet.Opt & 240) >> 4 | (readerFncSet.Opt & 15) << 4) & byte.MaxValue);
         TTFncSet ttFncSet = new TTFncSet(ttAdres)
         {
           Act = Actions.MOOD,
@@ -566,7 +566,7 @@ namespace be.cyladex.nbtfile.extensions
           OppositLvl = new byte[3]
         };
       // Actions 233 and 2 both map to DIM. Action 231 maps to a mood without OppositLvl.
-      if (readerFncSet.Act == (byte) 233 || readerFncSet.Act == (byte) 2)
+      if (readerFncSet.Act == 233 || readerFncSet.Act == 2)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM,
@@ -574,24 +574,24 @@ namespace be.cyladex.nbtfile.extensions
           Data = readerFncSet.Data,
           OppositLvl = new byte[3]
         };
-      if (readerFncSet.Act == (byte) 231)
+      if (readerFncSet.Act == 231)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.MOOD,
           Opt = readerFncSet.Opt,
           Data = readerFncSet.Data
         };
-      if (readerFncSet.Act == (byte) 16)
+      if (readerFncSet.Act == 16)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_UP
         };
-      if (readerFncSet.Act == (byte) 18)
+      if (readerFncSet.Act == 18)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.STOP
         };
-      if (readerFncSet.Act == (byte) 19)
+      if (readerFncSet.Act == 19)
         return new TTFncSet(readerFncSet.GetTTAdres())
         {
           Act = Actions.DIM_STEP_DOWN

@@ -147,7 +147,7 @@ namespace be.cyladex.nbtfile.extensions
                     {
                         Act = Actions.GO_To_Position,
                         Lvl = 255,
-                        OppositLvl = new byte[] {(byte) 1}
+                        OppositLvl = new byte[] { 1 }
                     };
                 }
                 else if (readerFncSet.Act == 11)
@@ -158,7 +158,7 @@ namespace be.cyladex.nbtfile.extensions
                         {
                             Act = Actions.GO_To_Position,
                             Lvl = 100,
-                            OppositLvl = new byte[]{(byte) 1}
+                            OppositLvl = new byte[]{ 1 }
                         };
                     }
                     else if (readerFncSet.Lvl == 201)

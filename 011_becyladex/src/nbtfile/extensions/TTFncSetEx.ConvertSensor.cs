@@ -40,8 +40,8 @@ namespace be.cyladex.nbtfile.extensions
                     {
                         if (sourceDevice.Fnc == 25 || sourceDevice.Fnc == 12)
                         {
-                            sensor = new TTSensor("dummy", (byte)1, (short)1);
-                            sensor.SetType((byte)4);
+                            sensor = new TTSensor("dummy", 1, 1);
+                            sensor.SetType(4);
                         }
                         else
                             throw new DeviceNotFoundException("Device not found on adress " + sensorAdres.ToString(), sensorAdres);
@@ -134,8 +134,8 @@ namespace be.cyladex.nbtfile.extensions
                     {
                         if (sourceDevice.Fnc == 25 || sourceDevice.Fnc == 12)
                         {
-                            sensor = new TTSensor("dummy", (byte)1, (short)1);
-                            sensor.SetType((byte)4);
+                            sensor = new TTSensor("dummy", 1, 1);
+                            sensor.SetType(4);
                         }
                         else
                             throw new DeviceNotFoundException("Device not found on adress " + sensorAdres.ToString(), sensorAdres);

@@ -546,7 +546,7 @@ public static partial class TTFncSetEx
                 // A throwaway sensor set to the ConstantLightControl type exists only so
                 // ActionProvider can list the condition values for that type. Its name and numbers
                 // have no other use.
-                TTSensor contSensor = new TTSensor("dummy", 1, (short)1);
+                TTSensor contSensor = new TTSensor("dummy", 1, 1);
                 contSensor.SetType(SensorTypes.ConstantLightControl);
 
                 var possibleactions = ActionProvider.Instance.GetPossibleConditions(contSensor);
@@ -637,7 +637,7 @@ public static partial class TTFncSetEx
         // no OppositLvl is set.
         if (readerFncSet.Act == 240)
         {
-            TTSensor contSensor = new TTSensor("dummy", 1, (short)1);
+            TTSensor contSensor = new TTSensor("dummy", 1, 1);
             contSensor.SetType(SensorTypes.ConstantLightControl);
 
             var possibleactions = ActionProvider.Instance.GetPossibleConditions(contSensor);

@@ -32,7 +32,7 @@ namespace be.cyladex.nbtfile.extensions
             if (sensor.IsTemperatureSensor())
             {
                 // The delta flag is ignored here, so absolute and delta values scale the same way.
-                return (float)b / 10f;
+                return b / 10f;
             }
             switch (sensor.GetSensType())
             {
@@ -41,7 +41,7 @@ namespace be.cyladex.nbtfile.extensions
                 case 5:
                     // Sensor types 3 to 5 use a logarithmic scale: 10^(b/40) - 1, rounded to two
                     // places, so 0 gives 0 and 40 gives 9.
-                    return (float)Math.Round((float)(Math.Pow(10.0, (double)b / 40.0) - 1.0), 2);
+                    return (float)Math.Round((float)(Math.Pow(10.0, b / 40.0) - 1.0), 2);
                 default:
                     // Other non-temperature types keep the raw number unscaled.
                     return b;

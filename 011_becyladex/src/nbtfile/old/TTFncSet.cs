@@ -452,7 +452,7 @@ namespace be.cyladex.nbtfile.old
                 return new TTFncSet();
             }
 
-            return new TTFncSet((byte)Opt, (short)((Data[0] << 8) | Data[1]), Lvl, 0x00, 0x00, 0x00);
+            return new TTFncSet(Opt, (short)((Data[0] << 8) | Data[1]), Lvl, 0x00, 0x00, 0x00);
         }
 
         public void SetExtraFunctionSet(byte cen, byte fnc, short load)

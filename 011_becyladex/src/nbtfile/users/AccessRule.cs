@@ -19,7 +19,7 @@ namespace be.cyladex.nbtfile.users
         /// </summary>
         public int ReaderKey { get; set; }
 
-        private TTAdres _groupOrUserid = new TTAdres((byte)0, (byte)0, (short)0);
+        private TTAdres _groupOrUserid = new TTAdres(0, 0, 0);
 
         public const int READER_NONE = 0;
         public const int READER_ALL = 1;
@@ -205,7 +205,7 @@ namespace be.cyladex.nbtfile.users
             selector.setParentIndex(index);
             selector.setFncSet(fncSet, -1, false, false);
 
-            string[] print = new string[3]{ selector.GetLevelString(), new ShortNames().FncShort[(int)fncSet.mFnc], table.GetDisplayString(fncSet)};
+            string[] print = new string[3]{ selector.GetLevelString(), new ShortNames().FncShort[fncSet.mFnc], table.GetDisplayString(fncSet)};
             element.AddText(print, new int[3] { 20, 160, 200  },5);
         }
 

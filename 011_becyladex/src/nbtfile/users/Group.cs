@@ -23,7 +23,7 @@ namespace be.cyladex.nbtfile.users
         {
             // Groups read from the nbt file are rebuilt with these same first two address bytes
             // and the id in the last field.
-            base.Address = new TTAdres((byte)0, (byte)0xf9, (short)0);
+            base.Address = new TTAdres(0, 0xf9, 0);
         }
 
         internal void SetPassWord(String val)
@@ -67,7 +67,7 @@ namespace be.cyladex.nbtfile.users
             // field replaces the hash from the fourth.
             string[] parts = line.Split(';');
             int id = int.Parse(parts[1].Trim());
-            Address = new TTAdres((byte)0, (byte)0xf9, (short)id);
+            Address = new TTAdres(0, 0xf9, (short)id);
             Name = parts[2].Trim();
             mHash = parts[3];
             if (parts.Length > 4 && !parts[4].Equals(""))

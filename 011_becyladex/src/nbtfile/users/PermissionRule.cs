@@ -49,7 +49,7 @@ namespace be.cyladex.nbtfile.users
         /// </summary>
         public enum ComponentType
         {
-            AccessControlReader = (int)be.cyladex.nbtbase.constants.Functions.ACCESS_CONTROL,
+            AccessControlReader = nbtbase.constants.Functions.ACCESS_CONTROL,
         }
 
         private Type _permissionRuleType;

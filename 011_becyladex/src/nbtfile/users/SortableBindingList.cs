@@ -60,7 +60,7 @@ namespace be.cyladex.nbtfile.users
         {
             foreach (T item in Items)
             {
-                UserGroupModelBase usg = (UserGroupModelBase)item;
+                UserGroupModelBase usg = item;
                 // Returns the wrapped object of the first model whose id matches, or null if none
                 // does.
                 if (usg.GetId() == id)
@@ -76,7 +76,7 @@ namespace be.cyladex.nbtfile.users
             {
                 foreach (T item in Items)
                 {
-                    UserGroupModelBase usg = (UserGroupModelBase)item;
+                    UserGroupModelBase usg = item;
                     if (value.Equals(usg.Name))
                         return (U)usg.mObject;
                 }

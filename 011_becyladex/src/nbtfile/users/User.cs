@@ -20,7 +20,7 @@ namespace be.cyladex.nbtfile.users
     {
         public const string PROXIMITYCARD_PROPERTY = "ProximityCard";
 
-        private TTAdres _group = new TTAdres(0, 249, (short)0);
+        private TTAdres _group = new TTAdres(0, 249, 0);
         private bool _isSystemIntegrator = false;
         private string _emailAddress;
         /// <summary>
@@ -169,7 +169,7 @@ namespace be.cyladex.nbtfile.users
             AllowLogging = false;
             // A new empty user gets an address in the 248 range, the same range InitFromNbt builds
             // from the user line; groups use 249.
-            Address = new TTAdres(0, 248, (short)0);
+            Address = new TTAdres(0, 248, 0);
         }
 
         public User(TTAdres id, String name)

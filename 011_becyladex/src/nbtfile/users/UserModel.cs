@@ -348,7 +348,7 @@ namespace be.cyladex.nbtfile.users
             // "no number" and clears the tag or card rather than storing zero.
             try
             {
-                ret = (uint?)uint.Parse(value);
+                ret = uint.Parse(value);
                 if (ret == 0)
                     ret = null;
             }

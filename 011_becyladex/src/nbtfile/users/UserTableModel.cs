@@ -27,7 +27,7 @@ namespace be.cyladex.nbtfile.users
         /// </summary>
         public SortableBindingList<GroupModel> GroupsWithNone = new SortableBindingList<GroupModel>();
 
-        public UserTableModel(UserTable table) : base((ICloneable)table, false)
+        public UserTableModel(UserTable table) : base(table, false)
         {
             mTable = table;
             Users.AllowNew = true;
@@ -157,7 +157,7 @@ namespace be.cyladex.nbtfile.users
             }
             foreach (User otherUser in mTable.Users.Values)
             {
-                if ((object)target.mObject != (object)otherUser && ObjectsAreEquals(otherUser.EmailAddress, newName))
+                if (target.mObject != otherUser && ObjectsAreEquals(otherUser.EmailAddress, newName))
                 {
                     e.Cancel = true;
                     break;
@@ -179,7 +179,7 @@ namespace be.cyladex.nbtfile.users
             foreach (T element in list)
             {
                 UserGroupBase userGroupBase = element;
-                if ((object)userGroupBase != (object)target && newName.Equals(userGroupBase.Name))
+                if (userGroupBase != target && newName.Equals(userGroupBase.Name))
                 {
                     e.Cancel = true;
                     break;

@@ -59,7 +59,7 @@ namespace be.cyladex.print.print {
             // Align 3 right-justifies the second text and 4 starts it at the horizontal middle of
             // the bounds.
             if (mAlign == 3) {
-                xPos = (float)elementBounds.Right - graphics.MeasureString(text2, mFont).Width;
+                xPos = elementBounds.Right - graphics.MeasureString(text2, mFont).Width;
             }
             else if (mAlign == 4) {
                 xPos = elementBounds.Width / 2f + elementBounds.Left;

@@ -93,7 +93,7 @@ namespace be.cyladex.print.print {
                         break;
 
                     case 3:
-                        xPos = (float)elementBounds.Right - graphics.MeasureString(text, mFont[i]).Width;
+                        xPos = elementBounds.Right - graphics.MeasureString(text, mFont[i]).Width;
                         break;
 
                     case 2:
@@ -131,7 +131,7 @@ namespace be.cyladex.print.print {
                     default:
                         // Any other value is a raw offset from the left edge, e.g. 200 draws 200
                         // units right of Left.
-                        xPos = (float)elementBounds.Left + (float)aligns[i];
+                        xPos = elementBounds.Left + (float)aligns[i];
                         break;
                 }
 

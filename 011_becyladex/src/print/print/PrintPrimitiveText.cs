@@ -59,7 +59,7 @@ namespace be.cyladex.print.print {
                     break;
 
                 case 3:
-                    xPos = (float)elementBounds.Right - graphics.MeasureString(text, mFont).Width;
+                    xPos = elementBounds.Right - graphics.MeasureString(text, mFont).Width;
                     break;
 
                 case 4:

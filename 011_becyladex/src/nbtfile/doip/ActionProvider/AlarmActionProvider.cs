@@ -40,17 +40,17 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     if (view == Views.DoipPanel && !levelFilter.HasFlag(LevelFilters.DisplayOnly))
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(
-                            new Tuple<Level, Level>((Level)255, (Level)0), new Tuple<Level, Level>((Level)0, (Level)0)
+                            new Tuple<Level, Level>((Level)255, 0), new Tuple<Level, Level>(0, 0)
                         );
                     }
                     else if (view == Views.DoipPanel)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(
-                           new Tuple<Level, Level>((Level)255, (Level)0)
+                           new Tuple<Level, Level>((Level)255, 0)
                        );
                     }
                     //normale recall en uit (OC)
-                    return new ArrayPossibleValuesT<Level>((Level)255, (Level)0);
+                    return new ArrayPossibleValuesT<Level>((Level)255, 0);
                 default:
                     throw new NotImplementedException("");
             }
@@ -72,7 +72,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             if (action == ConditionPropertie.AlarmLevelOrTime)
             {
-                return new ArrayPossibleValuesT<Level>((Level)255, (Level)0);
+                return new ArrayPossibleValuesT<Level>((Level)255, 0);
             }
             throw new NotImplementedException("");
         }

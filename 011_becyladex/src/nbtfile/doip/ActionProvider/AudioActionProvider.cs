@@ -288,15 +288,15 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new[]
                         {
-                            new Tuple<Level, Level>((Level)255, (Level)0),
-                            new Tuple<Level, Level>((Level)0, (Level)0),
+                            new Tuple<Level, Level>((Level)255, 0),
+                            new Tuple<Level, Level>(0, 0),
                         });
                     }
                     if (view == Views.AddressConfigTab2)
                     {
                         return new ArrayPossibleValuesT<Tuple<Level, Level>>(new[]
                         {
-                            new Tuple<Level, Level>((Level)255, (Level)0)
+                            new Tuple<Level, Level>((Level)255, 0)
                         });
                     }
                     return new ArrayPossibleValuesT<Level>(new[] { (Level)255, (Level)0 });
@@ -340,7 +340,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         // never be chosen as a target.
                         return new ArrayPossibleValuesT<int>(audioZone.GetAvailableSources().Where(x => x != 0).ToArray())
                             .Transform(x => new TTAdres(x))
-                            .Transform(x => new Tuple<TTAdres, Level>(x, (Level)0));
+                            .Transform(x => new Tuple<TTAdres, Level>(x, 0));
                     }
                     return new ArrayPossibleValuesT<int>(audioZone.GetAvailableSources().Where(x => x != 0).ToArray())
                         .Transform(x => new TTAdres(x));
@@ -718,7 +718,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 var val = (byte)value;
                 fncSel.Lvl = val;
                 if (view == Views.AddressConfigTab2)
-                    fncSel.OppositLvl = new byte[] { (byte)254 };
+                    fncSel.OppositLvl = new byte[] { 254 };
             }
             else if (value is Tuple<byte, byte> dopt)
             {

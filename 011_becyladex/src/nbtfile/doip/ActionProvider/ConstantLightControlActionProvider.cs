@@ -75,7 +75,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 return ret;
             // Zero-valued enum members always pass HasFlag, so a flag enum with a None member
             // would add that key too.
-            foreach (var prop in Enum.GetValues(typeof(AdditionalProperties)).OfType<AdditionalProperties>().Where(x => ((Enum)addProps.AdditionalProperties).HasFlag(x)))
+            foreach (var prop in Enum.GetValues(typeof(AdditionalProperties)).OfType<AdditionalProperties>().Where(x => addProps.AdditionalProperties.HasFlag(x)))
             {
                 ret[prop] = GetPossbleValues(prop, action);
             }
@@ -229,7 +229,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     }
                     return new Tuple<float, float>((float)fncSel.GetLuxValue(), fncSel.GetOppositLuxValue());
                 }
-                return (float)fncSel.GetLuxValue();
+                return fncSel.GetLuxValue();
             }
             else
             {
@@ -240,7 +240,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     // read, and an empty array throws.
                     if (fncSel.OppositLvl[0] == 254)
                     {
-                        fncSel.OppositLvl[0] = (byte)0;
+                        fncSel.OppositLvl[0] = 0;
                     }
                     return new Tuple<Level, Level>((Level)fncSel.Lvl, (Level)fncSel.OppositLvl[0]);
                 }

@@ -201,7 +201,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 {
                     // In the Room view a single level still gets a second level byte of 252, so a
                     // later GetValue returns a pair instead of a bare Level.
-                    fncSel.OppositLvl = new byte[] { (byte)252 };
+                    fncSel.OppositLvl = new byte[] { 252 };
                 }
                 return;
             }

@@ -54,7 +54,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             var addProps = _attributesChach[action];
             // The cast to object makes this a reference test for null, so an action without the
             // attribute gets an empty dictionary.
-            if ((object)addProps == null)
+            if (addProps == null)
             {
                 return ret;
             }
@@ -319,7 +319,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             // The shared no-values instance is compared by reference and leaves the setting
             // untouched, so actions that offered no values write nothing.
-            if (value == (object)NoPossibleValues.Instance)
+            if (value == NoPossibleValues.Instance)
                 return;
 
             if (value is Level)

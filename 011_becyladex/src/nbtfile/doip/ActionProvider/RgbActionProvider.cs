@@ -120,7 +120,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                     // DualLvl.
                     return view == Views.DualLvl ? 
                         new AnyPossibleValueOfT<Color>().Transform(x => new Tuple<Color, Color>(x, Color.Black)) :
-                        (IPossibleValues)new AnyPossibleValueOfT<Color>();
+                        new AnyPossibleValueOfT<Color>();
                 case Actions.ScenarioChoose:
                     // ScenarioChoose always uses a colour pair, whatever the view.
                     return new AnyPossibleValueOfT<Color>().Transform(x => new Tuple<Color, Color>(x, Color.Black));

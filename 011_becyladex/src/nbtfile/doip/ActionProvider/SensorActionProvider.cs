@@ -515,7 +515,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 {
                     // In advanced view the opposite temperature is written as Int16.MaxValue
                     // converted to float.
-                    fncSel.SetOppositTemperature((float)Int16.MaxValue);
+                    fncSel.SetOppositTemperature(short.MaxValue);
                 }
             }
             else if (value is float f1 && (fncSel.Act == Actions.TSensorCurrent))
@@ -524,7 +524,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 if (view == Views.Advanced)
                 {
                     // The same advanced default is used as for the Int16 input above.
-                    fncSel.SetOppositTemperature((float)Int16.MaxValue);
+                    fncSel.SetOppositTemperature(short.MaxValue);
                 }
             }
             else if (value is Tuple<float, float> s2Temp && fncSel.Act == Actions.TSensorCurrent)

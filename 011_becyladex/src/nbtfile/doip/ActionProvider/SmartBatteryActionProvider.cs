@@ -25,9 +25,9 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         static SmartBatteryActionProvider()
         {
             _attributesChach = new Dictionary<Actions, AdditionalPropertieForActionAttribute>();
-            _attributesChach[Actions.BBMSetChargeLimitsAbsolute] = ((Actions)Actions.BBMSetChargeLimitsAbsolute).GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
-            _attributesChach[Actions.BBMSetChargeControlMode] = ((Actions)Actions.BBMSetChargeControlMode).GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
-            _attributesChach[Actions.BBMEnableBoostMode] = ((Actions)Actions.BBMEnableBoostMode).GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
+            _attributesChach[Actions.BBMSetChargeLimitsAbsolute] = Actions.BBMSetChargeLimitsAbsolute.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
+            _attributesChach[Actions.BBMSetChargeControlMode] = Actions.BBMSetChargeControlMode.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
+            _attributesChach[Actions.BBMEnableBoostMode] = Actions.BBMEnableBoostMode.GetEnumAttribute<AdditionalPropertieForActionAttribute>(Functions.Battery);
         }
 
         public Tuple_Actions_IPossibleValues__IPossibleValues_AdditionalProperties____[] GetPossibleActions(TTDevice device, Views view, LevelFilters levelFilters, DoipTable doip)
@@ -46,7 +46,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
         IPossibleValuesT<ConditionalOperator> GetPossibleOperators(ConditionPropertie condition)
         {
-            var attr = ((ConditionPropertie)condition).GetEnumAttribute<PossibleConditionalOperatorsAttribute>(Functions.Battery);
+            var attr = condition.GetEnumAttribute<PossibleConditionalOperatorsAttribute>(Functions.Battery);
             return new ArrayPossibleValuesT<ConditionalOperator>(attr.RequiredOperators);
         }
 
@@ -86,13 +86,13 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 if (value is short)
                 {
                     var power = (short)value;
-                    return ConvertTokWString((int)power);
+                    return ConvertTokWString(power);
                 }
                 else
                 {
                     var power = value as Tuple<short, Level>;
                     if (power != null)
-                        return ConvertTokWString((int)power.Item1) + " / " + power.Item2.GetResourceString(translation, (Functions)device.Fnc, action, device.Address);
+                        return ConvertTokWString(power.Item1) + " / " + power.Item2.GetResourceString(translation, (Functions)device.Fnc, action, device.Address);
                 }
             }
             else
@@ -177,7 +177,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
         {
             // Choosing no value leaves the setting untouched rather than falling through to the
             // exception at the end.
-            if (value == (object)NoPossibleValues.Instance)
+            if (value == NoPossibleValues.Instance)
                 return;
             // Order matters: a byte is first taken as a charge-level condition and only then as a
             // charge limit, so a setting with both fields set is written as the condition.
@@ -274,7 +274,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                         {
                             // FrameAFH uses two-part values; each percentage from 0 to 101 is
                             // paired with 0 as its second part.
-                            return new RangeByteValue(0, 101).Transform(x => new Tuple<byte, byte>(x, (byte)0));
+                            return new RangeByteValue(0, 101).Transform(x => new Tuple<byte, byte>(x, 0));
                         }
                         else
                         {
@@ -341,7 +341,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
             // Each AdditionalProperties value whose flag is set on the cached attribute gets an
             // entry; a flag value of None counts as set by HasFlag, so an entry for None is always
             // added.
-            foreach (var singleProp in Enum.GetValues(typeof(AdditionalProperties)).OfType<AdditionalProperties>().Where(x => ((AdditionalProperties)addProps.AdditionalProperties).HasFlag(x)))
+            foreach (var singleProp in Enum.GetValues(typeof(AdditionalProperties)).OfType<AdditionalProperties>().Where(x => addProps.AdditionalProperties.HasFlag(x)))
             {
                 ret[singleProp] = GetPossibleValues(singleProp, action);
             }

@@ -121,7 +121,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
 
 		public object GetValue(TTFncSet fncSel)
 		{
-			switch((Actions)fncSel.Act)
+			switch(fncSel.Act)
 			{
 				case Actions.STEP_LIGHTNESS:
 					// A non-null opposite level array marks a group view setting. Only its first

@@ -40,7 +40,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider
                 case Actions.CUST_WRITE_VAR_DATA:                                    
                     // Custom variable data is a plain byte in the range given to RangeByteValue,
                     // stored directly in Lvl.
-                    return new RangeByteValue((byte)0, 4);
+                    return new RangeByteValue(0, 4);
                 case Actions.SET_SCREEN_PAGE:
                 // These three actions pick an OLED function address in the table instead of a
                 // level; GetValue and SetValue keep them in the target address.

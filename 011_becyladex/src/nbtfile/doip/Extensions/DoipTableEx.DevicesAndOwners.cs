@@ -49,7 +49,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 throw new DeviceNotFoundException("Device not found on adress " + adres, adres);
             }
 
-            return (T) item;
+            return item;
         }
 
         public static T GetUserOrGroup<T>(this DoipTable table, TTAdres adres)

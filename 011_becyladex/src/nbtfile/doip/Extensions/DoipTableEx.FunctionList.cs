@@ -261,7 +261,7 @@ public static partial class DoipTableEx
                     .Union(GetTempInterfaces(table))
                     .SelectMany(e => e.mButtons.Values
                         .Where(v => v?.Address.mFnc == (byte)Functions.BUTTONS))
-                    .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // The ToList calls make the input and output interface lists be read right away, when
             // the result is first enumerated. This does not change which items are returned.
@@ -272,7 +272,7 @@ public static partial class DoipTableEx
                     .Union(GetTempInterfaces(table))
                     .SelectMany(e => e.mButtons.Values
                         .Where(v => v?.Address.mFnc == (byte)Functions.ONETOUCH))
-                    .ToDictionary(e => e.Address.GetHashCode(), e => (TTButton) e)
+                    .ToDictionary(e => e.Address.GetHashCode(), e => e)
                     .Select(e => new KeyValuePair<int, T>(e.Key, (T)(object) e.Value));
             // Tunable-white dimmers are left out here. WHITEDIMMER lists the TunableWhites table
             // instead.

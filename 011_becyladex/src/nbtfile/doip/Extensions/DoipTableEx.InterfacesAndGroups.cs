@@ -95,7 +95,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 throw new ArgumentNullException("deviceAdres");
             // First group with a function set sourced at this address, or default when no group
             // matches.
-            return (T) doipTabel.GetDevices<IGroup>().Where(x => x.GetAllFunctionSets().Any(y => y.GetSourceAdres().Equals(deviceAdres))).OfType<T>().FirstOrDefault();
+            return doipTabel.GetDevices<IGroup>().Where(x => x.GetAllFunctionSets().Any(y => y.GetSourceAdres().Equals(deviceAdres))).OfType<T>().FirstOrDefault();
         }
 
         public static bool IsPartOfGroup(this DoipTable doipTabel, TTAdres deviceAdres)

@@ -317,12 +317,12 @@ namespace be.cyladex.nbtfile.doip.Extensions
 							// A motion detector's key on the ventilation engine maps to a boost
 							// level: key 0 gives level 1, key 1 gives level 2, and any other key
 							// gives level 3. FirstOrDefault returns key 0 when no match exists.
-							fncSet.Lvl = (byte)(index switch
-							{
-								0 => 1,
-								1 => 2,
-								_ => 3
-							});
+							fncSet.Lvl = index switch
+                            {
+                                0 => 1,
+                                1 => 2,
+                                _ => 3
+                            };
 						}
 					}
 				}
@@ -339,12 +339,12 @@ namespace be.cyladex.nbtfile.doip.Extensions
 							var index = owner.Item2.MotionDetectors
 								.Where(x => x.Value == motion)
 								.Select(x => x.Key).FirstOrDefault();
-							fncSet.Lvl = (byte)(index switch
-							{
-								0 => 1,
-								1 => 2,
-								_ => 3
-							});
+							fncSet.Lvl = index switch
+                            {
+                                0 => 1,
+                                1 => 2,
+                                _ => 3
+                            };
 						}
 					}
 				}
@@ -364,7 +364,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
 		public static DoipTable FixDoubleFanCoils(this DoipTable doip)
 		{
-			foreach (var fcInterface in doip.OutputInterfaces.Values.Where(x => (int)x.GetKind() is (int)Interfaces.FAN_COIL)
+			foreach (var fcInterface in doip.OutputInterfaces.Values.Where(x => x.GetKind() is (int)Interfaces.FAN_COIL)
 						 .Where(x => x.mFans.Count > 1)
 						 .ToList())
 			{
@@ -381,7 +381,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 				}
 			}
 
-			foreach (var fcInterface in doip.OutputInterfaces.Values.Where(x => (int)x.GetKind() is (int)Interfaces.FAN_COIL))
+			foreach (var fcInterface in doip.OutputInterfaces.Values.Where(x => x.GetKind() is (int)Interfaces.FAN_COIL))
 			{
 				var fan = fcInterface.mFans.Values.FirstOrDefault();
 				if (fan is null)
@@ -472,7 +472,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 					// the controller already holds an access item for the same id.
 					var deniedPermission = doipTable.PermmissionsTable.PermissionRules.FirstOrDefault(x =>
 						x.Value.UserGroupId.Equals(item.UserOrGroupId)
-						&& (int)x.Value.PermissionRuleType == 0
+						&& x.Value.PermissionRuleType == 0
 						&& x.Value.ComponentAddress.Equals(accessControl.Value.Address));
 
 					if (deniedPermission.Value is not null)
@@ -860,7 +860,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 		}
 		public static DoipTable Fix12116SensorRange(this DoipTable doipTable)
 		{
-			foreach (var digInputInterface in doipTable.InputInterfaces.Values.Where(x => (int)x.GetKind() is (int)Interfaces.BUTTON or (int)Interfaces.BUTTON_TOUCH))
+			foreach (var digInputInterface in doipTable.InputInterfaces.Values.Where(x => x.GetKind() is (int)Interfaces.BUTTON or (int)Interfaces.BUTTON_TOUCH))
 			{
 				// The repair only runs when some sensor number falls at or beyond SensStart +
 				// SensCount.
@@ -1064,7 +1064,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 					// The three phase-current sensors are placed at fixed interface indexes 10, 11
 					// and 12, numbered from SensStart. They take the name of the category-0 power
 					// sensor, or "Phase" if there is none.
-					var meter = new TTSensor(baseName, (int)inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 10));
+					var meter = new TTSensor(baseName, inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 10));
 					meter.ConsumerCategory = 0;
 					meter.SetType((int)SensorType.Current_I_Amp);
 					meter.SetSensorDefaults(inputInterface, () => doipTable.GlbVar, null, null);
@@ -1074,7 +1074,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 				}
 				{ //Add L2
 
-					var meter = new TTSensor(baseName, (int)inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 11));
+					var meter = new TTSensor(baseName, inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 11));
 					meter.ConsumerCategory = 0;
 					meter.SetType((int)SensorType.Current_I_Amp_2);
 					meter.SetSensorDefaults(inputInterface, () => doipTable.GlbVar, null, null);
@@ -1084,7 +1084,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 				}
 				{ //Add L3
 
-					var meter = new TTSensor(baseName, (int)inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 12));
+					var meter = new TTSensor(baseName, inputInterface.BusAddress.CentralUnit, (short)(inputInterface.SensStart + 12));
 					meter.ConsumerCategory = 0;
 					meter.SetType((int)SensorType.Current_I_Amp_3);
 					meter.SetSensorDefaults(inputInterface, () => doipTable.GlbVar, null, null);
@@ -1489,7 +1489,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 					// source is added at key Count+1, and its zone input is hidden.
 					var centralNr = audioInterface.IRtable.mOutputs[0].mDevices[0].mBrand;
 					var deviceType = audioInterface.IRtable.mOutputs[0].mDevices[0].mType;
-					TTAudioSource ttAudioSource = new TTAudioSource("OTHER", nextNr, (int)audioInterface.Address.CentralUnit,
+					TTAudioSource ttAudioSource = new TTAudioSource("OTHER", nextNr, audioInterface.Address.CentralUnit,
 						false, true, (audioInterface.mAudSources.Count + 1),
 						centralNr, deviceType, Array.Empty<TTPreset>());
 					ttAudioSource.UnderlayingDeviceId = audioInterface.mAudSources.Values[0].UnderlayingDeviceId;

@@ -68,7 +68,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 {
                     if (button.Value.Kort.mFnc == (byte)Functions.VENTILATION)
                     {
-                        var oledButton = aurus.mOledTable.getButton(button.Key) as OLEDButton;
+                        var oledButton = aurus.mOledTable.getButton(button.Key);
                         // oledButton is dereferenced without a null check, so the button must be
                         // an OLEDButton.
                         if (OLEDLibrary.mOledIcons.ContainsKey(oledButton.ImageName))
@@ -107,20 +107,20 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         if (functionSet.Lvl == 1) {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[0].Address);
                             functionSet.Act = Actions.BOOST_ON;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                         else if (functionSet.Lvl == 2) {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[1].Address);
                             functionSet.Act = Actions.BOOST_ON;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                         else if (functionSet.Lvl == 3) {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[2].Address);
                             functionSet.Act = Actions.BOOST_ON;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                     }
                 }
@@ -132,22 +132,22 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[0].Address);
                             functionSet.Act = Actions.MOTION_WITHOUT_TIMEOUT;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                         else if (functionSet.Lvl == 2)
                         {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[1].Address);
                             functionSet.Act = Actions.MOTION_WITHOUT_TIMEOUT;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                         else if (functionSet.Lvl == 3)
                         {
                             functionSet.SetSourceAddress(ventilationFunction.MotionDetectors[2].Address);
                             functionSet.Act = Actions.MOTION_WITHOUT_TIMEOUT;
-                            functionSet.Lvl = (byte)255;
-                            functionSet.Opt = (byte)1;
+                            functionSet.Lvl = 255;
+                            functionSet.Opt = 1;
                         }
                     }
                 }
@@ -194,9 +194,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         break;
                
 
-                    if (i != certainWeatherButton && aurus.mOledTable.mPages[i].Type == (byte)OLEDPageType.Weather)
+                    if (i != certainWeatherButton && aurus.mOledTable.mPages[i].Type == OLEDPageType.Weather)
                     {
-                        aurus.mOledTable.mPages[i].Type = (byte)OLEDPageType.Normal;
+                        aurus.mOledTable.mPages[i].Type = OLEDPageType.Normal;
                     }
                 }
 
@@ -204,7 +204,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 // page in that range is turned back to Normal.
                 if (certainWeatherButton < 4 && certainWeatherButton != -1)
                 {
-                    aurus.mOledTable.mPages[certainWeatherButton].Type = (byte)OLEDPageType.Weather;
+                    aurus.mOledTable.mPages[certainWeatherButton].Type = OLEDPageType.Weather;
                 }
 
                 ///inputsettings
@@ -240,15 +240,15 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         break;
 
 
-                    if (i != inputDevicesButton && aurus.mOledTable.mPages[i].Type == (byte)OLEDPageType.InputDevice)
+                    if (i != inputDevicesButton && aurus.mOledTable.mPages[i].Type == OLEDPageType.InputDevice)
                     {
-                        aurus.mOledTable.mPages[i].Type = (byte)OLEDPageType.Normal;
+                        aurus.mOledTable.mPages[i].Type = OLEDPageType.Normal;
                     }
                 }
 
                 if (inputDevicesButton < 4 && inputDevicesButton != -1)
                 {
-                    aurus.mOledTable.mPages[inputDevicesButton].Type = (byte)OLEDPageType.InputDevice;
+                    aurus.mOledTable.mPages[inputDevicesButton].Type = OLEDPageType.InputDevice;
                 }
             }
             return doipTable;
@@ -521,7 +521,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // are processed first, so a function is moved only after the functions feeding it have
             // been settled. Example: if A's outputs read from B and both are in toFix, B is
             // handled in the first pass and A in a later one.
-            var readyToFix = toFix.Where(x => !x.GetAllOutputs().Where(y => y.HasDevice()).Any(y => toFix.Any(z => ((object)y.GetSourceAdres()).Equals((object)z.Address)))).ToList();
+            var readyToFix = toFix.Where(x => !x.GetAllOutputs().Where(y => y.HasDevice()).Any(y => toFix.Any(z => y.GetSourceAdres().Equals(z.Address)))).ToList();
             var usedInputDevices = doipTable.GetFunctionList<TTButton>(Functions.KEY_INPUT_DEVICE_MAPPER, false).Union(doipTable.GetFunctionList<TTButton>(Functions.INPUT_DEVICE, false)).Select(x=>x.Value).ToList();
             var allDevices = doipTable.GetDevices<TTDevice>().SelectMany(x => x.GetAllFunctionSets().Select(y => new Tuple<be.cyladex.nbtbase.classes.TTFncSet, TTDevice>(y, x))).ToList();
             var fixCu = new List<TTDevice>();
@@ -548,10 +548,10 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         // when all of them sit on one unit.
                         if ((measeuredByOtherCus.Count()) > 1)
                         {
-                            var cus = usedInputDevices.Where(x => ((object)x.Kort.GetSourceAdres()).Equals((object)function.Address) ||
-                                                                  ((object)x.Lang.GetSourceAdres()).Equals((object)function.Address) ||
-                                                                  ((object)x.ExtraLong.GetSourceAdres()).Equals((object)function.Address) ||
-                                                                  ((object)x.ExtraShort.GetSourceAdres()).Equals((object)function.Address))
+                            var cus = usedInputDevices.Where(x => x.Kort.GetSourceAdres().Equals(function.Address) ||
+                                                                  x.Lang.GetSourceAdres().Equals(function.Address) ||
+                                                                  x.ExtraLong.GetSourceAdres().Equals(function.Address) ||
+                                                                  x.ExtraShort.GetSourceAdres().Equals(function.Address))
                                                       .Select(x => x.Centrale).Distinct().ToList();
                             if (cus.Count() != 1)
                             {
@@ -566,7 +566,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                                 // changes. Reading the hash after the assignment would give the
                                 // new address and would no longer match the function sets that
                                 // still point at the old one.
-                                var oldAdress = ((object)function.Address).GetHashCode();
+                                var oldAdress = function.Address.GetHashCode();
                                 function.Centrale = cus[0];
                                 mapFromOldToNewAddress.Add(oldAdress, function.Address);
                                 fixCu.Add(function);
@@ -584,12 +584,12 @@ namespace be.cyladex.nbtfile.doip.Extensions
                                 fixCu.Add(function);
                             }
                             else {
-                                var peCi = (byte)measeuredByOtherCu.Key;
+                                var peCi = measeuredByOtherCu.Key;
                                 if (peCi == function.Centrale) {
                                     fixCu.Add(function);
                                     continue;
                                 }
-                                var oldAdress = ((object)function.Address).GetHashCode();
+                                var oldAdress = function.Address.GetHashCode();
                                 function.Centrale = peCi;
                                 mapFromOldToNewAddress.Add(oldAdress, function.Address);
                                 fixCu.Add(function);
@@ -597,17 +597,17 @@ namespace be.cyladex.nbtfile.doip.Extensions
                         }
                     }
                 }
-                var withDependancies = toFix.Where(x => !fixCu.Any(y => (object)y == (object)x)).ToList();
+                var withDependancies = toFix.Where(x => !fixCu.Any(y => y == x)).ToList();
               
-                readyToFix = withDependancies.Where(x => !x.GetAllOutputs().Where(y => y.HasDevice()).Any(y => withDependancies.Any(z => ((object)y.GetSourceAdres()).Equals((object)z.Address)))).ToList();
+                readyToFix = withDependancies.Where(x => !x.GetAllOutputs().Where(y => y.HasDevice()).Any(y => withDependancies.Any(z => y.GetSourceAdres().Equals(z.Address)))).ToList();
 
                 // Function sets that still reference a moved function's old address are given its
                 // new central unit number here. The map is then cleared so the next pass only
                 // applies the moves made in that pass.
                 foreach (var function in allDevices)
                 {
-                    if (mapFromOldToNewAddress.ContainsKey(((object)function.Item1.GetSourceAdres()).GetHashCode())) {
-                        function.Item1.Centrale = mapFromOldToNewAddress[((object)function.Item1.GetSourceAdres()).GetHashCode()].CentralUnit;
+                    if (mapFromOldToNewAddress.ContainsKey(function.Item1.GetSourceAdres().GetHashCode())) {
+                        function.Item1.Centrale = mapFromOldToNewAddress[function.Item1.GetSourceAdres().GetHashCode()].CentralUnit;
                     }
                 }
 
@@ -620,7 +620,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // This fallback handles functions left out by a dependency cycle. Each one goes to the
             // central unit that most of its outputs use, and references to it are patched directly
             // instead of through the map.
-            foreach (var function in toFix.Where(x => !fixCu.Any(y => (object)y == (object)x)).ToList()) {
+            foreach (var function in toFix.Where(x => !fixCu.Any(y => y == x)).ToList()) {
                     var allOutputs = function.GetAllOutputs();
                     if (allOutputs.Count() == 0)
                     {
@@ -634,17 +634,17 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
                     if (measeuredByOtherCu != null)
                     {
-                        var peCi = (byte)measeuredByOtherCu.Key;
+                        var peCi = measeuredByOtherCu.Key;
                         if (peCi == function.Centrale)
                         {
                             continue;
                         }
-                        var oldAdress = ((object)function.Address).GetHashCode();
+                        var oldAdress = function.Address.GetHashCode();
                         function.Centrale = peCi;
 
                         foreach (var x in allDevices)
                         {
-                            if (oldAdress == ((object)x.Item1.GetSourceAdres()).GetHashCode())
+                            if (oldAdress == x.Item1.GetSourceAdres().GetHashCode())
                             {
                                 x.Item1.Centrale = peCi;
                             }
@@ -665,7 +665,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 foreach (var alarmItem in doipTable.Alarms)
                 {
                     if (alarmItem.Value.Centrale != 1) {
-                        var oldAdress = ((object)alarmItem.Value.Address).GetHashCode();
+                        var oldAdress = alarmItem.Value.Address.GetHashCode();
                         alarmItem.Value.Centrale = 1;
                         mapFromOldToNewAddress.Add(oldAdress, alarmItem.Value.Address);
                     }
@@ -688,7 +688,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 foreach (var alarmItem in doipTable.Alarms)
                 {
                     if (alarmItem.Value.Centrale != CentralUnitIndex) {
-                        var oldAdress = ((object)alarmItem.Value.Address).GetHashCode();
+                        var oldAdress = alarmItem.Value.Address.GetHashCode();
                         alarmItem.Value.Centrale = CentralUnitIndex;
                         mapFromOldToNewAddress.Add(oldAdress, alarmItem.Value.Address);
                     }
@@ -1199,7 +1199,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // DEVICE_SELECT per workday table, paired with the weekend table on the same unit,
             // plus one for each weekend table that is not yet covered. A missing partner becomes
             // TTAdresses.None.
-            if (autoRegime.GetAllFunctionSets().Any(x => affectedClockTables.Any(y => ((IEnumerable<be.cyladex.nbtbase.classes.TTAdres>)x.GetAddresList()).Any(z => z.Equals(y)))))
+            if (autoRegime.GetAllFunctionSets().Any(x => affectedClockTables.Any(y => x.GetAddresList().Any(z => z.Equals(y)))))
             {
                 autoRegime.Actions.Clear();
 
@@ -1216,7 +1216,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     newAutoRegimeAction.AddToAddresList(counter);
                     autoRegime.Actions.Add(newAutoRegimeAction);
                 }
-                foreach (var weekend in doipTable.ClockTables.Values.Where(x => x.ClockTableTypes == ClockTableTypes.ClockListTwo && !autoRegime.Actions.Any(y => ((IEnumerable<be.cyladex.nbtbase.classes.TTAdres>)y.GetAddresList()).Any(z => z.Equals(x.Address)))).ToList())
+                foreach (var weekend in doipTable.ClockTables.Values.Where(x => x.ClockTableTypes == ClockTableTypes.ClockListTwo && !autoRegime.Actions.Any(y => y.GetAddresList().Any(z => z.Equals(x.Address)))).ToList())
                 {
                     var counter = doipTable.ClockTables.Values.Where(x => x.ClockTableTypes == ClockTableTypes.ClockListOne && x.Centrale == weekend.Centrale).Select(x => x.Address).FirstOrDefault();
                     if (counter == null)

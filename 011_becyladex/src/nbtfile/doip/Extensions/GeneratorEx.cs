@@ -372,8 +372,8 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // The primary layout is built with shortActionOn for both the short and long slot,
             // while FillDefaults below receives the real long action; keep both calls if the
             // layout changes.
-            button.SetCoupledLayout(sets.shortActionOn, sets.shortActionOn, device.Name, device.GetOledIcon(), (IOledDevice)device);
-            button.FillDefaults(sets.shortActionOn, sets.longActionOn, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, (IOledDevice)device);
+            button.SetCoupledLayout(sets.shortActionOn, sets.shortActionOn, device.Name, device.GetOledIcon(), device);
+            button.FillDefaults(sets.shortActionOn, sets.longActionOn, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, device);
 
             oledInterface.mButtons[buttonNumber + 8 * page].Kort = sets.shortActionOn;
             oledInterface.mButtons[buttonNumber + 8 * page].Lang = sets.longActionOn;
@@ -384,7 +384,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             // buttonNumber + 1 must exist in mPages[page].mButtons or this throws.
             var page1Button1 = oledInterface.mOledTable.mPages[page].mButtons[buttonNumber + 1];
             page1Button1.IsCoupled = OLEDButton.COUPLE_SLAVE;
-            page1Button1.SetCoupledLayout(sets.shortActionOff, sets.longActionOff, device.Name, device.GetOledIcon(), (IOledDevice)device);
+            page1Button1.SetCoupledLayout(sets.shortActionOff, sets.longActionOff, device.Name, device.GetOledIcon(), device);
 
             oledInterface.mButtons[buttonNumber + 1 + 8 * page].Kort = sets.shortActionOff;
             oledInterface.mButtons[buttonNumber + 1 + 8 * page].Lang = sets.longActionOff;
@@ -392,7 +392,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             oledInterface.mButtons[buttonNumber + 1 + 8 * page].EnableRemote = true;
             // FillDefaults for the secondary button runs after its mButtons slot is filled,
             // mirroring the primary sequence but in the opposite order.
-            page1Button1.FillDefaults(sets.shortActionOff, sets.longActionOff, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, (IOledDevice)device);
+            page1Button1.FillDefaults(sets.shortActionOff, sets.longActionOff, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, device);
         }
 
         private static void CreateDefaultConfigForUnCoupledButton(this Interface oledInterface, TTDevice device, int buttonNumber)
@@ -429,9 +429,9 @@ namespace be.cyladex.nbtfile.doip.Extensions
             TTDevice device)
         {
             oledButton.IsCoupled = OLEDButton.COUPLE_NONE;
-            oledButton.SetCoupledLayout(shortAction, longAction, device.Name, device.GetOledIcon(), (IOledDevice)device);
+            oledButton.SetCoupledLayout(shortAction, longAction, device.Name, device.GetOledIcon(), device);
 
-            oledButton.FillDefaults(shortAction, longAction, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, (IOledDevice)device);
+            oledButton.FillDefaults(shortAction, longAction, device.Name, device.Name, device.GetOledIcon(), device.GetOledIcon(), true, device);
             button.SetButton(shortAction, longAction);
 
             // Both flags are enabled so that the new actions take effect from the panel and from

@@ -95,7 +95,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             {
                 // Bytes 0x01 0x2C as number give 0x012C = 300; values with the top bit set become
                 // negative shorts.
-                TTAdres item = new TTAdres(functionset.Data[i], functionset.Data[i + 1], (short)((int)functionset.Data[i + 2] << 8 & 65535 | (int)functionset.Data[i + 3]));
+                TTAdres item = new TTAdres(functionset.Data[i], functionset.Data[i + 1], (short)(functionset.Data[i + 2] << 8 & 65535 | functionset.Data[i + 3]));
                 ttAdresList.Add(item);
             }
             return ttAdresList;
@@ -110,7 +110,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
             List<TTAdres> ttAdresList = new List<TTAdres>();
             for (int i = 0; i < functionset.OppositLvl.Length; i += 4)
             {
-                TTAdres item = new TTAdres(functionset.OppositLvl[i], functionset.OppositLvl[i + 1], (short)((int)functionset.OppositLvl[i + 2] << 8 & 65535 | (int)functionset.OppositLvl[i + 3]));
+                TTAdres item = new TTAdres(functionset.OppositLvl[i], functionset.OppositLvl[i + 1], (short)(functionset.OppositLvl[i + 2] << 8 & 65535 | functionset.OppositLvl[i + 3]));
                 ttAdresList.Add(item);
             }
             return ttAdresList;
@@ -290,7 +290,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         /// </summary>
         public static void RemoveSensorAddress(this TTFncSet functionset, TTAdres adres)
         {
-            if (functionset.mFnc == adres.mFnc && functionset.Centrale == adres.CentralUnit && ((int)functionset.Load) == adres.mNr)
+            if (functionset.mFnc == adres.mFnc && functionset.Centrale == adres.CentralUnit && functionset.Load == adres.mNr)
             {
                 functionset.mFnc = 0;
                 functionset.Load = 0;
@@ -305,7 +305,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
 
                     functionset.Centrale= functionset.Data[0];
                     functionset.mFnc = functionset.Data[1];
-                    functionset.Load = (short)((int)functionset.Data[2] << 8 & 65535 | (int)functionset.Data[3]);
+                    functionset.Load = (short)(functionset.Data[2] << 8 & 65535 | functionset.Data[3]);
                     if (functionset.Data.Length > 4)
                     {
                         // The promoted record is cut from the front of Data; with exactly one
@@ -327,7 +327,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 List<TTAdres> ttAdresList = new List<TTAdres>();
                 for (int i = 0; i < functionset.Data.Length; i += 4)
                 {
-                    TTAdres item = new TTAdres(functionset.Data[i], functionset.Data[i + 1], (short)((int)functionset.Data[i + 2] << 8 & 65535 | (int)functionset.Data[i + 3]));
+                    TTAdres item = new TTAdres(functionset.Data[i], functionset.Data[i + 1], (short)(functionset.Data[i + 2] << 8 & 65535 | functionset.Data[i + 3]));
                     ttAdresList.Add(item);
                 }
                 ttAdresList.RemoveAll(x => x.mFnc == adres.mFnc && x.CentralUnit == adres.CentralUnit && x.mNr == adres.mNr);
@@ -352,7 +352,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         {
             byte num1 = (byte)fadeInSpeed;
             byte num2 = (byte)functionset.GetFadeOut();
-            functionset.Opt = (byte)((uint)num2 | (uint)num1 << 4);
+            functionset.Opt = (byte)(num2 | (uint)num1 << 4);
         }
 
         /// <summary>
@@ -420,7 +420,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
         {
             byte num1 = (byte)fadeOutSpeed;
             byte num2 = (byte)functionset.GetFadeIn();
-            functionset.Opt = (byte)((uint)num1 | (uint)num2 << 4);
+            functionset.Opt = (byte)(num1 | (uint)num2 << 4);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                 // Empty.
                 return new TTFncSet(0, 0, functionSet.Centrale) { NbtType = "o" };
             }
-            else if (functionSet.OppositLvl.Length == 1 && functionSet.OppositLvl[0] == (byte)254 )
+            else if (functionSet.OppositLvl.Length == 1 && functionSet.OppositLvl[0] == 254)
             {
                 // A single opposite byte of 254 means no opposite is wanted. Empty is cloned so
                 // that setting NbtType does not change the shared instance.
@@ -98,7 +98,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     return emp;
                 }
             }
-            else if(functionSet.mFnc == 8 && functionSet.OppositLvl.Length == 1 && functionSet.OppositLvl[0] == (byte)252)
+            else if(functionSet.mFnc == 8 && functionSet.OppositLvl.Length == 1 && functionSet.OppositLvl[0] == 252)
             {
                 // The target may be a different device type or may not be found. In either case
                 // the cast gives null and the empty opposite is returned.
@@ -109,7 +109,7 @@ namespace be.cyladex.nbtfile.doip.Extensions
                     TTFncSet localDat = functionSet.Clone();
                     localDat.NbtType = "o";
                     // A toggling local mood is reversed by sending the same command at level 0.
-                    localDat.Lvl = (byte)0;
+                    localDat.Lvl = 0;
                     return localDat;
                 }
                 else

@@ -168,7 +168,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             // InpStart + 8, and its function set with tag 'k'.
             base.WriteDigInputs(stwr, kort, lang, table);
             stwr.WriteLine("+;101;" + 52 + ";" + (InpStart + 8).ToString() + "; ;true;true;false;false; ; ;false");
-            WriteFncSet(new TTFncSet((byte)30, 125, 0), stwr, 'k');
+            WriteFncSet(new TTFncSet(30, 125, 0), stwr, 'k');
         }
 
 		/// <summary>

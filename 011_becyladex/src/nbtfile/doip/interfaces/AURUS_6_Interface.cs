@@ -38,7 +38,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             }
             else
             {
-                TTButton x = new TouchPanelButton((byte)52, (short)(InpStart + i), BusAddress.CentralUnit);
+                TTButton x = new TouchPanelButton(52, (short)(InpStart + i), BusAddress.CentralUnit);
                 x.IndexOnInterface = i;
                 return x;
             }

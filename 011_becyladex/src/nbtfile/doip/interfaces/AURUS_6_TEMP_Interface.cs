@@ -31,7 +31,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             }
             else
             {
-                TTButton x = new TouchPanelButton((byte)52, (short)(InpStart + i), BusAddress.CentralUnit);
+                TTButton x = new TouchPanelButton(52, (short)(InpStart + i), BusAddress.CentralUnit);
                 x.IndexOnInterface = i;
                 return x;
             }
@@ -131,18 +131,18 @@ namespace be.cyladex.nbtfile.doip.interfaces
 
             if (display == null) return;
 
-            mButtons[2].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_COMFORT_MODE, (byte)110, 1));
-            mButtons[3].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_ROOM_SETTEMP_UP, (byte)110, 1));
+            mButtons[2].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_COMFORT_MODE, 110, 1));
+            mButtons[3].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_ROOM_SETTEMP_UP, 110, 1));
 
-            mButtons[4].SetSFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_CHANGE_LED_BRIGHTNESS, (byte)113, 1));
-            mButtons[4].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_ROOM_SETTEMP_DOWN, (byte)110, 1));
+            mButtons[4].SetSFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_CHANGE_LED_BRIGHTNESS, 113, 1));
+            mButtons[4].SetLFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_ROOM_SETTEMP_DOWN, 110, 1));
 
-            mButtons[5].SetSFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_CHANGE_TEMPERATURE_DEVICE, (byte)112, 1));
+            mButtons[5].SetSFncSet(new TTFncSet(display.Address, Actions.A_TT6_TEMP_CHANGE_TEMPERATURE_DEVICE, 112, 1));
             // The AUTO action uses level 255 and 0 for its last argument, unlike the other
             // defaults.
             mButtons[5].SetLFncSet(new TTFncSet(display.Address, Actions.AUTO, 255, 0));
 
-            mButtons[101].SetSFncSet(new TTFncSet(display.Fnc, display.Load, display.Centrale, Actions.A_TP_OLED, (byte)110, 1));
+            mButtons[101].SetSFncSet(new TTFncSet(display.Fnc, display.Load, display.Centrale, Actions.A_TP_OLED, 110, 1));
         }
 
         public bool HasDisplaySensor()

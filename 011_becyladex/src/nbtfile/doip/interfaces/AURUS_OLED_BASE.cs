@@ -110,7 +110,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
                         strList.Add(num2.ToString());
                         strList.Add(num1.ToString());
                     }
-                    else if (table.Centrales.Count == 1 && pList.ContainsKey(TTAudioZone.GenerateLookUpKey((byte)1, keyWithoutLoad)))
+                    else if (table.Centrales.Count == 1 && pList.ContainsKey(TTAudioZone.GenerateLookUpKey(1, keyWithoutLoad)))
                     {
                         strList.Add(1.ToString());
                         strList.Add(keyWithoutLoad.ToString());

@@ -190,15 +190,15 @@ namespace be.cyladex.nbtfile.doip.interfaces
             TTOledDisplay display = mDisplays.Select(x => x.Value).OfType<TTOledDisplay>().First();
             if (Orientation == 0)
             {
-                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
-                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
-                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
+                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 111, 0x01)) { IndexOnInterface = 100 };
+                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, 0, 0x00)) { IndexOnInterface = 101 };
+                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 110, 0x01)) { IndexOnInterface = 102 };
             }
             else
             {
-                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)111, 0x01)) { IndexOnInterface = 100 };
-                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0, (byte)0x00)) { IndexOnInterface = 101 };
-                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)110, 0x01)) { IndexOnInterface = 102 };
+                mButtons[100] = new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 111, 0x01)) { IndexOnInterface = 100 };
+                mButtons[101] = new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, 0, 0x00)) { IndexOnInterface = 101 };
+                mButtons[102] = new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 110, 0x01)) { IndexOnInterface = 102 };
             }
             return this;
         }
@@ -216,25 +216,25 @@ namespace be.cyladex.nbtfile.doip.interfaces
             TTOledDisplay display = mDisplays.Select(x => x.Value).OfType<TTOledDisplay>().First();
             if (Orientation == 0)
             {
-                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
+                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, 0xFF, 0x00)) { IndexOnInterface = 32 };
                 mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 33 };
-                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
-                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
-                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 };
-                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
+                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 34 };
+                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 35 };
+                mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, 0xFF, 0x00)) { IndexOnInterface = 36 };
+                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, 0xFF, 0x00)) { IndexOnInterface = 37 };
                 mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 38 };
                 mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 39 };
             }
             else
             { 
-                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 };
-                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 };
-                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 };
-                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 };
+                mButtons[32] = new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, 0xFF, 0x00)) { IndexOnInterface = 32 };
+                mButtons[33] = new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 33 };
+                mButtons[34] = new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 34 };
+                mButtons[35] = new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, 0xFF, 0x00)) { IndexOnInterface = 35 };
                 mButtons[36] = new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 36 };
-                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 };
-                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 };
-                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 };
+                mButtons[37] = new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 37 };
+                mButtons[38] = new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 38 };
+                mButtons[39] = new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, 0xFF, 0x00)) { IndexOnInterface = 39 };
             }
             return this;
         }
@@ -536,9 +536,9 @@ namespace be.cyladex.nbtfile.doip.interfaces
             mButtons.Remove(102);
             if (Orientation == 0)
             {
-                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
-                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
-                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
+                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 0x6F, 0x00)) { IndexOnInterface = 100 });
+                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, 0x00, 0x00)) { IndexOnInterface = 101 });
+                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 0x6E, 0x00)) { IndexOnInterface = 102 });
 
                 mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 40 });
                 mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 41 });
@@ -555,20 +555,20 @@ namespace be.cyladex.nbtfile.doip.interfaces
                 mButtons.Add(46, new doip.buttons.CoupleButton(52, (short)(46 + InpStart), BusAddress.CentralUnit, pwO) { IndexOnInterface = 46 });
                 mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
 
-                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
+                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, 0xFF, 0x00)) { IndexOnInterface = 32 });
                 mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 33 });
-                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
-                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
-                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 36 });
-                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
+                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 34 });
+                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 35 });
+                mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, 0xFF, 0x00)) { IndexOnInterface = 36 });
+                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, 0xFF, 0x00)) { IndexOnInterface = 37 });
                 mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 38 });
                 mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 39 });
             }
             else
             {
-                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6F, (byte)0x00)) { IndexOnInterface = 100 });
-                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, (byte)0x00, (byte)0x00)) { IndexOnInterface = 101 });
-                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, (byte)0x6E, (byte)0x00)) { IndexOnInterface = 102 });
+                mButtons.Add(100, new doip.buttons.ButtonOnlyButton(52, (short)(48 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 0x6F, 0x00)) { IndexOnInterface = 100 });
+                mButtons.Add(101, new doip.buttons.ButtonOnlyButton(52, (short)(49 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x65, 0x00, 0x00)) { IndexOnInterface = 101 });
+                mButtons.Add(102, new doip.buttons.ButtonOnlyButton(52, (short)(50 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0xDC, 0x6E, 0x00)) { IndexOnInterface = 102 });
 
                 mButtons.Add(40, new doip.buttons.CoupleButton(52, (short)(40 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 110, 0x00)) { IndexOnInterface = 40 });
                 mButtons.Add(41, new doip.buttons.CoupleButton(52, (short)(41 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x1D, display.Load, display.Centrale, (Actions)0xDD, 111, 0x00)) { IndexOnInterface = 41 });
@@ -586,14 +586,14 @@ namespace be.cyladex.nbtfile.doip.interfaces
                 mButtons.Add(47, new doip.buttons.CoupleButton(52, (short)(47 + InpStart), BusAddress.CentralUnit, pwT) { IndexOnInterface = 47 });
 
 
-                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 32 });
-                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 33 });
-                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 34 });
-                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 35 });
+                mButtons.Add(32, new doip.buttons.CoupleButton(52, (short)(32 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x73, 0xFF, 0x00)) { IndexOnInterface = 32 });
+                mButtons.Add(33, new doip.buttons.CoupleButton(52, (short)(33 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 33 });
+                mButtons.Add(34, new doip.buttons.CoupleButton(52, (short)(34 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 34 });
+                mButtons.Add(35, new doip.buttons.CoupleButton(52, (short)(35 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6F, 0xFF, 0x00)) { IndexOnInterface = 35 });
                 mButtons.Add(36, new doip.buttons.CoupleButton(52, (short)(36 + InpStart), BusAddress.CentralUnit) { IndexOnInterface = 36 });
-                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 37 });
-                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 38 });
-                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, (byte)0xFF, (byte)0x00)) { IndexOnInterface = 39 });
+                mButtons.Add(37, new doip.buttons.CoupleButton(52, (short)(37 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x70, 0xFF, 0x00)) { IndexOnInterface = 37 });
+                mButtons.Add(38, new doip.buttons.CoupleButton(52, (short)(38 + InpStart), BusAddress.CentralUnit, new TTFncSet(display.Fnc, display.Load, display.Centrale, (Actions)0x71, 0xFF, 0x00)) { IndexOnInterface = 38 });
+                mButtons.Add(39, new doip.buttons.CoupleButton(52, (short)(39 + InpStart), BusAddress.CentralUnit, new TTFncSet(0x48, display.Load, display.Centrale, (Actions)0x6E, 0xFF, 0x00)) { IndexOnInterface = 39 });
             }
             return this;
         }
@@ -626,20 +626,20 @@ namespace be.cyladex.nbtfile.doip.interfaces
             GetOledForTransmit().WriteDigInputsBase(stwr, table);
             if (Orientation == 0)
             {
-                stwr.WriteLine("+;100;" + (int)(52) + ";" + ((InpStart + 48).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;100;" + 52 + ";" + ((InpStart + 48).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 124, 0x00), stwr, 'k');
-                stwr.WriteLine("+;101;" + (int)(52) + ";" + ((InpStart + 49).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;101;" + 52 + ";" + ((InpStart + 49).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 125, 0x00), stwr, 'k');
-                stwr.WriteLine("+;102;" + (int)(52) + ";" + ((InpStart + 50).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;102;" + 52 + ";" + ((InpStart + 50).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 126, 0x00), stwr, 'k');
             }
             else
             {
-                stwr.WriteLine("+;100;" + (int)(52) + ";" + ((InpStart + 48).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;100;" + 52 + ";" + ((InpStart + 48).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 126, 0x00), stwr, 'k');
-                stwr.WriteLine("+;101;" + (int)(52) + ";" + ((InpStart + 49).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;101;" + 52 + ";" + ((InpStart + 49).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 125, 0x00), stwr, 'k');
-                stwr.WriteLine("+;102;" + (int)(52) + ";" + ((InpStart + 50).ToString()) + "; ;true;true;false;false; ; ;false");
+                stwr.WriteLine("+;102;" + 52 + ";" + ((InpStart + 50).ToString()) + "; ;true;true;false;false; ; ;false");
                 WriteFncSet(new TTFncSet(0x1E, 124, 0x00), stwr, 'k');
             }
         }

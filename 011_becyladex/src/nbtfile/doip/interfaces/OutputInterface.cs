@@ -644,7 +644,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
             // The copy gets the next free latch numbers on its own central unit, so its channels
             // do not overlap the original's. Only the relay, dimmer and motor starts are
             // reassigned.
-            var latch = table.GetNextOLatch(GetKind(), (int)i.BusAddress.CentralUnit);
+            var latch = table.GetNextOLatch(GetKind(), i.BusAddress.CentralUnit);
             i.RelStart = latch[0];
             i.DimStart = latch[1];
             i.MotStart = latch[2];

@@ -89,7 +89,7 @@ namespace be.cyladex.nbtfile.doip.interfaces
 
         internal override TTButton CreateButtonForIndex(int i)
         {
-            TTButton x = new MotionDetectorButton((byte)28, (short)(InpStart + i), BusAddress.CentralUnit);
+            TTButton x = new MotionDetectorButton(28, (short)(InpStart + i), BusAddress.CentralUnit);
             x.IndexOnInterface = i;
             x.EnableRemote = false;
             return x;

@@ -267,7 +267,7 @@ namespace be.cyladex.nbtfile.doip.motors
         /// </summary>
         private static TTFncSet GetDefaultLimitSwitchFunctionSet()
         {
-            TTFncSet mFunctionSetLimitZero = new TTFncSet((byte)Functions.DIRECT_FUNCTION, -1, (byte)0) { Opt = 20, Condition = ConditionPropertie.OFF, ConditionOperator = ConditionalOperator.EQUALTO, Lvl = 255 }; // DF
+            TTFncSet mFunctionSetLimitZero = new TTFncSet((byte)Functions.DIRECT_FUNCTION, -1, 0) { Opt = 20, Condition = ConditionPropertie.OFF, ConditionOperator = ConditionalOperator.EQUALTO, Lvl = 255 }; // DF
             return mFunctionSetLimitZero;
         }
         /// <summary>

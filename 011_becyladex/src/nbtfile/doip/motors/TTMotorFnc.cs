@@ -146,7 +146,7 @@ namespace be.cyladex.nbtfile.doip.motors
 			{
 				"F",
 				(int)this.Address.mFnc,
-				((int)this.Address.CentralUnit << 16 | (int)this.Address.mNr),
+				(Address.CentralUnit << 16 | (int)this.Address.mNr),
 				arg,
 				this.Address.CentralUnit
 			});
@@ -170,7 +170,7 @@ namespace be.cyladex.nbtfile.doip.motors
 			}, StringSplitOptions.RemoveEmptyEntries);
 			// The function code is forced to 6 to match the constructors, whatever the file holds.
 			this.Address.mFnc = 6;
-			this.Address.mNr = (short)((int)int.Parse(array[2]) & 65535);
+			this.Address.mNr = (short)(int.Parse(array[2]) & 65535);
 			this.Address.CentralUnit = byte.Parse(array[4]);
 			this.Name = array[3];
 		}

@@ -25,7 +25,7 @@ namespace be.cyladex.nbtfile.old.Extensions
             }
 
             functionset.Data[0] = dayLightCurveAddress.mFnc;
-            functionset.Data[1] = (byte)dayLightCurveAddress.CentralUnit;
+            functionset.Data[1] = dayLightCurveAddress.CentralUnit;
             functionset.Data[2] = (byte)dayLightCurveAddress.mNr;
         }
 
@@ -36,7 +36,7 @@ namespace be.cyladex.nbtfile.old.Extensions
                 functionset.Data = new byte[4];
             }
 
-            functionset.Data[0] = (byte)0;
+            functionset.Data[0] = 0;
             // Writes the value big-endian on a little-endian host; for example 2700 (0x0A8C) gives
             // Data[1]=0x0A and Data[2]=0x8C.
             Array.Copy(System.BitConverter.GetBytes(temperatureColor).Take(2).Reverse().ToArray(), 0, functionset.Data, 1, 2);
@@ -51,7 +51,7 @@ namespace be.cyladex.nbtfile.old.Extensions
                 functionset.Data = new byte[4];
             }
 
-            functionset.Data[0] = (byte)0;
+            functionset.Data[0] = 0;
             functionset.Data[1] = unusedOption;
             functionset.Data[2] = unusedOption;
         }

@@ -46,7 +46,7 @@ namespace be.cyladex.nbtfile.doip.ActionProvider.PossibleValueProvider
 
             // The second item is always _opposite: start 1, count 3, opposite 0 gives (1,0),
             // (2,0), (3,0).
-            return values.Select(x => new Tuple<byte, byte>((byte)x, _opposite)).ToList();
+            return values.Select(x => new Tuple<byte, byte>(x, _opposite)).ToList();
         }
 
         IEnumerable IPossibleValues.GetValues()
