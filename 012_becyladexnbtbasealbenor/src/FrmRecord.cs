@@ -179,7 +179,7 @@ namespace be.cyladex.nbtbase.albenor
                 {
                     int volgnr = this.GetCodePartNrForRowIndex(rowindex);
                     sc.SetCodeBytesForSerialCodePart(volgnr, codes[count]);
-                    ((DataGridView) GetSelectedDataGridView()).Rows[rowindex].Cells[2].Value = sc.GetTimeForSerialCodePart(volgnr) + " mS";
+                    GetSelectedDataGridView().Rows[rowindex].Cells[2].Value = sc.GetTimeForSerialCodePart(volgnr) + " mS";
                 }
             }
         }
@@ -1184,8 +1184,8 @@ namespace be.cyladex.nbtbase.albenor
 							row.HeaderCell.Value = name;
 						}
 						row.Tag = sc;
-						row.Cells[1].Value = (string) sc.DispName;
-						row.Cells[1].Tag = (string) sc.GetDirectionForSerialCodePart(volgnr);
+						row.Cells[1].Value = sc.DispName;
+						row.Cells[1].Tag = sc.GetDirectionForSerialCodePart(volgnr);
 
 						var scp = sc.GetCodeForNr(volgnr);
 						if (scp.mDirection.Equals("WAIT"))
@@ -2336,7 +2336,7 @@ namespace be.cyladex.nbtbase.albenor
             // 
             // txbPortNr
             // 
-            this.txbPortNr.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txbPortNr.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.txbPortNr.Location = new System.Drawing.Point(664, 38);
             this.txbPortNr.Name = "txbPortNr";
             this.txbPortNr.Size = new System.Drawing.Size(100, 20);
@@ -2345,7 +2345,7 @@ namespace be.cyladex.nbtbase.albenor
             // 
             // lblPortNr
             // 
-            this.lblPortNr.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblPortNr.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblPortNr.AutoSize = true;
             this.lblPortNr.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.lblPortNr.Location = new System.Drawing.Point(430, 41);
@@ -2356,7 +2356,7 @@ namespace be.cyladex.nbtbase.albenor
             // 
             // chbFeedback
             // 
-            this.chbFeedback.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chbFeedback.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.chbFeedback.AutoSize = true;
             this.chbFeedback.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.chbFeedback.Location = new System.Drawing.Point(433, 12);
@@ -2370,7 +2370,7 @@ namespace be.cyladex.nbtbase.albenor
             // 
             // btnReceiveCodes
             // 
-            this.btnReceiveCodes.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnReceiveCodes.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnReceiveCodes.AutoSize = true;
             this.btnReceiveCodes.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.btnReceiveCodes.ImeMode = System.Windows.Forms.ImeMode.NoControl;

@@ -1097,7 +1097,7 @@ namespace be.cyladex.nbtbase.albenor
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
 			this.txbProperties = new SerialTypePropertiesTextBox();
 			this.lsvBrandType = new System.Windows.Forms.ListView();
-			this.ColumnHeader1 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+			this.ColumnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.txbComment = new CommentTextBox();
 			this.btnCopyBrandType = new System.Windows.Forms.Button();
 			this.btnEditBrandType = new System.Windows.Forms.Button();

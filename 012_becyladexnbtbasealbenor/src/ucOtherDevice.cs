@@ -103,7 +103,7 @@ namespace be.cyladex.nbtbase.albenor
             if (inputInterface.mOtherDevs.Count == 0)
                 inputInterface.OtherDeviceStart = -1;
             else
-                inputInterface.OtherDeviceStart = (int)FrmMain.DoipTableManager.DoipTable.GetNextFunctionAdresses((int)Functions.OTHERSERIALDEV, inputInterface.BusAddress.CentralUnit, 1, true, 1)[0];
+                inputInterface.OtherDeviceStart = FrmMain.DoipTableManager.DoipTable.GetNextFunctionAdresses((int)Functions.OTHERSERIALDEV, inputInterface.BusAddress.CentralUnit, 1, true, 1)[0];
 
             // Removing shifts later devices. The parent rebuild gives every row a fresh index.
             // Parent.Parent assumes this row sits in a layout panel inside a ucAudioOutput.

@@ -174,7 +174,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         // In the non-ASCII IP layout, OFF sits at DELIMITER_BYTES_CNT and ON at
                         // 11. In IP ASCII the values are length-prefixed strings, read by
                         // ReadIPAsciiTranslationArray.
-                        if (((SerialType)mDevice).mProtocolAsString != SerialType.CONST_PROTOCOL_STRING_IPASCII)
+                        if (mDevice.mProtocolAsString != SerialType.CONST_PROTOCOL_STRING_IPASCII)
                         {
                             txbPwrOFFVal.Text = ShowDataOnForm(mRcvCode.GetPwrCodebytes()[DELIMITER_BYTES_CNT]);
                             txbPwrONVal.Text = ShowDataOnForm(mRcvCode.GetPwrCodebytes()[11]);
@@ -187,7 +187,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         }
                     }
                     else
-                        if (((SerialType)mDevice).CarrierType == CarrierType.IP)
+                        if (mDevice.CarrierType == CarrierType.IP)
                     {
                         // The position-coded relay layout reads OFF and ON from bytes 0 and 1.
                         txbPwrOFFVal.Text = ShowDataOnForm(mRcvCode.GetPwrCodebytes()[0]);
@@ -239,7 +239,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     {
                         DisplayRS232MinMaxVolumes(mRcvCode.GetVolCodebytes(), DELIMITER_BYTES_CNT);
                     }
-                    else if (((SerialType)mDevice).mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPHEX)
+                    else if (mDevice.mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPHEX)
                     {
                         if (mRcvCode.GetVolCodebytes()[DELIMITER_BYTES_CNT] == 8)
                         {
@@ -353,8 +353,8 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 // With an empty grid, both parts are built from a single wildcard byte.
                 if (CodeEndPos == 0)
                 {
-                    SignaturePart = new ReceiveCodePart("STRING", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", data.Length, data);
-                    SamplePart = new ReceiveCodePart("SAMPLE", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", data.Length, data);
+                    SignaturePart = new ReceiveCodePart("STRING", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", data.Length, data);
+                    SamplePart = new ReceiveCodePart("SAMPLE", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", data.Length, data);
                 }
                 else
                 {
@@ -367,7 +367,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         // An ASCII cell is taken as a wildcard only when it shows "?" and is
                         // marked variable. Otherwise its first character is used as a literal, so
                         // a real "?" can still be matched. In hex mode, "?" is always a wildcard.
-                        if ((mDevice as SerialType).IsAsciiProtocol)
+                        if (mDevice.IsAsciiProtocol)
                         {
                             if (dgvSampleCode.Rows[0].Cells[i].Value.ToString() == "?" && ((int)dgvSampleCode.Rows[0].Cells[i].Tag == 1))
                             {
@@ -392,15 +392,15 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         }
                     }
 
-                    SamplePart = new ReceiveCodePart("SAMPLE", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", SignatArray.Length, SignatArray);
+                    SamplePart = new ReceiveCodePart("SAMPLE", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", SignatArray.Length, SignatArray);
                     for (int i = 0; i < CodeEndPos; i++)
                     {
                         SampleArray[i] = SignatArray[i];
                         // Variable cells become 254 for IP ASCII and BYTE_NO_POSSIBILITY for other
                         // protocols. Only relay carriers get these markers.
-                        if (((int)dgvSampleCode.Rows[0].Cells[i].Tag == 1) && ((mDevice as SerialType).CarrierType == CarrierType.IP))
+                        if (((int)dgvSampleCode.Rows[0].Cells[i].Tag == 1) && (mDevice.CarrierType == CarrierType.IP))
                         {
-                            if (((SerialType)mDevice).mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPASCII)
+                            if (mDevice.mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPASCII)
                             {
                                 SampleArray[i] = 254;
                             }
@@ -411,7 +411,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         }
 
                     }
-                    SignaturePart = new ReceiveCodePart("STRING", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", SampleArray.Length, SampleArray);
+                    SignaturePart = new ReceiveCodePart("STRING", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "END", "0", "0", "0", "0", "0", SampleArray.Length, SampleArray);
 
                 }
             }
@@ -442,7 +442,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 ReadTranslationDataFromDatagrid(dgvZoneSignatures, ZoneNrSignat);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
+                if (mDevice.CarrierType == CarrierType.IP)
                 {
                     int StartCode = 9;
                     foreach (byte[] dt in ZoneNrSignat)
@@ -512,7 +512,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 }
                 // If no branch set byData, as for a non-relay carrier, this throws. The catch then
                 // leaves Zonepart unchanged.
-                Zonepart = new ReceiveCodePart("ZONE", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
+                Zonepart = new ReceiveCodePart("ZONE", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
 
             }
             catch (InvalidTranslationDataException)
@@ -548,7 +548,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 ReadTranslationDataFromDatagrid(dgvSrcSignatures, SrcNrSignat);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
+                if (mDevice.CarrierType == CarrierType.IP)
                 {
                     int StartCode = 9;
                     foreach (byte[] s in SrcNrSignat)
@@ -614,7 +614,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                             }
                         }
                     }
-                    Srcpart = new ReceiveCodePart("SRC", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
+                    Srcpart = new ReceiveCodePart("SRC", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
                 }
             }
             catch (InvalidTranslationDataException)
@@ -655,7 +655,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 txbPwrOFFVal_Leave(txbPwrOFFVal, null);
                 byte[] byData = null;
                 string param = "";
-                if (((SerialType)mDevice).CarrierType == CarrierType.IP)
+                if (mDevice.CarrierType == CarrierType.IP)
                 {
                     if (cmbPwrProtocol.SelectedKey == 3)
                     {
@@ -664,11 +664,11 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         param = CODING_SINGLE_POSSIBILITY;
                         // Pwrpart is set here, but for other protocols it is rebuilt at the end of
                         // the block using the same byData.
-                        Pwrpart = new ReceiveCodePart("PWR", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
+                        Pwrpart = new ReceiveCodePart("PWR", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
                     }
 
                     //default part  
-                    if (((SerialType)mDevice).mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPASCII)
+                    if (mDevice.mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPASCII)
                     {
                         if (cmbPwrProtocol.SelectedKey == 2)
                         {
@@ -698,7 +698,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     else
                     {
                         //HEX as protocol
-                        if (((SerialType)mDevice).mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPHEX)
+                        if (mDevice.mProtocolAsString == SerialType.CONST_PROTOCOL_STRING_IPHEX)
                         {
                             if (cmbPwrProtocol.SelectedKey == 2)
                             {
@@ -736,7 +736,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         }
                     }
 
-                    Pwrpart = new ReceiveCodePart("PWR", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
+                    Pwrpart = new ReceiveCodePart("PWR", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", param, "0", "0", "0", "0", byData.Length, byData);
                 }
             }
             catch (Exception)
@@ -770,7 +770,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                 txbVolDelim_Leave(txbVolDelim, null);
                 txbVolEndDelim_Leave(txbVolEndDelim, null);
 
-                if ((mDevice as SerialType).CarrierType == CarrierType.IP)
+                if (mDevice.CarrierType == CarrierType.IP)
                 {
                     byte[] byData = GetVolumeBytesIP();
                     //default part     
@@ -783,7 +783,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         // Byte 6 is set to 1 for volume and 0 for the other parts.
                         byte[] FirstPart = CreateCodeBytesWithDelimInfo(19, VolBgnDelim[0], txbVolNrDelimSkip.Text, VolEndDelim[0],  1, 0x01, txbVolNrPosSkip.Text, txbMaxLenVol.Text);
                         Array.Copy(byData, 0, FirstPart, DELIMITER_BYTES_CNT, byData.Length);
-                        Volpart = new ReceiveCodePart("VOL", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", CODING_DELIM_IP, "0", "0", "0", "0", FirstPart.Length, FirstPart);
+                        Volpart = new ReceiveCodePart("VOL", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", CODING_DELIM_IP, "0", "0", "0", "0", FirstPart.Length, FirstPart);
                         ShowCharsHighlightedForDelim(FirstPart, MakeVariables);
                     }
                     else
@@ -792,7 +792,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         {
                             byte[] FirstPart = new byte[DELIMITER_BYTES_CNT + byData.Length];
                             Array.Copy(byData, 0, FirstPart, DELIMITER_BYTES_CNT, byData.Length);
-                            Volpart = new ReceiveCodePart("VOL", txbSerialCodeName.Text, ((SerialType)mDevice).mProtocolAsString, "0", "INDEX", txbVolPosinCode.Text, "0", "0", "0", "0", FirstPart.Length, FirstPart);
+                            Volpart = new ReceiveCodePart("VOL", txbSerialCodeName.Text, mDevice.mProtocolAsString, "0", "INDEX", txbVolPosinCode.Text, "0", "0", "0", "0", FirstPart.Length, FirstPart);
                             ShowCharHighlightedOnPosition(txbVolPosinCode.Text, MakeVariables);
                         }
                     }

@@ -40,13 +40,13 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         // they are shown as "?" in the variable colour. Every other byte is fixed.
                         if (p[i] == 255 || p[i] == 254 || p[i] == 252)
                         {
-                            dgvSampleCode.Rows[0].Cells[i].Tag = (int)1;
+                            dgvSampleCode.Rows[0].Cells[i].Tag = 1;
                             dgvSampleCode.Rows[0].Cells[i].Value = "?";
                             dgvSampleCode.Rows[0].Cells[i].Style.BackColor = this.VARColor;
                         }
                         else 
                         {
-                            dgvSampleCode.Rows[0].Cells[i].Tag = (int)2;
+                            dgvSampleCode.Rows[0].Cells[i].Tag = 2;
                             dgvSampleCode.Rows[0].Cells[i].Style.BackColor = this.FIXIDColor;
                             // For ASCII and IPASCII devices a fixed cell keeps whatever value it
                             // already had. Only the other protocols write the byte here, as hex
@@ -958,7 +958,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                         continue;
                     } 
                     
-                    this.dgvSampleCode.Rows[0].Cells[i].Tag = (int)1;
+                    this.dgvSampleCode.Rows[0].Cells[i].Tag = 1;
                     this.dgvSampleCode.Rows[0].Cells[i].Style.BackColor = this.VARColor;
                 }
             }
@@ -1213,7 +1213,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     if ((int)this.dgvSampleCode.Rows[0].Cells[index].Tag == 2)
                     {
                         this.VariablesCreated = true;
-                        this.dgvSampleCode.Rows[0].Cells[index].Tag = (int)1;
+                        this.dgvSampleCode.Rows[0].Cells[index].Tag = 1;
                         this.dgvSampleCode.Rows[0].Cells[index].Style.BackColor = this.FIXIDColor;
                     }
                 }

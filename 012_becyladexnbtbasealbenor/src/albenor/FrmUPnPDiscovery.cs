@@ -299,7 +299,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
             // 
             resources.ApplyResources(this.okCancelPanel1, "okCancelPanel1");
             this.okCancelPanel1.CancelVisible = true;
-            ((System.Windows.Forms.Control)this.okCancelPanel1).Name = "okCancelPanel1";
+            okCancelPanel1.Name = "okCancelPanel1";
             this.okCancelPanel1.OKButtonText = "OK";
             // 
             // pnlFoundDevices

@@ -15,7 +15,7 @@ namespace be.cyladex.nbtbase.albenor.albenor
 		{
 		}
 
-		public ucUncontrolled(IPOutput r, FrmALBENOR parent) : base((SerialOutput)r, parent)
+		public ucUncontrolled(IPOutput r, FrmALBENOR parent) : base(r, parent)
 		{
 			btnAddDevice.Click += btnAddDevice_Click;
 		}

@@ -232,7 +232,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.classes
 
             foreach (string s in sl)
             {
-                var result = new BusAdres((byte)0, 5, 0);
+                var result = new BusAdres(0, 5, 0);
                 var data = s.Replace("\r\n", "#").Split(seperator);
                 foreach (string part in data)
                 {

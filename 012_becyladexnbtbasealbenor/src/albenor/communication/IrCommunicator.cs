@@ -65,7 +65,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.communication
                     var observable = await wrapper.Value.TdsInterface.ListenAsync();
                     _subscriptions.Add(observable.OfType<E.IrResponse>().Where(x => CurrentAddress != null).Where(x => x.InterfaceAddress.BusNumber == CurrentAddress.Autobus && x.InterfaceAddress.AddressNumber == CurrentAddress.AutobusAddress && x.InterfaceAddress.CentralUnitNumber == CurrentAddress.CentralUnit).Subscribe(x => { TdsPort_InterfaceMessageReport(x); }, () => {           
                     }));
-                    var projectInterfaceInfos = (await wrapper.Value.Project.GetProjectInterfaceInfosAsync(wrapper.Key, new List<byte>(){(byte)1, (byte)2, (byte)3, (byte)4}, E.InterfaceType.Ir).ConfigureAwait(false)).InterfaceInfoList.Where(x => x.Error == E.Error.NoError).Select(x => (new InterfaceInfo() {BusAdres = new BusAdres((byte)x.BusAddress.CentralUnitNumber, (byte)x.BusAddress.BusNumber, (byte)x.BusAddress.AddressNumber), TdsNumber = (short)x.TdsNumber})).Where(x => x.TdsNumber == 14065).ToList();
+                    var projectInterfaceInfos = (await wrapper.Value.Project.GetProjectInterfaceInfosAsync(wrapper.Key, new List<byte>(){ 1, 2, 3, 4 }, E.InterfaceType.Ir).ConfigureAwait(false)).InterfaceInfoList.Where(x => x.Error == E.Error.NoError).Select(x => (new InterfaceInfo() {BusAdres = new BusAdres((byte)x.BusAddress.CentralUnitNumber, (byte)x.BusAddress.BusNumber, (byte)x.BusAddress.AddressNumber), TdsNumber = (short)x.TdsNumber})).Where(x => x.TdsNumber == 14065).ToList();
                     foreach(var interfaceInfo in projectInterfaceInfos)
                     {
                         IrCookieStatusReceived?.Invoke(this, interfaceInfo.BusAdres);

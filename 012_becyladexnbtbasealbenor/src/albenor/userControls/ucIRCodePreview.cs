@@ -102,14 +102,14 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 				return mCodePart.GetCodeTime();
 			}
 			// Inverse of the drawing scale, truncated: x 155 gives (155 - 5) / 1.5 = 100 ms.
-			return (int)((double)(mCutCursorPosition - 5) / 1.5);
+			return (int)((mCutCursorPosition - 5) / 1.5);
 		}
 
 		private void CalculateCutCursorPosition(int x, int y)
 		{
 			// Active only inside the waveform band, right of the margin and below code time * 1.5
 			// pixels.
-			if (y >= 25 && y <= 38 && x > 5 && (double)x < (double)mCodePart.GetCodeTime() * 1.5)
+			if (y >= 25 && y <= 38 && x > 5 && x < mCodePart.GetCodeTime() * 1.5)
 			{
 				mCutCursorPosition = x;
 			}
@@ -140,11 +140,11 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 			{
 				string text = num + "ms";
 				SizeF sizeF = graphics.MeasureString(text, Font);
-				if ((double)num * 1.5 + (double)sizeF.Width / 2.0 >= (double)panel1.Width)
+				if (num * 1.5 + (double)sizeF.Width / 2.0 >= panel1.Width)
 				{
 					break;
 				}
-				graphics.DrawString(text, Font, mTextBrush, (float)((double)num * 1.5 - (double)sizeF.Width / 2.0), 5f);
+				graphics.DrawString(text, Font, mTextBrush, (float)(num * 1.5 - (double)sizeF.Width / 2.0), 5f);
 				num += 100;
 			}
 			List<double> edgeTimes = mCodePart.GetEdgeTimes();
@@ -208,7 +208,7 @@ namespace be.cyladex.nbtbase.albenor.albenor.userControls
 				panel1.Width = base.Width - base.Padding.Left - base.Padding.Right;
 				return;
 			}
-			double val = (double)mCodePart.GetCodeTime() * 1.5 + 15.0;
+			double val = mCodePart.GetCodeTime() * 1.5 + 15.0;
 			// The width fits the whole code plus 15 px, e.g. 200 ms gives 315 px, but is never
 			// less than the control's own width allows.
 			panel1.Width = Math.Max((int)val, base.Width - 2 * panel1.Left + 1);
