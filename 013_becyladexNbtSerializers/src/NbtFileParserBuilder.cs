@@ -71,7 +71,7 @@ namespace be.cyladex.NbtSerializers
                 ICoolingSystemTypeService coolSystemService, IVentingSystemTypeService ventingSystemService, IDryingSystemTypeService dryingSystemTypeService, IDeserializerProviderT<OpusTable.OpusTable, System.IO.FileInfo, System.IO.FileInfo> opusDeserializerProvider, IDeserializerProviderT<VoiceTable.VoiceTable, System.IO.FileInfo, System.IO.FileInfo> voiceDeserializerProvider, string rootPath) =>
             
             x => x == 5
-                ? (INbtReader<SerializedResult, DoipTable>) new NbtG3DoipTableDeserializeReader(tdsInterface,curveService,heatSystemService,coolSystemService, ventingSystemService, dryingSystemTypeService)
+                ? new NbtG3DoipTableDeserializeReader(tdsInterface, curveService, heatSystemService, coolSystemService, ventingSystemService, dryingSystemTypeService)
                 : new NbtG2DoipTableDeserializeReader<SerializedResult>(heatSystemService, coolSystemService, ventingSystemService, dryingSystemTypeService, new NbtDirectoryCreator(rootPath), opusDeserializerProvider, voiceDeserializerProvider, tdsInterface);
     }
 }

@@ -1074,7 +1074,7 @@ namespace be.cyladex.NbtSerializers.Reader
 
                     // This writes into an existing slot and does not add one, so audioSourceIndex
                     // must fall within mInputs. A repeated index replaces the earlier input.
-                    audioZone.mInputs[audioSourceIndex] = new TTAudZoneInput((int)deviceType, isEcho, audioSource, isMicrophone);
+                    audioZone.mInputs[audioSourceIndex] = new TTAudZoneInput(deviceType, isEcho, audioSource, isMicrophone);
 
                 }
 

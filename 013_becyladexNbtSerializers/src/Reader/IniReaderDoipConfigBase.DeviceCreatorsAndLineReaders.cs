@@ -653,7 +653,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 // The indexer assignment replaces any sensor already stored at this index instead
                 // of adding a duplicate.
                 ttInterface.Sensors[interfaceAddress] = tTSensor;
-                return (object) tTSensor;
+                return tTSensor;
             }
 
             if (deviceType == 0x11)
@@ -691,7 +691,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 TTAudioZone tTAudioZone = CreateAudioZone(centralNr, load, name1);
                 tTAudioZone.IndexOnInterface = interfaceAddress;
                 ttInterface.mAudZones[interfaceAddress] = tTAudioZone;
-                return (object) tTAudioZone;
+                return tTAudioZone;
             }
 
             if (deviceType == 0x77)
@@ -703,28 +703,28 @@ namespace be.cyladex.NbtSerializers.Reader
                 TTAudioSource tTAudioSource = CreateAudioSource(centralNr, load, name1, parts);
                 tTAudioSource.IndexOnInterface = interfaceAddress;
                 ttInterface.mAudSources[interfaceAddress] = tTAudioSource;
-                return (object) tTAudioSource;
+                return tTAudioSource;
             }
 
             if (deviceType == 0xc)
             {
                 TTMotionDetector tTMotionDetector = CreateMotionDetector(centralNr, load, name1);
                 tTMotionDetector.IndexOnInterface = interfaceAddress;
-                return (object) tTMotionDetector;
+                return tTMotionDetector;
             }
 
             if (deviceType == 0xd9)
             {
                 TTRGBLed tTRGBLed = CreateRgbLed(centralNr, load, name1);
                 tTRGBLed.IndexOnInterface = interfaceAddress;
-                return (object) tTRGBLed;
+                return tTRGBLed;
             }
 
             if (deviceType == 0x13)
             {
                 TTFan tTVentilation = CreateVentilation(centralNr, load, name1);
                 tTVentilation.IndexOnInterface = interfaceAddress;
-                return (object) tTVentilation;
+                return tTVentilation;
             }
 
             if (deviceType == 0x50)
@@ -894,7 +894,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 // CreateMotionDetector already sets -1; function-level detectors are not tied to
                 // any interface slot.
                 tTMotionDetector.IndexOnInterface = -1;
-                return (object) tTMotionDetector;
+                return tTMotionDetector;
             }
 
             if (functionType == 11)

@@ -670,7 +670,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 var actionFunctionSet = _iniReadFunctionSet.GetActionFunctionSet(functionSet);
                 // Only the level of the parsed action is kept, as the timeout; the truncating cast
                 // drops any fraction.
-                display.DisplayTimeOut = (int)actionFunctionSet.Lvl;
+                display.DisplayTimeOut = actionFunctionSet.Lvl;
             }
 
             return Skip;
@@ -715,7 +715,7 @@ namespace be.cyladex.NbtSerializers.Reader
             if (functionSet[1] == "t")
             {
                 var actionFunctionSet = _iniReadFunctionSet.GetActionFunctionSet(functionSet);
-                display.DisplayTimeOut = (int)actionFunctionSet.Lvl;
+                display.DisplayTimeOut = actionFunctionSet.Lvl;
             }
             
             return Skip;
@@ -726,7 +726,7 @@ namespace be.cyladex.NbtSerializers.Reader
             if (functionSet[1] == "t")
             {
                 var actionFunctionSet = _iniReadFunctionSet.GetActionFunctionSet(functionSet);
-                display.DisplayTimeOut = (int)actionFunctionSet.Lvl;
+                display.DisplayTimeOut = actionFunctionSet.Lvl;
             }
 
             return Skip;

@@ -225,7 +225,7 @@ namespace be.cyladex.NbtSerializers.Reader
                     }
                     break;
                 case TTFan ttFan:
-                    ((TTMultiSpeedFanBase)ttFan).VentilationControlType = (nbtbase.constants.FanControlType)int.Parse(parts[2]);
+                    ttFan.VentilationControlType = (nbtbase.constants.FanControlType)int.Parse(parts[2]);
                     break;
             }
 

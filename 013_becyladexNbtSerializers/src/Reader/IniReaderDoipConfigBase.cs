@@ -419,7 +419,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 inputInterface.SetIREnable(irEnable);
                 inputInterface.SetBeepOnIR(irBeep);
                 inputInterface.Orientation = orientation;
-                ((InputInterface)inputInterface).SetAuditiveFeedback(visualRingEnabled);
+                inputInterface.SetAuditiveFeedback(visualRingEnabled);
                 return;
             }
             if (configuration[1] == "l") //led settings

@@ -343,7 +343,7 @@ namespace be.cyladex.NbtSerializers.Reader
                         TTRGBLed led = (TTRGBLed)@object;
                         // RGB LEDs are caught here, before the TTRGBDimmerBase check further down,
                         // so they go to the interface instead of the global Rgbs table.
-                        current.mRgb[led.IndexOnInterface] = led as TTRGBDimmerBase;
+                        current.mRgb[led.IndexOnInterface] = led;
                         continue;
                     }
                     if (@object is TTVentilation)
@@ -508,7 +508,7 @@ namespace be.cyladex.NbtSerializers.Reader
                         // of the list.
                         foreach (TTFncSet tTFncSet in group.TttcDimmersAsFncSet)
                         {
-                            group.TcDimmers.Add(doipTable.TunableWhites[TTCDimmerBase.GenerateLookUpKey(tTFncSet.Centrale, (int)tTFncSet.Load)]);
+                            group.TcDimmers.Add(doipTable.TunableWhites[TTCDimmerBase.GenerateLookUpKey(tTFncSet.Centrale, tTFncSet.Load)]);
                         }
                         doipTable.TunableWhiteGroups[group.GetHashCode()] = group;
 
@@ -519,7 +519,7 @@ namespace be.cyladex.NbtSerializers.Reader
                         TTRgbDimmerGroup group = (TTRgbDimmerGroup)@object;
                         foreach (TTFncSet tTFncSet in group.RgbDimmersAsFncSet)
                         {
-                            group.RgbDimmers.Add(doipTable.Rgbs[TTRGBDimmerBase.GenerateLookUpKey(tTFncSet.Centrale, (int)tTFncSet.Load)]);
+                            group.RgbDimmers.Add(doipTable.Rgbs[TTRGBDimmerBase.GenerateLookUpKey(tTFncSet.Centrale, tTFncSet.Load)]);
                         }
                         doipTable.RgbGroups[group.GetHashCode()] = group;
                         continue;

@@ -641,7 +641,7 @@ namespace be.cyladex.NbtSerializers.Writer
             // Interface.
             var tempResult = tempConfigTask.IsFaulted
                 ? null
-                : tempConfigTask.Result.Select(x => new Tuple<int, List<byte>>(((Interface)x.Item1).BusAddress.GetHashCode(), x.Item2)).ToList();
+                : tempConfigTask.Result.Select(x => new Tuple<int, List<byte>>(x.Item1.BusAddress.GetHashCode(), x.Item2)).ToList();
 
             // The .Result values read here are taken without an IsFaulted check: the doip info,
             // license, settings, user table, gateway, gateway settings, user table settings,

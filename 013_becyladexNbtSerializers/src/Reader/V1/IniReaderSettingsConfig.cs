@@ -206,7 +206,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                 // built the same way as in the seven-field layout.
                 if (room.RoomGroup == 0)
                 {
-                    room.RoomGroup = new TTAdres((byte)0, (byte)152, (short)0).GetHashCode();
+                    room.RoomGroup = new TTAdres(0, 152, 0).GetHashCode();
                 }
                 return room;
             }

@@ -8,7 +8,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
     /// </summary>
     public enum TTFnc
     {
-        FUNC_MULTI_NEXT_PAGE = (int)be.cyladex.nbtbase.constants.Functions.GUISOFT,
+        FUNC_MULTI_NEXT_PAGE = nbtbase.constants.Functions.GUISOFT,
         FUNC_SIMPLE_MACRO = 145
     }
 }

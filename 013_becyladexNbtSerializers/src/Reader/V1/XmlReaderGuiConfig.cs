@@ -351,7 +351,7 @@ namespace be.cyladex.NbtSerializers.Reader.V1
                             rgbdimmer.Rood = new TTFncSet(2, (short)load, 1, Actions.DIM_STEP_DOWN, 100, 49);
                             rgbdimmer.Groen = new TTFncSet(2, (short)opt, 1, Actions.DIM_STEP_DOWN, 100, 49);
                             rgbdimmer.Blauw = new TTFncSet(2, (short)lvl, 1, Actions.DIM_STEP_DOWN, 100, 49);
-                            guiButton.mFncSet = new TTFncSet((byte)217, 0, 1, Actions.DIM_STEP_DOWN, 255, 0);//filler
+                            guiButton.mFncSet = new TTFncSet(217, 0, 1, Actions.DIM_STEP_DOWN, 255, 0);//filler
 
                             _newAddedRgbs.Add(new Tuple<TTRGBDimmerBase,GuiButton>(rgbdimmer,guiButton));
                         }

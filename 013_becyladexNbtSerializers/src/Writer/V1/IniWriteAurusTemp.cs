@@ -77,16 +77,16 @@ namespace be.cyladex.NbtSerializers.Writer.V1
         {
             var data = new List<byte>();
 
-            data.Add((byte) 0x00);
+            data.Add(0x00);
 
             var sensor = tabel.GetDevice<TTSensor>(tempInterface.GetDisplaySensor());
             if (sensor == null || !sensor.IsTemperatureSensor())
             {
-                data.Add((byte) 0x00);
+                data.Add(0x00);
                 return data;
             }
 
-            data.Add((byte) 0x01);
+            data.Add(0x01);
 
             //add monitored sensor
             data.AddRange(sensor.Address.GetScreenBytes());

@@ -315,18 +315,18 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             stringBuilder.Append("p");
             stringBuilder.Append(";");
             // The casts throw InvalidCastException if the sensor is not of these types.
-            stringBuilder.Append(((TTScreenDevice) sensor).Icon);
+            stringBuilder.Append(sensor.Icon);
             stringBuilder.Append(";");
             stringBuilder.Append(sensor.ShowOnDisplay);
             stringBuilder.AppendLine();
             // The room line is written only when there is at least one room. With no rooms, no
             // "o;pr" line appears.
-            if (((TTMultiRoomScreenDevice) sensor).Room.Any())
+            if (sensor.Room.Any())
             {
                 stringBuilder.Append("o");
                 stringBuilder.Append(";");
                 stringBuilder.Append("pr");
-                foreach (var r in ((TTMultiRoomScreenDevice) sensor).Room)
+                foreach (var r in sensor.Room)
                 {
                     stringBuilder.Append(";");
                     stringBuilder.Append(r);

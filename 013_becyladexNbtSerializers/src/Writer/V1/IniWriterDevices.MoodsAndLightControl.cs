@@ -65,10 +65,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
                     // The cast throws InvalidCastException when the value is not a TTScreenDevice.
                     // That exception is caught below and the step is recorded as failed.
-                    sb.Append(((TTScreenDevice)step.Value).Icon);
+                    sb.Append(step.Value.Icon);
                     sb.Append(";");
 
-                    sb.Append(((TTScreenDevice)step.Value).Room);
+                    sb.Append(step.Value.Room);
                     sb.AppendLine();
 
                     this.writeFunctionSet.WriteFunctionSet(step.Value, sb, getTragetFunction, false, true);
@@ -304,10 +304,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     sb.Append("p");
                     sb.Append(";");
 
-                    sb.Append(((TTScreenDevice)constantLightControl.Value).Icon);
+                    sb.Append(constantLightControl.Value.Icon);
                     sb.Append(";");
 
-                    sb.Append(((TTScreenDevice)constantLightControl.Value).Room);
+                    sb.Append(constantLightControl.Value.Room);
                     sb.AppendLine();
 
                     // In StepControlled mode area 1 is always written, even when its mFnc is 0. In
@@ -569,10 +569,10 @@ namespace be.cyladex.NbtSerializers.Writer.V1
 
                     // As for steps, the value must be a TTScreenDevice; if it is not, the cast
                     // throws and the mood is recorded as failed.
-                    sb.Append(((TTScreenDevice)generalMod.Value).Icon);
+                    sb.Append(generalMod.Value.Icon);
                     sb.Append(";");
 
-                    sb.Append(((TTScreenDevice)generalMod.Value).Room);
+                    sb.Append(generalMod.Value.Room);
                     sb.AppendLine();
 
                     this.writeFunctionSet.WriteFunctionSet(generalMod.Value, sb, getTragetFunction);

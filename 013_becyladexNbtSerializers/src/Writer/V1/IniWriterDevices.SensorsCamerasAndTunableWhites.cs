@@ -29,13 +29,13 @@ public sealed partial class IniWriterDevices : ILogProvider, IDisposable
             var sensorType = sensor.Value.GetSensorType();
             content.Append("F");
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Address.mFnc);
+            content.Append(sensor.Value.Address.mFnc);
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Address.mNr);
+            content.Append(sensor.Value.Address.mNr);
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Centrale.ToString());
+            content.Append(sensor.Value.Centrale.ToString());
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).BaseName);
+            content.Append(sensor.Value.BaseName);
             content.Append(";");
             // The enum is written as its numeric value, not its name, so reordering the enum
             // changes the file contents.
@@ -57,18 +57,18 @@ public sealed partial class IniWriterDevices : ILogProvider, IDisposable
             content.Append(";");
             content.Append("p");
             content.Append(";");
-            content.Append(((TTScreenDevice)sensor.Value).Icon);
+            content.Append(sensor.Value.Icon);
             content.Append(";");
             content.Append(sensor.Value.ShowOnDisplay);
             content.AppendLine();
             // The room line is left out entirely when the sensor has no rooms. Each room becomes
             // its own trailing field.
-            if (((TTMultiRoomScreenDevice)sensor.Value).Room.Any())
+            if (sensor.Value.Room.Any())
             {
                 content.Append("o");
                 content.Append(";");
                 content.Append("pr");
-                foreach (var room in ((TTMultiRoomScreenDevice)sensor.Value).Room)
+                foreach (var room in sensor.Value.Room)
                 {
                     content.Append(";");
                     content.Append(room);
@@ -85,11 +85,11 @@ public sealed partial class IniWriterDevices : ILogProvider, IDisposable
             content.Append(";");
             content.Append("O");
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Address.mFnc);
+            content.Append(sensor.Value.Address.mFnc);
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Address.CentralUnit);
+            content.Append(sensor.Value.Address.CentralUnit);
             content.Append(";");
-            content.Append(((TTDevice)sensor.Value).Address.mNr);
+            content.Append(sensor.Value.Address.mNr);
             content.Append(";");
             content.Append(source);
             // Each linked measurement is appended as a group of four fields: function, centrale,
@@ -361,13 +361,13 @@ public sealed partial class IniWriterDevices : ILogProvider, IDisposable
                 sb.Append(";");
                 sb.Append("pr");
                 sb.Append(";");
-                sb.Append(((TTScreenDevice)camera.Value).Icon);
+                sb.Append(camera.Value.Icon);
                 // Unlike the sensor room line, this line is always written, because the icon is
                 // its first field. Rooms follow as extra fields, e.g. "o;pr;5;1;3" for icon 5 and
                 // rooms 1 and 3.
-                if (((TTMultiRoomScreenDevice)camera.Value).Room.Count > 0)
+                if (camera.Value.Room.Count > 0)
                 {
-                    foreach (var item in ((TTMultiRoomScreenDevice)camera.Value).Room)
+                    foreach (var item in camera.Value.Room)
                     {
                         sb.Append(";");
                         sb.Append(item.ToString());

@@ -258,7 +258,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append("O");
                 builder.Append(";");
-                builder.Append((byte)functionSet.mFnc);
+                builder.Append(functionSet.mFnc);
                 builder.Append(";");
                 builder.Append(functionSet.Centrale);
                 builder.Append(";");
@@ -272,7 +272,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAdres.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAdres.mFnc);
+                    builder.Append(temporaryAdres.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAdres.mNr);
                 }
@@ -937,7 +937,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append('O');
             builder.Append(";");
-            builder.Append((byte)speed1.mFnc);
+            builder.Append(speed1.mFnc);
             builder.Append(";");
             builder.Append(speed1.Centrale);
             builder.Append(";");
@@ -945,25 +945,25 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append((int)fancoil.VentilationControlType);
             builder.Append(";");
-            builder.Append((byte)speed2.mFnc);
+            builder.Append(speed2.mFnc);
             builder.Append(";");
             builder.Append(speed2.Centrale);
             builder.Append(";");
             builder.Append(speed2.Load);
             builder.Append(";");
-            builder.Append((byte)speed3.mFnc);
+            builder.Append(speed3.mFnc);
             builder.Append(";");
             builder.Append(speed3.Centrale);
             builder.Append(";");
             builder.Append(speed3.Load);
             builder.Append(";");
-            builder.Append((byte)speed4.mFnc);
+            builder.Append(speed4.mFnc);
             builder.Append(";");
             builder.Append(speed4.Centrale);
             builder.Append(";");
             builder.Append(speed4.Load);
             builder.Append(";");
-            builder.Append((byte)speed5.mFnc);
+            builder.Append(speed5.mFnc);
             builder.Append(";");
             builder.Append(speed5.Centrale);
             builder.Append(";");
@@ -1018,7 +1018,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
 
             // Wind is written whenever a function is set, even without a device check.
-            if (((byte)source.FunctionSetWind.mFnc) > 0)
+            if (source.FunctionSetWind.mFnc > 0)
             {
                 source.FunctionSetWind.NbtType = "w";
                 this.WriteFunctionSetForCondition(source.FunctionSetWind, builder);
@@ -1075,7 +1075,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append("u");
                     builder.Append(";");
-                    builder.Append((byte)item.UserOrGroupId.mFnc);
+                    builder.Append(item.UserOrGroupId.mFnc);
                     builder.Append(";");
                     builder.Append(item.UserOrGroupId.CentralUnit);
                     builder.Append(";");
@@ -1093,7 +1093,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append("u");
                     builder.Append(";");
-                    builder.Append((byte)item.UserOrGroupId.mFnc);
+                    builder.Append(item.UserOrGroupId.mFnc);
                     builder.Append(";");
                     builder.Append(item.UserOrGroupId.CentralUnit);
                     builder.Append(";");
@@ -1114,7 +1114,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append("u");
                     builder.Append(";");
-                    builder.Append((byte)item.UserId.mFnc);
+                    builder.Append(item.UserId.mFnc);
                     builder.Append(";");
                     builder.Append(item.UserId.CentralUnit);
                     builder.Append(";");
@@ -1296,7 +1296,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         builder.Append(";");
                         builder.Append(opposite.CentralUnit);
                         builder.Append(";");
-                        builder.Append((byte)opposite.mFnc);
+                        builder.Append(opposite.mFnc);
                         builder.Append(";");
                         builder.Append(opposite.mNr);
                     }
@@ -1330,7 +1330,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                             builder.Append(";");
                             builder.Append(opposite.Address.CentralUnit);
                             builder.Append(";");
-                            builder.Append((byte)opposite.Address.mFnc);
+                            builder.Append(opposite.Address.mFnc);
                             builder.Append(";");
                             builder.Append(opposite.Address.mNr);
                         }
@@ -1729,7 +1729,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1747,7 +1747,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1771,7 +1771,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1799,7 +1799,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1823,7 +1823,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1847,7 +1847,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1867,7 +1867,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1892,7 +1892,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(relationShip.NbtType);
                 builder.Append(";");
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
                 builder.Append(";");
                 builder.Append(relationShip.Centrale);
                 builder.Append(";");
@@ -1904,7 +1904,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAddress.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAddress.mFnc);
+                    builder.Append(temporaryAddress.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAddress.mNr);
                 }
@@ -1917,7 +1917,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(relationShip.NbtType);
                 builder.Append(";");
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
                 builder.Append(";");
                 builder.Append(relationShip.Centrale);
                 builder.Append(";");
@@ -1936,7 +1936,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append("s");
                     builder.Append(";");
-                    builder.Append((byte)relationShip.mFnc);
+                    builder.Append(relationShip.mFnc);
                     builder.Append(";");
                     builder.Append(relationShip.Centrale);
                     builder.Append(";");
@@ -1956,7 +1956,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -1996,7 +1996,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2014,7 +2014,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2032,7 +2032,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2047,7 +2047,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(adres.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)adres.mFnc);
+                builder.Append(adres.mFnc);
                 builder.Append(";");
                 builder.Append(adres.mNr);
             }
@@ -2076,7 +2076,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAdress.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAdress.mFnc);
+                    builder.Append(temporaryAdress.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAdress.mNr);
                 }
@@ -2094,7 +2094,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAdress.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAdress.mFnc);
+                    builder.Append(temporaryAdress.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAdress.mNr);
                 }
@@ -2136,7 +2136,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2158,7 +2158,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAdress.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAdress.mFnc);
+                    builder.Append(temporaryAdress.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAdress.mNr);
                 }
@@ -2176,7 +2176,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(temporaryAdress.CentralUnit);
                     builder.Append(";");
-                    builder.Append((byte)temporaryAdress.mFnc);
+                    builder.Append(temporaryAdress.mFnc);
                     builder.Append(";");
                     builder.Append(temporaryAdress.mNr);
                 }
@@ -2191,7 +2191,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2209,7 +2209,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2233,7 +2233,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2251,7 +2251,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2275,7 +2275,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2293,7 +2293,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2311,7 +2311,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2329,7 +2329,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2356,7 +2356,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType == "close1" ? "open1" : (relationShip.NbtType == "x" ? "y" : "s"));
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2374,7 +2374,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2420,7 +2420,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2438,7 +2438,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2456,7 +2456,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2474,7 +2474,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2492,7 +2492,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2510,7 +2510,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2530,7 +2530,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2556,7 +2556,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // else.
             builder.Append(relationShip.NbtType == "k" ? "s" : "y");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2574,7 +2574,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2592,7 +2592,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2631,7 +2631,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(temporaryAdress.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)temporaryAdress.mFnc);
+                builder.Append(temporaryAdress.mFnc);
                 builder.Append(";");
                 builder.Append(temporaryAdress.mNr);
                 builder.AppendLine();
@@ -2644,7 +2644,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2662,7 +2662,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2680,7 +2680,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2698,7 +2698,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2716,7 +2716,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2749,7 +2749,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // The NbtType "x" becomes "y". Any other NbtType becomes "s".
             builder.Append(relationShip.NbtType == "x" ? "y" : "s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2767,7 +2767,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2785,7 +2785,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2803,7 +2803,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2821,7 +2821,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2839,7 +2839,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2856,7 +2856,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(temporaryAdress.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)temporaryAdress.mFnc);
+                builder.Append(temporaryAdress.mFnc);
                 builder.Append(";");
                 builder.Append(temporaryAdress.mNr);
             }
@@ -2871,7 +2871,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(opposit.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)opposit.mFnc);
+                builder.Append(opposit.mFnc);
                 builder.Append(";");
                 builder.Append(opposit.mNr);
                 builder.AppendLine();
@@ -2884,7 +2884,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2902,7 +2902,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2949,7 +2949,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -2971,7 +2971,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             // other sensor action is written with the fixed code 17.
             if (relationShip.Act == Actions.Presetmenusense || (byte)relationShip.Act == 251)
             {
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
             }
             else
             {
@@ -3021,7 +3021,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -3039,7 +3039,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append(relationShip.NbtType);
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -3071,7 +3071,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(adres.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)adres.mFnc);
+                builder.Append(adres.mFnc);
                 builder.Append(";");
                 builder.Append(adres.mNr);
                 builder.AppendLine();
@@ -3101,7 +3101,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("s");
             builder.Append(";");
-            builder.Append((byte)relationShip.mFnc);
+            builder.Append(relationShip.mFnc);
             builder.Append(";");
             builder.Append(relationShip.Centrale);
             builder.Append(";");
@@ -3123,7 +3123,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("O");
             builder.Append(";");
-            builder.Append((byte)motion.Fnc);
+            builder.Append(motion.Fnc);
             builder.Append(";");
             builder.Append(motion.Centrale);
             builder.Append(";");
@@ -3139,7 +3139,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("O");
             builder.Append(";");
-            builder.Append((byte)transparentFunction.Fnc);
+            builder.Append(transparentFunction.Fnc);
             builder.Append(";");
             builder.Append(transparentFunction.Centrale);
             builder.Append(";");
@@ -3155,7 +3155,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             builder.Append("O");
             builder.Append(";");
-            builder.Append((byte)clcFunction.Fnc);
+            builder.Append(clcFunction.Fnc);
             builder.Append(";");
             builder.Append(clcFunction.Centrale);
             builder.Append(";");
@@ -3178,7 +3178,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
             else
             {
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
             }
 
             builder.Append(";");
@@ -3203,7 +3203,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 var adress = relationShip.GetTargetAdres();
                 builder.Append(adress.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)adress.mFnc);
+                builder.Append(adress.mFnc);
                 builder.Append(";");
                 builder.Append(adress.mNr);
             }
@@ -3212,7 +3212,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 var trackAdress = relationShip.GetTargetAdres();
                 builder.Append(trackAdress.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)trackAdress.mFnc);
+                builder.Append(trackAdress.mFnc);
                 builder.Append(";");
                 builder.Append(trackAdress.mNr);
             }
@@ -3251,7 +3251,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 configurationBuilder.Append(";");
                 configurationBuilder.Append(adres.CentralUnit);
                 configurationBuilder.Append(";");
-                configurationBuilder.Append((byte)adres.mFnc);
+                configurationBuilder.Append(adres.mFnc);
                 configurationBuilder.Append(";");
                 configurationBuilder.Append(adres.mNr);
                 configurationBuilder.AppendLine();
@@ -3275,7 +3275,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         configurationBuilder.Append(";");
                         configurationBuilder.Append(temporaryAdress.CentralUnit);
                         configurationBuilder.Append(";");
-                        configurationBuilder.Append((byte)temporaryAdress.mFnc);
+                        configurationBuilder.Append(temporaryAdress.mFnc);
                         configurationBuilder.Append(";");
                         configurationBuilder.Append(temporaryAdress.mNr);
                     }
@@ -3291,7 +3291,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         configurationBuilder.Append(";");
                         configurationBuilder.Append(temporaryAdress.CentralUnit);
                         configurationBuilder.Append(";");
-                        configurationBuilder.Append((byte)temporaryAdress.mFnc);
+                        configurationBuilder.Append(temporaryAdress.mFnc);
                         configurationBuilder.Append(";");
                         configurationBuilder.Append(temporaryAdress.mNr);
                     }
@@ -3317,7 +3317,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
             else
             {
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
             }
 
             builder.Append(";");
@@ -3341,7 +3341,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 relationShip.GetTargetAdres();
                 builder.Append(relationShip.GetTargetAdres().CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)relationShip.GetTargetAdres().mFnc);
+                builder.Append(relationShip.GetTargetAdres().mFnc);
                 builder.Append(";");
                 builder.Append(relationShip.GetTargetAdres().mNr);
             }
@@ -3382,7 +3382,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(adres.CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)adres.mFnc);
+                builder.Append(adres.mFnc);
                 builder.Append(";");
                 builder.Append(adres.mNr);
                 builder.AppendLine();
@@ -3410,7 +3410,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         builder.Append(";");
                         builder.Append(temporaryAdress.CentralUnit);
                         builder.Append(";");
-                        builder.Append((byte)temporaryAdress.mFnc);
+                        builder.Append(temporaryAdress.mFnc);
                         builder.Append(";");
                         builder.Append(temporaryAdress.mNr);
                     }
@@ -3428,7 +3428,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         builder.Append(";");
                         builder.Append(temporaryAdress.CentralUnit);
                         builder.Append(";");
-                        builder.Append((byte)temporaryAdress.mFnc);
+                        builder.Append(temporaryAdress.mFnc);
                         builder.Append(";");
                         builder.Append(temporaryAdress.mNr);
                     }
@@ -3454,7 +3454,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             {
                 if (relationShip.Condition == ConditionPropertie.IsDimvalueLarger)
                 {
-                    builder.Append((byte)relationShip.mFnc);
+                    builder.Append(relationShip.mFnc);
                 }
                 else
                 {
@@ -3463,7 +3463,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
             else
             {
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
             }
 
             builder.Append(";");
@@ -3500,55 +3500,55 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(relationShip.GetAirqualityValue());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Light)
+                else if (relationShip.SensorType == SensorTypes.Light)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetLuxValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Temperature)
+                else if (relationShip.SensorType == SensorTypes.Temperature)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetTemperature().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Analoginput)
+                else if (relationShip.SensorType == SensorTypes.Analoginput)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetAnalogValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Humidity)
+                else if (relationShip.SensorType == SensorTypes.Humidity)
                 {
                     builder.Append("s");
                     builder.Append(";");
                     builder.Append(relationShip.GetHumidity());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.VOClevel)
+                else if (relationShip.SensorType == SensorTypes.VOClevel)
                 {
                     builder.Append("s");
                     builder.Append(";");
                     builder.Append(relationShip.GetVoc());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Ampere || relationShip.SensorType == (byte)SensorTypes.Ampere65mA || relationShip.SensorType == (byte)SensorTypes.Ampere20A)
+                else if (relationShip.SensorType == SensorTypes.Ampere || relationShip.SensorType == SensorTypes.Ampere65mA || relationShip.SensorType == SensorTypes.Ampere20A)
                 {
                     builder.Append("s");
                     builder.Append(";");
                     builder.Append(relationShip.GetAmpere());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
                 else
                 {
@@ -3556,7 +3556,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(relationShip.GetAnalogValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
             }
             else if (relationShip.Condition == ConditionPropertie.GetCurrentRgbColor)
@@ -3581,7 +3581,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                 builder.Append(";");
                 builder.Append(relationShip.GetTargetAdres().CentralUnit);
                 builder.Append(";");
-                builder.Append((byte)relationShip.GetTargetAdres().mFnc);
+                builder.Append(relationShip.GetTargetAdres().mFnc);
                 builder.Append(";");
                 builder.Append(relationShip.GetTargetAdres().mNr);
             }
@@ -3604,7 +3604,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             {
                 if (relationShip.Condition == ConditionPropertie.IsDimvalueLarger)
                 {
-                    builder.Append((byte)relationShip.mFnc);
+                    builder.Append(relationShip.mFnc);
                 }
                 else
                 {
@@ -3613,7 +3613,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             }
             else
             {
-                builder.Append((byte)relationShip.mFnc);
+                builder.Append(relationShip.mFnc);
             }
 
             builder.Append(";");
@@ -3627,29 +3627,29 @@ namespace be.cyladex.NbtSerializers.Writer.V1
             builder.Append(";");
             if (relationShip.Condition == ConditionPropertie.IsDimvalueLarger || relationShip.Condition == ConditionPropertie.IsDimvalueSmaller)
             {
-                if (relationShip.SensorType == (byte)SensorTypes.Light)
+                if (relationShip.SensorType == SensorTypes.Light)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetLuxValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Temperature)
+                else if (relationShip.SensorType == SensorTypes.Temperature)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetTemperature().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Analoginput)
+                else if (relationShip.SensorType == SensorTypes.Analoginput)
                 {
                     builder.Append("f");
                     builder.Append(";");
                     builder.Append(relationShip.GetAnalogValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
                 else if (relationShip.SensorType == 24 || relationShip.SensorType == 23 || relationShip.SensorType == 9 || relationShip.SensorType == 21)
                 {
@@ -3657,23 +3657,23 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                     builder.Append(";");
                     builder.Append(relationShip.GetAnalogValue().ToString(ProsoftClass.floatFormatter));
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.Humidity)
+                else if (relationShip.SensorType == SensorTypes.Humidity)
                 {
                     builder.Append("s");
                     builder.Append(";");
                     builder.Append(relationShip.GetHumidity());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
-                else if (relationShip.SensorType == (byte)SensorTypes.VOClevel)
+                else if (relationShip.SensorType == SensorTypes.VOClevel)
                 {
                     builder.Append("s");
                     builder.Append(";");
                     builder.Append(relationShip.GetVoc());
                     builder.Append(";");
-                    builder.Append((byte)relationShip.SensorType);
+                    builder.Append(relationShip.SensorType);
                 }
             }
             else if (relationShip.Condition == ConditionPropertie.GetCurrentRgbColor)

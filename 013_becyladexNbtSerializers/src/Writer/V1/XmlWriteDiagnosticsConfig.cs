@@ -375,7 +375,7 @@ namespace be.cyladex.NbtSerializers.Writer.V1
                         {
                             foreach (KeyValuePair<int, TTAudioZone> tr in ii.mAudZones)
                             {
-                                TTAudioZone az = tr.Value as TTAudioZone;
+                                TTAudioZone az = tr.Value;
                                 string name = null;
                                 name = "(" + ii.BusAddress + "/" + (tr.Key + 1) + "): " + getDisplayDeviceName(az);
 

@@ -300,7 +300,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                 case (byte)Functions.UNIHUE:
                 case (byte)Functions.UNIHUEV2:
                 case (byte)Functions.UNIHUEV3:
-                    bytes[0] = GetDimPar(cen, (byte)dev, nr, act, lcen, (byte)ldev, lnr, lact);
+                    bytes[0] = GetDimPar(cen, dev, nr, act, lcen, ldev, lnr, lact);
                     return bytes;
                 case (byte)Functions.MOTOR:
                 case (byte)Functions.DISHWASHMTR:
@@ -320,7 +320,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     }
                     else
                     {
-                        TTMotorBase motor = (TTMotorBase)lookup(new TTAdres(cen, (byte)dev, nr));
+                        TTMotorBase motor = (TTMotorBase)lookup(new TTAdres(cen, dev, nr));
                         if (motor != null && motor.HashFeedback())
                             bytes[0] = (byte)Functions.BUSFEEDBACK;
                     }
@@ -717,8 +717,8 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     else
                     {
                         //Image 1 and 2 index
-                        bytes.Add((byte)0);
-                        bytes.Add((byte)0);
+                        bytes.Add(0);
+                        bytes.Add(0);
                     }
 
                     //Add button arrow to file list
@@ -746,7 +746,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     }
                     else
                     {
-                        bytes.Add((byte)0);
+                        bytes.Add(0);
                     }
 
                     //Add slave index or 0 if no connection
@@ -840,7 +840,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                         //oled option sensor tabel..
                         var key = TTSensor.GenerateLookUpKey(cen, nr);
                         if (sensorLookup.ContainsKey(key))
-                            mt0 = (byte)(((TTScreenDevice)sensorLookup[key]).GetScreenOptionShort(isDemo) & (byte)0x7f);
+                            mt0 = (byte)(sensorLookup[key].GetScreenOptionShort(isDemo) & 0x7f);
                         // Sensor loads keep 12 bits. Bits 8 to 11 end up in the low nibble of the
                         // next byte.
                         nr &= 0x0fff;
