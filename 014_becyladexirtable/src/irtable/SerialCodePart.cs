@@ -128,11 +128,11 @@ namespace be.cyladex.irtable.irtable
                 }
                 if (cr)
                 {
-                    l.Add((byte)13);
+                    l.Add(13);
                 }
                 if (lf)
                 {
-                    l.Add((byte)10);
+                    l.Add(10);
                 }
                 mCode = l.ToArray();
             }
