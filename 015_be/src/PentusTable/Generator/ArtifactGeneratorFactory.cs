@@ -67,7 +67,7 @@ namespace PentusTable.Generator
                                                 .Where(y => !x.Devices.Any(z =>
                                                     z.DeviceAddress.CentralUnitNumber == y.CentralUnit &&
                                                     z.DeviceAddress.ComponentType == y.mFnc &&
-                                                    (long) z.DeviceAddress.Load == y.mNr))
+                                                     z.DeviceAddress.Load == y.mNr))
                                                 .ToList(), culture),
                                     new CoercionArtifactGenerator<PentusTable, PentusTable, IConfigTable<PentusTable>>(
                                         (u, x, i) => x
@@ -99,8 +99,8 @@ namespace PentusTable.Generator
                                                         new CoercionArtifactGenerator<PentusTable, PentusTable, IConfigTable<PentusTable>>(
                                                             (u, x,
                                                                     i) =>
-                                                                (PentusTable
-                                                                )x
+
+                                                                x
                                                                 .Clone(),
                                                             new
                                                                 TableContainer

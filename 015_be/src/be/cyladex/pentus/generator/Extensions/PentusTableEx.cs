@@ -86,9 +86,9 @@ namespace be.cyladex.pentus.generator.Extensions
             var deviceAddress =
                new DeviceAddress
                {
-                   CentralUnitNumber = (uint)screenDevice.Address.CentralUnit,
-                   ComponentType = (uint)screenDevice.Address.mFnc,
-                   Load = (uint)(ushort)screenDevice.Address.mNr
+                   CentralUnitNumber = screenDevice.Address.CentralUnit,
+                   ComponentType = screenDevice.Address.mFnc,
+                   Load = (ushort)screenDevice.Address.mNr
                };
 
             // Devices shown in several rooms carry a list of room ids. All other devices carry
@@ -174,8 +174,8 @@ namespace be.cyladex.pentus.generator.Extensions
             // without any display throws here.
             pentusTable.OwnDisplayAddress = new DeviceAddress
             {
-                CentralUnitNumber = (uint)pentusInterface.mDisplays[0].Centrale,
-                ComponentType = (uint)pentusInterface.mDisplays[0].Fnc,
+                CentralUnitNumber = pentusInterface.mDisplays[0].Centrale,
+                ComponentType = pentusInterface.mDisplays[0].Fnc,
                 Load = (ushort)pentusInterface.mDisplays[0].Load
             };
             return pentusTable;
@@ -834,8 +834,8 @@ namespace be.cyladex.pentus.generator.Extensions
                 {
                     DeviceAddress = new DeviceAddress
                     {
-                        CentralUnitNumber = (uint)alarm.Centrale,
-                        ComponentType = (uint)alarm.Fnc,
+                        CentralUnitNumber = alarm.Centrale,
+                        ComponentType = alarm.Fnc,
                         Load = (uint)(alarm.Load & 0xffff)
                     }
                 });

@@ -15,8 +15,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)device.Address.CentralUnit,
-                    ComponentType = (uint)device.Address.mFnc,
+                    CentralUnitNumber = device.Address.CentralUnit,
+                    ComponentType = device.Address.mFnc,
                     Load = (ushort)device.Address.mNr
                 },
                 SourceName = device.Name

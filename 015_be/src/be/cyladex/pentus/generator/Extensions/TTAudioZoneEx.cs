@@ -15,8 +15,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)zone.Centrale,
-                    ComponentType = (uint)zone.Fnc,
+                    CentralUnitNumber = zone.Centrale,
+                    ComponentType = zone.Fnc,
                     Load = (uint)zone.Load,
                 }
             };

@@ -14,8 +14,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)fanFunction.Centrale,
-                    ComponentType = (uint)fanFunction.Fnc,
+                    CentralUnitNumber = fanFunction.Centrale,
+                    ComponentType = fanFunction.Fnc,
                     Load = (uint)fanFunction.Load
                 },
                 Speedmode = fanFunction.SupportedFanSpeeds.ToFanSpeed()

@@ -15,8 +15,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)motor.Address.CentralUnit,
-                    ComponentType = (uint)motor.Address.mFnc,
+                    CentralUnitNumber = motor.Address.CentralUnit,
+                    ComponentType = motor.Address.mFnc,
                     Load = (ushort)motor.Load
                 },
                 DownPosition = (uint)motor.mPositionDown,

@@ -16,8 +16,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)regimeGroup.Centrale,
-                    ComponentType = (uint)regimeGroup.Fnc,
+                    CentralUnitNumber = regimeGroup.Centrale,
+                    ComponentType = regimeGroup.Fnc,
                     Load = (uint)regimeGroup.Load
                 }
             };
@@ -28,9 +28,9 @@ namespace be.cyladex.pentus.generator.Extensions
             regimeGroupDescription.ClockRegimeAddress.AddRange(regimeGroup.Actions.Select(x => x.GetSourceAdres()).Select(lookup).OfType<TTRegime>().OrderBy(x => x.UiOrder)
                 .Select(x => new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)x.Address.CentralUnit,
+                    CentralUnitNumber = x.Address.CentralUnit,
                     Load = (uint)x.Address.mNr,
-                    ComponentType = (uint)x.Address.mFnc
+                    ComponentType = x.Address.mFnc
                 }));
 
             return regimeGroupDescription;

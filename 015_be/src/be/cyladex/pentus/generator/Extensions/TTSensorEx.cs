@@ -15,8 +15,8 @@ namespace be.cyladex.pentus.generator.Extensions
             {
                 DeviceAddress = new DeviceAddress()
                 {
-                    CentralUnitNumber = (uint)sensor.Address.CentralUnit,
-                    ComponentType = (uint)sensor.Address.mFnc,
+                    CentralUnitNumber = sensor.Address.CentralUnit,
+                    ComponentType = sensor.Address.mFnc,
                     Load = (ushort)sensor.Load
                 },
                 IsControlled = sensor.IsControlled() && sensor.IsTemperatureSensor(),
