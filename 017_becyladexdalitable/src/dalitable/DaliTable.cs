@@ -387,7 +387,7 @@ namespace be.cyladex.dalitable.dalitable
             }
             else
             {
-                bytes.Add((byte) 0);
+                bytes.Add(0);
                 return bytes;
             }
 

@@ -35,7 +35,7 @@ namespace be.cyladex.dalitable.prototcol.Communication
         {
             // Synchronous stream whose buffer holds one input report.
             _stream = new FileStream(_hidHandle, FileAccess.ReadWrite,
-                (int)_deviceInfo.HumanInterfaceDevice.Capabilities.InputReportByteLength, false);
+                _deviceInfo.HumanInterfaceDevice.Capabilities.InputReportByteLength, false);
 
             _deviceInfo.HumanInterfaceDevice.FlushQueue(_hidHandle);
         }
