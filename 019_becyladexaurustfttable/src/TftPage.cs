@@ -152,7 +152,7 @@ namespace be.cyladex.aurustft.table
                 if (item.mVisible)
                 {
                     // Example: visible icons 0 and 3 give mask 0b1001 = 9.
-                    count |= (((int)1) << item.mScreenIcon);
+                    count |= (1 << item.mScreenIcon);
                 }
             }
 
@@ -178,7 +178,7 @@ namespace be.cyladex.aurustft.table
 
             if (item != null)
             {
-                this.mItems.Remove((TftItem)item);
+                this.mItems.Remove(item);
             }
         }
 
@@ -195,16 +195,16 @@ namespace be.cyladex.aurustft.table
                 if (!item.mAdres.Equals(adr))
                 {
                     //Verwijder oude item en vervang met nieuwe
-                    this.mItems.Remove((TftItem)item);
+                    this.mItems.Remove(item);
                     item = new TftManualItem(adr, icon, text, index);
-                    this.mItems.Add((TftItem)item);
+                    this.mItems.Add(item);
                 }
             }
             else
             {
                 //Item met indexnummer komt niet voor in lijst
                 item = new TftManualItem(adr, icon, text, index);
-                this.mItems.Add((TftItem)item);
+                this.mItems.Add(item);
             }
 
             item.SetAction((byte)act);
