@@ -55,7 +55,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             var request = new ActivatePresetRequest
             {
                 DeviceAddress = audioZoneAddress,
-                Position = (int) position
+                Position = position
             };
 
 
@@ -339,7 +339,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             var request = new SetAudioSourceRequest
             {
                 DeviceAddress = audioZoneAddress,
-                Position = (int)position
+                Position = position
 
             };
 

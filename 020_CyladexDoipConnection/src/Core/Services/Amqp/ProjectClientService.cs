@@ -165,7 +165,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             {
                 request = new GetProjectInterfaceInfosRequest
                 {
-                    CentralUnitNumber = (int)centalUnitNumber,
+                    CentralUnitNumber = centalUnitNumber,
                     InterfaceType = requiredInterfaceType
                 };
             }

@@ -340,7 +340,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -350,7 +350,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -360,7 +360,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -370,7 +370,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -380,7 +380,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -390,7 +390,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -400,7 +400,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -410,7 +410,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -420,7 +420,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -430,7 +430,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -440,7 +440,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -450,7 +450,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -460,7 +460,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -470,7 +470,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -480,7 +480,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -490,7 +490,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -500,7 +500,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -510,7 +510,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -520,7 +520,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -532,7 +532,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -542,7 +542,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -552,7 +552,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -562,7 +562,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -572,7 +572,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -582,7 +582,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -592,7 +592,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -602,7 +602,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -612,7 +612,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -622,7 +622,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -632,7 +632,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -642,7 +642,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -652,7 +652,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -662,7 +662,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -672,7 +672,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -682,7 +682,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -692,7 +692,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -702,7 +702,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -712,7 +712,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -722,7 +722,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -732,7 +732,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -742,7 +742,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -752,7 +752,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -762,7 +762,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -772,7 +772,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -782,7 +782,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -792,7 +792,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -802,7 +802,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -812,7 +812,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -822,7 +822,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -832,7 +832,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -842,7 +842,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -852,7 +852,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -862,7 +862,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -872,7 +872,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -882,7 +882,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -892,7 +892,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -902,7 +902,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -912,7 +912,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
@@ -922,7 +922,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         return currentSubscribedDeviceAddresses == null || 
                currentSubscribedDeviceAddresses.Any(x => x.Equals(response.Address)) ||
                currentSubscribedDeviceAddresses.Any(x => x.Load == 0 && x.ComponentType == response.Address.ComponentType)
-          ? (IMessage) response
+          ? response
           : EMPTY;
       }
 
