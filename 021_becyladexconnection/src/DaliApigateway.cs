@@ -102,7 +102,7 @@ namespace be.cyladex.connection
                                new cyladex.g3.proto.endpoints.BusAddress()
                                {
                                    CentralUnitNumber = busAdres.CentralUnit,
-                                   BusNumber = (int)busAdres.Autobus,
+                                   BusNumber = busAdres.Autobus,
                                    AddressNumber = busAdres.AutobusAddress,
                                }, daliAddress,
                                daliCommand,
@@ -117,7 +117,7 @@ namespace be.cyladex.connection
                                new cyladex.g3.proto.endpoints.BusAddress()
                                {
                                    CentralUnitNumber = busAdres.CentralUnit,
-                                   BusNumber = (int)busAdres.Autobus,
+                                   BusNumber = busAdres.Autobus,
                                    AddressNumber = busAdres.AutobusAddress,
                                }, daliAddress,
                                daliCommand,
@@ -139,7 +139,7 @@ namespace be.cyladex.connection
                 new cyladex.g3.proto.endpoints.BusAddress()
                 {
                     CentralUnitNumber = busAdres.CentralUnit,
-                    BusNumber = (int)busAdres.Autobus,
+                    BusNumber = busAdres.Autobus,
                     AddressNumber = busAdres.AutobusAddress,
                 });
         }
@@ -150,7 +150,7 @@ namespace be.cyladex.connection
                 new cyladex.g3.proto.endpoints.BusAddress()
                 {
                     CentralUnitNumber = busAdres.CentralUnit,
-                    BusNumber = (int)busAdres.Autobus,
+                    BusNumber = busAdres.Autobus,
                     AddressNumber = busAdres.AutobusAddress,
                 });
         }

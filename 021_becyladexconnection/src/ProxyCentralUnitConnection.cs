@@ -154,7 +154,7 @@ namespace be.cyladex.connection
                 // The old connection is disposed before the new one is built, so there are never
                 // two live connections to the unit.
                 _currentConnection.Dispose();
-                ((INotifyPropertyChanged)_currentConnection).PropertyChanged -= _currentConnection_PropertyChanged;
+                _currentConnection.PropertyChanged -= _currentConnection_PropertyChanged;
                 _currentConnection = null;
             }
             CreateNewConnection();

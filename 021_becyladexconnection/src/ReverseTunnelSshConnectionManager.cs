@@ -206,7 +206,7 @@ namespace be.cyladex.connection
                     tunnelInfo = await GetNewTunnelInfoAsync(cancel, runtimeInfo, processReport).ConfigureAwait(false);
                 }
 
-                _portForwarding = new SshLocalPortForwardingConnection(_inner.FingerProvider, _sshRelayServerCredentials, tunnelInfo, true, true, (int)CentralUnit.Nr);
+                _portForwarding = new SshLocalPortForwardingConnection(_inner.FingerProvider, _sshRelayServerCredentials, tunnelInfo, true, true, CentralUnit.Nr);
                 // Every entry from the port forwarding is stamped with this connection's Id before
                 // it reaches the merged stream.
                 _portForwarding.LogStream.Subscribe(x => x.CreatedBy = Id);
