@@ -290,7 +290,7 @@ namespace be.cyladex.nbtbase.classes
 			}
 
 			// Checked after the table, so table values keep their index.
-			return (int)Math.Round(((double)val / 255.0) * 100.0, 0);
+			return (int)Math.Round((val / 255.0) * 100.0, 0);
 		}
 		public static int ConvertPercToDimVal(int val)
 		{
@@ -387,7 +387,7 @@ namespace be.cyladex.nbtbase.classes
 			}
 			else if (val > 999999)
 			{
-				return (int)240;
+				return 240;
 			}
 
 			// Truncates rather than rounds, so a round trip may fall one step lower.
@@ -421,11 +421,11 @@ namespace be.cyladex.nbtbase.classes
 				case 105: //SmartWireless Humidity
 				case 106: //SmartWireless Lux
 					if (delta)
-						return (float)((float)b / 2f);
+						return (float)(b / 2f);
 					else
-						return (float)((float)(b - 80) / 2f);
+						return (float)((b - 80) / 2f);
 			}
-			return (float)b;
+			return b;
 		}
 
 		//Call this method each time the float displayed value is changed

@@ -97,11 +97,11 @@ namespace be.cyladex.nbtbase.classes
 		{
 			if ((byte)this.mFnc == 253)
 			{
-				return new TTAdres((byte)mCen, (byte)216, (short)this.mLd);
+				return new TTAdres((byte)mCen, 216, (short)this.mLd);
 			}
 			else if ((byte)this.mFnc == 216)
 			{
-				return new TTAdres((byte)mCen, (byte)30, (short)this.mLd);
+				return new TTAdres((byte)mCen, 30, (short)this.mLd);
 			}
 			else
 			{

@@ -103,8 +103,8 @@ namespace be.cyladex.nbtbase.classes
             mFnc = fnc;
             // The mask keeps 8 bits but the shift drops the lower 4, so only the top 4 bits reach
             // the centrale (0 to 15). Example: 0x302A gives centrale 3 and number 0x02A = 42.
-            CentralUnit = (byte)((BasicHashCode & ((ushort)0xFF00)) >> 12);
-            mNr = (short)(BasicHashCode & ((ushort)0x0FFF));
+            CentralUnit = (byte)((BasicHashCode & 0xFF00) >> 12);
+            mNr = (short)(BasicHashCode & 0x0FFF);
         }
 
         #endregion

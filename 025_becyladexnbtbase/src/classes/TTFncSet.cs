@@ -287,7 +287,7 @@ namespace be.cyladex.nbtbase.classes
             {
                 Data = new byte[3];
                 Data[0] = Opt;
-                var level = BitConverter.GetBytes((short)Lvl);
+                var level = BitConverter.GetBytes(Lvl);
                 Array.Copy(level, 0, Data, 1, level.Length);
                 Lvl = 0;
                 Opt = 0;

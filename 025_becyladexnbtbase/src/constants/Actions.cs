@@ -78,7 +78,7 @@ namespace be.cyladex.nbtbase.constants
         /// This value is computed from AUDIOSRC1_FM: 38 + 0xF = 53. Changing AUDIOSRC1_FM moves it
         /// too. At 53 it shares a value with SENS_ZONE_UP and SET_AUTO_REGIME.
         /// </summary>
-        AUDIOSRC_PLAY = (int)(AUDIOSRC1_FM + 0xF),
+        AUDIOSRC_PLAY = AUDIOSRC1_FM + 0xF,
         /// <summary>
         /// These are the volume start/stop pairs and the stop code, 54..58 in order. They overlap
         /// the sensor range (SENS_ZONE_DOWN 54, SENS_SPEED_DOWN 55) and the display and motor
@@ -289,10 +289,10 @@ namespace be.cyladex.nbtbase.constants
         /// <summary>
         /// 38 + 0x35 = 91, and each following entry adds one more, up to 94 for DVD.
         /// </summary>
-        AUDIOSRC2_CD_PLAY = (int)(AUDIOSRC1_FM + 0x35),
-        AUDIOSRC3_HDD_PLAY = (int)(AUDIOSRC1_FM + 0x36),
-        AUDIOSRC4_MP3_PLAY = (int)(AUDIOSRC1_FM + 0x37),
-        AUDIOSRC5_DVD_PLAY = (int)(AUDIOSRC1_FM + 0x38),
+        AUDIOSRC2_CD_PLAY = AUDIOSRC1_FM + 0x35,
+        AUDIOSRC3_HDD_PLAY = AUDIOSRC1_FM + 0x36,
+        AUDIOSRC4_MP3_PLAY = AUDIOSRC1_FM + 0x37,
+        AUDIOSRC5_DVD_PLAY = AUDIOSRC1_FM + 0x38,
         /// <summary>
         /// VID is CD_PLAY + 4 = 95, then 96 and 97 follow. This keeps the eight play codes
         /// contiguous from 91 to 97.

@@ -9,12 +9,12 @@ namespace be.cyladex.nbtbase.constants
     public enum AirQualityBrightnessLevel
     {
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "OFF")]
-        [UnderlayingValue((byte)0)] Off = 0,
+        [UnderlayingValue(0)] Off = 0,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanLow")]
-        [UnderlayingValue((byte)30)] Low = 1,
+        [UnderlayingValue(30)] Low = 1,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanMed")]
-        [UnderlayingValue((byte)70)] Medium = 2,
+        [UnderlayingValue(70)] Medium = 2,
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanHigh")]
-        [UnderlayingValue((byte)100)] High = 3,
+        [UnderlayingValue(100)] High = 3,
     }
 }

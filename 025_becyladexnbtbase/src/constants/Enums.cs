@@ -755,20 +755,20 @@ namespace be.cyladex.nbtbase.constants
         ON_50 = 0x80,
         ON_25 = 0xC0,
         ON_MIN = 0xF0,
-        [UnderlayingValue((byte)0x64)]
+        [UnderlayingValue(0x64)]
         NIGHT_MAX = 0xe,
-        [UnderlayingValue((byte)0x46)]
+        [UnderlayingValue(0x46)]
         NIGHT_MEDIUM = 0x7,
         /// <summary>
         /// NIGHT_MIN and ON_MAX are both 0, so Enum.GetName or ToString on 0 cannot tell them
         /// apart. Callers need the context or the attribute to decide which one is meant.
         /// </summary>
-        [UnderlayingValue((byte)0x1e)]
+        [UnderlayingValue(0x1e)]
         NIGHT_MIN = 0x00,
-        [UnderlayingValue((byte)0x00)]
+        [UnderlayingValue(0x00)]
         NIGHT_OFF = 0xf,
         // Full brightness, the starting value of a LED's brightness byte.
-        [UnderlayingValue((byte)0xFF)]
+        [UnderlayingValue(0xFF)]
         LED_255 = 0xFF
     };
 

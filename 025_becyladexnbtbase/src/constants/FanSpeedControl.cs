@@ -14,22 +14,22 @@ namespace be.cyladex.nbtbase.constants
         /// </summary>
         [FanSupportedSpeedConstraint()]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanLow")]
-        NONE = (int)FanSpeed.OFF,
+        NONE = FanSpeed.OFF,
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanLow")]
-        LOW = (int)FanSpeed.LOW,
+        LOW = FanSpeed.LOW,
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanMed")]
-        MED = (int)FanSpeed.MED,
+        MED = FanSpeed.MED,
         /// <summary>
         /// HIGH points to the same FanMed resource as MED, so the two show the same label.
         /// </summary>
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanMed")]
-        HIGH = (int)FanSpeed.HIGH,
+        HIGH = FanSpeed.HIGH,
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.ONE_STEPS, FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanMAX")]
-        MAX = (int)FanSpeed.FULL,
+        MAX = FanSpeed.FULL,
         /// <summary>
         /// AUTO requires at least two steps, the same as LOW.
         /// </summary>

@@ -104,8 +104,8 @@ namespace be.cyladex.nbtbase.doip
         public BusAdres(int hashcode)
         {
             mCentrale = (byte)((hashcode & 0xF000) >> 12);
-            mBus = (int)((hashcode & 0x0F00) >> 8);
-            AutobusAddress = (int)(hashcode & 0x00FF);
+            mBus = (hashcode & 0x0F00) >> 8;
+            AutobusAddress = hashcode & 0x00FF;
 
             mIpAdres = "";
             // Port 80 is the default for every constructor except the string-array one, which

@@ -429,12 +429,12 @@ namespace be.cyladex.nbtbase.usercontrols
 
                 if (i < 10)
                 {
-                    e.Graphics.DrawString((this.MinimumValue + (int)((float)((float)i * valueInc))).ToString(), font, Brushes.DimGray, new Point(i * labelWidth, 0));
+                    e.Graphics.DrawString((this.MinimumValue + (int)((float)(i * valueInc))).ToString(), font, Brushes.DimGray, new Point(i * labelWidth, 0));
                 }
                 else
                 {
                     // The last tick label is moved 20 px left so it stays inside the right edge.
-                    e.Graphics.DrawString((this.MinimumValue + (int)((float)((float)i * valueInc))).ToString(), font, Brushes.DimGray, new Point((i * labelWidth) - 20, 0));
+                    e.Graphics.DrawString((this.MinimumValue + (int)((float)(i * valueInc))).ToString(), font, Brushes.DimGray, new Point((i * labelWidth) - 20, 0));
                 }
 
                 e.Graphics.DrawLine(Pens.LightGray, new Point((i * labelWidth), 20), new Point((i * labelWidth), this.Height));
@@ -474,9 +474,9 @@ namespace be.cyladex.nbtbase.usercontrols
                 // The pixel distance is turned into a value delta. Example: a 24.1 px move on 482
                 // px over 0..100 gives 5.0. The int cast drops fractions, so moves worth under one
                 // unit are lost.
-                float diff = Math.Abs((float)this._splitterCoordinates[this._activeSplitter] - e.X) * 1.0f;
+                float diff = Math.Abs(this._splitterCoordinates[this._activeSplitter] - e.X) * 1.0f;
                 bool isNegDiff = (this._splitterCoordinates[this._activeSplitter] - e.X) > 0;
-                float diffValue = (diff / (float)this.Width) * (this.MaximumValue - this.MinimumValue);
+                float diffValue = (diff / Width) * (this.MaximumValue - this.MinimumValue);
 
                 // diff is an absolute value, so diffValue is never negative unless Width or the
                 // range is negative.

@@ -67,7 +67,7 @@ namespace be.cyladex.nbtbase.usercontrols
                 if (SelectedItem == null)
                     return -1;
                 else
-                 return  ((CmbObject)SelectedItem).Index;
+                 return SelectedItem.Index;
             }
             set
             {
