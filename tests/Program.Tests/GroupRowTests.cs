@@ -14,9 +14,9 @@ namespace Program.Tests
     // A dimmer group and an RGB group can be picked in a local mood's rows.
     public class GroupRowTests
     {
-        // Functions > Dimmer group "Dimmers140" and RGB group "Kleur140" (made as FunctionGroupTests
-        // makes them), Local mood > New whose first row sets Dimmers140 to 40 % and whose second
-        // sets Kleur140's colour to 200, 40, 10 through the colour button; after save and reopen
+        // Functions > Dimmer group "Dimmers" and RGB group "Kleur" (made as FunctionGroupTests
+        // makes them), Local mood > New whose first row sets Dimmers to 40 % and whose second
+        // sets Kleur's colour to 200, 40, 10 through the colour button; after save and reopen
         // Edit shows both rows, and Transmit sends them.
         [Fact]
         public void ALocalMoodKeepsAndSendsADimmerGroupRowAndAnRgbGroupRow()
@@ -27,10 +27,10 @@ namespace Program.Tests
                 var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
                 byte cu = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
                 var dimmers = manager.CreateDimmerGroup(cu);
-                dimmers.Name = "Dimmers140";
+                dimmers.Name = "Dimmers";
                 manager.AddDimmerGroup(dimmers);
                 var colours = manager.CreateRgbGroup(cu);
-                colours.Name = "Kleur140";
+                colours.Name = "Kleur";
                 manager.AddRgbGroup(colours);
                 Func<Form, System.Collections.Generic.SortedList<int, FncSelector>> rows = f => GuiDialogTests.Field<System.Collections.Generic.SortedList<int, FncSelector>>(f, "functionSelectors");
                 Func<Form, string> shown = f => string.Join(",", rows(f).Values.Take(2).Select(s => GuiDialogTests.Field<ComboBox>(s, "cmbLoad").Text + "|" + GuiDialogTests.Field<ComboBox>(s, "cmbAction").Text + "|"
@@ -44,12 +44,12 @@ namespace Program.Tests
                     {
                         var dim = rows(f)[0];
                         ((TTComboBox)GuiDialogTests.Field<ComboBox>(dim, "cmbFunction")).SelectKey((int)Functions.DIM);
-                        MotionAndTimedFunctionTests.Pick(dim, "cmbLoad", "Dimmers140");
+                        MotionAndTimedFunctionTests.Pick(dim, "cmbLoad", "Dimmers");
                         MotionAndTimedFunctionTests.Pick(dim, "cmbAction", "Dim Set Level");
                         MotionAndTimedFunctionTests.Pick(dim, "cmbLevel", "40");
                         var rgb = rows(f)[1];
                         ((TTComboBox)GuiDialogTests.Field<ComboBox>(rgb, "cmbFunction")).SelectKey((int)Functions.RGB);
-                        MotionAndTimedFunctionTests.Pick(rgb, "cmbLoad", "Kleur140");
+                        MotionAndTimedFunctionTests.Pick(rgb, "cmbLoad", "Kleur");
                         MotionAndTimedFunctionTests.Pick(rgb, "cmbAction", "Set Color");
                         using (GuiDialogTests.Answer("DialogForm", d =>
                         {
@@ -76,7 +76,7 @@ namespace Program.Tests
                 CentralUnitTests.ConnectReopened();
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var sent = File.ReadAllLines(unit.Local("/cyladex/doip/config/local.ini"));
-                Assert.Matches("^.*Dimmers140\\|Dim Set Level\\|40 .*,.*Kleur140\\|Set Color\\|FFC8280A$", made);
+                Assert.Matches("^.*Dimmers\\|Dim Set Level\\|40 .*,.*Kleur\\|Set Color\\|FFC8280A$", made);
                 Assert.Equal(made, kept);
                 Assert.Contains("-;a;13;1;1001;40;40", sent);
                 Assert.Contains("-;a;41;1;1001;40;254;200;40;10", sent);

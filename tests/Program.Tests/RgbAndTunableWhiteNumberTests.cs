@@ -88,8 +88,8 @@ namespace Program.Tests
                     FunctionEditingTests.NewModule(list, 204, "FormOutputDef", f =>
                     {
                         var loads = Field<OutputLoadList>(f, "normalOutputLoadList").GetOuptItems().ToList();
-                        Field<TextBox>(loads[0], "txbName0").Text = "Rood111";
-                        Field<TextBox>(loads[1], "txbName0").Text = "Groen111";
+                        Field<TextBox>(loads[0], "txbName0").Text = "Rood";
+                        Field<TextBox>(loads[1], "txbName0").Text = "Groen";
                         Click(f, "btnOK_Click");
                     });
                 }
@@ -103,19 +103,19 @@ namespace Program.Tests
                     FunctionGroupTests.SelectRow(list, Functions.RGB, null);
                     FunctionGroupTests.Run(list, "btnNew_Click", "FormRGB", f =>
                     {
-                        Field<TextBox>(f, "txbName").Text = "Kleur111";
-                        Pick(Field<FncSelector>(f, "fncSelectorRed"), "Rood111");
-                        Pick(Field<FncSelector>(f, "fncSelectorGreen"), "Groen111");
-                        Pick(Field<FncSelector>(f, "fncSelectorBlue"), "Rood111");
+                        Field<TextBox>(f, "txbName").Text = "Kleur";
+                        Pick(Field<FncSelector>(f, "fncSelectorRed"), "Rood");
+                        Pick(Field<FncSelector>(f, "fncSelectorGreen"), "Groen");
+                        Pick(Field<FncSelector>(f, "fncSelectorBlue"), "Rood");
                         Click(f, "btnOK_Click");
                     });
                     FunctionGroupTests.SelectRow(list, Functions.BTW, null);
                     FunctionGroupTests.Run(list, "btnNew_Click", "FormTunableWhite", f =>
                     {
-                        Field<TextBox>(f, "txbName").Text = "Wit111";
+                        Field<TextBox>(f, "txbName").Text = "Wit";
                         f.GetType().GetMethod("txbName_Leave", Any).Invoke(f, new object[] { null, EventArgs.Empty });
-                        Pick(Field<FncSelector>(f, "fncSelectorWarmWhite"), "Rood111");
-                        Pick(Field<FncSelector>(f, "fncSelectorColdWhite"), "Groen111");
+                        Pick(Field<FncSelector>(f, "fncSelectorWarmWhite"), "Rood");
+                        Pick(Field<FncSelector>(f, "fncSelectorColdWhite"), "Groen");
                         Click(f, "btnOK_Click");
                     });
                     // Copy and Delete of each new row: the copy is listed, and the delete, confirmed, takes it away.
@@ -125,7 +125,7 @@ namespace Program.Tests
                         if (box != null) box.DialogResult = DialogResult.Yes;
                     };
                     yes.Start();
-                    foreach (var (fnc, name) in new[] { (Functions.RGB, "Kleur111"), (Functions.BTW, "Wit111") })
+                    foreach (var (fnc, name) in new[] { (Functions.RGB, "Kleur"), (Functions.BTW, "Wit") })
                     {
                         var before = Rows(list, fnc);
                         FunctionGroupTests.SelectRow(list, fnc, name);
@@ -145,11 +145,11 @@ namespace Program.Tests
                     using (var list = new FormList(main, 206))
                     {
                         list.Show();
-                        return Rows(list, Functions.RGB).Concat(Rows(list, Functions.BTW)).Where(x => x.Contains("111")).ToArray();
+                        return Rows(list, Functions.RGB).Concat(Rows(list, Functions.BTW)).Where(x => x.EndsWith("|Kleur") || x.EndsWith("|Wit")).ToArray();
                     }
                 };
                 var made = listed();
-                Assert.Equal(new[] { "RGB 65|Kleur111", "TC 65|Wit111" }, made);
+                Assert.Equal(new[] { "RGB 65|Kleur", "TC 65|Wit" }, made);
                 for (int i = 0; i < 2; i++)
                 {
                     EditingJobTests.SaveAndReopen(main);
@@ -159,8 +159,8 @@ namespace Program.Tests
                 CentralUnitTests.ConnectReopened();
                 Assert.Equal("Transmit completed.", CentralUnitTests.Communicate(main, true));
                 var local = File.ReadAllText(unit.Local("/cyladex/doip/config/local.ini")).Replace("\r", "").Split('\n');
-                Assert.Contains("F;217;65;1;Kleur111;r", local);
-                Assert.Contains("F;220;65;1;Wit111;b", local);
+                Assert.Contains("F;217;65;1;Kleur;r", local);
+                Assert.Contains("F;220;65;1;Wit;b", local);
             }));
         }
     }

@@ -18,8 +18,8 @@ namespace Program.Tests
     // a tunable white's row in a local mood takes a kelvin, keeps it and sends it.
     public class RgbSetColorRowTests
     {
-        // Edit > Outputs > New TDS13609 with three named dimmers, Functions > Rgb > New "Kleur137" on
-        // them, Inputs & others > New TDS12020 whose button 2 short press sets Kleur137's colour to
+        // Edit > Outputs > New TDS13609 with three named dimmers, Functions > Rgb > New "Kleur" on
+        // them, Inputs & others > New TDS12020 whose button 2 short press sets Kleur's colour to
         // 200, 40, 10 through the colour button; after save and reopen Edit shows the colour, and
         // Transmit sends the row with its R;G;B.
         [Fact]
@@ -38,7 +38,7 @@ namespace Program.Tests
                     {
                         var loads = GuiDialogTests.Field<OutputLoadList>(f, "normalOutputLoadList").GetOuptItems().ToList();
                         for (int i = 0; i < 3; i++)
-                            GuiDialogTests.Field<TextBox>(loads[i], "txbName0").Text = new[] { "Rood137", "Groen137", "Blauw137" }[i];
+                            GuiDialogTests.Field<TextBox>(loads[i], "txbName0").Text = new[] { "Rood", "Groen", "Blauw" }[i];
                         DaliSoftTests.Click(f, "btnOK_Click");
                     });
                 }
@@ -48,10 +48,10 @@ namespace Program.Tests
                     FunctionGroupTests.SelectRow(list, Functions.RGB, null);
                     FunctionGroupTests.Run(list, "btnNew_Click", "FormRGB", f =>
                     {
-                        GuiDialogTests.Field<TextBox>(f, "txbName").Text = "Kleur137";
-                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorRed"), "cmbLoad", "Rood137");
-                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorGreen"), "cmbLoad", "Groen137");
-                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorBlue"), "cmbLoad", "Blauw137");
+                        GuiDialogTests.Field<TextBox>(f, "txbName").Text = "Kleur";
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorRed"), "cmbLoad", "Rood");
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorGreen"), "cmbLoad", "Groen");
+                        MotionAndTimedFunctionTests.Pick(GuiDialogTests.Field<FncSelector>(f, "fncSelectorBlue"), "cmbLoad", "Blauw");
                         DaliSoftTests.Click(f, "btnOK_Click");
                     });
                 }
@@ -63,7 +63,7 @@ namespace Program.Tests
                         GuiDialogTests.Field<System.Collections.Generic.List<Button>>(f, "mSwitchButtons")[1].PerformClick();
                         var selector = shortPress(f);
                         ((TTComboBox)GuiDialogTests.Field<ComboBox>(selector, "cmbFunction")).SelectKey((int)Functions.RGB);
-                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", "Kleur137");
+                        MotionAndTimedFunctionTests.Pick(selector, "cmbLoad", "Kleur");
                         var actions = GuiDialogTests.Field<ComboBox>(selector, "cmbAction");
                         actions.SelectedIndex = actions.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf("Set Color");
                         using (GuiDialogTests.Answer("DialogForm", d =>
@@ -97,14 +97,14 @@ namespace Program.Tests
             }));
         }
 
-        // Functions > Tunable white "Wit137" (as FunctionGroupTests makes one), Local mood > New
-        // whose first row is Wit137's "Tune White" at 3500 K through the colour button; after
+        // Functions > Tunable white "Wit" (as FunctionGroupTests makes one), Local mood > New
+        // whose first row is Wit's "Tune White" at 3500 K through the colour button; after
         // save and reopen Edit shows the row with its kelvin, and Transmit sends it with "c;c;3500".
         [Fact]
         public void ATunableWhiteRowInALocalMoodKeepsItsKelvinAndSendsIt()
         {
-            var (made, kept, sent) = KelvinRow("Wit137", "Tune White", 3500);
-            Assert.Matches("^True\\|Tunable white\\|.*Wit137\\|Tune White\\|3500\\|", made);
+            var (made, kept, sent) = KelvinRow("Wit", "Tune White", 3500);
+            Assert.Matches("^True\\|Tunable white\\|.*Wit\\|Tune White\\|3500\\|", made);
             Assert.Equal(made, kept);
             Assert.Contains("-;a;220;1;1;40;100\nc;f;1;3\nc;c;3500", sent);
         }
@@ -115,8 +115,8 @@ namespace Program.Tests
         [Fact]
         public void ADaylightScheduleRowKeepsItsKelvinAndSendsIt()
         {
-            var (made, kept, sent) = KelvinRow("Wit141", "Set daylight schedule", 5222);
-            Assert.Matches("^True\\|Tunable white\\|.*Wit141\\|Set daylight schedule\\|5222\\|", made);
+            var (made, kept, sent) = KelvinRow("Wit", "Set daylight schedule", 5222);
+            Assert.Matches("^True\\|Tunable white\\|.*Wit\\|Set daylight schedule\\|5222\\|", made);
             Assert.Equal(made, kept);
             Assert.Contains("-;a;220;1;1;164;100\nc;c;5222\nc;i;0\n-;o;220;1;1;164;0\nc;c;5222", sent);
         }
