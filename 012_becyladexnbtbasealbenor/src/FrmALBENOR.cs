@@ -638,7 +638,7 @@ namespace be.cyladex.nbtbase.albenor
         /// <summary>
         /// The argument is ignored. Every call only raises SaveNeeded when a handler is attached.
         /// </summary>
-        internal void SetSaved(bool p)
+        internal void SetSaved(bool saved)
         {
             if (SaveNeeded != null)
                 SaveNeeded();

@@ -473,19 +473,19 @@ namespace be.cyladex.nbtbase.forms
         /// keeps clbTables_ItemCheck from reverting this change to an entry the user may not
         /// toggle.
         /// </summary>
-        internal void SetUpgradeChecked(bool p)
+        internal void SetUpgradeChecked(bool isChecked)
         {
             if (InvokeRequired)
             {
                 CheckedEventHandler d = new CheckedEventHandler(SetUpgradeChecked);
-                BeginInvoke(d, p);
+                BeginInvoke(d, isChecked);
                 return;
             }
 
             if (mDoipUpgrade != null)
             {
                 mCodeEvent = true;
-                clbTables.SetItemChecked(clbTables.Items.IndexOf(mDoipUpgrade), p);
+                clbTables.SetItemChecked(clbTables.Items.IndexOf(mDoipUpgrade), isChecked);
                 mCodeEvent = false;
             }
         }
@@ -499,16 +499,16 @@ namespace be.cyladex.nbtbase.forms
         /// Needs UpdateClbTables to have added the tables entry first, since IndexOf gives -1
         /// otherwise and SetItemChecked rejects that index.
         /// </summary>
-        internal void setNbt(bool p)
+        internal void setNbt(bool isChecked)
         {
             if (InvokeRequired)
             {
                 CheckedEventHandler d = new CheckedEventHandler(setNbt);
-                BeginInvoke(d, p);
+                BeginInvoke(d, isChecked);
                 return;
             }
             mCodeEvent = true;
-            clbTables.SetItemChecked(clbTables.Items.IndexOf(mTables), p);
+            clbTables.SetItemChecked(clbTables.Items.IndexOf(mTables), isChecked);
             mCodeEvent = false;
         }
 

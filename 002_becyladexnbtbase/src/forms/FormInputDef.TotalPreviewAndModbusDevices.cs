@@ -169,12 +169,12 @@ namespace be.cyladex.nbtbase.forms
         /// both give 1.5. Text holding both marks, such as "1,000.5", becomes "1.000.5" and throws.
         /// Callers catch this.
         /// </summary>
-        private float TotaalOverbodigeParseFloat(String p)
+        private float TotaalOverbodigeParseFloat(String text)
         {
             var numberFormatInfo = new NumberFormatInfo();
             numberFormatInfo.NumberDecimalSeparator = ".";
             numberFormatInfo.NumberGroupSeparator = "";
-            return float.Parse(p.Replace(",", "."), numberFormatInfo);
+            return float.Parse(text.Replace(",", "."), numberFormatInfo);
         }
 
         private string TotaalOverbodigeFloatToString(float f)

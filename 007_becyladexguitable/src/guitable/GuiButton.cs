@@ -225,11 +225,11 @@ namespace be.cyladex.guitable.guitable {
 			}
 		}
 
-		public void SetScale(bool p) {
+		public void SetScale(bool scaleImage) {
 			if (mShowImage == false) {
 				return;
 			}
-			mScaleImage = p;
+			mScaleImage = scaleImage;
 			if (mScaleImage) {
 				try {
 					Size = Image.Size;

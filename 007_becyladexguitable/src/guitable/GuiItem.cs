@@ -85,10 +85,10 @@ namespace be.cyladex.guitable.guitable
         /// Ignored while the image is hidden. When scaling, the control is resized to its current
         /// image. With no image the resize is skipped.
         /// </summary>
-        public void SetScale(bool p)
+        public void SetScale(bool scaleImage)
         {
             if (mShowImage == false) return;
-            mScaleImage = p;
+            mScaleImage = scaleImage;
             if (mScaleImage)
             {
                 try

@@ -15,10 +15,10 @@ namespace be.cyladex.nbtbase.diagnostics.Views
         Button mButton;
         TextBox mTextBox;
 
-        internal TTfunction(string t, byte cen, int fnc, short ld, int dpi)
+        internal TTfunction(string name, byte cen, int fnc, short ld, int dpi)
             : base(350, 30)
         {
-            mTekst = t;
+            mTekst = name;
             mAdres = new TTAdres(cen, (byte)fnc, ld);
         }
 

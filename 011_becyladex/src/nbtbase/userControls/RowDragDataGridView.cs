@@ -210,23 +210,23 @@ namespace be.cyladex.nbtbase.userControls
         /// Dispatches on the runtime type of the source. A source matching none of these types is
         /// ignored, so nothing moves.
         /// </summary>
-        protected virtual void MoveObject(object p)
+        protected virtual void MoveObject(object source)
         {
-            if (p is BindingList<ItemVisual>)
+            if (source is BindingList<ItemVisual>)
             {
-                MoveObject((BindingList<ItemVisual>)p);
+                MoveObject((BindingList<ItemVisual>)source);
             }
-            else if (p is BindingList<RoomVisual>)
+            else if (source is BindingList<RoomVisual>)
             {
-                MoveObject((BindingList<RoomVisual>)p);
+                MoveObject((BindingList<RoomVisual>)source);
             }
-            else if (p is BindingSource)
+            else if (source is BindingSource)
             {
-                MoveObject((BindingSource)p);
+                MoveObject((BindingSource)source);
             }
-            else if (p is IList)
+            else if (source is IList)
             {
-                MoveObject((IList)p);
+                MoveObject((IList)source);
             }
         }
 

@@ -22,9 +22,9 @@ namespace be.cyladex.print.print {
         /// Font count follows opt's length, so opt must be at least as long as texts or Draw goes
         /// out of range.
         /// </summary>
-        public PrintMultipleText(string[] t, int[] a, int[] opt) {
-            texts = t;
-            aligns = a;
+        public PrintMultipleText(string[] text, int[] align, int[] opt) {
+            texts = text;
+            aligns = align;
             mFont = new Font[opt.Length];
             for (var i = 0; i < mFont.Length; i++) {
                 mFont[i] = GetFont(opt[i]);
