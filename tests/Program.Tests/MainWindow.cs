@@ -74,8 +74,9 @@ namespace Program.Tests
                 // own modal loop can leave its owner disabled (seen once in three full runs after the Central
                 // units dialog's OK), which would otherwise fail every later test that reads it.
                 main.Enabled = true;
-                // A modal dialog that no step answers would wait for a click forever: after a minute it
-                // is closed and the test fails with its text.
+                // A modal dialog that no step answers would wait for a click forever: after three minutes
+                // it is closed and the test fails with its text (a transmit to two units keeps its
+                // progress dialog open for about a minute).
                 var watchdog = new System.Windows.Forms.Timer { Interval = 1000 };
                 var opened = new System.Collections.Generic.Dictionary<Form, DateTime>();
                 watchdog.Tick += (s, e) =>
@@ -83,7 +84,7 @@ namespace Program.Tests
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.Modal).ToList())
                     {
                         if (!opened.ContainsKey(form)) opened[form] = DateTime.Now;
-                        if (DateTime.Now - opened[form] < TimeSpan.FromMinutes(1)) continue;
+                        if (DateTime.Now - opened[form] < TimeSpan.FromMinutes(3)) continue;
                         var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
                         leftOpen += form.GetType().Name + " \"" + form.Text + "\" " + message + Environment.NewLine;
                         form.Close();
