@@ -45,7 +45,7 @@ namespace be.cyladex.nbtbase.forms.gui
             {
 	            // Splits the list width evenly with integer division, e.g. a 600 px list with 3
 	            // columns gives 200 px per column.
-	            lsvLicenties.Columns[i].Width = lsvLicenties.Width / lsvLicenties.Columns.Count;
+	            lsvLicenties.Columns[i].Width = (int)(lsvLicenties.Width/lsvLicenties.Columns.Count);
             }
 
 
@@ -75,7 +75,7 @@ namespace be.cyladex.nbtbase.forms.gui
 
             for (int i = 0; i < ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties.Count; i++)
             {
-                TTLicense tlic = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties[i];
+                TTLicense tlic = (TTLicense)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties[i];
                 if (tlic.GetLicType() == "TDS15102" || tlic.GetLicType() == "TDS16120" || (tlic.GetLicType() == "TDS15105" && tlic is TTExpireLicense) || (tlic.GetLicType() == "TDS15240" && tlic is TTExpireLicense) || (tlic.GetLicType() == "TDS15200" && tlic is TTExpireLicense) || tlic is TTExpireLicense) 
                 {
                     lsvLicenties.Items.Add(new ListViewItem(new string[] { tlic.GetLicType(), tlic.getLicCode(), tlic.getCentraleSn() }));
@@ -196,7 +196,7 @@ namespace be.cyladex.nbtbase.forms.gui
                 String licsn = lsvLicenties.SelectedItems[0].SubItems[2].Text;
                 for (int i = 0; i < ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties.Count; i++)
                 {
-                    TTLicense tlic = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties[i];
+                    TTLicense tlic = (TTLicense)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Licenties[i];
                     // Matches on type, code and serial together and removes only the first match.
                     // FillLicenties then redraws the list and prunes again.
                     if (tlic.GetLicType().Equals(lictype) && tlic.getLicCode().Equals(licode) && tlic.getCentraleSn().Equals(licsn))
@@ -223,7 +223,7 @@ namespace be.cyladex.nbtbase.forms.gui
 
             for (int i = 0; i < ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GuiLicenties.Count; i++)
             {
-                GuiLicense lic = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GuiLicenties[i];
+                GuiLicense lic = (GuiLicense)ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GuiLicenties[i];
                 // An old licence with code "ABC" matches an imported licence whose code is
                 // "15100-ABC".
                 if (("15100-" + lic.mLicCode).Equals(licentie.getLicCode()))
