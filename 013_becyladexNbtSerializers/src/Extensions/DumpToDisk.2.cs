@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using be.cyladex.NbtSerializers.Properties;
 using ICSharpCode.SharpZipLib.GZip;
@@ -309,8 +311,17 @@ namespace be.cyladex.NbtSerializers.Extensions
             var privateKeyDirectory = Directory.CreateDirectory(certificatesDirectory.FullName + "/private");
             var publicKeyDirectory = Directory.CreateDirectory(certificatesDirectory.FullName + "/public");
 
-            File.WriteAllBytes(privateKeyDirectory.FullName + "/jwt_private_key_pkcs8.pem", Resources.jwt_private_key_pkcs8);
-            File.WriteAllBytes(publicKeyDirectory.FullName + "/jwt_public_key.pem", Resources.jwt_public_key);
+            // Each output gets a token signing key pair of its own (PKCS#8 private, X.509 public).
+            using (var rsa = new RSACryptoServiceProvider(2048))
+            {
+                var key = rsa.ExportParameters(true);
+                var algorithm = Der(0x30, Der(0x06, new byte[] { 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x01, 0x01 }), Der(0x05));
+                File.WriteAllBytes(privateKeyDirectory.FullName + "/jwt_private_key_pkcs8.pem", ToPem("PRIVATE KEY", Der(0x30, DerInteger(new byte[] { 0 }), algorithm,
+                    Der(0x04, Der(0x30, DerInteger(new byte[] { 0 }), DerInteger(key.Modulus), DerInteger(key.Exponent), DerInteger(key.D),
+                        DerInteger(key.P), DerInteger(key.Q), DerInteger(key.DP), DerInteger(key.DQ), DerInteger(key.InverseQ))))));
+                File.WriteAllBytes(publicKeyDirectory.FullName + "/jwt_public_key.pem", ToPem("PUBLIC KEY", Der(0x30, algorithm,
+                    Der(0x03, new byte[] { 0 }, Der(0x30, DerInteger(key.Modulus), DerInteger(key.Exponent))))));
+            }
             File.WriteAllBytes(publicKeyDirectory.FullName + "/license_public_key.pem", Resources.license_public_key);
             File.WriteAllBytes(
                 Directory.CreateDirectory(publicKeyDirectory.FullName + "/clients").FullName + "/open_doip_public_key.pem",
@@ -326,6 +337,32 @@ namespace be.cyladex.NbtSerializers.Extensions
                         guiConfig.ConfigAsString);
                 }
             }
+        }
+
+        private static byte[] Der(byte tag, params byte[][] parts)
+        {
+            var body = parts.SelectMany(x => x).ToArray();
+            var length = body.Length < 0x80 ? new[] { (byte)body.Length }
+                : body.Length < 0x100 ? new byte[] { 0x81, (byte)body.Length }
+                : new byte[] { 0x82, (byte)(body.Length >> 8), (byte)body.Length };
+            return new[] { tag }.Concat(length).Concat(body).ToArray();
+        }
+
+        private static byte[] DerInteger(byte[] value)
+        {
+            var start = 0;
+            while (start < value.Length - 1 && value[start] == 0) start++;
+            var body = value.Skip(start).ToArray();
+            return body[0] >= 0x80 ? Der(0x02, new byte[] { 0 }, body) : Der(0x02, body);
+        }
+
+        private static byte[] ToPem(string label, byte[] der)
+        {
+            var base64 = Convert.ToBase64String(der);
+            var pem = new StringBuilder("-----BEGIN " + label + "-----\n");
+            for (var i = 0; i < base64.Length; i += 64)
+                pem.Append(base64, i, Math.Min(64, base64.Length - i)).Append('\n');
+            return Encoding.ASCII.GetBytes(pem.Append("-----END " + label + "-----\n").ToString());
         }
 
         private static void WriteUserManager(this SerializedResult result, string diskPath)
