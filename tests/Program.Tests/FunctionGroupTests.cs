@@ -134,6 +134,35 @@ namespace Program.Tests
             });
         }
 
+        // Functions > Twg > a group holding a named and an unnamed dimmer > Edit, OK: both
+        // dimmers stay in the group.
+        [Fact]
+        public void ATunableWhiteGroupKeepsItsUnnamedDimmerWhenConfirmed()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                byte cu = ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr;
+                var group = manager.CreateTwGroup(cu);
+                group.Name = "Wit10";
+                foreach (var name in new[] { "White A", "" })
+                {
+                    var tw = manager.CreateBasicTcDimmer(cu);
+                    tw.Name = name;
+                    manager.AddTunableWithWithDimmers(tw);
+                    group.TcDimmers.Add(tw);
+                }
+                manager.AddTwGroup(group);
+                using (var list = new FormList(main, 206))
+                {
+                    list.Show();
+                    Edit(list, Functions.TWG, "Wit10", "FormTWGroup", f => Click(f, "btnOK_Click"));
+                }
+                Assert.Equal(2, Table.TunableWhiteGroups.Values.Single().TcDimmers.Count);
+            });
+        }
+
         // Edits the list's row of the given name with the dialog's answer.
         private static void Edit(FormList list, Functions fnc, string name, string form, Action<Form> answer)
         {

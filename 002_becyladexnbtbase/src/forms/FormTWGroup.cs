@@ -96,11 +96,12 @@ namespace be.cyladex.nbtbase.forms
         private void FillTunableWhiteList()
         {
             var roomsLookUp = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Rooms;
-            // Dimmers with a blank name are left out, so they can never be ticked. The list is not
-            // cleared first, so this must run only once, as it does from OnLoad.
+            // Dimmers with a blank name are left out unless they are already in the group, so a
+            // member keeps its row and its tick. The list is not cleared first, so this must run
+            // only once, as it does from OnLoad.
             ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable
                 .GetDevices<TTCDimmerBase>()
-                .Where(x => !string.IsNullOrWhiteSpace(x.Name))
+                .Where(x => !string.IsNullOrWhiteSpace(x.Name) || TwGroup.TcDimmers.Contains(x))
                 .OrderBy(x => x.Centrale).ThenBy(x => x.Load).ThenBy(x => x.Name)
                 .Select(x => new TwSelectionItem
                 {
@@ -143,8 +144,7 @@ namespace be.cyladex.nbtbase.forms
             if (!_initialized) return;
 
             // A member is matched to a grid row by centrale, load and function. A member with no
-            // row, such as an unnamed dimmer that FillTunableWhiteList leaves out, is skipped
-            // without notice.
+            // row is skipped without notice.
             foreach (var fncSet in TwGroup.GetAllFunctionSets())
             {
                 var selectionItem =
