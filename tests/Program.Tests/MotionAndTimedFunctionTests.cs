@@ -135,6 +135,32 @@ namespace Program.Tests
             });
         }
 
+        // Edit > Inputs & others > New TDS12160, its detector set to follow another sensor with
+        // none picked, OK: the sensor is added without an error.
+        [Fact]
+        public void ATds12160LinkedToNoOtherSensorIsAdded()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                Exception error = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    Run(list, "btnNew_Click", "FormInputDef", f =>
+                    {
+                        var detector = Field<AURUS_Motion_Detector>(f, "AURUS_Motion_Detector1");
+                        Field<RadioButton>(detector, "rdbLinkWithOtherSense").Checked = true;
+                        Field<RadioButton>(detector, "rdbMotionDetector").Checked = false;
+                        try { Click(f, "btnOK_Click"); }
+                        catch (TargetInvocationException e) { error = e.InnerException; f.Close(); }
+                    }, 65);
+                }
+                Assert.Null(error);
+                Assert.Single(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces);
+            });
+        }
+
         // Edit > Inputs & others > New TDS12020, button 2's short press on the timed function
         // "Trap11" with "Dim Set Level": the value box offers ON and OFF and takes OFF, which the
         // button keeps through save and reopen.

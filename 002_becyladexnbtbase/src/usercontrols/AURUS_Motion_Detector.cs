@@ -319,15 +319,14 @@ namespace be.cyladex.nbtbase.usercontrols
 
             if (rdbLinkWithOtherSense.Checked)
             {
-                // Requires an item to be selected in cmbLinkedToInterface, or the cast result is
-                // null.
-                currentStarLightMotiondetector = ((CmbObjectT<TTMotionDetector>)cmbLinkedToInterface.SelectedItem).DataObject;
+                // With no item selected in cmbLinkedToInterface, no starlight detector is linked.
+                currentStarLightMotiondetector = (cmbLinkedToInterface.SelectedItem as CmbObjectT<TTMotionDetector>)?.DataObject;
 
                 // The lambda reads the local variable while FirstOrDefault enumerates, before the
                 // assignment completes. It therefore compares against the linked main detector set
                 // just above and returns that sensor's starlight detector.
                 currentStarLightMotiondetector = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values
-                                                              .Where(x => x.HasStarLight())
+                                                              .Where(x => currentStarLightMotiondetector != null && x.HasStarLight())
                                                               .Where(x => x.GetMainMotionDetector(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable) == currentStarLightMotiondetector)
                                                               .Select(x => x.GeStarLightMotionDetector(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable))
                                                               .FirstOrDefault(x => x != null);
@@ -477,14 +476,14 @@ namespace be.cyladex.nbtbase.usercontrols
             }
             else if (rdbLinkWithOtherSense.Checked)
             {
-                // Requires an item to be selected in cmbLinkedToInterface.
-                currentMotiondetector = ((CmbObjectT<TTMotionDetector>)cmbLinkedToInterface.SelectedItem).DataObject;
+                // With no item selected in cmbLinkedToInterface, no detector is linked.
+                currentMotiondetector = (cmbLinkedToInterface.SelectedItem as CmbObjectT<TTMotionDetector>)?.DataObject;
 
                 // A linked sensor keeps no detectors of its own. This runs before the starlight
                 // step in ConfirmData, which then removes the starlight detector because
                 // rdbMotionDetector is unchecked.
                 current.mMotionDetectors.Clear();
-                if (lightSensor != null)
+                if (lightSensor != null && currentMotiondetector != null)
                 {
                     currentMotiondetector.LightCondition.AddToOppositeAddresList(lightSensor.Address);
                 }
