@@ -508,5 +508,31 @@ namespace Program.Tests
                 Assert.Equal(new[] { "0", "1" }, shown);
             });
         }
+
+        // A feedback code whose display line 1 is an exact text opens with that text on line 1,
+        // and line 2 left empty.
+        [Fact]
+        public void AFeedbackCodesExactLine1TextShowsOnLine1()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeAmplifier("Amp", CarrierType.IP);
+                type.mRcvCodes.Add(new SerialReceiveCode("LINE1", "LINEFB", "AMP", "1", "0", "INDEX", "255", "0", "0", "0", "0", "5", Encoding.ASCII.GetBytes("HELLO")));
+                string shown = null;
+                using (var record = new FrmRecord(type, new SerialBrand("Acme"), true, null, null))
+                using (GuiDialogTests.Answer("FrmReceiveCodes", f =>
+                {
+                    using (GuiDialogTests.Answer("FrmRcvCodeDetails", d =>
+                    {
+                        shown = Field<TTComboBox>(d, "cmbLine1Protocol").SelectedKey + "|" + Field<TextBox>(d, "txbLine1CharsDisplayed").Text + "|" + Field<TextBox>(d, "txbLine2CharsDisplayed").Text;
+                        d.Close();
+                    }))
+                        f.GetType().GetMethod("btnEdit_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                    f.Close();
+                }))
+                    typeof(FrmRecord).GetMethod("btnDefineFeedBackCodes_Click", Any).Invoke(record, new object[] { null, EventArgs.Empty });
+                Assert.Equal("5|HELLO|", shown);
+            });
+        }
     }
 }

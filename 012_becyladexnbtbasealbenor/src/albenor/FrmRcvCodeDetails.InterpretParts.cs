@@ -276,9 +276,9 @@ namespace be.cyladex.nbtbase.albenor.albenor
             catch (Exception) { }
 
             //Line1
-            InitReceiveCodeForLine(mRcvCode.GetLine1Part(), cmbLine1Protocol, txbLine1Delim, txbLine1EndCodeDelim, txbLine1NrDelimSkip, txbLine1NrPosSkip, txbMaxLenLine1, txbLine1DisplayCharsFromPos);
+            InitReceiveCodeForLine(mRcvCode.GetLine1Part(), cmbLine1Protocol, txbLine1Delim, txbLine1EndCodeDelim, txbLine1NrDelimSkip, txbLine1NrPosSkip, txbMaxLenLine1, txbLine1DisplayCharsFromPos, txbLine1CharsDisplayed);
             //Line2
-            InitReceiveCodeForLine(mRcvCode.GetLine2Part(), cmbLine2Protocol, txbLine2Delim, txbLine2EndCodeDelim, txbLine2NrDelimSkip, txbLine2NrPosSkip, txbMaxLenLine2, txbLine2DisplayCharsFromPos);
+            InitReceiveCodeForLine(mRcvCode.GetLine2Part(), cmbLine2Protocol, txbLine2Delim, txbLine2EndCodeDelim, txbLine2NrDelimSkip, txbLine2NrPosSkip, txbMaxLenLine2, txbLine2DisplayCharsFromPos, txbLine2CharsDisplayed);
         }
 
         /// <summary>

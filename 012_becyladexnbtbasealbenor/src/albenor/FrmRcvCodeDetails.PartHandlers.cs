@@ -205,7 +205,8 @@ namespace be.cyladex.nbtbase.albenor.albenor
             TextBox delimSkip,
             TextBox posSkip,
             TextBox max,
-            TextBox CharsFromPosition
+            TextBox CharsFromPosition,
+            TextBox CharsDisplayed
             )
         {
             try
@@ -221,10 +222,9 @@ namespace be.cyladex.nbtbase.albenor.albenor
                     }
                     else if (part.mPayloadEncoding == CODING_SINGLE_POSSIBILITY)
                     {
-                        // This branch always writes to the Line2 controls, whatever controls were
-                        // passed in. Every byte of Code is decoded as ASCII text.
-                        cmbLine2Protocol.SelectedKey = 5;
-                        txbLine2CharsDisplayed.Text = System.Text.Encoding.ASCII.GetString(part.Code);
+                        // Every byte of Code is decoded as ASCII text.
+                        cmbProtocol.SelectedKey = 5;
+                        CharsDisplayed.Text = System.Text.Encoding.ASCII.GetString(part.Code);
                     }
                     else
                     {
