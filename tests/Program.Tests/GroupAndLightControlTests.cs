@@ -108,5 +108,21 @@ namespace Program.Tests
                 Assert.Equal(made, shown);
             });
         }
+
+        // A constant light control made on the first unit and still pending, then one made on a
+        // second unit: the second unit's one takes that unit's first number, 1.
+        [Fact]
+        public void AConstantLightControlOnASecondUnitTakesThatUnitsFirstNumber()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var first = manager.DoipTable.Centrales.Values[0];
+                manager.DoipTable.AddCentralUnit(2, new CentralUnit(2, first.Type, "PALAS"));
+                manager.CreateCLCFunction(first.Nr);
+                Assert.Equal(1, manager.CreateCLCFunction(2).Load);
+            });
+        }
     }
 }

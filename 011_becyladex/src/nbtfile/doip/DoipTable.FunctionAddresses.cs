@@ -228,7 +228,7 @@ namespace be.cyladex.nbtfile.doip
         private short[] GetNextCLCStart(int amount,byte cen, int startrange)
         {
             var max = GetMaxCLC();
-            return ConstantLightControls.Values.Where(x => x.Centrale == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x=>x.Fnc == maxDomusDimmerWithExt).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).ToList().GetNextStart(max + startrange,amount,startrange);
+            return ConstantLightControls.Values.Where(x => x.Centrale == cen).Select(x => x.Load).Union(TempFunctions.Values.Where(x=>x.Fnc == 25 && x.Centrale == cen).Select(x => x.Address.mNr)).Distinct().OrderBy(x => x).ToList().GetNextStart(max + startrange,amount,startrange);
         }
 
         private short[] GetNextVentilationEngineStart(int amount, byte cen, int startrange)
