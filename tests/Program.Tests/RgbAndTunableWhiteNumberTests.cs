@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.forms.gui;
 using be.cyladex.nbtbase.usercontrols;
 using be.cyladex.nbtbase.WorkspaceContext;
+using be.cyladex.nbtfile.devices;
 using Xunit;
 
 namespace Program.Tests
@@ -162,6 +163,20 @@ namespace Program.Tests
                 Assert.Contains("F;217;65;1;Kleur;r", local);
                 Assert.Contains("F;220;65;1;Wit;b", local);
             }));
+        }
+
+        // A tunable white deleted from the table: the removal hands back the device it took away.
+        [Fact]
+        public void RemovingATunableWhiteHandsBackTheRemovedOne()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var white = manager.AddTunableWithWithDimmers(new TTBasicTcDimmer("Wit", 0, manager.DoipTable.Centrales.Values[0].Nr));
+                Assert.Same(white, manager.RemoveTunableWhite(white.Address));
+                Assert.Empty(manager.DoipTable.TunableWhites);
+            });
         }
     }
 }

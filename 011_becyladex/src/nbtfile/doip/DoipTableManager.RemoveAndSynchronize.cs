@@ -50,9 +50,9 @@ namespace be.cyladex.nbtfile.doip
         public TTCDimmerBase RemoveTunableWhite(TTAdres basicTcDimmer)
         {
             // When the address is not in TunableWhites, TempFunctions is tried as a fallback.
-            // Either way the method returns null when the device came from TunableWhites, and
-            // returns the temp function only when that fallback removes one.
-            if (RemoveDevice(basicTcDimmer, DoipTable.TunableWhites) == null)
+            // The device removed from either table is returned, null when neither holds it.
+            var removed = RemoveDevice(basicTcDimmer, DoipTable.TunableWhites);
+            if (removed == null)
             {
                 //Bugfix. In earlier version, the temptable was used in the dynamic interface,
                 //but this was a bug, dynamic interface should use tcTable according to the enoceanNetwork
@@ -60,7 +60,7 @@ namespace be.cyladex.nbtfile.doip
                 if (tempFunction != null) return (TTCDimmerBase) (object) tempFunction;
             }
 
-            return null;
+            return removed;
         }
 
         public TTMotorGroup RemoveMotorGroup(TTAdres motorGroup)
