@@ -42,7 +42,6 @@ namespace be.cyladex.nbtbase.forms
             54,
             216,
             7,
-            14,
             4,
             3,
             53
