@@ -116,7 +116,7 @@ namespace be.cyladex.nbtbase.forms
                 // have only two elements, so readers of Tag cannot assume a length of three.
                 node.Tag = new int[] { 40, mGroup.Load, mGroup.Centrale };
                 trnode.Nodes.Add(node);
-                ZoekFunctie(40, mGroup.GetHashCode(), steps, mGroup.Icon, mGroup.Room, node, mGroup.Centrale, notUsed, noOutputs, cachedNodes);
+                ZoekFunctie(40, mGroup.Load, steps, mGroup.Icon, mGroup.Room, node, mGroup.Centrale, notUsed, noOutputs, cachedNodes);
                 // A parent that gains no children after its own search has nothing driving it, so
                 // it is recorded as not used.
                 if (node.Nodes.Count == 0)
