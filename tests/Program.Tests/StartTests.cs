@@ -82,6 +82,46 @@ namespace Program.Tests
             });
         }
 
+        // File > Save As onto a name that cannot be written (a folder stands there): the save fails
+        // with a message, and the project stays unsaved under its old name, so closing still asks.
+        [Fact]
+        public void ASaveAsThatFailsLeavesTheProjectUnsaved()
+        {
+            MainWindow.Run(form =>
+            {
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                form.NewNBT(SystemType.DOMUS, "House");
+                // Changed, as an editor's OK leaves it.
+                form.SetSaved(false);
+                var name = form.Filename;
+                var dialog = (SaveFileDialog)typeof(FormMain).GetField("DlgSave", flags).GetValue(form);
+                var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nbt5");
+                Directory.CreateDirectory(file);
+                var answered = false;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var f = Application.OpenForms.Cast<Form>().Last();
+                        if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                        {
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                        }
+                        else if (f.GetType().Name.Contains("MessageBox")) { answered = true; f.Close(); }
+                    };
+                    timer.Start();
+                    typeof(FormMain).GetMethod("saveAsToolStripMenuItem_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                    for (int i = 0; i < 400 && !(answered && Application.OpenForms.Count == 1); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    Application.DoEvents();
+                }
+                Directory.Delete(file);
+                Assert.True(answered);
+                Assert.False(form.Saved);
+                Assert.Equal(name, form.Filename);
+            });
+        }
+
         // The program, started as its start does with a saved project, ends when an exception no handler caught
         // closes its main window from within a dialog: Extra > Licenses > Import of an activation file whose
         // first line has no "/" (tests/LicenceImport clicks it), as File > Exit ends it.

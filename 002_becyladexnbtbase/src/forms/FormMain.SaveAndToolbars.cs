@@ -62,12 +62,15 @@ namespace be.cyladex.nbtbase.forms
                     filename = filename + ".nbt5";
                 }
                 // Filename, the window title and the saved flags are updated only after the save
-                // has been awaited.
+                // has been awaited, and only when SaveNBT wrote the file (it sets Saved then).
                 await SaveNBT(filename);
-                Filename = filename;
-                this.Text = Application.ProductName + " - " + Filename;
-                Saved = true;
-                ForceSaveOnTransmit = false;
+                if (Saved)
+                {
+                    Filename = filename;
+                    this.Text = Application.ProductName + " - " + Filename;
+                    Saved = true;
+                    ForceSaveOnTransmit = false;
+                }
             }
             else if (result == DialogResult.Cancel && e != null && e.GetType() == new FormClosingEventArgs(CloseReason.None, false).GetType())
             {
