@@ -181,6 +181,22 @@ namespace Program.Tests
             });
         }
 
+        // A relay module with sensor and a programmable relay module made by kind: each is built
+        // with its eight relays and the catalogue name of its number.
+        [Fact]
+        public void RelayModulesWithSensorOrProgramAreMadeWithTheirRelays()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var made = new[] { Interfaces.RELAYPLUSENSOR, Interfaces.RELAYPLUPROG }
+                    .Select(k => manager.CreateOutputInterface((int)k, ProsoftWorkspaceContext.Current.ActiveCentralUnit))
+                    .Select(m => m.TdsNumber + "|" + m.mRelays.Count);
+                Assert.Equal(new[] { "TDS13511|8", "TDS13610|8" }, made);
+            });
+        }
+
         // Opens the GUI designer on the project's last screen.
         private static void OpenPanel(FormMain main)
         {

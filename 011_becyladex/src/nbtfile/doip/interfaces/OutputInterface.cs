@@ -32,6 +32,10 @@ namespace be.cyladex.nbtfile.doip.interfaces
                     return "TDS13504";
                 case (int)Interfaces.RELAYPLU:
                     return "TDS13510";
+                case (int)Interfaces.RELAYPLUSENSOR:
+                    return "TDS13511";
+                case (int)Interfaces.RELAYPLUPROG:
+                    return "TDS13610";
                 case (int)Interfaces.MODULE_RELAY_PROG:
                     return "TDS13512";
                 case (int)Interfaces.ENOCEANCENTRALUNIT_DIM:
@@ -577,9 +581,9 @@ namespace be.cyladex.nbtfile.doip.interfaces
             return group;
         }
         /// <summary>
-        /// This is separate from the static GetTDS and its values do not all match. For example,
-        /// RELAYPLUPROG gives 13610 here and ENOCEANCENTRALUNIT_DIM_V1_1 also gives 13610. It
-        /// returns 0 for unlisted kinds.
+        /// This is separate from the static GetTDS, which gives the same numbers as text. Two kinds
+        /// share a number: RELAYPLUPROG gives 13610 here and ENOCEANCENTRALUNIT_DIM_V1_1 also gives
+        /// 13610. It returns 0 for unlisted kinds.
         /// </summary>
         public int getTDS()
         {
