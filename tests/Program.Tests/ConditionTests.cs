@@ -8,6 +8,7 @@ using be.cyladex.nbtbase.forms;
 using be.cyladex.nbtbase.WorkspaceContext;
 using be.cyladex.nbtbase.constants;
 using be.cyladex.nbtbase.usercontrols;
+using be.cyladex.nbtfile.doip.Extensions;
 using Xunit;
 
 namespace Program.Tests
@@ -126,6 +127,29 @@ namespace Program.Tests
                 Assert.Equal(new[] { "Level|>|40", "State|=|OFF" }, before);
                 Assert.Equal(before, after);
             }));
+        }
+
+        // A row on a tunable white's colour temperature (2700 K) keeps its temperature through
+        // save and open.
+        [Fact]
+        public void ATunableWhiteColourTemperatureRowKeepsItsTemperature()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var condition = manager.CreateCondition(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                condition.mOutp[0] = new TTFncSet((byte)Functions.TW, 1, ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr)
+                {
+                    Condition = ConditionPropertie.TunableWhiteTemperatureColor,
+                    ConditionOperator = ConditionalOperator.GREATER_THEN
+                };
+                condition.mOutp[0].SetTemperatureColor(2700);
+                manager.AddCondition(condition);
+                EditingJobTests.SaveAndReopen(main);
+                var row = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Conditions.Values.Single().mOutp[0];
+                Assert.Equal(2700, row.GetTemperatureColor());
+            });
         }
     }
 }

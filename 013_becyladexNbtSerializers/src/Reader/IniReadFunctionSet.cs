@@ -80,7 +80,7 @@ namespace be.cyladex.NbtSerializers.Reader
                 functionSet.SetTargetAddres(new TTAdres(byte.Parse(lines[8]), byte.Parse(lines[9]), short.Parse(lines[10])));
                 return functionSet;
             }
-            else if (functionSet.Condition == ConditionPropertie.RGB_COLOR)
+            else if (functionSet.Condition == ConditionPropertie.GetTempColor)
             {
                 string value1 = lines[8];
 

@@ -323,6 +323,6 @@ namespace be.cyladex.nbtbase.constants
         NONE = UNCOUPLED,
         Hogerdan = IsHigherThen,
         GetCurrentRgbColor = Color,
-        GetTempColor = KelvinColor
+        GetTempColor = TunableWhiteTemperatureColor
     }
 }
