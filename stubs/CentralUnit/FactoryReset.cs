@@ -63,6 +63,8 @@ public static class FactoryReset
                 Send($"Processing update '{name}'\n");
                 var part = Program.Local("/partitions/" + name);
                 Directory.CreateDirectory(Path.GetDirectoryName(part));
+                // The boot loader counts each part's progress from 0.
+                Send($"0/{length}\n");
                 using (var file = File.Create(part))
                     for (int done = 0; done < length; )
                     {

@@ -344,14 +344,14 @@ namespace be.cyladex.nbtbase.forms
             lsvResult.Controls.Add(progressBarBootImg);
 
             progressBarBootImg = new ProgressBar();
-            progressBarBootImg.Minimum = 1;
+            progressBarBootImg.Minimum = 0;
             progressBarBootImg.Maximum = 100;
             progressBarBootImg.Parent = lsvResult;
             progressBarBootImg.SetBounds(bootImgPartition.Position.X + bootImgPartition.GetBounds(ItemBoundsPortion.ItemOnly).Right + 15, bootImgPartition.Position.Y + (bootImgPartition.GetBounds(ItemBoundsPortion.ItemOnly).Height - 25) / 2, 100, 25);
             lsvResult.Controls.Add(progressBarBootImg);
 
             progressBarRootfs = new ProgressBar();
-            progressBarRootfs.Minimum = 1;
+            progressBarRootfs.Minimum = 0;
             progressBarRootfs.Maximum = 100;
             progressBarRootfs.Parent = lsvResult;
             progressBarRootfs.SetBounds(rootFs.Position.X + rootFs.GetBounds(ItemBoundsPortion.ItemOnly).Right + 15, rootFs.Position.Y + (rootFs.GetBounds(ItemBoundsPortion.ItemOnly).Height - 25) / 2, 200, 25);
