@@ -79,6 +79,34 @@ namespace Program.Tests
             });
         }
 
+        // A screen's custom address may be a host name that this PC cannot look up while it has
+        // no network: the name is stored as typed, with the port.
+        [Fact]
+        public void AHostNameThatCannotBeLookedUpOfflineIsStoredAsTyped()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                using (var form = new FormGui(main, 15100))
+                using (Answer("none", f => { }))
+                {
+                    form.Show();
+                    var setter = Field<Control>(form, "connectionSetter1");
+                    Field<TextBox>(form, "txbGuiName").Text = "Hall";
+                    Field<Button>(form, "btnNew").PerformClick();
+                    Field<ComboBox>(setter, "cmbIPSettings").SelectedIndex = 1;
+                    Field<TextBox>(setter, "txbIpAddress").Text = "hall-panel.invalid";
+                    Field<TextBox>(setter, "txbPortNr").Text = "55960";
+                    Field<Button>(form, "btnOK").PerformClick();
+                    Application.DoEvents();
+
+                    var address = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.Guis.Values.Single().GetIPInfo();
+                    Assert.Equal("hall-panel.invalid", address.HostName);
+                    Assert.Equal(55960, address.PortNr);
+                }
+            });
+        }
+
         // The image dialog leaves animated icons out for the smart screens (TDS 15101, 15102) and
         // puts the icon chosen on OK on the GUI item.
         [Theory]

@@ -85,6 +85,7 @@ namespace be.cyladex.guitable.usercontrols
                 catch(Exception){
                     try{
                         Dns.GetHostEntry("www.vendor.example");
+                        return null;
                     }
                     catch (Exception){
                         ip = txbIpAddress.Text;
@@ -92,7 +93,6 @@ namespace be.cyladex.guitable.usercontrols
                             return null;
                         }
                     }
-                    return null;
                 }
             }
             int port = 55958;
