@@ -964,7 +964,10 @@ namespace Cyladex.Doip.Connection.Core
         public Task Logout()
         {
             // Closing from the application side marks the shutdown as application-initiated, so
-            // the shutdown handler does not reconnect after logout.
+            // the shutdown handler does not reconnect after logout; the pong timeout, the pong
+            // subscription and the token refresh are stopped first so they cannot reconnect either.
+            ResetPingPong();
+            _tokenSupplier.ClearCurrentToken();
             _currentModel.Close();
             this.CloseConnection();
             _status.OnNext(ApiGatewayStatus.DISCONNECTED);
