@@ -46,5 +46,27 @@ namespace Program.Tests
             });
             Assert.NotNull(opened);
         }
+
+        // A tunable white on the daylight curve: its node shows the curve once, without a loop
+        // (red nodes and a loop warning).
+        [Fact]
+        public void ATunableWhiteOnTheDaylightCurveShowsTheCurveWithoutALoop()
+        {
+            bool warned = false;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var white = manager.AddTunableWithWithDimmers(new be.cyladex.nbtfile.devices.TTBasicTcDimmer("Wit", 0, manager.DoipTable.Centrales.Values[0].Nr));
+                manager.AddDaylightCurveFunctionToProject(manager.AddTunableWhiteFunctionSetToDayLightCurve(new be.cyladex.nbtbase.classes.TTFncSet(white.Address)));
+                using (GuiDialogTests.Answer("MessageBoxForm", f => { warned = true; f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); }))
+                    GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+                var node = All(GuiDialogTests.Field<TreeView>(main, "trvList").Nodes).Single(n => n.Text.Contains("Wit"));
+                Assert.DoesNotContain(All(node.Nodes), n => n.ForeColor == System.Drawing.Color.Red);
+                Assert.Single(node.Nodes.Cast<TreeNode>(), n => n.Tag is int[] t && t[0] == (int)Functions.CTC);
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+            });
+            Assert.False(warned);
+        }
     }
 }

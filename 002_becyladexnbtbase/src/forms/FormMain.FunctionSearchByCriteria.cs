@@ -408,9 +408,9 @@ namespace be.cyladex.nbtbase.forms
                 var node = new TreeNode(shortNames.FncShort[26] + " " + table.GetDisplayString(curvs.Address, false, true), 2, 2);
                 node.Tag = new int[] { 26, curvs.Load, curvs.Centrale };
                 trnode.Nodes.Add(node);
-                // The search is run again for the same function and load, but matches are limited
-                // to function sets that belong to this curve.
-                ZoekFunctie(o => curvs.GetAllFunctionSets().Contains(o), fnc, ld, steps, 0, node, -1, notUsed, noOutputs, cachedNodes);
+                // Inside a curve's own search the curve matches itself again, so it is expanded to
+                // what drives the curve, as a constant light control is.
+                ZoekFunctie(26, curvs.Load, steps, node, -1, notUsed, noOutputs, cachedNodes);
             }
 
             // ----------- FanFncs -----------
