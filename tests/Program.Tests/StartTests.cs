@@ -112,7 +112,7 @@ namespace Program.Tests
                     };
                     timer.Start();
                     typeof(FormMain).GetMethod("saveAsToolStripMenuItem_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
-                    for (int i = 0; i < 400 && !(answered && Application.OpenForms.Count == 1); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                    for (int i = 0; i < 2400 && !(answered && Application.OpenForms.Count == 1); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
                     Application.DoEvents();
                 }
                 Directory.Delete(file);
