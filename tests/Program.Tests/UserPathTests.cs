@@ -86,6 +86,29 @@ namespace Program.Tests
             });
         }
 
+        // The room list opened for a room, as a double-click on a room in the main window's tree
+        // opens it, shows that room's row selected and current.
+        [Fact]
+        public void TheRoomListOpensWithTheGivenRoomSelected()
+        {
+            object selected = null;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = be.cyladex.nbtbase.WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager;
+                manager.AddRoom(new be.cyladex.nbtfile.doip.TTRoom("Hall", 0));
+                var kitchen = manager.AddRoom(new be.cyladex.nbtfile.doip.TTRoom("Kitchen", 0));
+                using (GuiDialogTests.Answer("FormList", f =>
+                {
+                    var rows = GuiDialogTests.Field<DataGridView>(f, "dtgList").SelectedRows.Cast<DataGridViewRow>().ToList();
+                    selected = rows.Count == 1 ? ((Tuple<int, be.cyladex.nbtfile.interfaces.IAddressableObject>)rows[0].Tag).Item2 : null;
+                    f.Close();
+                }))
+                    typeof(FormMain).GetMethod("roomsToolStripMenuItem_Click", Private).Invoke(main, new object[] { null, new be.cyladex.nbtbase.forms.CustomEventArgs.PassThroughEventArgs(kitchen) });
+                Assert.Same(kitchen, selected);
+            });
+        }
+
         // File > Restore project after a file was opened from another folder (here Help > Open Log: a
         // File > Open would start the workspace reader's one-minute cooldown for the next test):
         // the file dialog shows the RESTORE folder, the one backups are written to. (Mono's dialog

@@ -129,8 +129,8 @@ namespace be.cyladex.nbtbase.forms
 
         /// <summary>
         /// type picks the list family (mIndex) and the sub-list shown first (mKind). selectObject
-        /// is the object whose row should start selected; only SortDataGrid's default branch
-        /// matches it.
+        /// is the object whose row should start selected; only SortDataGrid's default and room
+        /// branches match it.
         /// </summary>
         public FormList(FormMain parent, int type, object selectObject)
         {
@@ -1168,6 +1168,10 @@ namespace be.cyladex.nbtbase.forms
                         // heads with "ROOMSECTIONS" and the two-column layout hides.
                         var row = this.dtgList.Rows.Add(item.ShortName, item.Name, item.Icon);
                         this.dtgList.Rows[row].Tag = new Tuple<int, IAddressableObject>(item.Name.Index, item.GetDataObject() as IAddressableObject);
+                        if (row > -1 && item.GetDataObject() != null && item.GetDataObject() == this.objectToSelect)
+                        {
+                            this.rowToSelect = this.dtgList.Rows[row];
+                        }
                     }
 
                     break;
@@ -1179,8 +1183,8 @@ namespace be.cyladex.nbtbase.forms
                         // The row Tag carries the object that edit, copy and delete work on.
                         int row = this.dtgList.Rows.Add(item.ShortName, item.Name, item.GetDataObject());
                         this.dtgList.Rows[row].Tag = new Tuple<int, IAddressableObject>(item.Name.Index, item.GetDataObject() as IAddressableObject);
-                        // Only this branch records the row for objectToSelect, and it matches the
-                        // object by reference.
+                        // This branch and the rooms' record the row for objectToSelect, matching
+                        // the object by reference.
                         if (row > -1 && item.GetDataObject() != null && item.GetDataObject() == this.objectToSelect)
                         {
                             this.rowToSelect = this.dtgList.Rows[row];
@@ -2867,12 +2871,13 @@ namespace be.cyladex.nbtbase.forms
         }
 
         /// <summary>
-        /// base.OnLoad raises Load, so FormList_Load runs before FillList fills the grid.
+        /// FillList fills the grid before base.OnLoad raises Load, so FormList_Load finds the row
+        /// to select.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            base.OnLoad(e);
             FillList();
+            base.OnLoad(e);
         }
 
         private void FormList_Load(object sender, EventArgs e)
@@ -2881,6 +2886,8 @@ namespace be.cyladex.nbtbase.forms
             if (this.rowToSelect != null)
             {
                 this.rowToSelect.Selected = true;
+                // Made current too: Edit acts on the current row.
+                this.dtgList.CurrentCell = this.rowToSelect.Cells[0];
             }
 
             this.rowToSelect = null;
