@@ -68,5 +68,35 @@ namespace Program.Tests
             });
             Assert.False(warned);
         }
+
+        // A constant light control on the second of two light sensors shows under that sensor
+        // only, and the sensor's search goes on past it.
+        [Fact]
+        public void AConstantLightControlShowsUnderItsOwnLightSensor()
+        {
+            List<TreeNode> first = null, second = null;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var sensors = new[] { "Licht1", "Licht2" }.Select(name =>
+                {
+                    var module = manager.CreateInputInterface(67, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                    var sensor = manager.CreateSensor(module, Sensors.SUN, name);
+                    manager.AddInputInterface(module);
+                    return sensor;
+                }).ToList();
+                var clc = manager.CreateCLCFunction(sensors[1].Centrale);
+                clc.LightSensor = new be.cyladex.nbtbase.classes.TTFncSet(sensors[1].Fnc, sensors[1].Load, sensors[1].Centrale);
+                manager.AddCLCFunction(clc);
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+                var senNode = GuiDialogTests.Field<TreeView>(main, "trvList").Nodes.Cast<TreeNode>().Single(n => n.Text == main.RsmText.GetString("LIST_SENSOR"));
+                first = senNode.Nodes.Cast<TreeNode>().Where(n => n.Text.Contains("Licht1")).SelectMany(n => n.Nodes.Cast<TreeNode>()).ToList();
+                second = senNode.Nodes.Cast<TreeNode>().Where(n => n.Text.Contains("Licht2")).SelectMany(n => n.Nodes.Cast<TreeNode>()).ToList();
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+            });
+            Assert.DoesNotContain(first, n => n.Tag is int[] t && t[0] == (int)Functions.CLC);
+            Assert.Single(second, n => n.Tag is int[] t && t[0] == (int)Functions.CLC);
+        }
     }
 }

@@ -580,12 +580,10 @@ namespace be.cyladex.nbtbase.forms
                     {
                         // For a sensor search, every control is matched against the central unit
                         // and load of the first sensor whose output 1 points to constant light
-                        // control, whatever ld is. First throws when no such sensor exists, and
-                        // the catch then ends the search at this level. The lookup gives the same
-                        // result for every control.
-                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.HeatingOutput1.mFnc == (int)Functions.ConstLightControl).Select(a => a.Value).First();
-                        centralToSearch = constantLightTarget.Centrale;
-                        loadToSearch = constantLightTarget.Load;
+                        // control. When no such sensor exists, cen and ld are used unchanged.
+                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.HeatingOutput1.mFnc == (int)Functions.ConstLightControl).Select(a => a.Value).FirstOrDefault();
+                        centralToSearch = constantLightTarget?.Centrale ?? centralToSearch;
+                        loadToSearch = constantLightTarget?.Load ?? loadToSearch;
                     }
 
                     if (lKeyValuePair.Value.GetAllFunctionSets().Any(a => a.AddresEquals(centralToSearch, fnc, loadToSearch)))
