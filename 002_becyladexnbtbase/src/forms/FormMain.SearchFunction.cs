@@ -349,16 +349,15 @@ namespace be.cyladex.nbtbase.forms
                 {
                     int centralToSearch = cen;
                     int loadToSearch = ld; 
-                    // For a sensor search, the searched central and load are replaced by those of
-                    // the first sensor whose function equals fnc. First() throws when there is
-                    // none, and the outer catch then ends the whole search.
+                    // For a sensor search, the searched central and load are taken from the
+                    // searched sensor. When there is none, cen and ld are used unchanged.
                     if (fnc == (int)Functions.Sensoren)
                     {
                         var sensor = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensoren, false)
-                            .Where(x => x.Value.Address.mFnc == fnc)
-                            .Select(xx => xx.Value).First();
-                        centralToSearch = sensor.Centrale;
-                        loadToSearch = sensor.Load;
+                            .Where(x => x.Value.Address.mFnc == fnc && x.Value.Centrale == cen && x.Value.Load == ld)
+                            .Select(xx => xx.Value).FirstOrDefault();
+                        centralToSearch = sensor?.Centrale ?? centralToSearch;
+                        loadToSearch = sensor?.Load ?? loadToSearch;
                     }
                     if (clc.Value.GetAllFunctionSets().Any(f => f.AddresEquals(centralToSearch, fnc, loadToSearch)))
                     {
