@@ -13,9 +13,7 @@ namespace be.cyladex.nbtfile.doip
 
 		public override object Clone()
 		{
-			// The clone uses the action constructor, so it gets central unit 0 and function code
-			// 30, whatever address the source had.
-			return new TTDummyLCD(this.Load);
+			return new TTDummyLCD((TTAdres)this.Address.Clone(), this.Room, this.Icon);
 		}
 
 		public override bool SupportMessages
