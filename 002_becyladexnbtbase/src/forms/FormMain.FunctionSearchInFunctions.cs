@@ -579,9 +579,9 @@ namespace be.cyladex.nbtbase.forms
                     if (fnc == (int)Functions.Sensor)
                     {
                         // For a sensor search, every control is matched against the central unit
-                        // and load of the first sensor whose output 1 points to constant light
-                        // control. When no such sensor exists, cen and ld are used unchanged.
-                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.HeatingOutput1.mFnc == (int)Functions.ConstLightControl).Select(a => a.Value).FirstOrDefault();
+                        // and load of the searched sensor when its output 1 points to constant
+                        // light control. When it doesn't, cen and ld are used unchanged.
+                        TTSensor constantLightTarget = WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTSensor>(Functions.Sensor).Where(a => a.Value.HeatingOutput1.mFnc == (int)Functions.ConstLightControl && a.Value.Centrale == cen && a.Value.Load == ld).Select(a => a.Value).FirstOrDefault();
                         centralToSearch = constantLightTarget?.Centrale ?? centralToSearch;
                         loadToSearch = constantLightTarget?.Load ?? loadToSearch;
                     }
