@@ -178,5 +178,35 @@ namespace Program.Tests
                 Assert.Empty(manager.DoipTable.TunableWhites);
             });
         }
+
+        // A tunable white on the daylight curve, deleted in Edit > Functions > Tunable white and
+        // confirmed: its row goes, and the curve no longer holds it.
+        [Fact]
+        public void ATunableWhiteOnTheDaylightCurveIsDeletedAndLeavesTheCurve()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var white = manager.AddTunableWithWithDimmers(new TTBasicTcDimmer("Wit", 0, manager.DoipTable.Centrales.Values[0].Nr));
+                var curve = manager.AddDaylightCurveFunctionToProject(manager.AddTunableWhiteFunctionSetToDayLightCurve(new be.cyladex.nbtbase.classes.TTFncSet(white.Address)));
+                using (var list = new FormList(main, 206))
+                using (var yes = new Timer { Interval = 100 })
+                {
+                    list.Show();
+                    yes.Tick += (s, e) =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null) box.DialogResult = DialogResult.Yes;
+                    };
+                    yes.Start();
+                    FunctionGroupTests.SelectRow(list, Functions.BTW, "Wit");
+                    Click(list, "btnDelete_Click");
+                    Assert.DoesNotContain(Rows(list, Functions.BTW), x => x.EndsWith("|Wit"));
+                }
+                Assert.Empty(manager.DoipTable.TunableWhites);
+                Assert.Empty(curve.TunableWhiteFunctions);
+            });
+        }
     }
 }

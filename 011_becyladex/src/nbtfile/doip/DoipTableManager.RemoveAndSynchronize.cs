@@ -205,10 +205,10 @@ namespace be.cyladex.nbtfile.doip
                 var curveReference = curve;
 
                 // Function sets whose TCID does not map to a TTBasicTcDimmer in TunableWhites are
-                // dropped first. The indexer throws if the TCID has no entry at all, so a curve
-                // holding an unknown TCID stops the resync.
+                // dropped first, as are those whose TCID has no entry at all (a removed tunable
+                // white).
                 foreach (var toRemove in curve.GetAllFunctionSets().Where(tunableFncSet =>
-                        { return !(_doipTable.TunableWhites[tunableFncSet.TCID] is TTBasicTcDimmer); }).ToList())
+                        { return !(_doipTable.TunableWhites.GetDeviceWithKey(tunableFncSet.TCID) is TTBasicTcDimmer); }).ToList())
                     curveReference.TunableWhiteFunctions.Remove(toRemove);
 
                 // Then every TTBasicTcDimmer not yet referenced by this curve is added to it, so after
