@@ -136,5 +136,32 @@ namespace Program.Tests
                 Assert.Contains(input, x => x.Contains(module + ": 2"));
             }));
         }
+
+        // New TDS12117 with input 1 ticked Pulse (its button slot left empty), then IR enable
+        // unticked: the box takes no error, and every button left follows it after OK.
+        [Fact]
+        public void IrEnableOnAModuleWithAPulseInputReachesItsButtons()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                Exception thrown = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    FunctionEditingTests.NewModule(list, 63, "FormInputDef", f =>
+                    {
+                        GuiDialogTests.Field<CheckBox>(GuiDialogTests.Field<InputDescription>(f, "inputDescription"), "chbPulse").Checked = true;
+                        try { GuiDialogTests.Field<CheckBox>(f, "chbIREnable").Checked = false; }
+                        catch (Exception e) { thrown = e; }
+                        DaliSoftTests.Click(f, "btnOK_Click");
+                    });
+                }
+                Assert.Null(thrown);
+                var buttons = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.InputInterfaces.Values.Single().GetButtons().Values;
+                Assert.Contains(null, buttons);
+                Assert.All(buttons.Where(x => x != null), x => Assert.False(x.EnableRemote));
+            });
+        }
     }
 }

@@ -483,14 +483,15 @@ namespace be.cyladex.nbtfile.doip
             }
 
         /// <summary>
-        /// The flag is pushed into every button, so every slot must hold a button when this runs.
+        /// The flag is pushed into every button; a slot that DeleteButtonForKey emptied is skipped.
         /// </summary>
         public void SetIREnable(bool b)
             {
             IREnable = b;
             for (var i = 0; i < mButtons.Count; i++)
                 {
-                mButtons.Values[i].EnableRemote = IREnable;
+                if (mButtons.Values[i] != null)
+                    mButtons.Values[i].EnableRemote = IREnable;
                 }
             }
 
