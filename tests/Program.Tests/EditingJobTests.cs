@@ -746,6 +746,32 @@ namespace Program.Tests
             });
         }
 
+        // A Modbus ventilation with two ventilations, stored back as the editor stores its copy,
+        // with the second taken out: that one's engine and air-quality sensor go, the first's
+        // engine stays as it was.
+        [Fact]
+        public void AModbusVentilationTakenOutTakesItsEngineAndSensorAlong()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var modbus = (ModBusInterface)manager.CreateInputInterface((int)Interfaces.TDS15301, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                modbus.TypeOfModbusInterface = ModBusInterface.ModBusInterfaceType.VENTILATION;
+                modbus.CreateVentilationEngine();
+                modbus.CreateVentilationEngine();
+                manager.AddInputInterface(modbus);
+                var kept = modbus.mVentilation.Values[0].Address;
+                var engine = manager.DoipTable.VentilationEngines.Values.Single(x => x.Output.GetSourceAdres().Equals(kept));
+                var sensors = manager.DoipTable.Sensors.Count;
+                var copy = (ModBusInterface)modbus.Clone();
+                copy.mVentilation.RemoveAt(1);
+                manager.AddInputInterface(copy);
+                Assert.Same(engine, manager.DoipTable.VentilationEngines.Values.Single());
+                Assert.Equal(sensors - 1, manager.DoipTable.Sensors.Count);
+            });
+        }
+
         // Edit > Outputs > New TDS13522: its outputs are its two fans; the name given to the first
         // is the fan's, and the ceiling fan list shows it.
         [Fact]

@@ -64,7 +64,7 @@ namespace be.cyladex.nbtfile.doip
                         {
                             // OldItems[i] is assumed to be the entry that NewItems[i] replaced.
                             var oldVal = (e.OldItems[i] as Tuple<int, InputInterface>).Item2 as interfaces.ModBusInterface;
-                            var removed = oldVal.mVentilation.Values.Where(v => DoipTable.VentilationEngines.FirstOrDefault(x => x.Value.Output.GetSourceAdres().Equals(v.Address)).Value == null);
+                            var removed = oldVal.mVentilation.Values.Where(v => !modbus.mVentilation.Values.Any(n => n.Address.Equals(v.Address)));
                             foreach (var vent in removed)
                             {
                                 // An engine is matched by its Fan source address. Removing it also
