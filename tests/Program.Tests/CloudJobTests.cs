@@ -380,6 +380,24 @@ namespace Program.Tests
                 });
         }
 
+        // A unit's broker connection logged out before it ever connected ends disconnected.
+        [Fact]
+        public void LogoutBeforeAnyConnectionEndsDisconnected()
+        {
+            MainWindow.Run(main =>
+            {
+                using (var gateway = new Cyladex.Doip.Connection.Builders.AmqpApiGatewayBuilder().SetAmqpServer("127.0.0.1").SetPort(5672)
+                    .setIntallationId(1).setCentralUnit(1).setVirtualHost("/").SetRetryPolicy(Cyladex.Doip.Connection.Core.RetryPolicy.Retry)
+                    .SetDeviceInfo(new Cyladex.Doip.Connection.Core.Login.DeviceInfo { DeviceId = 1, Name = "ui_0_1", Password = "none", TdsNumber = 10309 }).Build())
+                {
+                    var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
+                    gateway.Status.Subscribe(statuses.Enqueue);
+                    Pump(gateway.Logout());
+                    Assert.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.DISCONNECTED, statuses);
+                }
+            });
+        }
+
         private static bool LogIn(Form form, string password)
         {
             ((Control)Field(form, "infoTextBox1")).Text = CloudStandIn.Email;

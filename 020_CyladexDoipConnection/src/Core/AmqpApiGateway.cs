@@ -968,7 +968,7 @@ namespace Cyladex.Doip.Connection.Core
             // subscription and the token refresh are stopped first so they cannot reconnect either.
             ResetPingPong();
             _tokenSupplier.ClearCurrentToken();
-            _currentModel.Close();
+            _currentModel?.Close();
             this.CloseConnection();
             _status.OnNext(ApiGatewayStatus.DISCONNECTED);
             return Task.CompletedTask;
