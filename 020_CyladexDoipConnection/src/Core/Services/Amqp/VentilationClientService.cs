@@ -19,7 +19,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         }
 
         /// <summary>
-        /// The address itself is sent as the body; the requested state is not part of the message.
+        /// The address and the requested state are sent as the body.
         /// </summary>
         public Task SetStateAsync(DeviceAddress ventilationAddress, VentilationState ventilationState)
         {
@@ -27,7 +27,7 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 throw new ArgumentNullException(nameof(ventilationAddress));
             if (ventilationAddress.ComponentType != (int)ComponentType.Ventilation)
                 throw new InvalidDeviceAddressException(ventilationAddress, "Invalid device component type. Type needs to be " + ComponentType.Ventilation);
-            return base.SendMessageAsync(ventilationAddress, "VentilationService", "SetStateAsync", ventilationAddress);
+            return base.SendMessageAsync(new SetStateRequest { Address = ventilationAddress, State = ventilationState }, "VentilationService", "SetStateAsync", ventilationAddress);
         }
 
         public Task CycleAsync(DeviceAddress ventilationAddress, CycleDirection direction)
