@@ -308,13 +308,15 @@ namespace be.cyladex.connection
             
             try
             {
-                // Cancelling the running loop is enough in that case. Its cancellation path stops
-                // the inner connection. Without an active token the inner connection is stopped
-                // directly.
+                // Cancelling a running loop is enough in that case. Its cancellation path stops
+                // the inner connection. A loop that has already connected and finished is no
+                // longer there to do so, and without an active token the inner connection is
+                // stopped directly.
                 if( _cancellationToken != null && !_cancellationToken.IsCancellationRequested)
                 {
                     _cancellationToken.Cancel();
                     _cancellationToken.Dispose();
+                    if(_retryLoop.CurrentCount > 0) { await _inner.StopAsync().ConfigureAwait(false); }
                 }
                 else
                 {

@@ -288,6 +288,26 @@ namespace Program.Tests
                 }));
         }
 
+        // Stopping a connected unit's connection (the connection display's Disconnect) ends the
+        // PC's sessions to the unit's SSH port.
+        [Fact]
+        public void StoppingAConnectedUnitEndsItsSessions()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main => Connected(main, connection =>
+                {
+                    Assert.NotEqual(0, SessionsToTheUnit());
+                    var stop = connection.StopAsync();
+                    WaitFor(() => stop.IsCompleted && SessionsToTheUnit() == 0, 20);
+                    Assert.Equal(0, SessionsToTheUnit());
+                }));
+        }
+
+        // The established TCP connections to the stand-in's SSH port (this run's network is its own).
+        private static int SessionsToTheUnit() =>
+            new[] { "/proc/net/tcp", "/proc/net/tcp6" }.SelectMany(File.ReadLines).Skip(1).Select(x => x.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Count(x => x.Length > 3 && x[2].EndsWith(":" + CentralUnitStandIn.Port.ToString("X4")) && x[3] == "01");
+
         // Reboot: after the confirmation the unit goes down, and the connection comes back to it.
         [Fact]
         public void RebootReconnectsToTheUnit()
