@@ -61,6 +61,7 @@ namespace Cyladex.Doip.Connection.Utils
 
         public GrpcDuplexStreamSubscription(AsyncDuplexStreamingCall<T, R> reader, IObserver<R> observer, CancellationToken token)
         {
+            _stream = reader;
             _tokenSource = new CancellationTokenSource();
 
             token.Register(_tokenSource.Cancel);
