@@ -137,6 +137,28 @@ namespace Program.Tests
             });
         }
 
+        // A learned hex code pasted into a code keeps whole two-byte times: its final pause is
+        // dropped whole.
+        [Fact]
+        public void APastedHexCodeKeepsWholeTimes()
+        {
+            MainWindow.Run(main =>
+            {
+                var type = new SerialTypeOther("Remote", CarrierType.IR);
+                using (var record = new FrmRecord(type, new SerialBrand("Pasted"), true, null, null))
+                using (var answer = new Timer { Interval = 200 })
+                {
+                    record.Show();
+                    answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                    answer.Start();
+                    Clipboard.SetText("0000 006D 0003 0000 0010 0020 0030 0040 0050 0060");
+                    var grid = Row(record, 0).DataGridView;
+                    record.GetType().GetMethod("dtgv_KeyDown", Private).Invoke(record, new object[] { grid, new KeyEventArgs(Keys.Control | Keys.V) });
+                    Assert.Equal(0, Code(type, 1).Length % 2);
+                }
+            });
+        }
+
         // Testing a code sends it through the unit to its IR module.
         [Fact]
         public void ATestedCodeIsSentByTheIrModule()

@@ -15,6 +15,9 @@ namespace be.cyladex.irtable.irtable.convertors
 
         internal abstract void AddBytesFromHexSequence(List<byte> bytes, List<int> sequence);
 
+        // The bytes that one burst or pause takes in the code.
+        protected virtual int TimeLength => 1;
+
         public List<byte> GetIRCodeFromHexString(string text)
         {
             var bytes = new List<byte>();
@@ -34,8 +37,8 @@ namespace be.cyladex.irtable.irtable.convertors
                     }
                 if (bytes.Count < 3)
                     throw new InvalidClipBoardDataException("Code to short");
-                // The last byte, which is the final pause, is dropped.
-                bytes.RemoveAt(bytes.Count - 1);
+                // The last time, which is the final pause, is dropped.
+                bytes.RemoveRange(bytes.Count - TimeLength, TimeLength);
             }
             catch (InvalidClipBoardDataException)
             {

@@ -14,6 +14,8 @@ namespace be.cyladex.irtable.irtable.convertors
         {
         }
 
+        protected override int TimeLength => 2;
+
         internal override void AddBytesFromHexSequence(List<byte> bytes, List<int> sequence)
         {
             for (var i = 0; i < sequence.Count; i += 2)
