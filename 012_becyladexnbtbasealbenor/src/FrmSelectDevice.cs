@@ -145,7 +145,7 @@ namespace be.cyladex.nbtbase.albenor
 			{
 				grbDeviceType.Visible = false;
 				// RS232 outputs cannot get new types created from this dialog.
-				if (output.SerialOutputType == SerialOutputType.RS232) btnBrandType.Enabled = false;
+				if (output?.SerialOutputType == SerialOutputType.RS232) btnBrandType.Enabled = false;
 			}
 		}
 
