@@ -169,6 +169,41 @@ namespace Program.Tests
                 });
         }
 
+        // Receive: a clock that the change log beside a clock table on the unit replaces, and that
+        // the table does not hold yet, comes back with the table.
+        [Fact]
+        public void ReceiveKeepsAClockThatTheChangeLogReplaces()
+        {
+            using (var unit = new CentralUnitStandIn())
+                MainWindow.Run(main =>
+                {
+                    Connected(main, connection =>
+                    {
+                        var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                        var mood = manager.CreateLocalMood(ProsoftWorkspaceContext.Current.ActiveCentralUnit.Nr);
+                        manager.AddLocalMood(mood);
+                        var clock = manager.CreateClockLine(ClockTableTypes.LST_WORKD, mood.Centrale, DateTime.Today.AddHours(22));
+                        clock.mOutput = new TTFncSet(mood.Address.mFnc, mood.Address.mNr, mood.Centrale, Actions.ALL, 0xFF, 0);
+                        manager.AddClockLine(clock);
+                        Assert.Equal("Transmit completed.", Communicate(main, true));
+                    });
+                    var table = Directory.GetFiles(unit.Local("/cyladex/clock/config"), "*.ini").Single(f => File.ReadAllLines(f).Any(l => l.StartsWith("F;")));
+                    var lines = File.ReadAllLines(table);
+                    var start = Array.FindIndex(lines, l => l.StartsWith("F;"));
+                    var changed = lines.Skip(start).Take(lines.Length - 1 - start).ToArray();
+                    var fields = changed[0].Split(';');
+                    var number = int.Parse(fields[2]) + 1;
+                    fields[2] = number.ToString();
+                    changed[0] = string.Join(";", fields);
+                    File.WriteAllLines(Path.ChangeExtension(table, ".trn"), new[] { "T;R" }.Concat(changed));
+                    Connected(main, connection =>
+                    {
+                        Assert.Equal("Receive completed.", Communicate(main, false));
+                        Assert.Contains(ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.ClockLines.Values, l => l.Address.mNr == number);
+                    });
+                });
+        }
+
         // A floor-plan screen (TDS 15105) with a relay's button, whose image is a pair imported
         // by File > Import GUI images > Lights (the file dialog answered with the pair's on image).
         private static void ScreenWithAnImportedImage(FormMain main, string folder)

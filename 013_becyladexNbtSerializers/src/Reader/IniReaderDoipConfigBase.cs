@@ -306,8 +306,10 @@ namespace be.cyladex.NbtSerializers.Reader
                             currentList.Add(tObject);
                         else if (mode == Mode.DELETE)
                             currentList.Remove(tObject);
-                        else if (mode == Mode.REPLACE)
+                        else if (mode == Mode.REPLACE && currentList.Contains(tObject))
                             currentList[currentList.IndexOf(tObject)] = tObject;
+                        else if (mode == Mode.REPLACE)
+                            currentList.Add(tObject);
                     }
                 }
                 catch (Exception e)
