@@ -68,7 +68,7 @@ public class Room : ICloneable, IMergable
             if (localFunction == null)
             {
                 Funtions.Add(function);
-                changes.OnNext(new ItemChangedT<Function>(function, Change.Add));
+                changes?.OnNext(new ItemChangedT<Function>(function, Change.Add));
             }
             else
             {
@@ -83,7 +83,7 @@ public class Room : ICloneable, IMergable
             if (x.Funtions.Any(x => x.Load == function.Load && x.FunctionType == function.FunctionType && x.Central == function.Central) == false)
             {
                 Funtions.Remove(function);
-                changes.OnNext(new ItemChangedT<Function>(function, Change.Remove));
+                changes?.OnNext(new ItemChangedT<Function>(function, Change.Remove));
             }
         }
     }

@@ -68,5 +68,17 @@ namespace Program.Tests
             Assert.Equal(new[] { "Add Room", "done" }, recorder.Seen);
             Assert.Equal(new[] { 1, 2 }, local.Rooms.Select(x => x.Index));
         }
+
+        // A room merged with no observer, as its signature allows, still takes the source's
+        // functions: the one it lacked comes and the one the source lacks goes.
+        [Fact]
+        public void ARoomMergedWithoutAnObserverTakesTheSourcesFunctions()
+        {
+            var local = Room(1, new OpusFunction { Load = 4, Central = 1, FunctionType = 1 });
+
+            local.Merge(Room(1, new OpusFunction { Load = 5, Central = 1, FunctionType = 1 }), null);
+
+            Assert.Equal(new short[] { 5 }, local.Funtions.Select(x => x.Load));
+        }
     }
 }
