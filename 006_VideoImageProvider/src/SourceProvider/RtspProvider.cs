@@ -213,10 +213,9 @@ namespace VideoImageProvider.SourceProvider
 
         public void Dispose()
         {
-            if (_bitmapBuffer is null) return;
             // The conversion dispatcher is shut down before cancelling, so no further conversions
             // run while the client stops.
-            Dispatcher.FromThread(_uiThread).InvokeShutdown();
+            Dispatcher.FromThread(_uiThread)?.InvokeShutdown();
             _cancellationTokenSource.Cancel();
             _uiDispatcher.InvokeAsync(() =>
             {
