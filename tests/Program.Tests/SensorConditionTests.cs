@@ -75,6 +75,24 @@ namespace Program.Tests
             }
         }
 
+        // A thermostat row's fan speed levels, as the level box shows them, are told apart: each
+        // speed of "Temp17" has a text of its own.
+        [Fact]
+        public void AThermostatsFanSpeedsShowTextsOfTheirOwn()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                NewThermostatAndHumiditySensor(main);
+                var context = ProsoftWorkspaceContext.Current;
+                var table = context.DoipTableManager.DoipTable;
+                var sensor = table.InputInterfaces.Values.Single().Sensors.Values.Single(x => x.Name == "Temp17");
+                var shown = new[] { FanSpeedControl.LOW, FanSpeedControl.MED, FanSpeedControl.HIGH, FanSpeedControl.MAX }
+                    .Select(x => be.cyladex.nbtfile.doip.ActionProvider.ActionProvider.Instance.GetTextForValue(sensor, Actions.TSensorPWMTwo, x, context.TranslationResourceService, table)).ToArray();
+                Assert.Equal(shown.Distinct(), shown);
+            });
+        }
+
         // Edit > Functions > Condition > New: a Sensor zone row on the thermostat "Temp17"
         // lists its properties, the humidity sensor "Vocht17" and light sensor "Licht19" their
         // measured value, each with its text.

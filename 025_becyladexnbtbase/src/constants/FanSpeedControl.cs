@@ -21,11 +21,8 @@ namespace be.cyladex.nbtbase.constants
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanMed")]
         MED = FanSpeed.MED,
-        /// <summary>
-        /// HIGH points to the same FanMed resource as MED, so the two show the same label.
-        /// </summary>
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.FOUR_STEPS)]
-        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "FanMed")]
+        [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanHigh")]
         HIGH = FanSpeed.HIGH,
         [FanSupportedSpeedConstraint(FanSupportedSpeeds.ONE_STEPS, FanSupportedSpeeds.TWO_STEPS, FanSupportedSpeeds.THREE_STEPS, FanSupportedSpeeds.FOUR_STEPS)]
         [ResourceLocation("be.cyladex.resources.Resources", "be.cyladex.resources.NBTRes.ProSoftRes", "DimFanMAX")]
