@@ -88,6 +88,19 @@ namespace Program.Tests
                 }));
         }
 
+        // Connect: a comment line in the unit's environment file is skipped, the paths are read.
+        [Fact]
+        public void AUnitWhoseEnvironmentFileHasACommentConnects()
+        {
+            using (var unit = new CentralUnitStandIn())
+            {
+                var env = unit.Local("/cyladex/config/cyladexd.env");
+                File.WriteAllText(env, "# Paths of the unit\n" + File.ReadAllText(env));
+                MainWindow.Run(main => Connected(main, connection =>
+                    Assert.Equal("/cyladex/doip", connection.CentralUnitEnviroment["DOIP_HOME"])));
+            }
+        }
+
         // The reopened project's units, connected with the account the units announce.
         internal static void ConnectReopened()
         {

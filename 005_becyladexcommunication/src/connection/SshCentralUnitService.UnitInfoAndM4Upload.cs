@@ -109,12 +109,12 @@ namespace be.cyladex.communication.connection
             var result =
                 await Task.Factory.FromAsync(command.BeginExecute, command.EndExecute, null).ConfigureAwait(false);
 
-            // Output without any '=' yields an empty dictionary. Each line is split at every '=',
-            // and only the first two pieces are kept as key and value.
+            // Output without any '=' yields an empty dictionary. Each line is split at its first
+            // '='; lines without one (comments) are skipped, and a repeated key keeps its last value.
             return result.Contains("=")
                 ? result.Split(new[] {"\n"}, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(x => x.Split('='))
-                    .ToDictionary(x => x[0], x => x[1])
+                    .Select(x => x.Split(new[] {'='}, 2)).Where(x => x.Length == 2)
+                    .GroupBy(x => x[0]).ToDictionary(x => x.Key, x => x.Last()[1])
                 : new Dictionary<string, string>();
         }
 

@@ -696,8 +696,8 @@ namespace be.cyladex.communication.connection
             var result = SshClientProvider().CreateCommand("cat /cyladex/config/cyladexd.env")
                 .Execute()
                 .Split(new[]{"\n"}, StringSplitOptions.RemoveEmptyEntries)
-                .Select(x => x.Split('='))
-                .ToDictionary(x => x[0],x => x[1]);
+                .Select(x => x.Split(new[] {'='}, 2)).Where(x => x.Length == 2)
+                .GroupBy(x => x[0]).ToDictionary(x => x.Key,x => x.Last()[1]);
             return result;
         }
         
@@ -707,8 +707,8 @@ namespace be.cyladex.communication.connection
             var command = SshClientProvider().CreateCommand("cat /cyladex/config/cyladexd.env");
             var result = await Task.Factory.FromAsync(command.BeginExecute(), x => command.EndExecute(x))
                 .ContinueWith(x => x.Result.Split(new[]{"\n"}, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(y => y.Split('=')))
-                .ContinueWith(x => x.Result.ToDictionary(y => y[0],y => y[1]));
+                    .Select(y => y.Split(new[] {'='}, 2)).Where(y => y.Length == 2))
+                .ContinueWith(x => x.Result.GroupBy(y => y[0]).ToDictionary(y => y.Key,y => y.Last()[1]));
             return result;
         }
         
