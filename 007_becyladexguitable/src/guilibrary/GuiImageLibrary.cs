@@ -316,8 +316,8 @@ namespace be.cyladex.guitable.guilibrary
         }
 
         /// <summary>
-        /// Picks a per-category default from the cyladex folder; with searchDefault false, or on
-        /// any failure, it shows a message and returns null.
+        /// Picks a per-category default from the cyladex folder; with searchDefault false it returns
+        /// null, and on any failure it shows a message and returns null.
         /// </summary>
         private static FileInfo GetDefaultFileInfo(bool searchDefault, bool motor, string ImageIcon)
         {
@@ -325,7 +325,7 @@ namespace be.cyladex.guitable.guilibrary
             {
                 //look for the default cyladex file
                 if (searchDefault == false)
-                    throw new Exception();
+                    return null;
                 string defaultName = "";
                 switch (ImageIcon)
                 {
