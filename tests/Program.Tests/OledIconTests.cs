@@ -132,5 +132,24 @@ namespace Program.Tests
                 Assert.Equal((byte)Functions.RELAY, page[42]);
             });
         }
+
+        // An arrow missing from the library keeps its place among the icon files, so each later
+        // icon's checksum is still found by its index.
+        [Fact]
+        public void AnArrowMissingFromTheLibraryKeepsItsPlaceAmongTheIcons()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var keypad = (AURUS_OLED_Interface)manager.AddInputInterface(manager.CreateInputInterface((int)Interfaces.AURUS_OLED, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                keypad.mOledTable.mPages[0].mButtons[0].ArrowName = Prefix + "arrow";
+
+                var result = new IniWriterAurusOled((a, b) => b).GetSerializedOledInterfaces(manager.DoipTable, ArtifactMode.TRANSMIT);
+
+                Assert.Equal(1, result.Item1[0].ImagesIndex[0]);
+                Assert.Equal(result.Item1[0].ImagesIndex.Max(), result.Item3.Count);
+            });
+        }
     }
 }

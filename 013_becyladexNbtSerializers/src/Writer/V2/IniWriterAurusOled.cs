@@ -1053,7 +1053,7 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                         img = of.mOffImage;
                     }
                 }
-                // A missing image is skipped, which shifts every later checksum and index.
+                // A missing image keeps its place as a blank 1x1 icon, since
                 // FillCheckSumsForOledInterface relies on one entry per icon file.
                 if (img != null)
                 {
@@ -1073,6 +1073,11 @@ namespace be.cyladex.NbtSerializers.Writer.V2
                     var bytes = GetOledIconAsBytes(bmp, out int checksum);
                     bmp.Dispose();
                     list.Add(bytes);
+                    cs.Add(checksum);
+                }
+                else
+                {
+                    list.Add(GetOledIconAsBytes(new Bitmap(1, 1), out int checksum));
                     cs.Add(checksum);
                 }
             }
