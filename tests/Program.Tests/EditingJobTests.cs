@@ -772,6 +772,26 @@ namespace Program.Tests
             });
         }
 
+        // An input module stored back as a Modbus ventilation on the same address: the
+        // ventilation gets its engine, though the module it replaced had none to take out.
+        [Fact]
+        public void AModuleReplacedByAModbusVentilationGetsItsEngine()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var module = manager.AddInputInterface(manager.CreateInputInterface(35, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                var modbus = (ModBusInterface)manager.CreateInputInterface((int)Interfaces.TDS15301, ProsoftWorkspaceContext.Current.ActiveCentralUnit);
+                modbus.TypeOfModbusInterface = ModBusInterface.ModBusInterfaceType.VENTILATION;
+                modbus.CreateVentilationEngine();
+                modbus.Address = module.Address;
+                manager.AddInputInterface(modbus);
+                Assert.Same(modbus, manager.DoipTable.InputInterfaces[module.GetHashCode()]);
+                Assert.Equal(modbus.mVentilation.Values.Single().Address, manager.DoipTable.VentilationEngines.Values.Single().Output.GetSourceAdres());
+            });
+        }
+
         // Edit > Outputs > New TDS13522: its outputs are its two fans; the name given to the first
         // is the fan's, and the ceiling fan list shows it.
         [Fact]

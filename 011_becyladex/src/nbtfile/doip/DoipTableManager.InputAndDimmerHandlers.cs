@@ -62,9 +62,10 @@ namespace be.cyladex.nbtfile.doip
 
                         if (modbus != null)
                         {
-                            // OldItems[i] is assumed to be the entry that NewItems[i] replaced.
+                            // OldItems[i] is assumed to be the entry that NewItems[i] replaced;
+                            // an entry that was no Modbus interface has no ventilation to take out.
                             var oldVal = (e.OldItems[i] as Tuple<int, InputInterface>).Item2 as interfaces.ModBusInterface;
-                            var removed = oldVal.mVentilation.Values.Where(v => !modbus.mVentilation.Values.Any(n => n.Address.Equals(v.Address)));
+                            var removed = (oldVal?.mVentilation.Values ?? new TTVentilation[0]).Where(v => !modbus.mVentilation.Values.Any(n => n.Address.Equals(v.Address)));
                             foreach (var vent in removed)
                             {
                                 // An engine is matched by its Fan source address. Removing it also
