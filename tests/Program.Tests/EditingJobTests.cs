@@ -792,6 +792,31 @@ namespace Program.Tests
             });
         }
 
+        // A sensor module that starts inside an airco gateway's sensor range, its sensor shown
+        // on an OLED keypad: the table's fix on opening moves the module past the gateway, and
+        // the keypad shows the moved sensor.
+        [Fact]
+        public void ASensorMovedPastAnAircoGatewayStaysOnItsDisplay()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                var airco = manager.AddInputInterface(manager.CreateInputInterface((int)Interfaces.IR_CM, cen));
+                var module = manager.CreateInputInterface(67, cen);
+                var sensor = manager.CreateSensor(module, Sensors.TEMP, "Temp Salon");
+                manager.AddInputInterface(module);
+                var keypad = manager.AddInputInterface(manager.CreateInputInterface((int)Interfaces.AURUS_OLED, cen));
+                keypad.SensorDisplayInfo.Add(new LcdInfo(sensor.GetHashCode(), true));
+                airco.SensStart = module.SensStart;
+                airco.SensCount = 8;
+                be.cyladex.nbtbase.interfaces.Fix.FixTools.FixSensorZoneRangeOverlapsBecauseOfAircoIp(manager.DoipTable);
+                Assert.Equal(airco.SensStart + 8, module.SensStart);
+                Assert.Equal(sensor.GetHashCode(), keypad.SensorDisplayInfo.Single().mKey);
+            });
+        }
+
         // Edit > Outputs > New TDS13522: its outputs are its two fans; the name given to the first
         // is the fan's, and the ceiling fan list shows it.
         [Fact]

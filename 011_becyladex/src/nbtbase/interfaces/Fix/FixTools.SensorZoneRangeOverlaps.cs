@@ -344,6 +344,14 @@ namespace be.cyladex.nbtbase.interfaces.Fix
                 interfaceList.Add(item);
             }
 
+            // Display interfaces list the sensors they show by hash.
+            foreach (var item in doipTable.InputInterfaces.Select(x => x.Value).Where(x => x.SensorDisplayInfo != null).SelectMany(x => x.SensorDisplayInfo))
+            {
+                if (item.mKey == hashKey)
+                {
+                    interfaceHashList.Add(item);
+                }
+            }
 
             foreach (var item in doipTable.Guis.Values.SelectMany(x => x.mPages).SelectMany(x => x.mItems).Select(x => x.mFncSet))
             {
