@@ -817,6 +817,23 @@ namespace Program.Tests
             });
         }
 
+        // A regime given another room and icon keeps them in the copy of the table that a
+        // transmission writes from.
+        [Fact]
+        public void ARegimeKeepsItsRoomAndIconInTheTransmittedCopy()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var table = ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable;
+                var regime = table.Regimes.Values.First();
+                regime.Room = 2;
+                regime.Icon = 5;
+                var copy = table.CloneHack().Regimes[regime.GetHashCode()];
+                Assert.Equal("2/5", copy.Room + "/" + copy.Icon);
+            });
+        }
+
         // Edit > Outputs > New TDS13522: its outputs are its two fans; the name given to the first
         // is the fan's, and the ceiling fan list shows it.
         [Fact]

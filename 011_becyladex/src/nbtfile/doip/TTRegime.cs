@@ -127,7 +127,7 @@ namespace be.cyladex.nbtfile.doip
         {
             // Actions and the address are deep-copied, so editing the clone does not affect the
             // original.
-            return new TTRegime((TTAdres)this.Address.Clone(), Name, Toggle) { Actions = this.Actions.Select(x => x.Clone()).ToList(), RegimeType = RegimeType};
+            return new TTRegime((TTAdres)this.Address.Clone(), Name, Toggle) { Actions = this.Actions.Select(x => x.Clone()).ToList(), RegimeType = RegimeType, Room = Room, Icon = Icon};
         }
 
         public override int GetHashCode()
