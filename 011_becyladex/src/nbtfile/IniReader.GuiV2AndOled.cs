@@ -62,7 +62,7 @@ namespace be.cyladex.nbtfile
 
                 XmlNodeList xlist = xd.GetElementsByTagName("HUIS");
                 // Only the first HUIS element is read; if there is none, Item(0) is null and the
-                // whole read falls into the outer catch, leaving the table without a GUI.
+                // whole read falls into the outer catch, which returns null as the read failed.
                 XmlNamedNodeMap xnm = xlist.Item(0).Attributes;
                 // Optional attributes go through ReadNamedItemFromNodeMap and fall back to a
                 // default; attributes read with GetNamedItem(...).Value are required, and a
@@ -445,7 +445,7 @@ namespace be.cyladex.nbtfile
             {
                 if (stream != null)
                     stream.Close();
-                return doipTable;
+                return null;
             }
             return doipTable;
         }
