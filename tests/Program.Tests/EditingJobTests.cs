@@ -817,8 +817,8 @@ namespace Program.Tests
             });
         }
 
-        // A regime given another room and icon keeps them in the copy of the table that a
-        // transmission writes from.
+        // A regime and a regime group given another room and icon keep them in the copy of the
+        // table that a transmission writes from.
         [Fact]
         public void ARegimeKeepsItsRoomAndIconInTheTransmittedCopy()
         {
@@ -829,8 +829,14 @@ namespace Program.Tests
                 var regime = table.Regimes.Values.First();
                 regime.Room = 2;
                 regime.Icon = 5;
-                var copy = table.CloneHack().Regimes[regime.GetHashCode()];
+                var group = table.RegimeGroups.First();
+                group.Value.Room = 3;
+                group.Value.Icon = 7;
+                var clone = table.CloneHack();
+                var copy = clone.Regimes[regime.GetHashCode()];
                 Assert.Equal("2/5", copy.Room + "/" + copy.Icon);
+                var groupCopy = clone.RegimeGroups[group.Key];
+                Assert.Equal("3/7", groupCopy.Room + "/" + groupCopy.Icon);
             });
         }
 

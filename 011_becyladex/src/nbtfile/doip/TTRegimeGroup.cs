@@ -23,7 +23,7 @@ namespace be.cyladex.nbtfile.doip
 
         public override object Clone()
         {
-            return new TTRegimeGroup(Name, (TTAdres)this.Address.Clone()) { Actions = this.Actions.Select(x => x.Clone()).ToList(), DeaultRegime = (TTAdres)this.DeaultRegime?.Clone()};
+            return new TTRegimeGroup(Name, (TTAdres)this.Address.Clone()) { Actions = this.Actions.Select(x => x.Clone()).ToList(), DeaultRegime = (TTAdres)this.DeaultRegime?.Clone(), Room = Room, Icon = Icon};
         }
 
         public override int GetHashCode()
