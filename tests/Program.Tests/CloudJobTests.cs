@@ -452,6 +452,101 @@ namespace Program.Tests
                 });
         }
 
+        // The porta log over a unit's broker connection: the unit's first reply to the listen
+        // request, here come in before the log is subscribed, is followed by the porta events.
+        [Fact]
+        public void ThePortaLogOverTheBrokerShowsEventsAfterAnEarlyFirstReply()
+        {
+            OverTheBroker((id, unit, gateway) =>
+            {
+                var sent = Mirror(unit, $"X.{id}.IN", $"{id}.1.#");
+                var replies = Mirror(unit, $"X.{id}.OUT", $"{id}.1.direct.#");
+                var listening = gateway.Porta.ListenAsync();
+                Pump(listening);
+                WaitForReply(unit, replies, Sent(unit, sent, "/PortaService/Listen"));
+                var logs = new System.Collections.Concurrent.ConcurrentQueue<be.cyladex.g3.proto.endpoints.PortaLog>();
+                using (listening.Result.Subscribe(logs.Enqueue))
+                {
+                    var properties = unit.CreateBasicProperties();
+                    properties.Headers = new Dictionary<string, object>();
+                    unit.BasicPublish($"X.{id}.OUT", $"{id}.1.porta.event", false, properties, Google.Protobuf.MessageExtensions.ToByteArray(Google.Protobuf.WellKnownTypes.Any.Pack(new be.cyladex.g3.proto.endpoints.PortaLog { Message = "Door opened" })));
+                    WaitFor(() => logs.Any(x => x.Message == "Door opened"));
+                }
+            });
+        }
+
+        // A unit's broker connection, running: the unit's stand-in answers it, and a channel of
+        // the unit's side of the broker reads beside it.
+        private static void OverTheBroker(Action<long, RabbitMQ.Client.IModel, Cyladex.Doip.Connection.IApiGatewayT<Cyladex.Doip.Connection.Core.Login.DeviceInfo>> steps)
+        {
+            using (var cloud = new CloudStandIn())
+                MainWindow.Run(main =>
+                {
+                    var workspace = ProsoftWorkspaceContext.Current;
+                    Pump(workspace.CredentialManager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
+                    try
+                    {
+                        var centralUnit = new be.cyladex.cloud.Models.CentralUnitInfo { IdInProsoft = 1, SerialNumber = 123456, TdsNumber = 10309 };
+                        var installation = workspace.CloudService.AddInstallationAsync("Villa", workspace.CredentialManager.Device.User, new List<be.cyladex.cloud.Models.InstallationUser>(), new List<be.cyladex.cloud.Models.InstallationGroup>(), new List<be.cyladex.cloud.Models.CentralUnitInfo> { centralUnit });
+                        Pump(installation);
+                        var id = installation.Result.InstallationId;
+                        cloud.Call("POST", $"stub/installation/{id}/service_subscription/", "{\"service\":{\"serviceName\":\"remote_prosoft_connection\"}}");
+                        var device = workspace.CredentialManager.Device;
+                        using (new CentralUnitStandIn("--installation " + id))
+                        using (var broker = new RabbitMQ.Client.ConnectionFactory { Uri = new Uri("amqp://cloud:cloud@127.0.0.1:5672/") }.CreateConnection())
+                        using (var unit = broker.CreateModel())
+                        using (var gateway = new Cyladex.Doip.Connection.Builders.AmqpApiGatewayBuilder().SetAmqpServer("127.0.0.1").SetPort(5672)
+                            .setIntallationId(id).setCentralUnit(1).setVirtualHost("/").SetRetryPolicy(Cyladex.Doip.Connection.Core.RetryPolicy.Retry)
+                            .SetDeviceInfo(new Cyladex.Doip.Connection.Core.Login.DeviceInfo { DeviceId = device.DeviceId, Name = device.DeviceLoginName, Password = device.Password, TdsNumber = device.TdsNumber }).Build())
+                        {
+                            var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
+                            gateway.Status.Subscribe(statuses.Enqueue);
+                            Pump(gateway.Start(System.Threading.CancellationToken.None));
+                            WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING));
+                            steps(id, unit, gateway);
+                        }
+                    }
+                    finally
+                    {
+                        workspace.CredentialManager.RemoveCredentials();
+                    }
+                });
+        }
+
+        // A queue of the unit's side that takes what that exchange carries under the key.
+        private static string Mirror(RabbitMQ.Client.IModel unit, string exchange, string key)
+        {
+            var queue = unit.QueueDeclare("", false, true, true, null).QueueName;
+            unit.QueueBind(queue, exchange, key, null);
+            return queue;
+        }
+
+        // The correlation id of the call the program sent to that endpoint.
+        private static string Sent(RabbitMQ.Client.IModel unit, string queue, string endpoint)
+        {
+            string correlation = null;
+            WaitFor(() =>
+            {
+                for (var got = unit.BasicGet(queue, true); got != null && correlation == null; got = correlation == null ? unit.BasicGet(queue, true) : null)
+                    if (got.BasicProperties.Headers != null && got.BasicProperties.Headers.TryGetValue("grpcendpoint", out var name) && System.Text.Encoding.UTF8.GetString((byte[])name) == endpoint)
+                        correlation = got.BasicProperties.CorrelationId;
+                return correlation != null;
+            });
+            return correlation;
+        }
+
+        // Waits until the unit has answered that call: its reply has reached the program's queue too.
+        private static void WaitForReply(RabbitMQ.Client.IModel unit, string queue, string correlation)
+        {
+            var answered = false;
+            WaitFor(() =>
+            {
+                for (var got = unit.BasicGet(queue, true); got != null && !answered; got = answered ? null : unit.BasicGet(queue, true))
+                    answered = got.BasicProperties.CorrelationId == correlation;
+                return answered;
+            });
+        }
+
         private static bool LogIn(Form form, string password)
         {
             ((Control)Field(form, "infoTextBox1")).Text = CloudStandIn.Email;

@@ -46,8 +46,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
             _connection().QueueBind(_queueNameSupplier(), _inExchange, _logginRoutingKey);
             var correlation = Guid.NewGuid().ToString();
             // Only the first reply carrying this call's correlation id is taken; after it, the
-            // stream switches to broadcast ".porta.event" messages.
-            var responsStream = _responseStream.Where(x => x.CorrelationId == correlation).FirstAsync();
+            // stream switches to broadcast ".porta.event" messages. The reply is kept from before
+            // the request goes out, so one that comes before the caller subscribes is not lost.
+            var responsStream = _responseStream.Where(x => x.CorrelationId == correlation).FirstAsync().Replay();
+            var firstReply = responsStream.Connect();
             var openStream = _responseStream.Where(x => x.RoutingKey.EndsWith(".porta.event"));
             // Undecodable bodies and unknown Any payloads become EMPTY and are filtered out, so
             // one bad message never ends the stream; Retry resubscribes on any other error.
@@ -84,9 +86,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 catch (Exception) { }
             });
 
-            // The outer wrapper stops the resubscription and sends the cancel message when the
-            // caller unsubscribes.
-            return new WrapperObservable<PortaLog>(streamWrapper, async () => await this.OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
+            // The outer wrapper stops waiting for the first reply, stops the resubscription and
+            // sends the cancel message when the caller unsubscribes.
+            return new WrapperObservable<PortaLog>(streamWrapper, async () => { firstReply.Dispose(); await this.OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false); });
         }
 
         /// <summary>
