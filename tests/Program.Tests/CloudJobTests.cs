@@ -475,6 +475,26 @@ namespace Program.Tests
             });
         }
 
+        // An interface search over a unit's broker connection lists every address searched, also
+        // those the unit reported before the search was subscribed.
+        [Fact]
+        public void AnInterfaceSearchOverTheBrokerKeepsItsFirstResults()
+        {
+            OverTheBroker((id, unit, gateway) =>
+            {
+                var sent = Mirror(unit, $"X.{id}.IN", $"{id}.1.#");
+                var replies = Mirror(unit, $"X.{id}.OUT", $"{id}.1.direct.#");
+                var searching = gateway.Project.StartActiveInterfaceSearchAsync(new List<byte> { 1 }, be.cyladex.g3.proto.endpoints.InterfaceType.Output);
+                Pump(searching);
+                WaitForReply(unit, replies, Sent(unit, sent, "/ProjectInfoService/StartActiveInterfaceSearch"));
+                var found = new System.Collections.Concurrent.ConcurrentQueue<int>();
+                var ended = false;
+                using (searching.Result.Subscribe(x => found.Enqueue(x.BusAddress.AddressNumber), () => ended = true))
+                    WaitFor(() => ended);
+                Assert.Equal(Enumerable.Range(100, 100), found);
+            });
+        }
+
         // A unit's broker connection, running: the unit's stand-in answers it, and a channel of
         // the unit's side of the broker reads beside it.
         private static void OverTheBroker(Action<long, RabbitMQ.Client.IModel, Cyladex.Doip.Connection.IApiGatewayT<Cyladex.Doip.Connection.Core.Login.DeviceInfo>> steps)

@@ -38,8 +38,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
         }
 
         /// <summary>
-        /// Sets up the filtered response stream before sending the request, so replies arriving at
-        /// once are not lost; the stream ends when a reply carries the "finished" result header.
+        /// Connects the filtered response stream before sending the request and replays it to the
+        /// caller, so replies arriving at once are not lost; the stream ends when a reply carries the
+        /// "finished" result header.
         /// </summary>
         public async Task<IObservable<InterfaceSearchInfo>> StartActiveInterfaceSearchAsync(List<Byte> busses, InterfaceType requiredInterfaceType = InterfaceType.InterfaceUnknown)
         {
@@ -47,12 +48,13 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
 
             // Messages are matched by correlation id; error headers are turned into an exception
             // on the stream, and bodies that fail to parse are dropped.
-            IObservable<InterfaceSearchInfo> published = _responseStream
+            var published = _responseStream
                    .Where(x => x.CorrelationId == correlation)
                    .Do(x => x.Headers.ThrowErrorMessageIfPresent())
                    .TakeWhile(x => x.Headers.GetResult() != "finished")
                    .Select(x => Parse(x.Body.ToArray()))
-                   .Where(x => x != EMPTY).OfType<InterfaceSearchInfo>();
+                   .Where(x => x != EMPTY).OfType<InterfaceSearchInfo>().Replay();
+            var replies = published.Connect();
 
             var startInterfaceRequest = new InterfaceSearchRequest() { InterfaceType = requiredInterfaceType };
             startInterfaceRequest.BusId.AddRange(busses.Select(x => (int)x));
@@ -63,10 +65,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                 correlation, false, true)
                 .ConfigureAwait(false);
 
-            // Unsubscribing sends a cancel on the cancel routing key with the same correlation id,
-            // so the server stops that search.
+            // Unsubscribing stops taking replies and sends a cancel on the cancel routing key with
+            // the same correlation id, so the server stops that search.
             return new WrapperObservable<InterfaceSearchInfo>(published,
-                    onDispose: async () => await OnUnsubscribe(correlation).ConfigureAwait(false));
+                    onDispose: async () => { replies.Dispose(); await OnUnsubscribe(correlation).ConfigureAwait(false); });
         }
 
         private Task OnUnsubscribe(string correlation)
