@@ -463,13 +463,11 @@ namespace Program.Tests
                 var replies = Mirror(unit, $"X.{id}.OUT", $"{id}.1.direct.#");
                 var listening = gateway.Porta.ListenAsync();
                 Pump(listening);
-                WaitForReply(unit, replies, Sent(unit, sent, "/PortaService/Listen"));
+                WaitForReply(unit, replies, Sent(unit, sent, "/PortaService/Listen").CorrelationId);
                 var logs = new System.Collections.Concurrent.ConcurrentQueue<be.cyladex.g3.proto.endpoints.PortaLog>();
                 using (listening.Result.Subscribe(logs.Enqueue))
                 {
-                    var properties = unit.CreateBasicProperties();
-                    properties.Headers = new Dictionary<string, object>();
-                    unit.BasicPublish($"X.{id}.OUT", $"{id}.1.porta.event", false, properties, Google.Protobuf.MessageExtensions.ToByteArray(Google.Protobuf.WellKnownTypes.Any.Pack(new be.cyladex.g3.proto.endpoints.PortaLog { Message = "Door opened" })));
+                    Publish(unit, $"X.{id}.OUT", $"{id}.1.porta.event", null, new be.cyladex.g3.proto.endpoints.PortaLog { Message = "Door opened" });
                     WaitFor(() => logs.Any(x => x.Message == "Door opened"));
                 }
             });
@@ -486,12 +484,35 @@ namespace Program.Tests
                 var replies = Mirror(unit, $"X.{id}.OUT", $"{id}.1.direct.#");
                 var searching = gateway.Project.StartActiveInterfaceSearchAsync(new List<byte> { 1 }, be.cyladex.g3.proto.endpoints.InterfaceType.Output);
                 Pump(searching);
-                WaitForReply(unit, replies, Sent(unit, sent, "/ProjectInfoService/StartActiveInterfaceSearch"));
+                WaitForReply(unit, replies, Sent(unit, sent, "/ProjectInfoService/StartActiveInterfaceSearch").CorrelationId);
                 var found = new System.Collections.Concurrent.ConcurrentQueue<int>();
                 var ended = false;
                 using (searching.Result.Subscribe(x => found.Enqueue(x.BusAddress.AddressNumber), () => ended = true))
                     WaitFor(() => ended);
                 Assert.Equal(Enumerable.Range(100, 100), found);
+            });
+        }
+
+        // The unit's log over its broker connection: a first line, come in before the log is
+        // subscribed, is followed by the unit's log events.
+        [Fact]
+        public void TheLogOverTheBrokerShowsEventsAfterAnEarlyFirstLine()
+        {
+            OverTheBroker((id, unit, gateway) =>
+            {
+                var sent = Mirror(unit, $"X.{id}.IN", $"{id}.1.#");
+                var replies = Mirror(unit, $"X.{id}.OUT", $"{id}.1.direct.#");
+                var listening = gateway.Logging.ListenAsync(be.cyladex.g3.proto.endpoints.LogLevel.Info);
+                Pump(listening);
+                var call = Sent(unit, sent, "/LoggingService/Listen");
+                Publish(unit, $"X.{id}.OUT", $"{id}.1.direct.{call.ReplyTo}", call.CorrelationId, new be.cyladex.g3.proto.endpoints.LogLine { LogLine_ = "Listening" });
+                WaitForReply(unit, replies, call.CorrelationId);
+                var lines = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                using (listening.Result.Subscribe(lines.Enqueue))
+                {
+                    Publish(unit, $"X.{id}.OUT", $"{id}.1.log.event", null, new be.cyladex.g3.proto.endpoints.LogLine { LogLine_ = "Relay switched" });
+                    WaitFor(() => lines.Contains("Relay switched"));
+                }
             });
         }
 
@@ -541,18 +562,27 @@ namespace Program.Tests
             return queue;
         }
 
-        // The correlation id of the call the program sent to that endpoint.
-        private static string Sent(RabbitMQ.Client.IModel unit, string queue, string endpoint)
+        // The properties of the call the program sent to that endpoint.
+        private static RabbitMQ.Client.IBasicProperties Sent(RabbitMQ.Client.IModel unit, string queue, string endpoint)
         {
-            string correlation = null;
+            RabbitMQ.Client.IBasicProperties call = null;
             WaitFor(() =>
             {
-                for (var got = unit.BasicGet(queue, true); got != null && correlation == null; got = correlation == null ? unit.BasicGet(queue, true) : null)
+                for (var got = unit.BasicGet(queue, true); got != null && call == null; got = call == null ? unit.BasicGet(queue, true) : null)
                     if (got.BasicProperties.Headers != null && got.BasicProperties.Headers.TryGetValue("grpcendpoint", out var name) && System.Text.Encoding.UTF8.GetString((byte[])name) == endpoint)
-                        correlation = got.BasicProperties.CorrelationId;
-                return correlation != null;
+                        call = got.BasicProperties;
+                return call != null;
             });
-            return correlation;
+            return call;
+        }
+
+        // Publishes a message packed as the unit packs its log lines.
+        private static void Publish(RabbitMQ.Client.IModel unit, string exchange, string key, string correlation, Google.Protobuf.IMessage message)
+        {
+            var properties = unit.CreateBasicProperties();
+            properties.Headers = new Dictionary<string, object>();
+            properties.CorrelationId = correlation;
+            unit.BasicPublish(exchange, key, false, properties, Google.Protobuf.MessageExtensions.ToByteArray(Google.Protobuf.WellKnownTypes.Any.Pack(message)));
         }
 
         // Waits until the unit has answered that call: its reply has reached the program's queue too.

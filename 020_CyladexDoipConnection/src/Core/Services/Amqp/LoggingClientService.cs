@@ -72,8 +72,10 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                         // cancel to this listener.
                         var correlation = Guid.NewGuid().ToString();
                         // FirstAsync takes only the first matching reply; later messages come
-                        // through openStream.
-                        var responsStream = _responseStream.Where(x => x.CorrelationId == correlation).FirstAsync();
+                        // through openStream. The reply is kept from before the request goes out,
+                        // so one that comes before the caller subscribes is not lost.
+                        var responsStream = _responseStream.Where(x => x.CorrelationId == correlation).FirstAsync().Replay();
+                        var firstReply = responsStream.Connect();
                         var openStream = _responseStream.Where(x => x.RoutingKey.EndsWith(".log.event"));
 
                         // Pipeline: parse to Any, unpack to PackedLog or LogLine, flatten to
@@ -111,9 +113,9 @@ namespace Cyladex.Doip.Connection.Core.Services.Amqp
                                 }
                         });
 
-                        // Unsubscribing runs OnUnsubscribe, which stops the resubscription and
-                        // sends the cancel with this correlation id.
-                        return new WrapperObservable<string>(stream, async () => await OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false));
+                        // Unsubscribing stops waiting for the first reply and runs OnUnsubscribe,
+                        // which stops the resubscription and sends the cancel with this correlation id.
+                        return new WrapperObservable<string>(stream, async () => { firstReply.Dispose(); await OnUnsubscribe(resubscribe, correlation).ConfigureAwait(false); });
                 }
 
                 /// <summary>
