@@ -516,6 +516,39 @@ namespace Program.Tests
             });
         }
 
+        // A unit's broker connection that the broker closes connects again, and a permission error
+        // that a unit then sends reaches the program once.
+        [Fact]
+        public void APermissionErrorAfterTheBrokerReconnectsIsReportedOnce()
+        {
+            OverTheBroker((id, unit, gateway) =>
+            {
+                var device = ProsoftWorkspaceContext.Current.CredentialManager.Device;
+                var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
+                gateway.Status.Subscribe(statuses.Enqueue);
+                var failures = 0;
+                gateway.AuthorizationFailureStream.Subscribe(x => System.Threading.Interlocked.Increment(ref failures));
+                using (var management = new WebClient { Credentials = new NetworkCredential("cloud", "cloud") })
+                {
+                    // The broker closes the PC's connection (its management API), and the PC connects again.
+                    while (statuses.TryDequeue(out _)) { }
+                    var connections = new Newtonsoft.Json.Linq.JToken[0];
+                    WaitFor(() => (connections = Newtonsoft.Json.Linq.JArray.Parse(management.DownloadString("http://127.0.0.1:15672/api/connections")).Where(x => (string)x["user"] == device.DeviceLoginName).ToArray()).Length > 0);
+                    foreach (var connection in connections)
+                        management.UploadString("http://127.0.0.1:15672/api/connections/" + Uri.EscapeDataString((string)connection["name"]), "DELETE", "");
+                }
+                WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.DISCONNECTED) && statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING));
+                // One permission error from a linked panel, sent to the PC's queue.
+                var properties = unit.CreateBasicProperties();
+                properties.Headers = new Dictionary<string, object> { ["result"] = "error", ["statusCode"] = "7", ["component"] = "1", ["isguest"] = "false", ["username"] = "guest", ["errorDescription"] = "Permission denied" };
+                unit.BasicPublish($"X.{id}.OUT", $"{id}.1.direct.{Field(gateway, "_queueName")}", false, properties, new byte[0]);
+                WaitFor(() => failures > 0);
+                var until = DateTime.Now.AddSeconds(2);
+                WaitFor(() => failures > 1 || DateTime.Now > until);
+                Assert.Equal(1, failures);
+            });
+        }
+
         // A unit's broker connection, running: the unit's stand-in answers it, and a channel of
         // the unit's side of the broker reads beside it.
         private static void OverTheBroker(Action<long, RabbitMQ.Client.IModel, Cyladex.Doip.Connection.IApiGatewayT<Cyladex.Doip.Connection.Core.Login.DeviceInfo>> steps)

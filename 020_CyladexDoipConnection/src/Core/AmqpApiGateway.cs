@@ -1263,19 +1263,19 @@ namespace Cyladex.Doip.Connection.Core
                 .Subscribe(e => onAmqpMessageReceived(e.EventArgs));
             // Error replies with PermissionDenied that carry a "component" header are turned into
             // authorization failures for the UI; the connection is left up.
-            _receivedMessages.Where(x => x.Headers.ContainsKey("result")
+            _consumerSubscription = StableCompositeDisposable.Create(_consumerSubscription, _receivedMessages.Where(x => x.Headers.ContainsKey("result")
                                 && x.Headers.GetResult() == "error"
                                 && x.Headers.ContainsKey("component") && x.Headers.GetStatusCode() == StatusCode.PermissionDenied).Select(x => x.Headers.ToAuthorizationException())
-                                .Subscribe(x => _authorizationFailureStream.OnNext(x));
+                                .Subscribe(x => _authorizationFailureStream.OnNext(x)));
             // An Unauthenticated reply counts only when its "jwtid" header matches the current
             // token id. A late error for a token that was already replaced therefore does not
             // trigger another reconnect.
-            _receivedMessages.Where(x => x.Headers.ContainsKey("result")
+            _consumerSubscription = StableCompositeDisposable.Create(_consumerSubscription, _receivedMessages.Where(x => x.Headers.ContainsKey("result")
                                 && x.Headers.GetResult() == "error"
                                 && x.Headers.GetStatusCode() == StatusCode.Unauthenticated)
                                 .Where(x => _tokenSupplier.CurrentToken != null && this._tokenSupplier.CurrentTokenId != null
                                 && x.Headers.ContainsKey("jwtid") && this._tokenSupplier.CurrentTokenId == x.Headers["jwtid"])
-                                .Subscribe(async x => await OnUnAuthenticated().ConfigureAwait(false));
+                                .Subscribe(async x => await OnUnAuthenticated().ConfigureAwait(false)));
             // Messages are auto-acknowledged and the consumer is exclusive, so nothing is
             // redelivered after a crash and no other consumer can read this queue.
             _currentModel.BasicConsume(queueConsumer, _queueName, true, "all", false, true);
