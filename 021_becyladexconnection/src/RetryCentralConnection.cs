@@ -132,6 +132,8 @@ namespace be.cyladex.connection
             // caller's source.
             _cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(cancel);
             _cancellationToken.Token.Register(() => _inner.State = CentralConnectionStatus.Stopping);
+            // Kept for the wait between attempts, as StopAsync disposes the source once cancelled.
+            var token = _cancellationToken.Token;
 
             // runtimeInfo must contain "retryDelayInMillis" as a boxed int. A missing key throws
             // KeyNotFoundException, and any other boxed type throws InvalidCastException.
@@ -268,7 +270,7 @@ namespace be.cyladex.connection
 
                     runtimeInfo["retryCount"] = (int)runtimeInfo["retryCount"] + 1;
                     processReport.Report(communication.CommunicationState.WaitingForRetry);
-                    await Task.Delay(_currentRetryDelayInMillis, cancel).ConfigureAwait(false);
+                    await Task.Delay(_currentRetryDelayInMillis, token).ConfigureAwait(false);
                 }
             }
             catch(OperationCanceledException)

@@ -430,6 +430,23 @@ namespace Program.Tests
                 }));
         }
 
+        // Stopping a unit's connection while it waits to retry (no unit at the address) ends the
+        // connect at once, not when the retry delay is over.
+        [Fact]
+        public void StoppingAUnitWaitingToRetryEndsTheConnect()
+        {
+            MainWindow.Run(main =>
+            {
+                var connection = NewProjectAtTheStandIn(main);
+                var states = new System.Collections.Concurrent.ConcurrentQueue<be.cyladex.communication.CommunicationState>();
+                var connect = ProsoftWorkspaceContext.Current.Connect(connection.CentralUnit.Nr, new Progress<be.cyladex.communication.CommunicationState>(states.Enqueue), new KeyValuePair<string, object>("retryDelayInMillis", 60000));
+                WaitFor(() => states.Contains(be.cyladex.communication.CommunicationState.WaitingForRetry), 30);
+                var stop = connection.StopAsync();
+                WaitFor(() => stop.IsCompleted && connect.IsCompleted, 20);
+                Assert.True(connect.IsCanceled);
+            });
+        }
+
         // Connecting to a unit of another type than the project's is refused.
         [Fact]
         public void AUnitOfAnotherTypeIsRefused()
