@@ -58,13 +58,14 @@ namespace Cyladex.Doip.Connection.Utils
         private readonly CancellationTokenSource _tokenSource;
         private   bool _completed;
         private readonly AsyncDuplexStreamingCall<T, R> _stream;
+        private readonly CancellationTokenRegistration _registration;
 
         public GrpcDuplexStreamSubscription(AsyncDuplexStreamingCall<T, R> reader, IObserver<R> observer, CancellationToken token)
         {
             _stream = reader;
             _tokenSource = new CancellationTokenSource();
 
-            token.Register(_tokenSource.Cancel);
+            _registration = token.Register(_tokenSource.Cancel);
 
             _task = Run(reader, observer, _tokenSource.Token);
         }
@@ -110,6 +111,7 @@ namespace Cyladex.Doip.Connection.Utils
                 _tokenSource.Cancel();
             }
 
+            _registration.Dispose();
             _tokenSource.Dispose();
 
             if (_task.Status == TaskStatus.RanToCompletion ||
@@ -134,13 +136,14 @@ namespace Cyladex.Doip.Connection.Utils
         private readonly CancellationTokenSource _tokenSource;
         private   bool _completed;
         private readonly AsyncServerStreamingCall <T> _stream;
+        private readonly CancellationTokenRegistration _registration;
 
         public GrpcStreamSubscription(AsyncServerStreamingCall<T> reader, IObserver<T> observer, CancellationToken token)
         {
             _stream = reader;
             _tokenSource = new CancellationTokenSource();
 
-            token.Register(_tokenSource.Cancel);
+            _registration = token.Register(_tokenSource.Cancel);
 
             _task = Run(reader, observer, _tokenSource.Token);
         }
@@ -186,6 +189,7 @@ namespace Cyladex.Doip.Connection.Utils
                 _tokenSource.Cancel();
             }
 
+            _registration.Dispose();
             _tokenSource.Dispose();
 
             if (_task.Status == TaskStatus.RanToCompletion ||
