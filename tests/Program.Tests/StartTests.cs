@@ -89,37 +89,60 @@ namespace Program.Tests
         {
             MainWindow.Run(form =>
             {
-                var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
                 form.NewNBT(SystemType.DOMUS, "House");
                 // Changed, as an editor's OK leaves it.
                 form.SetSaved(false);
                 var name = form.Filename;
-                var dialog = (SaveFileDialog)typeof(FormMain).GetField("DlgSave", flags).GetValue(form);
-                var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nbt5");
-                Directory.CreateDirectory(file);
-                var answered = false;
-                using (var timer = new Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        var f = Application.OpenForms.Cast<Form>().Last();
-                        if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
-                        {
-                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
-                            ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-                        }
-                        else if (f.GetType().Name.Contains("MessageBox")) { answered = true; f.Close(); }
-                    };
-                    timer.Start();
-                    typeof(FormMain).GetMethod("saveAsToolStripMenuItem_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
-                    for (int i = 0; i < 2400 && !(answered && Application.OpenForms.Count == 1); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
-                    Application.DoEvents();
-                }
-                Directory.Delete(file);
-                Assert.True(answered);
+                Assert.True(SaveAsOntoAFolder(form));
                 Assert.False(form.Saved);
                 Assert.Equal(name, form.Filename);
             });
+        }
+
+        // A project opened from its file and unchanged, then File > Save As onto a name that cannot
+        // be written: the project keeps the name of the file it was opened from.
+        [Fact]
+        public void ASaveAsThatFailsKeepsTheNameOfASavedProject()
+        {
+            MainWindow.Run(form =>
+            {
+                form.NewNBT(SystemType.DOMUS, "House");
+                EditingJobTests.SaveAndReopen(form);
+                var name = form.Filename;
+                Assert.True(form.Saved);
+                Assert.True(SaveAsOntoAFolder(form));
+                Assert.Equal(name, form.Filename);
+            });
+        }
+
+        // Runs File > Save As onto a new name where a folder stands; true when the failure's message
+        // box was shown.
+        private static bool SaveAsOntoAFolder(FormMain form)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var dialog = (SaveFileDialog)typeof(FormMain).GetField("DlgSave", flags).GetValue(form);
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".nbt5");
+            Directory.CreateDirectory(file);
+            var answered = false;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.Cast<Form>().Last();
+                    if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+                    }
+                    else if (f.GetType().Name.Contains("MessageBox")) { answered = true; f.Close(); }
+                };
+                timer.Start();
+                typeof(FormMain).GetMethod("saveAsToolStripMenuItem_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 2400 && !(answered && Application.OpenForms.Count == 1); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(25); }
+                Application.DoEvents();
+            }
+            Directory.Delete(file);
+            return answered;
         }
 
         // The program, started as its start does with a saved project, ends when an exception no handler caught

@@ -62,9 +62,8 @@ namespace be.cyladex.nbtbase.forms
                     filename = filename + ".nbt5";
                 }
                 // Filename, the window title and the saved flags are updated only after the save
-                // has been awaited, and only when SaveNBT wrote the file (it sets Saved then).
-                await SaveNBT(filename);
-                if (Saved)
+                // has been awaited, and only when SaveNBT wrote the file.
+                if (await SaveNBT(filename))
                 {
                     Filename = filename;
                     this.Text = Application.ProductName + " - " + Filename;
@@ -132,10 +131,10 @@ namespace be.cyladex.nbtbase.forms
             }
         }
         /// <summary>
-        /// Every failure is handled here and never rethrown, so callers cannot tell from this
-        /// method whether the save succeeded.
+        /// Every failure is handled here and never rethrown; the result tells whether the file was
+        /// written.
         /// </summary>
-        private async Task SaveNBT(string filename)
+        private async Task<bool> SaveNBT(string filename)
         {
             try
             {
@@ -144,6 +143,7 @@ namespace be.cyladex.nbtbase.forms
                 ProsoftWorkspaceContext.Current.CustomPassword = mPassWord;
                 await ProsoftWorkspaceContext.Current.SaveCurrentProjectToFile(filename);
                 Saved = true;
+                return true;
             }
             catch (UnauthorizedAccessException)
             {
@@ -162,6 +162,7 @@ namespace be.cyladex.nbtbase.forms
                 Application.DoEvents();
                 MessageBox.Show(RsmText.GetString("msbText11"), "CYLADEX " + RsmPro.GetString("Domotic_System"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
+            return false;
         }
 
         /// <summary>
