@@ -438,6 +438,27 @@ namespace Program.Tests
             });
         }
 
+        // Edit > Outputs, the motor list of a TDS13526: each row carries its motor's load, which
+        // Edit matches to open the module on that motor, as the relay and dimmer rows do.
+        [Fact]
+        public void TheMotorListRowsCarryTheLoadEditOpens()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                manager.AddOutputInterface(manager.CreateOutputInterface(206, ProsoftWorkspaceContext.Current.ActiveCentralUnit));
+                using (var list = new FormList(main, 204))
+                {
+                    list.Show();
+                    ListRows(list, 210);
+                    var tags = Field<DataGridView>(list, "dtgList").Rows.Cast<DataGridViewRow>().Select(r => (Tuple<int, be.cyladex.nbtfile.interfaces.IAddressableObject>)r.Tag).ToList();
+                    Assert.True(tags.Count > 1);
+                    Assert.All(tags, t => Assert.Equal(((TTDevice)t.Item2).Load, t.Item1));
+                }
+            });
+        }
+
         // Voice Assistance: rooms with a light relay, a device relay and a dimmer are offered, the
         // names given are exported to the clipboard and kept in the saved project; Delete asks
         // first and, confirmed, clears them.

@@ -657,7 +657,7 @@ namespace be.cyladex.nbtbase.forms
                                 room = new CmbObject(item.Value.Room, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetRoomName(item.Value.Room));
                                 ic = new CmbObject(item.Value.Icon, WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetIconDisplayName(item.Value.Icon, true));
 
-                                CmbObject name = new CmbObject(item.Value.GetHashCode(), item.Value.Name);
+                                CmbObject name = new CmbObject(item.Value.Load, item.Value.Name);
                                 mSortList.Add(new SortItemT<TTDevice>(shl, room, ic, name, item.Value));
                             }
                         }
