@@ -2276,8 +2276,9 @@ namespace be.cyladex.nbtbase.forms
 
                     WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.RemoveInterface((TTAdres)data.Item2.Address);
 
-                    // Paired kinds are removed together with the interface at the related address.
-                    if (IsMultipleType(((Interface)data.Item2).GetKind()))
+                    // Paired kinds are removed together with the interface at the related address,
+                    // where their kind has one.
+                    if (IsMultipleType(((Interface)data.Item2).GetKind()) && GetAddressRelatedInterface((Interface)data.Item2) != null)
                     {
                         WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.RemoveInterface(GetAddressRelatedInterface(((Interface)data.Item2)));
                     }
