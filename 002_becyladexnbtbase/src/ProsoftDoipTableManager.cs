@@ -93,9 +93,9 @@ public class ProsoftDoipTableManager : DoipTableManager, IProsoftDoipTableManage
         if (hasAlarmRoom) return;
 
         // The new key is the highest existing key plus one. For example, keys 1, 2, 5 give 6. With
-        // no rooms at all, Last() throws. A highest key of 32767 wraps to -32768 in an unchecked
+        // no rooms at all the key is 1. A highest key of 32767 wraps to -32768 in an unchecked
         // context.
-        var lastKey = (short)(DoipTable.Rooms.OrderBy(x => x.Key).Last().Key + 1);
+        var lastKey = (short)(DoipTable.Rooms.OrderBy(x => x.Key).LastOrDefault().Key + 1);
         DoipTable.Rooms.Add(lastKey, new TTRoom("ALARM", lastKey));
     }
 
