@@ -198,7 +198,10 @@ public class ProsoftDoipTableManager : DoipTableManager, IProsoftDoipTableManage
             if (!DoipTable.UserTable.Users.Any(x =>
                     x.Value.Address.Equals(new TTAdres(0, 248, (short)installationUser.IdInProsoft))))
             {
+                // A local user found by email is filed again under its new address.
+                if (!newUserCreated) DoipTable.UserTable.Users.Remove(nbtUser.Address);
                 nbtUser.Address = new TTAdres(0, 248, (short)installationUser.IdInProsoft);
+                if (!newUserCreated) DoipTable.UserTable.Users.Add(nbtUser.Address, nbtUser);
                 // "si" sets the system integrator flag. "owner" maps to Installer and "user" maps
                 // to User. With neither role, CloudRole keeps its previous value.
                 if (installationUser.Roles.Any(x => x == "si"))
