@@ -948,10 +948,7 @@ namespace be.cyladex.nbtbase.forms
                         // This tag holds only the function and the number, with no central unit.
                         t.Tag = new[] {lKeyValuePair.Value.Address.mFnc, lKeyValuePair.Value.Address.mNr};
                         trnode.Nodes.Add(t);
-                        // Passing 0 as steps makes the nested call treat this node as a new root.
-                        // It clears mZoekFuncties, takes mMainNodeText from this node and its
-                        // parent, and starts the depth count again.
-                        ZoekFunctie(lKeyValuePair.Value.Address.mFnc, lKeyValuePair.Value.Address.mNr, 0, 12, lKeyValuePair.Value.Room, t, lKeyValuePair.Value.Address.CentralUnit, notUsed, noOutputs, cachedResults);
+                        ZoekFunctie(lKeyValuePair.Value.Address.mFnc, lKeyValuePair.Value.Address.mNr, steps, 12, lKeyValuePair.Value.Room, t, lKeyValuePair.Value.Address.CentralUnit, notUsed, noOutputs, cachedResults);
                         if (t.Nodes.Count == 0)
                         {
                             AddToNotUsed(lKeyValuePair.Value.Address.mFnc, lKeyValuePair.Value.Address.GetHashCode(), notUsed);
