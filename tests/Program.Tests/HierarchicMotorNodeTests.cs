@@ -69,6 +69,29 @@ namespace Program.Tests
             Assert.False(warned);
         }
 
+        // A ventilation engine driven by a condition on a motor shows under that condition.
+        [Fact]
+        public void AVentilationEngineShowsUnderTheConditionItRefersTo()
+        {
+            List<TreeNode> found = null;
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                var manager = ProsoftWorkspaceContext.Current.DoipTableManager;
+                var cen = ProsoftWorkspaceContext.Current.ActiveCentralUnit;
+                var module = manager.CreateOutputInterface(206, cen);
+                module.mMotors.Values[0].Name = "Sluis";
+                manager.AddOutputInterface(module);
+                var condition = manager.AddCondition(manager.CreateCondition((byte)cen.Nr));
+                condition.SetOutput(0, new be.cyladex.nbtbase.classes.TTFncSet(6, module.mMotors.Values[0].Load, (byte)cen.Nr));
+                manager.AddVentilationEngine(manager.CreateVentilationEngine((byte)cen.Nr)).Output = new be.cyladex.nbtbase.classes.TTFncSet(condition.Address);
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+                found = All(GuiDialogTests.Field<TreeView>(main, "trvList").Nodes).Where(n => n.Tag is int[] t && t[0] == 60).SelectMany(n => n.Nodes.Cast<TreeNode>()).ToList();
+                GuiDialogTests.Field<ToolStripMenuItem>(main, "hierarchiclistToolStripMenuItem").PerformClick();
+            });
+            Assert.Single(found, n => n.Tag is int[] t && t[0] == 18);
+        }
+
         // A constant light control on the second of two light sensors shows under that sensor
         // only, and the sensor's search goes on past it.
         [Fact]

@@ -19,7 +19,7 @@ namespace be.cyladex.nbtbase.forms
         /// Adds to trnode one child for every item in the table that refers to the output (cen,
         /// fnc, ld). Most children are then searched the same way, to find what refers to them in
         /// turn. steps is the depth below the root and is 0 for the root call. The explicit central
-        /// checks treat a cen of -1 as any central unit; the ventilation-engine and display-key
+        /// checks treat a cen of -1 as any central unit; the display-key
         /// checks have no such case. Every item found as a referrer leaves noOutputs, and notUsed
         /// gains each referrer whose own subtree stays empty. cachedResults maps an already
         /// expanded address to its node and is shared by the whole search. Any exception ends the
@@ -201,8 +201,7 @@ namespace be.cyladex.nbtbase.forms
 
                 foreach (KeyValuePair<int, TTVentilationEngine> lKeyValuePair in WorkspaceContext.ProsoftWorkspaceContext.Current.DoipTableManager.DoipTable.GetFunctionList<TTVentilationEngine>(Functions.Vent_Engn).CreateGenericTTDeviceList())
                 {
-                    // The central unit must equal cen exactly; -1 is not treated as any unit here.
-                    if (lKeyValuePair.Value.Output.mFnc == fnc && lKeyValuePair.Value.Output.Centrale == cen && (lKeyValuePair.Value.Output.Load == ld))
+                    if (lKeyValuePair.Value.Output.mFnc == fnc && (lKeyValuePair.Value.Output.Centrale == cen || cen == -1) && (lKeyValuePair.Value.Output.Load == ld))
                     {
                         if (cachedResults.ContainsKey(lKeyValuePair.Value.Address))
                         {
@@ -226,7 +225,7 @@ namespace be.cyladex.nbtbase.forms
                     // This is checked independently of the output check above. An engine whose
                     // output and air-quality sensor both match is added twice, the second time as
                     // a clone of the cached node.
-                    if (lKeyValuePair.Value.AirQualitySensor.mFnc == fnc && lKeyValuePair.Value.AirQualitySensor.Centrale == cen && (lKeyValuePair.Value.AirQualitySensor.Load == ld))
+                    if (lKeyValuePair.Value.AirQualitySensor.mFnc == fnc && (lKeyValuePair.Value.AirQualitySensor.Centrale == cen || cen == -1) && (lKeyValuePair.Value.AirQualitySensor.Load == ld))
                     {
                         if (cachedResults.ContainsKey(lKeyValuePair.Value.Address))
                         {
