@@ -65,11 +65,15 @@ namespace be.cyladex.nbtbase.usercontrols
             // 
             resources.ApplyResources(this.udPresetNight, "udPresetNight");
             this.udPresetNight.Name = "udPresetNight";
+            this.udPresetNight.SelectedItemChanged += new System.EventHandler(this.udPresetNight_SelectedItemChanged);
+            this.udPresetNight.Leave += new System.EventHandler(this.udPresetNight_Leave);
             // 
             // udPresetDay
             // 
             resources.ApplyResources(this.udPresetDay, "udPresetDay");
             this.udPresetDay.Name = "udPresetDay";
+            this.udPresetDay.SelectedItemChanged += new System.EventHandler(this.udPresetDay_SelectedItemChanged);
+            this.udPresetDay.Leave += new System.EventHandler(this.udPresetDay_Leave);
             // 
             // WindPresetControl
             // 
