@@ -143,6 +143,32 @@ namespace Program.Tests
             });
         }
 
+        // A TDS12070 made before two rooms are added opens again in its editor with the new rooms,
+        // numbered on in the rooms' order.
+        [Fact]
+        public void ATDS12070sRoomsAreNumberedInOrderAfterTwoRoomsAreAdded()
+        {
+            MainWindow.Run(main =>
+            {
+                main.NewNBT(SystemType.DOMUS, "House");
+                System.Collections.Generic.List<int> rooms = null;
+                using (var list = new FormList(main, 203))
+                {
+                    list.Show();
+                    NewModule(list, 260, f => Click(f, "btnOK_Click"));
+                    ProsoftWorkspaceContext.Current.DoipTableManager.AddRoom(new TTRoom("Kitchen", 0));
+                    ProsoftWorkspaceContext.Current.DoipTableManager.AddRoom(new TTRoom("Hall", 0));
+                    using (Answer("FormInputDef", f => { rooms = Field<OpusTable.OpusTable>(f, "_opusTable").Rooms.Select(x => x.SortOrder).ToList(); Click(f, "btnCancel_Click"); }))
+                    {
+                        var rows = Field<DataGridView>(list, "dtgList");
+                        rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Click(list, "btnEdit_Click");
+                    }
+                }
+                Assert.Equal(Enumerable.Range(0, Table.Rooms.Keys.Count(x => x != 0)), rooms);
+            });
+        }
+
         // A TDS12026 shows on its display the temperature of another module's sensor (Customize:
         // "Other Sensor", a TDS12310's sensor); after File > Save and reopen its Customize dialog
         // shows that sensor again.

@@ -569,7 +569,7 @@ namespace be.cyladex.nbtbase.forms
                 // change type that was reported. Room order is restored only if a room change was
                 // reported, and function order only if a function change was reported. Both
                 // restores act on the table held by the interface, not on the copy in _opusTable.
-                _item.ToDictionary(x => x.GetType()).Subscribe(x => FixOpusTableSortOrder(opusInterface.Table, x.ContainsKey(typeof(be.cyladex.nbtbase.interfaces.ItemChangedT<OpusTable.Room>)), x.ContainsKey(typeof(be.cyladex.nbtbase.interfaces.ItemChangedT<OpusTable.Function>))));
+                _item.Distinct(x => x.GetType()).ToDictionary(x => x.GetType()).Subscribe(x => FixOpusTableSortOrder(opusInterface.Table, x.ContainsKey(typeof(be.cyladex.nbtbase.interfaces.ItemChangedT<OpusTable.Room>)), x.ContainsKey(typeof(be.cyladex.nbtbase.interfaces.ItemChangedT<OpusTable.Function>))));
             }
             else
             {

@@ -103,6 +103,7 @@ namespace be.cyladex.nbtbase.forms
 				// then restored on the interface's own table, not on the clone. The dictionary is
 				// used only to test which change types occurred.
 				itemChanged
+					.Distinct(x => x.GetType())
 					.ToDictionary(x => x.GetType())
 					.Subscribe(x =>
 					{
