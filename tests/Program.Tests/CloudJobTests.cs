@@ -403,53 +403,24 @@ namespace Program.Tests
         [Fact]
         public void SettingAVentilationStateOverTheBrokerSendsTheState()
         {
-            using (var cloud = new CloudStandIn())
-                MainWindow.Run(main =>
+            OverTheBroker((id, unit, gateway) =>
+            {
+                // What the unit receives, read beside the unit's stand-in.
+                var queue = Mirror(unit, $"X.{id}.IN", $"{id}.1.#");
+                var address = new be.cyladex.g3.proto.endpoints.DeviceAddress { ComponentType = (int)Cyladex.Doip.Connection.Core.ComponentType.Ventilation, CentralUnitNumber = 1, Load = 4 };
+                Pump(gateway.Ventilation.SetStateAsync(address, be.cyladex.g3.proto.endpoints.VentilationState.HighVent));
+                RabbitMQ.Client.BasicGetResult sent = null;
+                WaitFor(() =>
                 {
-                    var workspace = ProsoftWorkspaceContext.Current;
-                    Pump(workspace.CredentialManager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
-                    try
-                    {
-                        var centralUnit = new be.cyladex.cloud.Models.CentralUnitInfo { IdInProsoft = 1, SerialNumber = 123456, TdsNumber = 10309 };
-                        var installation = workspace.CloudService.AddInstallationAsync("Villa", workspace.CredentialManager.Device.User, new List<be.cyladex.cloud.Models.InstallationUser>(), new List<be.cyladex.cloud.Models.InstallationGroup>(), new List<be.cyladex.cloud.Models.CentralUnitInfo> { centralUnit });
-                        Pump(installation);
-                        var id = installation.Result.InstallationId;
-                        cloud.Call("POST", $"stub/installation/{id}/service_subscription/", "{\"service\":{\"serviceName\":\"remote_prosoft_connection\"}}");
-                        var device = workspace.CredentialManager.Device;
-                        using (new CentralUnitStandIn("--installation " + id))
-                        using (var broker = new RabbitMQ.Client.ConnectionFactory { Uri = new Uri("amqp://cloud:cloud@127.0.0.1:5672/") }.CreateConnection())
-                        using (var unit = broker.CreateModel())
-                        using (var gateway = new Cyladex.Doip.Connection.Builders.AmqpApiGatewayBuilder().SetAmqpServer("127.0.0.1").SetPort(5672)
-                            .setIntallationId(id).setCentralUnit(1).setVirtualHost("/").SetRetryPolicy(Cyladex.Doip.Connection.Core.RetryPolicy.Retry)
-                            .SetDeviceInfo(new Cyladex.Doip.Connection.Core.Login.DeviceInfo { DeviceId = device.DeviceId, Name = device.DeviceLoginName, Password = device.Password, TdsNumber = device.TdsNumber }).Build())
-                        {
-                            // What the unit receives, read beside the unit's stand-in.
-                            var queue = unit.QueueDeclare("", false, true, true, null).QueueName;
-                            unit.QueueBind(queue, $"X.{id}.IN", $"{id}.1.#", null);
-                            var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
-                            gateway.Status.Subscribe(statuses.Enqueue);
-                            Pump(gateway.Start(System.Threading.CancellationToken.None));
-                            WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING));
-                            var address = new be.cyladex.g3.proto.endpoints.DeviceAddress { ComponentType = (int)Cyladex.Doip.Connection.Core.ComponentType.Ventilation, CentralUnitNumber = 1, Load = 4 };
-                            Pump(gateway.Ventilation.SetStateAsync(address, be.cyladex.g3.proto.endpoints.VentilationState.HighVent));
-                            RabbitMQ.Client.BasicGetResult sent = null;
-                            WaitFor(() =>
-                            {
-                                for (var got = unit.BasicGet(queue, true); got != null && sent == null; got = sent == null ? unit.BasicGet(queue, true) : null)
-                                    if (got.BasicProperties.Headers != null && got.BasicProperties.Headers.TryGetValue("grpcendpoint", out var endpoint) && System.Text.Encoding.UTF8.GetString((byte[])endpoint) == "/VentilationService/SetState")
-                                        sent = got;
-                                return sent != null;
-                            });
-                            var request = be.cyladex.g3.proto.endpoints.SetStateRequest.Parser.ParseFrom(sent.Body.ToArray());
-                            Assert.Equal(address, request.Address);
-                            Assert.Equal(be.cyladex.g3.proto.endpoints.VentilationState.HighVent, request.State);
-                        }
-                    }
-                    finally
-                    {
-                        workspace.CredentialManager.RemoveCredentials();
-                    }
+                    for (var got = unit.BasicGet(queue, true); got != null && sent == null; got = sent == null ? unit.BasicGet(queue, true) : null)
+                        if (got.BasicProperties.Headers != null && got.BasicProperties.Headers.TryGetValue("grpcendpoint", out var endpoint) && System.Text.Encoding.UTF8.GetString((byte[])endpoint) == "/VentilationService/SetState")
+                            sent = got;
+                    return sent != null;
                 });
+                var request = be.cyladex.g3.proto.endpoints.SetStateRequest.Parser.ParseFrom(sent.Body.ToArray());
+                Assert.Equal(address, request.Address);
+                Assert.Equal(be.cyladex.g3.proto.endpoints.VentilationState.HighVent, request.State);
+            });
         }
 
         // The porta log over a unit's broker connection: the unit's first reply to the listen
