@@ -344,40 +344,16 @@ namespace Program.Tests
         [Fact]
         public void LogoutFromTheBrokerStopsReconnecting()
         {
-            using (var cloud = new CloudStandIn())
-                MainWindow.Run(main =>
-                {
-                    var workspace = ProsoftWorkspaceContext.Current;
-                    Pump(workspace.CredentialManager.Login(new NetworkCredential(CloudStandIn.Email, CloudStandIn.Password)));
-                    try
-                    {
-                        var centralUnit = new be.cyladex.cloud.Models.CentralUnitInfo { IdInProsoft = 1, SerialNumber = 123456, TdsNumber = 10309 };
-                        var installation = workspace.CloudService.AddInstallationAsync("Villa", workspace.CredentialManager.Device.User, new List<be.cyladex.cloud.Models.InstallationUser>(), new List<be.cyladex.cloud.Models.InstallationGroup>(), new List<be.cyladex.cloud.Models.CentralUnitInfo> { centralUnit });
-                        Pump(installation);
-                        var id = installation.Result.InstallationId;
-                        cloud.Call("POST", $"stub/installation/{id}/service_subscription/", "{\"service\":{\"serviceName\":\"remote_prosoft_connection\"}}");
-                        var device = workspace.CredentialManager.Device;
-                        using (new CentralUnitStandIn("--installation " + id))
-                        using (var gateway = new Cyladex.Doip.Connection.Builders.AmqpApiGatewayBuilder().SetAmqpServer("127.0.0.1").SetPort(5672)
-                            .setIntallationId(id).setCentralUnit(1).setVirtualHost("/").SetRetryPolicy(Cyladex.Doip.Connection.Core.RetryPolicy.Retry)
-                            .SetDeviceInfo(new Cyladex.Doip.Connection.Core.Login.DeviceInfo { DeviceId = device.DeviceId, Name = device.DeviceLoginName, Password = device.Password, TdsNumber = device.TdsNumber }).Build())
-                        {
-                            var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
-                            gateway.Status.Subscribe(statuses.Enqueue);
-                            Pump(gateway.Start(System.Threading.CancellationToken.None));
-                            WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.RUNNING));
-                            Pump(gateway.Logout());
-                            while (statuses.TryDequeue(out _)) { }
-                            var until = DateTime.Now.AddSeconds(25);
-                            WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.CONNECTED_PROXY) || DateTime.Now > until);
-                            Assert.DoesNotContain(Cyladex.Doip.Connection.Core.ApiGatewayStatus.CONNECTED_PROXY, statuses);
-                        }
-                    }
-                    finally
-                    {
-                        workspace.CredentialManager.RemoveCredentials();
-                    }
-                });
+            OverTheBroker((id, unit, gateway) =>
+            {
+                var statuses = new System.Collections.Concurrent.ConcurrentQueue<Cyladex.Doip.Connection.Core.ApiGatewayStatus>();
+                gateway.Status.Subscribe(statuses.Enqueue);
+                Pump(gateway.Logout());
+                while (statuses.TryDequeue(out _)) { }
+                var until = DateTime.Now.AddSeconds(25);
+                WaitFor(() => statuses.Contains(Cyladex.Doip.Connection.Core.ApiGatewayStatus.CONNECTED_PROXY) || DateTime.Now > until);
+                Assert.DoesNotContain(Cyladex.Doip.Connection.Core.ApiGatewayStatus.CONNECTED_PROXY, statuses);
+            });
         }
 
         // A unit's broker connection logged out before it ever connected ends disconnected.
